@@ -1,0 +1,588 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraLayout;
+using DevExpress.XtraLayout.Utils;
+using MELRERO.UI.UserControls;
+using Padding = DevExpress.XtraLayout.Utils.Padding;
+
+namespace MELRERO.Protect.Reports;
+
+public sealed partial class ReportFilter : STForm
+{
+    private void InitializeComponentPart2()
+    {
+        var resources = new ComponentResourceManager(typeof(ReportFilter));
+        layoutControlGroup6.EnableIndentsWithoutBorders = DefaultBoolean.True;
+        layoutControlGroup6.Items.AddRange([
+            lcTxtPatchComment,
+            lcChkPatchesOnlyWithComments,
+            lcLblResultType,
+            lcOptPatchResultTypeInclude,
+            lcOptPatchResultTypeExclude,
+            lcLstPatchResultType,
+            lcCmdCheckAllPatchResultTypes,
+            lcCmdUncheckAllPatchResultTypes
+        ]);
+        layoutControlGroup6.Name = "layoutControlGroup6";
+        layoutControlGroup6.Padding = new Padding(0, 0, 0, 0);
+        layoutControlGroup6.Size = new Size(650, 500);
+        lcTxtPatchComment.Control = txtPatchComment;
+        lcTxtPatchComment.Location = new Point(0, 0);
+        lcTxtPatchComment.Name = "lcTxtPatchComment";
+        lcTxtPatchComment.Size = new Size(650, 24);
+        resources.ApplyResources(lcTxtPatchComment, "lcTxtPatchComment");
+        lcTxtPatchComment.TextSize = new Size(113, 13);
+        lcChkPatchesOnlyWithComments.Control = chkPatchesOnlyWithComments;
+        lcChkPatchesOnlyWithComments.Location = new Point(0, 24);
+        lcChkPatchesOnlyWithComments.Name = "lcChkPatchesOnlyWithComments";
+        lcChkPatchesOnlyWithComments.Size = new Size(650, 24);
+        lcChkPatchesOnlyWithComments.TextSize = new Size(0, 0);
+        lcChkPatchesOnlyWithComments.TextVisible = false;
+        lcLblResultType.ContentVertAlignment = VertAlignment.Center;
+        lcLblResultType.Control = lblResultType;
+        resources.ApplyResources(lcLblResultType, "lcLblResultType");
+        lcLblResultType.Location = new Point(0, 48);
+        lcLblResultType.Name = "lcLblResultType";
+        lcLblResultType.Size = new Size(65, 24);
+        lcLblResultType.TextSize = new Size(0, 0);
+        lcLblResultType.TextVisible = false;
+        lcOptPatchResultTypeInclude.Control = optPatchResultTypeInclude;
+        lcOptPatchResultTypeInclude.Location = new Point(65, 48);
+        lcOptPatchResultTypeInclude.Name = "lcOptPatchResultTypeInclude";
+        lcOptPatchResultTypeInclude.Size = new Size(62, 24);
+        lcOptPatchResultTypeInclude.TextSize = new Size(0, 0);
+        lcOptPatchResultTypeInclude.TextVisible = false;
+        lcOptPatchResultTypeExclude.Control = optPatchResultTypeExclude;
+        lcOptPatchResultTypeExclude.Location = new Point(127, 48);
+        lcOptPatchResultTypeExclude.Name = "lcOptPatchResultTypeExclude";
+        lcOptPatchResultTypeExclude.Size = new Size(523, 24);
+        lcOptPatchResultTypeExclude.TextSize = new Size(0, 0);
+        lcOptPatchResultTypeExclude.TextVisible = false;
+        lcLstPatchResultType.Control = lstPatchResultType;
+        lcLstPatchResultType.Location = new Point(0, 72);
+        lcLstPatchResultType.Name = "lcLstPatchResultType";
+        lcLstPatchResultType.Size = new Size(650, 379);
+        lcLstPatchResultType.TextSize = new Size(0, 0);
+        lcLstPatchResultType.TextVisible = false;
+        lcCmdCheckAllPatchResultTypes.Control = cmdCheckAllPatchResultTypes;
+        lcCmdCheckAllPatchResultTypes.Location = new Point(0, 451);
+        lcCmdCheckAllPatchResultTypes.Name = "lcCmdCheckAllPatchResultTypes";
+        lcCmdCheckAllPatchResultTypes.Size = new Size(79, 27);
+        lcCmdCheckAllPatchResultTypes.TextSize = new Size(0, 0);
+        lcCmdCheckAllPatchResultTypes.TextVisible = false;
+        lcCmdUncheckAllPatchResultTypes.Control = cmdUncheckAllPatchResultTypes;
+        lcCmdUncheckAllPatchResultTypes.Location = new Point(79, 451);
+        lcCmdUncheckAllPatchResultTypes.Name = "lcCmdUncheckAllPatchResultTypes";
+        lcCmdUncheckAllPatchResultTypes.Size = new Size(571, 27);
+        lcCmdUncheckAllPatchResultTypes.TextSize = new Size(0, 0);
+        lcCmdUncheckAllPatchResultTypes.TextVisible = false;
+        plIPAddresses.AllowCustomization = false;
+        plIPAddresses.Controls.Add(IPAddressOnly);
+        plIPAddresses.Controls.Add(IPRangeTo);
+        plIPAddresses.Controls.Add(optUseAddress);
+        plIPAddresses.Controls.Add(IPRangeFrom);
+        plIPAddresses.Controls.Add(label22);
+        plIPAddresses.Controls.Add(optUseRange);
+        plIPAddresses.Controls.Add(label25);
+        plIPAddresses.Controls.Add(optIPExclude);
+        plIPAddresses.Controls.Add(optIPInclude);
+        resources.ApplyResources(plIPAddresses, "plIPAddresses");
+        plIPAddresses.Name = "plIPAddresses";
+        plIPAddresses.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(1073, 326, 250, 350);
+        plIPAddresses.Root = layoutControlGroup13;
+        IPAddressOnly.Address = null;
+        resources.ApplyResources(IPAddressOnly, "IPAddressOnly");
+        IPAddressOnly.Name = "IPAddressOnly";
+        IPRangeTo.Address = null;
+        resources.ApplyResources(IPRangeTo, "IPRangeTo");
+        IPRangeTo.Name = "IPRangeTo";
+        optUseAddress.AutoSizeInLayoutControl = true;
+        resources.ApplyResources(optUseAddress, "optUseAddress");
+        optUseAddress.Name = "optUseAddress";
+        optUseAddress.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optUseAddress.Properties.Caption = resources.GetString("optUseAddress.Properties.Caption");
+        optUseAddress.Properties.CheckStyle = CheckStyles.Radio;
+        optUseAddress.Properties.RadioGroupIndex = 22;
+        optUseAddress.StyleController = plIPAddresses;
+        optUseAddress.TabStop = false;
+        IPRangeFrom.Address = null;
+        resources.ApplyResources(IPRangeFrom, "IPRangeFrom");
+        IPRangeFrom.Name = "IPRangeFrom";
+        resources.ApplyResources(label22, "label22");
+        label22.Name = "label22";
+        label22.StyleController = plIPAddresses;
+        optUseRange.AutoSizeInLayoutControl = true;
+        resources.ApplyResources(optUseRange, "optUseRange");
+        optUseRange.Name = "optUseRange";
+        optUseRange.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optUseRange.Properties.Caption = resources.GetString("optUseRange.Properties.Caption");
+        optUseRange.Properties.CheckStyle = CheckStyles.Radio;
+        optUseRange.Properties.RadioGroupIndex = 22;
+        optUseRange.StyleController = plIPAddresses;
+        resources.ApplyResources(label25, "label25");
+        label25.Name = "label25";
+        label25.StyleController = plIPAddresses;
+        optIPExclude.AutoSizeInLayoutControl = true;
+        resources.ApplyResources(optIPExclude, "optIPExclude");
+        optIPExclude.Name = "optIPExclude";
+        optIPExclude.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optIPExclude.Properties.Caption = resources.GetString("optIPExclude.Properties.Caption");
+        optIPExclude.Properties.CheckStyle = CheckStyles.Radio;
+        optIPExclude.Properties.RadioGroupIndex = 11;
+        optIPExclude.StyleController = plIPAddresses;
+        optIPExclude.TabStop = false;
+        optIPInclude.AutoSizeInLayoutControl = true;
+        resources.ApplyResources(optIPInclude, "optIPInclude");
+        optIPInclude.Name = "optIPInclude";
+        optIPInclude.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optIPInclude.Properties.Caption = resources.GetString("optIPInclude.Properties.Caption");
+        optIPInclude.Properties.CheckStyle = CheckStyles.Radio;
+        optIPInclude.Properties.RadioGroupIndex = 11;
+        optIPInclude.StyleController = plIPAddresses;
+        resources.ApplyResources(layoutControlGroup13, "layoutControlGroup13");
+        layoutControlGroup13.EnableIndentsWithoutBorders = DefaultBoolean.True;
+        layoutControlGroup13.Items.AddRange([
+            lcLabel25,
+            lcOptIPInclude,
+            lcOptIPExclude,
+            lcOptUseRange,
+            lcIPRangeFrom,
+            lcLabel22,
+            lcIPRangeTo,
+            lcOptUseAddress,
+            lcIPAddressOnly,
+            emptySpaceItem2
+        ]);
+        layoutControlGroup13.Name = "Root";
+        layoutControlGroup13.Padding = new Padding(0, 0, 0, 0);
+        layoutControlGroup13.Size = new Size(650, 500);
+        lcLabel25.Control = label25;
+        lcLabel25.Location = new Point(0, 0);
+        lcLabel25.Name = "lcLabel25";
+        lcLabel25.Size = new Size(650, 17);
+        lcLabel25.TextSize = new Size(0, 0);
+        lcLabel25.TextVisible = false;
+        lcOptIPInclude.Control = optIPInclude;
+        lcOptIPInclude.Location = new Point(0, 17);
+        lcOptIPInclude.Name = "lcOptIPInclude";
+        lcOptIPInclude.Size = new Size(62, 24);
+        lcOptIPInclude.TextSize = new Size(0, 0);
+        lcOptIPInclude.TextVisible = false;
+        lcOptIPExclude.Control = optIPExclude;
+        lcOptIPExclude.Location = new Point(62, 17);
+        lcOptIPExclude.Name = "lcOptIPExclude";
+        lcOptIPExclude.Size = new Size(588, 24);
+        lcOptIPExclude.TextSize = new Size(0, 0);
+        lcOptIPExclude.TextVisible = false;
+        lcOptUseRange.Control = optUseRange;
+        lcOptUseRange.Location = new Point(0, 41);
+        lcOptUseRange.Name = "lcOptUseRange";
+        lcOptUseRange.Size = new Size(650, 24);
+        lcOptUseRange.Spacing = new Padding(22, 0, 0, 0);
+        lcOptUseRange.TextSize = new Size(0, 0);
+        lcOptUseRange.TextVisible = false;
+        lcIPRangeFrom.Control = IPRangeFrom;
+        lcIPRangeFrom.Location = new Point(0, 65);
+        lcIPRangeFrom.Name = "lcIPRangeFrom";
+        lcIPRangeFrom.Size = new Size(266, 26);
+        lcIPRangeFrom.Spacing = new Padding(22, 0, 0, 0);
+        lcIPRangeFrom.TextSize = new Size(0, 0);
+        lcIPRangeFrom.TextVisible = false;
+        lcLabel22.ContentVertAlignment = VertAlignment.Center;
+        lcLabel22.Control = label22;
+        resources.ApplyResources(lcLabel22, "lcLabel22");
+        lcLabel22.Location = new Point(266, 65);
+        lcLabel22.Name = "lcLabel22";
+        lcLabel22.Size = new Size(8, 26);
+        lcLabel22.TextSize = new Size(0, 0);
+        lcLabel22.TextVisible = false;
+        lcIPRangeTo.Control = IPRangeTo;
+        lcIPRangeTo.Location = new Point(274, 65);
+        lcIPRangeTo.Name = "lcIPRangeTo";
+        lcIPRangeTo.Size = new Size(242, 26);
+        lcIPRangeTo.TextSize = new Size(0, 0);
+        lcIPRangeTo.TextVisible = false;
+        lcOptUseAddress.Control = optUseAddress;
+        lcOptUseAddress.Location = new Point(0, 91);
+        lcOptUseAddress.Name = "lcOptUseAddress";
+        lcOptUseAddress.Size = new Size(650, 24);
+        lcOptUseAddress.Spacing = new Padding(22, 0, 0, 0);
+        lcOptUseAddress.TextSize = new Size(0, 0);
+        lcOptUseAddress.TextVisible = false;
+        lcIPAddressOnly.Control = IPAddressOnly;
+        lcIPAddressOnly.Location = new Point(0, 115);
+        lcIPAddressOnly.Name = "lcIPAddressOnly";
+        lcIPAddressOnly.Size = new Size(650, 363);
+        lcIPAddressOnly.Spacing = new Padding(22, 0, 0, 0);
+        lcIPAddressOnly.TextSize = new Size(0, 0);
+        lcIPAddressOnly.TextVisible = false;
+        emptySpaceItem2.AllowHotTrack = false;
+        emptySpaceItem2.Location = new Point(516, 65);
+        emptySpaceItem2.Name = "emptySpaceItem2";
+        emptySpaceItem2.Size = new Size(134, 26);
+        emptySpaceItem2.TextSize = new Size(0, 0);
+        plSeverities.AllowCustomization = false;
+        plSeverities.Controls.Add(cmdUncheckAllMSSeverity);
+        plSeverities.Controls.Add(cmdCheckAllMSSeverity);
+        plSeverities.Controls.Add(lstMSSeverities);
+        plSeverities.Controls.Add(lblSeverityDesc);
+        plSeverities.Controls.Add(optMSSeverityExclude);
+        plSeverities.Controls.Add(optMSSeverityInclude);
+        plSeverities.Controls.Add(label7);
+        resources.ApplyResources(plSeverities, "plSeverities");
+        plSeverities.Name = "plSeverities";
+        plSeverities.Root = layoutControlGroup4;
+        cmdUncheckAllMSSeverity.AutoWidthInLayoutControl = true;
+        resources.ApplyResources(cmdUncheckAllMSSeverity, "cmdUncheckAllMSSeverity");
+        cmdUncheckAllMSSeverity.Name = "cmdUncheckAllMSSeverity";
+        cmdUncheckAllMSSeverity.StyleController = plSeverities;
+        cmdCheckAllMSSeverity.AutoWidthInLayoutControl = true;
+        resources.ApplyResources(cmdCheckAllMSSeverity, "cmdCheckAllMSSeverity");
+        cmdCheckAllMSSeverity.Name = "cmdCheckAllMSSeverity";
+        cmdCheckAllMSSeverity.StyleController = plSeverities;
+        resources.ApplyResources(lstMSSeverities, "lstMSSeverities");
+        lstMSSeverities.CheckOnClick = true;
+        lstMSSeverities.Name = "lstMSSeverities";
+        lstMSSeverities.SelectionMode = SelectionMode.MultiExtended;
+        lstMSSeverities.StyleController = plSeverities;
+        resources.ApplyResources(lblSeverityDesc, "lblSeverityDesc");
+        lblSeverityDesc.Name = "lblSeverityDesc";
+        lblSeverityDesc.StyleController = plSeverities;
+        optMSSeverityExclude.AutoSizeInLayoutControl = true;
+        resources.ApplyResources(optMSSeverityExclude, "optMSSeverityExclude");
+        optMSSeverityExclude.Name = "optMSSeverityExclude";
+        optMSSeverityExclude.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optMSSeverityExclude.Properties.Caption = resources.GetString("optMSSeverityExclude.Properties.Caption");
+        optMSSeverityExclude.Properties.CheckStyle = CheckStyles.Radio;
+        optMSSeverityExclude.StyleController = plSeverities;
+        optMSSeverityInclude.AutoSizeInLayoutControl = true;
+        resources.ApplyResources(optMSSeverityInclude, "optMSSeverityInclude");
+        optMSSeverityInclude.Name = "optMSSeverityInclude";
+        optMSSeverityInclude.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optMSSeverityInclude.Properties.Caption = resources.GetString("optMSSeverityInclude.Properties.Caption");
+        optMSSeverityInclude.Properties.CheckStyle = CheckStyles.Radio;
+        optMSSeverityInclude.StyleController = plSeverities;
+        resources.ApplyResources(label7, "label7");
+        label7.Name = "label7";
+        label7.StyleController = plSeverities;
+        resources.ApplyResources(layoutControlGroup4, "layoutControlGroup4");
+        layoutControlGroup4.EnableIndentsWithoutBorders = DefaultBoolean.True;
+        layoutControlGroup4.Items.AddRange([
+            lcLabel7,
+            lcOptMSSeverityInclude,
+            lcLblSeverityDesc,
+            lcOptMSSeverityExclude,
+            lcLstMSSeverities,
+            lcCmdCheckAllMSSeverity,
+            lcCmdUncheckAllMSSeverity
+        ]);
+        layoutControlGroup4.Name = "layoutControlGroup4";
+        layoutControlGroup4.Padding = new Padding(0, 0, 0, 0);
+        layoutControlGroup4.Size = new Size(650, 500);
+        lcLabel7.Control = label7;
+        lcLabel7.Location = new Point(0, 0);
+        lcLabel7.Name = "lcLabel7";
+        lcLabel7.Size = new Size(650, 17);
+        lcLabel7.TextSize = new Size(0, 0);
+        lcLabel7.TextVisible = false;
+        lcOptMSSeverityInclude.ContentVertAlignment = VertAlignment.Center;
+        lcOptMSSeverityInclude.Control = optMSSeverityInclude;
+        lcOptMSSeverityInclude.Location = new Point(85, 17);
+        lcOptMSSeverityInclude.Name = "lcOptMSSeverityInclude";
+        lcOptMSSeverityInclude.Size = new Size(62, 24);
+        lcOptMSSeverityInclude.TextSize = new Size(0, 0);
+        lcOptMSSeverityInclude.TextVisible = false;
+        lcLblSeverityDesc.ContentVertAlignment = VertAlignment.Center;
+        lcLblSeverityDesc.Control = lblSeverityDesc;
+        resources.ApplyResources(lcLblSeverityDesc, "lcLblSeverityDesc");
+        lcLblSeverityDesc.Location = new Point(0, 17);
+        lcLblSeverityDesc.Name = "lcLblSeverityDesc";
+        lcLblSeverityDesc.Size = new Size(85, 24);
+        lcLblSeverityDesc.TextSize = new Size(0, 0);
+        lcLblSeverityDesc.TextVisible = false;
+        lcOptMSSeverityExclude.ContentVertAlignment = VertAlignment.Center;
+        lcOptMSSeverityExclude.Control = optMSSeverityExclude;
+        lcOptMSSeverityExclude.Location = new Point(147, 17);
+        lcOptMSSeverityExclude.Name = "lcOptMSSeverityExclude";
+        lcOptMSSeverityExclude.Size = new Size(503, 24);
+        lcOptMSSeverityExclude.TextSize = new Size(0, 0);
+        lcOptMSSeverityExclude.TextVisible = false;
+        lcLstMSSeverities.Control = lstMSSeverities;
+        lcLstMSSeverities.Location = new Point(0, 41);
+        lcLstMSSeverities.Name = "lcLstMSSeverities";
+        lcLstMSSeverities.Size = new Size(650, 410);
+        lcLstMSSeverities.TextSize = new Size(0, 0);
+        lcLstMSSeverities.TextVisible = false;
+        lcCmdCheckAllMSSeverity.Control = cmdCheckAllMSSeverity;
+        lcCmdCheckAllMSSeverity.Location = new Point(0, 451);
+        lcCmdCheckAllMSSeverity.Name = "lcCmdCheckAllMSSeverity";
+        lcCmdCheckAllMSSeverity.Size = new Size(79, 27);
+        lcCmdCheckAllMSSeverity.TextSize = new Size(0, 0);
+        lcCmdCheckAllMSSeverity.TextVisible = false;
+        lcCmdUncheckAllMSSeverity.Control = cmdUncheckAllMSSeverity;
+        lcCmdUncheckAllMSSeverity.Location = new Point(79, 451);
+        lcCmdUncheckAllMSSeverity.Name = "lcCmdUncheckAllMSSeverity";
+        lcCmdUncheckAllMSSeverity.Size = new Size(571, 27);
+        lcCmdUncheckAllMSSeverity.TextSize = new Size(0, 0);
+        lcCmdUncheckAllMSSeverity.TextVisible = false;
+        plMachineProperties.AllowCustomization = false;
+        plMachineProperties.Controls.Add(plMachineResultType);
+        plMachineProperties.Controls.Add(plServerTypes);
+        plMachineProperties.Controls.Add(cmdCheckAllOperatingSystems);
+        plMachineProperties.Controls.Add(cmdUncheckAllOperatingSystems);
+        plMachineProperties.Controls.Add(lblOperatingSystems);
+        plMachineProperties.Controls.Add(optOperatingSystemsInclude);
+        plMachineProperties.Controls.Add(lstOperatingSystems);
+        plMachineProperties.Controls.Add(optOperatingSystemsExclude);
+        plMachineProperties.Controls.Add(txtComment);
+        plMachineProperties.Controls.Add(chkMachineOnlyComments);
+        resources.ApplyResources(plMachineProperties, "plMachineProperties");
+        plMachineProperties.Name = "plMachineProperties";
+        plMachineProperties.Root = grpMachineProperties;
+        plMachineResultType.Controls.Add(stLayoutControl18);
+        resources.ApplyResources(plMachineResultType, "plMachineResultType");
+        plMachineResultType.Name = "plMachineResultType";
+        stLayoutControl18.AllowCustomization = false;
+        stLayoutControl18.Controls.Add(optMachinesNotScanned);
+        stLayoutControl18.Controls.Add(optMachinesAll);
+        stLayoutControl18.Controls.Add(optMachinesScanned);
+        resources.ApplyResources(stLayoutControl18, "stLayoutControl18");
+        stLayoutControl18.Name = "stLayoutControl18";
+        stLayoutControl18.Root = layoutControlGroup20;
+        resources.ApplyResources(optMachinesNotScanned, "optMachinesNotScanned");
+        optMachinesNotScanned.AutoSizeInLayoutControl = true;
+        optMachinesNotScanned.Name = "optMachinesNotScanned";
+        optMachinesNotScanned.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optMachinesNotScanned.Properties.Caption = resources.GetString("optMachinesNotScanned.Properties.Caption");
+        optMachinesNotScanned.Properties.CheckStyle = CheckStyles.Radio;
+        optMachinesNotScanned.StyleController = stLayoutControl18;
+        resources.ApplyResources(optMachinesAll, "optMachinesAll");
+        optMachinesAll.AutoSizeInLayoutControl = true;
+        optMachinesAll.Name = "optMachinesAll";
+        optMachinesAll.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optMachinesAll.Properties.Caption = resources.GetString("optMachinesAll.Properties.Caption");
+        optMachinesAll.Properties.CheckStyle = CheckStyles.Radio;
+        optMachinesAll.StyleController = stLayoutControl18;
+        resources.ApplyResources(optMachinesScanned, "optMachinesScanned");
+        optMachinesScanned.AutoSizeInLayoutControl = true;
+        optMachinesScanned.Name = "optMachinesScanned";
+        optMachinesScanned.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optMachinesScanned.Properties.Caption = resources.GetString("optMachinesScanned.Properties.Caption");
+        optMachinesScanned.Properties.CheckStyle = CheckStyles.Radio;
+        optMachinesScanned.StyleController = stLayoutControl18;
+        resources.ApplyResources(layoutControlGroup20, "layoutControlGroup20");
+        layoutControlGroup20.EnableIndentsWithoutBorders = DefaultBoolean.True;
+        layoutControlGroup20.GroupBordersVisible = false;
+        layoutControlGroup20.Items.AddRange([
+            layoutControlItem125,
+            layoutControlItem126,
+            layoutControlItem127
+        ]);
+        layoutControlGroup20.Name = "layoutControlGroup20";
+        layoutControlGroup20.Padding = new Padding(0, 0, 0, 0);
+        layoutControlGroup20.Size = new Size(161, 198);
+        layoutControlGroup20.TextVisible = false;
+        layoutControlItem125.Control = optMachinesAll;
+        layoutControlItem125.Location = new Point(0, 0);
+        layoutControlItem125.Name = "layoutControlItem125";
+        layoutControlItem125.Size = new Size(161, 24);
+        layoutControlItem125.TextSize = new Size(0, 0);
+        layoutControlItem125.TextVisible = false;
+        layoutControlItem126.Control = optMachinesScanned;
+        layoutControlItem126.Location = new Point(0, 24);
+        layoutControlItem126.Name = "layoutControlItem126";
+        layoutControlItem126.Size = new Size(161, 24);
+        layoutControlItem126.TextSize = new Size(0, 0);
+        layoutControlItem126.TextVisible = false;
+        layoutControlItem127.Control = optMachinesNotScanned;
+        layoutControlItem127.Location = new Point(0, 48);
+        layoutControlItem127.Name = "layoutControlItem127";
+        layoutControlItem127.Size = new Size(161, 150);
+        layoutControlItem127.TextSize = new Size(0, 0);
+        layoutControlItem127.TextVisible = false;
+        resources.ApplyResources(plServerTypes, "plServerTypes");
+        plServerTypes.Controls.Add(stLayoutControl17);
+        plServerTypes.Name = "plServerTypes";
+        stLayoutControl17.AllowCustomization = false;
+        stLayoutControl17.Controls.Add(cmdUncheckAllMachineTypes);
+        stLayoutControl17.Controls.Add(optMachineTypesInclude);
+        stLayoutControl17.Controls.Add(cmdCheckAllMachineTypes);
+        stLayoutControl17.Controls.Add(optMachineTypesExclude);
+        stLayoutControl17.Controls.Add(lstMachineTypes);
+        resources.ApplyResources(stLayoutControl17, "stLayoutControl17");
+        stLayoutControl17.Name = "stLayoutControl17";
+        stLayoutControl17.Root = layoutControlGroup19;
+        cmdUncheckAllMachineTypes.AutoWidthInLayoutControl = true;
+        resources.ApplyResources(cmdUncheckAllMachineTypes, "cmdUncheckAllMachineTypes");
+        cmdUncheckAllMachineTypes.Name = "cmdUncheckAllMachineTypes";
+        cmdUncheckAllMachineTypes.StyleController = stLayoutControl17;
+        resources.ApplyResources(optMachineTypesInclude, "optMachineTypesInclude");
+        optMachineTypesInclude.AutoSizeInLayoutControl = true;
+        optMachineTypesInclude.Name = "optMachineTypesInclude";
+        optMachineTypesInclude.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optMachineTypesInclude.Properties.Caption = resources.GetString("optMachineTypesInclude.Properties.Caption");
+        optMachineTypesInclude.Properties.CheckStyle = CheckStyles.Radio;
+        optMachineTypesInclude.StyleController = stLayoutControl17;
+        cmdCheckAllMachineTypes.AutoWidthInLayoutControl = true;
+        resources.ApplyResources(cmdCheckAllMachineTypes, "cmdCheckAllMachineTypes");
+        cmdCheckAllMachineTypes.Name = "cmdCheckAllMachineTypes";
+        cmdCheckAllMachineTypes.StyleController = stLayoutControl17;
+        resources.ApplyResources(optMachineTypesExclude, "optMachineTypesExclude");
+        optMachineTypesExclude.AutoSizeInLayoutControl = true;
+        optMachineTypesExclude.Name = "optMachineTypesExclude";
+        optMachineTypesExclude.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optMachineTypesExclude.Properties.Caption = resources.GetString("optMachineTypesExclude.Properties.Caption");
+        optMachineTypesExclude.Properties.CheckStyle = CheckStyles.Radio;
+        optMachineTypesExclude.StyleController = stLayoutControl17;
+        resources.ApplyResources(lstMachineTypes, "lstMachineTypes");
+        lstMachineTypes.CheckOnClick = true;
+        lstMachineTypes.Cursor = Cursors.Default;
+        lstMachineTypes.Name = "lstMachineTypes";
+        lstMachineTypes.SelectionMode = SelectionMode.MultiExtended;
+        lstMachineTypes.StyleController = stLayoutControl17;
+        resources.ApplyResources(layoutControlGroup19, "layoutControlGroup19");
+        layoutControlGroup19.EnableIndentsWithoutBorders = DefaultBoolean.True;
+        layoutControlGroup19.GroupBordersVisible = false;
+        layoutControlGroup19.Items.AddRange([
+            layoutControlItem120,
+            layoutControlItem121,
+            layoutControlItem122,
+            layoutControlItem123,
+            layoutControlItem124
+        ]);
+        layoutControlGroup19.Name = "layoutControlGroup19";
+        layoutControlGroup19.Padding = new Padding(0, 0, 0, 0);
+        layoutControlGroup19.Size = new Size(481, 198);
+        layoutControlGroup19.TextVisible = false;
+        layoutControlItem120.Control = optMachineTypesInclude;
+        layoutControlItem120.Location = new Point(0, 0);
+        layoutControlItem120.Name = "layoutControlItem120";
+        layoutControlItem120.Size = new Size(62, 24);
+        layoutControlItem120.TextSize = new Size(0, 0);
+        layoutControlItem120.TextVisible = false;
+        layoutControlItem121.Control = optMachineTypesExclude;
+        layoutControlItem121.Location = new Point(62, 0);
+        layoutControlItem121.Name = "layoutControlItem121";
+        layoutControlItem121.Size = new Size(419, 24);
+        layoutControlItem121.TextSize = new Size(0, 0);
+        layoutControlItem121.TextVisible = false;
+        layoutControlItem122.Control = lstMachineTypes;
+        layoutControlItem122.Location = new Point(0, 24);
+        layoutControlItem122.Name = "layoutControlItem122";
+        layoutControlItem122.Size = new Size(481, 147);
+        layoutControlItem122.TextSize = new Size(0, 0);
+        layoutControlItem122.TextVisible = false;
+        layoutControlItem123.Control = cmdCheckAllMachineTypes;
+        layoutControlItem123.Location = new Point(0, 171);
+        layoutControlItem123.Name = "layoutControlItem123";
+        layoutControlItem123.Size = new Size(79, 27);
+        layoutControlItem123.TextSize = new Size(0, 0);
+        layoutControlItem123.TextVisible = false;
+        layoutControlItem124.Control = cmdUncheckAllMachineTypes;
+        layoutControlItem124.Location = new Point(79, 171);
+        layoutControlItem124.Name = "layoutControlItem124";
+        layoutControlItem124.Size = new Size(402, 27);
+        layoutControlItem124.TextSize = new Size(0, 0);
+        layoutControlItem124.TextVisible = false;
+        cmdCheckAllOperatingSystems.AutoWidthInLayoutControl = true;
+        resources.ApplyResources(cmdCheckAllOperatingSystems, "cmdCheckAllOperatingSystems");
+        cmdCheckAllOperatingSystems.Name = "cmdCheckAllOperatingSystems";
+        cmdCheckAllOperatingSystems.StyleController = plMachineProperties;
+        cmdUncheckAllOperatingSystems.AutoWidthInLayoutControl = true;
+        resources.ApplyResources(cmdUncheckAllOperatingSystems, "cmdUncheckAllOperatingSystems");
+        cmdUncheckAllOperatingSystems.Name = "cmdUncheckAllOperatingSystems";
+        cmdUncheckAllOperatingSystems.StyleController = plMachineProperties;
+        resources.ApplyResources(lblOperatingSystems, "lblOperatingSystems");
+        lblOperatingSystems.Name = "lblOperatingSystems";
+        lblOperatingSystems.StyleController = plMachineProperties;
+        resources.ApplyResources(optOperatingSystemsInclude, "optOperatingSystemsInclude");
+        optOperatingSystemsInclude.AutoSizeInLayoutControl = true;
+        optOperatingSystemsInclude.Name = "optOperatingSystemsInclude";
+        optOperatingSystemsInclude.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optOperatingSystemsInclude.Properties.Caption = resources.GetString("optOperatingSystemsInclude.Properties.Caption");
+        optOperatingSystemsInclude.Properties.CheckStyle = CheckStyles.Radio;
+        optOperatingSystemsInclude.StyleController = plMachineProperties;
+        lstOperatingSystems.CheckOnClick = true;
+        lstOperatingSystems.Cursor = Cursors.Default;
+        resources.ApplyResources(lstOperatingSystems, "lstOperatingSystems");
+        lstOperatingSystems.Name = "lstOperatingSystems";
+        lstOperatingSystems.SelectionMode = SelectionMode.MultiExtended;
+        lstOperatingSystems.StyleController = plMachineProperties;
+        resources.ApplyResources(optOperatingSystemsExclude, "optOperatingSystemsExclude");
+        optOperatingSystemsExclude.AutoSizeInLayoutControl = true;
+        optOperatingSystemsExclude.Name = "optOperatingSystemsExclude";
+        optOperatingSystemsExclude.Properties.AccessibleRole = AccessibleRole.RadioButton;
+        optOperatingSystemsExclude.Properties.Caption = resources.GetString("optOperatingSystemsExclude.Properties.Caption");
+        optOperatingSystemsExclude.Properties.CheckStyle = CheckStyles.Radio;
+        optOperatingSystemsExclude.StyleController = plMachineProperties;
+        resources.ApplyResources(txtComment, "txtComment");
+        txtComment.MaxLength = 0;
+        txtComment.Name = "txtComment";
+        txtComment.StyleController = plMachineProperties;
+        txtComment.UseSystemPasswordChar = false;
+        resources.ApplyResources(chkMachineOnlyComments, "chkMachineOnlyComments");
+        chkMachineOnlyComments.AutoSizeInLayoutControl = true;
+        chkMachineOnlyComments.Name = "chkMachineOnlyComments";
+        chkMachineOnlyComments.Properties.AccessibleRole = AccessibleRole.CheckButton;
+        chkMachineOnlyComments.Properties.AutoWidth = true;
+        chkMachineOnlyComments.Properties.Caption = resources.GetString("chkMachineOnlyComments.Properties.Caption");
+        chkMachineOnlyComments.StyleController = plMachineProperties;
+        resources.ApplyResources(grpMachineProperties, "grpMachineProperties");
+        grpMachineProperties.EnableIndentsWithoutBorders = DefaultBoolean.True;
+        grpMachineProperties.Items.AddRange([
+            lcTxtComment,
+            lcChkMachineOnlyComments,
+            lcLblOperatingSystems,
+            lcOptOperatingSystemsInclude,
+            lcOptOperatingSystemsExclude,
+            lcLstOperatingSystems,
+            lcCmdCheckAllOperatingSystems,
+            lcCmdUncheckAllOperatingSystems,
+            lcPlMachineResultType,
+            lcPlServerTypes
+        ]);
+        grpMachineProperties.Name = "grpMachineProperties";
+        grpMachineProperties.Padding = new Padding(0, 0, 0, 0);
+        grpMachineProperties.Size = new Size(650, 500);
+        lcTxtComment.Control = txtComment;
+        lcTxtComment.Location = new Point(0, 0);
+        lcTxtComment.Name = "lcTxtComment";
+        lcTxtComment.Size = new Size(650, 24);
+        resources.ApplyResources(lcTxtComment, "lcTxtComment");
+        lcTxtComment.TextSize = new Size(122, 13);
+        lcChkMachineOnlyComments.Control = chkMachineOnlyComments;
+        lcChkMachineOnlyComments.Location = new Point(0, 24);
+        lcChkMachineOnlyComments.Name = "lcChkMachineOnlyComments";
+        lcChkMachineOnlyComments.Size = new Size(650, 24);
+        lcChkMachineOnlyComments.TextSize = new Size(0, 0);
+        lcChkMachineOnlyComments.TextVisible = false;
+        lcLblOperatingSystems.ContentVertAlignment = VertAlignment.Center;
+        lcLblOperatingSystems.Control = lblOperatingSystems;
+        resources.ApplyResources(lcLblOperatingSystems, "lcLblOperatingSystems");
+        lcLblOperatingSystems.Location = new Point(0, 48);
+        lcLblOperatingSystems.Name = "lcLblOperatingSystems";
+        lcLblOperatingSystems.Size = new Size(99, 24);
+        lcLblOperatingSystems.TextSize = new Size(0, 0);
+        lcLblOperatingSystems.TextVisible = false;
+        lcOptOperatingSystemsInclude.ContentVertAlignment = VertAlignment.Center;
+        lcOptOperatingSystemsInclude.Control = optOperatingSystemsInclude;
+        lcOptOperatingSystemsInclude.Location = new Point(99, 48);
+        lcOptOperatingSystemsInclude.Name = "lcOptOperatingSystemsInclude";
+        lcOptOperatingSystemsInclude.Size = new Size(62, 24);
+        lcOptOperatingSystemsInclude.TextSize = new Size(0, 0);
+        lcOptOperatingSystemsInclude.TextVisible = false;
+        lcOptOperatingSystemsExclude.ContentVertAlignment = VertAlignment.Center;
+        lcOptOperatingSystemsExclude.Control = optOperatingSystemsExclude;
+        lcOptOperatingSystemsExclude.Location = new Point(161, 48);
+        lcOptOperatingSystemsExclude.Name = "lcOptOperatingSystemsExclude";
+        lcOptOperatingSystemsExclude.Size = new Size(489, 24);
+        lcOptOperatingSystemsExclude.TextSize = new Size(0, 0);
+        lcOptOperatingSystemsExclude.TextVisible = false;
+        lcLstOperatingSystems.Control = lstOperatingSystems;
+        lcLstOperatingSystems.Location = new Point(0, 72);
+    }
+}

@@ -1,0 +1,709 @@
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout.Utils;
+using MELRERO.BusinessObjects;
+using MELRERO.Data;
+using MELRERO.ReportEngine;
+using MELRERO.UI.UserControls;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace MELRERO.Protect.Reports
+{
+	public sealed partial class ReportFilter : STForm
+	{
+		/// <summary>
+		/// Rebuilds the criteria document from the dialog's current state each time OK is pressed.
+		/// Every active filter section adds a child under one root group joined with "and". If no
+		/// section adds anything, the document is set to null instead of being left as an empty
+		/// group.
+		/// </summary>
+		private void BtnOkClick(object sender, EventArgs e)
+		{
+			// Setting XmlResolver to null on both the document and the reader means no external
+			// entities or DTDs are fetched while the fixed root element is parsed.
+			this._settingsXmlDoc = new XmlDocument
+			{
+				XmlResolver = null
+			};
+			XmlNode xmlNode;
+			using (var stringReader = new StringReader("<CriteriaGroup link=\"and\"/>"))
+			{
+				using (var reader = XmlReader.Create(stringReader, new XmlReaderSettings
+				{
+					XmlResolver = null
+				}))
+				{
+					this._settingsXmlDoc.Load(reader);
+				}
+			}
+			xmlNode = this._settingsXmlDoc.SelectSingleNode("CriteriaGroup");
+			// The scan list is skipped only when the aggregate option is visible and checked. In
+			// every other case scan IDs are filtered as usual.
+			bool flag = this.layoutControlItem16.Visibility == LayoutVisibility.Always;
+			if ((flag && !this.optUseAggregate.Checked) || !flag)
+			{
+				this.AppendInKeyCriteria("scanID", this.lstScans, this.optScanNamesInclude.Checked, xmlNode);
+			}
+			this.AppendInKeyCriteria("pdID", this.lstDeployments, this.optDeploymentsInclude.Checked, xmlNode);
+			if (this.lstUsers.CheckedItems.Count > 0)
+			{
+				// Creator names are matched on scanUser only when the report metadata marks that
+				// item as filterable. Otherwise they are matched on pdUserName.
+				string text = (this._metaNav.SelectSingleNode("ReportMetadata/FilterItems/FilterItem[@dsName='scanUser' and @dsAllowFilter='1']") != null) ? "scanUser" : "pdUserName";
+				this.AppendInValueCriteria(text, this.lstUsers, this.optCreatorsInclude.Checked, xmlNode);
+			}
+			// A single-date filter needs a comparison picked in the combo box. The between option
+			// adds a date criterion with no further check here.
+			if ((this.optDatesSingle.Checked && this.cboDatesSingle.SelectedItem != null) || this.optDatesBetween.Checked)
+			{
+				this.AppendDateCriteria(this._metaNav, xmlNode);
+			}
+			this.AppendInKeyCriteria("patchBulletinID", this.lstBulletinIDs, this.optBulletinIDsInclude.Checked, xmlNode);
+			this.AppendInKeyCriteria("patchQNumbers", this.lstKbs, this.optQNumbersInclude.Checked, xmlNode);
+			this.AppendSeverities(xmlNode);
+			// The outer test needs AllowItemTypeFilter before checked result types count. The
+			// counter below does not check it. So with comments set and result types checked but
+			// item-type filtering off, a nested "and" group is made that holds only the comment
+			// criterion.
+			if (!string.IsNullOrEmpty(this.txtPatchComment.Text) || this.chkPatchesOnlyWithComments.Checked || (this.lstPatchResultType.CheckedItems.Count > 0 && this.AllowItemTypeFilter))
+			{
+				int num = 0;
+				if (!string.IsNullOrEmpty(this.txtPatchComment.Text) || this.chkPatchesOnlyWithComments.Checked)
+				{
+					num++;
+				}
+				if (this.lstPatchResultType.CheckedItems.Count > 0)
+				{
+					num++;
+				}
+				XmlNode xmlNode2;
+				// A sub-group is made only when both the comment part and the result-type part are
+				// active. With one part, its criteria go straight into the root.
+				if (num > 1)
+				{
+					XmlElement xmlElement = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+					xmlNode2 = xmlElement;
+					xmlNode.AppendChild(xmlElement);
+					xmlElement.SetAttribute("link", "and");
+				}
+				else
+				{
+					xmlNode2 = xmlNode;
+				}
+				// Free comment text takes priority over "only with comments". When both are set,
+				// only the LIKE prefix match is emitted.
+				if (!string.IsNullOrEmpty(this.txtPatchComment.Text))
+				{
+					XmlElement xmlElement2 = this._settingsXmlDoc.CreateElement("Criteria");
+					xmlElement2.SetAttribute("dsName", "pspplAnnotation");
+					xmlElement2.SetAttribute("dsOperator", "LIKE");
+					// Single quotes are doubled and the text is wrapped as a SQL literal with a
+					// trailing wildcard, so the match is on the prefix. For example, O'Neil
+					// becomes 'O''Neil%'.
+					xmlElement2.InnerText = "'" + this.txtPatchComment.Text.Replace("'", "''") + "%'";
+					xmlNode2.AppendChild(xmlElement2);
+				}
+				else if (this.chkPatchesOnlyWithComments.Checked)
+				{
+					// "Has a comment" means both not equal to an empty string and not null, so the
+					// two criteria share an inner "and" group.
+					XmlElement xmlElement3 = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+					xmlElement3.SetAttribute("link", "and");
+					XmlElement xmlElement4 = this._settingsXmlDoc.CreateElement("Criteria");
+					xmlElement4.SetAttribute("dsName", "pspplAnnotation");
+					xmlElement4.SetAttribute("dsOperator", "<>");
+					xmlElement4.InnerText = "''";
+					xmlElement3.AppendChild(xmlElement4);
+					xmlElement4 = this._settingsXmlDoc.CreateElement("Criteria");
+					xmlElement4.SetAttribute("dsName", "pspplAnnotation");
+					xmlElement4.SetAttribute("dsOperator", "IS NOT NULL");
+					xmlElement3.AppendChild(xmlElement4);
+					xmlNode2.AppendChild(xmlElement3);
+				}
+				if (this.lstPatchResultType.CheckedItems.Count > 0 && this.AllowItemTypeFilter)
+				{
+					string formatString = base.DefaultFormatStringInCriteria;
+					// When result type key 2 is checked, the IN list is formatted with an extra
+					// literal 1 ahead of the checked values. So item type 1 is always matched
+					// alongside them.
+					if (this.lstPatchResultType.SelectCheckedValues<KeyValuePairInt>().Any((KeyValuePairInt nkp) => nkp.Key == 2))
+					{
+						formatString = "( 1, {0} )";
+					}
+					this.AppendInCriteria(new KeyCriteria("itemType", true, false), this.lstPatchResultType, this.optPatchResultTypeInclude.Checked, xmlNode2, formatString);
+				}
+			}
+			this.AppendInValueCriteria("smachDomainName", this.lstDomains, this.optDomainsInclude.Checked, xmlNode);
+			// The range counts only when both ends are valid addresses. Ends are not ordered here,
+			// so a From that is higher than To gives an empty include range.
+			if (this.optUseRange.Checked && IPValidation.IsValidIPAddress(this.IPRangeTo.Text) && IPValidation.IsValidIPAddress(this.IPRangeFrom.Text))
+			{
+				XmlElement xmlElement5 = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+				// Include means From <= ip <= To, so the two bounds are joined with "and". Exclude
+				// means ip < From or ip > To, so they are joined with "or".
+				xmlElement5.SetAttribute("link", this.optIPInclude.Checked ? "and" : "or");
+				xmlNode.AppendChild(xmlElement5);
+				XmlElement xmlElement6 = this._settingsXmlDoc.CreateElement("Criteria");
+				xmlElement6.SetAttribute("dsName", "ipAddress");
+				XmlElement xmlElement7 = this._settingsXmlDoc.CreateElement("Criteria");
+				xmlElement7.SetAttribute("dsName", "ipAddress");
+				if (this.optIPInclude.Checked)
+				{
+					xmlElement6.SetAttribute("dsOperator", ">=");
+					// Addresses are compared as the binary strings from ToBinaryString, not as the
+					// dotted text.
+					xmlElement6.InnerText = this.IPRangeFrom.ToBinaryString();
+					xmlElement7.SetAttribute("dsOperator", "<=");
+					xmlElement7.InnerText = this.IPRangeTo.ToBinaryString();
+				}
+				else
+				{
+					xmlElement6.SetAttribute("dsOperator", "<");
+					xmlElement6.InnerText = this.IPRangeFrom.ToBinaryString();
+					xmlElement7.SetAttribute("dsOperator", ">");
+					xmlElement7.InnerText = this.IPRangeTo.ToBinaryString();
+				}
+				xmlElement5.AppendChild(xmlElement6);
+				xmlElement5.AppendChild(xmlElement7);
+			}
+			if (this.optUseAddress.Checked && IPValidation.IsValidIPAddress(this.IPAddressOnly.Text))
+			{
+				XmlElement xmlElement8 = this._settingsXmlDoc.CreateElement("Criteria");
+				xmlElement8.SetAttribute("dsName", "ipAddress");
+				if (this.optIPInclude.Checked)
+				{
+					xmlElement8.SetAttribute("dsOperator", "=");
+					xmlElement8.InnerText = this.IPAddressOnly.ToBinaryString();
+				}
+				else
+				{
+					xmlElement8.SetAttribute("dsOperator", "<>");
+					xmlElement8.InnerText = this.IPAddressOnly.ToBinaryString();
+				}
+				xmlNode.AppendChild(xmlElement8);
+			}
+			this.AppendInKeyCriteria("consoleID", this.lstConsoles, this.optConsolesInclude.Checked, xmlNode);
+			this.AppendInValueCriteria("smachName", this.lstMachineNames, this.optMachinesInclude.Checked, xmlNode);
+			this.AppendInKeyCriteria("mmKey", this.lstManagedMachines, this.optManagedMachinesInclude.Checked, xmlNode);
+			// The machine-property section starts when any of these is set, including "only with
+			// comments". The counter below skips that checkbox, so comment-only alone still counts
+			// as one part and goes straight into the root.
+			if (!string.IsNullOrEmpty(this.txtComment.Text) || this.chkMachineOnlyComments.Checked || this.lstOperatingSystems.CheckedItems.Count > 0 || this.lstMachineTypes.CheckedItems.Count > 0 || !this.optMachinesAll.Checked)
+			{
+				XmlNode xmlNode3;
+				int num2 = 0;
+				if (!string.IsNullOrEmpty(this.txtComment.Text))
+				{
+					num2++;
+				}
+				if (this.lstOperatingSystems.CheckedItems.Count > 0)
+				{
+					num2++;
+				}
+				if (this.lstMachineTypes.CheckedItems.Count > 0)
+				{
+					num2++;
+				}
+				if (!this.optMachinesAll.Checked)
+				{
+					num2++;
+				}
+				// When more than one machine-property part is active, they are joined in an "or"
+				// group. So a machine passes if it meets any one of them.
+				if (num2 > 1)
+				{
+					XmlElement xmlElement9 = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+					xmlElement9.SetAttribute("link", "or");
+					xmlNode3 = xmlElement9;
+					xmlNode.AppendChild(xmlElement9);
+				}
+				else
+				{
+					xmlNode3 = xmlNode;
+				}
+				if (!string.IsNullOrEmpty(this.txtComment.Text))
+				{
+					XmlElement xmlElement10 = this._settingsXmlDoc.CreateElement("Criteria");
+					xmlElement10.SetAttribute("dsName", "mmDescription");
+					xmlElement10.SetAttribute("dsOperator", "LIKE");
+					xmlElement10.InnerText = "'" + this.txtComment.Text.Replace("'", "''") + "%'";
+					xmlNode3.AppendChild(xmlElement10);
+				}
+				else if (this.chkMachineOnlyComments.Checked)
+				{
+					XmlElement xmlElement11 = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+					xmlElement11.SetAttribute("link", "and");
+					XmlElement xmlElement12 = this._settingsXmlDoc.CreateElement("Criteria");
+					xmlElement12.SetAttribute("dsName", "mmDescription");
+					xmlElement12.SetAttribute("dsOperator", "<>");
+					xmlElement12.InnerText = "''";
+					xmlElement11.AppendChild(xmlElement12);
+					xmlElement12 = this._settingsXmlDoc.CreateElement("Criteria");
+					xmlElement12.SetAttribute("dsName", "mmDescription");
+					xmlElement12.SetAttribute("dsOperator", "IS NOT NULL");
+					xmlElement11.AppendChild(xmlElement12);
+					xmlNode3.AppendChild(xmlElement11);
+				}
+				if (this.lstOperatingSystems.CheckedItems.Count > 0)
+				{
+					this.AppendInNullableKeyCriteria("mmOSID", this.lstOperatingSystems, this.optOperatingSystemsInclude.Checked, xmlNode3);
+				}
+				if (this.lstMachineTypes.CheckedItems.Count > 0)
+				{
+					// Machine type keys are summed into one bit mask and tested with bitwise AND
+					// against smachServerType. For example, keys 1 and 4 give mask 5. Include
+					// emits "& 5 <> 0" and exclude emits "& 5 = 0". This only works if the keys
+					// are distinct single bits.
+					int num3 = this.lstMachineTypes.SelectCheckedValues<KeyValuePairInt>().Sum((KeyValuePairInt nkp) => nkp.Key);
+					XmlElement xmlElement13 = this._settingsXmlDoc.CreateElement("Criteria");
+					xmlElement13.SetAttribute("dsName", "smachServerType");
+					xmlElement13.SetAttribute("dsOperator", "&");
+					if (this.optMachineTypesInclude.Checked)
+					{
+						xmlElement13.InnerText = num3.ToString() + " <> 0 ";
+					}
+					else
+					{
+						xmlElement13.InnerText = num3.ToString() + " = 0 ";
+					}
+					xmlNode3.AppendChild(xmlElement13);
+				}
+				if (!this.optMachinesAll.Checked)
+				{
+					XmlElement xmlElement14 = this._settingsXmlDoc.CreateElement("Criteria");
+					xmlElement14.SetAttribute("dsName", "smachNotFoundReasonErrorNum");
+					// A not-found error number of 0 marks a machine as scanned. Any other value
+					// marks it as not scanned.
+					if (this.optMachinesScanned.Checked)
+					{
+						xmlElement14.SetAttribute("dsOperator", "=");
+						xmlElement14.InnerText = "0";
+					}
+					else
+					{
+						xmlElement14.SetAttribute("dsOperator", "<>");
+						xmlElement14.InnerText = "0";
+					}
+					xmlNode3.AppendChild(xmlElement14);
+				}
+			}
+			if (this.lstProducts.CheckedItems.Count > 0)
+			{
+				// View-by key 0 filters on prodID. Any other key filters on spplID, so the IDs
+				// checked in the list must match the current view.
+				string key = ((((KeyValuePairInt)this.cboViewProductBy.SelectedItem).Key == 0) ? "prodID" : "spplID");
+				this.AppendInKeyCriteria(key, this.lstProducts, this.optProductsInclude.Checked, xmlNode);
+			}
+			this.AppendInKeyCriteria("spID", this.clbProductLevels, this.rbProductLevelInclude.Checked, xmlNode);
+			// An empty root means no filter at all. Callers see null rather than an empty criteria
+			// group.
+			if (xmlNode.ChildNodes.Count == 0)
+			{
+				this._settingsXmlDoc = null;
+			}
+		}
+
+		private void CboViewMachineNamesBySelectionChangeCommitted(object sender, EventArgs e)
+		{
+			this.LoadMachineNameList(((KeyValuePairInt)this.cboViewMachineNamesBy.SelectedItem).Key);
+		}
+
+		private void CboViewProductBySelectionChangeCommitted(object sender, EventArgs e)
+		{
+			this.PresentProducts(((KeyValuePairInt)this.cboViewProductBy.SelectedItem).Key);
+		}
+
+		/// <summary>
+		/// Sets every item in the list to the same state inside Begin/EndUpdate so the control
+		/// redraws once. Unchecking a list that has nothing checked does nothing.
+		/// </summary>
+		private static void CheckItems(BaseCheckedListBoxControl list, bool itemChecked)
+		{
+			if (list.CheckedItems.Count == 0 && !itemChecked)
+			{
+				return;
+			}
+			list.BeginUpdate();
+			for (int i = 0; i < list.Items.Count; i++)
+			{
+				list.SetItemChecked(i, itemChecked);
+			}
+			list.EndUpdate();
+		}
+
+		private void CmdCheckAllClick(object sender, EventArgs e)
+		{
+			this.CmdCheckClick((STSimpleButton)sender, true);
+		}
+
+		/// <summary>
+		/// Check-all and uncheck-all buttons share this handler. The list is chosen by which of its
+		/// two buttons was clicked. A sender that matches no pair is ignored.
+		/// </summary>
+		private void CmdCheckClick(STSimpleButton sender, bool checkState)
+		{
+			if (sender == this.cmdCheckAllScans || sender == this.cmdUncheckAllScans)
+			{
+				ReportFilter.CheckItems(this.lstScans, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllPatchResultTypes || sender == this.cmdUncheckAllPatchResultTypes)
+			{
+				ReportFilter.CheckItems(this.lstPatchResultType, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllMachineTypes || sender == this.cmdUncheckAllMachineTypes)
+			{
+				ReportFilter.CheckItems(this.lstMachineTypes, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllOperatingSystems || sender == this.cmdUncheckAllOperatingSystems)
+			{
+				ReportFilter.CheckItems(this.lstOperatingSystems, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllDomains || sender == this.cmdUncheckAllDomains)
+			{
+				ReportFilter.CheckItems(this.lstDomains, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllMachines || sender == this.cmdUncheckAllMachines)
+			{
+				ReportFilter.CheckItems(this.lstMachineNames, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllManagedMachines || sender == this.cmdUncheckAllManagedMachines)
+			{
+				ReportFilter.CheckItems(this.lstManagedMachines, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllDeployments || sender == this.cmdUncheckAllDeployments)
+			{
+				ReportFilter.CheckItems(this.lstDeployments, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllCreators || sender == this.cmdUncheckAllCreators)
+			{
+				ReportFilter.CheckItems(this.lstUsers, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllBulletinIDs || sender == this.cmdUncheckAllBulletinIDs)
+			{
+				ReportFilter.CheckItems(this.lstBulletinIDs, checkState);
+				return;
+			}
+			if (sender == this.btnKbCheckAll || sender == this.btnKbUncheckAll)
+			{
+				ReportFilter.CheckItems(this.lstKbs, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllMSSeverity || sender == this.cmdUncheckAllMSSeverity)
+			{
+				ReportFilter.CheckItems(this.lstMSSeverities, checkState);
+				return;
+			}
+			if (sender == this.cmdCheckAllProducts || sender == this.cmdUncheckAllProducts)
+			{
+				ReportFilter.CheckItems(this.lstProducts, checkState);
+				return;
+			}
+			if (sender == this.btnProductLevelCheckAll || sender == this.btnProductLevelUncheckAll)
+			{
+				ReportFilter.CheckItems(this.clbProductLevels, checkState);
+				return;
+			}
+			if (sender == this.cmdConsolesCheckAll || sender == this.cmdConsolesUncheckAll)
+			{
+				ReportFilter.CheckItems(this.lstConsoles, checkState);
+			}
+		}
+
+		/// <summary>
+		/// Resets only the section whose tree node is selected. Sections are found by comparing the
+		/// node text with the localized resource titles, so node captions must stay equal to those
+		/// resources. After confirmation, include mode is restored and the section's lists are
+		/// cleared.
+		/// </summary>
+		private void CmdClearCurrentClick(object sender, EventArgs e)
+		{
+			if (this.tvFilter.SelectedNode == null)
+			{
+				return;
+			}
+			string content = string.Format(CultureInfo.InvariantCulture, Properties.Resources.AreYouSureYouWantToClearAllSettings_1, this.tvFilter.SelectedNode.Text);
+			string instructionText = Properties.Resources.ClearCurrentFilter;
+			if (System.Windows.Forms.DialogResult.Cancel == STMessageBox.ShowActionCancelQuestion(this, content, instructionText, TaskDialogButtons.Clear))
+			{
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.ConsoleNames)
+			{
+				this.optConsolesInclude.Checked = true;
+				ReportFilter.CheckItems(this.lstConsoles, false);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.ScanNames)
+			{
+				this.optScanNamesInclude.Checked = true;
+				ReportFilter.CheckItems(this.lstScans, false);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.DeploymentNames)
+			{
+				this.optDeploymentsInclude.Checked = true;
+				ReportFilter.CheckItems(this.lstDeployments, false);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.CreatorNames)
+			{
+				this.optCreatorsInclude.Checked = true;
+				ReportFilter.CheckItems(this.lstUsers, false);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.CreationDates)
+			{
+				// The date click handler is called by hand before the option is set, so that
+				// dependent controls update the same way they would on a user click.
+				if (!this.optDatesAll.Checked)
+				{
+					this.OptDatesClick(this.optDatesAll, EventArgs.Empty);
+					this.optDatesAll.Checked = true;
+				}
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.BulletinIds)
+			{
+				this.optBulletinIDsInclude.Checked = true;
+				ReportFilter.CheckItems(this.lstBulletinIDs, false);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.KBs)
+			{
+				this.optQNumbersInclude.Checked = true;
+				ReportFilter.CheckItems(this.lstKbs, false);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.Severity)
+			{
+				this.optMSSeverityInclude.Checked = true;
+				ReportFilter.CheckItems(this.lstMSSeverities, false);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.PatchProperties)
+			{
+				this.optPatchResultTypeInclude.Checked = true;
+				this.chkPatchesOnlyWithComments.Checked = false;
+				this.txtPatchComment.Text = string.Empty;
+				ReportFilter.CheckItems(this.lstPatchResultType, false);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.Domains)
+			{
+				this.optDomainsInclude.Checked = true;
+				ReportFilter.CheckItems(this.lstDomains, false);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.IPAddresses)
+			{
+				this.optIPInclude.Checked = true;
+				this.IPAddressOnly.Text = string.Empty;
+				this.IPRangeFrom.Text = string.Empty;
+				this.IPRangeTo.Text = string.Empty;
+				// Clearing the text does not clear validation messages on the range boxes, so they
+				// are reset here explicitly.
+				this.err.SetError(this.IPRangeFrom, string.Empty);
+				this.err.SetError(this.IPRangeTo, string.Empty);
+				return;
+			}
+			if (this.tvFilter.SelectedNode.Text == Properties.Resources.MachineNames)
+			{
+				// The Machine Names node stands for either the scanned-name list or the
+				// managed-machine list, depending on which filter is allowed. The name list takes
+				// priority.
+				if (base.AllowMachineFilter)
+				{
+					this.cboViewMachineNamesBy.SelectedIndex = 0;
+					this.optMachinesInclude.Checked = true;
+					ReportFilter.CheckItems(this.lstMachineNames, false);
+					return;
+				}
+				if (!base.AllowManagedMachineFilter)
+				{
+					return;
+				}
+				this.optManagedMachinesInclude.Checked = true;
+				ReportFilter.CheckItems(this.lstManagedMachines, false);
+				return;
+			}
+			else
+			{
+				if (this.tvFilter.SelectedNode.Text == Properties.Resources.MachineProperties)
+				{
+					this.txtComment.Text = string.Empty;
+					this.chkMachineOnlyComments.Checked = false;
+					this.optOperatingSystemsInclude.Checked = true;
+					ReportFilter.CheckItems(this.lstOperatingSystems, false);
+					this.optMachineTypesInclude.Checked = true;
+					ReportFilter.CheckItems(this.lstMachineTypes, false);
+					this.optMachinesAll.Checked = true;
+					return;
+				}
+				if (this.tvFilter.SelectedNode.Text == Properties.Resources.ProductNames)
+				{
+					this.cboViewProductBy.SelectedIndex = 0;
+					this.optProductsInclude.Checked = true;
+					ReportFilter.CheckItems(this.lstProducts, false);
+					return;
+				}
+				if (this.tvFilter.SelectedNode.Text != Properties.Resources.ProductLevels)
+				{
+					return;
+				}
+				this.rbProductLevelInclude.Checked = true;
+				ReportFilter.CheckItems(this.clbProductLevels, false);
+				return;
+			}
+		}
+
+		private void CmdUncheckAllClick(object sender, EventArgs e)
+		{
+			this.CmdCheckClick((STSimpleButton)sender, false);
+		}
+
+		/// <summary>
+		/// Replaces the passed node with a root captioned for the report category. For any other
+		/// category the node passed in is returned unchanged and may be null.
+		/// </summary>
+		private TreeNode CreateRootTreeNode(TreeNode node)
+		{
+			switch (this._reportType)
+			{
+			case ReportCategory.ScanByMachine:
+			case ReportCategory.PatchByMachine:
+			case ReportCategory.PatchByDeployment:
+			case ReportCategory.PatchOSCompatibility:
+				node = new TreeNode(Properties.Resources.ScanAndDeployments, 0, 1);
+				break;
+			case ReportCategory.TopVulnerabilities:
+			case ReportCategory.VulnerabilityMatrix:
+				node = new TreeNode(Properties.Resources.Scans, 0, 1);
+				break;
+			}
+			if (node != null)
+			{
+				node.Expand();
+			}
+			return node;
+		}
+
+		/// <summary>
+		/// Typing in an address box selects its matching mode, single address or range, so the user
+		/// does not have to click the option as well.
+		/// </summary>
+		private void IPAddressOnlyChangeText(object sender, EventArgs e)
+		{
+			this.optUseAddress.Checked = true;
+		}
+
+		private void IPRangeChangeText(object sender, EventArgs e)
+		{
+			this.optUseRange.Checked = true;
+		}
+
+		private void IPValidating(object sender, CancelEventArgs e)
+		{
+			(sender as IPAddressInput)?.ValidateOrSetError(this.err, Properties.Resources.ErrorInvalidIPAddress);
+		}
+
+		private bool IsPatch()
+		{
+			return this._reportType == ReportCategory.PatchByMachine || this._reportType == ReportCategory.PatchByDeployment || this._reportType == ReportCategory.PatchOSCompatibility;
+		}
+
+		private void LoadDateFilterOptions()
+		{
+			this.cboDatesSingle.Items.Add(new KeyValuePairInt(0, Properties.Resources.OnOrBefore));
+			this.cboDatesSingle.Items.Add(new KeyValuePairInt(1, Properties.Resources.Onorafter));
+			this.cboDatesSingle.Items.Add(new KeyValuePairInt(2, Properties.Resources.On));
+			this.cboDatesSingle.SelectedIndex = 0;
+		}
+
+		private void LoadMachineNameList(int key)
+		{
+			this.lstMachineNames.BeginUpdate();
+			this.lstMachineNames.Items.Clear();
+			HashSet<string> hashSet;
+			// Key 1 restores checks from the scanned set and key 2 from the unscanned set. Any
+			// other key uses a case-insensitive union of both. The shared sets are used directly
+			// for keys 1 and 2, so their own comparer applies there.
+			if (key != 1)
+			{
+				if (key != 2)
+				{
+					hashSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+					hashSet.UnionWith(this._checkedScannedMachines);
+					hashSet.UnionWith(this._checkedUnscannedMachines);
+				}
+				else
+				{
+					hashSet = this._checkedUnscannedMachines;
+				}
+			}
+			else
+			{
+				hashSet = this._checkedScannedMachines;
+			}
+			object[] items = ReportFilterController.FindScanMachineNames(key);
+			this.lstMachineNames.Items.AddRange(items);
+			// The index counts along the enumerated values, so it assumes SelectValues returns
+			// every item in list order.
+			int num = 0;
+			foreach (StringListItem stringListItem in this.lstMachineNames.SelectValues<StringListItem>())
+			{
+				if (hashSet.Contains(stringListItem.KeyAsString))
+				{
+					this.lstMachineNames.CheckItemAt(num);
+				}
+				num++;
+			}
+			this.lstMachineNames.EndUpdate();
+		}
+
+		/// <summary>
+		/// The data is loaded before the node is added, so a section appears only when it is
+		/// allowed and already filled. The node's Tag holds the panel it shows.
+		/// </summary>
+		private static void LoadPanel(TreeNode node, bool isAllowed, Action presentData, [Localizable(true)] string resourceName, Control panel)
+		{
+			if (isAllowed)
+			{
+				presentData();
+				node.Nodes.Add(new TreeNode(resourceName, -1, 2)
+				{
+					Tag = panel
+				});
+			}
+		}
+
+		private static async Task LoadPanelAsync(TreeNode node, bool isAllowed, Func<Task> presentData, [Localizable(true)] string resourceName, Control panel)
+		{
+			if (isAllowed)
+			{
+				// ConfigureAwait(true) keeps the tree-node insertion on the UI thread after the
+				// data has loaded.
+				await presentData().ConfigureAwait(true);
+				node.Nodes.Add(new TreeNode(resourceName, -1, 2)
+				{
+					Tag = panel
+				});
+			}
+		}
+	}
+}

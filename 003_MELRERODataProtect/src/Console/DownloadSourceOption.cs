@@ -1,0 +1,20 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace MELRERO.Data.Protect.Console
+{
+    /// <summary>
+    /// Values are stored numerically; 2 is skipped.
+    /// </summary>
+    [SuppressMessage("ReSharper", "InconsistentNaming")]
+    [SuppressMessage("ReSharper", "UnusedMember.Global")]
+    public enum DownloadSourceOption
+    {
+        /// <summary>
+        /// This is the default (zero) source.
+        /// </summary>
+        CalvavexWebsite = 0,
+        CustomShare = 1,
+        SpecificDistributionServer = 3,
+        Vendor = 4
+    }
+}

@@ -1,0 +1,20 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace MELRERO.Data.Protect.Deployments
+{
+    /// <summary>
+    /// Push is the zero default; the rest position the custom action relative to the deployment.
+    /// </summary>
+    public enum CustomDeploymentAction
+    {
+        Push = 0,
+        First = 1,
+        Before = 2,
+        After = 3,
+        Last = 4,
+        /// <summary>
+        /// Reboot is a distinct action step, not an ordering position.
+        /// </summary>
+        Reboot = 5,
+    }
+}

@@ -1,0 +1,49 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace MELRERO.Data.Protect.Deployments
+{
+    /// <summary>
+    /// Numbers are kept for the policy schema.
+    /// </summary>
+    [SuppressMessage("ReSharper", "UnusedMember.Global")]
+    public enum RebootWhenOption
+    {
+        /// <summary>
+        /// NoReboot is the zero default.
+        /// </summary>
+        NoReboot = 0,
+
+        /// <summary>
+        /// Legacy scheduling option for "system default setting".
+        /// This remains in-place for compatibility with a policy schema change, but is
+        /// no longer offered in the UI.
+        /// This is the historical default.
+        /// </summary>
+        Immediate = 1,
+
+        /// <summary>
+        /// Reboots at a time of day; compare the date and time option at 3.
+        /// </summary>
+        ScheduledTime = 2,
+
+        /// <summary>
+        /// Reboots at a specific date and time.
+        /// </summary>
+        ScheduledDateTime = 3,
+
+        /// <summary>
+        /// 'Not a change to reboot settings, not a maximum reboot delay'
+        /// </summary>
+        ImmediateIfRequired = 4,
+
+        /// <summary>
+        /// 'Not a change to reboot settings'
+        /// </summary>
+        ScheduledTimeIfRequired = 5,
+
+        /// <summary>
+        /// Reboots at a date and time, but only when a reboot is required.
+        /// </summary>
+        ScheduledDateTimeIfRequired = 6
+    }
+}

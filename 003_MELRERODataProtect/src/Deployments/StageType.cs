@@ -1,0 +1,16 @@
+namespace MELRERO.Data.Protect.Deployments
+{
+    /// <summary>
+    /// Decides when a staged deployment starts.
+    /// </summary>
+    public enum StageType
+    {
+        /// <summary>
+        /// None means the deployment is not staged.
+        /// </summary>
+        None = 0,
+        Immediately = 1,
+        Schedule = 2
+    }
+
+}

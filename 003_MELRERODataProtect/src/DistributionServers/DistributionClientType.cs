@@ -1,0 +1,31 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace MELRERO.Data.Protect.DistributionServers
+{
+    /// <summary>
+    /// Value stored in P_DistributionServer.DistributionClientType.
+    /// </summary>
+    public enum DistributionClientType
+    {
+        /// <summary>
+        /// Beginning value - unused and not allowed.
+        /// </summary>
+        [SuppressMessage("ReSharper", "InconsistentNaming", Justification = "This type is not defined elsewhere.")]
+        None = -1,
+
+        /// <summary>
+        /// FileShare is the zero default, because None is -1.
+        /// </summary>
+        FileShare = 0,
+
+        /// <summary>
+        /// HTTP access without authentication.
+        /// </summary>
+        AnonymousHttp = 1,
+
+        /// <summary>
+        /// HTTP access that requires authentication.
+        /// </summary>
+        AuthenticatedHttp = 2
+    }
+}

@@ -1,0 +1,20 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace MELRERO.Data.Protect.Emails
+{
+    /// <summary>
+    /// Reserved recipient kinds, stored by number.
+    /// </summary>
+    [SuppressMessage("ReSharper", "InconsistentNaming")]
+    [SuppressMessage("ReSharper", "UnusedMember.Global")]
+    public enum EmailRecordReserved
+    {
+        /// <summary>
+        /// StandardUser is the zero default.
+        /// </summary>
+        StandardUser = 0,
+        MachineOwner = 1,
+        MachineAdministrator = 2,
+        Administrator = 3
+    }
+}

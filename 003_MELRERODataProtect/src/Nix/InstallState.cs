@@ -1,0 +1,18 @@
+namespace MELRERO.Data.Protect.Nix
+{
+	public enum InstallState
+	{
+		/// <summary>
+		/// Invalid is -1; 0 means the state has not been determined yet.
+		/// </summary>
+		Invalid = -1,
+		Undetermined = 0,
+		DoesNotApply = 1,
+		Missing = 2,
+		NotMissing = 3,
+		Installed = 4,
+		NoNotificationsForProduct = 5,
+		Note = 6,
+		Error = 7
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+namespace MELRERO.Data.Protect.Patches
+{
+	public enum PatchLevel
+	{
+		Undefined	= -1,
+		Hotfix		= 0,
+		ServicePack	= 1,
+		/// <summary>
+		/// Kept so stored value 2 still maps to a member; None is 3, after it.
+		/// </summary>
+		[Obsolete( "Deprecated in 9.3." )]
+		Spyware		= 2,
+		None = 3
+	}
+}

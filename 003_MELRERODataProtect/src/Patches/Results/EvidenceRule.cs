@@ -1,0 +1,16 @@
+namespace MELRERO.Data.Protect.Patches.Results
+{
+	public enum EvidenceRule
+	{
+		/// <summary>
+		/// None is -1; the other rules have no explicit values and number from 0 in order.
+		/// </summary>
+		None = -1,
+		FileMustNotExist,
+		IncorrectFileVersion,
+		Ignore,
+		MissingFile,
+		InvalidRegistryValue,
+		CheckOnlyIfExists
+	}
+}

@@ -1,0 +1,16 @@
+namespace MELRERO.Data.Protect.Policies
+{
+	/// <summary>
+	/// Specifies optional choices to use when configuring DataVision to search additional 
+	/// packagesources
+	/// </summary>
+	public enum DataEngineDownloadOption
+	{
+		/// <summary>
+		/// VendorOnly is 0, so a default value means vendor download only.
+		/// </summary>
+		VendorOnly = 0,
+		IPAddressMap = 1,
+		SpecificDistributionServer = 2
+	}
+}

@@ -1,0 +1,14 @@
+namespace MELRERO.Data.Protect.Policies
+{
+	public enum PolicyTaskType
+	{
+		/// <summary>
+		/// There is no value 2; the numbers go from Patch at 1 straight to Asset at 3.
+		/// </summary>
+		None = 0,
+		Patch = 1,
+		Asset = 3,
+		Power = 4,
+		LinuxPatch = 5
+	}
+}

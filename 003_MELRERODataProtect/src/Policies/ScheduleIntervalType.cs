@@ -1,0 +1,19 @@
+namespace MELRERO.Data.Protect.Policies
+{
+	/// <summary>
+	/// Indicates type of interval used for scheduling times
+	/// </summary>
+	public enum ScheduleIntervalType
+	{
+		/// <summary>
+		/// Invalid is -1 and None is 0, meaning not scheduled; values 1 to 5 are real schedules.
+		/// </summary>
+		Invalid = -1,			// Invalid
+		None = 0,				// Not scheduled
+		HoursFromLastOperation = 1,		// Time from last operation
+		HoursFromSpecifiedTime = 2,		// Time from specified time
+		DailyOnSpecifiedDays = 3,
+		MonthlyOnSpecificDayOfMonth = 4,
+		MonthlyOnRelativeDayOfMonth = 5
+	}
+}

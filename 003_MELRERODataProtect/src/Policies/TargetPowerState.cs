@@ -1,0 +1,17 @@
+namespace MELRERO.Data.Protect.Policies
+{
+    public enum TargetPowerState
+    {
+        /// <summary>
+        /// StayOnline is zero, so an unset value leaves the target powered on.
+        /// </summary>
+        StayOnline = 0,
+        Sleep = 1,
+        Hibernate = 2,
+        Shutdown = 3,
+        Restart = 4,
+        RestartThenSleep = 5,
+        RestartThenHibernate = 6,
+        RestartThenShutdown = 7
+    }
+}

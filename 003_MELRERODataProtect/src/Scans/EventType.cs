@@ -1,0 +1,12 @@
+namespace MELRERO.Data.Protect.Scans
+{
+    public enum EventType
+    {
+        /// <summary>
+        /// Values are implicit: Scan 0, Deploy 1, NixDeploy 2.
+        /// </summary>
+        Scan,
+        Deploy,
+        NixDeploy
+    }
+}

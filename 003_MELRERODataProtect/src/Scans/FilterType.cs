@@ -1,0 +1,12 @@
+namespace MELRERO.Data.Protect.Scans
+{
+    public enum FilterType
+    {
+        /// <summary>
+        /// Values are implicit: Scan 0, Skip 1, None 2.
+        /// </summary>
+        Scan,
+        Skip,
+        None
+    }
+}

@@ -1,0 +1,16 @@
+namespace MELRERO.Data.Protect.Scans
+{
+    public enum HistoryType
+    {
+        Invalid = 0,
+
+        /// <summary>
+        /// Values jump from 0 to 4; 1 to 3 are not defined here.
+        /// </summary>
+        Necessary = 4,
+
+        NecessaryExplicitlyInstalled = 5,
+
+        NecessaryExplicitlyAndEffectivelyInstalled = 6
+    }
+}

@@ -1,0 +1,23 @@
+namespace MELRERO.AgentSupport.OpenIdServer
+{
+    /// <summary>
+    /// Validation status of the OpenId Connect sign-in parameters
+    /// </summary>
+    public enum ClientValidationStatus
+    {
+        /// <summary>
+        /// Validation was successful
+        /// </summary>
+        NoError = 0,
+
+        /// <summary>
+        /// Scope is invalid
+        /// </summary>
+        InvalidScope,
+
+        /// <summary>
+        /// Password is invalid
+        /// </summary>
+        InvalidCredentials,
+    }
+}

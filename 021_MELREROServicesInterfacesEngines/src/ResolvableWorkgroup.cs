@@ -1,0 +1,25 @@
+using System.Net.NetworkInformation;
+using System.Runtime.Serialization;
+
+using ST.Core;
+using ST.Core.Security;
+using MELRERO.Engines.MachineResolver;
+using MELRERO.Engines.MachineResolver.VMware;
+using MELRERO.Services.Interfaces.Engines.PowerShell;
+
+namespace MELRERO.Services.Interfaces.Engines
+{
+    [DataContract(Namespace = "http://schemas.calvavex.com/Services/Engines")]
+    public sealed class ResolvableWorkgroup : ContainerResolvableEntity
+    {
+        internal ResolvableWorkgroup(MELRERO.Engines.MachineResolver.ContainerResolvableEntity entity)
+            : base(entity)
+        {
+        }
+
+        public override MELRERO.Engines.MachineResolver.ResolvableEntity ToMachineResolverEntity()
+        {
+            return new MELRERO.Engines.MachineResolver.ResolvableWorkgroup(this.Name, this.Credential, this.ConnectionMethod, ExtendedProperty.ToPropertyBag(this.ExtendedProperties));
+        }
+    }
+}

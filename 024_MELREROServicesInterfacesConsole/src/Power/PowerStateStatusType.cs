@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace MELRERO.Services.Interfaces.Console.Power
+{
+	[DataContract(Namespace = "http://schemas.calvavex.com/Services/Protect/Power")]
+	public enum PowerStateStatusType
+	{
+		/// <summary>
+		/// Start is followed by either Success or Failed.
+		/// </summary>
+		[EnumMember]
+		None,
+
+		[EnumMember]
+		Start,
+
+		[EnumMember]
+		Success,
+
+		[EnumMember]
+		Failed
+	}
+}

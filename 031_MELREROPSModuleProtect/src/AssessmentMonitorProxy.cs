@@ -1,0 +1,13 @@
+using System.Diagnostics.CodeAnalysis;
+using MELRERO.Data.Protect.Scans;
+using MELRERO.ServiceModel.Contracts.Protect.Deployments;
+using MELRERO.ServiceModel.DataContracts.Protect.Deployments;
+
+namespace MELRERO.PSModule.Protect
+{
+    /// <summary>
+    /// Assessment monitor proxy; all behaviour comes from the generic base.
+    /// </summary>
+    public sealed class AssessmentMonitorProxy : AsyncOperationResultMonitorProxy<AsyncOperationResultMonitor<AssessmentOperationStatus>, AssessmentOperationStatus>
+    { }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using MELRERO.Data.Protect.Patches;
+using MELRERO.Data.Protect.Scans;
+using MELRERO.ServiceModel.Contracts.Protect.Deployments;
+using MELRERO.ServiceModel.DataContracts.Protect.Deployments;
+
+namespace MELRERO.PSModule.Protect
+{
+    [Serializable]
+    public sealed partial class AssessmentOperationStatus : OperationStatus
+    {
+        private readonly IReadOnlyList<MachinePatchState> _machineStates;
+
+        /// <summary>
+        /// Status for an operation that has no data yet: zero completed machines, no expected
+        /// count, not complete, and an empty machine list.
+        /// </summary>
+        private AssessmentOperationStatus(Guid operationId, DateTime? startedOn)
+            : base(operationId, 0, default(int?), false, DateTime.UtcNow, null)
+        {
+            // With no start time, LastUpdatedOn (the UtcNow passed to the base) is used, so the
+            // elapsed time starts near zero.
+            var updatedOn = startedOn ?? LastUpdatedOn;
+            ApplyElapsedTime(updatedOn);
+            _machineStates = Array.Empty<MachinePatchState>();
+        }
+
+        public IReadOnlyList<MachinePatchState> MachineStates
+        {
+            get { return _machineStates; }
+        }
+
+        /// <summary>
+        /// Used when no operation is found: no id and no machine summaries.
+        /// </summary>
+        internal static AssessmentOperationStatus CreateNotFoundStatus(DateTime? startedOn)
+        {
+            return new AssessmentOperationStatus(null, startedOn, Array.Empty<PatchScanMachineSummary>());
+        }
+
+        internal static AssessmentOperationStatus CreatePendingStatus(Guid operationId, DateTime? startedOn)
+        {
+            return new AssessmentOperationStatus(operationId, startedOn);
+        }
+    }
+}

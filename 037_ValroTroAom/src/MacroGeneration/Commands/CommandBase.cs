@@ -1,0 +1,12 @@
+namespace ValroTro.Aom.MacroGeneration.Commands
+{
+	#region CommandBase Class
+
+    /// <summary>
+    /// Common root of every recorded command type.
+    /// </summary>
+    public class CommandBase
+    {
+	}
+	#endregion // CommandBase Class
+}

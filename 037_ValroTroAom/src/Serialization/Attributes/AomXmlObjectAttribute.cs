@@ -1,0 +1,12 @@
+namespace ValroTro.Aom.Serialization.Attributes
+{
+	/// <summary>
+	/// Description of AomXmlObjectAttribute.
+	/// </summary>
+	public class AomXmlObjectAttribute : System.Attribute
+	{
+		public AomXmlObjectAttribute()
+		{
+		}
+	}
+}

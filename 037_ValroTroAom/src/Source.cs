@@ -1,0 +1,13 @@
+namespace ValroTro.Aom
+{
+	public enum Source
+	{
+		/// <summary>
+		/// None is 0, the value of an unset source.
+		/// </summary>
+		None = 0,
+		Parser,
+		Validator,
+		Construction,
+	}
+}

@@ -1,0 +1,47 @@
+using System; using System.Linq; using System.Net; using MELRERO.Agent.Common; using MELRERO.Data.Services.Agents.DbAccess;
+namespace MELRERO.Data.Services.Agents
+{
+    public sealed class AgentAttachmentLink
+    {
+        /// <summary>
+        /// Each new link starts unacknowledged. The flag is cleared on the accessor itself, so it
+        /// also overwrites the value of an accessor loaded from the data layer.
+        /// </summary>
+        internal AgentAttachmentLink(AgentAttachmentAccessor accessor)
+        {
+            _accessor = accessor;
+            _accessor.Acknowledged = false;
+        }
+
+        public AgentAttachmentLink(AgentIdentity agentIdentity, Guid attachmentUid)
+            : this(new AgentAttachmentAccessor())
+        {
+            // The agent is stored by its identity digest, and the AgentId property rebuilds an
+            // identity from that digest.
+            _accessor.AgentId = agentIdentity.GetDigest();
+            _accessor.AttachmentUid = attachmentUid;
+        }
+
+        public AgentIdentity AgentId
+        {
+            get { return new AgentIdentity(_accessor.AgentId); }
+        }
+
+        public Guid AttachmentUid
+        {
+            get { return _accessor.AttachmentUid; }
+        }
+
+        public bool Acknowledged
+        {
+            get { return _accessor.Acknowledged; }
+        }
+
+        internal static AgentAttachmentLink[] Bind(System.Collections.Generic.IEnumerable<AgentAttachmentAccessor> accessors)
+        {
+            return accessors.Select(acc => new AgentAttachmentLink(acc)).ToArray();
+        }
+
+        private readonly AgentAttachmentAccessor _accessor;
+    }
+}

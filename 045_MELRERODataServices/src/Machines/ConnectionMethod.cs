@@ -1,0 +1,27 @@
+namespace MELRERO.Data.Services.Machines
+{
+	/// <summary>
+	/// NOTE: DEPRECATED! Used by pre-9.2 Agent Manager and CLI tools to determine network
+	/// protocol used to connect to a machine.
+	/// </summary>
+	public enum ConnectionMethod : int
+	{
+		/// <summary>
+		/// Inherits the setting selected at the root of the Console
+		/// (does not override).
+		/// </summary>
+		Inherit = 0,
+
+		/// <summary>
+		/// Uses the <see cref="MELRERO.Data.Services.Machines.Machine.IPAddress"/>
+		/// as the destination when connecting.
+		/// </summary>
+		IPAddress = 1,
+
+		/// <summary>
+		/// Use the <see cref="MELRERO.Data.Services.Machines.Machine.FullyQualifiedDomainName"/>
+		/// as the destination when connecting.
+		/// </summary>
+		Fqdn = 2,
+	}
+}

@@ -1,0 +1,12 @@
+namespace MELRERO.UI.Controllers
+{
+    public enum Service
+    {
+        /// <summary>
+        /// None is 0, the default for an unset field.
+        /// </summary>
+        None,
+        ConsoleServiceHost,
+        AgentDeployment
+    }
+}

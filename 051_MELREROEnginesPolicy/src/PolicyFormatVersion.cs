@@ -1,0 +1,13 @@
+namespace MELRERO.Engines.Policy
+{
+    /// <summary>
+    /// Specifies the version of the policy that is serialized.
+    /// </summary>
+    public enum PolicyFormatVersion
+    {
+        /// <summary>
+        /// The format defined in the design document: Policy Protocol 3.0
+        /// </summary>
+        Version1
+    }
+}

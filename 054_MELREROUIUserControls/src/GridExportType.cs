@@ -1,0 +1,12 @@
+namespace MELRERO.UI.UserControls
+{
+    public enum GridExportType
+    {
+        /// <summary>
+        /// None is first, so it is the default (zero) value.
+        /// </summary>
+        None,
+        Selected,
+        Visible
+    }
+}

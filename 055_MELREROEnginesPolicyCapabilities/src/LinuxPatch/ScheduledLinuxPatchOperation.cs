@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+
+namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch
+{
+    /// <summary>
+    /// Associates a <see cref="ScheduledOperation{TOperation}.Operation" /> with a <see cref="ScheduledOperation{TOperation}.Triggers" />.
+    /// </summary>
+    public sealed class ScheduledLinuxPatchOperation : ScheduledOperation<LinuxPatchOperation>
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ScheduledLinuxPatchOperation" /> class.
+        /// </summary>
+        /// <param name="description">A textual description of the schedule.</param>
+        /// <param name="operation">The actual operation beding scheduled.</param>
+        /// <param name="triggers">The collection of triggers, <c>null</c> empty for Manual triggers.</param>
+        /// <param name="onDemand">if set to <c>true</c> the operation is considered to be an operaiton run on demand.</param>
+        /// <exception cref="ArgumentNullException">
+        /// <paramref name="description" /> is <c>null</c>.or
+        /// <paramref name="operation" /> is <c>null</c>.
+        /// </exception>
+        /// <exception cref="ArgumentException"> <paramref name="description" /> is empty. </exception>
+        public ScheduledLinuxPatchOperation(string description, LinuxPatchOperation operation, IEnumerable<Trigger> triggers, bool onDemand) : base(
+            description,
+            operation, triggers, onDemand)
+        {
+        }
+    }
+}

@@ -1,0 +1,64 @@
+namespace MELRERO.Engines.Policy.Capabilities.Patch {
+    using System;
+    using System.Collections.Generic;
+
+    using ST.Core;
+    using MELRERO.Engines.Policy.Capabilities;
+    using MELRERO.Engines.Policy.Capabilities.Properties;
+
+    /// <summary>
+    /// Describes the patch capability for the agent.
+    /// </summary>
+    public sealed class PatchCapability: Capability {
+        /// <summary>
+        /// Both engines below use this same executable. They differ by engine id and by execution
+        /// type.
+        /// </summary>
+        private const string PatchEngine = "STPatch.exe";
+        private const string PatchPackageId = "AGENTPATCH";
+        private const string PatchPackageId64 = "AGENTPATCH64";
+        
+        private static IReadOnlyList<EngineInfo> CreateEngineMetadata() {
+            // Shared by both engines: replace on upgrade, no repair, checked every 12 hours.
+            PlatformUpgradeBehavior behaviorSettings = new PlatformUpgradeBehavior(
+                replaceTo: true,
+                repair: false,
+                repairUsingInstaller: false,
+                timerInterval: TimeSpan.FromHours(12));
+            // Each engine maps x86 to AGENTPATCH and x64 to AGENTPATCH64, so both platforms are
+            // listed on each.
+            IReadOnlyList<EngineInfo> engines = new[] {
+                new EngineInfo(
+                        AgentEngineId.WindowsPatchEngine,
+                        Resources.PatchEngineDescription,
+                        PatchEngine,
+                        ExecutionType.RunAsInstalled,
+                        new InstallPackageIdentifier[] {
+                            new InstallPackageIdentifier( new PlatformDescription(ST.Engines.OSType.Windows,ST.Engines.Architecture.x86),PatchPackageId),
+                            new InstallPackageIdentifier( new PlatformDescription(ST.Engines.OSType.Windows,ST.Engines.Architecture.x64),PatchPackageId64)
+                        },
+                        behaviorSettings,
+                        EngineSigner.ST,
+                        new OperationInfo(AgentEngineId.WindowsPatchScanOperation, Resources.PatchEngineScanDescription),
+                        new OperationInfo(AgentEngineId.WindowsPatchResetRetryCountsOperation, Resources.PatchEngineResetCountsDescription)),
+                new EngineInfo(
+                        AgentEngineId.WindowsPatchEnginePostBootProcessor,
+                        Resources.PostBootProcessorDescription,
+                        PatchEngine,
+                        ExecutionType.RunAsLocalSystem,
+                        new InstallPackageIdentifier[] {
+                            new InstallPackageIdentifier( new PlatformDescription(ST.Engines.OSType.Windows, ST.Engines.Architecture.x86),PatchPackageId),
+                            new InstallPackageIdentifier( new PlatformDescription(ST.Engines.OSType.Windows, ST.Engines.Architecture.x64),PatchPackageId64)
+                        },
+                        behaviorSettings,
+                        EngineSigner.ST,
+                        new OperationInfo(AgentEngineId.WindowsDispatchPostBootCommands, Resources.DispatchPostBootCommandsDescription))
+            };
+
+            return engines;
+        }
+
+        // Default start datetime is 2010-01-01 00:00:00 UTC.
+        private static readonly DateTime DefaultStartBoundary = new DateTime(2010, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+    }
+}

@@ -1,0 +1,12 @@
+namespace MELRERO.Engines.Policy.Capabilities.Patch {
+    public enum PatchSeverity {
+        None = 0,
+        /// <summary>
+        /// Lower numbers are more severe; None is zero.
+        /// </summary>
+        Critical = 1,
+        Important = 2,
+        Moderate = 3,
+        Low = 4,
+    }
+}

@@ -1,0 +1,7 @@
+namespace MELRERO.Net.Ssh
+{
+    internal static class IPWorksLicense
+    {
+        internal const string Value = "<IPWORKS_RUNTIME_LICENSE>";
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using MELRERO.Core.Diagnostics;
+
+namespace MELRERO.Net.Ssh
+{
+    internal static class Trace
+    {
+        private static readonly TraceSource2 _source = new TraceSource2("MELRERO.Net.Ssh");
+
+        internal static TraceInfo Out([CallerFilePath] string filePath = null, [CallerLineNumber] int lineNumber = 0)
+        {
+            return new TraceInfo(_source, filePath, lineNumber);
+        }
+    }
+}

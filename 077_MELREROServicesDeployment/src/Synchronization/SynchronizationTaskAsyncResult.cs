@@ -1,0 +1,32 @@
+using System;
+using ST.Core;
+
+namespace MELRERO.Services.Deployment.Synchronization
+{
+	enum OperationState
+	{
+		DownloadInProgress,
+		DownloadWaiting,
+		SyncInProgress,
+		SyncWaiting,
+		SyncDuplicate
+	}
+
+		/// <summary>
+		/// Async result for a synchronization task; callers wait on it and get the callback once
+		/// Complete runs.
+		/// </summary>
+		sealed class SynchronizationTaskAsyncResult : AsyncResult
+		{
+			public SynchronizationTaskAsyncResult( AsyncCallback callback, object state )
+				: base( callback, state )
+			{
+			}
+
+			internal void Complete()
+			{
+				// Completes with a null result and false, so completion is reported as having
+				// happened asynchronously.
+				base.SetAsCompleted( null, false );			}
+		}
+}

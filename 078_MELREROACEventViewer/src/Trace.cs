@@ -1,0 +1,20 @@
+using ST.Core.Diagnostics;
+using System.Runtime.CompilerServices;
+using ST.Core;
+
+namespace MELRERO.AC.EventViewer
+{
+    internal static class Trace
+	{
+		static readonly TraceSource2 _trace = new TraceSource2("ST.AC.EventViewer");
+
+		/// <summary>
+		/// Caller file path and line number are filled in by the compiler, so callers pass no
+		/// arguments.
+		/// </summary>
+		internal static TraceInfo Out([CallerFilePath] string filePath = null, [CallerLineNumber] int lineNumber = 0)
+		{
+			return new TraceInfo(_trace, filePath, lineNumber);
+		}
+	}
+}

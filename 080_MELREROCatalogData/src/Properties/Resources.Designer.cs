@@ -1,0 +1,72 @@
+namespace MELRERO.CatalogData.Properties {
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Resources() {
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("MELRERO.CatalogData.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        internal static string AssetCatalogFailedToLoad_1 {
+            get {
+                return ResourceManager.GetString("AssetCatalogFailedToLoad_1", resourceCulture);
+            }
+        }
+        
+        internal static string BulletinKbModelFailedToLoad_1 {
+            get {
+                return ResourceManager.GetString("BulletinKbModelFailedToLoad_1", resourceCulture);
+            }
+        }
+        
+        internal static string CatalogFailedToLoad_2 {
+            get {
+                return ResourceManager.GetString("CatalogFailedToLoad_2", resourceCulture);
+            }
+        }
+        
+        internal static string DocumentParseErrorMessage_2 {
+            get {
+                return ResourceManager.GetString("DocumentParseErrorMessage_2", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorLoadingPatchDefinitions_1 {
+            get {
+                return ResourceManager.GetString("ErrorLoadingPatchDefinitions_1", resourceCulture);
+            }
+        }
+        
+        internal static string MissingCustomPatchDefinitionFile {
+            get {
+                return ResourceManager.GetString("MissingCustomPatchDefinitionFile", resourceCulture);
+            }
+        }
+    }
+}

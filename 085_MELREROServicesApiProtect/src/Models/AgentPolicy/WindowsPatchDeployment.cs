@@ -1,0 +1,13 @@
+namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
+{
+  /// <summary>
+  /// None is 0, so no patch deployment is the default.
+  /// </summary>
+  public enum WindowsPatchDeployment
+  {
+    None,
+    All,
+    PatchGroupOnly,
+    PatchGroupPlusVendorCritical
+  }
+}

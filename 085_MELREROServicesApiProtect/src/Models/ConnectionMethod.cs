@@ -1,0 +1,12 @@
+namespace MELRERO.Services.Api.Protect.Models
+{
+  /// <summary>
+  /// Inherit is first, so it is the default value of 0.
+  /// </summary>
+  public enum ConnectionMethod
+  {
+    Inherit,
+    IPAddress,
+    Fqdn
+  }
+}

@@ -1,0 +1,10 @@
+namespace MELRERO.Services.Api.Protect.Models
+{
+  public enum LoggedOnUserAction
+  {
+    /* Do not edit, serialized in Api model instances. */
+    AlertUser,
+    ForceActionAfterMinutes,
+    ForceActionOn
+  }
+}

@@ -1,0 +1,8 @@
+namespace MELRERO.Services.Api.Protect.Models.Nix
+{
+  public enum DeploymentGroupSelection
+  {
+    All,
+    ByGroup
+  }
+}

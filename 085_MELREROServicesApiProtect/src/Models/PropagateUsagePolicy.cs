@@ -1,0 +1,11 @@
+namespace MELRERO.Services.Api.Protect.Models
+{
+  /// <summary>
+  /// Throw is 0, so it is the default policy.
+  /// </summary>
+  public enum PropagateUsagePolicy
+  {
+    Throw,
+    Overwrite
+  }
+}

@@ -1,0 +1,198 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Management.Automation;
+using System.Management.Automation.Runspaces;
+using System.Xml;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+using ST.Core;
+
+namespace MELRERO.Engines.PowerShell
+{
+	/// <summary>
+	/// Represents a parameter that can be passed to a <see cref="Script"/>.
+	/// </summary>
+	[Serializable]
+	public sealed class ScriptParameter : IXmlSerializable
+	{
+        #region Private members
+
+        private string _defaultValue;
+        private string _description;
+        private string _name;
+        private string _value;
+
+        #endregion Private members
+
+        /// <summary>
+        /// Constructs a new <see cref="ScriptParameter"/>.
+        /// </summary>
+        /// <param name="name">The name of the parameter.</param>
+        /// <param name="description">A description of the use of the parameter.</param>
+        /// <param name="defaultValue">The default value of the parameter.</param>
+        public ScriptParameter(string name, string description, string defaultValue)
+        {
+            _name = name;
+            _description = description;
+            _defaultValue = defaultValue;
+        }
+
+        /// <summary>
+        /// Constructs a new <see cref="ScriptParameter"/>.
+        /// </summary>
+        /// <param name="name">The name of the parameter.</param>
+        /// <param name="description">A description of the use of the parameter.</param>
+        /// <param name="defaultValue">The default value of the parameter.</param>
+        /// <param name="value">The value of the parameter.</param>
+        public ScriptParameter(string name, string description, string defaultValue, string value)
+            : this(name, description, defaultValue)
+        {
+            _value = value;
+        }
+
+        /// <summary>
+        /// Constructs a new <see cref="ScriptParameter"/> for use in deserialization.
+        /// </summary>
+        public ScriptParameter()
+        {
+        }
+
+        /// <summary>
+        /// The default value of the parameter.
+        /// </summary>
+        public string DefaultValue
+        {
+            get { return _defaultValue; }
+            set { _defaultValue = value; }
+        }
+
+        /// <summary>
+        /// A description of the use of the parameter.
+        /// </summary>
+        public string Description
+        {
+            get { return _description; }
+            set { _description = value; }
+        }
+
+        /// <summary>
+        /// The name of the parameter.
+        /// </summary>
+        public string Name
+        {
+            get { return _name; }
+        }
+
+        /// <summary>
+        /// The value of the parameter.
+        /// </summary>
+        public string Value
+        {
+            get { return _value; }
+            set { _value = value; }
+        }
+
+        /// <summary>
+        /// Validates a parameter value.
+        /// </summary>
+        /// <param name="parameterName">The name of the parameter to validate.</param>
+        /// <param name="parameterValue">The value of the named parameter to validate.</param>
+        /// <returns>Null if the parameter name/value pair is valid, otherwise the appropriate
+        /// error message.</returns>
+        public static string ValidateValue(string parameterName, string parameterValue)
+        {
+            string script = string.Format(CultureInfo.InvariantCulture, "${0} = {1}", parameterName, parameterValue);
+
+            using (Runspace runspace = JalreNix.OpenRunspace(null, null))
+            using (System.Management.Automation.PowerShell powerShell = System.Management.Automation.PowerShell.Create())
+            {
+                powerShell.Runspace = runspace;
+                powerShell.AddScript(script);
+
+                try
+                {
+                    powerShell.Invoke();
+                }
+                catch (ParseException exc)
+                {
+                    return exc.Message;
+                }
+
+                ArrayList errors = (ArrayList)runspace.SessionStateProxy.GetVariable("error");
+
+                if (errors == null || errors.Count == 0)
+                {
+                    return null;
+                }
+
+                return JalreNix.GetFirstErrorString(errors);
+            }
+        }
+
+        #region IXmlSerializable implementation
+
+        /// <summary>
+        /// Always returns a null reference.
+        /// </summary>
+        /// <returns>A null reference.</returns>
+        public XmlSchema GetSchema()
+		{
+			return null;
+		}
+
+        /// <summary>
+        /// Reads the parameter from an XML stream.
+        /// </summary>
+        /// <param name="reader">An <see cref="XmlReader"/> to read the parameter from.</param>
+        /// <remarks>
+        /// Any existing data for the <see cref="ScriptParameter"/> may be overwritten as a result of this call.
+        /// </remarks>
+        public void ReadXml(XmlReader reader)
+        {
+            Argument.NotNull(reader, nameof(reader));
+
+            if (!reader.ReadToDescendant("name"))
+            {
+                throw new XmlException(string.Format(CultureInfo.CurrentCulture, Properties.Resources.ElementMissing, "name"));
+            }
+
+            _name = reader.ReadElementString("name");
+            _description = reader.ReadElementString("description");
+            _defaultValue = reader.ReadElementString("default");
+
+            if (reader.IsStartElement("value"))
+            {
+                _value = reader.ReadElementString("value");
+            }
+            else
+            {
+                reader.ReadEndElement();
+            }
+        }
+
+        /// <summary>
+        /// Writes the parameter to an XML stream.
+        /// </summary>
+        /// <param name="writer">An <see cref="XmlWriter"/> to write the parameter to.</param>
+        public void WriteXml(XmlWriter writer)
+        {
+            Argument.NotNull(writer, nameof(writer));
+
+            writer.WriteStartElement("parameter");
+            writer.WriteElementString("name", Name);
+            writer.WriteElementString("description", Description);
+            writer.WriteElementString("default", DefaultValue);
+
+            if (!string.IsNullOrEmpty(Value))
+            {
+                writer.WriteElementString("value", Value);
+            }
+
+            writer.WriteEndElement();
+        }
+
+        #endregion IXmlSerializable implementation
+    }
+}

@@ -1,0 +1,13 @@
+namespace MELRERO.Host.Configuration
+{
+    using System;
+    using ST.Core.Messaging;
+
+    /// <summary>
+    /// Serializable, so the message can be carried by the messaging layer.
+    /// </summary>
+    [Serializable]
+    public sealed class ConfigurationChangedMessage : Message
+    {
+    }
+}

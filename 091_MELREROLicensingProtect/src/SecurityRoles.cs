@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Security.Principal;
+using System.Threading;
+using System.Threading.Tasks;
+using MELRERO.BusinessObjects;
+using MELRERO.BusinessObjects.Configuration;
+using MELRERO.Core;
+using MELRERO.Core.Diagnostics;
+using MELRERO.Data;
+using MELRERO.Data.DbAccessLayer;
+using MELRERO.Data.Protect;
+using MELRERO.Data.Protect.Roles;
+using MELRERO.Licensing.Protect.Properties;
+
+namespace MELRERO.Licensing.Protect
+{
+    public static class SecurityRoles
+    {
+        private static readonly Lazy<bool> _isSystemUser = new Lazy<bool>(IsCurrentUserSystem, false);
+        private static AsyncLazy<Role> _currentRole =
+            new AsyncLazy<Role>(() => FindCurrentRoleAsync(CancellationToken.None));
+
+        public static bool CanDeploy =>
+            CurrentRole.Result == Role.Administrator ||
+            CurrentRole.Result == Role.FullUser ||
+            CurrentRole.Result == Role.DeployAndReportOnly ||
+            CurrentRole.Result == Role.DMZ ||
+            CurrentRole.Result == Role.PatchAndACDeploy;
+
+        public static bool CanDeployApplicationControl =>
+            CurrentRole.Result == Role.Administrator ||
+            CurrentRole.Result == Role.FullUser ||
+            CurrentRole.Result == Role.DMZ ||
+            CurrentRole.Result == Role.PatchAndACDeploy;
+
+        internal static bool CanModifyConfiguration =>
+            CurrentRole.Result == Role.Administrator ||
+            CurrentRole.Result == Role.FullUser ||
+            CurrentRole.Result == Role.DMZ;
+
+        internal static bool CanModifyRoles =>
+            CurrentRole.Result == Role.Administrator ||
+            CurrentRole.Result == Role.DMZ;
+
+        public static bool CanScan =>
+            CurrentRole.Result == Role.Administrator ||
+            CurrentRole.Result == Role.FullUser ||
+            CurrentRole.Result == Role.ScanAndReportOnly ||
+            CurrentRole.Result == Role.DMZ;
+
+        internal static Task<Role> CurrentRole => _currentRole.Value;
+
+        public static string CurrentUserRoleFormatted => ToLocalizedString(CurrentRole.Result);
+
+        public static bool IsACReportOnly => CurrentRole.Result == Role.ACReportOnly;
+
+        public static bool IsACReportRole =>
+            CurrentRole.Result == Role.ACReportOnly ||
+            CurrentRole.Result == Role.ACPatchReportOnly;
+
+        public static bool IsPatchReportOnly =>
+            CurrentRole.Result == Role.PatchReportOnly ||
+            CurrentRole.Result == Role.ACPatchReportOnly;
+
+        public static bool UserHasAccess => CurrentRole.Result != Role.NoAccess;
+
+        public static void ClearCache()
+        {
+            _currentRole = new AsyncLazy<Role>(() => FindCurrentRoleAsync(CancellationToken.None));
+        }
+
+        public static Task<IReadOnlyList<RoleUser>> FindAllAsync(CancellationToken cancellationToken)
+        {
+            IRoleRepository repository = RepositoryFactory.Current.CreateInstance<IRoleRepository>();
+            return repository.FindAsync(cancellationToken);
+        }
+
+        public static Task<RoleUser> FindAsync(string currentUserName, CancellationToken cancellationToken)
+        {
+            IRoleRepository repository = RepositoryFactory.Current.CreateInstance<IRoleRepository>();
+            return repository.FindAsync(currentUserName, cancellationToken);
+        }
+
+        public static Role FindCurrentRole()
+        {
+            using (Task<Role> task = FindCurrentRoleAsync(CancellationToken.None))
+            {
+                return task.Result;
+            }
+        }
+
+        public static async Task<Role> FindCurrentRoleAsync(CancellationToken cancellationToken)
+        {
+            if (_isSystemUser.Value)
+            {
+                return Role.Administrator;
+            }
+
+            try
+            {
+                IRoleRepository repository = RepositoryFactory.Current.CreateInstance<IRoleRepository>();
+                bool isEnabled = await repository.IsFeatureEnabledAsync(STEnvironment.ConsoleId, cancellationToken).ConfigureAwait(false);
+
+                if (isEnabled == false)
+                {
+                    return Role.DMZ;
+                }
+
+                RoleUser user = await repository.FindAsync(LegacyContext.CreatorName, cancellationToken).ConfigureAwait(false);
+                return user?.Role ?? Role.NoAccess;
+            }
+            catch (ConnectionException e)
+            {
+                Trace.Out().Warning(e.Message);
+            }
+
+            return Role.NoAccess;
+        }
+
+        public static Task<bool> IsRoleBasedAdministrationEnabledAsync(CancellationToken cancellationToken)
+        {
+            IRoleRepository repository = RepositoryFactory.Current.CreateInstance<IRoleRepository>();
+            return repository.IsFeatureEnabledAsync(STEnvironment.ConsoleId, cancellationToken);
+        }
+
+        public static async Task SaveAsync(
+            Guid consoleId,
+            bool featureEnabled,
+            RoleAssignmentState roles,
+            CancellationToken cancellationToken)
+        {
+            Argument.NotNull(roles, nameof(roles));
+
+            IRoleRepository repository = RepositoryFactory.Current.CreateInstance<IRoleRepository>();
+            await repository.EnableRolesAsync(consoleId, featureEnabled, cancellationToken).ConfigureAwait(false);
+
+            foreach (RoleUser user in roles.SelectDeleted())
+            {
+                try
+                {
+                    await repository.RemoveAsync(user, cancellationToken).ConfigureAwait(false);
+                }
+                catch (NoRowsAffectedException)
+                {
+                    // Rule has already been removed, no harm
+                }
+            }
+
+            foreach (RoleUser user in roles.SelectNew())
+            {
+                await repository.AddAsync(user, cancellationToken).ConfigureAwait(false);
+            }
+
+            foreach (RoleUser user in roles.SelectUpdated())
+            {
+                await repository.UpdateAsync(user, cancellationToken).ConfigureAwait(false);
+            }
+        }
+
+        public static string ToLocalizedString(this Role userRole)
+        {
+            switch (userRole)
+            {
+                default:
+                    return Resources.Unspecified;
+
+                case Role.DeployAndReportOnly:
+                    return Resources.RbaUserDeployAndReportOnly;
+
+                case Role.FullUser:
+                    return Resources.RbaUserFullUser;
+
+                case Role.DMZ:
+                    return Resources.RbaNotEnabled;
+
+                case Role.PatchReportOnly:
+                    return Resources.RbaUserReportOnly;
+
+                case Role.ScanAndReportOnly:
+                    return Resources.RbaUserScanAndReportOnly;
+
+                case Role.NoAccess:
+                    return Resources.RbaUserNoAccess;
+
+                case Role.Administrator:
+                    return Resources.RbaUserAdministrator;
+
+                case Role.PatchAndACDeploy:
+                    return Resources.RbaUserPatchAndACDeploy;
+
+                case Role.ACReportOnly:
+                    return Resources.RbaUserACReportOnly;
+
+                case Role.ACPatchReportOnly:
+                    return Resources.RbaUserACAndPatchReportOnly;
+            }
+        }
+
+        private static bool IsCurrentUserSystem()
+        {
+            using (var currentIdentity = WindowsIdentity.GetCurrent())
+            {
+                return currentIdentity.IsSystem;
+            }
+        }
+    }
+}

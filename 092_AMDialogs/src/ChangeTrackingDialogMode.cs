@@ -1,0 +1,9 @@
+namespace AM.Dialogs
+{
+    public enum ChangeTrackingDialogMode
+    {
+        ConfigurationHistory,
+        ReviewChanges,
+        LiveChanges
+    }
+}

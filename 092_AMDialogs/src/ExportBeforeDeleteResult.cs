@@ -1,0 +1,7 @@
+namespace AM.Dialogs
+{
+    public enum ExportBeforeDeleteResult
+    {
+        ExportAndDelete, JustDelete, Cancel
+    }
+}

@@ -1,0 +1,9 @@
+namespace AM.Dialogs
+{
+    public enum SelectOption
+    {
+        All,
+        OlderThanDateTime,
+        UpToAndIncludingVersion
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+
+namespace AM.Dialogs
+{
+    ///<summary>
+    ///Singleton class used for IP Path validation.
+    ///</summary>
+    internal static class SingleIpAddressValidator
+    {
+        #region Methods
+        ///<summary>
+        ///Returns whether or not a Path is a valid IP Address or not.
+        ///</summary>
+        ///<param name="path"><see cref="string"/> path to check.</param>
+        ///<returns>True if path is a valid path else False.</returns>
+        public static bool IsValidAddress(string path)
+        {
+            // A null path throws NullReferenceException on Length; an empty string returns false.
+            bool flag = false;
+            flag = path.Length > 0;
+            if (flag)
+            {
+                string regexPattern = @"([0-9]{1,7}\.[0-9]{1,7}\.[0-9]{1,7}\.[0-9]{1,7})";
+                flag = !path.Contains(@"""");
+                if (flag)
+                {
+                    flag = IsValidAddress(path, regexPattern);
+                }
+                if (flag)
+                {
+                    var splits = new[] { '.' };
+                    string[] addressParts = path.Split(splits, 4, StringSplitOptions.RemoveEmptyEntries);
+
+                    foreach(string addressPart in addressParts)
+                    {
+                        var exclusions = new[] { '?', '*', '-' };
+                        if ((addressPart.IndexOfAny(exclusions) == -1) && (Convert.ToInt32(addressPart,NumberFormatInfo.InvariantInfo) > 255))
+                        {
+                            flag = false;
+                            break;
+                        }
+                    }
+                }
+            }
+            return flag;
+        }
+
+        private static bool IsValidAddress(string path, string regexPattern)
+        {
+            bool flag = Regex.IsMatch(path, regexPattern);
+            if (flag)
+            {
+                flag = Regex.Match(path, regexPattern).Value.Equals(path);
+            }
+            return flag;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,31 @@
+using System.Runtime.Serialization;
+using ST.Core;
+using MELRERO.Services.Interfaces.Engines.HypervisorPatch;
+
+namespace MELRERO.Engines.Client
+{
+    /// <summary>
+    /// Wraps a single deploy DTO so it can be sent as a data contract.
+    /// </summary>
+    [DataContract]
+    public sealed class HypervisorPatchDeployCommand
+    {
+        public HypervisorPatchDeployCommand(HypervisorPatchDeployDto engineInput)
+        {
+            // Null input is rejected here, so EngineInput is never null.
+            Argument.NotNull(engineInput, "engineInput");
+            this._engineInput = engineInput;
+        }
+
+        public HypervisorPatchDeployDto EngineInput
+        {
+            get
+            {
+                return this._engineInput;
+            }
+        }
+
+        [DataMember]
+        private readonly HypervisorPatchDeployDto _engineInput;
+    }
+}

@@ -1,0 +1,23 @@
+namespace AMConsole
+{
+    /// <summary>
+    /// Enumeration of what ACE configuration we are using.
+    /// </summary>
+    public enum ACConfigurationType
+    {
+        /// <summary>
+        /// Design Studio is being used to create the configuration.
+        /// </summary>
+        ISEC,
+        /// <summary>
+        /// UWM Location Manager is being used to create the configuration.
+        /// </summary>
+        UWM,
+        /// <summary>
+        /// The configuration is invalid.
+        /// </summary>
+        Invalid
+    }
+
+
+}

@@ -1,0 +1,138 @@
+namespace AM {
+    using System;
+    using System.Collections.Generic;
+    using System.Reflection;
+    using ValroTro.Aom;
+    using ValroTro.Aom.Events;
+    using ValroTro.Aom.Exceptions;
+    using ValroTro.Aom.Generic;
+    using ValroTro.Aom.Schema;
+    using ValroTro.Aom.Schema.Structures;
+    using ValroTro.Aom.Serialization;
+    using ValroTro.Aom.Serialization.Attributes;
+    using ValroTro.Aom.Transactions;
+
+    /// <summary>
+    /// <para>
+    ///         <b>Class:</b> EPAFileRequestCollection
+    ///     </para>
+    /// <para>
+    ///         <b>Full name:</b> AM.EPAFileRequestCollection
+    ///     </para>
+    /// <para>
+    ///         <b>Immediate super class:</b> ValroTro.Aom.Generic.AomMap
+    ///     </para>
+    /// </summary>
+    [Serializable, AomXmlClass(FullyQualifiedName="AM.EPAFileRequestCollection")]
+    public class EPAFileRequestCollection : AomMap<System.String, EPAFileRequest>
+    {
+        /// <summary>
+        /// When both SubClassAssembly and a non-empty SubClassName are set, ManufactureInstance
+        /// builds the named type. That type's ManufactureInstance receives a single false argument.
+        /// </summary>
+        public static Assembly SubClassAssembly = null;
+        public static string SubClassName = null;
+
+        /// <summary>
+        /// The constructor is protected.
+        /// Please use the ManufactureInstance method to create an instance of this object.
+        /// </summary>
+        protected EPAFileRequestCollection()
+            : base()
+        {
+            // Elements are keyed by their EPAFileIdentifier property. SetKeyProperty and
+            // GetKeyProperty below read and write that property.
+            SetKey("EPAFileIdentifier");
+        }
+
+        /// <summary>
+        /// Writing the key goes through the EPAFileIdentifier setter. That raises change events and
+        /// normalises the value with the GUID string conversion.
+        /// </summary>
+        protected override void SetKeyProperty(AomObjectBase o, object value)
+        {
+            ((EPAFileRequest)o).EPAFileIdentifier = (System.String)value;
+        }
+
+        protected override object GetKeyProperty(AomObjectBase o)
+        {
+            return ((EPAFileRequest)o).EPAFileIdentifier;
+        }
+
+        protected override AomObjectBase ManufactureElementInstance()
+        {
+            return EPAFileRequest.ManufactureInstance();
+        }
+
+        /// <summary>
+        /// Creates a collection keyed by EPAFileIdentifier that compares keys with the given comparer.
+        /// </summary>
+        public EPAFileRequestCollection(IEqualityComparer<System.String> theComparer)
+            : base(theComparer)
+        {
+            SetKey("EPAFileIdentifier");
+        }
+
+        /// <summary>
+        ///    Method to manufacture instance of the EPAFileRequestCollection class.
+        /// </summary>
+        public static EPAFileRequestCollection ManufactureInstance()
+        {
+            EPAFileRequestCollection result = null;
+            if ((SubClassAssembly != null) && (SubClassName != null) &&
+                (SubClassName.Length > 0))
+            {
+                // For the separation of concerns, use a factory to create the object
+                Type theType = SubClassAssembly.GetType(SubClassName);
+                // The subclass factory must accept one bool argument and return an
+                // EPAFileRequestCollection. Otherwise the cast yields null and the check below
+                // throws.
+                result = theType.InvokeMember(
+                           "ManufactureInstance",
+                           BindingFlags.InvokeMethod,
+                           null,
+                           null,
+                           new Object[] { false }) as EPAFileRequestCollection;
+            }
+            else
+                result = new EPAFileRequestCollection(StringComparer.InvariantCultureIgnoreCase);
+
+            if (result == null)
+            {
+                throw new ValroTro.Aom.AomApplicationException("ERROR: Failed to create an instance of class EPAFileRequestCollection");
+            }
+            result.Reset();
+            // ArrayView is replaced after Reset on every path, including subclass results.
+            result.ArrayView = AomArray<EPAFileRequest>.ManufactureInstance(true);
+            return result;
+        }
+        [System.ComponentModel.Category("Aom Schema Definition")]
+        public override System.String AomSchemaClassName
+        {
+            get { return "AM.EPAFileRequestCollection"; }
+        }
+
+        [System.ComponentModel.Category("Aom Schema Definition")]
+        public override ValroTro.Aom.Schema.Definition AomSchemaDefinition
+        {
+            get { return AMSchema.Definition; }
+        }
+
+        protected override System.String NextKey()
+        {
+            // Keys generated by NextKey come from the GUID naming service.
+            return AomMapNamingServiceGuid.Next();
+        }
+
+        /// <summary>
+        /// Returns the Xml representation of this collection.
+        /// </summary>
+        public override string ToString()
+        {
+            return Xml;
+        }
+
+        public new static string AomStaticSchemaClassName = "AM.EPAFileRequestCollection";
+    }
+
+} // AM

@@ -1,0 +1,63 @@
+using System;
+
+using ValroTro.Aom;
+using ValroTro.Aom.Serialization.Attributes;
+
+namespace AM.ObjectModel
+{
+    /// <summary>
+    /// Bravitor event log control; Path mirrors the trimmed LogName unless updates are suspended.
+    /// </summary>
+    public class BravitorEventlogControlCustom : Bravitor.AM.EventlogControl
+    {
+        private bool _suspendKeyPathUpdate;
+
+        protected BravitorEventlogControlCustom() : base()
+        {
+        }
+
+        public static Bravitor.AM.EventlogControl ManufactureInstance()
+        {
+            var instance = new BravitorEventlogControlCustom();
+            instance.Reset();
+            return instance;
+        }
+
+        [AomXmlAttributeAttribute]
+        public override String LogName
+        {
+            get
+            {
+                return base.LogName;
+            }
+            set
+            {
+                // Trim throws on null, so LogName cannot be set to null.
+                base.LogName = value.Trim();
+                UpdateKeyPath();
+            }
+        }
+
+        /// <summary>
+        /// Clearing the flag brings Path back in step right away, because the setter calls
+        /// UpdateKeyPath.
+        /// </summary>
+        public Boolean SuspendKeyPathUpdate
+        {
+            get { return _suspendKeyPathUpdate; }
+            set
+            {
+                _suspendKeyPathUpdate = value;
+                UpdateKeyPath();
+            }
+        }
+
+        public void UpdateKeyPath()
+        {
+            if (_suspendKeyPathUpdate)
+                return;
+
+            base.Path = base.LogName;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+
+using ValroTro.Aom;
+using ValroTro.Aom.Serialization.Attributes;
+
+namespace AM.ObjectModel
+{
+    /// <summary>
+    /// Event log control for the Seldavo format; Path mirrors the trimmed LogName unless updates
+    /// are suspended.
+    /// </summary>
+    public class SeldavoEventlogControlCustom : Seldavo.AM.EventlogControl
+    {
+        private bool _suspendKeyPathUpdate;
+
+        protected SeldavoEventlogControlCustom() : base()
+        {
+        }
+
+        public static Seldavo.AM.EventlogControl ManufactureInstance()
+        {
+            var instance = new SeldavoEventlogControlCustom();
+            instance.Reset();
+            return instance;
+        }
+
+        [AomXmlAttributeAttribute]
+        public override String LogName
+        {
+            get
+            {
+                return base.LogName;
+            }
+            set
+            {
+                // Trim throws on null, so LogName cannot be set to null.
+                base.LogName = value.Trim();
+                UpdateKeyPath();
+            }
+        }
+
+        /// <summary>
+        /// Clearing the flag brings Path back in step right away, because the setter calls
+        /// UpdateKeyPath.
+        /// </summary>
+        public Boolean SuspendKeyPathUpdate
+        {
+            get { return _suspendKeyPathUpdate; }
+            set
+            {
+                _suspendKeyPathUpdate = value;
+                UpdateKeyPath();
+            }
+        }
+
+        public void UpdateKeyPath()
+        {
+            if (_suspendKeyPathUpdate)
+                return;
+
+            base.Path = base.LogName;
+        }
+    }
+}

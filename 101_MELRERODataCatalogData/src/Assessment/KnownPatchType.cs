@@ -1,0 +1,16 @@
+namespace MELRERO.Data.CatalogData.Assessment
+{
+    /// <summary>
+    /// The first two values are single bits, but SecurityTools (3) and CustomActions (6) overlap
+    /// them, so the values cannot be treated as flags.
+    /// </summary>
+    public enum KnownPatchType
+    {
+        Undefined = 0,
+        SecurityPatch = 1 << 0,
+        SoftwareDistribution = 1 << 1,
+        SecurityTools = 3,
+        NonSecurityPatch = 4,
+        CustomActions = 6
+    }
+}
