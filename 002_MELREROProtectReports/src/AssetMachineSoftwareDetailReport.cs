@@ -6,7 +6,7 @@ using System.Net;
 using System.Threading;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Extensions;
 using MELRERO.ReportEngine;

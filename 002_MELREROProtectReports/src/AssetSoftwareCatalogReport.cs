@@ -11,7 +11,7 @@ namespace MELRERO.Protect.Reports
 
     using GrapeCity.ActiveReports.Document;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.ReportEngine;
 

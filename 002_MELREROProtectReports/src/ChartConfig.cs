@@ -6,7 +6,7 @@ namespace MELRERO.Protect.Reports
     using System.Globalization;
     using System.Windows.Forms.DataVisualization.Charting;
 
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     /// Class used to configure a chart.

@@ -2,14 +2,14 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Protect.Reports.Properties;
 using MELRERO.ReportEngine;
 using MELRERO.Telemetry.Protect;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using System.Threading;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers;
 
 namespace MELRERO.Protect.Reports

@@ -9,7 +9,7 @@ using System.Threading;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
 using GrapeCity.ActiveReports.SectionReportModel;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Patches;

@@ -6,7 +6,7 @@ using System.Globalization;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Data;
 using GrapeCity.ActiveReports.SectionReportModel;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Deployments;
 

@@ -2,7 +2,7 @@ using DDCssLib;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document.Section;
 using GrapeCity.ActiveReports.SectionReportModel;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.UI.UserControls;
 using System;

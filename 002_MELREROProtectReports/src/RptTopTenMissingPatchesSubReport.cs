@@ -5,7 +5,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 using GrapeCity.ActiveReports;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Capabilities;
 using MELRERO.Engines.Policy.Capabilities.Patch;
 using MELRERO.Protect.Reports.Properties;

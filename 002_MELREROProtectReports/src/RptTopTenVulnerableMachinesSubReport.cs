@@ -11,7 +11,7 @@ namespace MELRERO.Protect.Reports
     using global::GrapeCity.ActiveReports;
     using global::GrapeCity.ActiveReports.Document.Section;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.UserControls;
 
     /// <summary>

@@ -12,7 +12,7 @@ using DDCssLib;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document.Section;
 using GrapeCity.ActiveReports.SectionReportModel;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Protect.Reports.Properties;

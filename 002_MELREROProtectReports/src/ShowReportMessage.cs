@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.ReportEngine;
 
 namespace MELRERO.Protect.Reports

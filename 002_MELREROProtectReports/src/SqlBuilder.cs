@@ -350,7 +350,7 @@ namespace MELRERO.Protect.Reports
 		/// <param name="columnNameResult">The column name for the result of the switch. When null the switch is appended without a column name.</param>
 		internal void AppendSwitchField(SwitchFieldCollection switchFields, string columnNameSwitched, string columnNameResult)
 		{
-			ST.Core.Argument.NotNull(switchFields, "switchFields");
+			MELRERO.Core.Argument.NotNull(switchFields, "switchFields");
 
 			// An empty collection appends nothing, so no bare CASE with only an ELSE is written.
 			if (switchFields.Count == 0)

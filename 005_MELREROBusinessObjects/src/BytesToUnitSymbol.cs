@@ -1,6 +1,6 @@
 using System.Globalization;
 using System.IO;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.BusinessObjects
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 
 namespace MELRERO.BusinessObjects
 {

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.BusinessObjects
 {

@@ -1,6 +1,6 @@
 using System.Net;
-using ST.Core;
-using ST.Core.Net;
+using MELRERO.Core;
+using MELRERO.Core.Net;
 
 namespace MELRERO.BusinessObjects
 {

@@ -1,4 +1,4 @@
-using ST.Core.Security;
+using MELRERO.Core.Security;
 
 namespace MELRERO.BusinessObjects
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core.Tracing;
+using MELRERO.Core.Tracing;
 using MELRERO.Data.DbAccessLayer;
 
 namespace MELRERO.BusinessObjects

@@ -7,9 +7,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
-using ST.Core.Messaging;
-using ST.Core.Tracing;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
+using MELRERO.Core.Tracing;
 
 namespace MELRERO.BusinessObjects
 {

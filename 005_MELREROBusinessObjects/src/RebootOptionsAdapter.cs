@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Engines.Policy.Agent;
 using MELRERO.Engines.Policy.Capabilities.Patch;

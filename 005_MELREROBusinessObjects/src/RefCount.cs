@@ -13,7 +13,7 @@ namespace MELRERO.BusinessObjects
 
         public RefCount(T obj)
         {
-            ST.Core.Argument.NotNull(obj, "obj");
+            MELRERO.Core.Argument.NotNull(obj, "obj");
             _obj = obj;
             // The creator holds the first reference and must call Release.
             _refCount = 1;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.BusinessObjects
 {

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Threading.Tasks;
 using MELRERO.Agent.Client.Api.Models;
 using MELRERO.Agent.Common;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Net.Http.OpenId;
 
 namespace MELRERO.Agent.Client

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using MELRERO.Agent.Client.Api.Models;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Net;
 using MELRERO.Net.Http.OpenId;
 

@@ -32,8 +32,9 @@ namespace MELRERO.ServiceHost {
             }
 
             // An interactive session runs the host in a console until a key is pressed; otherwise
-            // it runs under the service control manager.
-            if (Environment.UserInteractive) {
+            // it runs under the service control manager. Mono reports UserInteractive false on
+            // Linux, so a console whose input is a terminal counts as interactive too.
+            if (Environment.UserInteractive || !Console.IsInputRedirected) {
                 using (Host host = new Host()) {
                     Console.WriteLine("Starting the service...");
 

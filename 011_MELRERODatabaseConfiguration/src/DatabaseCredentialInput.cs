@@ -1,7 +1,7 @@
 namespace MELRERO.DatabaseConfiguration
 {
     using DevExpress.XtraEditors;
-    using ST.Core.Security;
+    using MELRERO.Core.Security;
     using MELRERO.Data.SchemaInstaller.SqlPrincipals;
     using MELRERO.DatabaseConfiguration.Properties;
     using MELRERO.UI.UserControls;

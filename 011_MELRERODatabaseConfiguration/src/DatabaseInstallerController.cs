@@ -7,8 +7,8 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
-using ST.Core.Net;
+using MELRERO.Core;
+using MELRERO.Core.Net;
 using MELRERO.Data.SchemaInstaller;
 using MELRERO.DatabaseConfiguration.Properties;
 using MELRERO.Licensing.Protect;

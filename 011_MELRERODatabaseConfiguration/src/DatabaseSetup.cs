@@ -12,8 +12,8 @@ namespace MELRERO.DatabaseConfiguration
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.DXErrorProvider;
     using DevExpress.XtraLayout;
-    using global::ST.Core;
-    using global::ST.Core.Messaging;
+    using global::MELRERO.Core;
+    using global::MELRERO.Core.Messaging;
     using global::MELRERO.Data.SchemaInstaller.SqlPrincipals;
     using global::MELRERO.UI.UserControls;
     using global::MELRERO.UI.UserControls.Helpers;

@@ -6,7 +6,7 @@ namespace MELRERO.Engines.HypervisorPatch.Data
     using System.Linq;
     using System.Xml;
     using System.Xml.Serialization;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Engines.HypervisorPatch.Data.Properties;
 
     /// <summary>

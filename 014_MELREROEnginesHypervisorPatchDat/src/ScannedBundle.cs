@@ -5,7 +5,7 @@ namespace MELRERO.Engines.HypervisorPatch.Data
     using System.Globalization;
     using System.Xml;
     using System.Xml.Serialization;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Engines.HypervisorPatch.Data.Properties;
 
     /// <summary>

@@ -9,7 +9,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.CustomPatch.Data;
 using MELRERO.UI.UserControls;
 

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.CustomPatch.Data;
 using MELRERO.UI.UserControls;
 

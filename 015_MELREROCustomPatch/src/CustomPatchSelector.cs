@@ -13,7 +13,7 @@ using DevExpress.XtraLayout;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.BusinessObjects.Patch;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.CustomPatch.Data;
 using MELRERO.Data.CatalogData;
 using MELRERO.Telemetry.Protect;

@@ -12,7 +12,7 @@ using MELRERO.CustomPatch.Data;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.CatalogData.PatchPackaging;
 using MELRERO.UI.UserControls;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers;
 
 namespace MELRERO.CustomPatch

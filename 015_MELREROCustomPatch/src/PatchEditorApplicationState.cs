@@ -6,7 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.CustomPatch.Data;
 using MELRERO.Data.CatalogData;
 using MELRERO.UI.UserControls;

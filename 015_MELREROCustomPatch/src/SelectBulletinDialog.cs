@@ -85,7 +85,7 @@ namespace MELRERO.CustomPatch
             {
                 // Custom bulletins come first and are ordered by logical string comparison, so
                 // "B10" sorts after "B2".
-                foreach (CustomBulletin customBulletin in this._patch.ContainingFile.Bulletins.OrderBy(b => b.Name, ST.Core.LogicalStringComparer.Default))
+                foreach (CustomBulletin customBulletin in this._patch.ContainingFile.Bulletins.OrderBy(b => b.Name, MELRERO.Core.LogicalStringComparer.Default))
                 {
                     // The item Name is set to the key so Items.Find can locate it later.
                     ListViewItem lvi = new ListViewItem(customBulletin.Name) { Name = customBulletin.Name };
@@ -97,7 +97,7 @@ namespace MELRERO.CustomPatch
 
             if (this._appState.IsCalvavexDataFilesLoaded)
             {
-                foreach (MELRERO.Data.CatalogData.Assessment.Bulletin bulletin in this._appState.ModelWrapper.Bulletins.OrderBy(b => b.BulletinId, ST.Core.LogicalStringComparer.Default))
+                foreach (MELRERO.Data.CatalogData.Assessment.Bulletin bulletin in this._appState.ModelWrapper.Bulletins.OrderBy(b => b.BulletinId, MELRERO.Core.LogicalStringComparer.Default))
                 {
                     ListViewItem lvi = new ListViewItem(bulletin.BulletinId) { Name = bulletin.BulletinId };
                     lvi.SubItems.Add(bulletin.Title);

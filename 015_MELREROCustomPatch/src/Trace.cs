@@ -1,6 +1,6 @@
 namespace MELRERO.CustomPatch
 {
-    using ST.Core.Diagnostics;
+    using MELRERO.Core.Diagnostics;
 
     using System.Runtime.CompilerServices;
 

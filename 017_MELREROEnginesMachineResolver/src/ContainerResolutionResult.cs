@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.MachineResolver
 {

@@ -1,6 +1,6 @@
-using ST.Core;
-using ST.Core.Security;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Security;
+using MELRERO.Core.Win32;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

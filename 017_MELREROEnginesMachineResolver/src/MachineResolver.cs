@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;

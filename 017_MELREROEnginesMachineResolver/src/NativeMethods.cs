@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
-using ST.Core.Win32;
+using MELRERO.Core.Win32;
 using MELRERO.Engines.MachineResolver.Win32;
 
 namespace MELRERO.Engines.MachineResolver

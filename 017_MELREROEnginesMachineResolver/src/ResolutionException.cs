@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;

@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Win32;
 using MELRERO.Engines.MachineResolver.Properties;
 using System;
 using System.Collections.Concurrent;

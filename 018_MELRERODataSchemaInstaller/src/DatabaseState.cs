@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Data.DbAccessLayer;
-using ST.Core.Diagnostics;
+using MELRERO.Core.Diagnostics;
 using MELRERO.Data.SchemaInstaller.Properties;
 
 namespace MELRERO.Data.SchemaInstaller

@@ -7,7 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.Policy;

@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel;
 using System.Threading.Tasks;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines;
 using MELRERO.Engines.Serialization;
 using MELRERO.Services.Interfaces.Engines;

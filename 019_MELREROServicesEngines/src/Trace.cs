@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-using ST.Core.Diagnostics;
+using MELRERO.Core.Diagnostics;
 
 namespace MELRERO.Services.Engines
 {

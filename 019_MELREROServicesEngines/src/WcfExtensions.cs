@@ -1,7 +1,7 @@
 using System;
 using System.ServiceModel;
 
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Services.Engines
 {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Engines;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;
@@ -23,20 +23,20 @@ namespace MELRERO.Services.Interfaces.Engines
     {
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        private readonly MELRERO.Engines.ConnectionMethod _connectionMethod;
+        private readonly MELRERO.Data.Services.Machines.ConnectionMethod _connectionMethod;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        private readonly ST.Core.Security.Credential _containerCredential;
+        private readonly MELRERO.Core.Security.Credential _containerCredential;
         
         protected ContainerResolvableEntity(MELRERO.Engines.MachineResolver.ContainerResolvableEntity entity) : 
                 base(entity)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ContainerResolvableEntity>(entity, "entity");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ContainerResolvableEntity>(entity, "entity");
             this._containerCredential = entity.ContainerCredential;
             this._connectionMethod = entity.ConnectionMethod;
         }
         
-        public MELRERO.Engines.ConnectionMethod ConnectionMethod
+        public MELRERO.Data.Services.Machines.ConnectionMethod ConnectionMethod
         {
             get
             {
@@ -44,7 +44,7 @@ namespace MELRERO.Services.Interfaces.Engines
             }
         }
         
-        public ST.Core.Security.Credential ContainerCredential
+        public MELRERO.Core.Security.Credential ContainerCredential
         {
             get
             {
@@ -96,7 +96,7 @@ namespace MELRERO.Services.Interfaces.Engines
         
         public Excluder(MELRERO.Engines.MachineResolver.Excluder excluder)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.Excluder>(excluder, "excluder");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.Excluder>(excluder, "excluder");
             this._excluders = excluder.Excluders.OfType<MELRERO.Engines.MachineResolver.ResolvableEntity>().Select(MELRERO.Services.Interfaces.Engines.ResolvableEntity.ToSerializationEntity).ToArray<MELRERO.Services.Interfaces.Engines.ResolvableEntity>();
             this._serverFilterTypes = excluder.Excluders.OfType<MELRERO.Engines.MachineResolver.ServerFilterExcluder>().Select<MELRERO.Engines.MachineResolver.ServerFilterExcluder, MELRERO.Engines.ServerFilterTypes>((MELRERO.Engines.MachineResolver.ServerFilterExcluder e) => e.ServerFilterTypes).ToArray<MELRERO.Engines.ServerFilterTypes>();
         }
@@ -175,7 +175,7 @@ namespace MELRERO.Services.Interfaces.Engines
          internal LdapContainerResolvableEntity(MELRERO.Engines.MachineResolver.LdapContainerResolvableEntity entity) : 
                  base(entity)
          {
-             ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.LdapContainerResolvableEntity>(entity, "entity");
+             MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.LdapContainerResolvableEntity>(entity, "entity");
              this._domain = entity.Domain;
              this._includeChildren = entity.IncludeChildren;
          }
@@ -207,7 +207,7 @@ namespace MELRERO.Services.Interfaces.Engines
         public ContainerResolutionResult(MELRERO.Engines.MachineResolver.ContainerResolutionResult containerResolutionResult) : 
                 base(containerResolutionResult)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ContainerResolutionResult>(containerResolutionResult, "containerResolutionResult");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ContainerResolutionResult>(containerResolutionResult, "containerResolutionResult");
             this._code = containerResolutionResult.Code;
             this._extendedProperties = MELRERO.Services.Interfaces.Engines.ExtendedProperty.FromPropertyBag(containerResolutionResult.ExtendedProperties);
         }
@@ -242,20 +242,20 @@ namespace MELRERO.Services.Interfaces.Engines
     [System.Runtime.Serialization.KnownType(typeof(MELRERO.Services.Interfaces.Engines.VMwareServerResolutionResult))]
     public class MachineResolutionResult : MELRERO.Services.Interfaces.Engines.ResolutionResult
     {
-        private ST.Core.Security.Credential _credential;
+        private MELRERO.Core.Security.Credential _credential;
         
         private MELRERO.Engines.RealMachine _machine;
         
         public MachineResolutionResult(MELRERO.Engines.MachineResolver.MachineResolutionResult resolutionResult) : 
                 base(resolutionResult)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.MachineResolutionResult>(resolutionResult, "resolutionResult");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.MachineResolutionResult>(resolutionResult, "resolutionResult");
             this._credential = resolutionResult.Machine.Credential;
             this._machine = resolutionResult.Machine;
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ST.Core.Security.Credential Credential
+        public MELRERO.Core.Security.Credential Credential
         {
             get
             {
@@ -289,13 +289,13 @@ namespace MELRERO.Services.Interfaces.Engines
         
         public ResolutionResult(MELRERO.Engines.MachineResolver.ResolutionResult resolutionResult)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolutionResult>(resolutionResult, "resolutionResult");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolutionResult>(resolutionResult, "resolutionResult");
             this._error = resolutionResult.Error;
         }
         
         public ResolutionResult(System.Exception error)
         {
-            ST.Core.Argument.NotNull<System.Exception>(error, "error");
+            MELRERO.Core.Argument.NotNull<System.Exception>(error, "error");
             this._error = error;
         }
         
@@ -384,7 +384,7 @@ namespace MELRERO.Services.Interfaces.Engines
         internal ResolvableAddressRange(MELRERO.Engines.MachineResolver.ResolvableAddressRange addressRange) : 
                 base(addressRange)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolvableAddressRange>(addressRange, "addressRange");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolvableAddressRange>(addressRange, "addressRange");
             this._lowerBound = addressRange.LowerBound.GetAddressBytes();
             this._upperBound = addressRange.UpperBound.GetAddressBytes();
         }
@@ -421,7 +421,7 @@ namespace MELRERO.Services.Interfaces.Engines
         internal ResolvableDomain(MELRERO.Engines.MachineResolver.ResolvableDomain entity) : 
                 base(entity)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolvableDomain>(entity, "entity");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolvableDomain>(entity, "entity");
             this._useBrowseList = entity.UseBrowseList;
         }
 
@@ -460,7 +460,7 @@ namespace MELRERO.Services.Interfaces.Engines
     public abstract class ResolvableEntity
     {
         [System.Runtime.Serialization.DataMemberAttribute()]
-        private readonly ST.Core.Security.Credential _credential;
+        private readonly MELRERO.Core.Security.Credential _credential;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         private readonly MELRERO.Services.Interfaces.Engines.ExtendedProperty[] _extendedProperties;
@@ -472,13 +472,13 @@ namespace MELRERO.Services.Interfaces.Engines
         
         protected ResolvableEntity(MELRERO.Engines.MachineResolver.ResolvableEntity entity)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolvableEntity>(entity, "entity");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolvableEntity>(entity, "entity");
             this._name = entity.Name;
             this._credential = entity.Credential;
             this._extendedProperties = MELRERO.Services.Interfaces.Engines.ExtendedProperty.FromPropertyBag(entity.ExtendedProperties);
         }
 
-        public ST.Core.Security.Credential Credential
+        public MELRERO.Core.Security.Credential Credential
         {
             get
             {
@@ -554,7 +554,7 @@ namespace MELRERO.Services.Interfaces.Engines
         
         public static MELRERO.Services.Interfaces.Engines.ResolvableEntity[] ToSerializationEntities(IReadOnlyList<MELRERO.Engines.MachineResolver.ResolvableEntity> entities)
         {
-            ST.Core.Argument.NotNull<System.Collections.Generic.IReadOnlyList<MELRERO.Engines.MachineResolver.ResolvableEntity>>(entities, "entities");
+            MELRERO.Core.Argument.NotNull<System.Collections.Generic.IReadOnlyList<MELRERO.Engines.MachineResolver.ResolvableEntity>>(entities, "entities");
             return (from entity in entities.Select<MELRERO.Engines.MachineResolver.ResolvableEntity, MELRERO.Services.Interfaces.Engines.ResolvableEntity>(MELRERO.Services.Interfaces.Engines.ResolvableEntity.ToSerializationEntity)
                     where ((bool)(entity != null))
                     select entity).ToArray<MELRERO.Services.Interfaces.Engines.ResolvableEntity>();
@@ -568,7 +568,7 @@ namespace MELRERO.Services.Interfaces.Engines
         private readonly byte[] _address;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        private readonly MELRERO.Engines.ConnectionMethod _connectionMethod;
+        private readonly MELRERO.Data.Services.Machines.ConnectionMethod _connectionMethod;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         private readonly string _domainName;
@@ -646,7 +646,7 @@ namespace MELRERO.Services.Interfaces.Engines
         
         internal ResolvableMachineGroup(MELRERO.Engines.MachineResolver.ResolvableMachineGroup machineGroup)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolvableMachineGroup>(machineGroup, "machineGroup");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ResolvableMachineGroup>(machineGroup, "machineGroup");
             this._resolvableEntities = MELRERO.Services.Interfaces.Engines.ResolvableEntity.ToSerializationEntities(machineGroup.ResolvableEntities);
             if (((object)machineGroup.Excluder != null))
             {
@@ -672,7 +672,7 @@ namespace MELRERO.Services.Interfaces.Engines
         
         public static MELRERO.Services.Interfaces.Engines.ResolvableMachineGroup[] ConvertResolvableMachineGroups(IEnumerable<MELRERO.Engines.MachineResolver.ResolvableMachineGroup> machineGroups)
         {
-            ST.Core.Argument.NotNull<System.Collections.Generic.IEnumerable<MELRERO.Engines.MachineResolver.ResolvableMachineGroup>>(machineGroups, "machineGroups");
+            MELRERO.Core.Argument.NotNull<System.Collections.Generic.IEnumerable<MELRERO.Engines.MachineResolver.ResolvableMachineGroup>>(machineGroups, "machineGroups");
             return machineGroups.Select(group => new MELRERO.Services.Interfaces.Engines.ResolvableMachineGroup(group)).ToArray();
         }
         
@@ -705,7 +705,7 @@ namespace MELRERO.Services.Interfaces.Engines
      {
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        private readonly MELRERO.Engines.ConnectionMethod _connectionMethod;
+        private readonly MELRERO.Data.Services.Machines.ConnectionMethod _connectionMethod;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         private readonly MELRERO.Services.Interfaces.Engines.ExtendedProperty[] _extendedProperties;
@@ -717,14 +717,14 @@ namespace MELRERO.Services.Interfaces.Engines
         private readonly string _name;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        private readonly ST.Core.Security.Credential _onlineCredential;
+        private readonly MELRERO.Core.Security.Credential _onlineCredential;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         private readonly string _uuid;
         
         internal ResolvableVMwareHostedImage(MELRERO.Engines.MachineResolver.VMware.ResolvableVMwareHostedImage image)
         {
-            ST.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.VMware.ResolvableVMwareHostedImage>(image, "image");
+            MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.VMware.ResolvableVMwareHostedImage>(image, "image");
             this._connectionMethod = image.ConnectionMethod;
             this._extendedProperties = MELRERO.Services.Interfaces.Engines.ExtendedProperty.FromPropertyBag(image.ExtendedProperties);
             this._inventoryPath = image.InventoryPath;
@@ -757,7 +757,7 @@ namespace MELRERO.Services.Interfaces.Engines
              }
          }
 
-         public ST.Core.Security.Credential OnlineCredential
+         public MELRERO.Core.Security.Credential OnlineCredential
          {
              get
              {
@@ -849,7 +849,7 @@ namespace MELRERO.Services.Interfaces.Engines
     {
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        private readonly MELRERO.Engines.ConnectionMethod _connectionMethod;
+        private readonly MELRERO.Data.Services.Machines.ConnectionMethod _connectionMethod;
         
         internal ResolvableVMwareWorkstation(MELRERO.Engines.MachineResolver.VMware.ResolvableVMwareWorkstation entity) : 
                 base(entity)

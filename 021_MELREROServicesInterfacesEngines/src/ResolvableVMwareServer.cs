@@ -2,8 +2,8 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Runtime.Serialization;
 
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.Services.Interfaces.Engines.PowerShell;

@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Engines.MachineResolver;
 
 namespace MELRERO.Services.Interfaces.Engines

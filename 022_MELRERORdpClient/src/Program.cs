@@ -9,7 +9,7 @@ namespace MELRERO.RdpClient {
 
     using MELRERO.BusinessObjects.Configuration;
     using MELRERO.BusinessObjects.FileDownload;
-    using ST.Core.Diagnostics;
+    using MELRERO.Core.Diagnostics;
     using MELRERO.Protect.Forms;
     using MELRERO.Telemetry.Protect;
     using MELRERO.UI.Controllers;

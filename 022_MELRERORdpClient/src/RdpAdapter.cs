@@ -5,8 +5,8 @@ namespace MELRERO.RdpClient {
     using System.Linq;
     using System.Windows.Forms;
 
-    using ST.Core;
-    using ST.Core.Net;
+    using MELRERO.Core;
+    using MELRERO.Core.Net;
     using MELRERO.Protect.Forms.RemoteAccess;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.Controllers.Configuration;

@@ -1,7 +1,7 @@
 namespace MELRERO.RdpClient {
     using System.Runtime.CompilerServices;
 
-    using ST.Core.Diagnostics;
+    using MELRERO.Core.Diagnostics;
 
     /// <summary>
     /// Per-call trace entry point tagging each message with the caller's file and line.

@@ -1,7 +1,7 @@
 using System;
 using System.ServiceModel;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.ServiceModel
 {

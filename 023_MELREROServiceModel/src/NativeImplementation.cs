@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
-using ST.Core.Win32;
+using MELRERO.Core.Win32;
 
 namespace MELRERO.ServiceModel
 {

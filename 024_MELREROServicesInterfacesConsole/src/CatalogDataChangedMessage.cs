@@ -1,7 +1,7 @@
 namespace MELRERO.Services.Interfaces.Console
 {
     using System;
-    using ST.Core.Messaging;
+    using MELRERO.Core.Messaging;
 
     /// <summary>
     /// Marked serializable so it can be copied through the messaging layer; it carries no data, so

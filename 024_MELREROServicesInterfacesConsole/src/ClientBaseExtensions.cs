@@ -4,7 +4,7 @@ namespace MELRERO.Services.Interfaces.Console
     using System.ServiceModel;
     using System.Threading;
     using System.Threading.Tasks;
-    using ST.Core;
+    using MELRERO.Core;
 
     public static class ClientBaseExtensions
     {

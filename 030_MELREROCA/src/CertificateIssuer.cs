@@ -4,9 +4,9 @@ using System.IO;
 using System.Security.AccessControl;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using ST.Core;
-using ST.Core.Security.Cryptography;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Security.Cryptography;
+using MELRERO.Core.Win32;
 using MELRERO.CA.Properties;
 using Debug = System.Diagnostics.Debug;
 

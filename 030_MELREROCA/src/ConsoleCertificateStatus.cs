@@ -1,7 +1,7 @@
 using System;
 
-using ST.Core;
-using ST.Core.Security.Cryptography;
+using MELRERO.Core;
+using MELRERO.Core.Security.Cryptography;
 
 namespace MELRERO.CA
 {

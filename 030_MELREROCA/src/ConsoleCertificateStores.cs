@@ -4,7 +4,7 @@ using System.Security.Cryptography.X509Certificates;
 
 using Microsoft.Win32;
 
-using ST.Core.Security.Cryptography;
+using MELRERO.Core.Security.Cryptography;
 
 namespace MELRERO.CA
 {

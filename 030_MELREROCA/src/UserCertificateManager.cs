@@ -7,8 +7,8 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Principal;
 
-using ST.Core;
-using ST.Core.Security.Cryptography;
+using MELRERO.Core;
+using MELRERO.Core.Security.Cryptography;
 
 namespace MELRERO.CA
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using ST.Core;
-using ST.Core.Security.Cryptography;
+using MELRERO.Core;
+using MELRERO.Core.Security.Cryptography;
 
 namespace MELRERO.CA
 {

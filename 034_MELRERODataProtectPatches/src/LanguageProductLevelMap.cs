@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Patches.DbAccess;
 
 

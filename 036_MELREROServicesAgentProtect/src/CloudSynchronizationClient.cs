@@ -6,8 +6,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.AgentManagement.v30.Models;
 using MELRERO.BusinessObjects.Security;
-using ST.Core;
-using ST.Core.Net.Http;
+using MELRERO.Core;
+using MELRERO.Core.Net.Http;
 using MELRERO.Host;
 using MELRERO.Net.Http.OpenId;
 

@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.IO;
+using MELRERO.Core;
+using MELRERO.Core.IO;
 using System;
 using System.IO;
 using System.Linq;

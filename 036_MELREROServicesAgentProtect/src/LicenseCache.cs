@@ -1,5 +1,5 @@
 using MELRERO.Agent.Common;
-using ST.Core;
+using MELRERO.Core;
 using System;
 using System.Globalization;
 using System.IO;

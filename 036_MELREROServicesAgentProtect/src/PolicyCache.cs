@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Services.Agent.Protect
 {

@@ -1,7 +1,7 @@
 using System;
 using System.ServiceModel;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Services.Interfaces.Console.Policy;
 
 namespace MELRERO.Services.Agent.Protect

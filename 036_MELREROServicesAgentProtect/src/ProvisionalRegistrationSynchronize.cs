@@ -7,7 +7,7 @@ using MELRERO.Agent.Common;
 using MELRERO.AgentManagement.v30.Models;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.Security;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Policies;

@@ -260,7 +260,7 @@ namespace MELRERO.Services.Agent.Protect
             }
         }
 
-        private static ST.Core.Security.Credential Decrypt(RequiredCredentialUsage credentialUsage)
+        private static MELRERO.Core.Security.Credential Decrypt(RequiredCredentialUsage credentialUsage)
         {
             try
             {

@@ -5,8 +5,8 @@ using System.Threading.Tasks;
 using MELRERO.Agent.Common;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Cloud.Client;
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Data.Services.Configuration;
 using MELRERO.Management.Cli.Properties;
 

@@ -1,7 +1,7 @@
 using System;
 
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 
 namespace MELRERO.Deployment.Protect
 {

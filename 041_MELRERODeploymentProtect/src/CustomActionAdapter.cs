@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Deployment.Packaging;
 using MELRERO.Deployment.Protect.Properties;
@@ -12,7 +12,7 @@ using MELRERO.Deployment.Protect.Properties;
 namespace MELRERO.Deployment.Protect
 {
     /// <summary>
-    /// Adaptes between ST.Data CustomDeployment and ST.Deployment CustomAction records.
+    /// Adaptes between MELRERO.Data CustomDeployment and MELRERO.Deployment CustomAction records.
     /// </summary>
     internal static class CustomActionAdapter
     {

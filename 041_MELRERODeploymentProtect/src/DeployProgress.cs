@@ -1,6 +1,6 @@
 using System;
 using MELRERO.BusinessObjects;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.Engines.Catalog;
 
 namespace MELRERO.Deployment.Protect

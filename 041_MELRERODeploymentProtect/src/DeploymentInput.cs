@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Console;

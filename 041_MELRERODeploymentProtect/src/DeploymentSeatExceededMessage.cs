@@ -1,7 +1,7 @@
 namespace MELRERO.Deployment.Protect
 {
-    using ST.Core;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
 
     /// <summary>
     /// The messages indicating that there was an issue with the licenes counts.

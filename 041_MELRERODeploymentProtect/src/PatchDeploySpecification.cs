@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.MachineResolver;
 using MELRERO.BusinessObjects.Security;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Credentials;
 
 namespace MELRERO.Deployment.Protect

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Patches;

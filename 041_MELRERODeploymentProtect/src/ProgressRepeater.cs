@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Deployment.Distribution;
 
 namespace MELRERO.Deployment.Protect

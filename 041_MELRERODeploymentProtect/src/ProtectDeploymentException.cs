@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Deployments;
 
 namespace MELRERO.Deployment.Protect

@@ -6,7 +6,7 @@ namespace MELRERO.TaskHost
     using System.Threading.Tasks;
     using MELRERO.BusinessObjects.Configuration;
     using MELRERO.BusinessObjects.Scans;
-    using ST.Core.Messaging;
+    using MELRERO.Core.Messaging;
     using MELRERO.Data;
     using MELRERO.Data.Protect.Favorites;
     using MELRERO.Data.Protect.Policies;

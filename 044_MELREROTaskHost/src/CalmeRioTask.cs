@@ -7,7 +7,7 @@ namespace MELRERO.TaskHost
     using System.Xml;
     using System.Xml.Serialization;
     using MELRERO.BusinessObjects;
-    using ST.Core.Messaging;
+    using MELRERO.Core.Messaging;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.Controllers.Configuration;
     using MELRERO.UI.Controllers.Scheduling;

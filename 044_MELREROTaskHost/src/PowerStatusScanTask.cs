@@ -4,7 +4,7 @@ namespace MELRERO.TaskHost
     using System.Threading;
     using System.Threading.Tasks;
     using MELRERO.BusinessObjects;
-    using ST.Core.Messaging;
+    using MELRERO.Core.Messaging;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.Controllers.Configuration;
     using MELRERO.UI.Controllers.Scheduling;

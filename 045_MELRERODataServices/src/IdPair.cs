@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ST.Core.Diagnostics;
+using MELRERO.Core.Diagnostics;
 
 namespace MELRERO.Data.Services
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.DbAccess;
 
 namespace MELRERO.Data.Services

@@ -1,4 +1,4 @@
-using ST.Core.Diagnostics;
+using MELRERO.Core.Diagnostics;
 
 namespace MELRERO.Data.Services
 {

@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.Controllers
 {

@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.Console.Client;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 
 namespace MELRERO.UI.Controllers
 {

@@ -5,9 +5,9 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Security.Principal;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Properties;
-using PlatformArgument = ST.Core.Argument;
+using PlatformArgument = MELRERO.Core.Argument;
 
 namespace MELRERO.UI.Controllers
 {

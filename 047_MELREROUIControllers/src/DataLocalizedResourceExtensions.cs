@@ -3,7 +3,7 @@ using System.Configuration;
 using System.Runtime.CompilerServices;
 using MELRERO.Branding;
 using MELRERO.BusinessObjects.MachineResolver;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Data.Protect;

@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using PlatformArgument = ST.Core.Argument;
+using PlatformArgument = MELRERO.Core.Argument;
 
 namespace MELRERO.UI.Controllers
 {

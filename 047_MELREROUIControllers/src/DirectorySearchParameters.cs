@@ -1,4 +1,4 @@
-using PlatformArgument = ST.Core.Argument;
+using PlatformArgument = MELRERO.Core.Argument;
 
 namespace MELRERO.UI.Controllers
 {

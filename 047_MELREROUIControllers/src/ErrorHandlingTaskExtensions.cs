@@ -3,8 +3,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.Console.Client;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 
 namespace MELRERO.UI.Controllers
 {

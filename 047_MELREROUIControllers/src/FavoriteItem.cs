@@ -1,5 +1,5 @@
 using System;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Favorites;
 using MELRERO.BusinessObjects;

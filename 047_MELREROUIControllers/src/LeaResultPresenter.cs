@@ -4,7 +4,7 @@ using System.Text;
 using MELRERO.Licensing.Lea;
 using MELRERO.Licensing.Protect;
 using MELRERO.UI.Controllers.Properties;
-using PlatformArgument = ST.Core.Argument;
+using PlatformArgument = MELRERO.Core.Argument;
 
 namespace MELRERO.UI.Controllers
 {

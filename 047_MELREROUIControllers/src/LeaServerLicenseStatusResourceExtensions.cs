@@ -1,7 +1,7 @@
 using System;
 using MELRERO.Licensing.Lea;
 using MELRERO.UI.Controllers.Properties;
-using ControllerArgument = ST.Core.Argument;
+using ControllerArgument = MELRERO.Core.Argument;
 
 namespace MELRERO.UI.Controllers
 {

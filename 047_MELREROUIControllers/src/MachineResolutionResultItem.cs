@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.PowerStatus;
 using MELRERO.Deployment.Protect;

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
-using ST.Core.Messaging;
-using PlatformArgument = ST.Core.Argument;
+using MELRERO.Core.Messaging;
+using PlatformArgument = MELRERO.Core.Argument;
 using Properties = MELRERO.UI.Controllers.Properties;
 
 namespace MELRERO.UI.Controllers

@@ -1,5 +1,5 @@
 using MELRERO.BusinessObjects.MachineGroup;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.BusinessObjects;

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.AutoUpdate;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.Controllers
 {

@@ -6,8 +6,8 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Transactions;
 using MELRERO.BusinessObjects;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Data.DbAccessLayer;
 
 namespace MELRERO.UI.Controllers

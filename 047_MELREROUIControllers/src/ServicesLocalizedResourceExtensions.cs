@@ -1,5 +1,5 @@
 using System;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Logging;
 using MELRERO.Services.Interfaces.Console.Scheduler;
 using MELRERO.UI.Controllers.Properties;
@@ -8,7 +8,7 @@ using MELRERO.UI.Controllers.Scheduling;
 namespace MELRERO.UI.Controllers
 {
     /// <summary>
-    /// A set of extension methods for classes in ST.Services.Interfaces.Console namespace.
+    /// A set of extension methods for classes in MELRERO.Services.Interfaces.Console namespace.
     /// </summary>
     public static class ServicesLocalizedResourceExtensions
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Agent;
 
 namespace MELRERO.Engines.Policy

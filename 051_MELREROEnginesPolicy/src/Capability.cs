@@ -44,14 +44,14 @@ namespace MELRERO.Engines.Policy
         /// </summary>
         protected Capability(string capabilityName, IEnumerable<PolicyDataItemWriter> dataItems, IEnumerable<EngineInfo> engineMetadata, IEnumerable<Operation> implicitOperations, IEnumerable<ScheduleItem> implicitSchedules, IEnumerable<ScheduleItem> scheduledTasks, IEnumerable<Operation> tasks, IEnumerable<ResultRoute> resultRoutes)
         {
-            ST.Core.Argument.NotNullOrEmpty(capabilityName, "capabilityName");
-            ST.Core.Argument.NotNull(dataItems, "dataItems");
-            ST.Core.Argument.NotNull(engineMetadata, "engineMetadata");
-            ST.Core.Argument.NotNull(implicitOperations, "implicitOperations");
-            ST.Core.Argument.NotNull(implicitSchedules, "implicitSchedules");
-            ST.Core.Argument.NotNull(scheduledTasks, "scheduledTasks");
-            ST.Core.Argument.NotNull(tasks, "tasks");
-            ST.Core.Argument.NotNull(resultRoutes, "resultRoutes");
+            MELRERO.Core.Argument.NotNullOrEmpty(capabilityName, "capabilityName");
+            MELRERO.Core.Argument.NotNull(dataItems, "dataItems");
+            MELRERO.Core.Argument.NotNull(engineMetadata, "engineMetadata");
+            MELRERO.Core.Argument.NotNull(implicitOperations, "implicitOperations");
+            MELRERO.Core.Argument.NotNull(implicitSchedules, "implicitSchedules");
+            MELRERO.Core.Argument.NotNull(scheduledTasks, "scheduledTasks");
+            MELRERO.Core.Argument.NotNull(tasks, "tasks");
+            MELRERO.Core.Argument.NotNull(resultRoutes, "resultRoutes");
             this._capabilityName = capabilityName;
             this._dataItems = dataItems.ToList();
             this._engineMetadata = engineMetadata.ToList();
@@ -83,7 +83,7 @@ namespace MELRERO.Engines.Policy
         /// </summary>
         public static Capability FromPolicyFragment(Stream fragment)
         {
-            ST.Core.Argument.NotNull(fragment, "fragment");
+            MELRERO.Core.Argument.NotNull(fragment, "fragment");
             return PolicyFragmentCapability.ReadPolicyFragment(fragment);
         }
 
@@ -114,7 +114,7 @@ namespace MELRERO.Engines.Policy
         /// </summary>
         protected void UpdateCustomResultRoutes(IEnumerable<ResultRoute> customRoutes)
         {
-            ST.Core.Argument.NotNull(customRoutes, "customRoutes");
+            MELRERO.Core.Argument.NotNull(customRoutes, "customRoutes");
             this._customResultRoutes.Clear();
             this._customResultRoutes.AddRange(customRoutes);
         }
@@ -124,28 +124,28 @@ namespace MELRERO.Engines.Policy
         /// </summary>
         protected void UpdateDataItems(IEnumerable<PolicyDataItemWriter> dataItems)
         {
-            ST.Core.Argument.NotNull(dataItems, "dataItems");
+            MELRERO.Core.Argument.NotNull(dataItems, "dataItems");
             this._dataItems.Clear();
             this._dataItems.AddRange(dataItems);
         }
 
         protected void UpdateEngineMetadata(IEnumerable<EngineInfo> engineMetadata)
         {
-            ST.Core.Argument.NotNull(engineMetadata, "engineMetadata");
+            MELRERO.Core.Argument.NotNull(engineMetadata, "engineMetadata");
             this._engineMetadata.Clear();
             this._engineMetadata.AddRange(engineMetadata);
         }
 
         protected void UpdateImplicitOperations(IEnumerable<Operation> operations)
         {
-            ST.Core.Argument.NotNull(operations, "operations");
+            MELRERO.Core.Argument.NotNull(operations, "operations");
             this._implicitOperations.Clear();
             this._implicitOperations.AddRange(operations);
         }
 
         protected void UpdateImplicitSchedules(IEnumerable<ScheduleItem> schedules)
         {
-            ST.Core.Argument.NotNull(schedules, "schedules");
+            MELRERO.Core.Argument.NotNull(schedules, "schedules");
             this._implicitSchedules.Clear();
             this._implicitSchedules.AddRange(schedules);
         }

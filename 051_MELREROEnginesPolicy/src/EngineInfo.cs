@@ -33,12 +33,12 @@ namespace MELRERO.Engines.Policy
         /// </summary>
         public EngineInfo(Guid engineId, string description, string executionPrefix, ExecutionType executionType, IEnumerable<InstallPackageIdentifier> packageTags, PlatformUpgradeBehavior platformUpgradeBehavior, SignerInfo signerInfo, params OperationInfo[] supportedOperations)
         {
-            ST.Core.Argument.NotNullOrEmpty(description, "description");
-            ST.Core.Argument.NotNullOrEmpty(executionPrefix, "executionPrefix");
-            ST.Core.Argument.NotNullOrEmpty(packageTags, "packageTags");
-            ST.Core.Argument.NotNull(platformUpgradeBehavior, "platformUpgradeBehavior");
-            ST.Core.Argument.NotNull(signerInfo, "signerInfo");
-            ST.Core.Argument.NotNullOrEmpty(supportedOperations, "supportedOperations");
+            MELRERO.Core.Argument.NotNullOrEmpty(description, "description");
+            MELRERO.Core.Argument.NotNullOrEmpty(executionPrefix, "executionPrefix");
+            MELRERO.Core.Argument.NotNullOrEmpty(packageTags, "packageTags");
+            MELRERO.Core.Argument.NotNull(platformUpgradeBehavior, "platformUpgradeBehavior");
+            MELRERO.Core.Argument.NotNull(signerInfo, "signerInfo");
+            MELRERO.Core.Argument.NotNullOrEmpty(supportedOperations, "supportedOperations");
             this._id = engineId;
             this._description = description;
             this._executionPrefix = executionPrefix;

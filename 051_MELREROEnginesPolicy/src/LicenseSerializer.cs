@@ -5,7 +5,7 @@ using System.IO;
 using System.IO.Packaging;
 using System.Linq;
 using System.Xml;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Packaging;
 using MELRERO.Engines.Policy.Properties;
 

@@ -31,8 +31,8 @@ namespace MELRERO.Engines.Policy
         /// </summary>
         protected Operation(string operationName, Guid engineId, Guid operationId, bool userVisible, string reservedParameterName, IEnumerable<Operation> preRunActions)
         {
-            ST.Core.Argument.NotNullOrEmpty(operationName, "operationName");
-            ST.Core.Argument.NotNull(preRunActions, "preRunActions");
+            MELRERO.Core.Argument.NotNullOrEmpty(operationName, "operationName");
+            MELRERO.Core.Argument.NotNull(preRunActions, "preRunActions");
             if (!string.IsNullOrEmpty(reservedParameterName) && !PolicySerializer.IsValidPartName(reservedParameterName))
             {
                 throw new ArgumentException(MELRERO.Engines.Policy.Properties.Resources.InvalidParameterDataName, "reservedParameterName");
@@ -100,7 +100,7 @@ namespace MELRERO.Engines.Policy
         /// </summary>
         protected void UpdatePreRunActions(IEnumerable<Operation> preRunActions)
         {
-            ST.Core.Argument.NotNull(preRunActions, "preRunActions");
+            MELRERO.Core.Argument.NotNull(preRunActions, "preRunActions");
             this._preRunActions.Clear();
             this._preRunActions.AddRange(preRunActions);
         }

@@ -26,7 +26,7 @@ namespace MELRERO.Engines.Policy
 
         public OperationInfo(Guid id, string description, bool disableRemote, bool requireElevation)
         {
-            ST.Core.Argument.NotNullOrEmpty(description, "description");
+            MELRERO.Core.Argument.NotNullOrEmpty(description, "description");
             this._id = id;
             this._description = description;
             this._disableRemote = disableRemote;

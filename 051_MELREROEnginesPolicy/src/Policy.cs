@@ -35,10 +35,10 @@ namespace MELRERO.Engines.Policy
         [CLSCompliant(false)]
         public Policy(Guid id, uint version, string consoleName, string name, AgentConfiguration agentConfiguration, IEnumerable<Capability> capabilities, AgentUserInterface userInterface, SignerInfo platformInstallerSigner)
         {
-            ST.Core.Argument.NotNullOrEmpty(consoleName, "consoleName");
-            ST.Core.Argument.NotNull(agentConfiguration, "agentConfiguration");
-            ST.Core.Argument.NotNull(capabilities, "capabilities");
-            ST.Core.Argument.NotNull(platformInstallerSigner, "platformInstallerSigner");
+            MELRERO.Core.Argument.NotNullOrEmpty(consoleName, "consoleName");
+            MELRERO.Core.Argument.NotNull(agentConfiguration, "agentConfiguration");
+            MELRERO.Core.Argument.NotNull(capabilities, "capabilities");
+            MELRERO.Core.Argument.NotNull(platformInstallerSigner, "platformInstallerSigner");
             this._id = id;
             this._version = version;
             this._consoleName = consoleName;

@@ -17,7 +17,7 @@ namespace MELRERO.Engines.Policy
         /// </summary>
         protected PolicyDataItemWriter(string itemPath)
         {
-            ST.Core.Argument.NotNull(itemPath, "itemPath");
+            MELRERO.Core.Argument.NotNull(itemPath, "itemPath");
             this._itemPath = itemPath;
         }
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
-using ST.Core.Xml;
+using MELRERO.Core.Xml;
 
 namespace MELRERO.Engines.Policy {
     /// <summary>

@@ -5,8 +5,8 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 
 namespace MELRERO.Engines.Policy {
     /// <summary>

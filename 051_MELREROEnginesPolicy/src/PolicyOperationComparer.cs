@@ -19,7 +19,7 @@ namespace MELRERO.Engines.Policy
         public int GetHashCode(Operation obj)
         {
             // A null operation throws here, even though Equals accepts null.
-            ST.Core.Argument.NotNull<Operation>(obj, "obj");
+            MELRERO.Core.Argument.NotNull<Operation>(obj, "obj");
             return obj.OperationName.GetHashCode() ^ obj.OperationId.GetHashCode() ^ obj.EngineId.GetHashCode();
         }
     }

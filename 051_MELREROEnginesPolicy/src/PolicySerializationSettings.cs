@@ -1,5 +1,5 @@
 using System.Security.Cryptography.X509Certificates;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Properties;
 
 namespace MELRERO.Engines.Policy

@@ -1,7 +1,7 @@
 using DevExpress.XtraBars;
 using System;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.UserControls
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.UserControls
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.BrandingResources;
 
 namespace MELRERO.UI.UserControls

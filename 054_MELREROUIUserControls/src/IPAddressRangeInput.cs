@@ -1,6 +1,6 @@
 using System.Net;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.BusinessObjects;
 
 namespace MELRERO.UI.UserControls

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.UserControls.Properties;
 
 namespace MELRERO.UI.UserControls

@@ -1,6 +1,6 @@
 using System;
 using DevExpress.XtraSplashScreen;
-using STCore = ST.Core;
+using STCore = MELRERO.Core;
 
 namespace MELRERO.UI.UserControls
 {

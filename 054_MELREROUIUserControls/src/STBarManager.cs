@@ -2,7 +2,7 @@ using System.ComponentModel;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.ToolbarForm;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.UserControls
 {

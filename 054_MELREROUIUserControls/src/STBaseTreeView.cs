@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.UserControls
 {

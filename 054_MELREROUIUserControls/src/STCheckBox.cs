@@ -8,7 +8,7 @@ using DevExpress.Utils.Svg;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.BrandingResources;
 
 namespace MELRERO.UI.UserControls

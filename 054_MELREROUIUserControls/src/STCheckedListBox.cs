@@ -5,7 +5,7 @@ using System.Drawing.Design;
 using System.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.UserControls
 {

@@ -1,7 +1,7 @@
 using DevExpress.XtraBars.Docking2010;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.UserControls
 {

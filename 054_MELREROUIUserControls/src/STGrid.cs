@@ -16,8 +16,8 @@ using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
-using ST.Core.Collections.Generic;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
 
 /* Control and Inner classes name should follow Microsoft.Windows.Automation classNames, 
  * otherwise the element type detection will not guess correct control types and 

@@ -12,7 +12,7 @@ using DevExpress.Utils.Svg;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.BrandingResources;
 using Control = System.Windows.Forms.Control;
 using ControlType = System.Windows.Automation.ControlType;

@@ -1,6 +1,6 @@
 namespace MELRERO.UI.UserControls {
   using System.ComponentModel;
-  using ST.Core;
+  using MELRERO.Core;
   using DevExpress.XtraEditors;
 
   [ToolboxItem(true)]

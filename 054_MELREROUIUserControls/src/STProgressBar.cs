@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using ST.Core;
+using MELRERO.Core;
 using DevExpress.XtraEditors;
 
 namespace MELRERO.UI.UserControls

@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.UI.UserControls.Properties;
 using DevExpress.Utils;
 using System;

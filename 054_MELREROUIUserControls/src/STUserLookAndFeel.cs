@@ -10,7 +10,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraSplashScreen;
-using ST.Core;
+using MELRERO.Core;
 using DevExpress.Data.Filtering;
 
 namespace MELRERO.UI.UserControls

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using DevExpress.XtraBars.Docking2010.Views.Widget;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.UserControls
 {

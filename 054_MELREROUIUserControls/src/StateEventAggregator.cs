@@ -1,4 +1,4 @@
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using System;
 using System.Globalization;
 using System.Threading;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.UserControls.MS.Dialogs.TaskDialogs;
 
 namespace MELRERO.UI.UserControls;

@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.UserControls.MS.Dialogs.TaskDialogs;
 
 namespace MELRERO.UI.UserControls;

@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using System.Collections.Generic;
 using MELRERO.Virtual.Vim;
 

@@ -3,7 +3,7 @@ namespace MELRERO.Engines.ResultEntities
     using System;
     using System.IO;
 
-    using ST.Core;
+    using MELRERO.Core;
 
     using Properties;
 

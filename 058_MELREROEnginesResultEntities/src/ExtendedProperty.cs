@@ -4,7 +4,7 @@ namespace MELRERO.Engines.ResultEntities
     using System.Linq;
     using System.Runtime.Serialization;
 
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     /// A loosely correlated name/value pair. Implementations are free to use these properties for any purpose.

@@ -2,7 +2,7 @@ namespace MELRERO.Engines.ResultEntities
 {
     using System.Runtime.Serialization;
 
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     /// The virtual computing device of the physical machine being assessed. This is used to understand if there are assets running under hypervisers in the target environment.

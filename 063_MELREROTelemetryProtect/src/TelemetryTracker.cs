@@ -13,7 +13,7 @@ using Microsoft.ApplicationInsights.Extensibility;
 using Microsoft.ApplicationInsights.Extensibility.Implementation;
 
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Licensing.Client;
 using MELRERO.Licensing.Protect;
 using MELRERO.Telemetry.Protect.Diagnostics;

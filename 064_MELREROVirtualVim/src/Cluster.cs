@@ -3,7 +3,7 @@ namespace MELRERO.Virtual.Vim
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using ST.Core;
+    using MELRERO.Core;
     using VMware.Vim;
 
     /// <summary>

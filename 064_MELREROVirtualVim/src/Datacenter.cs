@@ -2,7 +2,7 @@ namespace MELRERO.Virtual.Vim
 {
     using System.Collections.Generic;
     using System.Linq;
-    using ST.Core;
+    using MELRERO.Core;
     using VMware.Vim;
 
     /// <summary>

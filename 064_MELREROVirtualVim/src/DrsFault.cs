@@ -1,6 +1,6 @@
 namespace MELRERO.Virtual.Vim
 {
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     ///     Defines details which pertain to a fault in the cluster DRS subsystem and its analysis of

@@ -1,7 +1,7 @@
 namespace MELRERO.Virtual.Vim
 {
     using System.Net.NetworkInformation;
-    using ST.Core;
+    using MELRERO.Core;
     using VMware.Vim;
 
     /// <summary>

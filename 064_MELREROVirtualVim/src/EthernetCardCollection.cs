@@ -3,7 +3,7 @@ namespace MELRERO.Virtual.Vim
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Linq;
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     ///     Represents a collection of Ethernet cards attached to a VM guest on the hypervisor;

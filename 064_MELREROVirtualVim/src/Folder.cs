@@ -1,7 +1,7 @@
 namespace MELRERO.Virtual.Vim
 {
     using System.Linq;
-    using ST.Core;
+    using MELRERO.Core;
     using VMware.Vim;
 
     /// <summary>

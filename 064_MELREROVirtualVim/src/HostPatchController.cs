@@ -3,8 +3,8 @@ namespace MELRERO.Virtual.Vim
     using System.Net;
     using System.Text;
     using global::VMware.Vim;
-    using ST.Core;
-    using ST.Core.Security;
+    using MELRERO.Core;
+    using MELRERO.Core.Security;
 
     /// <summary>
     ///     Provides some utility functions around patching ESXi hosts.

@@ -1,6 +1,6 @@
 namespace MELRERO.Virtual.Vim
 {
-    using ST.Core.Security;
+    using MELRERO.Core.Security;
 
     /// <summary>
     ///     Defines a proxy server to use for performing host operations against.

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics.Contracts;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Virtual.Vim
 {

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using System.ServiceModel;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.TaskScheduler;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Services.Interfaces.Console.Scheduler;
 using MELRERO.Services.Scheduler.Properties;
 using Action = MELRERO.BusinessObjects.TaskScheduler.Action;

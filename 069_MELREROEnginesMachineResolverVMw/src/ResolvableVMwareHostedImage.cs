@@ -3,8 +3,8 @@ namespace MELRERO.Engines.MachineResolver.VMware;
 using System;
 using System.Globalization;
 
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Engines;
 
 /// <summary>

@@ -8,8 +8,8 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Engines;
 using MELRERO.Virtual.Vim;
 

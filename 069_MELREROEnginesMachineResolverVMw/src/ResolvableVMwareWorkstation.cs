@@ -4,9 +4,9 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 
-using ST.Core;
-using ST.Core.Win32;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Win32;
+using MELRERO.Core.Security;
 using MELRERO.Engines;
 
 /// <summary>

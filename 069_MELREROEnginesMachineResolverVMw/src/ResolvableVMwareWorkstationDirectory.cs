@@ -6,10 +6,10 @@ using System.Linq;
 using System.Security;
 using System.Threading.Tasks;
 
-using ST.Core;
-using ST.Core.Diagnostics;
-using ST.Core.Security;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Diagnostics;
+using MELRERO.Core.Security;
+using MELRERO.Core.Win32;
 using MELRERO.Engines;
 
 /// <summary>

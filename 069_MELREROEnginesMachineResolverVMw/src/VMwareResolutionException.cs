@@ -4,7 +4,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 
-using ST.Core;
+using MELRERO.Core;
 
 /// <summary>
 /// The constructors are private, so instances come only from Create. The serialization constructor

@@ -2,7 +2,7 @@ namespace MELRERO.Engines.MachineResolver.VMware;
 
 using System;
 
-using ST.Core;
+using MELRERO.Core;
 
 /// <summary>
 /// Each factory method stores its argument in Data under the parameter name, such as "server" or

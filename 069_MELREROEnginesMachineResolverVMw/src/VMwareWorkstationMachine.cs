@@ -1,7 +1,7 @@
 namespace MELRERO.Engines.MachineResolver.VMware;
 
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Engines;
 
 /// <summary>

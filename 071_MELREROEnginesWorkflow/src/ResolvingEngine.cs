@@ -9,7 +9,7 @@ using MELRERO.BusinessObjects.Diagnostics;
 using MELRERO.BusinessObjects.MachineResolver;
 
 using MELRERO.Console.Client.Results;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.Engines.ResultEntities;

@@ -4,7 +4,7 @@ using System.Linq;
 
 using MELRERO.BusinessObjects.Configuration;
 
-using ST.Core;
+using MELRERO.Core;
 
 using MELRERO.Engines.ResultEntities;
 

@@ -10,7 +10,7 @@ using MELRERO.BusinessObjects.Engines.ResultEntities;
 
 using MELRERO.Console.Client.Results;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.ResultEntities;
 
 namespace MELRERO.Engines.Workflow

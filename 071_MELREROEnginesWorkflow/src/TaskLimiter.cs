@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 using MELRERO.BusinessObjects.Diagnostics;
 
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.Workflow
 {

@@ -7,7 +7,7 @@ using MELRERO.BusinessObjects.Diagnostics;
 
 using MELRERO.Console.Client.Results;
 
-using ST.Core;
+using MELRERO.Core;
 
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;

@@ -10,7 +10,7 @@ using MELRERO.Branding;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.UserControls;
-using Trace = ST.Core.Tracing.Logger;
+using Trace = MELRERO.Core.Tracing.Logger;
 
 namespace MELRERO.Activation
 {

@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using DevExpress.XtraLayout;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.UserControls;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.Data.DbAccessLayer;

@@ -4,7 +4,7 @@ using System.Globalization;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraGrid.Columns;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Licensing.Common;
 using MELRERO.Licensing.Protect;
 using MELRERO.UI.Controllers;

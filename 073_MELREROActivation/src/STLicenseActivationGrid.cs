@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraGrid.Views.Base;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.UserControls;
 

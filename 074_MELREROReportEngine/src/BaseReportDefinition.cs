@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.ReportEngine.Properties;
 
 namespace MELRERO.ReportEngine

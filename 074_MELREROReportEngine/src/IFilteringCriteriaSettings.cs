@@ -4,8 +4,8 @@ using System.Data.SqlTypes;
 using System.Globalization;
 using System.Linq;
 using System.Xml.XPath;
-using ST.Core;
-using ST.Core.Collections.Generic;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
 using MELRERO.Data.Protect.Reporting;
 
 namespace MELRERO.ReportEngine

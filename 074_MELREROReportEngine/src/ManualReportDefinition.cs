@@ -2,7 +2,7 @@ using System.Reflection;
 
 using MELRERO.BusinessObjects;
 
-using ST.Core;
+using MELRERO.Core;
 
 
 namespace MELRERO.ReportEngine

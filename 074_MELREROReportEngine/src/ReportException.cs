@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 
 
 namespace MELRERO.ReportEngine

@@ -10,7 +10,7 @@ using System.Threading;
 using System.Xml;
 
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Configuration;
 
 using GrapeCity.ActiveReports;

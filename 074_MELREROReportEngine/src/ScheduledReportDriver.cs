@@ -12,7 +12,7 @@ using System.Xml.XPath;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using GrapeCity.ActiveReports.Document;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Application;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.ReportEngine.Properties;

@@ -1,4 +1,4 @@
-using ST.Core.Diagnostics;
+using MELRERO.Core.Diagnostics;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 

@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Xml;
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 using MELRERO.Engines.ResultEntities.Patch;
 
 namespace MELRERO.CustomPatch.Data
@@ -120,7 +120,7 @@ namespace MELRERO.CustomPatch.Data
         /// </summary>
         internal static AffectedProduct CreateFromReader(XmlReader reader)
         {
-            ST.Core.Argument.NotNull(reader, "reader");
+            MELRERO.Core.Argument.NotNull(reader, "reader");
 
             string productId = reader.GetAttributeAsString("PID"); ;
             string servicePackId = reader.GetAttributeAsString("SPID");
@@ -136,7 +136,7 @@ namespace MELRERO.CustomPatch.Data
 
         internal void SerializeAffectedProduct(XmlWriter writer)
         {
-            ST.Core.Argument.NotNull(writer, "writer");
+            MELRERO.Core.Argument.NotNull(writer, "writer");
 
             // Compares the exact type, so a subclass of CustomProduct would be written as a
             // catalog product.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.CustomPatch.Data
 {
@@ -24,7 +24,7 @@ namespace MELRERO.CustomPatch.Data
         /// </summary>
         public void AddBatch(IReadOnlyList<T> newValues)
         {
-            ST.Core.Argument.NotNull(newValues, "newValues");
+            MELRERO.Core.Argument.NotNull(newValues, "newValues");
 
             var previousUpdatesEnabled = _updatesEnabled;
             try

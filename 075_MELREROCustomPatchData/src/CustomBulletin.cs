@@ -1,8 +1,8 @@
 using System;
 using System.Globalization;
 using System.Xml;
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 
 namespace MELRERO.CustomPatch.Data
 {
@@ -71,7 +71,7 @@ namespace MELRERO.CustomPatch.Data
         /// </summary>
         public void Deserialize(XmlReader reader)
         {
-            ST.Core.Argument.NotNull(reader, "reader");
+            MELRERO.Core.Argument.NotNull(reader, "reader");
 
             // Name and id are set through the fields, so reading them raises no change event.
             // Title goes through its setter and may raise one.
@@ -101,7 +101,7 @@ namespace MELRERO.CustomPatch.Data
 
         public void Serialize(XmlWriter writer)
         {
-            ST.Core.Argument.NotNull(writer, "writer");
+            MELRERO.Core.Argument.NotNull(writer, "writer");
 
             writer.WriteStartElement("Bulletin", "http://www.calvavex.com/SchemaHFNetChk6CustomPatch");
             writer.WriteAttributeString("ID", XmlConvert.ToString(_bulletinId));

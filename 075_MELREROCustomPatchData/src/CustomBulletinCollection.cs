@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.CustomPatch.Data
 {
@@ -51,7 +51,7 @@ namespace MELRERO.CustomPatch.Data
         /// </summary>
         public void CopyTo(CustomBulletin[] array, int arrayIndex)
         {
-            ST.Core.Argument.NotNull(array, "array");
+            MELRERO.Core.Argument.NotNull(array, "array");
 
             foreach (var customBulletin in array.Where(item => item != null))
             {

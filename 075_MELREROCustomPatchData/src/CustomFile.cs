@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.CustomPatch.Data
 {
@@ -50,7 +50,7 @@ namespace MELRERO.CustomPatch.Data
 
         public string FindSummary(WindowsPatchCatalogModelWrapper model)
         {
-            ST.Core.Argument.NotNull(model, "model");
+            MELRERO.Core.Argument.NotNull(model, "model");
 
             // Loads the stored copy, so Directory and the unique name must both be set.
             return CustomPatchFile.LoadFromFile(Path.Combine(_directory, _fileName), model, true).Summary;

@@ -30,7 +30,7 @@ namespace MELRERO.CustomPatch.Data
 
         public CustomFileCollection(string customPatchConfigurationFileName)
         {
-            ST.Core.Argument.NotNullOrEmpty(customPatchConfigurationFileName, "customPatchConfigurationFileName");
+            MELRERO.Core.Argument.NotNullOrEmpty(customPatchConfigurationFileName, "customPatchConfigurationFileName");
 
             _list = new List<CustomFile>();
             _addedFiles = new List<CustomFile>();

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ST.Core;
+using MELRERO.Core;
 using System.Xml;
 
 namespace MELRERO.CustomPatch.Data

@@ -5,14 +5,14 @@ using System.IO;
 using System.Xml;
 using System.Xml.Schema;
 using System.Globalization;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines;
 using MELRERO.Engines.Crypto;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.CatalogData.Patch;
-using ST.Core.Collections.Generic;
-using ST.Core.Xml;
+using MELRERO.Core.Collections.Generic;
+using MELRERO.Core.Xml;
 
 namespace MELRERO.CustomPatch.Data
 {

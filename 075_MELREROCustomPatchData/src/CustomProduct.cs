@@ -2,10 +2,10 @@ using System;
 using System.Xml;
 using System.Globalization;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Assessment;
-using ST.Core.Collections.Generic;
-using ST.Core.Xml;
+using MELRERO.Core.Collections.Generic;
+using MELRERO.Core.Xml;
 
 namespace MELRERO.CustomPatch.Data
 {

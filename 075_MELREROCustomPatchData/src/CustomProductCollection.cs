@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.CustomPatch.Data
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Xml;
 using System.Globalization;
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 
 namespace MELRERO.CustomPatch.Data
 {

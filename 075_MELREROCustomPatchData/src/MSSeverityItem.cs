@@ -1,5 +1,5 @@
 using System;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.CustomPatch.Data.Properties;
 

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.CatalogData.Patch;
 using MELRERO.Data.CatalogData.PatchPackaging;
-using ST.Core.Collections.Generic;
+using MELRERO.Core.Collections.Generic;
 
 namespace MELRERO.CustomPatch.Data
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ST.Core;
-using ST.Core.Collections.Generic;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
 using MELRERO.Data.Protect.ApplicationControl;
 using MELRERO.AC.EventViewer.Properties;
 

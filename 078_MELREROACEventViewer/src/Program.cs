@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using MELRERO.AC.EventViewer.Properties;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Presentation;
 using MELRERO.UI.UserControls;
 namespace MELRERO.AC.EventViewer

@@ -1,5 +1,5 @@
 using System;
-using ST.Core.Diagnostics;
+using MELRERO.Core.Diagnostics;
 using MELRERO.UI.UserControls;
 
 namespace MELRERO.AC.EventViewer

@@ -1,6 +1,6 @@
-using ST.Core.Diagnostics;
+using MELRERO.Core.Diagnostics;
 using System.Runtime.CompilerServices;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.AC.EventViewer
 {

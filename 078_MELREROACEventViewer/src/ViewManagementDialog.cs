@@ -106,7 +106,7 @@ namespace MELRERO.AC.EventViewer
       // ConfigureAwait(true) resumes on the UI thread, which the list box updates below require.
       List<ViewComboItem> items = (await ACEventViewerViewController.FindAsync(System.Threading.CancellationToken.None).ConfigureAwait( true ))
         .Select<MELRERO.Data.Protect.ApplicationControl.EventViewerView, ViewComboItem>( customView => new ViewComboItem( customView, true ) )
-        .OrderBy( customView => customView.VisibleText, ( IComparer<string> ) ST.Core.LogicalStringComparer.Default )
+        .OrderBy( customView => customView.VisibleText, ( IComparer<string> ) MELRERO.Core.LogicalStringComparer.Default )
         .ToList<ViewComboItem>();
       (( BaseListBoxControl ) this.lbViews).DataSource = ( object ) items;
       // If the id is no longer present, FindIndex gives -1, which clears the selection and falls

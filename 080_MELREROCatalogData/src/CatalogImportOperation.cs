@@ -3,7 +3,7 @@ using System.Threading;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.CatalogData.Nix;

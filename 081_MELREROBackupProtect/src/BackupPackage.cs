@@ -7,8 +7,8 @@ namespace MELRERO.Backup.Protect
     using System.Linq;
     using System.Security.Cryptography;
     using System.Xml;
-    using ST.Core;
-    using ST.Core.Xml;
+    using MELRERO.Core;
+    using MELRERO.Core.Xml;
 
     /// <summary>
     /// Represents a package that contains backup information.

@@ -1,6 +1,6 @@
 namespace MELRERO.Backup.Protect
 {
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     /// Represents the backup operation settings.

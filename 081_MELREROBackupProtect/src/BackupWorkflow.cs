@@ -4,9 +4,9 @@ namespace MELRERO.Backup.Protect
     using System.Globalization;
     using System.Threading;
     using System.Threading.Tasks;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data;
-    using ST.ServiceProcess;
+    using MELRERO.ServiceProcess;
 
     /// <summary>
     /// Represents the entry point for starting Backup and Restore operations.

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Results;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Services.Api.Protect
 {

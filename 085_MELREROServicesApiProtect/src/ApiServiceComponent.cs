@@ -15,8 +15,8 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Dispatcher;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Host;
 using MELRERO.Services.Interfaces.Console;
 

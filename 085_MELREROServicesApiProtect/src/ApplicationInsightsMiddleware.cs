@@ -2,7 +2,7 @@ using Microsoft.Owin;
 using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Telemetry.Protect;
 
 namespace MELRERO.Services.Api.Protect

@@ -51,7 +51,7 @@ namespace MELRERO.Services.Api.Protect
             }
             catch (Exception ex)
             {
-                ST.Trace.Out().Error(ex);
+                MELRERO.Trace.Out().Error(ex);
                 throw;
             }
         }
@@ -74,7 +74,7 @@ namespace MELRERO.Services.Api.Protect
             }
             catch (Exception ex)
             {
-                ST.Trace.Out().Error(ex);
+                MELRERO.Trace.Out().Error(ex);
                 throw;
             }
         }

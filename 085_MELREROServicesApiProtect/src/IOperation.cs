@@ -7,8 +7,8 @@ namespace MELRERO.Services.Api.Protect
 
   using MELRERO.BusinessObjects;
   using MELRERO.Console.Client;
-  using ST.Core;
-  using ST.Core.Threading;
+  using MELRERO.Core;
+  using MELRERO.Core.Threading;
   using MELRERO.Data;
   using MELRERO.Services.Api.Protect.Models;
   using MELRERO.Services.Api.Protect.Models.Nix;

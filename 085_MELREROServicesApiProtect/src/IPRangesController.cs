@@ -68,7 +68,7 @@ namespace MELRERO.Services.Api.Protect
             {
                 // Logging happens here because the rethrow leaves the response to Web API's
                 // exception handling.
-                ST.Trace.Out().Error(ex);
+                MELRERO.Trace.Out().Error(ex);
                 // A bare throw keeps the original stack trace.
                 throw;
             }
@@ -91,7 +91,7 @@ namespace MELRERO.Services.Api.Protect
             }
             catch (Exception ex)
             {
-                ST.Trace.Out().Error(ex);
+                MELRERO.Trace.Out().Error(ex);
                 throw;
             }
         }

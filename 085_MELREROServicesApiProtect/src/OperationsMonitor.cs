@@ -6,7 +6,7 @@ namespace MELRERO.Services.Api.Protect
     using System.Threading;
     using System.Threading.Tasks;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Services.Api.Protect.Models;
 
     /// <summary>

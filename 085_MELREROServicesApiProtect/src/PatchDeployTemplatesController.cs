@@ -13,7 +13,7 @@ using JetBrains.Annotations;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.BusinessObjects.Settings;
 using MELRERO.CA;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;

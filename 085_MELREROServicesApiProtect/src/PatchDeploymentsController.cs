@@ -15,7 +15,7 @@ namespace MELRERO.Services.Api.Protect
     using Patch;
     using MELRERO.BusinessObjects.Security;
     using MELRERO.Console.Client.Engines;
-    using ST.Core.Security;
+    using MELRERO.Core.Security;
     using MELRERO.Data;
     using MELRERO.Data.Configuration;
     using MELRERO.Data.Protect.Deployments;

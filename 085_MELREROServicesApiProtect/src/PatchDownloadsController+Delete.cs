@@ -8,7 +8,7 @@ using System.Web.Http;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.CatalogData;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.Protect.Scans;

@@ -1,7 +1,7 @@
 using MELRERO.CatalogData;
-using ST.Core.Collections.Generic;
-using ST.Core.Messaging;
-using ST.CrossCutting.Diagnostics.Api;
+using MELRERO.Core.Collections.Generic;
+using MELRERO.Core.Messaging;
+using MELRERO.CrossCutting.Diagnostics.Api;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Services.Api.Protect.Models;

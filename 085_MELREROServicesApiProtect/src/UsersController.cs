@@ -8,7 +8,7 @@ using System.Web.Http;
 
 using MELRERO.BusinessObjects.Security;
 using MELRERO.CA;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Credentials;
 
 namespace MELRERO.Services.Api.Protect

@@ -1,8 +1,8 @@
 using System;
 using System.Globalization;
 using System.Xml;
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 
 namespace MELRERO.Engines.PowerShell
 {

@@ -7,7 +7,7 @@ using System.Management.Automation.Runspaces;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.PowerShell
 {

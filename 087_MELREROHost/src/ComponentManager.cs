@@ -7,9 +7,9 @@ namespace MELRERO.Host
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
-    using ST.Core;
-    using ST.Core.Configuration;
-    using ST.Core.Diagnostics;
+    using MELRERO.Core;
+    using MELRERO.Core.Configuration;
+    using MELRERO.Core.Diagnostics;
     using MELRERO.Host.Configuration;
 
     /// <summary>

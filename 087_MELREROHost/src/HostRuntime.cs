@@ -3,7 +3,7 @@ namespace MELRERO.Host
     using System;
     using System.Collections.Generic;
     using System.Threading;
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     /// Process-wide service registry, keyed by the generic type argument and not by the instance's

@@ -5,13 +5,19 @@ namespace MELRERO.Host
     using System.Threading.Tasks;
 
     /// <summary>
-    /// Result of a start attempt. WaitingForResources asks the manager to retry later.
+    /// Result of a start attempt. WaitingForResources asks the manager to retry later; the
+    /// components name the same states Running/RunStart and Queued/Retry/RequeueStart.
     /// </summary>
     public enum ComponentState
     {
         Failed,
         Started,
-        WaitingForResources
+        WaitingForResources,
+        Running = Started,
+        RunStart = Started,
+        Queued = WaitingForResources,
+        Retry = WaitingForResources,
+        RequeueStart = WaitingForResources
     }
 
     public interface IHostedComponent : IDisposable

@@ -1,7 +1,7 @@
 namespace MELRERO.Host
 {
     using System.Runtime.CompilerServices;
-    using ST.Core.Diagnostics;
+    using MELRERO.Core.Diagnostics;
 
     /// <summary>
     /// Trace entry point for this assembly.

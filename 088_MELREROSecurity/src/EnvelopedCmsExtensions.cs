@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Security.Cryptography;
+using MELRERO.Core;
+using MELRERO.Core.Security.Cryptography;
 using System;
 using System.Linq;
 using System.Security.Cryptography;
@@ -17,8 +17,8 @@ public static class EnvelopedCmsExtensions
     /// <returns>true if <paramref name="accessToCheck"/> has access, false otherwise</returns>
     public static bool CanDecrypt(byte[] encodedMessage, System.Security.Cryptography.X509Certificates.X509Certificate2 accessToCheck)
     {
-        ST.Core.Argument.NotNull<byte[]>(encodedMessage, nameof (encodedMessage));
-        ST.Core.Argument.NotNull<System.Security.Cryptography.X509Certificates.X509Certificate2>(accessToCheck, nameof (accessToCheck));
+        MELRERO.Core.Argument.NotNull<byte[]>(encodedMessage, nameof (encodedMessage));
+        MELRERO.Core.Argument.NotNull<System.Security.Cryptography.X509Certificates.X509Certificate2>(accessToCheck, nameof (accessToCheck));
         try
         {
             using RSA rsaPrivateKey = System.Security.Cryptography.X509Certificates.RSACertificateExtensions.GetRSAPrivateKey(accessToCheck);

@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,8 +41,8 @@ public static class PasswordAdapter
         SecureData secureData,
         params X509Certificate2[] recipients)
     {
-        ST.Core.Argument.NotNull<SecureData>(secureData, nameof (secureData));
-        ST.Core.Argument.NotNullOrEmpty<X509Certificate2[]>(recipients, nameof (recipients));
+        MELRERO.Core.Argument.NotNull<SecureData>(secureData, nameof (secureData));
+        MELRERO.Core.Argument.NotNullOrEmpty<X509Certificate2[]>(recipients, nameof (recipients));
         // The plain bytes are held in a ZeroMemoryByteArray for the shortest span and released
         // when encryption is done.
         using (ZeroMemoryByteArray plainData = secureData.Unprotect())
@@ -77,8 +77,8 @@ public static class PasswordAdapter
     /// </exception>
     public static SecureData ToSecureData(byte[] envelopedCms, X509Certificate2 recipient)
     {
-        ST.Core.Argument.NotNullOrEmpty<byte[]>(envelopedCms, nameof (envelopedCms));
-        ST.Core.Argument.NotNull<X509Certificate2>(recipient, nameof (recipient));
+        MELRERO.Core.Argument.NotNullOrEmpty<byte[]>(envelopedCms, nameof (envelopedCms));
+        MELRERO.Core.Argument.NotNull<X509Certificate2>(recipient, nameof (recipient));
         EnvelopedCms envelopedCms1 = new EnvelopedCms();
         envelopedCms1.Decode(envelopedCms);
         X509Certificate2Collection extraStore = new X509Certificate2Collection(recipient);
@@ -112,9 +112,9 @@ public static class PasswordAdapter
         X509Certificate2 certificateToDecrypt,
         IReadOnlyCollection<X509Certificate2> recipients)
     {
-        ST.Core.Argument.NotNull<byte[]>(envelopedCms, nameof (envelopedCms));
-        ST.Core.Argument.NotNull<X509Certificate2>(certificateToDecrypt, nameof (certificateToDecrypt));
-        ST.Core.Argument.NotNull<IReadOnlyCollection<X509Certificate2>>(recipients, nameof (recipients));
+        MELRERO.Core.Argument.NotNull<byte[]>(envelopedCms, nameof (envelopedCms));
+        MELRERO.Core.Argument.NotNull<X509Certificate2>(certificateToDecrypt, nameof (certificateToDecrypt));
+        MELRERO.Core.Argument.NotNull<IReadOnlyCollection<X509Certificate2>>(recipients, nameof (recipients));
         EnvelopedCms envelopedCms1 = new EnvelopedCms();
         envelopedCms1.Decode(envelopedCms);
         X509Certificate2Collection extraStore = new X509Certificate2Collection(certificateToDecrypt);

@@ -13,7 +13,7 @@ using System.Windows.Forms;
 namespace MELRERO.Protect.Forms
 {
     using MELRERO.CatalogData;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.CatalogData.AssetInventory;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Data.Protect.Emails;

@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.UserControls;
 using System.Windows.Automation;

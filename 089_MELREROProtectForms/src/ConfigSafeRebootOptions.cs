@@ -2,7 +2,7 @@ namespace MELRERO.Protect.Forms
 {
     using System;
     using System.Collections.Generic;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.Policies;
     using MELRERO.Deployment.Packaging;
 

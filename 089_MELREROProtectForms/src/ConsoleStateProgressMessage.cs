@@ -1,4 +1,4 @@
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 
 namespace MELRERO.Protect.Forms
 {

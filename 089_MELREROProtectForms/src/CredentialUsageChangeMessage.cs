@@ -1,8 +1,8 @@
 namespace MELRERO.Protect.Forms
 {
     using System.Collections.Generic;
-    using ST.Core;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
     using MELRERO.UI.Controllers.Credentials;
 
     /// <summary>

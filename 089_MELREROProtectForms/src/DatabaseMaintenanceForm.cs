@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.UserControls;
 using System;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Deploy;
 using MELRERO.UI.UserControls;
 using DevExpress.XtraGrid.Views.Base;

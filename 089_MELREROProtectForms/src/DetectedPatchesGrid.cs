@@ -7,7 +7,7 @@ using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
 using MELRERO.BusinessObjects.Patch;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;
 using DevExpress.Utils;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.CatalogData;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Tasks;

@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;

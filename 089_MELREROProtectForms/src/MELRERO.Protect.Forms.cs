@@ -9,15 +9,15 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraLayout;
 using MELRERO.BusinessObjects;
-using ST.Core;
-using ST.Core.Configuration;
+using MELRERO.Core;
+using MELRERO.Core.Configuration;
 using MELRERO.Protect.Forms.SummaryViews;
 using MELRERO.UI.Controllers.Configuration.Assets;
 using MELRERO.UI.UserControls;
 
 
 namespace MELRERO.Protect.Forms {
-public sealed class ReloadMachineViewMessage : ST.Core.Messaging.Message {
+public sealed class ReloadMachineViewMessage : MELRERO.Core.Messaging.Message {
 	public ReloadMachineViewMessage()
 	{
 	}

@@ -2,13 +2,13 @@ namespace MELRERO.Protect.Forms
 {
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using ST.Core;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
 
     /// <summary>
     /// A message that processes manage the import of custom patches.
     /// </summary>
-    public sealed class ManageCustomPatchesMessage : ST.Core.Messaging.Message
+    public sealed class ManageCustomPatchesMessage : MELRERO.Core.Messaging.Message
     {
         private readonly IReadOnlyList<string> _changedFiles;
         private readonly IWin32Window _owner;

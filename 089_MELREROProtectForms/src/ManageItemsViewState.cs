@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.Controllers.Scans;
 using Deploy = MELRERO.UI.Controllers.Deploy;

@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.UI.Controllers.Deploy;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers;
 
 namespace MELRERO.Protect.Forms;

@@ -1,6 +1,6 @@
 using System;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 
 namespace MELRERO.Protect.Forms
 {

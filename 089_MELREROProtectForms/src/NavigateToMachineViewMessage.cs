@@ -1,5 +1,5 @@
 namespace MELRERO.Protect.Forms {
-    using ST.Core.Messaging;
+    using MELRERO.Core.Messaging;
     using MELRERO.Data.Protect.Machines;
     using MELRERO.UI.Controllers;
 

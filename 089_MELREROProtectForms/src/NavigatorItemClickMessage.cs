@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Protect.Forms.SummaryViews;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 
 namespace MELRERO.Protect.Forms
 {

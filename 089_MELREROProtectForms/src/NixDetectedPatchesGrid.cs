@@ -3,7 +3,7 @@ using System.Linq;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Nix;
 using MELRERO.UI.UserControls;
 using DevExpress.Utils.Svg;

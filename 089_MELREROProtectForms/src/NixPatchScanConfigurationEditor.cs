@@ -7,7 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Nix;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Engines.Policy.Capabilities.LinuxPatch;

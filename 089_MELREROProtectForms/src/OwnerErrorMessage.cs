@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Protect.Forms
 {

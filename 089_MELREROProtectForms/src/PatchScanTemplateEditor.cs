@@ -14,7 +14,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using MELRERO.CatalogData;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Emails;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Scripts;

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using ST.Core;
-using ST.Core.Collections.Generic;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
+using MELRERO.Core.Messaging;
 
 using MELRERO.Data.Protect.Credentials;
 using MELRERO.Data.Protect.Scripts;

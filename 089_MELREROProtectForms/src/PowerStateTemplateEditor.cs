@@ -5,7 +5,7 @@ namespace MELRERO.Protect.Forms
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows.Forms;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Data.Protect.Policies;

@@ -12,7 +12,7 @@ namespace MELRERO.Protect.Forms {
     using DevExpress.XtraTreeList.Columns;
     using DevExpress.XtraTreeList.Data;
     using DevExpress.XtraTreeList.Nodes;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.CatalogData.Assessment;
     using MELRERO.Data.Protect.Scans;
     using MELRERO.Engines.Policy.Capabilities.Patch;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using DevExpress.XtraLayout;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;

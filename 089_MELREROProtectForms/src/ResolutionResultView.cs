@@ -6,7 +6,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Windows.Forms;
 
-using ST.Core;
+using MELRERO.Core;
 
 using MELRERO.Protect.Forms.OperationsMonitor;
 

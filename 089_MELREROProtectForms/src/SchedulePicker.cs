@@ -11,7 +11,7 @@ using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Security;
 using MELRERO.BusinessObjects.TaskScheduler;
 using MELRERO.Console.Client.Scheduler;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Protect.Forms.Workflow;
 using MELRERO.Deployment.Protect.Scheduling;
 using MELRERO.Deployment.Scheduling;

@@ -3,7 +3,7 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Maintenance;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.Controllers.Configuration;

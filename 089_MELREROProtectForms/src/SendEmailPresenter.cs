@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.ReportEngine;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;

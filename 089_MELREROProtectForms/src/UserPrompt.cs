@@ -1,7 +1,7 @@
 using MELRERO.Branding;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Patch;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.CatalogData.Model;

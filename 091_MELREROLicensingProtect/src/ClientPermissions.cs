@@ -1,6 +1,6 @@
 using MELRERO.BusinessObjects;
 using MELRERO.Licensing.Protect;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Licensing.Protect
 {

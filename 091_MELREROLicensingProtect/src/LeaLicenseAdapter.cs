@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Licensing.Common;
 using MELRERO.Licensing.Lea;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using ST.Core.Win32;
+using MELRERO.Core.Win32;
 
 namespace MELRERO.Licensing.Protect
 {

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using ST.Core.Diagnostics;
+using MELRERO.Core.Diagnostics;
 
 namespace MELRERO.Licensing.Protect
 {

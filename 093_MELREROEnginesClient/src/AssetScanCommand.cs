@@ -13,10 +13,10 @@ namespace MELRERO.Engines.Client
         /// </summary>
         public AssetScanCommand(CommonScanOptions commonScanOptions, IEnumerable<int> categoryIds, bool createAdminShareIfMissing, string description, bool scanAllHardware, bool scanSoftwareAssets, int templateId, string assetInventoryDpd)
         {
-            ST.Core.Argument.NotNull(commonScanOptions, "commonScanOptions");
-            ST.Core.Argument.NotNull(categoryIds, "categoryIds");
-            ST.Core.Argument.NotNullOrEmpty(description, "description");
-            ST.Core.Argument.NotNullOrEmpty(assetInventoryDpd, "assetInventoryDpd");
+            MELRERO.Core.Argument.NotNull(commonScanOptions, "commonScanOptions");
+            MELRERO.Core.Argument.NotNull(categoryIds, "categoryIds");
+            MELRERO.Core.Argument.NotNullOrEmpty(description, "description");
+            MELRERO.Core.Argument.NotNullOrEmpty(assetInventoryDpd, "assetInventoryDpd");
             this._createAdminShareIfMissing = createAdminShareIfMissing;
             this._assetInventoryDpd = assetInventoryDpd;
             // Copies the categories into an array so later changes to the caller's sequence do not

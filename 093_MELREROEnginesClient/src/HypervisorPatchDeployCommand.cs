@@ -1,5 +1,5 @@
 using System.Runtime.Serialization;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Services.Interfaces.Engines.HypervisorPatch;
 
 namespace MELRERO.Engines.Client

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 using MELRERO.Engines;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Services.Import.BatchImporter;

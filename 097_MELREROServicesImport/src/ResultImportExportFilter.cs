@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Services.Import
 {

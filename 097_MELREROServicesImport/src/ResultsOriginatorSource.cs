@@ -1,6 +1,6 @@
 using MELRERO.Services.Import.Cache;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.BusinessObjects;
 using MELRERO.Engines.ResultEntities;
 

@@ -4,7 +4,7 @@ using System.ServiceModel;
 using System.Threading.Tasks;
 using MELRERO.Console.Client;
 using MELRERO.Console.Client.Results;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Services.Configuration;
 using MELRERO.BusinessObjects.Configuration;

@@ -3,7 +3,7 @@ using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Host;
 using MELRERO.Services.Import.BatchImporter;
 using MELRERO.ServiceModel;

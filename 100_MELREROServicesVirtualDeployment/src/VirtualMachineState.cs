@@ -9,9 +9,9 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using VMware.Vim;
-using ST.Core;
-using ST.Core.Xml;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
+using MELRERO.Core.Security;
 using Path = System.IO.Path;
 
 namespace MELRERO.Services.VirtualDeployment

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using ST.Core;
-using ST.Core.Collections.Generic;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
+using MELRERO.Core.Xml;
 using MELRERO.Engines.Catalog;
 using MELRERO.Engines.Crypto;
 

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Data.CatalogData.Patch;
 using MELRERO.Data.CatalogData.Properties;

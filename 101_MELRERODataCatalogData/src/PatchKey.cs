@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Data.CatalogData
 {

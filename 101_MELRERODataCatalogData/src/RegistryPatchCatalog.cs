@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using ST.Core.Xml;
+using MELRERO.Core.Xml;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Engines.Catalog;
 using MELRERO.Engines.Crypto;

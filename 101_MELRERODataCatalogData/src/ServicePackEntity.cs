@@ -1,6 +1,6 @@
 using System;
 using System.Xml;
-using ST.Core.Xml;
+using MELRERO.Core.Xml;
 using MELRERO.Engines.ResultEntities.Patch;
 
 namespace MELRERO.Data.CatalogData

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Deployments.DbAccess;

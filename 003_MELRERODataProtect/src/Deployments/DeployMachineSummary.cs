@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Net;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Deployments.DbAccess;

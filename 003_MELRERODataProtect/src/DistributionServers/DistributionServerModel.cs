@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.DistributionServers.DbAccess;
 using MELRERO.Data.Protect.Properties;
 using MELRERO.Data.Services.Credentials;

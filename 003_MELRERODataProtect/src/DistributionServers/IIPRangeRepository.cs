@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.DistributionServers.DbAccess;
 

@@ -5,8 +5,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
 using System.Net;
-using ST.Core;
-using ST.Core.Net;
+using MELRERO.Core;
+using MELRERO.Core.Net;
 using MELRERO.Data.Protect.DistributionServers.DbAccess;
 using MELRERO.Data.Protect.Properties;
 

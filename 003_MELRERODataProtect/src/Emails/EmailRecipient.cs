@@ -2,8 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Collections.Generic;
-using ST.Core;
-using ST.Core.Extensions;
+using MELRERO.Core;
+using MELRERO.Core.Extensions;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Emails.DbAccess;
 

@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Extensions;
+using MELRERO.Core;
+using MELRERO.Core.Extensions;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Services.Events;
 using MELRERO.Data.Services.Events.DbAccess;

@@ -25,6 +25,7 @@ using MELRERO.Data.Protect.Machines.VirtualMachines.DbAccess;
 using MELRERO.Data.Registry;
 using MELRERO.Data.Services.Agents;
 using MELRERO.Data.Services.Machines;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
 namespace MELRERO.Data.Protect.Machines
 {

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Machines.DbAccess;
 
 namespace MELRERO.Data.Protect.Machines

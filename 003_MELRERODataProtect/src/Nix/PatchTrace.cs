@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Nix.DbAccess;
 
 namespace MELRERO.Data.Protect.Nix

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Policy;
 using Accessor = MELRERO.Data.Protect.Patches.DbAccess.ProductsAccessor;

@@ -3,7 +3,7 @@ namespace MELRERO.Data.Protect.Policies {
     using System.Collections.Generic;
     using System.Globalization;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.Deployments;
     using MELRERO.Data.Protect.Policies.DbAccess;
     using MELRERO.Data.Protect.Scans;

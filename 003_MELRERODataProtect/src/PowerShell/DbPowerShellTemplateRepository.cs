@@ -9,8 +9,8 @@ namespace MELRERO.Data.Protect.PowerShell
     using System.Threading.Tasks;
     using System.Transactions;
 
-    using ST.Core;
-    using ST.Core.Win32;
+    using MELRERO.Core;
+    using MELRERO.Core.Win32;
     using MELRERO.Data.Configuration;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Data.Protect.PowerShell.DbAccess;

@@ -9,8 +9,8 @@ namespace MELRERO.Data.Protect.PowerShell
     using System.Security.Principal;
     using System.Text;
 
-    using ST.Core;
-    using ST.Core.Win32;
+    using MELRERO.Core;
+    using MELRERO.Core.Win32;
     using MELRERO.Data.Protect.PowerShell.DbAccess;
 
     /// <summary>

@@ -5,8 +5,8 @@ namespace MELRERO.Data.Protect.PowerShell
     using System.Linq;
     using System.Security.Principal;
 
-    using ST.Core;
-    using ST.Core.Win32;
+    using MELRERO.Core;
+    using MELRERO.Core.Win32;
     using MELRERO.Data.Protect.PowerShell.DbAccess;
     using MELRERO.Data.Protect.Scans;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Machines;
 
 namespace MELRERO.Data.Protect.Resolution

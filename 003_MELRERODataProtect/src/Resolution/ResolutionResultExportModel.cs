@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Properties;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Data.Protect.Resolution.DbAccess;

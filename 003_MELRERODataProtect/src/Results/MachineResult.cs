@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Properties;
 using MELRERO.Data.Protect.Machines.VirtualMachines;

@@ -6,7 +6,7 @@ namespace MELRERO.Data.Protect.Results {
     using System.Net;
     using System.Threading;
     using System.Threading.Tasks;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Data.Protect.Machines;
     using MELRERO.Data.Protect.Machines.DbAccess;

@@ -5,8 +5,8 @@ namespace MELRERO.Data.Protect.Results {
     using System.Security.Principal;
     using System.Threading;
     using System.Threading.Tasks;
-    using ST.Core;
-    using ST.Core.Win32;
+    using MELRERO.Core;
+    using MELRERO.Core.Win32;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Data.Protect.Scans;
     using MELRERO.Data.Protect.Scans.DbAccess;

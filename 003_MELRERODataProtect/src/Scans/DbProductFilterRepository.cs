@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Properties;

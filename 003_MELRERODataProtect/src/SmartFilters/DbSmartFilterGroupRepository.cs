@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Transactions;
 using MELRERO.Data.Protect.SmartFilters.DbAccess;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.Protect.SmartFilters;
 using MELRERO.Data.DbAccessLayer;

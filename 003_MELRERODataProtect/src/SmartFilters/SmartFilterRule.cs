@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Data.Protect.SmartFilters
 {

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace MELRERO.Data.Protect.Summaries
 {
-	using ST.Core;
+	using MELRERO.Core;
 	using MELRERO.Data.Configuration;
 	using MELRERO.Data.DbAccessLayer;
 	using MELRERO.Data.Protect.Summaries.DbAccess;

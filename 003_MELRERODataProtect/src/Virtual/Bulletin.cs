@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
-using ST.Core.Diagnostics;
+using MELRERO.Core;
+using MELRERO.Core.Diagnostics;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Virtual.DbAccess;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core.Diagnostics;
+using MELRERO.Core.Diagnostics;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Virtual.DbAccess;
 

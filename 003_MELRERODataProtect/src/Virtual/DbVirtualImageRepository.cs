@@ -5,8 +5,8 @@ using System.Security.Principal;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Transactions;
-using ST.Core;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Win32;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Virtual.DbAccess;
 

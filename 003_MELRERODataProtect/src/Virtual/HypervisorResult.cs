@@ -6,8 +6,8 @@ namespace MELRERO.Data.Protect.Virtual
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
-    using ST.Core;
-    using ST.Core.Collections.Generic;
+    using MELRERO.Core;
+    using MELRERO.Core.Collections.Generic;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Data.Protect.Virtual.DbAccess;
 

@@ -3,7 +3,7 @@ namespace MELRERO.Data.Protect.Virtual
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.Virtual.DbAccess;
 
     /// <summary>

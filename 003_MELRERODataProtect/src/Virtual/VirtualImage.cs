@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Net;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
 using MELRERO.Data.Protect.Properties;
 using MELRERO.Data.Protect.Virtual.DbAccess;

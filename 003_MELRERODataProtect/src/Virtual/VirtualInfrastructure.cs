@@ -2,8 +2,8 @@ namespace MELRERO.Data.Protect.Virtual
 {
     using System.Collections.Generic;
     using System.Linq;
-    using ST.Core;
-    using ST.Core.Collections.Generic;
+    using MELRERO.Core;
+    using MELRERO.Core.Collections.Generic;
     using MELRERO.Data.Services.Credentials;
 
     /// <summary>

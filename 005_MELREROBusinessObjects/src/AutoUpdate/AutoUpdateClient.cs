@@ -5,7 +5,7 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.BusinessObjects.AutoUpdate;
 

@@ -9,8 +9,8 @@ using System.Threading.Tasks;
 using Microsoft.Win32;
 using MELRERO.Branding;
 using MELRERO.CA;
-using ST.Core;
-using ST.Core.Configuration;
+using MELRERO.Core;
+using MELRERO.Core.Configuration;
 using MELRERO.Data;
 using MELRERO.Data.Services.Configuration;
 

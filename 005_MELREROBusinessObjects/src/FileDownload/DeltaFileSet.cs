@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Catalog;
 
 namespace MELRERO.BusinessObjects.FileDownload

@@ -2,7 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using MELRERO.BusinessObjects.Properties;
 using MELRERO.Engines.Catalog;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.BusinessObjects.FileDownload
 {

@@ -1,5 +1,5 @@
-using ST.Core.Extensions;
-using ST.Core.Security;
+using MELRERO.Core.Extensions;
+using MELRERO.Core.Security;
 using MELRERO.Engines.Catalog;
 
 using System;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using MELRERO.BusinessObjects.PowerShell;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Catalog;
 
 namespace MELRERO.BusinessObjects.FileDownload

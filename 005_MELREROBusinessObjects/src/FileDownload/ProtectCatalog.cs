@@ -6,8 +6,8 @@ using MELRERO.Engines.Catalog;
 using MELRERO.Engines.Crypto;
 using MELRERO.Engines.Packaging;
 using MELRERO.Engines.Policy;
-using ST.Core;
-using ST.Core.Extensions;
+using MELRERO.Core;
+using MELRERO.Core.Extensions;
 
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.Security;
-using ST.Core.Net;
+using MELRERO.Core.Net;
 
 namespace MELRERO.BusinessObjects.FileDownload
 {

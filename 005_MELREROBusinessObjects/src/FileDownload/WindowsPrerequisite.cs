@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using ST.Core.Xml;
+using MELRERO.Core.Xml;
 using MELRERO.Engines.Catalog;
 
 namespace MELRERO.BusinessObjects.FileDownload

@@ -1,6 +1,6 @@
 using MELRERO.Engines.Crypto;
 using MELRERO.Engines.Catalog;
-using ST.Core;
+using MELRERO.Core;
 
 using System;
 using System.Collections.Generic;

@@ -16,9 +16,9 @@ using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.Properties;
 using MELRERO.BusinessObjects.Security;
-using ST.Core;
-using ST.Core.Net;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Net;
+using MELRERO.Core.Security;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
@@ -28,7 +28,7 @@ using MELRERO.Data.Services.Machines;
 using MELRERO.Engines;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;
-using ConnectionMethod = MELRERO.Engines.ConnectionMethod;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
 #endregion
 

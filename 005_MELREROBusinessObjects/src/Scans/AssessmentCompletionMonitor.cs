@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Scans;
 

@@ -4,7 +4,7 @@ using System.Linq;
 
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.BusinessObjects.MachineResolver;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Protect.Scans;

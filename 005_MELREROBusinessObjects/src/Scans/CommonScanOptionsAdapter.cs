@@ -6,7 +6,7 @@ using System.Linq;
 
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.MachineResolver;
-using ST.Core;
+using MELRERO.Core;
 using STData = MELRERO.Data;
 using MELRERO.Data.Services.Configuration;
 using STEngines = MELRERO.Engines;

@@ -9,7 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Protect.Machines;

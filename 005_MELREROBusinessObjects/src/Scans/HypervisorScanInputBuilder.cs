@@ -5,7 +5,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Xml;
 using MELRERO.BusinessObjects.FileDownload;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Patches.Scan;
 using MELRERO.Data.Protect.Policies;

@@ -12,7 +12,7 @@ using MELRERO.BusinessObjects.DataStructures;
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.BusinessObjects.MachineResolver;
 using MELRERO.BusinessObjects.VirtualCenter;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.CustomPatch.Data;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Agents;

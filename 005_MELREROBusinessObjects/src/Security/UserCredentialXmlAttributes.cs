@@ -3,8 +3,8 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 
 namespace MELRERO.BusinessObjects.Security
 {

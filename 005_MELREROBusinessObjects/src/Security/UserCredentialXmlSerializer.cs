@@ -6,8 +6,8 @@ using System.Security.Principal;
 using System.Threading;
 using System.Xml;
 
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Security;
 

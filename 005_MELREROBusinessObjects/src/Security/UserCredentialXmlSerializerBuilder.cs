@@ -1,5 +1,5 @@
 using System.Security.Cryptography;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Security;
 

@@ -2,8 +2,8 @@ using System;
 using System.IO;
 using System.Text;
 using System.Xml;
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 using MELRERO.BusinessObjects.Properties;
 
 namespace MELRERO.BusinessObjects.TaskScheduler

@@ -1,6 +1,6 @@
 using System;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Virtual.Vim;
 

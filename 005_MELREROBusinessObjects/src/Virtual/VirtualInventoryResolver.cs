@@ -5,8 +5,8 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Virtual.Vim;

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.Serialization;
 
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Engines.HypervisorPatch.Data;
 
 namespace MELRERO.Services.Interfaces.Engines.HypervisorPatch

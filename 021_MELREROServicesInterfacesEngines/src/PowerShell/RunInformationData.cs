@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-using ST.Core.Security;
+using MELRERO.Core.Security;
 using MELRERO.Engines.PowerShell;
 
 namespace MELRERO.Services.Interfaces.Engines.PowerShell

@@ -1,7 +1,7 @@
 using System;
 using System.Net;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines;
 using MELRERO.Engines.MachineResolver.VMware;
 

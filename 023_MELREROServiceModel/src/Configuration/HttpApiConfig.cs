@@ -4,8 +4,8 @@ using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using ST.Core;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Win32;
 
 namespace MELRERO.ServiceModel.Configuration
 {

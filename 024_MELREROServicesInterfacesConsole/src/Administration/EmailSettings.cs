@@ -148,7 +148,7 @@ namespace MELRERO.Services.Interfaces.Console.Administration
 		public ServiceCredential(EnvelopedCmsCredential credential)
 		{
 			// Rejects a null credential before any field is read.
-			ST.Core.Argument.NotNull(credential, nameof(credential));
+			MELRERO.Core.Argument.NotNull(credential, nameof(credential));
 
 			_userName = credential.UserName;
 			_envelopedCmsPassword = credential.GetEncryptedPassword();

@@ -1,7 +1,7 @@
 namespace MELRERO.Services.Interfaces.Console.Messaging
 {
     using System;
-    using ST.Core.Messaging;
+    using MELRERO.Core.Messaging;
 
     /// <summary>
     /// Immutable; both values are fixed in the constructor and have no setters.

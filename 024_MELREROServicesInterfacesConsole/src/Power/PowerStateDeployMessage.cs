@@ -3,7 +3,7 @@ namespace MELRERO.Services.Interfaces.Console.Power
     using System;
     using System.Net;
     using System.Runtime.Serialization;
-    using ST.Core;
+    using MELRERO.Core;
 
     [DataContract(Name = "PowerStateDeployMessage", Namespace = "http://schemas.vendor.example/Services/Protect/Power")]
     public sealed class PowerStateDeployMessage

@@ -2,7 +2,7 @@ namespace MELRERO.Services.Interfaces.Console.Power
 {
     using System;
     using System.Runtime.Serialization;
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     /// Message DataContract for power state notifications.

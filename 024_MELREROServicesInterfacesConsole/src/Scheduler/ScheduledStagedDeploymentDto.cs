@@ -5,7 +5,7 @@ namespace MELRERO.Services.Interfaces.Console.Scheduler
     using System.Linq;
     using System.Runtime.Serialization;
     using System.Xml;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Engines.ResultEntities.Patch;
 
     /// <summary>

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.TaskScheduler;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Services.Maintenance;
 using MELRERO.Services.Administration.Properties;

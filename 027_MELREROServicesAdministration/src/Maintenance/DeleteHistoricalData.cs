@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace MELRERO.Services.Administration.Maintenance
 {
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     /// Runs one retention cleanup as a single operation-log step. Errors other than critical ones

@@ -13,7 +13,7 @@ using MELRERO.BusinessObjects.Power;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.BusinessObjects.Security;
 using MELRERO.Console.Client.Engines;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Protect.Machines;

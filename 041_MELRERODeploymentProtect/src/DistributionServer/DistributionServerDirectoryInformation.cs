@@ -72,7 +72,7 @@ namespace MELRERO.Deployment.Protect.DistributionServer {
                         DistributionFileInfo.Where(
                             status =>
                                 status.DistributionFileStatus
-                                != DistributionClient.DistributionFileStatus.
+                                != DistributionFileStatus.
                                     UpToDate
                         )
                         .ToList();

@@ -19,16 +19,16 @@ using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.Security;
 using MELRERO.CA;
-using ST.Core;
-using ST.Core.Messaging;
-using ST.Core.Security;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
+using MELRERO.Core.Security;
+using MELRERO.Core.Win32;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Data.Services.Machines;
 using MELRERO.Deployment.Protect.Properties;
 using MELRERO.Deployment.Scheduling;
 using MELRERO.Services.Interfaces.Console.Scheduler;
-using Credential = ST.Core.Security.Credential;
+using Credential = MELRERO.Core.Security.Credential;
 
 namespace MELRERO.Deployment.Protect.Scheduling {
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Credentials;
 
 namespace MELRERO.Deployment.Protect.Scheduling

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Data.Services.ImportExport;
 using MELRERO.Engines;

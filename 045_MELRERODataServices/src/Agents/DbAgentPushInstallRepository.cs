@@ -14,6 +14,7 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Transactions;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
 namespace MELRERO.Data.Services.Agents;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Security.Principal;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Data.Services.Credentials
 {

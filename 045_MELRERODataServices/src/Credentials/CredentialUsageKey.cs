@@ -3,8 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Principal;
-using ST.Core;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Win32;
 
 namespace MELRERO.Data.Services.Credentials
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Data.Services.Credentials
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Net;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Data.Services.ImportExport
 {

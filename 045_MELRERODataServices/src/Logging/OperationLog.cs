@@ -1,6 +1,6 @@
 using MELRERO.Data.Services.Logging.DbAccess;
-using ST.Core;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Win32;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;

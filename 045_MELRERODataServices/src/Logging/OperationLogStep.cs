@@ -1,6 +1,6 @@
 using System;
 using MELRERO.Data.Services.Logging.DbAccess;
-using ST.Core;
+using MELRERO.Core;
 using System.ComponentModel;
 using System.Globalization;
 using OperationLogStepAccessor = MELRERO.Data.Services.Logging.DbAccess.OperationLogStepAccessor;

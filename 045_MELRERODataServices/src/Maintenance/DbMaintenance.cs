@@ -1,7 +1,7 @@
 using System.Data.SqlClient;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Services.Maintenance.DbAccess;

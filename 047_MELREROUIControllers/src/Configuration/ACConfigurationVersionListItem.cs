@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Policies.ApplicationControl;
 using MELRERO.UI.Controllers.Properties;
 

@@ -3,7 +3,7 @@ using MELRERO.Data.Services.Maintenance;
 using MELRERO.Services.Interfaces.Console;
 using MELRERO.Services.Interfaces.Console.Administration;
 using MELRERO.Services.Interfaces.Console.Messaging;
-using ST.Tracing;
+using MELRERO.Tracing;
 using MELRERO.UI.Controllers.Properties;
 using System;
 using System.Globalization;

@@ -3,7 +3,7 @@ using System.Globalization;
 
 using MELRERO.Agent.Common;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Properties;
 
 namespace MELRERO.UI.Controllers.Configuration

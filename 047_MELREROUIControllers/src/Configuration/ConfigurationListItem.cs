@@ -1,6 +1,6 @@
 using System;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Policies.ApplicationControl;
 

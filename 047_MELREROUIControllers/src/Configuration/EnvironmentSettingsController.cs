@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using MELRERO.Agent.Client.Protect;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Configuration;
 using MELRERO.Data.Services.Machines;
 using Resources = MELRERO.UI.Controllers.Properties.Resources;

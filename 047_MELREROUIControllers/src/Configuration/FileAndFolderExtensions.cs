@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Tracing;
+using MELRERO.Core;
+using MELRERO.Tracing;
 using System;
 using System.IO;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData;
 using MELRERO.Deployment.Distribution;
 using MELRERO.Deployment.Protect;
@@ -25,7 +25,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <summary>
         /// Any problems are recorded here.
         /// </summary>
-        readonly List<Tuple<string, DistributionServer.SyncError>> _errors = new List<Tuple<string, DistributionServer.SyncError>>();
+        readonly List<Tuple<string, SyncError>> _errors = new List<Tuple<string, SyncError>>();
 
         /// <summary>
         /// Distribution Servers that are up to date are recorded here.
@@ -135,7 +135,7 @@ namespace MELRERO.UI.Controllers.Configuration
             }
         }
 
-        internal void AddServerError(string distributionServerName, DistributionServer.SyncError syncError)
+        internal void AddServerError(string distributionServerName, SyncError syncError)
         {
             Argument.NotNull(distributionServerName, "distributionServerName");
 
@@ -166,25 +166,25 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <summary>
         /// Unlisted sync errors also map to Unknown, so adding enum values never breaks the report.
         /// </summary>
-        static string ToLocalizedString(DistributionServer.SyncError value)
+        static string ToLocalizedString(SyncError value)
         {
             switch (value)
             {
-                case DistributionServer.SyncError.InvalidMachinePath:
+                case SyncError.InvalidMachinePath:
                     return Resources.PathDoesNotExist;
-                case DistributionServer.SyncError.CannotConnectToMachine:
+                case SyncError.CannotConnectToMachine:
                     return Resources.CannotConnectToMachine;
-                case DistributionServer.SyncError.MachineNameIsUnreadable:
+                case SyncError.MachineNameIsUnreadable:
                     return Resources.MachineNameIsUnreadable;
-                case DistributionServer.SyncError.None:
+                case SyncError.None:
                     return Resources.None;
-                case DistributionServer.SyncError.InvalidPath:
+                case SyncError.InvalidPath:
                     return Resources.InvalidPath;
-                case DistributionServer.SyncError.PathTooLong:
+                case SyncError.PathTooLong:
                     return Resources.PathTooLong;
-                case DistributionServer.SyncError.NetworkNameNotFound:
+                case SyncError.NetworkNameNotFound:
                     return Resources.NetworkNameNotFound;
-                case DistributionServer.SyncError.DirectoryNotFound:
+                case SyncError.DirectoryNotFound:
                     return Resources.DirectoryNotFound;
                 default:
                     return Resources.Unknown;

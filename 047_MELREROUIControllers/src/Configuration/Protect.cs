@@ -1,6 +1,6 @@
 namespace MELRERO.UI.Controllers.Configuration
 {
-    using global::ST.Core.Configuration;
+    using global::MELRERO.Core.Configuration;
     using global::MELRERO.Data.Protect;
     using System;
     using System.Collections.Generic;

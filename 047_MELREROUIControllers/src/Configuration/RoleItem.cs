@@ -1,5 +1,5 @@
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Roles;
 using MELRERO.Licensing.Protect;
 

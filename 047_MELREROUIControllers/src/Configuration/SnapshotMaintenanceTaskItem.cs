@@ -1,5 +1,5 @@
 using MELRERO.BusinessObjects.Support;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Services.Interfaces.Console.Administration.Maintenance;
 using MELRERO.Services.Interfaces.Console.Scheduler;
 using System;

@@ -1,7 +1,7 @@
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Services.Interfaces.Console.Administration.Maintenance;
 using MELRERO.Services.Interfaces.Console.Messaging;
 using MELRERO.Services.Interfaces.Console.Scheduler;

@@ -5,7 +5,7 @@ using System.Threading;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.FileDownload;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.UI.Controllers.Configuration
 {

@@ -14,10 +14,10 @@ namespace MELRERO.UI.Controllers.Credentials {
     using MELRERO.BusinessObjects;
     using MELRERO.BusinessObjects.Security;
     using MELRERO.CA;
-    using ST.Core;
-    using ST.Core.Security;
-    using ST.Core.Security.Cryptography;
-    using ST.Core.Win32;
+    using MELRERO.Core;
+    using MELRERO.Core.Security;
+    using MELRERO.Core.Security.Cryptography;
+    using MELRERO.Core.Win32;
     using MELRERO.Data;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.Deployment.Scheduling;
@@ -816,7 +816,7 @@ namespace MELRERO.UI.Controllers.Credentials {
 			
             try {
                 using X509Certificate2 cert = this.UserCertificateManagerAdapter.Find(subjectKeyIdentifier);
-                ST.Core.Security.Credential serviceCredential = EncryptedCredentialAdapter.DecryptToCredential(credential, cert);
+                MELRERO.Core.Security.Credential serviceCredential = EncryptedCredentialAdapter.DecryptToCredential(credential, cert);
                 // The decrypted password is passed to the scheduler logon test as a byte array.
                 if (STScheduler.TestLocalCredentials(account.UserName, account.Domain, serviceCredential.Password.ToByteArray()) == false) {
                     return TestCredentialResult.InvalidPassword;

@@ -1,6 +1,6 @@
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Security;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.DistributionServers;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Machines.VirtualMachines;

@@ -3,8 +3,8 @@ using System.Globalization;
 using System.Linq;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Security;
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Data.Services.Credentials;
 
 namespace MELRERO.UI.Controllers.Credentials

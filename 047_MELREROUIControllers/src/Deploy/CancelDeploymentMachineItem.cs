@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 using JetBrains.Annotations;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Services.Interfaces.Console;
 
 using MELRERO.UI.Controllers.Machines;

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 
 namespace MELRERO.UI.Controllers.Deploy
 {

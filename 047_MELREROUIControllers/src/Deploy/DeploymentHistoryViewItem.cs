@@ -4,7 +4,7 @@ using System.Threading;
 using JetBrains.Annotations;
 
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Deployments;
 
 namespace MELRERO.UI.Controllers.Deploy

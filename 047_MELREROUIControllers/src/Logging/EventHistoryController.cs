@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.Console.Client.Administration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Services.Logging;
 using MELRERO.UI.Controllers.Configuration;

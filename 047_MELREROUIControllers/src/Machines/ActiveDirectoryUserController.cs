@@ -12,8 +12,8 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
-using ST.Core;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Win32;
 using MELRERO.UI.Controllers.Containers;
 
 namespace MELRERO.UI.Controllers.Machines

@@ -1,6 +1,6 @@
 using MELRERO.Agent.Client.Protect;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Services.Agents;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using JetBrains.Annotations;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Deployment.Protect.Agent;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Services.Interfaces.Console;

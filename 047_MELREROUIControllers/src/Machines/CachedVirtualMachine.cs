@@ -1,5 +1,5 @@
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.UI.Controllers.Properties;

@@ -1,6 +1,6 @@
 using System.Globalization;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.UI.Controllers.Containers;

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Virtual;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Virtual.Vim;

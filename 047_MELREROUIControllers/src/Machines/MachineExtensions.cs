@@ -1,7 +1,7 @@
 using MELRERO.BusinessObjects;
-using ST.Core;
-using ST.Core.Collections.Generic;
-using ST.Core.Extensions;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
+using MELRERO.Core.Extensions;
 using MELRERO.Data;
 using MELRERO.Data.Caching;
 using MELRERO.Data.CatalogData.Nix;

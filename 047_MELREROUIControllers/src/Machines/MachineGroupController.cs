@@ -6,8 +6,8 @@ using System.Threading.Tasks;
 
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Security;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Data;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Machines;

@@ -1,5 +1,5 @@
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.UI.Controllers.Containers;

@@ -1,5 +1,5 @@
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.PowerStatus;
 using MELRERO.Engines;
 using MELRERO.Engines.PowerStatusDetection;

@@ -1,5 +1,5 @@
 using JetBrains.Annotations;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.IO;
 using MELRERO.Data.Protect.Emails;

@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.DirectoryServices;
+using MELRERO.Core;
+using MELRERO.Core.DirectoryServices;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Engines.MachineResolver;
 using System.Collections.Generic;

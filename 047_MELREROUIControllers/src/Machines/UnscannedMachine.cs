@@ -1,5 +1,5 @@
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Data.Services.Machines;
 using MELRERO.UI.Controllers.Properties;

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Security;
 using MELRERO.BusinessObjects.Virtual;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Data.Services;

@@ -7,7 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Virtual;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Summaries;

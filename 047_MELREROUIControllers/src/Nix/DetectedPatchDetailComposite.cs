@@ -1,6 +1,6 @@
 using MELRERO.BusinessObjects;
 using MELRERO.CatalogData;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.CatalogData.Nix;

@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Localization;
 using MELRERO.Data.Protect.Nix;
 using MELRERO.UI.Controllers.Properties;

@@ -1,9 +1,9 @@
 using MELRERO.BusinessObjects;
 using MELRERO.CatalogData;
-using ST.Core;
-using ST.Core.Logging;
-using ST.Core.Messaging;
-using ST.Core.Messaging.Messages;
+using MELRERO.Core;
+using MELRERO.Core.Logging;
+using MELRERO.Core.Messaging;
+using MELRERO.Core.Messaging.Messages;
 using MELRERO.Data;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Data.Protect.Machines;

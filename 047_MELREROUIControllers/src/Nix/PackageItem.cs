@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Data.Protect;
 using MELRERO.BusinessObjects;

@@ -8,9 +8,9 @@ using System.Threading.Tasks;
 
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.CatalogData;
-using ST.Core;
-using ST.Core.Collections.Generic;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
+using MELRERO.Core.Messaging;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.Protect.Patches;

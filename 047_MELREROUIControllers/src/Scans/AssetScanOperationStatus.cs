@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.AssetInventory;
 using MELRERO.Data.Protect.Resolution;
 using MELRERO.Data.Protect.Scans;

@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Tasks;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers.Localization;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Tasks;

@@ -1,6 +1,6 @@
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.TaskScheduler;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Deployment.Protect.Scheduling;
 using MELRERO.Deployment.Scheduling;
 using MELRERO.Services.Interfaces.Console.Scheduler;

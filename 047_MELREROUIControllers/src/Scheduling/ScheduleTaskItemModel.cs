@@ -1,7 +1,7 @@
 namespace MELRERO.UI.Controllers.Scheduling
 {
-    using ST.Core;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
     using MELRERO.Data.Protect.DistributionServers;
     using MELRERO.Deployment.Protect.Scheduling;
     using MELRERO.Services.Interfaces.Console.Scheduler;

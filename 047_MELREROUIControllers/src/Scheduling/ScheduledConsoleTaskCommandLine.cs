@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using MELRERO.BusinessObjects;
-using ST.Core.Cli;
-using ST.Core.Messaging;
+using MELRERO.Core.Cli;
+using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Services.Interfaces.Console.Scheduler;
 

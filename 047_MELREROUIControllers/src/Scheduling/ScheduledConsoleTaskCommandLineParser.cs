@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using MELRERO.BusinessObjects;
-using ST.Core.Cli;
+using MELRERO.Core.Cli;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Services.Interfaces.Console.Scheduler;
 using MELRERO.UI.Controllers.Properties;

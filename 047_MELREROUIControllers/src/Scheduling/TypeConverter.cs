@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Deployment.Scheduling;
 using MELRERO.Services.Interfaces.Console.Scheduler;
 using System;

@@ -1,6 +1,6 @@
 using System.Linq;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Services.Interfaces.Console.Scheduler;
 
 namespace MELRERO.UI.Controllers.Scheduling

@@ -1,4 +1,4 @@
-using ST.Core.Collections.Generic;
+using MELRERO.Core.Collections.Generic;
 
 namespace MELRERO.UI.Controllers.SmartFilters
 {

@@ -1,5 +1,5 @@
 using System;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.Services.Interfaces.Engines.PowerShell;
 
 namespace MELRERO.UI.Controllers.Tasks

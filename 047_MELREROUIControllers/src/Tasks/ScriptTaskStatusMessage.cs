@@ -1,6 +1,6 @@
 using System;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Services.Interfaces.Engines.PowerShell;
 
 namespace MELRERO.UI.Controllers.Tasks

@@ -13,7 +13,7 @@ namespace MELRERO.UI.Controllers.Tasks
     using MELRERO.BusinessObjects;
     using MELRERO.BusinessObjects.AdUsers;
     using MELRERO.BusinessObjects.MachineResolver;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect;
     using MELRERO.Data.Protect.Console;
     using MELRERO.Data.Services.Credentials;
@@ -25,7 +25,7 @@ namespace MELRERO.UI.Controllers.Tasks
     using MELRERO.Engines.MachineResolver;
     using MELRERO.Services.Interfaces.Console.Scheduler;
     using MELRERO.Services.Interfaces.Engines.Virtual;
-    using ST.Timing;
+    using MELRERO.Timing;
     using MELRERO.UI.Controllers.Configuration;
     using MELRERO.UI.Controllers.Credentials;
     using MELRERO.UI.Controllers.Deploy;
@@ -35,7 +35,7 @@ namespace MELRERO.UI.Controllers.Tasks
     using CancelDeploymentItems = System.Collections.Generic.IReadOnlyList<MELRERO.UI.Controllers.Deploy.CancelDeploymentMachineItem>;
     using ConsoleConfigurationStore = MELRERO.UI.Controllers.Configuration.ConsoleController;
     using Credentials = MELRERO.UI.Controllers.Credentials.CredentialController;
-    using Diagnostics = ST.Diagnostics.Diagnostics;
+    using Diagnostics = MELRERO.Diagnostics.Diagnostics;
     using Resources = MELRERO.UI.Controllers.Properties.Resources;
 
     internal sealed class WorkItemCancelPatchDeployment : WorkItem

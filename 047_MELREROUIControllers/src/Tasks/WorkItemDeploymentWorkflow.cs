@@ -8,7 +8,7 @@ namespace MELRERO.UI.Controllers.Tasks
 
     using Engines.Catalog;
 
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     /// Work item that builds a patch deployment specification from the input and entries, then

@@ -1,7 +1,7 @@
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.FileDownload;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Catalog;
 using MELRERO.Licensing.Protect;
 using System;

@@ -6,8 +6,8 @@ namespace MELRERO.UI.Controllers.Tasks
 
     using MELRERO.BusinessObjects.Configuration;
     using MELRERO.BusinessObjects.Power;
-    using ST.Core;
-    using ST.Core.Diagnostics;
+    using MELRERO.Core;
+    using MELRERO.Core.Diagnostics;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.Engines.Client.Power;
     using MELRERO.Engines.Workflow.Power;

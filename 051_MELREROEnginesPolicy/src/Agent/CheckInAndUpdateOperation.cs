@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.Policy.Agent {
     /// <summary>

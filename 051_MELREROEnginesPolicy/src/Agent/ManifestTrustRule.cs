@@ -1,8 +1,8 @@
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
-using ST.Core.Xml;
+using MELRERO.Core.Xml;
 using System;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Packaging;
 
 namespace MELRERO.Engines.Policy.Agent {

@@ -1,6 +1,6 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Properties;
 
 namespace MELRERO.Engines.Policy.Agent {

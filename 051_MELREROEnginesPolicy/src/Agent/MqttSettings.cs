@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Properties;
 
 namespace MELRERO.Engines.Policy.Agent {

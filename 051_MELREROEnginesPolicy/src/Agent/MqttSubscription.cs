@@ -1,5 +1,5 @@
 using System;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Properties;
 
 namespace MELRERO.Engines.Policy.Agent {

@@ -1,6 +1,6 @@
 using System.IO;
 using System.Text;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Agent;
 using MELRERO.Engines.Policy.SafeReboot;
 

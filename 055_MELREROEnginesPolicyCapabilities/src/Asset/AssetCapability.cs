@@ -2,7 +2,7 @@ using MELRERO.Engines.Policy.Agent;
 using MELRERO.Engines.Policy.Capabilities.Properties;
 using System;
 using System.Collections.Generic;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.Policy.Capabilities.Asset
 {

@@ -25,7 +25,7 @@ namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch
         /// </summary>
         public override void WriteTo(Stream output, SerializationInfo serializationInfo)
         {
-            ST.Core.Argument.NotNull(output, "output");
+            MELRERO.Core.Argument.NotNull(output, "output");
             var settings = new XmlWriterSettings
             {
                 Encoding = System.Text.Encoding.UTF8

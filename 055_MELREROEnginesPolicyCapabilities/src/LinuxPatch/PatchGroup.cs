@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch
 {

@@ -1,5 +1,5 @@
 using System;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch
 {

@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Agent;
 using MELRERO.Engines.Policy.Capabilities.Properties;
 using System.Globalization;

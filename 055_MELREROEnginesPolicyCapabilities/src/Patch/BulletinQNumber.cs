@@ -1,5 +1,5 @@
 namespace MELRERO.Engines.Policy.Capabilities.Patch {
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     ///   Structure for specifying patch approvals by bulletin/Q_Number/HotfixId

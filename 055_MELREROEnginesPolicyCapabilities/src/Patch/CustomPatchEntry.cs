@@ -2,7 +2,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
     using System.Diagnostics.CodeAnalysis;
     using System.Globalization;
     using System.IO;
-    using ST.Core;
+    using MELRERO.Core;
     
     /// <summary>
     ///   Represents custom patch (for those hotfixes that are not in the scanning data file).

@@ -2,7 +2,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
     using System.Globalization;
     using System.IO;
     using System.Text;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Engines.Policy.Capabilities.Properties;
 
     /// <summary>

@@ -2,7 +2,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
     using System.IO;
     using System.Text;
     using System.Xml;
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     ///   Represents the LocalScanTemplate XML.

@@ -2,7 +2,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
     using System;
     using System.Collections.Generic;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Engines.Policy.Capabilities;
     using MELRERO.Engines.Policy.Capabilities.Properties;
 
@@ -34,8 +34,8 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
                         PatchEngine,
                         ExecutionType.RunAsInstalled,
                         new InstallPackageIdentifier[] {
-                            new InstallPackageIdentifier( new PlatformDescription(ST.Engines.OSType.Windows,ST.Engines.Architecture.x86),PatchPackageId),
-                            new InstallPackageIdentifier( new PlatformDescription(ST.Engines.OSType.Windows,ST.Engines.Architecture.x64),PatchPackageId64)
+                            new InstallPackageIdentifier( new PlatformDescription(MELRERO.Engines.OSType.Windows,MELRERO.Engines.Architecture.x86),PatchPackageId),
+                            new InstallPackageIdentifier( new PlatformDescription(MELRERO.Engines.OSType.Windows,MELRERO.Engines.Architecture.x64),PatchPackageId64)
                         },
                         behaviorSettings,
                         EngineSigner.ST,
@@ -47,8 +47,8 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
                         PatchEngine,
                         ExecutionType.RunAsLocalSystem,
                         new InstallPackageIdentifier[] {
-                            new InstallPackageIdentifier( new PlatformDescription(ST.Engines.OSType.Windows, ST.Engines.Architecture.x86),PatchPackageId),
-                            new InstallPackageIdentifier( new PlatformDescription(ST.Engines.OSType.Windows, ST.Engines.Architecture.x64),PatchPackageId64)
+                            new InstallPackageIdentifier( new PlatformDescription(MELRERO.Engines.OSType.Windows, MELRERO.Engines.Architecture.x86),PatchPackageId),
+                            new InstallPackageIdentifier( new PlatformDescription(MELRERO.Engines.OSType.Windows, MELRERO.Engines.Architecture.x64),PatchPackageId64)
                         },
                         behaviorSettings,
                         EngineSigner.ST,

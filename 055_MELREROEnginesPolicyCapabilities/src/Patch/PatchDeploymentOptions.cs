@@ -2,7 +2,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
     using System.Collections.Generic;
     using System.Linq;
     using System;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Engines.Policy.Agent;
 
     /// <summary>

@@ -3,7 +3,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
     using System.Globalization;
     using System.Linq;
     using System.Xml;
-    using ST.Core;
+    using MELRERO.Core;
 
     /// <summary>
     ///   Provides a filter to limit the set of applicable patches.

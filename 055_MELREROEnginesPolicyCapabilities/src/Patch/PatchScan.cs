@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Xml;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Capabilities.Properties;
 
 namespace MELRERO.Engines.Policy.Capabilities.Patch

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Capabilities.Properties;
 
 namespace MELRERO.Engines.Policy.Capabilities.Patch

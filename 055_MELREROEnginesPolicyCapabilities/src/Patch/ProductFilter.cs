@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy.Capabilities.Properties;
 
 namespace MELRERO.Engines.Policy.Capabilities.Patch

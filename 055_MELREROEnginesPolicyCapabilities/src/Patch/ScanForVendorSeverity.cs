@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using System;
 
 namespace MELRERO.Engines.Policy.Capabilities.Patch

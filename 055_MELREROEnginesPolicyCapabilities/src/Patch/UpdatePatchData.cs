@@ -28,7 +28,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch
         public override void WriteTo(Stream output, SerializationInfo serializationInfo)
         {
             // serializationInfo is not used; the payload is fixed.
-            ST.Core.Argument.NotNull(output, nameof(output));
+            MELRERO.Core.Argument.NotNull(output, nameof(output));
 
             // The argument is written as UTF-16 text with no byte order mark or terminator.
             var data = Encoding.Unicode.GetBytes("-updateData AGENTPATCH");

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Policy;
 
 namespace MELRERO.Agent.Client.Protect.Policy

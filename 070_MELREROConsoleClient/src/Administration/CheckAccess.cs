@@ -9,7 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Services.Interfaces.Console.Administration;
 using MELRERO.BusinessObjects.Configuration;

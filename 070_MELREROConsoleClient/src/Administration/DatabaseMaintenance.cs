@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Maintenance;
 using MELRERO.Services.Interfaces.Console.Administration;
 using MELRERO.Services.Interfaces.Console.Administration.Maintenance;

@@ -4,8 +4,8 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
-using ST.Core.Net.Http;
+using MELRERO.Core;
+using MELRERO.Core.Net.Http;
 
 /// <summary>
 /// Posts the usage snapshot as JSON; a non-success status is turned into ConsoleClientException.

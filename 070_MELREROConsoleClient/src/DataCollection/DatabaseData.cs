@@ -1,7 +1,7 @@
 namespace MELRERO.Console.Client.DataCollection;
 
 using System;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Licensing.Serialization.V92;
 
 /// <summary>

@@ -2,7 +2,7 @@ namespace MELRERO.Console.Client.DataCollection;
 
 using System;
 using System.Globalization;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Licensing.Serialization.V92;
 
 /// <summary>

@@ -6,7 +6,7 @@ using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Serialization;
 using MELRERO.Services.Interfaces.Console;
 using MELRERO.Services.Interfaces.Console.Engines;

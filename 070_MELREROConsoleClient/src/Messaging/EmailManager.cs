@@ -7,7 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Console.Client.Properties;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Services.Configuration;

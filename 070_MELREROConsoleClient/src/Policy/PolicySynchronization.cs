@@ -29,7 +29,7 @@ public static class PolicySynchronization
     public static async Task ScheduleFullPolicySyncAsync(TimeSpan delay, CancellationToken cancellationToken)
     {
         // A negative delay is rejected here before any channel is opened; zero is allowed.
-        ST.Core.Argument.Nonnegative(delay, nameof(delay));
+        MELRERO.Core.Argument.Nonnegative(delay, nameof(delay));
         using var client = new PolicySynchronizationClient(EndpointConfigurationName, new EndpointAddress(STEnvironment.PolicySynchronizationUri));
         var request = new MELRERO.Services.Interfaces.Console.Policy.ScheduleFullPolicySynchronizeRequest { Delay = delay };
         await client.ScheduleFullPolicySynchronizeAsync(request, cancellationToken).ConfigureAwait(false);

@@ -10,7 +10,7 @@ namespace MELRERO.Engines.Workflow.Deployment
     using System.Threading.Tasks;
     using System.Xml;
     using MELRERO.Console.Client.Results;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Engines.ResultEntities;
     using MELRERO.Engines.ResultEntities.Patch;
     using MELRERO.Services.Interfaces.Deployment.Tracker.V92;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Deployment.Distribution;
 using MELRERO.Deployment.Tracking;
 using MELRERO.Services.Interfaces.Deployment.Tracker.V92;

@@ -2,7 +2,7 @@ namespace MELRERO.Engines.Workflow.Deployment;
 
 using System;
 using System.Runtime.Serialization;
-using ST.Core;
+using MELRERO.Core;
 
 /// <summary>
 /// Represents unrecoverable deployment errors. This class cannot be inherited.

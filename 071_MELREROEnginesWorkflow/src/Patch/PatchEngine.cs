@@ -5,8 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
-using ST.Core.Diagnostics;
+using MELRERO.Core;
+using MELRERO.Core.Diagnostics;
 using MELRERO.BusinessObjects;
 using MELRERO.Engines.Client.Patch;
 using MELRERO.Engines.Interop.Patch;
@@ -54,7 +54,7 @@ namespace MELRERO.Engines.Workflow.Patch
         {
             Argument.NotNull( serializedOptions, nameof( serializedOptions ) );
 
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 74 ).Information( "Starting patch scan {0}", scanId );
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 74 ).Information( "Starting patch scan {0}", scanId );
             var patchScanCommand = CommandSerializer.ParseMessage<PatchScanCommand>( serializedOptions );
             var resolverGroups = patchScanCommand.CommonScanOptions.MachineGroups.Select( group => group.ToResolvableMachineGroup() ).ToArray();
             var engine = new PatchEngine( patchScanCommand, scanId );
@@ -132,7 +132,7 @@ namespace MELRERO.Engines.Workflow.Patch
               // Initial and maximum counts are equal, so at most MaxPatchOperationCount scans hold
               // a slot at once. A value of 0 would let no queued scan start.
               _patchTaskLimiter = new SemaphoreSlim(_patchScanCommand.MaxPatchOperationCount.Value, _patchScanCommand.MaxPatchOperationCount.Value);
-              ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 195 ).Information( "Patch tasks limited to {0} per run.", _patchScanCommand.MaxPatchOperationCount.Value );
+              MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 195 ).Information( "Patch tasks limited to {0} per run.", _patchScanCommand.MaxPatchOperationCount.Value );
             }
 
             try {
@@ -140,12 +140,12 @@ namespace MELRERO.Engines.Workflow.Patch
                 // result side is not left waiting.
                 _scanner = PatchScannerInstance.GetPatchScanner( _patchScanCommand.GeneralOptions );
             } catch ( ScannerException error ) {
-                ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 204 ).Error( "{0} ({1:x4})", error.Message, error.ResultCode );
+                MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 204 ).Error( "{0} ({1:x4})", error.Message, error.ResultCode );
                 await SubmitCompletionAsync( cancellationToken ).ConfigureAwait( false );
                 return;
             }
 
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 210 ).Verbose
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 210 ).Verbose
             (
             "Running patch scan {0}, scan name '{1}', template {2}, template name '{3}'",
             ResultParameters.ScanUid,
@@ -179,7 +179,7 @@ namespace MELRERO.Engines.Workflow.Patch
                 }
             }
             }
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 248 ).Information( "Completed patch scan {0}", ResultParameters.ScanUid );
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 248 ).Information( "Completed patch scan {0}", ResultParameters.ScanUid );
         }
 
         private async Task RunScanAsync( VMwareHostedMachine hostedMachine, CancellationToken cancellationToken )
@@ -189,13 +189,13 @@ namespace MELRERO.Engines.Workflow.Patch
             var machineTrace = hostedMachine.PowerState == VMPowerState.PoweredOn
                                    ? string.Format( CultureInfo.InvariantCulture, "{0}:{1} - {2}\\{3}", hostedMachine.ServerName, hostedMachine.InventoryPath, hostedMachine.RealMachine?.DomainName, hostedMachine.RealMachine?.MachineName )
                                    : string.Format( CultureInfo.InvariantCulture, "{0}:{1}", hostedMachine.ServerName, hostedMachine.InventoryPath );
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 264 ).Information( "Starting scan of '{0}'.", machineTrace );
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 264 ).Information( "Starting scan of '{0}'.", machineTrace );
             using ( Stream instructions = _scanInstructionsAdapter.Create( hostedMachine ) ) {
                 // A hosted machine with no resolved RealMachine is treated as a workstation for
                 // licence counting.
                 await RunScanAsync( instructions, hostedMachine.ExtendedProperties, new PatchResultAdapter( hostedMachine ), hostedMachine.RealMachine?.IsServer() == true, cancellationToken ).ConfigureAwait( false );
             }
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 276 ).Information( "Completed scan of '{0}'.", machineTrace );
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 276 ).Information( "Completed scan of '{0}'.", machineTrace );
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace MELRERO.Engines.Workflow.Patch
                 // A cancelled scan submits nothing, not even an error record.
                 return;
             } catch ( ScannerException error ) {
-                ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 316 ).Error( "{0} ({1:x4})", error.Message, error.ResultCode );
+                MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 316 ).Error( "{0} ({1:x4})", error.Message, error.ResultCode );
                 await SubmitPatchScanErrorAsync( resultAdapter.CreateCriticalError(), cancellationToken ).ConfigureAwait( false );
                 return;
             }
@@ -230,23 +230,23 @@ namespace MELRERO.Engines.Workflow.Patch
 
         private async Task RunScanAsync( RealMachine realMachine, CancellationToken cancellationToken )
         {
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 329 ).Information( "Starting scan of '{0}\\{1}'.", realMachine.DomainName, realMachine.MachineName );
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 329 ).Information( "Starting scan of '{0}\\{1}'.", realMachine.DomainName, realMachine.MachineName );
 
             using ( Stream instructions = _scanInstructionsAdapter.Create( realMachine ) ) {
                 await RunScanAsync( instructions, realMachine.ExtendedProperties, new PatchResultAdapter( realMachine ), realMachine.IsServer(), cancellationToken ).ConfigureAwait( false );
             }
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 341 ).Information( "Completed scan of '{0}\\{1}'.", realMachine.DomainName, realMachine.MachineName );
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 341 ).Information( "Completed scan of '{0}\\{1}'.", realMachine.DomainName, realMachine.MachineName );
         }
 
         private async Task RunScanAsync( VMwareWorkstationMachine workstationMachine, CancellationToken cancellationToken )
         {
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 346 ).Information( "Starting scan of '{0}'.", workstationMachine.VmxPath );
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 346 ).Information( "Starting scan of '{0}'.", workstationMachine.VmxPath );
 
             using ( Stream instructions = _scanInstructionsAdapter.Create( workstationMachine ) ) {
                 // Unlike the hosted case, RealMachine is dereferenced without a null check here.
                 await RunScanAsync( instructions, workstationMachine.ExtendedProperties, new PatchResultAdapter( workstationMachine ), workstationMachine.RealMachine.IsServer(), cancellationToken ).ConfigureAwait( false );
             }
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 358 ).Information( "Completed scan of '{0}'.", workstationMachine.VmxPath );
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 358 ).Information( "Completed scan of '{0}'.", workstationMachine.VmxPath );
         }
 
         private Task SubmitPatchScanErrorAsync( PatchResultDto errorResult, CancellationToken cancellationToken )
@@ -265,7 +265,7 @@ namespace MELRERO.Engines.Workflow.Patch
             try {
                 batch = resultAdapter.ToResultBatchDto( result, ResultParameters, extendedProperties );
             } catch ( InvalidOperationException error ) {
-                ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 389 ).Error( error );
+                MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchEngine.cs", 389 ).Error( error );
                 await SubmitPatchScanErrorAsync( resultAdapter.CreateCriticalError(), cancellationToken ).ConfigureAwait( false );
                 return;
             }

@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.BusinessObjects;
 using MELRERO.Deployment.Workflow;
 using MELRERO.Engines.Client.Patch;
@@ -46,7 +46,7 @@ namespace MELRERO.Engines.Workflow.Patch
             // The RescanMachine is attached by Convert. A container error reports the machine as
             // unverifiable without attempting a scan.
             var machine = containerResolutionResult.ExtendedProperties.SelectValue<RescanMachine>( "RescanMachine" );
-            ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchRescanEngine.cs", 89 ).Error( containerResolutionResult.Error, machine.Machine.Name );
+            MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchRescanEngine.cs", 89 ).Error( containerResolutionResult.Error, machine.Machine.Name );
             // CancellationToken.None is used so the status is still submitted after the run is
             // cancelled.
             _taskLimiter.Add( () => UnableToVerifyAsync( machine, CancellationToken.None ) );
@@ -101,7 +101,7 @@ namespace MELRERO.Engines.Workflow.Patch
                     try {
                         scanResult = _scanner.Obj.Run( instructions, cancellationToken );
                     } catch ( ScannerException error ) {
-                        ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchRescanEngine.cs", 168 ).Error( "{0} ({1:x4})", error.Message, error.ResultCode );
+                        MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchRescanEngine.cs", 168 ).Error( "{0} ({1:x4})", error.Message, error.ResultCode );
                         // A scanner error stops the retries and falls through to the unverifiable
                         // report.
                         break;
@@ -140,7 +140,7 @@ namespace MELRERO.Engines.Workflow.Patch
             try {
                 _scanner = PatchScannerInstance.GetPatchScanner( _command.GeneralOptions );
             } catch ( ScannerException error ) {
-                ST.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchRescanEngine.cs", 214 ).Error( "{0} ({1:x4})", error.Message, error.ResultCode );
+                MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchRescanEngine.cs", 214 ).Error( "{0} ({1:x4})", error.Message, error.ResultCode );
                 return;
             }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Client.Patch;
 using MELRERO.Engines.Interop.Patch;
 using MELRERO.Engines.MachineResolver;

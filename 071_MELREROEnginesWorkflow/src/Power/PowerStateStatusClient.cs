@@ -3,7 +3,7 @@ namespace MELRERO.Engines.Workflow.Power
     using System;
     using System.ServiceModel;
 
-    using ST.Core;
+    using MELRERO.Core;
     using Services.Interfaces.Console.Power;
     using Trace;
 

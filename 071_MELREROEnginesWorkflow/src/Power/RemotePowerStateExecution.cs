@@ -2,7 +2,7 @@ namespace MELRERO.Engines.Workflow.Power
 {
     using System;
 
-    using ST.Core;
+    using MELRERO.Core;
     using Deployment;
     using Deployment.Distribution;
     using Services.Interfaces.Console.Power;
@@ -59,7 +59,7 @@ namespace MELRERO.Engines.Workflow.Power
         /// <param name="value">A <see cref="DeploymentStatus"/> message.</param>
         public void Report(DeploymentStatus value)
         {
-            ST.Core.Argument.NotNull(value, "value");
+            MELRERO.Core.Argument.NotNull(value, "value");
 
             // Event ids other than the three power-state ones are ignored.
             switch (value.EventId)

@@ -7,8 +7,8 @@ namespace MELRERO.Engines.Workflow.Power
     using System.Runtime.InteropServices;
 
     using Client.Power;
-    using ST.Core;
-    using ST.Core.Security;
+    using MELRERO.Core;
+    using MELRERO.Core.Security;
     using BusinessObjects.Configuration;
     using Deployment;
     using Deployment.Distribution;
@@ -104,7 +104,7 @@ namespace MELRERO.Engines.Workflow.Power
             // name is empty.
             if (string.IsNullOrEmpty(nameOrAddress))
             {
-                ST.Core.Argument.NotNull(ipAddress, "ipAddress", Properties.Resources.ValidMachineNameOrIPAddress);
+                MELRERO.Core.Argument.NotNull(ipAddress, "ipAddress", Properties.Resources.ValidMachineNameOrIPAddress);
             }
 
             // An FQDN that is blank or whitespace falls back to the plain name or address.

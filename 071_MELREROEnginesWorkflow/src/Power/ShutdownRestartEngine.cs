@@ -8,7 +8,7 @@ namespace MELRERO.Engines.Workflow.Power
     using System.Threading.Tasks;
 
     using Client.Power;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Engines.Serialization;
     using MachineResolver;
     using MachineResolver.VMware;
@@ -68,7 +68,7 @@ namespace MELRERO.Engines.Workflow.Power
         /// <returns>An awaitable task</returns>
         public static async Task RunAsync(byte[] serializedCommand, Guid runId, CancellationToken cancellationToken)
         {
-            ST.Core.Argument.NotNull(serializedCommand, "serializedCommand");
+            MELRERO.Core.Argument.NotNull(serializedCommand, "serializedCommand");
 
             var powerCommand = CommandSerializer.ParseMessage<PowerStateCommand>(serializedCommand);
 
@@ -102,7 +102,7 @@ namespace MELRERO.Engines.Workflow.Power
         /// <param name="cancellationToken">cancellationToken</param>
         public void Resolved(ContainerResolutionResult containerResolutionResult, CancellationToken cancellationToken)
         {
-            ST.Core.Argument.NotNull(containerResolutionResult, "containerResolutionResult");
+            MELRERO.Core.Argument.NotNull(containerResolutionResult, "containerResolutionResult");
 
             // Every container resolution result is treated as an error and thrown here. Container
             // credential errors arrive separately, through SubmitContainerErrors.
@@ -116,7 +116,7 @@ namespace MELRERO.Engines.Workflow.Power
         /// <param name="cancellationToken">cancellationToken</param>
         public void Resolved(MachineResolutionResult machineResolutionResult, CancellationToken cancellationToken)
         {
-            ST.Core.Argument.NotNull(machineResolutionResult, "machineResolutionResult");
+            MELRERO.Core.Argument.NotNull(machineResolutionResult, "machineResolutionResult");
 
             if (machineResolutionResult.Error != null)
             {
@@ -144,7 +144,7 @@ namespace MELRERO.Engines.Workflow.Power
         /// <param name="cancellationToken">cancellationToken</param>
         public void Resolved(VMwareServerResolutionResult serverResolutionResult, CancellationToken cancellationToken)
         {
-            ST.Core.Argument.NotNull(serverResolutionResult, "serverResolutionResult");
+            MELRERO.Core.Argument.NotNull(serverResolutionResult, "serverResolutionResult");
 
             // An error on the hosted machine is checked first, then an error on its real machine.
             // Only a result with neither error schedules any work.
@@ -177,7 +177,7 @@ namespace MELRERO.Engines.Workflow.Power
         /// <param name="cancellationToken">cancellationToken</param>
         public void Resolved(VMwareWorkstationResolutionResult vmWareWorkStationResult, CancellationToken cancellationToken)
         {
-            ST.Core.Argument.NotNull(vmWareWorkStationResult, "vmWareWorkStationResult");
+            MELRERO.Core.Argument.NotNull(vmWareWorkStationResult, "vmWareWorkStationResult");
 
             // Workstation-hosted machines always get a failure report and are never powered off or
             // restarted.

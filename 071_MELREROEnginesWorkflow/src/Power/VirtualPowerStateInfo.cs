@@ -4,7 +4,7 @@ namespace MELRERO.Engines.Workflow.Power
     using System.Net;
 
     using Client.Power;
-    using ST.Core;
+    using MELRERO.Core;
     using Virtual.Vim;
 
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Services.Interfaces.Console.Power;
 
 using MELRERO.Engines.Workflow.Properties;

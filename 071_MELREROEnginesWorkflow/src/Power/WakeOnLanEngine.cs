@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Client.Power;
 using MELRERO.Engines.Serialization;
 using MELRERO.Services.Interfaces.Console.Power;

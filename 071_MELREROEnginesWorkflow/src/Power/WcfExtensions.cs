@@ -1,6 +1,6 @@
 using System;
 using System.ServiceModel;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.Workflow.Power
 {

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Messaging;
-using ST.Core.Win32;
+using MELRERO.Core.Win32;
 using MELRERO.Data.Services.Logging;
 using MELRERO.Deployment.Distribution;
 using MELRERO.Deployment.Protect.DistributionServer;

@@ -1,5 +1,5 @@
 using MELRERO.BusinessObjects.TaskScheduler;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData;
 using MELRERO.Deployment.Protect;
 using MELRERO.Host;

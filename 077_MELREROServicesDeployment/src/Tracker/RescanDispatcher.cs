@@ -8,7 +8,7 @@ using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.Messaging;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.Console.Client.Engines;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Services.Configuration;

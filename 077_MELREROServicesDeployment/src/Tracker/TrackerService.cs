@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using System.Xml;
 using MELRERO.Console.Client;
 using MELRERO.Console.Client.Results;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Services.Interfaces.Deployment.Tracker.V92;

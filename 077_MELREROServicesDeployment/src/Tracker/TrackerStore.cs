@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Deployment.Tracking;
 using MELRERO.Engines.Workflow.Deployment;
 using MELRERO.Services.Interfaces.Deployment.Tracker;

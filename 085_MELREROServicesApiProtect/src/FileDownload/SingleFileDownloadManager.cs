@@ -7,8 +7,8 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
-using ST.Core.Security;
+using MELRERO.Core;
+using MELRERO.Core.Security;
 using MELRERO.Data.CatalogData;
 using MELRERO.Engines.Catalog;
 using MELRERO.Services.Api.Protect.Models;
@@ -287,4 +287,4 @@ namespace MELRERO.Services.Api.Protect.FileDownload
             }
         }
     }
-}//end of namespace ST.Services.Api.Protect.FileDownload
+}//end of namespace MELRERO.Services.Api.Protect.FileDownload

@@ -90,4 +90,4 @@ namespace MELRERO.Services.Api.Protect.FileDownload
             }
         }
     }
-}//end of namespace ST.Services.Api.Protect.FileDownload
+}//end of namespace MELRERO.Services.Api.Protect.FileDownload

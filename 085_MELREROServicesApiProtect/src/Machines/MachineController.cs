@@ -1,5 +1,5 @@
 using MELRERO.BusinessObjects.Security;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Machines;

@@ -11,7 +11,7 @@ namespace MELRERO.Services.Api.Protect.Models
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using MELRERO.BusinessObjects;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.Machines;
     using MELRERO.Services.Api.Protect.Properties;
 
@@ -33,7 +33,7 @@ namespace MELRERO.Services.Api.Protect.Models
     ///                    }
     /// </example>
     /// <remarks>
-    ///     more examples at Dev\Src\Services\ST.Services.Api.Protect.Test.Api\Samples\Json.Api\DiscoveryFilter
+    ///     more examples at Dev\Src\Services\MELRERO.Services.Api.Protect.Test.Api\Samples\Json.Api\DiscoveryFilter
     /// </remarks>
     public sealed class DiscoveryFilter : IValidatableObject {
         /// <summary>

@@ -51,7 +51,7 @@ namespace MELRERO.Services.Api.Protect.Models
     ///     ]
     /// </example>
     /// <remarks>
-    /// more examples at Dev\Src\Services\ST.Services.Api.Protect.Test.Api\Samples\Json.Api\MachineGroup
+    /// more examples at Dev\Src\Services\MELRERO.Services.Api.Protect.Test.Api\Samples\Json.Api\MachineGroup
     /// </remarks>
     public sealed class MachineGroup : IValidatableObject
     {

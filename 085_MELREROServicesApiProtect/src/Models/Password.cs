@@ -5,7 +5,7 @@ namespace MELRERO.Services.Api.Protect.Models
     using System.Globalization;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
-    using ST.Core.Security;
+    using MELRERO.Core.Security;
     using MELRERO.Services.Api.Protect.Properties;
 
     /// <summary>

@@ -4,8 +4,8 @@ namespace MELRERO.Services.Api.Protect.Models
     using System.Globalization;
     using System.Text;
     using Newtonsoft.Json;
-    using ST.Core;
-    using ST.Core.Security;
+    using MELRERO.Core;
+    using MELRERO.Core.Security;
     using MELRERO.Services.Api.Protect.Properties;
 
     /// <summary>

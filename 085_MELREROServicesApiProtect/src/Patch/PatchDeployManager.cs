@@ -11,9 +11,9 @@ namespace MELRERO.Services.Api.Protect.Patch
     using MELRERO.BusinessObjects.FileDownload;
     using MELRERO.Console.Client;
     using MELRERO.Console.Client.Engines;
-    using ST.Core;
-    using ST.Core.Messaging;
-    using ST.Core.Security;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
+    using MELRERO.Core.Security;
     using MELRERO.Data;
     using MELRERO.Data.Configuration;
     using MELRERO.Data.Protect.Deployments;

@@ -8,7 +8,7 @@ namespace MELRERO.Services.Api.Protect.Patch
 
     using MELRERO.Console.Client;
     using MELRERO.Console.Client.Engines;
-    using ST.Core.Security;
+    using MELRERO.Core.Security;
     using MELRERO.Data;
     using MELRERO.Data.Configuration;
     using MELRERO.Data.Protect.Scans;

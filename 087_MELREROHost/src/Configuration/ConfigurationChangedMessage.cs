@@ -1,7 +1,7 @@
 namespace MELRERO.Host.Configuration
 {
     using System;
-    using ST.Core.Messaging;
+    using MELRERO.Core.Messaging;
 
     /// <summary>
     /// Serializable, so the message can be carried by the messaging layer.

@@ -3,7 +3,7 @@ namespace MELRERO.Host.Configuration
     using System;
     using System.Configuration;
     using System.Diagnostics.CodeAnalysis;
-    using ST.Core;
+    using MELRERO.Core;
 
     public sealed class STHostSection : ConfigurationSection
     {

@@ -8,11 +8,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Transactions;
 
-using ST.Core;
-using ST.Core.Diagnostics;
-using ST.Core.Security;
-using ST.Core.Security.Cryptography;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Diagnostics;
+using MELRERO.Core.Security;
+using MELRERO.Core.Security.Cryptography;
+using MELRERO.Core.Win32;
 using MELRERO.Data;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;

@@ -3,7 +3,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy
     #region Namespaces
     using System;
     using System.Collections.Generic;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.Policies;
     using MELRERO.UI.UserControls;
     #endregion

@@ -5,7 +5,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy
     using System.Threading.Tasks;
     using System.Windows.Forms;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.UserControls;
 
     public partial class TaskControl : STUserControl

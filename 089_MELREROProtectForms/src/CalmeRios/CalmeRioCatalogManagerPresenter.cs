@@ -5,7 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using MELRERO.BusinessObjects.PowerShell;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.Controllers.Configuration;

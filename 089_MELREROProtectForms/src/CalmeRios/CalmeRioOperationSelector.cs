@@ -1,7 +1,7 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Protect.Forms.Workflow;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Scheduling;

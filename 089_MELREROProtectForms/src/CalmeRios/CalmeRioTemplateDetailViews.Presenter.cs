@@ -1,5 +1,5 @@
 using DevExpress.XtraEditors;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.CalmeRios;
 using System.Collections.Generic;
 using System.IO;

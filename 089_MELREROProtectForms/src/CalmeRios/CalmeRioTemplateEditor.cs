@@ -7,7 +7,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
   using System.Windows.Forms;
   using DevExpress.Utils;
   using DevExpress.XtraLayout;
-  using ST.Core;
+  using MELRERO.Core;
   using MELRERO.Data.Protect.PowerShell;
   using MELRERO.Protect.Forms.Workflow;
   using MELRERO.UI.Controllers.CalmeRios;

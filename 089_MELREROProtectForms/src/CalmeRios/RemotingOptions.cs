@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.UserControls;
 

@@ -40,7 +40,7 @@ namespace MELRERO.Protect.Forms.Credentials
 		public AssignCredentialsItem(EnvelopedCmsUserCredentialItem credential)
 		{
 			// Validated first, because the values below are read through the credential.
-			ST.Core.Argument.NotNull(credential, "credential");
+			MELRERO.Core.Argument.NotNull(credential, "credential");
 
 			// The display values are copied once at construction, so the grid row does not change
 			// if the credential changes later.

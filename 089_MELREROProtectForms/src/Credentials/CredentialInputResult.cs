@@ -1,4 +1,4 @@
-using ST.Core.Security;
+using MELRERO.Core.Security;
 using MELRERO.UI.Controllers.Credentials;
 
 namespace MELRERO.Protect.Forms.Credentials

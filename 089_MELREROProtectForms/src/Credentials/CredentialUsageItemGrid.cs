@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Credentials;
 using MELRERO.UI.UserControls;
 

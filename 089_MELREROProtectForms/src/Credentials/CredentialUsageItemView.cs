@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Credentials;
 using MELRERO.UI.UserControls;
 

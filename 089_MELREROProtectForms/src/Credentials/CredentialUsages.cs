@@ -13,7 +13,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Diagnostics;
-using ST.Core;
+using MELRERO.Core;
 using System.IO;
 using MELRERO.BusinessObjects.Security;
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using DevExpress.XtraLayout;
 
-using ST.Core.Security;
+using MELRERO.Core.Security;
 using MELRERO.Protect.Forms.Deploy;
 using MELRERO.UI;
 using MELRERO.UI.Controllers.Credentials;

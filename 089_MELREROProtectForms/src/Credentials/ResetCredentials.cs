@@ -12,8 +12,8 @@ namespace MELRERO.Protect.Forms.Credentials
     using DevExpress.XtraEditors;
 
     using MELRERO.BusinessObjects;
-    using ST.Core;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
     using MELRERO.Data;
     using MELRERO.Data.Protect;
     using MELRERO.UI.Controllers;

@@ -6,7 +6,7 @@ namespace MELRERO.Protect.Forms.Credentials
     using DevExpress.Data;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.Controllers.Credentials;
     using MELRERO.UI.UserControls;
 

@@ -11,9 +11,9 @@ namespace MELRERO.Protect.Forms.Deploy
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
     using DevExpress.XtraTab;
-    using ST.Core;
-    using ST.Core.Extensions;
-    using ST.Core.Telemetry;
+    using MELRERO.Core;
+    using MELRERO.Core.Extensions;
+    using MELRERO.Core.Telemetry;
     using MELRERO.Data.Protect;
     using MELRERO.Data.Protect.CatalogData;
     using MELRERO.Data.Protect.Deployments;

@@ -5,7 +5,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Argument = ST.Core.Argument;
+using Argument = MELRERO.Core.Argument;
 using MELRERO.UI.UserControls;
 
 namespace MELRERO.Protect.Forms.DistributionServers

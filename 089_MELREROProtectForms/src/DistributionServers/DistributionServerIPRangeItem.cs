@@ -3,7 +3,7 @@ namespace MELRERO.Protect.Forms.DistributionServers
     using System.Collections.Generic;
     using System.Linq;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.DistributionServers;
 
     /// <summary>

@@ -1,5 +1,5 @@
 using DevExpress.Utils.Svg;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.DistributionServers;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.UI.Controllers;

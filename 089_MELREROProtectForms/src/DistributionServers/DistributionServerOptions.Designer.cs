@@ -8,7 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.DistributionServers;
 using MELRERO.Protect.Forms.Options;
 using MELRERO.Protect.Forms.Workflow;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.UserControls;
 using DistributionServer = MELRERO.Data.Protect.DistributionServers.DistributionServer;

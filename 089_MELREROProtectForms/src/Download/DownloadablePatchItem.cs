@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.IO;
 using DevExpress.Utils.Svg;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData;
 using MELRERO.UI.UserControls;
 

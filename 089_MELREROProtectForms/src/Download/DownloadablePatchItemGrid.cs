@@ -10,7 +10,7 @@ using DevExpress.Utils.Svg;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.Controllers.Downloads;
 using MELRERO.UI.UserControls;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.UI.UserControls;
 using DevExpressExtensions = MELRERO.UI.UserControls.DevExpressExtensions;

@@ -9,7 +9,7 @@ namespace MELRERO.Protect.Forms.Email
 
     using DevExpress.XtraLayout;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Data.Protect.Emails;
     using MELRERO.UI.Controllers;

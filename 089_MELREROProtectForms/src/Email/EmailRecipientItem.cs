@@ -4,7 +4,7 @@ using DevExpress.XtraEditors.Controls;
 
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Resources;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.UI.UserControls;
 

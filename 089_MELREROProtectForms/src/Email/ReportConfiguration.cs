@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Resources;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.ReportEngine;
 using MELRERO.UI.UserControls;

@@ -10,8 +10,8 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout.Utils;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Data.Services.Machines;
@@ -22,6 +22,7 @@ using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Credentials;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 using static MELRERO.BusinessObjects.Security.EnvelopedCmsUserCredentialExtensions;
 
 namespace MELRERO.Protect.Forms.MachineGroup

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Protect.Forms.Credentials;
 using MELRERO.UI.UserControls;
 

@@ -6,7 +6,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
     using System.Threading.Tasks;
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.Machines;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.Controllers.Credentials;

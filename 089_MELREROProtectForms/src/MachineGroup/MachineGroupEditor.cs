@@ -14,7 +14,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Machines.VirtualMachines;

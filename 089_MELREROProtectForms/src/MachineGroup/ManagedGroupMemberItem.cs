@@ -2,7 +2,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
 {
     using DevExpress.Utils.Svg;
     using MELRERO.BusinessObjects;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.Machines;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.UI.Controllers;

@@ -10,7 +10,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
     using DevExpress.Utils.Svg;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.Machines;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.UserControls;

@@ -21,9 +21,9 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraSplashScreen;
 
 using MELRERO.BusinessObjects.Security;
-using ST.Core;
-using ST.Core.Collections.Generic;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
+using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Licensing.Protect;

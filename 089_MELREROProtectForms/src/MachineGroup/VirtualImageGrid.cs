@@ -10,7 +10,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
 

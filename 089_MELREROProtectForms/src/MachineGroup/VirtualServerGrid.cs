@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
 

@@ -9,7 +9,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using JetBrains.Annotations;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
 
@@ -70,10 +70,10 @@ namespace MELRERO.Protect.Forms.MachineGroup
         /// </summary>
         internal int ServerCount => _presenter?.Servers.Count ?? 0;
 
-        internal event EventHandler<ST.Core.GenericEventArgs<IReadOnlyCollection<VirtualServer>, IReadOnlyCollection<CachedVirtualMachine>>> VirtualEntitiesAdded;
+        internal event EventHandler<MELRERO.Core.GenericEventArgs<IReadOnlyCollection<VirtualServer>, IReadOnlyCollection<CachedVirtualMachine>>> VirtualEntitiesAdded;
         internal event EventHandler<VirtualServerCollectionEventArgs> ServersAdded;
         internal event EventHandler<VirtualServerCollectionEventArgs> ServersRemoved;
-        internal event EventHandler<ST.Core.GenericEventArgs<VirtualServer>> VirtualServerCredentialsChanged;
+        internal event EventHandler<MELRERO.Core.GenericEventArgs<VirtualServer>> VirtualServerCredentialsChanged;
         internal event EventHandler<CancelEventArgs> BeforeServersRemoved;
 
         protected override void LoadLayout()

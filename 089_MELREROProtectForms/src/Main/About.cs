@@ -17,7 +17,7 @@ using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.CatalogData;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Licensing.Protect;
 using MELRERO.Licensing.Protect.MessageParameters;

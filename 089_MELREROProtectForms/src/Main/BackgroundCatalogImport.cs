@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 
 namespace MELRERO.Protect.Forms.Main
 {

@@ -1,4 +1,4 @@
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.UI.Controllers;

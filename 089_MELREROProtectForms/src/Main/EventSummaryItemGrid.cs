@@ -7,7 +7,7 @@ using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.UI.Metadata.Decorators;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Branding.Resources;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.UserControls;
 

@@ -13,9 +13,9 @@ using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.CatalogData;
 using MELRERO.CatalogData.Message;
-using ST.Core;
-using ST.Core.Configuration;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Configuration;
+using MELRERO.Core.Messaging;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Data.Services;
@@ -44,7 +44,7 @@ using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Scheduling;
 using MELRERO.UI.UserControls;
-using Trace = ST.Core.Trace;
+using Trace = MELRERO.Core.Trace;
 
 // ReSharper disable LoopCanBeConvertedToQuery
 

@@ -18,8 +18,8 @@ namespace MELRERO.Protect.Forms.Main
     using MELRERO.BusinessObjects.AutoUpdate;
     using MELRERO.BusinessObjects.Configuration;
     using MELRERO.BusinessObjects.Security;
-    using ST.Core;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
     using MELRERO.CatalogData;
     using MELRERO.Data;
     using MELRERO.Data.DbAccessLayer;

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using DevExpress.LookAndFeel;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Logging;
 using MELRERO.UI.UserControls;

@@ -1,4 +1,4 @@
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Deployments;
 
 namespace MELRERO.Protect.Forms.Main

@@ -11,7 +11,7 @@ using DevExpress.XtraBars;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.Scans;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Patches;

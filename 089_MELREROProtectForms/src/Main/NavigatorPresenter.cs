@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Licensing;
 using MELRERO.UI.UserControls;
-using Trace = ST.Core.Trace;
+using Trace = MELRERO.Core.Trace;
 
 namespace MELRERO.Protect.Forms.Main
 {

@@ -2,7 +2,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core.Collections.Generic;
+using MELRERO.Core.Collections.Generic;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Engines;
 using MELRERO.Engines.Catalog;

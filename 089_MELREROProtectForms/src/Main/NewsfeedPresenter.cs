@@ -8,8 +8,8 @@ using System.ServiceModel.Syndication;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Xml;
-using STCore = ST.Core;
-using STTrace = ST.Core.Diagnostics;
+using STCore = MELRERO.Core;
+using STTrace = MELRERO.Core.Diagnostics;
 
 namespace MELRERO.Protect.Forms.Main
 {

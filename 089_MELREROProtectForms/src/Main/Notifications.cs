@@ -1,4 +1,4 @@
-using STCore = ST.Core;
+using STCore = MELRERO.Core;
 
 namespace MELRERO.Protect.Forms.Main
 {

@@ -1,6 +1,6 @@
 using BusinessObjectsConfiguration = MELRERO.BusinessObjects.Configuration;
-using STCore = ST.Core;
-using STTrace = ST.Core.Diagnostics;
+using STCore = MELRERO.Core;
+using STTrace = MELRERO.Core.Diagnostics;
 using System;
 using System.Globalization;
 using System.Threading;

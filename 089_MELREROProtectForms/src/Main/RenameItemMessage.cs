@@ -1,4 +1,4 @@
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.UserControls;

@@ -6,10 +6,10 @@ using System.Globalization;
 using System.Windows.Forms;
 using MELRERO.Branding;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.UserControls;
-using Trace = ST.Core.Trace;
+using Trace = MELRERO.Core.Trace;
 
 namespace MELRERO.Protect.Forms.Main
 {

@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Credentials;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.Controllers.Machines;

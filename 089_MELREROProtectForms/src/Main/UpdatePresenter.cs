@@ -10,8 +10,8 @@ using XtraBarsAlerter = DevExpress.XtraBars.Alerter;
 namespace MELRERO.Protect.Forms.Main
 {
 	using Forms = Protect.Forms;
-	using STCore = ST.Core;
-	using STTrace = ST.Core.Diagnostics;
+	using STCore = MELRERO.Core;
+	using STTrace = MELRERO.Core.Diagnostics;
 	using UserControlsSTMessageBox = UI.UserControls.STMessageBox;
 	using UserInterfaceControllers = UI.Controllers;
 	using UserInterfaceControllersMachines = UI.Controllers.Machines;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Agents;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Machines;

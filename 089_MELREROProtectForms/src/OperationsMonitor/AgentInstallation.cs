@@ -18,7 +18,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.MachineResolver;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Deployment.Protect;
 using MELRERO.Deployment.Protect.Agent;

@@ -9,7 +9,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using DevExpress.XtraGrid.Views.Layout;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.Controllers.Scans;
     using MELRERO.UI.UserControls;
 

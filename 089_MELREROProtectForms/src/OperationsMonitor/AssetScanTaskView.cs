@@ -14,7 +14,7 @@ using DevExpress.XtraTab;
 using JetBrains.Annotations;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Scans;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Scans;

@@ -5,7 +5,7 @@ using System.Configuration;
 using System.Globalization;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Machines;

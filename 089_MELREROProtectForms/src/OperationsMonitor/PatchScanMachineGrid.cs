@@ -6,7 +6,7 @@ using System.Windows.Automation.Provider;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.UserControls;

@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.UserControls;
 using IGridProvider = System.Windows.Automation.Provider.IGridProvider;
 using IRawElementProviderSimple = System.Windows.Automation.Provider.IRawElementProviderSimple;

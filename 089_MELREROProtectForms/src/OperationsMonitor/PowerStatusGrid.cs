@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Automation;
 using System.Windows.Automation.Provider;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
 using DevExpress.XtraGrid.Views.Base;

@@ -10,7 +10,7 @@ using DevExpress.Data;
 using DevExpress.Utils;
 
 using MELRERO.BusinessObjects;
-using ST.Core.Security;
+using MELRERO.Core.Security;
 using MELRERO.Protect.Forms.SummaryViews;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
@@ -20,7 +20,7 @@ namespace MELRERO.Protect.Forms.Options;
 
 public sealed partial class CloudEnrollmentView : STUserControl
 {
-    private ST.Core.Security.Credential _cloudCredential;
+    private MELRERO.Core.Security.Credential _cloudCredential;
     private CloudEnrollmentPresenter _enrollmentPresenter;
 
     public CloudEnrollmentView()

@@ -6,11 +6,11 @@ namespace MELRERO.Protect.Forms.Options
     using MELRERO.BusinessObjects.Logging;
     using MELRERO.BusinessObjects.Products;
     using MELRERO.BusinessObjects.Security;
-    using ST.Core;
-    using ST.Core.EnumTypeConverters;
-    using ST.Core.Extensions;
-    using ST.Core.Logging;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.EnumTypeConverters;
+    using MELRERO.Core.Extensions;
+    using MELRERO.Core.Logging;
+    using MELRERO.Core.Messaging;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.Protect.Forms.Credentials;
     using MELRERO.Protect.Reports;

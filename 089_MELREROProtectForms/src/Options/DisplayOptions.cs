@@ -8,7 +8,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using MELRERO.Branding;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.CatalogData;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.CatalogData.PatchPackaging;

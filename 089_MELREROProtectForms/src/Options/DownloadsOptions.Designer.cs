@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Console;

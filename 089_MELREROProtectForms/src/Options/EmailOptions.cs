@@ -16,8 +16,8 @@ namespace MELRERO.Protect.Forms.Options
     using MELRERO.BusinessObjects;
     using MELRERO.BusinessObjects.Security;
     using MELRERO.Console.Client.Administration;
-    using ST.Core;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
     using MELRERO.Data.Services.Configuration;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.Protect.Forms.Credentials;

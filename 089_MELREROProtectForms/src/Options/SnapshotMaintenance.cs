@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Services.Interfaces.Console.Administration.Maintenance;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;

@@ -5,7 +5,7 @@ using DevExpress.Utils.Svg;
 using MELRERO.Data.Protect.Virtual;
 
 using MELRERO.UI.UserControls;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Protect.Forms.Options;
 

@@ -12,7 +12,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Nix;

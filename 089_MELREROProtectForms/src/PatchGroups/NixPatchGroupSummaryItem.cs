@@ -1,5 +1,5 @@
 using DevExpress.XtraEditors.Controls;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Nix;
 
 namespace MELRERO.Protect.Forms.PatchGroups

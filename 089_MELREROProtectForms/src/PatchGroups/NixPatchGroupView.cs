@@ -1,5 +1,5 @@
 using MELRERO.CatalogData;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Data.Protect.Nix;
 using MELRERO.UI.Controllers.Nix;

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using MELRERO.BusinessObjects.Patch;
 using MELRERO.BusinessObjects.Scans;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Policies;

@@ -9,8 +9,8 @@ using DevExpress.Utils.Drawing;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using ST.Core;
-using ST.Core.Collections.Generic;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
 using MELRERO.UI.UserControls;
 
 namespace MELRERO.Protect.Forms.PatchGroups

@@ -8,10 +8,10 @@ using System.Windows.Forms;
 using AxMSTSCLib;
 using MSTSCLib;
 using MELRERO.UI.UserControls;
-using ST.Core;
-using ST.Core.Diagnostics;
-using ST.Core.Security;
-using ST.Core.Win32;
+using MELRERO.Core;
+using MELRERO.Core.Diagnostics;
+using MELRERO.Core.Security;
+using MELRERO.Core.Win32;
 
 namespace MELRERO.Protect.Forms.RemoteAccess
 {

@@ -1,5 +1,5 @@
 using DevExpress.XtraEditors.Controls;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Patches;
 
 namespace MELRERO.Protect.Forms.Reports

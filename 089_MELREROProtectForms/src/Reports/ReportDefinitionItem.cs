@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Diagnostics;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.ReportEngine;
 
 namespace MELRERO.Protect.Forms.Reports {

@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Text;
 using System.Xml;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData;
 using MELRERO.ReportEngine;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Engines.Policy.Capabilities.Patch;

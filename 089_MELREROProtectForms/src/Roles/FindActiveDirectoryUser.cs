@@ -3,7 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
 

@@ -5,7 +5,7 @@ using System.Windows.Automation.Provider;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Deployment.Protect.Scheduling;
 using MELRERO.UI.UserControls;
 using Message = System.Windows.Forms.Message;

@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers.Machines;
 
 namespace MELRERO.Protect.Forms.ScheduleViewer

@@ -8,7 +8,7 @@ namespace MELRERO.Protect.Forms.SmartFilter
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraLayout;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.UserControls;
 
     partial class FilterPicker

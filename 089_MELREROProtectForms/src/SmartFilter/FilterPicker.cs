@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.SmartFilters;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.UserControls;

@@ -1,5 +1,5 @@
 using System;
-using ST.Core;
+using MELRERO.Core;
 using DevExpress.XtraBars;
 using MELRERO.Data.Protect.SmartFilters;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Assessment;
 
 namespace MELRERO.Protect.Forms.SummaryViews

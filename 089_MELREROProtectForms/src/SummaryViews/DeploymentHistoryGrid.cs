@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
-using ST.Core;
+using MELRERO.Core;
 namespace MELRERO.Protect.Forms.SummaryViews
 {
 	/// <summary>

@@ -4,7 +4,7 @@ using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Deploy;
 using MELRERO.UI.UserControls;
 

@@ -12,8 +12,8 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using DevExpress.XtraLayout;
     using MELRERO.BusinessObjects;
     using MELRERO.Console.Client.Messaging;
-    using ST.Core;
-    using ST.Core.Collections.Generic;
+    using MELRERO.Core;
+    using MELRERO.Core.Collections.Generic;
     using MELRERO.Data.CatalogData.Assessment;
     using MELRERO.Data.Protect.Deployments;
     using MELRERO.Engines.Client;

@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Collections.Generic;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
 using MELRERO.Data.Protect.Deployments;
 using System.Collections.Generic;
 using System.Linq;

@@ -15,7 +15,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.CatalogData.AssetInventory;
     using MELRERO.UI.Controllers.Configuration.Assets;
     using MELRERO.UI.UserControls;

@@ -1,6 +1,6 @@
 using MELRERO.BusinessObjects;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Virtual;

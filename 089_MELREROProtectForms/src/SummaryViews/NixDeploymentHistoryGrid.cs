@@ -4,7 +4,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.Controllers.Nix;
     using MELRERO.UI.UserControls;

@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Nix;
 
 namespace MELRERO.Protect.Forms.SummaryViews

@@ -5,7 +5,7 @@ using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.BusinessObjects.Patch;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;

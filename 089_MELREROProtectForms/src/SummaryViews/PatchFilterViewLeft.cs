@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Engines.Policy.Capabilities.Patch;

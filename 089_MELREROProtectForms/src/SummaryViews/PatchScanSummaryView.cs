@@ -9,7 +9,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using MELRERO.Data.Protect.Patches;
     using MELRERO.Data.Protect.ReportEngine;
     using MELRERO.Data.Protect.SmartFilters;
-    using ST.Driver;
+    using MELRERO.Driver;
     using MELRERO.Protect.ExtractCommand;
     using MELRERO.Protect.Forms.Agents;
     using MELRERO.Protect.Forms.CommonDialogs;

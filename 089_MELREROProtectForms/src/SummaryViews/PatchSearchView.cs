@@ -22,9 +22,9 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using DevExpress.XtraGrid.Views.Grid;
     using MELRERO.BusinessObjects.Patch;
     using MELRERO.CatalogData;
-    using ST.Core;
-    using ST.Core.Collections.Generic;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.Collections.Generic;
+    using MELRERO.Core.Messaging;
     using MELRERO.Data.Protect.SmartFilters;
     using MELRERO.Licensing.Protect;
     using MELRERO.Protect.Forms.OperationsMonitor;

@@ -7,8 +7,8 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using MELRERO.BusinessObjects;
-using ST.Core;
-using ST.Core.Collections.Generic;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
 using MELRERO.Data.CatalogData;
 using MELRERO.Engines.Catalog;
 using MELRERO.Protect.Forms.Download;

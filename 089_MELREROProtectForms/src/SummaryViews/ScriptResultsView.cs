@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Protect.SmartFilters;
 using MELRERO.Protect.Forms.Properties;

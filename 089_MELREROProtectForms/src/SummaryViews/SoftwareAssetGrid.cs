@@ -6,7 +6,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using System.Windows.Automation;
     using System.Windows.Automation.Provider;
     using System.Windows.Forms;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.Controllers.Configuration.Assets;
     using MELRERO.UI.UserControls;
 

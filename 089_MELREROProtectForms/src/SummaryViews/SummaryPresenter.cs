@@ -1,5 +1,5 @@
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Machines;
@@ -934,7 +934,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
                 patch.Comment = trimmedComment;
             }
 
-            var patchProductIds = ST.Core.Collections.Generic.IEnumerableExtensions.AsReadOnlyCollection(commentedPatches.Select(patch => patch.Patch.PatchProductId));
+            var patchProductIds = MELRERO.Core.Collections.Generic.IEnumerableExtensions.AsReadOnlyCollection(commentedPatches.Select(patch => patch.Patch.PatchProductId));
             return DetectedPatchesController.UpdateCommentAsync(patchProductIds, trimmedComment, System.Threading.CancellationToken.None);
         }
 
@@ -952,7 +952,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
                 patch.UserComment = trimmedComment;
             }
 
-            var patchProductIds = ST.Core.Collections.Generic.IEnumerableExtensions.AsReadOnlyCollection(commentedPatches.Select(patch => patch.Patch.PatchProductId));
+            var patchProductIds = MELRERO.Core.Collections.Generic.IEnumerableExtensions.AsReadOnlyCollection(commentedPatches.Select(patch => patch.Patch.PatchProductId));
             return DetectedPatchesController.UpdateCommentAsync(patchProductIds, trimmedComment, System.Threading.CancellationToken.None);
         }
 
@@ -1035,7 +1035,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             }
 
             var filter = UI.UserControls.FileDialogExtensions.GetFilterItem(FormResources.CsvFiles, "*.csv");
-            fileName = UI.UserControls.FileDialogExtensions.SaveFile(filter, ST.Resources.FileDialogType.Generic, FormResources.SaveDownloadPackageTitle, string.Empty, string.Empty);
+            fileName = UI.UserControls.FileDialogExtensions.SaveFile(filter, MELRERO.Resources.FileDialogType.Generic, FormResources.SaveDownloadPackageTitle, string.Empty, string.Empty);
             // An empty or null name means the save dialog was cancelled.
             return !string.IsNullOrEmpty(fileName);
         }

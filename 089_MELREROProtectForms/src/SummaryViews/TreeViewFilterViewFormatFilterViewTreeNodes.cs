@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Assessment;
 using Family = MELRERO.Data.CatalogData.Assessment.Family;
 

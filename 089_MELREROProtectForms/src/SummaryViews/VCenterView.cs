@@ -13,7 +13,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Licensing.Common;
 using MELRERO.Protect.Forms.MachineGroup;
 using MELRERO.UI.Controllers;

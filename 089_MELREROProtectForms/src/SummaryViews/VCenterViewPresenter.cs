@@ -1,6 +1,6 @@
 using MELRERO.BusinessObjects;
-using ST.Core;
-using ST.Core.Collections.Generic;
+using MELRERO.Core;
+using MELRERO.Core.Collections.Generic;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.UI.Controllers.Machines;

@@ -1,4 +1,4 @@
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Scheduling;
 using System.Collections.Generic;

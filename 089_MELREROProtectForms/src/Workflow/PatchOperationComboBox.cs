@@ -1,6 +1,6 @@
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Scheduling;
 using System;

@@ -12,7 +12,7 @@ namespace MELRERO.Protect.Forms.Workflow
     using DevExpress.Utils;
     using DevExpress.XtraLayout;
 
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.Controllers.Scheduling;
     using MELRERO.UI.UserControls;
 
@@ -67,7 +67,7 @@ namespace MELRERO.Protect.Forms.Workflow
         public RunOperation(AgentlessOperation operation)
             : this()
         {
-            ST.Core.Argument.NotNull(operation, "operation");
+            MELRERO.Core.Argument.NotNull(operation, "operation");
 
             _operation = operation;
         }

@@ -10,9 +10,9 @@ namespace MELRERO.Protect.Forms.Workflow
     using Data.Protect.Scans;
     using Data.Services;
     using MELRERO.BusinessObjects.Configuration;
-    using ST.Core;
-    using ST.Core.Messaging;
-    using ST.Core.Security;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
+    using MELRERO.Core.Security;
     using MELRERO.Data.Protect.Patches;
     using MELRERO.UI.Controllers.Configuration;
     using MELRERO.UI.Controllers.CalmeRios;

@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.UI.UserControls;
 using MELRERO.UI.Controllers.Scheduling;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Protect.Forms.Workflow
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.PowerShell;
 using MELRERO.Protect.Forms.CalmeRios;

@@ -28,7 +28,7 @@ namespace MELRERO.Protect.Forms.Workflow
 
         public void AddTemplatesToView(AgentlessOperation operation)
         {
-            ST.Core.Argument.NotNull(operation, nameof(operation));
+            MELRERO.Core.Argument.NotNull(operation, nameof(operation));
 
             BeginUpdate();
             ClearItems();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.Client.Patch
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using ST.Core;
+using MELRERO.Core;
 
 namespace MELRERO.Engines.Client.Patch
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Client.Properties;
 using MELRERO.Engines.ResultEntities;
 

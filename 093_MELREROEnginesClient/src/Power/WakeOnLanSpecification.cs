@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Engines.Client.Properties;
 
 namespace MELRERO.Engines.Client.Power

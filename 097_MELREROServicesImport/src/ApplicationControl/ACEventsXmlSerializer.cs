@@ -5,9 +5,9 @@ namespace MELRERO.Services.Import.ApplicationControl
 	using System.Xml;
 
 	using MELRERO.Agent.Common;
-	using ST.Core;
-	using ST.Core.Sockets;
-	using ST.Core.Xml;
+	using MELRERO.Core;
+	using MELRERO.Core.Sockets;
+	using MELRERO.Core.Xml;
 	using MELRERO.Engines;
 	using MELRERO.Engines.ResultEntities;
 	using MELRERO.Services.Import.BatchImporter;

@@ -2,7 +2,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 {
 	using System;
 	using System.Linq;
-	using ST.Core;
+	using MELRERO.Core;
 	using MELRERO.Data.Protect.ApplicationControl;
 	using MELRERO.Data.Protect.Results;
 	using MELRERO.Engines.ResultEntities;

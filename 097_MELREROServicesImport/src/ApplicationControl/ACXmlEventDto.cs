@@ -3,7 +3,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 	using System;
 	using System.Xml.Serialization;
 
-	using ST.Core;
+	using MELRERO.Core;
 
 #pragma warning disable IDE1006 // Hide the writing style of the generated code.
 	/// <summary>

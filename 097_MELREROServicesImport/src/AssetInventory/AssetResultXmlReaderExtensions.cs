@@ -1,5 +1,5 @@
 using System.Xml;
-using ST.Core.Xml;
+using MELRERO.Core.Xml;
 
 namespace MELRERO.Services.Import.AssetInventory
 {

@@ -7,8 +7,8 @@ using System.Net.Sockets;
 using System.Xml;
 
 using MELRERO.Agent.Common;
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Engines;
 using MELRERO.Engines.Policy;

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Results;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Services.Import.Properties;

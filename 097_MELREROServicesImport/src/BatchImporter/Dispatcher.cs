@@ -5,8 +5,8 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
-using ST.Core.Threading.Tasks;
+using MELRERO.Core;
+using MELRERO.Core.Threading.Tasks;
 using MELRERO.Data.DbAccessLayer;
 
 namespace MELRERO.Services.Import.BatchImporter
@@ -229,7 +229,7 @@ namespace MELRERO.Services.Import.BatchImporter
         /// </remarks>
         /// <param name="sender">The batch accumulator.</param>
         /// <param name="e">The batch state.</param>
-        private void OnBatchReady(object sender, ST.Core.GenericEventArgs<IBatchPipelineState> e)
+        private void OnBatchReady(object sender, MELRERO.Core.GenericEventArgs<IBatchPipelineState> e)
         {
             var queueManager = _batchAccumulators[(IBatchAccumulator)sender];
             PendingResultBatch result;

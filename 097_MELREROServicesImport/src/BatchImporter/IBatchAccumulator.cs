@@ -2,7 +2,7 @@ namespace MELRERO.Services.Import.BatchImporter
 {
 	using System;
 
-	using ST.Core;
+	using MELRERO.Core;
 
 	public interface IBatchAccumulator : IDisposable
 	{

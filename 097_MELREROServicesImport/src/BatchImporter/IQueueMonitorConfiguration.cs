@@ -2,7 +2,7 @@ namespace MELRERO.Services.Import.BatchImporter
 {
 	using System.Collections.Generic;
 
-	using ST.Core.Sockets;
+	using MELRERO.Core.Sockets;
 
 	/// <summary>
 	/// Queue monitor configuration.

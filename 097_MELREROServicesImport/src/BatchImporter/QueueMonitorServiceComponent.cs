@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using ST.Core;
-using ST.Core.Messaging;
+using MELRERO.Core;
+using MELRERO.Core.Messaging;
 using MELRERO.Host;
 using MELRERO.Host.Configuration;
 using MELRERO.Data.DbAccessLayer;
@@ -146,7 +146,7 @@ namespace MELRERO.Services.Import.BatchImporter
 
         // (KB 581) We don't have the OperationContext as a HostService, so we are getting some
         // null OperationContext exceptions from the log messages when the TE is started after
-        // ST.Services. In order to work around these, this component has been hooked into the
+        // MELRERO.Services. In order to work around these, this component has been hooked into the
         // configuration change event to shut down and re-start the timer, which better gives
         // the host time to set up contexts as they should be set up.
         public async void Receive(ConfigurationChangedMessage receivedEvent)

@@ -6,7 +6,7 @@ using System.Linq;
 
 using MELRERO.BusinessObjects;
 using MELRERO.Data;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Logging;
 
 using MELRERO.Data.DbAccessLayer;
@@ -48,7 +48,7 @@ namespace MELRERO.Services.Import.BatchImporter
         /// <param name="filesToCleanup">The files to remove from the queue processing system.</param>
         public void Cleanup(IEnumerable<ResultFile> filesToCleanup)
         {
-            ST.Core.Argument.NotNull(filesToCleanup, "filesToCleanup");
+            MELRERO.Core.Argument.NotNull(filesToCleanup, "filesToCleanup");
             lock (_processingFilesLock)
             {
                 // Names leave the set before the file is moved, so a file that fails to move is

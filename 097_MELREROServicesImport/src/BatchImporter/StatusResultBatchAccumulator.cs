@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Results;
 using MELRERO.Services.Import.Properties;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using MELRERO.Agent.Common;
-using ST.Core.Xml;
+using MELRERO.Core.Xml;
 using MELRERO.Data.Protect.Nix;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Patch;

@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using MELRERO.Agent.Common;
-using ST.Core.Xml;
+using MELRERO.Core.Xml;
 using MELRERO.Engines;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Patch;

@@ -1,5 +1,5 @@
 using System;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Deployments.StatusUpdates;
 using MELRERO.Services.Import.BatchImporter;

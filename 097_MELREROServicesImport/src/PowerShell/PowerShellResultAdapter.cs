@@ -5,7 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using JetBrains.Annotations;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Protect.PowerShell;
 using MELRERO.Data.Protect.Results;

@@ -6,8 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using JetBrains.Annotations;
-using ST.Core;
-using ST.Core.Xml;
+using MELRERO.Core;
+using MELRERO.Core.Xml;
 using MELRERO.Engines.ResultEntities.Asset;
 
 namespace MELRERO.Services.Import.Serializers

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Engines;

@@ -7,7 +7,7 @@ namespace MELRERO.Data.CatalogData.Patch
 	using System.Collections.Generic;
 	using System.Linq;
 
-	using ST.Core;
+	using MELRERO.Core;
 
 	/// <summary>
 	/// Encapsulates a catalog definition model.

@@ -29,7 +29,7 @@ namespace MELRERO.Data.Protect.AssetInventory.Device
         /// <summary>
         /// Dates use the core library's DateTime representation.
         /// </summary>
-        DateTime = 6, // Defined in ST.Core
+        DateTime = 6, // Defined in MELRERO.Core
 
         Real32 = 7, // Equivalent to float
 

@@ -4,8 +4,8 @@ namespace MELRERO.Data.Protect.AssetInventory.Device {
    using System.Linq;
    using System.Threading;
    using System.Threading.Tasks;
-   using ST.Core;
-   using ST.Core.Collections.Generic;
+   using MELRERO.Core;
+   using MELRERO.Core.Collections.Generic;
    using MELRERO.Data.Configuration;
    using MELRERO.Data.DbAccessLayer;
    using MELRERO.Data.Protect.AssetInventory.Device.DbAccess;

@@ -4,7 +4,7 @@ namespace MELRERO.Data.Protect.AssetInventory.Device {
    using System.Diagnostics.CodeAnalysis;
    using System.Globalization;
    using System.Linq;
-   using ST.Core;
+   using MELRERO.Core;
    using MELRERO.Data.Protect.AssetInventory.Device.DbAccess;
    using MELRERO.Data.Protect.Properties;
    using MELRERO.Data.Protect.Results;

@@ -112,7 +112,7 @@ namespace MELRERO.Data.Protect.Nix.DbAccess
 
       public int GetHashCode(DetectedPatchAccessor obj)
       {
-        ST.Core.Argument.NotNull(obj, nameof(obj));
+        MELRERO.Core.Argument.NotNull(obj, nameof(obj));
         return obj.ScanMachineId ^ obj.PatchId.GetHashCode();
       }
     }

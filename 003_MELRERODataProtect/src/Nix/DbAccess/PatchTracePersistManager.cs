@@ -116,7 +116,7 @@ namespace MELRERO.Data.Protect.Nix.DbAccess
 
       public int GetHashCode(PatchTraceAccessor obj)
       {
-        ST.Core.Argument.NotNull(obj, nameof(obj));
+        MELRERO.Core.Argument.NotNull(obj, nameof(obj));
         return obj.DetectedPatchId.GetHashCode() ^ obj.Name.GetHashCode() ^ obj.ReleaseFound.GetHashCode() ^ obj.ReleaseExpected.GetHashCode() ^ obj.VersionFound.GetHashCode() ^ obj.VersionExpected.GetHashCode();
       }
     }

@@ -4,7 +4,7 @@ using System.Transactions;
 using System.Threading;
 using System.Threading.Tasks;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Policies.ApplicationControl.DbAccess;
 using MELRERO.Data.Protect.Policies.DbAccess;

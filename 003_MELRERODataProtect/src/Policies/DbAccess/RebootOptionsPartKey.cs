@@ -11,7 +11,7 @@ namespace MELRERO.Data.Protect.Policies.DbAccess
         private readonly Guid _partId;
 
         /// <summary>
-        /// Makes key for ST.Data.Protect.Policies.DbAccess.RebootOptionsPartAccessor
+        /// Makes key for MELRERO.Data.Protect.Policies.DbAccess.RebootOptionsPartAccessor
         /// </summary>
         internal RebootOptionsPartKey(Guid partId)
         {

@@ -94,4 +94,4 @@ namespace MELRERO.Agent.Client.Api.Models {
 
 	}
 
-} // ST.Agent.Client.Api.Models
+} // MELRERO.Agent.Client.Api.Models

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Security.Principal;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Logging;
 
 namespace MELRERO.Services.Interfaces.Console.Administration.Logging

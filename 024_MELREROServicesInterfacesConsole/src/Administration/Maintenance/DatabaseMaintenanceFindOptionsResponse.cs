@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Maintenance;
 
 namespace MELRERO.Services.Interfaces.Console.Administration.Maintenance

@@ -1,5 +1,5 @@
 using System.Runtime.Serialization;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Maintenance;
 
 namespace MELRERO.Services.Interfaces.Console.Administration.Maintenance

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services.Maintenance;
 
 namespace MELRERO.Services.Interfaces.Console.Administration.Maintenance

@@ -12,7 +12,7 @@ namespace MELRERO.Data.Services.Machines.DbAccess
     using System.Threading;
     using System.Threading.Tasks;
     using Microsoft.SqlServer.Server;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.DbAccessLayer;
 
     #endregion

@@ -4,7 +4,7 @@ using System.Net.Http;
 using System.Web.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using ST.Core.Messaging;
+using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Policies;
 
 namespace MELRERO.Services.Api.Protect.Models.Agent

@@ -5,7 +5,7 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
   /// </summary>
   public enum Distribution
   {
-    /*Keep sync with ST.Engines.MachineResolver.NixDistribution and ST.Agent.Policy.Nix.NixDistribution*/
+    /*Keep sync with MELRERO.Engines.MachineResolver.NixDistribution and MELRERO.Agent.Policy.Nix.NixDistribution*/
     Unknown,
     RedHat,
     CentOS

@@ -20,8 +20,8 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 		/// <summary>Gets the links associated with the resource.</summary>
 		/// <value>The dictionary of link relationship names and values.</value>
 		/// <example>
-		/// (patchMetaData) http://servername/ST.Api/api/v1.0/linux/patches/beeb76f8-14fd-42b9-bd01-1eece5b755c5
-		/// (self) http://servername/ST.Api/api/v1.0/linux/patchgroups/1/patches/beeb76f8-14fd-42b9-bd01-1eece5b755c5
+		/// (patchMetaData) http://servername/MELRERO.Api/api/v1.0/linux/patches/beeb76f8-14fd-42b9-bd01-1eece5b755c5
+		/// (self) http://servername/MELRERO.Api/api/v1.0/linux/patchgroups/1/patches/beeb76f8-14fd-42b9-bd01-1eece5b755c5
 		/// </example>
 		public Links Links
 		{

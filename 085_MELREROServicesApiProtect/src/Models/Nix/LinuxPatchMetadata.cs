@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.CatalogData.Nix;
 
 
@@ -80,7 +80,7 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 		/// <summary>Gets the links associated with the resource.</summary>
 		/// <value>The dictionary of link relationship names and values.</value>
 		/// <example>
-		/// (self) http://servername/ST.Api/api/v1.0/linux/patches/891f8f58-ad26-4913-971a-d59be002a7db
+		/// (self) http://servername/MELRERO.Api/api/v1.0/linux/patches/891f8f58-ad26-4913-971a-d59be002a7db
 		/// </example>
 		public Links Links
 		{

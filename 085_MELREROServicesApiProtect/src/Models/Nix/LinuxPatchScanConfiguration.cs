@@ -108,8 +108,8 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 		/// <summary>Gets the links associated with the resource.</summary>
 		/// <value>The dictionary of link relationship names and values.</value>
 		/// <example>
-		/// (v1.0_Linux_Scan_Configuration_Id) http://servername/ST.Api/api/v1.0/linux/scanconfigurations/cfae4518-b602-4e70-95a0-d25acad5b4c5
-		/// (v1.0_Linux_Scan_Configuration_UsedBy) http://servername/ST.Api/api/v1.0/linux/scanconfigurations/cfae4518-b602-4e70-95a0-d25acad5b4c5/usedby
+		/// (v1.0_Linux_Scan_Configuration_Id) http://servername/MELRERO.Api/api/v1.0/linux/scanconfigurations/cfae4518-b602-4e70-95a0-d25acad5b4c5
+		/// (v1.0_Linux_Scan_Configuration_UsedBy) http://servername/MELRERO.Api/api/v1.0/linux/scanconfigurations/cfae4518-b602-4e70-95a0-d25acad5b4c5/usedby
 		/// </example>
 		public Links Links
 		{

@@ -3,7 +3,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl
     using System;
     using System.Windows.Forms;
     using AMConsole.Panel;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Telemetry.Protect;
     using MELRERO.UI.UserControls;
 
@@ -123,7 +123,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl
         /// <inheritdoc />
         protected override void SetResources()
         {
-            this.btnHelp.SetImage(SvgImages.Help); // from ST.UI.UserControls
+            this.btnHelp.SetImage(SvgImages.Help); // from MELRERO.UI.UserControls
         }
 
         /// <inheritdoc />

@@ -1,6 +1,6 @@
 namespace MELRERO.Protect.Forms.AgentPolicy.Patch
 {
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.Data.Protect.ServicePacks;
 
     /// <summary>

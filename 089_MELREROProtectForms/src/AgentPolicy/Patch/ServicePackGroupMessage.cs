@@ -1,7 +1,7 @@
 namespace MELRERO.Protect.Forms.AgentPolicy.Patch
 {
-    using ST.Core;
-    using ST.Core.Messaging;
+    using MELRERO.Core;
+    using MELRERO.Core.Messaging;
     using MELRERO.Data.Protect.ServicePacks;
     using MELRERO.UI.Controllers;
 

@@ -112,10 +112,10 @@ namespace MELRERO.Protect.Forms.MachineGroup.InputPanels
 
         public void SetRange(string range, bool exclude) {
             errorProvider.SetError(this.uxIPRange, string.Empty);
-            ST.Core.Net.IPRange parsedRange;
+            MELRERO.Core.Net.IPRange parsedRange;
             // When the range does not parse, the range fields keep whatever they held before. The
             // error is still cleared and the exclude box is still set below.
-            if (ST.Core.Net.IPRange.TryParse(range, out parsedRange)) {
+            if (MELRERO.Core.Net.IPRange.TryParse(range, out parsedRange)) {
                 this.uxIPRange.SetLower(parsedRange.LowerBound);
                 this.uxIPRange.SetUpper(parsedRange.UpperBound);
             }

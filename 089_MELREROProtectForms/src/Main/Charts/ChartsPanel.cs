@@ -8,7 +8,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraBars.Docking2010.Views.Widget;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.UserControls;
 

@@ -3,7 +3,7 @@ using System.Windows.Automation.Provider;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers.Deploy;
 using MELRERO.UI.UserControls;
 

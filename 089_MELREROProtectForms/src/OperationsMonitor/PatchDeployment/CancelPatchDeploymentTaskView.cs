@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using DevExpress.XtraGrid.Views.Base;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Deploy;
 using MELRERO.UI.Controllers.Tasks;

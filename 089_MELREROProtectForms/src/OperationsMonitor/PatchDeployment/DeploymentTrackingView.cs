@@ -8,7 +8,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 
-using ST.Core.Collections.Generic;
+using MELRERO.Core.Collections.Generic;
 using MELRERO.Protect.Forms.SummaryViews;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Deploy;

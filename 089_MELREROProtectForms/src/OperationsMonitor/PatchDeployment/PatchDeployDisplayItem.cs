@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using MELRERO.BusinessObjects;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.UI.Controllers;
 

@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using System.Threading;
 using DevExpress.Utils.Svg;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.UI.Controllers;

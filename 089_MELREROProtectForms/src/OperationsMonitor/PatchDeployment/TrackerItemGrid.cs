@@ -8,7 +8,7 @@ using DevExpress.Utils.Svg;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ST.Core;
+using MELRERO.Core;
 using MELRERO.Data.Services;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.UserControls;

@@ -10,7 +10,7 @@ namespace MELRERO.Protect.Forms.SummaryViews.Logging
     using DevExpress.Utils.Svg;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.Controllers.Logging;
     using MELRERO.UI.UserControls;
 

@@ -3,7 +3,7 @@ namespace MELRERO.Protect.Forms.SummaryViews.Logging
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using ST.Core;
+    using MELRERO.Core;
     using MELRERO.UI.Controllers.Logging;
     using MELRERO.UI.UserControls;
 

@@ -1,0 +1,23 @@
+namespace MELRERO.Core {
+    using System;
+
+    /// <summary>
+    /// Extension methods for strings.
+    /// </summary>
+    public static class StringExtensions {
+
+        /// <summary>
+        /// The string cut to at most <paramref name="maxLength"/> characters (a shorter string, or
+        /// null, is returned as is), e.g. for database columns of limited size.
+        /// </summary>
+        public static String Chop(this String value, Int32 maxLength) {
+            Argument.Nonnegative(maxLength, nameof(maxLength));
+
+            if (value == null || value.Length <= maxLength) {
+                return value;
+            }
+
+            return value.Substring(0, maxLength);
+        }
+    }
+}
