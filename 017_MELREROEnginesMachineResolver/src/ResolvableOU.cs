@@ -2,9 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using MELRERO.Core;
-using MELRERO.Core.Ldap;
 using MELRERO.Core.Security;
-using MELRERO.Core.PathResolution;
 
 namespace MELRERO.Engines.MachineResolver
 {

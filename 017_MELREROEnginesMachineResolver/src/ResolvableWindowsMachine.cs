@@ -11,7 +11,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Core;
 using MELRERO.Core.Net;
-using MELRERO.Core.PathResolution;
 using MELRERO.Core.Security;
 using MELRERO.Core.Win32;
 using MELRERO.Engines.MachineResolver.Properties;

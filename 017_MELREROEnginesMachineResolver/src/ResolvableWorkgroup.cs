@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using MELRERO.Core;
 using MELRERO.Core.Net;
 using MELRERO.Core.Security;
 

@@ -21,7 +21,6 @@ using MELRERO.BusinessObjects.TaskScheduler;
 using MELRERO.Console.Client.DataCollection;
 using MELRERO.Core;
 using MELRERO.Core.Net;
-using MELRERO.Core.Reflection;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Entities.Content;
 using MELRERO.Data.Services.Logging;

@@ -2,7 +2,6 @@ using MELRERO.Agent.Common;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Cloud.Client.Properties;
 using MELRERO.Core;
-using MELRERO.Core.IdentityModel;
 using MELRERO.Core.Security;
 using MELRERO.Net.Http.OpenId;
 using System;

@@ -8,7 +8,6 @@ using System.Net;
 using MELRERO.AgentManagement.v30.Models;
 using MELRERO.Core.Net.Http;
 using MELRERO.Net.Http.OpenId;
-using MELRERO.Core.IdentityModel;
 
 namespace MELRERO.Cloud.Client
 {

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.Core;
-using MELRERO.Core.Cli;
 using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Deployment.Protect;

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using MELRERO.Core;
-using MELRERO.Core.Extensions;
 
 namespace MELRERO.UI.UserControls
 {

@@ -1,4 +1,5 @@
 using MELRERO.Core.Messaging;
+using Message = MELRERO.Core.Messaging.Message;
 using System;
 using System.Globalization;
 using System.Threading;

@@ -11,7 +11,6 @@ using System.Xml;
 using MELRERO.Backup.Protect.DbAccess;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Core;
-using MELRERO.Core.EventTracing;
 using MELRERO.Core.Xml;
 using MELRERO.Data;
 using MELRERO.Data.Configuration;

@@ -12,7 +12,6 @@ using Microsoft.Win32.SafeHandles;
 using MELRERO.Cloud.Client;
 using MELRERO.Core;
 using MELRERO.Core.Win32;
-using MELRERO.Core.Networking;
 using MELRERO.Core.Xml;
 using MELRERO.Data;
 using MELRERO.Data.Protect;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Core.Security;
-using MELRERO.Core.Specialized;
 using MELRERO.Core.Win32;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Machines;

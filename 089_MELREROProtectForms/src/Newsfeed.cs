@@ -1,5 +1,6 @@
 namespace MELRERO.Protect.Forms
 {
+    using JetBrains.Annotations;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;

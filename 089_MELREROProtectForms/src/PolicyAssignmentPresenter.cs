@@ -1,4 +1,3 @@
-using MELRERO.Core.Extensions;
 using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Protect.Forms.Notifier;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using MELRERO.Core;
-using MELRERO.Core.Ioc.Attributes;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Protect.Forms.SummaryViews;

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Transactions;
 using MELRERO.Core;
-using MELRERO.Core.Contracts.Application;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.DistributionServers.DbAccess;

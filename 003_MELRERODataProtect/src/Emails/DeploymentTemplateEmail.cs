@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using MELRERO.Core.Extensions;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Emails.DbAccess;
 using MELRERO.Data.Services.Commands;

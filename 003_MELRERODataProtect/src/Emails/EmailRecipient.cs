@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Collections.Generic;
 using MELRERO.Core;
-using MELRERO.Core.Extensions;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Emails.DbAccess;
 

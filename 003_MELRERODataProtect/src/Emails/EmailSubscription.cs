@@ -1,5 +1,4 @@
 using MELRERO.Core;
-using MELRERO.Core.Extensions;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Services.Events;
 using MELRERO.Data.Services.Events.DbAccess;

@@ -7,7 +7,6 @@ namespace MELRERO.Data.Protect.Roles
 	using System.Threading.Tasks;
 	using System.Transactions;
 	using MELRERO.Core;
-	using MELRERO.Core.DataAccess;
 	using MELRERO.Core.Win32;
 	using MELRERO.Data.Configuration;
 	using MELRERO.Data.DbAccessLayer;

@@ -1,4 +1,3 @@
-using MELRERO.Core.Extensions;
 using MELRERO.Core.Security;
 using MELRERO.Engines.Catalog;
 

@@ -7,7 +7,6 @@ using MELRERO.Engines.Crypto;
 using MELRERO.Engines.Packaging;
 using MELRERO.Engines.Policy;
 using MELRERO.Core;
-using MELRERO.Core.Extensions;
 
 using System;
 using System.Collections.Generic;

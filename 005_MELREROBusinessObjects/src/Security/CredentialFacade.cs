@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Core;
-using MELRERO.Core.Logging;
 using MELRERO.Core.Security;
 using MELRERO.Core.Security.Cryptography;
 using MELRERO.Data;

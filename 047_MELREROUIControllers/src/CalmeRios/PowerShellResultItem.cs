@@ -1,3 +1,4 @@
+using MELRERO.Core;
 using MELRERO.Data.Protect.PowerShell;
 using MELRERO.UI.Controllers.Properties;
 

@@ -1,7 +1,6 @@
 using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
-using MELRERO.Core.Extensions;
 using MELRERO.Data;
 using MELRERO.Data.Caching;
 using MELRERO.Data.CatalogData.Nix;

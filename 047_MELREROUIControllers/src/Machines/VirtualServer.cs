@@ -4,7 +4,6 @@ namespace MELRERO.UI.Controllers.Machines
     using System.Collections.Generic;
     using System.Linq;
     using MELRERO.Core;
-    using MELRERO.Core.Extensions.Generic;
     using MELRERO.Data.Protect.Virtual;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.UI.Controllers.Properties;

@@ -1,9 +1,7 @@
 using MELRERO.BusinessObjects;
 using MELRERO.CatalogData;
 using MELRERO.Core;
-using MELRERO.Core.Logging;
 using MELRERO.Core.Messaging;
-using MELRERO.Core.Messaging.Messages;
 using MELRERO.Data;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Data.Protect.Machines;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using MELRERO.Core.Collections.Generic;
 
 namespace MELRERO.UI.Controllers.SmartFilters

@@ -2,7 +2,6 @@ using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.Core;
 using MELRERO.Core.Diagnostics;
-using MELRERO.Core.Tasks;
 using MELRERO.Engines.Catalog;
 using MELRERO.Licensing.Protect;
 using MELRERO.UI.Controllers.Configuration;

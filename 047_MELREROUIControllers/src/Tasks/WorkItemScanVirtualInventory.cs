@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.Core;
-using MELRERO.Core.Diagnostic;
 using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Data.Services.Credentials;

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.Core;
-using MELRERO.Core.Diagnostic;
 using MELRERO.Engines.Catalog;
 using MELRERO.Licensing.Protect;
 using MELRERO.UI.Controllers.Configuration;

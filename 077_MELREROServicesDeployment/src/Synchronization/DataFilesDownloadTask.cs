@@ -20,7 +20,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.Core;
-using MELRERO.Core.Runtime;
 using MELRERO.Data;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Services;

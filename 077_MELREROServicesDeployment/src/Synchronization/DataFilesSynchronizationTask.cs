@@ -9,7 +9,6 @@ using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Core;
 using MELRERO.Core.Diagnostics;
-using MELRERO.Core.Reflection;
 using MELRERO.Data;
 using MELRERO.Data.Protect.DistributionServers;
 using MELRERO.Data.Services.Logging;

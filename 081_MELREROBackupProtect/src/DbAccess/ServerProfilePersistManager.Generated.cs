@@ -15,7 +15,6 @@ namespace MELRERO.Backup.Protect.DbAccess
     using System.Security.Cryptography;
     using System.Threading;
     using System.Threading.Tasks;
-    using MELRERO.Core.Asynchronous;
     using MELRERO.Core.Security;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Core;

@@ -17,7 +17,6 @@ namespace MELRERO.Backup.Protect.DbAccess
     using System.Security.Cryptography;
     using System.Threading;
     using System.Threading.Tasks;
-    using MELRERO.Core.Asynchronous;
     using MELRERO.Core.Security;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Core;

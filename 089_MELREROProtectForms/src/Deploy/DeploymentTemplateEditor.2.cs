@@ -12,8 +12,6 @@ namespace MELRERO.Protect.Forms.Deploy
     using DevExpress.XtraEditors;
     using DevExpress.XtraTab;
     using MELRERO.Core;
-    using MELRERO.Core.Extensions;
-    using MELRERO.Core.Telemetry;
     using MELRERO.Data.Protect;
     using MELRERO.Data.Protect.CatalogData;
     using MELRERO.Data.Protect.Deployments;

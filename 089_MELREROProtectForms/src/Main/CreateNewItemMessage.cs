@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 
 using MELRERO.Core.Messaging;
+using Message = MELRERO.Core.Messaging.Message;
 
 namespace MELRERO.Protect.Forms.Main
 {

@@ -16,6 +16,7 @@ using MELRERO.CatalogData.Message;
 using MELRERO.Core;
 using MELRERO.Core.Configuration;
 using MELRERO.Core.Messaging;
+using Message = MELRERO.Core.Messaging.Message;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Data.Services;

@@ -7,9 +7,6 @@ namespace MELRERO.Protect.Forms.Options
     using MELRERO.BusinessObjects.Products;
     using MELRERO.BusinessObjects.Security;
     using MELRERO.Core;
-    using MELRERO.Core.EnumTypeConverters;
-    using MELRERO.Core.Extensions;
-    using MELRERO.Core.Logging;
     using MELRERO.Core.Messaging;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.Protect.Forms.Credentials;

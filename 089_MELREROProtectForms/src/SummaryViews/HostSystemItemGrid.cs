@@ -15,7 +15,6 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using MELRERO.BusinessObjects;
     using MELRERO.Core;
     using MELRERO.Core.Collections.Generic;
-    using MELRERO.Core.ObjectModel;
     using MELRERO.UI.BrandingResources;
     using MELRERO.UI.Controllers.Machines;
     using MELRERO.UI.Controllers;

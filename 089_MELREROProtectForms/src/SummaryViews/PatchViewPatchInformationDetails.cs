@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Patch;
 using MELRERO.Core;
-using MELRERO.Core.Async;
 using MELRERO.Core.Messaging;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.Protect.Patches;

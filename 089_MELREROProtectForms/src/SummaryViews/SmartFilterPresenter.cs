@@ -22,7 +22,6 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using MELRERO.Core;
     using MELRERO.Core.Collections.Generic;
     using MELRERO.Core.Messaging;
-    using MELRERO.Core.ObjectModel;
     using MELRERO.Data;
     using MELRERO.Data.Protect.SmartFilters;
     using MELRERO.UI.Controllers.SmartFilters;

@@ -1,3 +1,4 @@
+using JetBrains.Annotations;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;
-using MELRERO.Core.Versioning;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Services;
 using MELRERO.Data.Services.Enums;

@@ -7,7 +7,6 @@ using System.Xml;
 using MELRERO.BusinessObjects.Asset;
 using MELRERO.BusinessObjects.Patch;
 using MELRERO.Core;
-using MELRERO.Core.Extensions;
 using MELRERO.Core.Xml;
 using MELRERO.Data.Protect.Patch;
 using MELRERO.Data.Protect.Results;

@@ -18,6 +18,14 @@ namespace MELRERO.Core.Messaging {
             _context = context;
         }
 
+        /// <summary>
+        /// A dispatcher on the calling thread's synchronization context (the UI thread's in a
+        /// window; none, so inline, in a service or console).
+        /// </summary>
+        public static Dispatcher CreateDefault() {
+            return new Dispatcher(SynchronizationContext.Current);
+        }
+
         /// <summary>The context deliveries run on, or null.</summary>
         public SynchronizationContext Context {
             get { return _context; }

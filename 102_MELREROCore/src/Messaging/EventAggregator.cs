@@ -24,11 +24,11 @@ namespace MELRERO.Core.Messaging {
         }
 
         /// <summary>
-        /// Creates an aggregator without a synchronization context: messages are delivered on the
-        /// publishing thread.
+        /// Creates an aggregator over <see cref="Dispatcher.CreateDefault"/>: where the caller has
+        /// no synchronization context (a service), messages are delivered on the publishing thread.
         /// </summary>
         public static IEventAggregator CreateDefault() {
-            return new EventAggregator(new Dispatcher(null));
+            return new EventAggregator(Dispatcher.CreateDefault());
         }
 
         /// <inheritdoc/>

@@ -51,6 +51,37 @@ namespace MELRERO.Core {
         }
 
         /// <summary>
+        /// The bytes in base32 (RFC 4648 alphabet A-Z, 2-7, five bits a character, without '='
+        /// padding), safe for file names on case-insensitive file systems; null gives null.
+        /// </summary>
+        public static String ToBase32String(this Byte[] value) {
+            if (value == null) {
+                return null;
+            }
+
+            const String Alphabet = "ABCDEFGHIJKLMNOPQRSTUVWXYZ234567";
+            var text = new StringBuilder((value.Length * 8 + 4) / 5);
+            Int32 buffer = 0;
+            Int32 bits = 0;
+
+            foreach (Byte b in value) {
+                buffer = ((buffer << 8) | b) & 0xFFFF;
+                bits += 8;
+
+                while (bits >= 5) {
+                    bits -= 5;
+                    text.Append(Alphabet[(buffer >> bits) & 0x1F]);
+                }
+            }
+
+            if (bits > 0) {
+                text.Append(Alphabet[(buffer << (5 - bits)) & 0x1F]);
+            }
+
+            return text.ToString();
+        }
+
+        /// <summary>
         /// The binary form of the security identifier.
         /// </summary>
         public static Byte[] ToBinaryForm(this SecurityIdentifier sid) {

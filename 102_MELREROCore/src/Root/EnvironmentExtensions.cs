@@ -4,6 +4,7 @@ namespace MELRERO.Core {
     using System.Management;
     using System.Net;
     using System.Net.NetworkInformation;
+    using System.Runtime.CompilerServices;
     using System.Security.Principal;
 
     /// <summary>
@@ -63,19 +64,10 @@ namespace MELRERO.Core {
                         break;
 
                     case UserNameFormat.UserPrincipal:
-                        userName = UserPrincipal.Current.UserPrincipalName;
-                        break;
-
                     case UserNameFormat.Display:
-                        userName = UserPrincipal.Current.DisplayName;
-                        break;
-
                     case UserNameFormat.FullyQualifiedDN:
-                        userName = UserPrincipal.Current.DistinguishedName;
-                        break;
-
                     case UserNameFormat.UniqueId:
-                        userName = UserPrincipal.Current.Guid?.ToString("B");
+                        userName = GetDirectoryUserName(format);
                         break;
 
                     default:
@@ -87,6 +79,30 @@ namespace MELRERO.Core {
             }
 
             return !String.IsNullOrEmpty(userName);
+        }
+
+        /// <summary>
+        /// Reads the current user's directory names; kept apart so that the directory assembly is
+        /// loaded only when one of these forms is asked for (a missing assembly then counts as
+        /// "not available").
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static String GetDirectoryUserName(UserNameFormat format) {
+            using (var user = UserPrincipal.Current) {
+                switch (format) {
+                    case UserNameFormat.UserPrincipal:
+                        return user.UserPrincipalName;
+
+                    case UserNameFormat.Display:
+                        return user.DisplayName;
+
+                    case UserNameFormat.FullyQualifiedDN:
+                        return user.DistinguishedName;
+
+                    default:
+                        return user.Guid?.ToString("B");
+                }
+            }
         }
 
         /// <summary>
@@ -182,16 +198,8 @@ namespace MELRERO.Core {
         /// </summary>
         private static void GetDomainOrWorkgroup(out Boolean partOfDomain, out String name) {
             try {
-                using (var searcher = new ManagementObjectSearcher("SELECT Domain, PartOfDomain FROM Win32_ComputerSystem"))
-                using (var results = searcher.Get()) {
-                    foreach (ManagementBaseObject system in results) {
-                        using (system) {
-                            partOfDomain = (Boolean)system["PartOfDomain"];
-                            name = (String)system["Domain"];
-
-                            return;
-                        }
-                    }
+                if (TryReadComputerSystem(out partOfDomain, out name)) {
+                    return;
                 }
             }
             catch (Exception ex) when (!ex.IsCritical()) {
@@ -199,6 +207,26 @@ namespace MELRERO.Core {
 
             partOfDomain = false;
             name = Environment.UserDomainName;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static Boolean TryReadComputerSystem(out Boolean partOfDomain, out String name) {
+            using (var searcher = new ManagementObjectSearcher("SELECT Domain, PartOfDomain FROM Win32_ComputerSystem"))
+            using (var results = searcher.Get()) {
+                foreach (ManagementBaseObject system in results) {
+                    using (system) {
+                        partOfDomain = (Boolean)system["PartOfDomain"];
+                        name = (String)system["Domain"];
+
+                        return true;
+                    }
+                }
+            }
+
+            partOfDomain = false;
+            name = null;
+
+            return false;
         }
 
         private static String GetHostName() {
@@ -210,6 +238,11 @@ namespace MELRERO.Core {
 
         private static String GetDomainName() {
             String domain = IPGlobalProperties.GetIPGlobalProperties().DomainName ?? String.Empty;
+
+            if (domain == "(none)") {
+                // What Unix systems report for no domain.
+                domain = String.Empty;
+            }
 
             if (domain.Length == 0) {
                 // Some systems report the domain only as part of the host name.

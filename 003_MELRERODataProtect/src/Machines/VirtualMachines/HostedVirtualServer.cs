@@ -13,7 +13,6 @@ namespace MELRERO.Data.Protect.Machines.VirtualMachines
     using System.Threading.Tasks;
     using System.Transactions;
     using System.Xml;
-    using MELRERO.Core.Validation;
     using MELRERO.Data;
     using MELRERO.Data.Configuration;
     using MELRERO.Data.DbAccessLayer;

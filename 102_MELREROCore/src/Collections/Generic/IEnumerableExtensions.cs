@@ -8,7 +8,7 @@ namespace MELRERO.Core.Collections.Generic {
     /// <summary>
     /// Read-only views of sequences and splitting of sequences into batches.
     /// </summary>
-    public static class EnumerableExtensions {
+    public static class IEnumerableExtensions {
 
         /// <summary>
         /// A read-only list of the items: a list is wrapped (the view follows it), any other
