@@ -1,6 +1,5 @@
 using System;
 using ParseLibrary.Utilities;
-using ParseLibrary.Device.Abstraction;
 
 namespace AcObjectModel
 {

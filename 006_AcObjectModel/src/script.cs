@@ -1,5 +1,4 @@
 using ParseLibrary.Utilities;
-using ParseLibrary.Device.Abstraction;
 
 namespace AcObjectModel
 {

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Diagnostics;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.DbAccessLayer.Schema;
 using MELRERO.Data.Sql;

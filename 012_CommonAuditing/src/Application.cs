@@ -1,8 +1,5 @@
 using System;
 using System.IO;
-using ValroTro.Aom.Binary;
-using ValroTro.Aom.Deployment;
-using Common.Auditing.DataStructureManagers;
 
 namespace Common.Auditing
 {

@@ -6,7 +6,6 @@ using Common.Auditing.Schema;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace Common.Auditing

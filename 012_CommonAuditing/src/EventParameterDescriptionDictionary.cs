@@ -11,11 +11,9 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Formatters;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Ldap.Mapping;
 
 
 namespace Common.Auditing

@@ -5,7 +5,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
-using ValroTro.Aom.Serialization.Formatters;
 
 
 namespace Common.Auditing

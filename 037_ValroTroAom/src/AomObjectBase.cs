@@ -10,7 +10,7 @@ namespace ValroTro.Aom
 	using System.Collections.Generic;
     using System.ComponentModel;
     using ValroTro.Aom.Schema;
-    using ValroTro.Aom.Schema.Upgrader;
+    using static ValroTro.Aom.Schema.Upgrader;
     using ValroTro.Aom.Serialization;
 	using ValroTro.Aom.Xml.Serialization;
 	using ValroTro.Aom.Schema.Structures;

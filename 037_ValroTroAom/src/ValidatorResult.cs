@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Serialization;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Schema.Validation.Errors;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Xml.Serialization;
-using ValroTro.Aom.Schema.Serialization.Normal;
 
 namespace ValroTro.Aom
 {

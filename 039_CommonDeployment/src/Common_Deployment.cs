@@ -11,6 +11,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Xml.Serialization;

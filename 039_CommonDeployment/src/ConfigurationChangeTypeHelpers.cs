@@ -12,11 +12,7 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
 using Common.Deployment;
 using Common.Deployment.Schema;
-using ValroTro.Aom.Global;
-using ValroTro.Aom.Global.Serialization;
 using ValroTro.Aom.Packaging;
-using ValroTro.Aom.ErrorLogger;
-using ValroTro.Aom.HashCalculator;
 
 namespace Common.Deployment
 {

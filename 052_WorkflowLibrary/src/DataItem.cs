@@ -3,7 +3,6 @@ using System.ComponentModel.Composition;
 using ParseLibrary;
 using ParseLibrary.Interfaces;
 using ParseLibrary.Extensions;
-using WorkflowLibrary.Xsd;
 
 namespace WorkflowLibrary
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraGrid;
 
-using AM.Controls.Layouts.Constants;
 
 namespace AM.Controls
 {

@@ -5,7 +5,6 @@ using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
 
-using AM.Controls.Layouts.Constants;
 
 
 namespace AM.Controls

@@ -1,7 +1,6 @@
 using System;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout.Utils;
-using SecurityLevel = AppManager.Shared.SecurityLevel;
 
 namespace AM.Controls
 {

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Diagnostics;
 using MELRERO.BusinessObjects.MachineResolver;
 
 using MELRERO.Console.Client.Results;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Diagnostics;
 
 using MELRERO.Console.Client.Results;
 

@@ -1,6 +1,5 @@
 using System;
 
-using MELRERO.Agent.Common.Messaging.LinkedFile;
 
 using Res=MELRERO.Backup.Protect.Properties.Resources;
 

@@ -10,7 +10,6 @@ using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.ServicePacks;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Data.Services.Credentials;
-using MELRERO.Security.Principal;
 using MELRERO.Services.Api.Protect.Models;
 using MELRERO.Services.Api.Protect.Models.AgentPolicy;
 using MELRERO.Services.Api.Protect.Properties;

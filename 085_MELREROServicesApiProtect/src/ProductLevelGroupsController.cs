@@ -13,7 +13,6 @@ using MELRERO.Data.Configuration;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.ServicePacks;
-using MELRERO.Security.Principal;
 using MELRERO.Services.Api.Protect.Models;
 using MELRERO.Services.Api.Protect.Models.AgentPolicy;
 

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web.Http;
 using MELRERO.BusinessObjects.Security;
-using MELRERO.Security.Principal;
 using MELRERO.Services.Api.Protect.Models;
 
 namespace MELRERO.Services.Api.Protect

@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Security.Principal;
 using System.Web.Http;
 using MELRERO.Core.Security;
-using MELRERO.Security.Principal;
 using MELRERO.Services.Api.Protect.Models;
 using MELRERO.Services.Api.Protect.Properties;
 

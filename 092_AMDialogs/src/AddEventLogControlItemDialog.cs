@@ -8,7 +8,6 @@ namespace AM.Dialogs
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
 
-    using Utilities;
 
     /// <summary>
     /// Add Event Log Control Item Dialog

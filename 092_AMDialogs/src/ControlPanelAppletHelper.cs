@@ -1,5 +1,4 @@
 using System;
-using AM.URMSAT.DatabaseStore;
 
 namespace AM.Dialogs
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using UIFramework;
 using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using AM.ObjectModel.Extensions;
 
 namespace AM.Dialogs

@@ -4,6 +4,12 @@ using System.Runtime.InteropServices;
 namespace AM.Dialogs
 {
     /// <summary>
+    /// Matches the native browse callback signature. The delegate must stay referenced for as long
+    /// as the dialog can call it.
+    /// </summary>
+    internal delegate int BrowseCallbackHandler(IntPtr hwnd, uint msg, IntPtr lParam, IntPtr dwData);
+
+    /// <summary>
     /// Field order and types must match the native browse structure exactly; reordering or retyping
     /// any field breaks marshalling.
     /// </summary>

@@ -1,5 +1,4 @@
 using AM.Controls;
-using AM.Dialogs.Properties;
 using AM.Language;
 using AM.Utilities;
 using DevExpress.XtraEditors;

@@ -15,7 +15,6 @@ namespace AM.Dialogs {
     using DevExpress.XtraEditors;
 
     // AM namespaces
-    using Utilities;
 
     /// <summary>
     /// Exposed to COM because the constructor assigns this form as the browser's

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using AcObjectModel;
-using HashAlgorithm = AcObjectModel.HashAlgorithm;
 
 namespace AM.Dialogs
 {

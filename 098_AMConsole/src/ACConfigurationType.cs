@@ -16,7 +16,11 @@ namespace AMConsole
         /// <summary>
         /// The configuration is invalid.
         /// </summary>
-        Invalid
+        Invalid,
+        // The names the console (089) uses for the same three values.
+        Default = ISEC,
+        Uwm = UWM,
+        Unsupported = Invalid
     }
 
 

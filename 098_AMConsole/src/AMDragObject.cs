@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using AMConsole.Interfaces;
-using ValroTro.Aom.ApplicationControl;
 using UIFramework.Controllers;
 using System.Windows.Forms;
-using ValroTro.Aom.URM;
 using ValroTro.Aom.Generic;
 
 

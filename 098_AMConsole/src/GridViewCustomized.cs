@@ -10,7 +10,7 @@ using DevExpress.XtraGrid.Localization;
 
 
 // ReSharper disable once CheckNamespace
-namespace AMConsole
+namespace AMConsole.Views
 {
     /// <summary>
     /// Custom DevEx Class.

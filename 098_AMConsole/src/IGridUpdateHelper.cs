@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using AMConsole.Models;
 using AM;
 
-namespace AMConsole
+namespace AMConsole.Controllers
 {
     /// <summary>
     /// Suspends and resumes the drawing of a grid while it is updated.

@@ -1,11 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using ValroTro.Aom.Generic;
-using AMConsole.Interfaces;
-using ValroTro.Aom.ApplicationControl;
-using ValroTro.Aom.PrivilegeManagement;
 using System.Windows.Forms;
-using ValroTro.Aom.URM;
 
 
 

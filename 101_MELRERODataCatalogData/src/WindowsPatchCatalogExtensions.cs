@@ -12,7 +12,6 @@ namespace MELRERO.Data.CatalogData
     using MELRERO.Data.CatalogData.Properties;
     using MELRERO.Engines.Catalog;
 
-    using PackagedWindowsCatalog = MELRERO.Engines.Packaging.PackagedWindowsCatalog;
 
     /// <summary>
     /// Provides extension methods to the <see cref="WindowsPatchCatalog"/> class.

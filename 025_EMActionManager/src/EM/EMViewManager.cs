@@ -8,7 +8,6 @@ using EMConsole.Controllers;
 using EMConsole.ExpressionBuilder.Controllers;
 using EMConsole.Interfaces;
 using EMConsole.Ribbons;
-using Editor;
 using PlugInActions;
 using PlugInActions.Controllers;
 using PlugInActions.Interfaces;

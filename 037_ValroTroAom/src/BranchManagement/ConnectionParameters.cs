@@ -1,7 +1,5 @@
 using System;
 
-using ValroTro.Aom.BranchManagement.Utility;
-using ValroTro.Aom.BranchManagement.Configuration;
 using ValroTro.Aom.BranchManagement.ApplicationOperations;
 
 #pragma warning disable 1591

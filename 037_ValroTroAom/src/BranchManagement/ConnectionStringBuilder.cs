@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 
-using ValroTro.Aom.BranchManagement.Utility;
 
 #pragma warning disable 1591 
 

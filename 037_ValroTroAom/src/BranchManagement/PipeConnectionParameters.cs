@@ -1,7 +1,6 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
 
-using ValroTro.Aom.BranchManagement.Utility;
 
 #pragma warning disable 1591 
 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography.X509Certificates;
 
-using ValroTro.Aom.BranchManagement.Utility;
 using ValroTro.Aom.BranchManagement.ApplicationOperations;
 using System.Xml.XPath;
 

@@ -7,7 +7,6 @@ using System.Xml;
 
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Containers;
 using ValroTro.Aom.Xml;
 using Action = ValroTro.Aom.Events.Action;
 

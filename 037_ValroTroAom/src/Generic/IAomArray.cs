@@ -1,4 +1,3 @@
-using ValroTro.Xml;
 using ValroTro.Aom.Schema.Structures;
 using System.Windows.Forms;
 

@@ -5,7 +5,7 @@ namespace ValroTro.Aom.Generic
         /// <summary>
         /// Takes AomObjectBase rather than object, unlike the public IAomArray.Add.
         /// </summary>
-        void Add(ValroTro.Aom.BranchManagement.AomObjectBase theObject);
+        void Add(ValroTro.Aom.AomObjectBase theObject);
         IAomMap IndexMap
         {
             get;

@@ -1,4 +1,3 @@
-using ValroTro.Xml;
 using ValroTro.Aom.BranchManagement;
 
 namespace ValroTro.Aom.Generic

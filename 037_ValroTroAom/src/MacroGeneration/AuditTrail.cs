@@ -13,7 +13,6 @@ namespace ValroTro.Aom.MacroGeneration
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.MacroGeneration.Languages;
     using ValroTro.Aom.Xml;
-    using ValroTro.Aom.Data;
 
 
 

@@ -1,6 +1,4 @@
-using ValroTro.Aom.Descriptors;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.MacroGeneration;
 using ValroTro.Aom.MacroGeneration.Languages;
 using ValroTro.Aom.Serialization;

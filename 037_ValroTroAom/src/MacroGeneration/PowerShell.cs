@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 
 
-using ValroTro.Aom.Descriptors;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.MacroGeneration.Languages;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Transactions;

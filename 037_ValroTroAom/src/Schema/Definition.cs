@@ -10,6 +10,7 @@ using ValroTro.Aom;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Schema.Structures.AomObject;
 using ValroTro.Aom.Xml.Serialization;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Schema.Validation;

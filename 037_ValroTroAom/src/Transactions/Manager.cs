@@ -8,7 +8,6 @@ using System.Reflection;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.MacroGeneration;
 using ValroTro.Aom.MacroGeneration.Commands.Units;
 using ValroTro.Aom.MacroGeneration.Commands.Transactions;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ValroTro.Aom.Schema.Types;
 using ValroTro.Aom.Transactions.UndoRedo;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;

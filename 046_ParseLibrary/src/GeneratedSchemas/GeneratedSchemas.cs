@@ -6,7 +6,6 @@ using System.Numerics;
 using System.Text;
 using ParseLibrary;
 using static ParseLibrary.Utilities.Translation;
-using static ParseLibrary.CodeBuilder;
 
 namespace ParseLibrary.GeneratedSchemas
 {

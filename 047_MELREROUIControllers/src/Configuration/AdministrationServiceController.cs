@@ -3,7 +3,6 @@ using MELRERO.Data.Services.Maintenance;
 using MELRERO.Services.Interfaces.Console;
 using MELRERO.Services.Interfaces.Console.Administration;
 using MELRERO.Services.Interfaces.Console.Messaging;
-using MELRERO.Tracing;
 using MELRERO.UI.Controllers.Properties;
 using System;
 using System.Globalization;

@@ -1,5 +1,4 @@
 using MELRERO.Core;
-using MELRERO.Tracing;
 using System;
 using System.IO;
 

@@ -3,7 +3,7 @@ using System;
 namespace ChangeTracking.HistoryLogging
 {
     //Used to record any change made to the Action or Policy
-    public class ChangeSet
+    public partial class ChangeSet
     {
         /// <summary>
         /// Name is matched case-insensitively against a template token such as $(Name), $(OldName)

@@ -2,12 +2,8 @@ using System.Collections.Generic;
 
 namespace ChangeTracking.HistoryLogging
 {
-    public class ChangeSet
+    public partial class ChangeSet
     {
-        public string Name { get; set; }
-        public string NewValue { get; set; }
-        public string OldValue { get; set; }
-        public Operation Operation { get; set; }
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ namespace MELRERO.Engines.Workflow.Power
 
     using MELRERO.Core;
     using Deployment;
-    using Deployment.Distribution;
+    using MELRERO.Deployment.Distribution;
     using Services.Interfaces.Console.Power;
     using Trace;
 

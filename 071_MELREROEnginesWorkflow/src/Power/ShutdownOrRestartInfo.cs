@@ -10,8 +10,8 @@ namespace MELRERO.Engines.Workflow.Power
     using MELRERO.Core;
     using MELRERO.Core.Security;
     using BusinessObjects.Configuration;
-    using Deployment;
-    using Deployment.Distribution;
+    using MELRERO.Deployment;
+    using MELRERO.Deployment.Distribution;
 
     /// <summary>
     /// Provides information about a machine that is scheduled for a power state change.

@@ -1,6 +1,6 @@
 using System;
 
-namespace TORBEDOR.WizardFramework.Controllers
+namespace AM.WizardFramework.Controllers
 {
     /// <summary>
     /// Contains value for determining whether the current wizard page is valid.

@@ -1,9 +1,9 @@
-namespace TORBEDOR.WizardFramework.Controllers;
+namespace AM.WizardFramework.Controllers;
 
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using TORBEDOR.WizardFramework.Interfaces;
+using AM.WizardFramework.Interfaces;
 using UIFramework.Controllers;
 using Views;
 

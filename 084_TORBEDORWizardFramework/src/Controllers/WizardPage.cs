@@ -1,8 +1,8 @@
-namespace TORBEDOR.WizardFramework.Controllers;
+namespace AM.WizardFramework.Controllers;
 
 using System;
 using System.Windows.Forms;
-using TORBEDOR.WizardFramework.Interfaces;
+using AM.WizardFramework.Interfaces;
 
 /// <summary>
 /// Base for wizard pages; the same instance can be created and disposed repeatedly as the user

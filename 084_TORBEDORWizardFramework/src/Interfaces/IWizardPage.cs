@@ -1,8 +1,8 @@
-namespace TORBEDOR.WizardFramework.Interfaces;
+namespace AM.WizardFramework.Interfaces;
 
 using System;
 using System.Windows.Forms;
-using TORBEDOR.WizardFramework.Controllers;
+using AM.WizardFramework.Controllers;
 
 /// <summary>
 /// Dispose(bool) is public here so the controller can release a page's control and still show it

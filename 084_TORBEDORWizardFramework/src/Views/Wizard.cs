@@ -6,10 +6,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
-using TORBEDOR.Utilities;
 
 
-namespace TORBEDOR.WizardFramework.Views
+namespace AM.WizardFramework.Views
 {
     /// <summary>
     /// Dialog shell for wizard pages. Callers put page content in MainPanelControl and drive

@@ -3,7 +3,6 @@ using System.Linq;
 using DevExpress.XtraEditors.Controls;
 
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Resources;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.UI.UserControls;

@@ -6,7 +6,6 @@ using System.Linq;
 using DevExpress.XtraGrid.Columns;
 
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Resources;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.ReportEngine;

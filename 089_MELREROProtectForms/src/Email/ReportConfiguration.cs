@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Resources;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.ReportEngine;

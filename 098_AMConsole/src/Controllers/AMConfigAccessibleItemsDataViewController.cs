@@ -1,11 +1,8 @@
-using AMConsole.Controls;
-using AMConsole.Dialogs;
 using AMConsole.Helper_Classes;
 using AMConsole.Help;
 using AMConsole.Models;
 using AMConsole.Properties;
 using AMConsole.Utilities;
-using AMConsole.Utilities.Factories;
 using AMConsole.Views;
 using AM;
 using AM.Dialogs;

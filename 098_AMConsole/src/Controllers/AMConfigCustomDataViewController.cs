@@ -18,7 +18,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using AM.Language;
 using AMConsole.Helper_Classes;
 using Common.Auditing;
-using Common.Auditing.Item;
 using AM.Utilities;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;

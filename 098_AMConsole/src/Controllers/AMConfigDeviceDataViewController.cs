@@ -8,12 +8,9 @@ namespace AMConsole.Controllers
     using UIFramework.Controllers;
     using UIFramework.Ribbons;
     using UIFramework.Ribbons.Command;
-    using UIFramework.Ribbons.Interface;
     using ValroTro.Aom;
     using ValroTro.Aom.Generic;
     using ValroTro.Aom.Transactions;
-    using Events;
-    using ImageResources;
     using Help;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraEditors.Controls;
@@ -28,7 +25,6 @@ namespace AMConsole.Controllers
     using AMConsole.Helper_Classes;
     using DevExpress.Utils;
     using DevExpress.XtraGrid.Views.Grid;
-    using AM.EcaWorkflowGenerator.Legacy.WorkflowComponents.ObjectTypes.Trigger;
 
     public class AMConfigDeviceDataViewController : BaseGridViewController, IHelpTopicSource, IGridUpdateHelper
     {

@@ -5,11 +5,9 @@ using System.Linq;
 using System.Security.Principal;
 using System.Windows.Forms;
 using AM;
-using AMConsole.Controls.Dialogs;
 using AMConsole.Help;
 using AMConsole.Helper_Classes;
 using AMConsole.Properties;
-using AMConsole.Types;
 using AMConsole.Views;
 using ValroTro.Aom.Transactions;
 using DevExpress.Utils;
@@ -17,9 +15,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using UIFramework.Controllers;
-using UIFramework.Helper;
 using UIFramework.Ribbons.Command;
-using Settings = AMConsole.Properties.Settings;
 
 namespace AMConsole.Controllers
 {

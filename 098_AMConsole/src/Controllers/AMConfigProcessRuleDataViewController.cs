@@ -12,7 +12,7 @@ using AMConsole.Properties;
 using AMConsole.Views;
 
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Transactions.Manager;
+using static ValroTro.Aom.Transactions.Manager;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -18,7 +18,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using ValroTro.Aom;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Transactions.Manager;
+using static ValroTro.Aom.Transactions.Manager;
 using AM;
 using AM.Language;
 using AM.Dialogs;

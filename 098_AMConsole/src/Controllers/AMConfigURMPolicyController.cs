@@ -7,7 +7,6 @@ using AM.Dialogs;
 using AM.Language;
 using AMConsole.Help;
 using AMConsole.Helper_Classes;
-using AMConsole.Ribbon.Commands.Main;
 using AMConsole.Views;
 using ValroTro.Aom.Generic;
 using DevExpress.XtraEditors;

@@ -9,9 +9,7 @@ using AM.Utilities;
 using AMConsole.Help;
 using AMConsole.Views;
 using ValroTro.Aom;
-using ValroTro.Aom.ObjectModelHelpers;
 using DevExpress.XtraEditors;
-using UIFramework.Commands;
 using UIFramework.Controllers;
 
 namespace AMConsole.Controllers

@@ -2,25 +2,21 @@ namespace AMConsole.Controllers
 {
     using AM;
     using AM.Dialogs;
-    using AM.DoubleClick;
     using AM.EcaWorkflowGenerator;
     using AMConsole.Help;
     using AM.Language;
     using AM.ObjectModel;
     using AM.ObjectModel.DataStructureManagers;
-    using AM.UserPolicyCheck;
     using AM.Utilities;
-    using AMConsole.Controllers.Modes;
     using AMConsole.MessageBoxSettings;
     using AMConsole.MessageBoxSettings.Logo;
     using AMConsole.Properties;
     using ValroTro.Aom.BranchManagement;
+    using ValroTro.Aom.Generic;
     using ValroTro.Aom.Events;
-    using ValroTro.Aom.Generic.Exceptions;
-    using ValroTro.Aom.Transactions.Manager;
+    using static ValroTro.Aom.Transactions.Manager;
     using ValroTro.Aom.UI;
     using ValroTro.Aom.UI.QuickUI;
-    using Commands;
     using Common.Auditing;
     using Common.Deployment;
     using DevExpress.XtraBars.Ribbon;

@@ -7,9 +7,6 @@ using System.Security.Cryptography;
 
 using AM;
 using UIFramework.Attributes;
-using UIFramework.Extensions;
-using UIFramework.Programs;
-using AMConsole.Toolbox;
 using DevExpress.XtraBars;
 using UIFramework.Interfaces;
 using DevExpress.XtraTreeList;
@@ -17,10 +14,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.StyleFormatConditions;
 using UIFramework.Controllers;
-using ValroTro.Aom.Actions;
 using ValroTro.Aom.Generic;
-using UIFramework.Settings;
-using AMConsole.Services;
 using DevExpress.XtraBars.Navigation;
 using AMConsole.NavBars;
 using ValroTro.Aom.Transactions;
@@ -33,12 +27,10 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using ICSharpCode.TextEditor;
 using AM.Dialogs;
 using DevExpress.XtraEditors.Filtering;
-using UIFramework.RegionNavigation;
 using DevExpress.XtraSplashScreen;
 using System.Drawing;
 using AMConsole.Help;
 using AM.Utilities;
-using AM.Dialogs.UIWizardDialogs;
 using System.Windows.Automation.Provider;
 #endregion
 

@@ -454,9 +454,6 @@ namespace AMConsole.Controllers
             return false;
         }
 
-        enum TreeNodeType
-        { ApplicationAccessControl, URM, BrowserControl, Events, RuleCollections, General }
-
         private static TreeNodeType TreeNodeTypeFromNode(TreeListNode node)
         {
             var tag = node.Tag;

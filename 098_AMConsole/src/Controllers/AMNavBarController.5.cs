@@ -10,42 +10,27 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 
-using UIFramework.Base;
 using UIFramework.Ribbons;
 using UIFramework.Ribbons.Command;
 using UIFramework.Attributes;
-using UIFramework.Actions;
-using UIFramework.Actions.Services;
-using UIFramework.Actions.Foundation;
-using UIFramework.ViewPresentation;
 using UIFramework.Interfaces;
 using UIFramework.Controllers;
-using UIFramework.Controls.Controllers;
-using UIFramework.Services;
 using UIFramework.Views;
-using UIFramework.Events;
-using UIFramework.UndoRedo; 
 
 using AM.Language;
 using AM.Controls;
 using AM.Dialogs;
 using AMConsole.Help;
 using AMConsole.Properties;
-using AMConsole.Actions;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Windows;
 using ICSharpCode.TextEditor.Util;
-using UEMObjectModel.EmConfiguration;
-using UIFramework.Controllers.ControllerServices.DecoratorDistribution;
-using Common.Deployment.Deployment;
 using Common.Deployment;
 
 using AM;
 using AM.ObjectModel;
 using AM.Utilities;
 using EMActionManager;
-using ValroTro.AppControl.EventDefinitions;
 using Common.Auditing;
 
 namespace AMConsole.Controllers

@@ -18,7 +18,6 @@ using AMConsole.Help;
 using UIFramework.Help;
 using UIFramework.Interfaces;
 using UIFramework.Views;
-using AM.Logging;
 
 namespace AMConsole.Controllers
 {

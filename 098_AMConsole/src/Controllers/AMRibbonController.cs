@@ -1,7 +1,6 @@
 using AMConsole.Ribbon;
 using DevExpress.Utils;
 using UIFramework.Interfaces;
-using UIFramework.ObjectModel;
 using UIFramework.Controllers;
 
 namespace AMConsole.Controllers

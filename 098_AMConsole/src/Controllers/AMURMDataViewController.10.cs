@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using AM;
 using AM.Language;
-using AMConsole.Forms;
 using AMConsole.Help;
 using AMConsole.Helper_Classes;
 using AMConsole.Properties;

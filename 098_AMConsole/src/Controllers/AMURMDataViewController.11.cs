@@ -23,7 +23,6 @@ using ValroTro.Aom.Generic;
 using System.Security.Policy;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ACDNDevEx;
 using UIFramework.Controllers;
 
 namespace AMConsole.Controllers

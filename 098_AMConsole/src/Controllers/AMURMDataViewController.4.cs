@@ -15,6 +15,7 @@ namespace AMConsole.Controllers
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
+    using AMConsole.Views;
 
     public partial class AMURMDataViewController : UIFramework.Controllers.BaseGridViewController, ISetItemFocus, AMConsole.Help.IHelpTopicSource, IGridUpdateHelper, AMConsole.Helper_Classes.IACEventDragDropHandler
     {

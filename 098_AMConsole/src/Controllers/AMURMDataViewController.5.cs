@@ -10,8 +10,6 @@ using AM.Dialogs;
 using AM.Language;
 using AM.Utilities;
 using Common.Auditing;
-using Common.Utilities;
-using Common.Utilities.License;
 using ParseLibrary;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
@@ -24,29 +22,21 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using EMActionManager;
 using AMConsole.Help;
-using AMConsole.Controllers.Wizards;
 using System.Drawing;
 using AM.ObjectModel;
 using ValroTro.Aom;
-using ValroTro.Aom.Collections;
 using AM.ObjectModel.Extensions;
 using AM.EcaWorkflowGenerator;
-using AM.ObjectModel.Reporting;
 using ICSharpCode.TextEditor.Util;
-using ParseLibrary.JScript;
 using AM.Controls;
-using UEMObjectModel;
-using AM.Rtf.XtraTextEditorRendering;
 using System.Drawing.Drawing2D;
 using UIFramework.Ribbons.Command;
 using UIFramework.Controllers;
 using ICSharpCode.TextEditor;
 using AMConsole.Helper_Classes;
-using UIFramework.Controls.Advanced_Controls.DevExpress;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraTreeList.Menu;
 using TreeListNodeSorter = AM.Dialogs.TreeViewNodeSorter;
-using UIFramework.Controls.Advanced_Controls.DevExpress.GridControlHelper;
 
 namespace AMConsole.Controllers
 {

@@ -10,14 +10,11 @@ using UIFramework;
 using UIFramework.Controllers;
 using UIFramework.Ribbons;
 using UIFramework.Ribbons.Command;
-using UIFramework.Ribbons.Group;
 
 using AM;
-using AM.Ace;
 using AM.Controls;
 using ValroTro.Aom;
 using AMConsole.Utilities;
-using EM;
 using DevExpress.XtraEditors;
 
 using Hlp=AMConsole.Help;
@@ -33,13 +30,9 @@ using AMConsole.Helper_Classes;
 using AppControl.EventDefinitions;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Microsoft.Win32;
-using UIFramework.Documents;
 using AM.Language;
 using AM.Dialogs;
-using AMConsole.MDM_Connectors;
-using ValroTro.ApplicationManager;
 using System.Security.Cryptography.X509Certificates;
-using AMConsole.Token_Management;
 using DevExpress.Utils;
 
 namespace AMConsole.Controllers

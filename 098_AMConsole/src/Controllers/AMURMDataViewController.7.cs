@@ -9,20 +9,12 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using AM;
 using AM.Dialogs;
-using AM.KnowledgeBase;
 using AM.Language;
 using AMConsole.Helper_Classes;
 using AMConsole.Help;
-using AMConsole.HelpSystem;
 using AMConsole.Properties;
 using UIFramework;
-using UIFramework.Controls;
-using UIFramework.Messages;
 using UIFramework.Ribbons.Command;
-using UIFramework.Ribbons.Layout;
-using UIFramework.Ribbons.Layout.Structures;
-using UIFramework.Ribbons.Layout.TabControl;
-using UIFramework.Common;
 using UIFramework.Controllers;
 
 namespace AMConsole.Controllers

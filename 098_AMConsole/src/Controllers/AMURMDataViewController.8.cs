@@ -9,24 +9,15 @@ using System.Windows.Forms;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 
-using ValroTro.ObjectModel.Helper;
 
-using AMConsole.Configuration;
-using AMConsole.Controllers.Dialogs;
-using AMConsole.Events;
-using AMConsole.Helpers;
 using AMConsole.Help;
 using AMConsole.Properties;
 using AMConsole.Utilities;
-using AMConsole.Views.Dialogs;
-using AMConsole.Interfaces;
 using AMConsole.Helper_Classes;
-using AMConsole.EventHandling;
 
 using AM;
 
 using AM.Dialogs;
-using AM.URM;
 using AM.Language;
 using AM.Utilities;
 

@@ -1,16 +1,10 @@
 using AM;
-using AM.Common;
-using AM.Compare;
-using AM.Configuration;
+using static AM.Configuration;
 using AM.ObjectModel;
 using AM.Language;
-using AMConsole.Dialogs;
-using AMConsole.Entities;
 using AMConsole.Help;
-using AMConsole.Logic;
 using AM.Utilities;
 using AM.Utilities.Tracing;
-using AM.Windows.Forms;
 using Common.Auditing;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
@@ -24,19 +18,16 @@ using UIFramework;
 using UIFramework.Attributes;
 using UIFramework.Controllers;
 using UIFramework.Ribbons.Command;
-using DemoDX.Code;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
 using UIFramework.Interfaces;
 using UIFramework.Help;
 using DevExpress.XtraEditors;
-using UIFramework.Utilities.Tracing;
 using UIFramework.Views;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraTreeList;
 using AM.Utilities.Collections;
 using ICSharpCode.TextEditor;
-using Common = AM.Common;
 
 namespace AMConsole.Controllers
 {

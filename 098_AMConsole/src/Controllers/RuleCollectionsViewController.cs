@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using AM;
 using AM.Dialogs;
 using AM.Language;
-using AMConsole.Common;
 using AMConsole.Help;
 using System.Linq;
 using ValroTro.Aom;
@@ -23,10 +22,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using UIFramework.Ribbons.Command;
 using AMConsole.Helper_Classes;
-using AMConsole.Common.Logging;
-using AMConsole.Controllers.Actions;
-using AMConsole.Controllers.Actions.Extensions;
-using AMConsole.Navigation;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using UIFramework.Controllers;
 

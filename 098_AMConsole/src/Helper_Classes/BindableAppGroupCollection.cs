@@ -4,7 +4,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using AM;
-using PropertyChangedEventArgs = ValroTro.Aom.PropertyChangedEventArgs;
 
 #endregion
 

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using AM;
 using AM.Utilities;
-using PropertyChangedEventArgs = ValroTro.Aom.PropertyChangedEventArgs;
 
 #endregion
 

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using UIFramework.Adaptors;
 using UIFramework.Interfaces;
-using UIFramework.Ribbon;
 using DevExpress.XtraEditors;
 
 namespace AMConsole.Ribbon

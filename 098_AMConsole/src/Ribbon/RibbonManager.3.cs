@@ -1,33 +1,15 @@
 namespace AMConsole.Ribbon
 {
     using AM.Controls;
-    using AM.ProductGroup;
-    using AMConsole.Ribbon.AuditingManager;
-    using AMConsole.Ribbon.EpaManager;
-    using AMConsole.Ribbon.Events;
-    using Application;
     using Common.Auditing;
-    using Common.Constants;
-    using Deployment;
-    using Deployment.Dal;
-    using DevEnvironment;
-    using DevEnvironment.Common;
-    using DevEnvironment.DevEnvironment;
-    using DevEnvironment.ProductGroup;
-    using DevEnvironment.Project;
     using DevExpress.Skins;
     using DevExpress.XtraBars;
     using DevExpress.XtraBars.Ribbon;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
-    using Framework;
-    using Language;
-    using Panels;
     using System.Collections.Generic;
     using System.Net.Mime;
     using System.Windows.Forms;
-    using Panels.Events.EventConditions;
-    using Panels.Events;
     using System.Windows;
 
     public partial class RibbonManager : XtraUserControl, UIFramework.Interfaces.IRibbonManager

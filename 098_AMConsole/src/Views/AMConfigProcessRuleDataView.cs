@@ -16,75 +16,18 @@ using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 
-using UIFramework.Bars;
-using UIFramework.FramingControls;
 using UIFramework.ViewBanner;
 using Resources = AMConsole.Properties.Resources;
-using Common_Resources = Common.Resources;
 
 using AM.Utilities;
-using AM.OM;
-using AM.Community;
-using AM.FileOp;
 using AM.Language;
-using AM.UI.Dialogs;
 using AM.Dialogs;
-using AM.Configuration;
-using AMConsole.UI;
+using static AM.Configuration;
 using AMConsole.Controllers;
-using AMConsole.Wizards;
-using UICommon.Wizards;
 using Microsoft.Win32;
 
 namespace AMConsole.Views
 {
-    // Process Rule change event argument.
-
-    #region GroupNameEditorValidateEventArgs
-
-    /// <summary>
-    /// Process Rule change event argument, mainly to get row number of edited cell
-    /// and new and old names of the process rule
-    /// </summary>
-    public class GroupNameEditorValidateEventArgs : EventArgs
-    {
-        /// <summary>
-        /// Grid row handle, which can differ from the data source index once rows are sorted or
-        /// filtered.
-        /// </summary>
-        private int rowHandle;
-        /// <summary>
-        /// Held by reference so that validation results set by a handler reach the grid.
-        /// </summary>
-        private BaseContainerValidateEditorEventArgs eventArgs;
-
-        /// <summary>
-        /// GroupNameEditorValidateEventArgs constructor
-        /// </summary>
-        public GroupNameEditorValidateEventArgs(int rowHandle, BaseContainerValidateEditorEventArgs eventArgs)
-        {
-            this.rowHandle = rowHandle;
-            this.eventArgs = eventArgs;
-        }
-
-        /// <summary>
-        /// the row number of edited cell
-        /// </summary>
-        public int RowHandle
-        {
-            get { return rowHandle; }
-        }
-
-        /// <summary>
-        /// new and old names of the process rule
-        /// </summary>
-        public BaseContainerValidateEditorEventArgs EventArgs
-        {
-            get { return eventArgs; }
-        }
-    }
-    #endregion
-
     // This class defines the ProcessRuleData layouts for config center
     // and also handle its events.
 

@@ -1,7 +1,5 @@
 using AM.Controls;
-using AM.ObjectModel.AgentControl;
 using AM.Utilities.Controls;
-using AMConsole.EventArgEntities;
 using AMConsole.Helper_Classes;
 using AMConsole.Models;
 using AMConsole.Properties;

@@ -12,12 +12,9 @@ namespace AM // Automatically generated class - do not edit
     using ValroTro.Aom;
     using ValroTro.Aom.Generic;
     using ValroTro.Aom.Schema;
-    using ValroTro.Aom.Constraints;
     using ValroTro.Aom.Events;
-    using ValroTro.Aom.FileSystem;
     using ValroTro.Aom.Serialization;
     using ValroTro.Aom.Transactions;
-    using Filesystem = ValroTro.Aom.FileSystem;
 
     using ValroTro.Aom.Serialization.Attributes;
 

@@ -12,16 +12,11 @@ namespace AM
     using ValroTro.Common.Auditing;
     using ValroTro.Aom;
     using ValroTro.Aom.Events;
-    using ValroTro.Aom.Plugin;
     using ValroTro.Aom.Serialization;
-    using ValroTro.Aom.Security;
-    using ValroTro.Aom.Schema.Enums;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Transactions;
-    using ValroTro.Aom.Transactions.Interfaces;
     using ValroTro.Aom.Generic;
-    using ValroTro.Aom.Generic.RuleManager;
     using ASAuditing = ValroTro.Common.Auditing;
     
 

@@ -7,17 +7,12 @@ using System.Reflection;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom;
-using ValroTro.Aom.Xml.Binary;
 using ValroTro.Aom.Attributes;
-using ValroTro.Aom.Attribute.Attributes;
-using ValroTro.Aom.Business.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Reflection;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Transactions.Attributes;
 
 namespace AM
 {

@@ -6,20 +6,13 @@ using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Context;
 using ValroTro.Aom.Xml;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Property;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Services;
-using ValroTro.Aom.Structure;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Validation;
-using ValroTro.Aom.WeakObjects;
-using ValroTro.Aom.ObjectProxy;
 using ValroTro.Aom.Generic;
 using Action = ValroTro.Aom.Events.Action;
 

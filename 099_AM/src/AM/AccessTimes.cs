@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using ValroTro.Aom;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization;

@@ -5,6 +5,7 @@ using ValroTro.Aom;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;

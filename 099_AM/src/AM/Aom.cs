@@ -7,6 +7,7 @@ using ValroTro.Aom;                      // For AomApplicationException
 using ValroTro.Aom.Events;               // For PropertyArgs
 using ValroTro.Aom.Schema;               // For Definition,GUID
 using ValroTro.Aom.Generic;              // For AomObject, AomIndex
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes; // For AomXmlAttribute, AomXmlObject		
 using ValroTro.Aom.Schema.Structures;    // For AomCommonBase,AomAttribute
 

@@ -3,14 +3,9 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Base;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.AccessControl;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Search;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Utility.Internal;
-using ValroTro.Aom.Serialization.Internal;
 using ValroTro.Aom.Serialization.Attributes;
 using System.Reflection;
 

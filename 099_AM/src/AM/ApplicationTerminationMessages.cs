@@ -8,6 +8,7 @@ using System.Xml.XPath;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema.Structures;

@@ -1,17 +1,11 @@
 namespace AM {
 
-    using AM.Constants;
-    using ValroTro.Aom.Schema.Serialization;
     using System;
     using System.Reflection;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Generic;
-    using ValroTro.Aom.Serialization.Xml;
     using ValroTro.Aom.Transactions;
-    using ValroTro.Aom.Validation;
     using ValroTro.Aom.Serialization.Attributes;
-    using ValroTro.Aom.Audit;
-    using ValroTro.Aom.Schema.Constants;
     using System.Security;
     using System.Resources;
     using System.ComponentModel;

@@ -11,10 +11,10 @@ namespace AM
     using ValroTro.Aom;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Transactions;
-    using ValroTro.Aom.VirtualObjects.Archive;
 	using ValroTro.Common.Auditing.CatalogueConfiguration;
 
     using Action = ValroTro.Aom.Events.Action;

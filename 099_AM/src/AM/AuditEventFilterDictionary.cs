@@ -11,21 +11,12 @@ namespace AM
    using ValroTro.Aom;
    using ValroTro.Aom.Attributes;
    using ValroTro.Aom.Events;
-   using ValroTro.Aom.Provider;
-   using ValroTro.Aom.Query;
    using ValroTro.Aom.Schema;
    using ValroTro.Aom.Schema.Structures;
-   using ValroTro.Aom.Specification;
    using ValroTro.Aom.Serialization;
-   using ValroTro.Aom.Serialization.Xml;
    using ValroTro.Aom.Transactions;
    using ValroTro.Aom.Generic;
-   using ValroTro.Aom.Utility;
    using ValroTro.Aom.Serialization.Attributes;
-   using ValroTro.Aom.Extensions;
-   using ValroTro.Aom.Model;
-   using ValroTro.Aom.Rules;
-   using ValroTro.Aom.Specification.Adapters;
 
    /// <summary>
    /// Collection of file filters.

@@ -9,21 +9,13 @@ namespace AM
    using ValroTro.Aom;
    using ValroTro.Aom.Attributes;
    using ValroTro.Aom.Events;
-   using ValroTro.Aom.Provider;
-   using ValroTro.Aom.Query;
    using ValroTro.Aom.Schema;
    using ValroTro.Aom.Schema.Structures;
-   using ValroTro.Aom.Specification;
    using ValroTro.Aom.Serialization;
-   using ValroTro.Aom.Serialization.Xml;
    using ValroTro.Aom.Transactions;
    using ValroTro.Aom.Generic;
-   using ValroTro.Aom.Utility;
+   using AomObject = ValroTro.Aom.Generic.AomObject;
    using ValroTro.Aom.Serialization.Attributes;
-   using ValroTro.Aom.Extensions;
-   using ValroTro.Aom.Model;
-   using ValroTro.Aom.Rules;
-   using ValroTro.Aom.Specification.Adapters;
 
    /// <summary>
    /// Audit event filtering settings.

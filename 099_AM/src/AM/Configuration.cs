@@ -8,8 +8,6 @@ using System.Reflection;
 using Aom=ValroTro.Aom.Generic;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Runtime;
-using ValroTro.Aom.Marshalling.Dme.Service;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace AM

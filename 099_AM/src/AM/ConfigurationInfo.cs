@@ -13,6 +13,7 @@ namespace AM
   using ValroTro.Aom.Schema;
   using ValroTro.Aom.Schema.Structures;
   using ValroTro.Aom.Generic;
+  using AomObject = ValroTro.Aom.Generic.AomObject;
 
   using ValroTro.Aom.Serialization.Attributes;
 

@@ -7,8 +7,8 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Remoting;
 
 namespace AM {
     /// <summary>

@@ -9,7 +9,6 @@ using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Remoting;
 
 namespace AM {
     /// <summary>

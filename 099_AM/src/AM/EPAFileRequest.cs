@@ -3,8 +3,8 @@ namespace AM {
     using System.Reflection;
     using ValroTro.Aom;
     using ValroTro.Aom.Events;
-    using ValroTro.Aom.Exceptions;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization;

@@ -4,7 +4,6 @@ namespace AM {
     using System.Reflection;
     using ValroTro.Aom;
     using ValroTro.Aom.Events;
-    using ValroTro.Aom.Exceptions;
     using ValroTro.Aom.Generic;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;

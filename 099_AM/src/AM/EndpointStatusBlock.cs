@@ -5,7 +5,7 @@ namespace AM
     using System.Xml.Serialization;
     using ValroTro.Aom;
     using ValroTro.Aom.Generic;
-    using ValroTro.Aom.JetDb;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;
@@ -17,8 +17,6 @@ namespace AM
     using System.Xml.XPath;
     using System.ComponentModel;
     using System.Diagnostics;
-    using ValroTro.Aom.Services.JetDb;
-    using ValroTro.Aom.Services.MsSql;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Transactions;
 

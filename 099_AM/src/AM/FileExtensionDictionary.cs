@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Collections;
 using System.Collections.Generic;
 using ValroTro.Aom;
-using ValroTro.Aom.Collections.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Helpers;
 using ValroTro.Aom.Generic;
 
 namespace AM 

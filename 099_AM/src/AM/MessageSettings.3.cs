@@ -4,14 +4,12 @@ using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Definitions;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Generic.Collections;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
 using ValroTro.Common.Auditing;
 using ValroTro.Common.CommandLine;
 using ValroTro.Aom.Serialization;
-using ValroTro.Aom.Serialization.Interfaces;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace AM

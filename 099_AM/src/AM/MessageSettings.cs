@@ -3,8 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Schema.Helpers;
-using ValroTro.Aom.AomQuery;
 
 namespace AM
 {

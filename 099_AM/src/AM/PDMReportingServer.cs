@@ -5,6 +5,7 @@ using System.Reflection;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;

@@ -4,6 +4,7 @@ using Common.Auditing;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;

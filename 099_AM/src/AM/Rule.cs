@@ -11,13 +11,12 @@ namespace AM
 
     using ValroTro.Aom;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Events;
-    using ValroTro.Aom.Enums;
     using ValroTro.Aom.Transactions;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;
-    using ValroTro.Aom.BusinessRules;
 
 
     /// <summary>

@@ -14,18 +14,11 @@ using System.ComponentModel;
 using System.Reflection;
 
 using ValroTro.Aom;
-using ValroTro.Aom.AomConstants;
 using ValroTro.Aom.Attributes;
-using ValroTro.Aom.Bases;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Filtering;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Security;
-using ValroTro.Aom.Security.Structures;
-using ValroTro.Aom.Common;
-using ValroTro.Aom.Attachments;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 

@@ -7,7 +7,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.EventArguments;
 
 namespace AM
 {

@@ -5,6 +5,7 @@ using System.Xml;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Structures;

@@ -23,7 +23,6 @@ using ValroTro.Common;
 using ValroTro.Common.Auditing.AsynchronousReceiverAuditThread;
 using ValroTro.Common.Setup;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Schema.Exceptions;
 
 
 namespace AM

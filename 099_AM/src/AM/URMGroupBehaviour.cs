@@ -4,11 +4,10 @@ using System.Reflection;
 using System.Xml.Serialization;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Audit;
-using ValroTro.Aom.Expressions;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization.Attributes;

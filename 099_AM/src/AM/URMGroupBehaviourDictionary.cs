@@ -6,11 +6,8 @@ using System.Reflection;
 using System.Xml.Serialization;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Audit;
-using ValroTro.Aom.Expressions;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization.Attributes;

@@ -11,7 +11,6 @@ namespace AM
     using ValroTro.Aom.Serialization;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Events;
-    using ValroTro.Aom.Rule;
     using ValroTro.Aom.Transactions;
     
     /// <summary>

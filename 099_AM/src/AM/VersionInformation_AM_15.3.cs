@@ -18,13 +18,6 @@ namespace AM
             DesktopAppInImmersiveMode,
     }
 
-	public enum ControlPanelURMPolicy
-	{
-		BuiltinElevate = 0,
-		BuiltinRestrict,
-		BuiltinDefault,
-	}
-
 	public enum DeviceType
 	{
 		Computer = 0,
@@ -45,18 +38,6 @@ namespace AM
 		RulesAnalyzerStopLogging,
 	}
 
-	public enum EndpointStatusType
-	{
-		ConnectionStatus = 0,
-		RulesAnalyzerLoggingStatus,
-		EpaApplicationUsageStatus,
-		EpaInstalledAppsStatus,
-		AgentRunning,
-		AgentLicensed,
-		AgentVersion,
-		AgentUptime,
-	}
-
 	public enum ExecutionContext
 	{
 		PerSessionAsUser = 0,
@@ -68,25 +49,6 @@ namespace AM
 	{
 		Exclude = 0,
 		Include,
-	}
-
-	/// <summary>
-	/// ComputerGroup (2) and OU (3) are added after the older values, so stored 0 and 1 keep their
-	/// meaning.
-	/// </summary>
-	public enum HostNameType
-	{
-		HostName = 0,
-		IPAddress,
-		ComputerGroup,
-		OU,
-	}
-
-	public enum NetworkConnectionType
-	{
-		HostAddress = 0,
-		IPAddress,
-		UNCPath,
 	}
 
 	public enum ScriptingLanguage

@@ -5,7 +5,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Serializers;
 using ValroTro.Aom.Schema.Structures;
 using Action = ValroTro.Aom.Events.Action;
 

@@ -9,13 +9,9 @@ using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Configuration;
-using ValroTro.Aom.Configuration.Exceptions;
-using ValroTro.Aom.Jobs;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Authentication;
 using ValroTro;
 
 namespace AM

@@ -10,7 +10,6 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Searchable;
 
 namespace AM {
 

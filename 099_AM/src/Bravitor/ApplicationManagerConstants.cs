@@ -2,28 +2,6 @@ namespace Bravitor
 {
     namespace AM
     {
-        /// <summary>
-        /// This version keeps the 0806 enums under the same names and adds more. Identical names
-        /// and values in Brisafen, Bravitor and Seldavo let translation cast between them by
-        /// number.
-        /// </summary>
-        public enum ANACMessageFrequencyType
-        {
-            EveryConnectionAttempt = 0,
-            Once = 1,
-            UseDelayBetweenMessages = 2,
-        }
-        public enum AppType
-        {
-            None = 0,
-            WinStore = 1,
-            DesktopAppInImmersiveMode = 2,
-        }
-        public enum ControlPanelURMPolicy
-        {
-            BuiltinElevate = 0,
-            BuiltinRestrict = 1,
-        }
         public enum DeviceType
         {
             Computer = 0,
@@ -64,19 +42,6 @@ namespace Bravitor
         {
             Exclude = 0,
             Include = 1,
-        }
-        public enum HostNameType
-        {
-            HostName = 0,
-            IPAddress = 1,
-            ComputerGroup = 2,
-            OU = 3,
-        }
-        public enum LocalEventLogging
-        {
-            None = 0,
-            WindowsApplication = 1,
-            ApplicationManager = 2,
         }
         public enum NetworkConnectionType
         {

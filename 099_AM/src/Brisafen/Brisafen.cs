@@ -9,16 +9,13 @@ namespace Brisafen
 	using System.Xml.Serialization;
 	using ValroTro.Aom;
 	using ValroTro.Aom.Schema;
-	using ValroTro.Aom.Schema.Interfaces;
 	using ValroTro.Aom.Schema.Structures;
-	using ValroTro.Aom.Schema.Collections;
 	using ValroTro.Aom.Serialization;
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Generic;
 
 
-	[Serializable]
-	public class AMSchemaHelper : ValroTro.Aom.Schema.Definition
+	public partial class AMSchemaHelper : ValroTro.Aom.Schema.Definition
 	{
 		
 		/// <summary>

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 
 namespace Seldavo
 {
-    [Serializable]
-    public class AMSchemaHelper : ValroTro.Aom.Schema.Definition
+    public partial class AMSchemaHelper : ValroTro.Aom.Schema.Definition
     {
         /// <summary>
         /// This static cache is shared by all helper instances. It also stores null for names that

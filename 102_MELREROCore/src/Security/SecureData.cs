@@ -54,6 +54,11 @@ namespace MELRERO.Core.Security {
             return new ZeroMemoryByteArray(ProtectedData.Unprotect(_protectedData, null, Scope));
         }
 
+        /// <summary>Returns the plain bytes in a new array that the caller should clear after use.</summary>
+        public Byte[] ToByteArray() {
+            return ProtectedData.Unprotect(_protectedData, null, Scope);
+        }
+
         /// <summary>Returns a copy of the protected bytes (local machine scope).</summary>
         public Byte[] ToProtectedByteArray() {
             return (Byte[])_protectedData.Clone();

@@ -25,6 +25,14 @@ namespace MELRERO.Core.Security {
             }
         }
 
+        /// <summary>
+        /// Returns a new <see cref="SecureString"/> with the text of bytes that
+        /// <see cref="SecureData.ToProtectedByteArray"/> produced.
+        /// </summary>
+        public static SecureString FromProtectedByteArray(this Byte[] protectedData) {
+            return SecureData.FromProtectedByteArray(protectedData).FromSecureData();
+        }
+
         /// <summary>Returns the text of the secure string as <see cref="SecureData"/> (UTF-16 bytes).</summary>
         public static SecureData ToSecureData(this SecureString value) {
             Argument.NotNull(value, "value");

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.IO;
-using CommonPolicyBuilder;
 using MELRERO.Engines.Policy;
 
 namespace AppControl.Capability

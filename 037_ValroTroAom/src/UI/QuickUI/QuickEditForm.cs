@@ -11,7 +11,6 @@ using System.Xml;
 
 using ValroTro.Aom.BranchManagement;
 using ValroTro.Aom.BranchManagement.ApplicationOperations;
-using ValroTro.Aom.Descriptors;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;

@@ -11,7 +11,6 @@ using System.Security.Principal;
 using System.Diagnostics.CodeAnalysis;
 
 using ValroTro.Aom.BranchManagement;
-using ValroTro.Aom.ProfileManagement;
 
 namespace ValroTro.Aom.UI.QuickUI
 {

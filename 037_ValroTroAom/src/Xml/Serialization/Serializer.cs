@@ -1,5 +1,4 @@
 using System.Xml;
-using ValroTro.Xml;
 using ValroTro.Aom.Schema;
 
 namespace ValroTro.Aom.Xml.Serialization

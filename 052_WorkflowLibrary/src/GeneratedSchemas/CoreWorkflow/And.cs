@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Generic;
 
 using ParseLibrary;
-using IxralioWorkflow.Core;
 
 namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow {
     public class And : Condition {

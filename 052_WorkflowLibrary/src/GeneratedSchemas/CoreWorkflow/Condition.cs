@@ -1,5 +1,4 @@
 using ParseLibrary;
-using IxralioWorkflow.Core;
 
 namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow {
     public class Condition : Task {

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using AASTCPPRScriptLang;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Numerics;
 using ParseLibrary;
-using ParseLibrary.Rites;
 using ParseLibrary.Utilities;
 
 

@@ -1,7 +1,6 @@
 using System;
 
 using ParseLibrary;
-using IxralioWorkflow.Core;
 
 namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow {
     public class Return : Action {

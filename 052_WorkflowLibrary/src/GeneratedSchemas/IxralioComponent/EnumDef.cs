@@ -9,8 +9,6 @@ using System.Numerics;
 
 using ParseLibrary;
 using ParseLibrary.Utilities;
-using ParseLibrary.SpecializedClasses;
-using Enum=ParseLibrary.SpecializedClasses.Enum;
 
 namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using DevExpress.XtraTreeList.TreeList;
+using static DevExpress.XtraTreeList.TreeList;
 using EMConsole.ExpressionBuilder.Interfaces;
 
 namespace EMConsole.ExpressionBuilder.Controllers

@@ -7,13 +7,8 @@ using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Formatters;
-using ValroTro.Utilities.Auditing;
-using ValroTro.Utilities.Collections;
 using System.Collections;
 using System.Collections.Generic;
-using ValroTro.Aom.Specialized;
-using ValroTro.Aom.Serialization.Binary;
 
 #endregion
 

@@ -9,12 +9,9 @@ using System.Reflection;
 using ValroTro.Aom;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Handlers;
-using ValroTro.Aom.Structures;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Resources;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 

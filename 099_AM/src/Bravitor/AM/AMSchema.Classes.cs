@@ -11,6 +11,7 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using Actions = ValroTro.Aom.Events.Action;

@@ -9,7 +9,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Events; 
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Helpers;
 using ValroTro.Aom.Schema;
 using System.Resources; 
 

@@ -8,12 +8,9 @@ using System.Xml;
 using System.Security.Permissions;
 using ValroTro.Aom;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Schema.Static;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Serialization.Xml;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Helpers;
 using ValroTro.Aom.Transactions;
 namespace Bravitor.AM
 {

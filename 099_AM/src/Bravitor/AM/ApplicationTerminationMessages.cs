@@ -5,6 +5,7 @@ namespace Bravitor.AM
     using ValroTro.Aom;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Schema.Structures;

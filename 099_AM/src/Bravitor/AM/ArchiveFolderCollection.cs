@@ -7,16 +7,10 @@ using System.Drawing.Design;
 using System.Security;
 using System.Reflection;
 using ValroTro.Aom;
-using ValroTro.Aom.Tools;
-using ValroTro.Aom.Exceptions;
-using ValroTro.Aom.Internationalization;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Server;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.ComClient;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Definitions;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 

@@ -1,5 +1,6 @@
 using System;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;

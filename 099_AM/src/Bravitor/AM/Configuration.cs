@@ -5,7 +5,6 @@ using System.ComponentModel;
 using ValroTro.Aom;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Collection;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization.Attributes;
 using Action = ValroTro.Aom.Events.Action;

@@ -5,17 +5,13 @@ using Bravitor.AM;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Generic.Controls.Editors;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Serialization.Interfaces;
-using ValroTro.Aom.Serialization.Xml;
 using ValroTro.Aom.Serialization.Attributes;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Reflection;
-using ValroTro.Aom.Helpers;
-using ValroTro.Aom.Schema.Static;
 using Action = ValroTro.Aom.Events.Action;
 
 namespace Bravitor.AM

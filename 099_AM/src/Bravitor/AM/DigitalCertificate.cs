@@ -5,10 +5,8 @@ namespace Bravitor.AM
 	using Microsoft.Win32;
 	using System.ComponentModel;
 	using ValroTro.Aom;
-	using ValroTro.Aom.ReadOnly;
 	using ValroTro.Aom.Transactions;
 	using ValroTro.Aom.Serialization.Attributes;
-	using ValroTro.Aom.Schema.Validation.Structures;
 	using ValroTro.Aom.Events;
 
 

@@ -12,7 +12,6 @@ namespace Bravitor.AM
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Transactions;
 	using ValroTro.Aom.Schema.Structures;
-	using ValroTro.Aom.Schema.Validation.Structures;
 	using ValroTro.Aom.Generic;
 
 

@@ -1,7 +1,6 @@
 using System;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Collections;
 using ValroTro.Aom.Schema;
 using System.Collections.Generic;
 using System.Xml;

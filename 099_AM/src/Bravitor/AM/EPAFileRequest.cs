@@ -6,10 +6,7 @@ using System.Xml;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Database;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Methods;
-using ValroTro.Aom.Serialization.Formatters.Xml;
 using ValroTro.Aom.Serialization.Attributes;
 namespace Bravitor.AM
 {

@@ -8,11 +8,8 @@ namespace Bravitor.AM
 	using ValroTro.Aom.Events;
 	using ValroTro.Aom.Generic;
 	using ValroTro.Aom.Schema;
-	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Serialization.Attributes;
-	using ValroTro.Aom.Types;
 	using ValroTro.Aom.Transactions;
-	using ValroTro.Aom.View;
 
 	/// <summary>
 	/// Root of one host's analysis result, serialized under the schema name "AM.EPAInfo". Each

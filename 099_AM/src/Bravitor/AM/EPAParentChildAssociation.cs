@@ -7,12 +7,11 @@ namespace Bravitor.AM
 	using ValroTro.Aom.Attributes;
 	using ValroTro.Aom.Events;
 	using ValroTro.Aom.Generic;
+	using AomObject = ValroTro.Aom.Generic.AomObject;
 	using ValroTro.Aom.Schema;
 	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Serialization.Attributes;
-	using ValroTro.Aom.Types;
 	using ValroTro.Aom.Transactions;
-	using ValroTro.Aom.View;
 
 	/// <summary>
 	/// One parent–child link between two file requests. Parent and Child hold identifiers as

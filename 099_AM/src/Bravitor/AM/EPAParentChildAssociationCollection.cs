@@ -4,13 +4,11 @@ namespace Bravitor.AM
 	using System.ComponentModel;
 	using System.Reflection;
 	using ValroTro.Aom;
-	using ValroTro.Aom.Data;
 	using ValroTro.Aom.Events;
 	using ValroTro.Aom.Generic;
 	using ValroTro.Aom.Schema;
 	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Serialization.Attributes;
-	using ValroTro.Aom.View;
 
 	/// <summary>
 	/// Ordered list of parent–child links, serialized under the schema name

@@ -4,13 +4,11 @@ using System.Reflection;
 using System.Xml;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Events.Collection;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.MissingObjects;
 
 namespace Bravitor.AM
 {

@@ -8,13 +8,9 @@ using ValroTro.Aom;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Util;
-using ValroTro.Aom.Authorisation;
-using ValroTro.Aom.ActivityConfig;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.StaticParameter;
 
 namespace Bravitor.AM
 {

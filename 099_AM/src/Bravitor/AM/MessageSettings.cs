@@ -10,6 +10,7 @@ namespace Bravitor.AM
 	using ValroTro.Aom;
 	using ValroTro.Aom.Events;
 	using ValroTro.Aom.Generic;
+	using AomObject = ValroTro.Aom.Generic.AomObject;
 	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Transactions;

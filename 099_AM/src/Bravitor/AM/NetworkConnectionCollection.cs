@@ -8,7 +8,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Discovery.Templates;
 using ValroTro.Aom.Transactions;
 
 namespace Bravitor.AM

@@ -8,6 +8,7 @@ namespace Bravitor.AM
 	using ValroTro.Aom.Events;
 	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Generic;
+	using AomObject = ValroTro.Aom.Generic.AomObject;
 	using ValroTro.Aom.Transactions;
 	using ValroTro.Aom.Serialization.Attributes;
 

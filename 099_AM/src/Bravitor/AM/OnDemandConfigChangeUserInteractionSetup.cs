@@ -5,9 +5,9 @@ namespace Bravitor.AM
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
-    using ValroTro.Aom.Expertise;
     using ValroTro.Aom.Transactions;
     using System;
     using System.ComponentModel;

@@ -7,7 +7,6 @@ namespace Bravitor.AM
     using ValroTro.Aom.Generic;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
-    using ValroTro.Aom.Expertise;
     using ValroTro.Aom.Transactions;
     using System;
     using System.Collections.Generic;

@@ -7,9 +7,7 @@ using System.Xml;
 
 using ValroTro.Aom;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Enums;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Extenders;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;

@@ -8,7 +8,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization;
-using ValroTro.Aom.Serialization.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 namespace Bravitor.AM

@@ -4,11 +4,11 @@ using System.Reflection;
 using System.Xml.Serialization;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Serialization.Providers;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace Bravitor.AM

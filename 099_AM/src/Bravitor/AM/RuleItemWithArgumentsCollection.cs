@@ -9,7 +9,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Serialization.Providers;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace Bravitor.AM

@@ -16,9 +16,6 @@ namespace Bravitor.AM {
     using ValroTro.Aom.Transactions;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Serialization;
-    using ValroTro.Aom.Binding;
-    using ValroTro.Aom.Business;
-    using ValroTro.Aom.Validation;
     using ValroTro.Aom.Schema.Structures;
     
     using ValroTro.Aom.Generic;

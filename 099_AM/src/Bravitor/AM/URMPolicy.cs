@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.DirectoryServices.AccountManagement;
 using System.Reflection;
-using Defaults = Bravitor.AMSchema.Defaults;
-using static Bravitor.AMSchema.Constraints;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using AT = ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Security;
-using ValroTro.Aom.Serialization.Converters;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Units;
 using ValroTro.Common.Auditing;
 namespace Bravitor.AM
 {

@@ -2,8 +2,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Legacy.Serialization;
-using ValroTro.Aom.Resolver;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Xml;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;

@@ -6,14 +6,11 @@ using System.Xml;
 
 using ValroTro.Aom;
 using ValroTro.Aom.Comparison;
-using ValroTro.Aom.Errors;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Loading;
-using ValroTro.Aom.Loading.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Schemas.Static;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;

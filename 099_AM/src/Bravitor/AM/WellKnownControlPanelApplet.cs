@@ -12,7 +12,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Formatters.FormatterServices;
 using ValroTro.Aom.Schema.Structures;
 
 namespace Bravitor.AM

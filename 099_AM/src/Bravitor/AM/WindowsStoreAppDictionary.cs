@@ -11,14 +11,9 @@ using System.Collections;
 using Common.Auditing;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Utility;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Enums;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Services;
-using ValroTro.Aom.Schema.Definitions;
 
-using ValroTro.Aom.Collections;
 
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;

@@ -11,11 +11,9 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization;
-using ValroTro.Aom.Serialization.Parsers;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Restrictions;
 
 namespace Bravitor.AM
 {

@@ -1,4 +1,3 @@
-using FlexNet = ValroTro.Aom.Client;
 using FlexCore = ValroTro.Aom.Generic;
 using System.ComponentModel;
 using System.Collections;

@@ -4,7 +4,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Query;
 namespace Brisafen.AM {
     /// <summary>
     /// Map of FileExtension keyed by Name. The factory's comparer ignores case under the invariant

@@ -15,16 +15,12 @@ namespace Brisafen.AM
 
     using ValroTro.Aom;
     using ValroTro.Aom.Attributes;
-    using ValroTro.Aom.Collections;
     using ValroTro.Aom.Events;
-    using ValroTro.Aom.Enumerations;
     using ValroTro.Aom.Generic;
-    using ValroTro.Aom.Redirector;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
-    using ValroTro.Aom.XSD.Structures;
     using ValroTro.Aom.Serialization.Attributes;
-    using ValroTro.Aom.Views;
     using ValroTro.Common.Auditing;
 }
 

@@ -7,15 +7,10 @@ using ValroTro.Aom;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Elements.Constraints;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Serialization;
-using ValroTro.Aom.Schema.Elements.Constraints.Rules;
-using ValroTro.Aom.Schema.Elements.Constraints.Comparison;
-using ValroTro.Aom.Schema.Versioning;
-using ValroTro.Aom.Engine;
-using ValroTro.Aom.Client;
 
 namespace Brisafen.AM {
 	/// <summary>

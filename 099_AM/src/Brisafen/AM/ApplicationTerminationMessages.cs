@@ -9,8 +9,6 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Triggers;
-using ValroTro.Aom.Utilities;
 
 
 

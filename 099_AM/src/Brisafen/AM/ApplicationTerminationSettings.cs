@@ -1,9 +1,9 @@
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Types;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization;

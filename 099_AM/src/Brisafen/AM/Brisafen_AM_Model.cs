@@ -3,20 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 
-using ValroTro.Aom.Common;
-using ValroTro.Aom.Collections.Tree;
-using ValroTro.Aom.Diagnostics;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Generic;
-using ValroTro.Aom.Logging;
-using ValroTro.Aom.Options;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Query;
 using ValroTro.Aom;
 
 namespace Brisafen.AM

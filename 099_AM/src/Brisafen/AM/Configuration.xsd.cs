@@ -11,12 +11,9 @@ namespace Brisafen.AM
     using ValroTro.Aom;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Generic;
-    using ValroTro.Aom.Conditions;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Transactions;
-    using ValroTro.Aom.Helpers.Serialization;
-    using ValroTro.Aom.Helpers.Characters;
     using Action = ValroTro.Aom.Events.Action;
 
 	///<summary>

@@ -6,18 +6,13 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.XPath;
 using ValroTro.Aom;
-using ValroTro.Aom.Assemblies.Abstract;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.MappedProperty;
-using ValroTro.Aom.Mapping.Attributes;
-using ValroTro.Aom.Reference.Attributes;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Utilities;
 
 namespace Brisafen.AM
 {

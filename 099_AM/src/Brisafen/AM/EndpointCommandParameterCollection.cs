@@ -7,11 +7,9 @@ using Common.Auditing;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization;
-using ValroTro.Aom.Serialization.Parser;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Common.Util;
 using ValroTro.Aom.Generic;
 
 namespace Brisafen.AM

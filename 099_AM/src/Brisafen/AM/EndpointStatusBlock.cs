@@ -6,7 +6,6 @@ using Common.Auditing;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Common.Util;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 

@@ -5,6 +5,7 @@ namespace Brisafen.AM
 
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Serialization.Attributes;
     using System.ComponentModel;
     using System.Reflection;

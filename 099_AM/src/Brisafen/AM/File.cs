@@ -4,7 +4,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Query;
 namespace Brisafen.AM {
     /// <summary>
     /// Policy rule for a file with arguments, adding access times, trusted-ownership checking, an

@@ -4,7 +4,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Query;
 namespace Brisafen.AM {
     /// <summary>
     /// Map of File rules keyed by CommandLine. The factory uses an invariant-culture

@@ -2,9 +2,9 @@ using System;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Query;
 namespace Brisafen.AM {
     /// <summary>
     /// Named extension entry whose Name serves as its key in FileExtensionDictionary. Instances

@@ -5,19 +5,12 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Security;
-using ValroTro.Aom.Serialization.Bitmaps;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Collections;
 using ValroTro.Common.Auditing;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Events.Args;
-using ValroTro.Aom.Events.Delegates;
-using ValroTro.Aom.Events.Behaviors;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Exceptions;
-using ValroTro.Aom.Filters;
 
 
 

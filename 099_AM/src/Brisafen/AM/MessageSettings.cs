@@ -10,6 +10,7 @@ namespace Brisafen.AM
 	#region ValroTro.Aom
 	using ValroTro.Aom;
 	using ValroTro.Aom.Generic;
+	using AomObject = ValroTro.Aom.Generic.AomObject;
 	using ValroTro.Aom.Schema;
 	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Events;

@@ -4,13 +4,11 @@ using System.Collections.Generic;
 //Import schema class namespaces - used for class cohersion
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Diagnostics;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Rules;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace Brisafen.AM

@@ -8,21 +8,15 @@ namespace Brisafen.AM
     using System.Security.Principal;
     
     using ValroTro.Aom.Serialization;
-    using ValroTro.Aom.Serialization.Formatters;
     using ValroTro.Aom.Serialization.Attributes;
 
     // Aom Library
     using ValroTro.Aom;
     using ValroTro.Aom.Events;
-    using ValroTro.Aom.Enums;
-    using ValroTro.Aom.Aam.Rules;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Transactions;
-    using ValroTro.Aom.Events.Delegates;
-    using ValroTro.Aom.TimeConditions;
-    using ValroTro.Aom.Exceptions.Policy;
     using ValroTro.Aom.Schema.Structures;
-    using ValroTro.Aom.Exceptions.Generic;
 
     // AM Library
     using Brisafen.AM;

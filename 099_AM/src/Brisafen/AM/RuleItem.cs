@@ -4,12 +4,10 @@ using System.Reflection;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Constraints;
-using ValroTro.Aom.Schema.Actions;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Validations;
 using ValroTro.Aom.Serialization.Attributes;
 
 

@@ -6,10 +6,7 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Constraints;
-using ValroTro.Aom.Schema.Actions;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Validations;
 using ValroTro.Aom.Serialization.Attributes;
 
 

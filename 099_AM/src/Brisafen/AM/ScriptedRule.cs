@@ -10,13 +10,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Rules;
-using ValroTro.Aom.Schema.Queries;
-using ValroTro.Aom.Schema.Permissions;
-using ValroTro.Aom.Schema.ManagementFunctions;
-using ValroTro.Aom.Schema.BusinessRules;
-using ValroTro.Aom.Analysis;
-using ValroTro.Aom.Naming;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization.Attributes;
 

@@ -8,16 +8,11 @@ using Common.Auditing;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Namespacing;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.BusinessRules;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Renaming;
-using ValroTro.Aom.Pickling;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Helpers;
 
 
 namespace Brisafen.AM

@@ -6,15 +6,12 @@ using System.Collections.Generic;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Namespacing;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Pickling;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Helpers;
-using ValroTro.Aom.BusinessRules;
 
 
 namespace Brisafen.AM

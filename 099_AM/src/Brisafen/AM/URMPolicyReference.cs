@@ -4,6 +4,7 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using System.Reflection;
 
 namespace Brisafen.AM

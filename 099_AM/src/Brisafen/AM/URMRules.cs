@@ -7,7 +7,6 @@ namespace Brisafen.AM
     using System.Xml;
     using ValroTro.Aom.Generic;
     using ValroTro.Aom.Schema;
-    using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Transactions;

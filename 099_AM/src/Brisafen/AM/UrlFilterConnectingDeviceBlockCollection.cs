@@ -5,15 +5,10 @@ using System.ComponentModel;
 
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Graphical;
-using ValroTro.Aom.Interfaces;
-using ValroTro.Aom.Message;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Serialization.Parsers;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace Brisafen.AM

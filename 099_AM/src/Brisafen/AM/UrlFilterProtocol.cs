@@ -7,6 +7,7 @@ namespace Brisafen.AM
     using ValroTro.Aom;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;

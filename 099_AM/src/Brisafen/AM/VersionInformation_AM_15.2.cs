@@ -16,12 +16,6 @@ namespace Brisafen.AM
 		BuiltinRestrict,
 	}
 
-	public enum DeviceType
-	{
-		Computer = 0,
-		ConnectingDevice,
-	}
-
 	public enum EndpointCommandType
 	{
 		NotSet = 0,
@@ -42,19 +36,6 @@ namespace Brisafen.AM
 		AgentLicensed,
 		AgentVersion,
 		AgentUptime,
-	}
-
-	public enum ExecutionContext
-	{
-		PerSessionAsUser = 0,
-		PerSessionAsSystem,
-		PerComputerAsSystem,
-	}
-
-	public enum FileExtensionFilteringScope
-	{
-		Exclude = 0,
-		Include,
 	}
 
 	public enum HostNameType

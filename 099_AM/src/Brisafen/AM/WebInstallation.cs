@@ -3,18 +3,12 @@ using System.Xml;
 using System.ComponentModel;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Common;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Utilities;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Serialization;
 using ValroTro.Aom.Serialization;
-using ValroTro.Aom.Serialization.Json;
-using ValroTro.Aom.Serialization.Utils;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.AccessManager.Logging;
 using System.DirectoryServices.AccountManagement;
 
 

@@ -9,10 +9,6 @@ using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Rules;
-using ValroTro.Aom.Runtime.Properties;
-using ValroTro.Aom.Runtime.Resources;
-using ValroTro.Aom.Runtime.Etc;
 using AM;
 namespace Brisafen.AM
 {

@@ -2,13 +2,12 @@
 using System;
 using System.Linq;
 using System.ServiceProcess;
-using ValroTro.Aom.Instrumentation;
 using Eltator;
 using Eltator.AM;
 using ValroTro.Aom;
-using ValroTro.Aom.Constants;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
@@ -23,11 +22,6 @@ using System.IO.Compression;
 using ValroTro.Common.Security;
 using System.Web;
 using AM;
-using Eltator.AM.Constants;
-using ValroTro.Aom.Connections;
-using ValroTro.Aom.TypeConverters;
-using Eltator.AMConnection;
-using Eltator.AMConnection.Interfaces;
 
 
 namespace Eltator.AM

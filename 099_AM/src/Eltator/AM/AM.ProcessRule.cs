@@ -3,12 +3,10 @@ using System;
 using System.Data;
 using System.Linq;
 using System.ServiceProcess;
-using ValroTro.Aom.Instrumentation;
 using Eltator;
 using Eltator.AM;
 using System.Collections.Generic;
 using ValroTro.Aom;
-using ValroTro.Aom.Constants;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
@@ -24,12 +22,7 @@ using System.IO.Compression;
 using ValroTro.Common.Security;
 using System.Web;
 using AM;
-using Eltator.AM.Constants;
 using System.Xml.Linq;
-using ValroTro.Aom.Connections;
-using ValroTro.Aom.TypeConverters;
-using Eltator.AMConnection;
-using Eltator.AMConnection.Interfaces;
 
 
 namespace Eltator.AM

@@ -5,12 +5,10 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using System.ServiceProcess;
-using ValroTro.Aom.Instrumentation;
 using Eltator;
 using Eltator.AM;
 using System.Collections.Generic;
 using ValroTro.Aom;
-using ValroTro.Aom.Constants;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
@@ -26,11 +24,6 @@ using System.IO.Compression;
 using ValroTro.Common.Security;
 using System.Web;
 using AM;
-using Eltator.AM.Constants;
-using ValroTro.Aom.Connections;
-using ValroTro.Aom.TypeConverters;
-using Eltator.AMConnection;
-using Eltator.AMConnection.Interfaces;
 
 
 namespace Eltator.AM

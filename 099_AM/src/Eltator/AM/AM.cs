@@ -8,17 +8,7 @@ using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Generic.Schema;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Services;
-using ValroTro.Aom.Messaging;
-using ValroTro.Aom.Parsers;
-using ValroTro.Aom.Factories;
-using ValroTro.Aom.Filter;
-using ValroTro.Aom.Filter.Factories;
-using ValroTro.Aom.Diff;
-using ValroTro.Aom.Diff.Rendering;
-using ValroTro.Aom.Diff.Factories;
 using Eltator;
 using Eltator.AM;
 

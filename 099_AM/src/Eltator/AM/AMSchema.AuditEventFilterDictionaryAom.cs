@@ -14,10 +14,8 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.EventHandlers;
 using ValroTro.Aom.Transactions;
 
-using Eltator.AM.Attributes;
 
 namespace Eltator.AM
 {

@@ -9,14 +9,13 @@ using System.Xml.Schema;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.EventHandlers;
 using ValroTro.Aom.Transactions;
 
-using Eltator.AM.Attributes;
 
 namespace Eltator.AM
 {

@@ -2,18 +2,12 @@ using System;
 using System.Reflection;
 using System.ComponentModel;
 using ValroTro.Aom;
-using ValroTro.Aom.Action;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Domains.Aom;
-using ValroTro.Aom.Domains.Aom.Exceptions;
-using ValroTro.Aom.Domains.Aom.Extenders;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Registration;
-using ValroTro.Aom.Resources;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.AmiServices.Helpers;
 using ValroTro.Aom.Transactions;
 
 namespace Eltator.AM

@@ -1,7 +1,6 @@
 using System;
 using ValroTro.Aom;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Utilities;
 using ValroTro.Aom.Schema.Structures;
 
 

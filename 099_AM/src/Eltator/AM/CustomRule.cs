@@ -5,12 +5,9 @@ using System.Xml;
 using ValroTro.Aom;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.Utilities;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Locking;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Serialization.Utilities;
 using ValroTro.Aom.Serialization.Attributes;
 
 

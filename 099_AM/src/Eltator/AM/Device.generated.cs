@@ -3,6 +3,7 @@ using System.Reflection;
 using System.ComponentModel;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema;

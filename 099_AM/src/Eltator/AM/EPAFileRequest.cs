@@ -8,10 +8,10 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Validation;
 
 namespace Eltator.AM
 {

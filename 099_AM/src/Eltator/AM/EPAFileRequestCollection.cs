@@ -12,7 +12,6 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Validation;
 
 namespace Eltator.AM
 {

@@ -7,8 +7,6 @@ using System.Xml;
 using ValroTro.Aom.Generic;
 using System.Linq;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Logic.Operations;
-using ValroTro.Aom.Logic.Queries;
 using System.Data.SqlClient;
 using System.ComponentModel;
 

@@ -4,11 +4,10 @@ using System.Xml;
 using ValroTro.Aom.Serialization.Attributes;
 using System.Xml.Serialization;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Query.Attributes;
 using System.Data.SqlClient;
 using System.ComponentModel;
-using ValroTro.Aom.Extended;
 
 
 namespace Eltator.AM

@@ -10,11 +10,9 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Exceptions;
 
 // You may add additional using statements below this line
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Configuration;
 
 namespace Eltator.AM
 {

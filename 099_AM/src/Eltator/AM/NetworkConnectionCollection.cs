@@ -12,9 +12,7 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Configuration;
 
 // You may add additional using statements below this line
 using System.Collections.Generic;

@@ -10,8 +10,8 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 
 // You may add additional using statements below this line
 using ValroTro.Aom.Schema.Structures;

@@ -9,6 +9,7 @@ using ValroTro.Aom;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization.Attributes;

@@ -7,10 +7,8 @@ using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Database;
 using ValroTro.Aom.Schema.Structures;
 
-using ValroTro.Aom.Observer;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace Eltator.AM

@@ -1,6 +1,4 @@
 using System;
-using ValroTro.Aom.Enums;
-using ValroTro.Aom.GuiDesign;
 
 using System.Xml;
 using System.Reflection;

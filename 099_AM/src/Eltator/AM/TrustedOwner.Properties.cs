@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using ValroTro.Aom.Enums;
-using ValroTro.Aom.GuiDesign;
 
 using System.Xml;
 using System.Reflection;

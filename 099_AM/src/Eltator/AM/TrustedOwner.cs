@@ -5,11 +5,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Utility;
-using ValroTro.Aom.Enums;
-using ValroTro.Aom.GuiDesign;
-using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Collection;
 
 namespace Eltator.AM
 {

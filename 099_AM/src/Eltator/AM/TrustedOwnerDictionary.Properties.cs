@@ -10,8 +10,6 @@ using Common.Auditing;
 using System.Xml;
 
 using ValroTro.Aom;
-using ValroTro.Aom.GuiDesign;
-using ValroTro.Aom.Enums;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 

@@ -10,11 +10,8 @@ using System.Text.RegularExpressions;
 using System.Xml;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Auditing;
-using ValroTro.Aom.Constraints;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.References.Troubleshooting;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;

@@ -7,11 +7,9 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Auditing;
-using ValroTro.Aom.Constraints;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.References.Troubleshooting;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;

@@ -1,5 +1,4 @@
 namespace Eltator.AM {
-    using Eltator.AM.Properties;
 
     using System;
     using System.ComponentModel;
@@ -15,6 +14,7 @@ namespace Eltator.AM {
     using ValroTro.Aom.Attributes;
     using ValroTro.Aom.Transactions;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
 
     #pragma warning disable 1591
     

@@ -1,5 +1,4 @@
 namespace Eltator.AM {
-    using Eltator.AM.Properties;
 
     using System;
     using System.Resources;

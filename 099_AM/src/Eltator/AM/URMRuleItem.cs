@@ -11,8 +11,8 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Utils;
 
 namespace Eltator.AM
 {

@@ -10,7 +10,6 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Utils;
 
 
 namespace Eltator.AM

@@ -11,7 +11,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Utils;
 
 namespace Eltator.AM
 {

@@ -1,6 +1,5 @@
 namespace Eltator.AM {
 	using System;
-	using ValroTro.Aom.Extensions;
 	using System.Collections.Generic;
 	using System.ComponentModel;
 	using System.Xml.Serialization;
@@ -18,13 +17,9 @@ namespace Eltator.AM {
 	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Transactions;
 	using ValroTro.Aom.Serialization;
-	using ValroTro.Aom.Validation;
 	using ValroTro.Aom.Generic;
 	using ValroTro.Aom.Events;
-	using ValroTro.Aom.Helpers;
-	using ValroTro.Aom.Variables;
 	using ValroTro.Aom.Serialization.Attributes;
-	using ValroTro.Xml;
 
 	/// <summary>
 	/// Container for the six rule sets of a policy. Each set is held in m_objects under its schema

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Meta;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;

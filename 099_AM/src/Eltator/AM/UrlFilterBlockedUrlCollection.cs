@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Meta;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;

@@ -5,15 +5,11 @@ namespace Eltator.AM
         using System.Collections.Generic;
         using System.Reflection;
         using ValroTro.Aom.Events;
-        using ValroTro.Aom.Internal;
         using ValroTro.Aom.Schema;
         using ValroTro.Aom.Schema.Structures;
-        using ValroTro.Aom.Schema.TypeBinding;
         using ValroTro.Aom.Schema.Validation;
         using ValroTro.Aom.Serialization.Attributes;
-        using ValroTro.Aom.Serialization.AomTransactionLog;
         using ValroTro.Aom.Transactions;
-        using ValroTro.Aom.Auditing;
         using ValroTro.Aom;
         using ValroTro.Aom.Generic;
 

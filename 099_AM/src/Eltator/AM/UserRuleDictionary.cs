@@ -1,6 +1,5 @@
 namespace Eltator.AM {
 	using System;
-	using ValroTro.Aom.Extensions;
 	using System.Collections.Generic;
 	using System.Collections;
 	using System.ComponentModel;
@@ -20,13 +19,9 @@ namespace Eltator.AM {
 	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Transactions;
 	using ValroTro.Aom.Serialization;
-	using ValroTro.Aom.Validation;
 	using ValroTro.Aom.Generic;
 	using ValroTro.Aom.Events;
-	using ValroTro.Aom.Helpers;
-	using ValroTro.Aom.Variables;
 	using ValroTro.Aom.Serialization.Attributes;
-	using ValroTro.Xml;
 
 	/// <summary>
 	/// Map of UserRule keyed by DisplayName. It generates names such as "User Rule (1)" for new

@@ -11,12 +11,6 @@ namespace Eltator.AM
 		UseDelayBetweenMessages,
 	}
 
-	public enum ControlPanelURMPolicy
-	{
-		BuiltinElevate = 0,
-		BuiltinRestrict,
-	}
-
 	public enum DeviceType
 	{
 		Computer = 0,
@@ -56,26 +50,6 @@ namespace Eltator.AM
 	{
 		Exclude = 0,
 		Include,
-	}
-
-	public enum HostNameType
-	{
-		HostName = 0,
-		IPAddress,
-	}
-
-	public enum LocalEventLogging
-	{
-		None = 0,
-		WindowsApplication,
-		ApplicationManager,
-	}
-
-	public enum NetworkConnectionType
-	{
-		HostAddress = 0,
-		IPAddress,
-		UNCPath,
 	}
 
 	public enum SecurityLevel

@@ -6,7 +6,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Serialization.Xml;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Transactions;

@@ -6,10 +6,8 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Security;
 using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.ThreadScope;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 

@@ -2,34 +2,19 @@ using System;
 using System.Reflection;
 using System.ComponentModel;
 using ComponentModelAttributes=System.ComponentModel.AttributeCollection;
-using AomCommon=ValroTro.Aom.Common;
-using AomConstants=ValroTro.Aom.Constants;
 using AomEvents=ValroTro.Aom.Events;
 using AomExceptions=ValroTro.Aom.AomApplicationException;
-using AomInterfaces=ValroTro.Aom.Interfaces;
-using AomScript=ValroTro.Aom.Scripting;
-using AomSchema=ValroTro.Aom.MarshaledDefinition.AmSchema;
-using AomSchemaLocalization=ValroTro.Aom.Schema.Localization;
 using AomSerialization=ValroTro.Aom.Serialization.Attributes;
 using AomTransactions=ValroTro.Aom.Transactions;
 using ValroTro.Aom;
-using ValroTro.Aom.Common;
-using ValroTro.Aom.Common.Types;
-using ValroTro.Aom.Condition;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Localization;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Scripting;
-using ValroTro.Aom.Scripting.Base;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Singleton;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Triggers.Core;
-using ValroTro.Aom.Utils;
 
 namespace Seldavo.AM
 {

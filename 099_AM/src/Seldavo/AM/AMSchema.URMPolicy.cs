@@ -9,11 +9,11 @@ using ValroTro.Aom;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Validation;
-using ValroTro.Aom.Schema.Reflection;
 
 using Seldavo.AM;
 

@@ -14,7 +14,6 @@ using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Validation;
-using ValroTro.Aom.Schema.Reflection;
 
 using Seldavo.AM;
 

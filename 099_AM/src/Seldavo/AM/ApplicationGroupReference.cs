@@ -8,9 +8,7 @@ using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Serialization.Structs;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Schema.Inquiries;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Generic;
 

@@ -7,9 +7,7 @@ using System.Collections.Generic;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Serialization.Structs;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Schema.Inquiries;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Generic;
 

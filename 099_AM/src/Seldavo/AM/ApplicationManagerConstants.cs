@@ -31,28 +31,6 @@ namespace Seldavo.AM
         Either = 2,
     }
 
-    public enum EndpointCommandType
-    {
-        NotSet = 0,
-        EpaStartInstalledAppsScan = 1,
-        EpaStartAppUsageScan = 2,
-        EpaStopAppUsageScan = 3,
-        RulesAnalyzerStartLogging = 4,
-        RulesAnalyzerStopLogging = 5,
-    }
-
-    public enum EndpointStatusType
-    {
-        ConnectionStatus = 0,
-        RulesAnalyzerLoggingStatus = 1,
-        EpaApplicationUsageStatus = 2,
-        EpaInstalledAppsStatus = 3,
-        AgentRunning = 4,
-        AgentLicensed = 5,
-        AgentVersion = 6,
-        AgentUptime = 7,
-    }
-
     public enum ExecutionContext
     {
         PerSessionAsUser = 0,
@@ -86,29 +64,6 @@ namespace Seldavo.AM
         HostAddress = 0,
         IPAddress = 1,
         UNCPath = 2,
-    }
-
-    public enum ScriptingLanguage
-    {
-        VBScript = 0,
-        PowerShell = 1,
-    }
-
-    /// <summary>
-    /// Restricted is 0 here as well, so a missing level defaults to the most limiting choice.
-    /// </summary>
-    public enum SecurityLevel
-    {
-        Restricted = 0,
-        SelfAuthorizing = 1,
-        Unrestricted = 2,
-        AuditOnly = 3,
-    }
-
-    public enum SelfElevationFilterMode
-    {
-        AllowAllExcept = 0,
-        DenyAllExcept = 1,
     }
 
     public enum SignatureAlgorithm
@@ -265,14 +220,4 @@ namespace Seldavo.AM
         SeUnsolicitedInputPrivilege = 34,
     }
 
-    /// <summary>
-    /// AllVersions is 3, not 0, so a defaulted value reads as AndAbove.
-    /// </summary>
-    public enum VersionMatchingCriteria
-    {
-        AndAbove = 0,
-        AndBelow = 1,
-        Exactly = 2,
-        AllVersions = 3,
-    }
 }

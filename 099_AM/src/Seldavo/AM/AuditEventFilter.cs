@@ -4,9 +4,8 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Validation;
-using ValroTro.Aom.Validation.Rules;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using System.ComponentModel;
 namespace Seldavo.AM
 {

@@ -4,8 +4,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Validation;
-using ValroTro.Aom.Validation.Rules;
 using ValroTro.Aom.Generic;
 using System.ComponentModel;
 namespace Seldavo.AM

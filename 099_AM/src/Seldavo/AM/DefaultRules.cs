@@ -6,6 +6,7 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes ;
 using ValroTro.Aom.Generic ;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using Action = ValroTro.Aom.Events.Action;

@@ -9,6 +9,7 @@ using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 using Common.Auditing;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 
 namespace Seldavo.AM
 {

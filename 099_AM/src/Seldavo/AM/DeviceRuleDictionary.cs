@@ -5,11 +5,8 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Entrypoint;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Extensions;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Indexing;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Transactions;
 

@@ -1,6 +1,5 @@
 using System;
 
-using ValroTro.Aom.Extensions;
 
 using Seldavo.AM;
 

@@ -3,11 +3,8 @@ using System.Reflection;
 using System.ComponentModel;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Entrypoint;
-using ValroTro.Aom.Extensions;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Indexing;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
 

@@ -7,11 +7,11 @@ namespace Seldavo.AM
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Xml;
-    using ValroTro.Aom.Doc;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Transactions;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
 
     /// <summary>
     /// Item holding one certificate identifier string.

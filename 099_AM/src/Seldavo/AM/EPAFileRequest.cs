@@ -5,9 +5,9 @@ namespace Seldavo.AM
 	using System.Collections.Generic;
 	using System.Reflection;
 	using ValroTro.Aom;
-	using ValroTro.Aom.Collections.Specialised;
 	using ValroTro.Aom.Events;
 	using ValroTro.Aom.Generic;
+	using AomObject = ValroTro.Aom.Generic.AomObject;
 	using ValroTro.Aom.Schema;
 	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Serialization;
@@ -525,7 +525,6 @@ namespace Seldavo.AM
 	using System.ComponentModel;
 	using System.Reflection;
 	using ValroTro.Aom;
-    using ValroTro.Aom.Collections.Specialised;
     using ValroTro.Aom.Generic;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Serialization;

@@ -6,14 +6,10 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using ValroTro.Aom;
-using ValroTro.Aom.Queries;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Reflection;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Common.Versioning.ComponentVersionControl;
 

@@ -7,7 +7,6 @@
 		using Microsoft.Win32.SafeHandles;
 		using ValroTro.Aom;
 		using ValroTro.Aom.Serialization;
-		using ValroTro.Aom.Serialization.Collections;
 		using ValroTro.Aom.Schema;
 		using ValroTro.Aom.Schema.Structures;
 		using ValroTro.Aom.Events;

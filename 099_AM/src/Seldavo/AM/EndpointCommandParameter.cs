@@ -7,11 +7,11 @@
 		using Microsoft.Win32.SafeHandles;
 		using ValroTro.Aom;
 		using ValroTro.Aom.Serialization;
-		using ValroTro.Aom.Serialization.Collections;
 		using ValroTro.Aom.Schema;
 		using ValroTro.Aom.Schema.Structures;
 		using ValroTro.Aom.Events;
 		using ValroTro.Aom.Generic;
+		using AomObject = ValroTro.Aom.Generic.AomObject;
 		using ValroTro.Aom.Transactions;
 		using ValroTro.Aom.Serialization.Attributes;
 

@@ -8,7 +8,6 @@ namespace Seldavo.AM
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Xml;
-    using ValroTro.Aom.Doc;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Transactions;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Reflection;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Validation;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema;
 using Common.Auditing;

@@ -1,7 +1,6 @@
 using System;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Validation;
 using ValroTro.Aom.Serialization.Attributes;
 using Common.Auditing;
 

@@ -5,16 +5,13 @@ using System.Reflection;
 using System.Xml;
 using System.ComponentModel;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.DataServices.MemoryDS;
-using ValroTro.Aom.DataServices;
-using ValroTro.Aom.Filtering;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom;
-using ValroTro.Aom.Diagnostics;
 
 
 namespace Seldavo.AM

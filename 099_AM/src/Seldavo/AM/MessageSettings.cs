@@ -9,10 +9,9 @@ namespace Seldavo.AM
 	using System.Xml;
 	using Common.Auditing;
 	using ValroTro.Aom.Generic;
+	using AomObject = ValroTro.Aom.Generic.AomObject;
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Schema;
-	using ValroTro.Aom.Schema.Xml;
-	using ValroTro.Aom.Logging;
 	using ValroTro.Aom;
 	using System.Reflection;
 	

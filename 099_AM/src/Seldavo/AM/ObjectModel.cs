@@ -14,19 +14,13 @@ namespace Seldavo.AM
 	using System.Net.Mail;
 	using ValroTro.Aom;
 	using ValroTro.Aom.Generic;
-	using ValroTro.Aom.Security;
+	using AomObject = ValroTro.Aom.Generic.AomObject;
 	using ValroTro.Aom.Serialization;
 	using ValroTro.Aom.Serialization.Attributes;
-	using ValroTro.Aom.Logging;
 	using ValroTro.Aom.Schema;
 	using ValroTro.Aom.Schema.Structures;
-	using ValroTro.Aom.Schema.Resolvers;
-	using ValroTro.Aom.Schema.Visitors;
 	using ValroTro.Aom.Events;
 	using ValroTro.Aom.Transactions;
-	using ValroTro.Aom.Reporting.Visitors;
-	using ValroTro.Aom.Reporting.Visitors.Pdf;
-	using ValroTro.Aom.Reporting.Visitors.Xml;
 	using Common.Auditing;
 	using Action = ValroTro.Aom.Events.Action;
 

@@ -6,16 +6,13 @@ using System.Xml;
 using System.Reflection;
 using ValroTro.Aom;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.IO;
-using ValroTro.Aom.Collections;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Annotations;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Xml;
-using ValroTro.Aom.Settings;
 using ValroTro.Aom.Schema.Structures;
 
 

@@ -5,12 +5,11 @@ using System.Xml;
 
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Services.Logging;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Services.BusinessRules;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization.Attributes;
 

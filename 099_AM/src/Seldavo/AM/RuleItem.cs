@@ -8,6 +8,7 @@ namespace Seldavo.AM
   using ValroTro.Aom;
   using ValroTro.Aom.Schema.Structures;
   using ValroTro.Aom.Generic;
+  using AomObject = ValroTro.Aom.Generic.AomObject;
   using ValroTro.Aom.Events;
   using ValroTro.Aom.Serialization.Attributes;
   using ValroTro.Aom.Transactions;

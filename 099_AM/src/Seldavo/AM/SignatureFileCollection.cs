@@ -6,7 +6,6 @@ namespace Seldavo.AM
 	using ValroTro.Aom;
 	using ValroTro.Aom.Serialization;
 	using ValroTro.Aom.Serialization.Attributes;
-	using ValroTro.Aom.Visitors;
 	using AMSchema = Seldavo.AMSchema;
 	
 	[AomXmlClass(FullyQualifiedName = "AM.SignatureFileCollection")]

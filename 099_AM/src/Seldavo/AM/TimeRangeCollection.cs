@@ -1,10 +1,8 @@
 using System;
 using System.Reflection;
 using ValroTro.Aom;
-using ValroTro.Aom.Actions;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Queries;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;

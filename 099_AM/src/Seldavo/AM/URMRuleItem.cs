@@ -1,10 +1,10 @@
 using System;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 namespace Seldavo.AM

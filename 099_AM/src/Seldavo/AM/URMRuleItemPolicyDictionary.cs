@@ -5,7 +5,6 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 namespace Seldavo.AM

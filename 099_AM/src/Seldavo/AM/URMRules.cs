@@ -7,24 +7,16 @@ using System.Reflection;
 using System.Runtime;
 using System.Runtime.Serialization.Formatters.Binary;
 using ValroTro.Aom;
-using ValroTro.Aom.Security;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Qed;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Enterprise;
 
 using ValroTro.Common.UserInfo;
 using ValroTro.Common.Auditing;
-using ValroTro.Schema;
-using ValroTro.ICache;
-using AuditAction = Common.Auditing.Action;
-using ValroTro.Aom.Tools.Tokens;
 using ValroTro.Common.Security;
-using ValroTro.Aom.Userprofilehive;
 using System.DirectoryServices.AccountManagement;
 
 namespace Seldavo.AM

@@ -8,14 +8,7 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
-using ValroTro.Aom.Serialization.Xml;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.ConstraintResolver;
-using ValroTro.Aom.ActionResolver;
-using ValroTro.Aom.Relations;
-using ValroTro.Aom.Collection;
-using ValroTro.Aom.Properties;
-using ValroTro.Aom.Reports;
 using System.Linq;
 
 namespace Seldavo.AM

@@ -6,7 +6,6 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Security;
 using ValroTro.Aom.Transactions;
 
 namespace Seldavo.AM

@@ -8,7 +8,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Utilities;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace Teltero.AM

@@ -3,11 +3,11 @@ using System.Reflection;
 
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Utilities;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace Teltero.AM

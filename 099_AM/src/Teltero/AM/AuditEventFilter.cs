@@ -5,7 +5,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Common.SmartCollections;
 using ValroTro.Aom.Serialization.Attributes;
-using Teltero.AMSchema.Types.Generic;
 using ValroTro.Common.Auditing;
 
 // Auto generated AOM code. Do not edit unless you know what you are doing.

@@ -10,6 +10,7 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Transactions;

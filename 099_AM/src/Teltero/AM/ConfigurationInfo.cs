@@ -6,11 +6,11 @@ using System.ComponentModel;
 using Common.Auditing;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Hashcode;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 

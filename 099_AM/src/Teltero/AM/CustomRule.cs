@@ -6,7 +6,6 @@ using System.ComponentModel;
 using Common.Auditing;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Hashcode;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;

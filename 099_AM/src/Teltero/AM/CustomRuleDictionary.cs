@@ -7,12 +7,10 @@ using System.Collections;
 using Common.Auditing;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Hashcode;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Query;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 

@@ -4,7 +4,6 @@ namespace Teltero.AM
 	using System.Collections;
 	using System.Collections.Generic;
 	using ValroTro.Aom;
-	using ValroTro.Aom.Extensibility;
 	using ValroTro.Aom.Schema;
 	using ValroTro.Aom.Transactions;
 	using ValroTro.Aom.Events;

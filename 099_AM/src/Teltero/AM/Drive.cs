@@ -2,7 +2,6 @@ namespace Teltero.AM
 {
 	using System;
 	using ValroTro.Aom;
-	using ValroTro.Aom.Extensibility;
 	using ValroTro.Aom.Schema;
 	using ValroTro.Aom.Transactions;
 	using ValroTro.Aom.Events;

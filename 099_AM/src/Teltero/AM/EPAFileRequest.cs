@@ -1,5 +1,4 @@
 using ValroTro.Aom;
-using ValroTro.Aom.Aom.Descriptors.UIControls;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;

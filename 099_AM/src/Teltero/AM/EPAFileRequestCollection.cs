@@ -1,5 +1,4 @@
 using ValroTro.Aom;
-using ValroTro.Aom.Aom.Descriptors.UIControls;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;

@@ -6,12 +6,10 @@ using System.ComponentModel;
 using ValroTro.Aom;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.FS;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.IOC;
 
 namespace Teltero.AM{
 /// <summary>

@@ -5,14 +5,10 @@ using System.ComponentModel;
 
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Entities;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Generic.Visitor;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Registry;
-using ValroTro.Aom.Schema.Static;
-using ValroTro.Aom.Serialization.Validation;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 

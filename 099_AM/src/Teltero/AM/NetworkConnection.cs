@@ -4,12 +4,10 @@ using System.Xml;
 using System.ComponentModel;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Util;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Schema.Tables;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 
@@ -431,7 +429,7 @@ namespace Teltero.AM {
 		}
 
 		/// <summary/>
-		[AomXmlEnumAttributeAttribute(Type="Integer")]
+		[AomXmlEnumAttribute(Type="Integer")]
 		public NetworkConnectionType AddressType {
 			get {
 				

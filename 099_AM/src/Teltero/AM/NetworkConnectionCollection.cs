@@ -5,10 +5,8 @@ using System.Xml;
 using System.ComponentModel;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Util;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Tables;
 using ValroTro.Aom.Serialization.Attributes;
 
 namespace Teltero.AM {

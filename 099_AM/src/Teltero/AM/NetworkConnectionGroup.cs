@@ -5,12 +5,10 @@ using System.ComponentModel;
 using System.Collections.Generic;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Util;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Schema.Tables;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 

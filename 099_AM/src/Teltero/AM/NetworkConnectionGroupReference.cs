@@ -11,7 +11,6 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.TransactionManagement;
 using ValroTro.Aom.Transactions;
 
 namespace Teltero.AM {

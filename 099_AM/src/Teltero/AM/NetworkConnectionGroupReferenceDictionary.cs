@@ -13,7 +13,6 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.TransactionManagement;
 using ValroTro.Aom.Transactions;
 
 namespace Teltero.AM {

@@ -4,15 +4,13 @@ using System.Xml;
 using System.ComponentModel;
 
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Helpers;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Validation;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Xml;
-using ValroTro.Aom.NamingService;
 using ValroTro.Aom;
 
 namespace Teltero.AM

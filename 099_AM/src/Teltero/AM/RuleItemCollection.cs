@@ -3,15 +3,12 @@ using System.Xml;
 using System.Reflection;
 using System.ComponentModel;
 using System.Collections.Generic;
-using ValroTro.Aom.Validation;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Helpers;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Xml;
-using ValroTro.Aom.Extensions;
 using ValroTro.Aom;
 
 

@@ -5,15 +5,12 @@ using System.ComponentModel;
 using System.Text.RegularExpressions;
 
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Helpers;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Validation;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Xml;
-using ValroTro.Aom.NamingService;
 using ValroTro.Aom;
 
 namespace Teltero.AM

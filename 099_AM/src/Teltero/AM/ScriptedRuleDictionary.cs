@@ -6,13 +6,10 @@ using System.Collections;
 using System.Collections.Generic;
 
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Helpers;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Validation;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Xml;
-using ValroTro.Aom.NamingService;
 using ValroTro.Aom;
 
 namespace Teltero.AM

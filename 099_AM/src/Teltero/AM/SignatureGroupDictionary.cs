@@ -13,7 +13,6 @@ using ValroTro.Aom.Xml;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Validation;
 
 namespace Teltero.AM
 {

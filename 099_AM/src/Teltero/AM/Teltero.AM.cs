@@ -7,6 +7,7 @@ using System.IO;
 using System.Reflection;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;

@@ -9,17 +9,12 @@ using ValroTro.Aom.Events;
 using ValroTro.Common;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Utils;
-using ValroTro.Aom.EventBus;
 using ValroTro.Common.Auditing;
 using ValroTro.Common.MESSAGE_CATALOG.v1;
-using ValroTro.Aom.Exceptions;
-using ValroTro.Aom.ObjectBusinessRules;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Common.Serialization.Utils;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Backup;
-using ValroTro.Aom.Permissions;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 
 namespace Teltero.AM
 {

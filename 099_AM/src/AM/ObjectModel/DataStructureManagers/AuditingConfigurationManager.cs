@@ -4,7 +4,6 @@ namespace AM.ObjectModel.DataStructureManagers
     using System.IO;
     using ValroTro.Aom;
     using ValroTro.Aom.BranchManagement;
-    using ValroTro.Aom.Persisting;
     using ValroTro.Aom.Transactions;
     using Common.Auditing;
 	

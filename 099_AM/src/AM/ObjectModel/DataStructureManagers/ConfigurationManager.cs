@@ -1,6 +1,5 @@
 using ValroTro.Aom.BranchManagement;
 using ValroTro.Aom;
-using ValroTro.Aom.CSharpAom;
 using Common.Auditing;
 using Microsoft.Win32;
 using System.Xml;

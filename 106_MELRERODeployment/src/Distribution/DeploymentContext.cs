@@ -1,0 +1,101 @@
+using System;
+using System.Security.Principal;
+
+using MELRERO.Core;
+
+namespace MELRERO.Deployment.Distribution
+{
+    /// <summary>One deployment run: its id, where its source files are and what the caller attached.</summary>
+    public sealed class DeploymentContext
+    {
+        /// <summary>How long a deployment's status is watched before it is given up.</summary>
+        public static readonly TimeSpan StatusWatchTimeout = TimeSpan.FromHours(2);
+
+        public DeploymentContext(Guid contextId, string sourceFilesDirectory, PropertyBag applicationData)
+        {
+            ContextId = contextId;
+            SourceFilesDirectory = sourceFilesDirectory ?? throw new ArgumentNullException(nameof(sourceFilesDirectory));
+            ApplicationData = applicationData ?? new PropertyBag();
+        }
+
+        public Guid ContextId { get; }
+
+        /// <summary>The deployment this run belongs to: the context id.</summary>
+        public Guid DeploymentId => ContextId;
+
+        public string SourceFilesDirectory { get; }
+
+        /// <summary>Where the deployment tools (stdeploy, safereboot, ...) are found.</summary>
+        public string InfrastructureFilesDirectory => SourceFilesDirectory;
+
+        public PropertyBag ApplicationData { get; }
+
+        /// <summary>Who the deployment runs as; the current user unless set.</summary>
+        public WindowsIdentity RunAsIdentity { get; set; } = WindowsIdentity.GetCurrent();
+    }
+
+    /// <summary>Receives the file and machine events of deployments.</summary>
+    public interface IDeploymentProgress : IProgress<DeploymentFileStatus>, IProgress<DeploymentStatus>
+    {
+    }
+
+    /// <summary>An event of a deployment to one target.</summary>
+    public class DeploymentStatus
+    {
+        public DeploymentStatus(TargetMachine target, DeploymentContext deploymentContext, DeploymentStatusId eventId)
+            : this(target, deploymentContext, null, eventId)
+        {
+        }
+
+        public DeploymentStatus(TargetMachine target, DeploymentContext deploymentContext, Exception error, DeploymentStatusId eventId)
+        {
+            Target = target ?? throw new ArgumentNullException(nameof(target));
+            DeploymentContext = deploymentContext ?? throw new ArgumentNullException(nameof(deploymentContext));
+            Error = error;
+            EventId = eventId;
+        }
+
+        public TargetMachine Target { get; }
+
+        public DeploymentContext DeploymentContext { get; }
+
+        public Exception Error { get; }
+
+        public DeploymentStatusId EventId { get; }
+
+        public string ErrorDetails => Error?.Message;
+
+        /// <summary>The number of the file in its copy batch; 0 for machine events.</summary>
+        public virtual int Sequence => 0;
+    }
+
+    /// <summary>An event about one file copied to a target.</summary>
+    public sealed class DeploymentFileStatus : DeploymentStatus
+    {
+        public DeploymentFileStatus(TargetMachine target, DeploymentContext deploymentContext, TargetFile deploymentFileTarget, int sequence,
+            Exception error, DeploymentStatusId eventId)
+            : base(target, deploymentContext, error, eventId)
+        {
+            DeploymentFileTarget = deploymentFileTarget ?? throw new ArgumentNullException(nameof(deploymentFileTarget));
+            Sequence = sequence;
+        }
+
+        public TargetFile DeploymentFileTarget { get; }
+
+        /// <summary>The number of the file in its copy batch.</summary>
+        public override int Sequence { get; }
+    }
+
+    /// <summary>A deployment step failed.</summary>
+    [Serializable]
+    public class DeploymentException : Exception
+    {
+        public DeploymentException() { }
+
+        public DeploymentException(string message) : base(message) { }
+
+        public DeploymentException(string message, Exception innerException) : base(message, innerException) { }
+
+        protected DeploymentException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace MELRERO.Deployment.Tracking
+{
+    /// <summary>A tracked status of one machine of a deployment.</summary>
+    public sealed class MachineDeploymentStatus
+    {
+        public MachineDeploymentStatus(Guid deploymentId, int machineId, TrackerStatus status, OverallTrackerState overallState, TrackerStatus? patchStatus,
+            int nativeCode, string message, int sequence, DateTime timestamp)
+        {
+            DeploymentId = deploymentId;
+            MachineId = machineId;
+            Status = status;
+            OverallState = overallState;
+            PatchStatus = patchStatus;
+            NativeCode = nativeCode;
+            Message = message;
+            Sequence = sequence;
+            Timestamp = timestamp;
+        }
+
+        public Guid DeploymentId { get; }
+
+        public int MachineId { get; }
+
+        public TrackerStatus Status { get; }
+
+        public OverallTrackerState OverallState { get; }
+
+        public TrackerStatus? PatchStatus { get; }
+
+        public int NativeCode { get; }
+
+        public string Message { get; }
+
+        public int Sequence { get; }
+
+        public DateTime Timestamp { get; }
+    }
+
+    /// <summary>A tracked status of one patch on one machine of a deployment.</summary>
+    public sealed class PatchDeploymentStatus
+    {
+        public PatchDeploymentStatus(Guid deploymentId, int machineId, int patchId, TrackerStatus status, OverallTrackerState overallState,
+            int nativeCode, int sequence, DateTime timestamp)
+        {
+            DeploymentId = deploymentId;
+            MachineId = machineId;
+            PatchId = patchId;
+            Status = status;
+            OverallState = overallState;
+            NativeCode = nativeCode;
+            Sequence = sequence;
+            Timestamp = timestamp;
+        }
+
+        public Guid DeploymentId { get; }
+
+        public int MachineId { get; }
+
+        public int PatchId { get; }
+
+        public TrackerStatus Status { get; }
+
+        public OverallTrackerState OverallState { get; }
+
+        public int NativeCode { get; }
+
+        public int Sequence { get; }
+
+        public DateTime Timestamp { get; }
+    }
+
+    /// <summary>Where tracked statuses are stored.</summary>
+    public interface ITrackingStore
+    {
+        Task UpdateDeploymentStatusAsync(IEnumerable<PatchDeploymentStatus> patchStatuses, CancellationToken cancellationToken);
+
+        Task UpdateDeploymentStatusAsync(IEnumerable<MachineDeploymentStatus> machineStatuses, CancellationToken cancellationToken);
+    }
+
+    /// <summary>Sends tracked statuses to the console.</summary>
+    public interface ITrackingClient
+    {
+        Task UpdateDeploymentStatusAsync(IEnumerable<PatchDeploymentStatus> patchStatuses, CancellationToken cancellationToken);
+
+        Task UpdateDeploymentStatusAsync(IEnumerable<MachineDeploymentStatus> machineStatuses, CancellationToken cancellationToken);
+    }
+}
