@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using ChangeTracking;
 using ChangeTracking.HistoryLogging;
 using ChangeTracking.Interfaces;
-using PlugInActions.Conditions;
-using PlugInActions.Conditions.ConditionBlocks;
 using UEM;
 using PlugInActions.Controllers;
 using PlugInActions.Extensions;

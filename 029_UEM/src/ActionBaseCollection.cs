@@ -6,17 +6,12 @@ using System.Xml;
 using System.Xml.Serialization;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.EventArguments;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Generic.EventArguments;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.FactoryManagement;
 using ValroTro.Aom.BranchManagement;
-using ValroTro.Aom.Security;
 using ValroTro.Aom;
-using ValroTro.Aom.Enum;
 
 namespace UEM {
     [Serializable()]

@@ -1,26 +1,20 @@
 			using System.Reflection;
 using System.Xml.Serialization;
-using Common.Auditing.Vocabulary;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.EventArguments;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Generic.EventArguments;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.FactoryManagement;
 using ValroTro.Aom.BranchManagement;
-using ValroTro.Aom.Security;
 using ValroTro.Aom;
-using ValroTro.Aom.Enum;
 using ValroTro.Aom.BranchManagement.Attributes;
 using ValroTro.Aom.Packaging;
 
 namespace UEM {
     public class Application : ValroTro.Aom.BranchManagement.Application {
 		[AomConsumerBranch(BranchNameOnAgent="ConsoleConfiguration", AomSchemaClassName = "UEM.Configuration")]
-		[AomUnit(HashBehavior = HashBehaviorType.ExcludeFromVersioning)]
+		[AomUnit(HashBehavior = HashBehaviorType.None)]
 	
 		public readonly Configuration Configuration;
         /// <summary>
@@ -28,7 +22,7 @@ namespace UEM {
         /// </summary>
         public readonly IBranchManager ConfigurationManager;
 		[AomConsumerBranch(BranchNameOnAgent="Auditing", AomSchemaClassName = "Common.Auditing.Configuration")]
-		[AomUnit(HashBehavior = HashBehaviorType.ExcludeFromVersioning)]
+		[AomUnit(HashBehavior = HashBehaviorType.None)]
 	
 		public readonly Common.Auditing.Configuration Auditing;
         public readonly IBranchManager AuditingManager;

@@ -14,7 +14,6 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 
-using ValroTro.Aom.Schema.Structures;
 
 using UEMObjects.Schema;
 #endregion

@@ -7,7 +7,6 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Utility;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
 using System.Xml.Schema;

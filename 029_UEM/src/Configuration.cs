@@ -4,11 +4,8 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
 using DNX = UEMObjects.Schema.UEMObjectsSchema;
-using DNSX = UEMObjects.Schema.UEMObjectsSchema.Definition.Static;
-using DNDX = UEMObjects.Schema.UEMObjectsSchema.Definition;
 using System;
 using System.Reflection;
 using System.Collections.Generic;
@@ -156,7 +153,7 @@ namespace UEM
 					AomAttribute attributeDefinition;
 					// The lookup key is the fully qualified name, class name plus attribute name,
 					// not the short schema name used for the attribute map.
-					if (DNSX.Attributes.TryGetValue("UEM.Configuration.Version", out attributeDefinition))
+					if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.Version", out attributeDefinition))
 					{
 						return (Convert.ToInt32(attributeDefinition.Default));
 					}
@@ -182,7 +179,7 @@ namespace UEM
 	            if (!m_attributes.TryGetValue(VersionSchemaName, out oldValue))
 	            {
 	                AomAttribute attributeDefinition;
-                    if (DNSX.Attributes.TryGetValue("UEM.Configuration.Version", out attributeDefinition))
+                    if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.Version", out attributeDefinition))
 	                {
 						// The default is converted to the property type so the old value reported
 						// to handlers has the same type as the new one.
@@ -261,7 +258,7 @@ namespace UEM
 				{
 					// This is actually good since we are returning a default value.
 					AomAttribute attributeDefinition;
-					if (DNSX.Attributes.TryGetValue("UEM.Configuration.FriendlyName", out attributeDefinition))
+					if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.FriendlyName", out attributeDefinition))
 					{
 						// The same conversion applies to the schema default, so a null default
 						// also reads back as an empty string.
@@ -285,7 +282,7 @@ namespace UEM
 	            if (!m_attributes.TryGetValue(FriendlyNameSchemaName, out oldValue))
 	            {
 	                AomAttribute attributeDefinition;
-                    if (DNSX.Attributes.TryGetValue("UEM.Configuration.FriendlyName", out attributeDefinition))
+                    if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.FriendlyName", out attributeDefinition))
 	                {
 						oldValue = Convert.ToString(attributeDefinition.Default);
 						isStaticDefaultReturn = true;
@@ -354,7 +351,7 @@ namespace UEM
 					AomAttribute attributeDefinition;
 					// Unlike the other attributes, this default is not returned as it stands but
 					// converted and saved in the map on first read.
-					if (DNSX.Attributes.TryGetValue("UEM.Configuration.ConfigurationID", out attributeDefinition))
+					if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.ConfigurationID", out attributeDefinition))
 					{
 						string tmpString;
 						// The getter stores the converted default in the attribute map before
@@ -389,7 +386,7 @@ namespace UEM
 	            if (!m_attributes.TryGetValue(ConfigurationIDSchemaName, out oldValue))
 	            {
 	                AomAttribute attributeDefinition;
-                    if (DNSX.Attributes.TryGetValue("UEM.Configuration.ConfigurationID", out attributeDefinition))
+                    if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.ConfigurationID", out attributeDefinition))
 	                {
 						// Unlike the other setters, the old value here is the raw schema default
 						// and is not passed through the GUID conversion, so a handler may see an
@@ -457,7 +454,7 @@ namespace UEM
 				{
 					// This is actually good since we are returning a default value.
 					AomAttribute attributeDefinition;
-					if (DNSX.Attributes.TryGetValue("UEM.Configuration.ProfileManagementPrimaryServer", out attributeDefinition))
+					if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.ProfileManagementPrimaryServer", out attributeDefinition))
 					{
 						return (Convert.ToString(attributeDefinition.Default));
 					}
@@ -479,7 +476,7 @@ namespace UEM
 	            if (!m_attributes.TryGetValue(ProfileManagementPrimaryServerSchemaName, out oldValue))
 	            {
 	                AomAttribute attributeDefinition;
-                    if (DNSX.Attributes.TryGetValue("UEM.Configuration.ProfileManagementPrimaryServer", out attributeDefinition))
+                    if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.ProfileManagementPrimaryServer", out attributeDefinition))
 	                {
 						oldValue = Convert.ToString(attributeDefinition.Default);
 						isStaticDefaultReturn = true;
@@ -543,7 +540,7 @@ namespace UEM
 				{
 					// This is actually good since we are returning a default value.
 					AomAttribute attributeDefinition;
-					if (DNSX.Attributes.TryGetValue("UEM.Configuration.Checksum", out attributeDefinition))
+					if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.Checksum", out attributeDefinition))
 					{
 						return (Convert.ToString(attributeDefinition.Default));
 					}
@@ -565,7 +562,7 @@ namespace UEM
 	            if (!m_attributes.TryGetValue(ChecksumSchemaName, out oldValue))
 	            {
 	                AomAttribute attributeDefinition;
-                    if (DNSX.Attributes.TryGetValue("UEM.Configuration.Checksum", out attributeDefinition))
+                    if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.Checksum", out attributeDefinition))
 	                {
 						oldValue = Convert.ToString(attributeDefinition.Default);
 						isStaticDefaultReturn = true;
@@ -631,7 +628,7 @@ namespace UEM
 				{
 					// This is actually good since we are returning a default value.
 					AomAttribute attributeDefinition;
-					if (DNSX.Attributes.TryGetValue("UEM.Configuration.TrackingEnabled", out attributeDefinition))
+					if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.TrackingEnabled", out attributeDefinition))
 					{
 						// The default is parsed on every read that finds no stored value, so a
 						// malformed default fails each time rather than once.
@@ -655,7 +652,7 @@ namespace UEM
 	            if (!m_attributes.TryGetValue(TrackingEnabledSchemaName, out oldValue))
 	            {
 	                AomAttribute attributeDefinition;
-                    if (DNSX.Attributes.TryGetValue("UEM.Configuration.TrackingEnabled", out attributeDefinition))
+                    if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.TrackingEnabled", out attributeDefinition))
 	                {
 						oldValue = Convert.ToBoolean(attributeDefinition.Default);
 						isStaticDefaultReturn = true;
@@ -721,7 +718,7 @@ namespace UEM
 				{
 					// This is actually good since we are returning a default value.
 					AomAttribute attributeDefinition;
-					if (DNSX.Attributes.TryGetValue("UEM.Configuration.CancelCopyActionsEnabled", out attributeDefinition))
+					if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.CancelCopyActionsEnabled", out attributeDefinition))
 					{
 						return (Convert.ToBoolean(attributeDefinition.Default));
 					}
@@ -743,7 +740,7 @@ namespace UEM
 	            if (!m_attributes.TryGetValue(CancelCopyActionsEnabledSchemaName, out oldValue))
 	            {
 	                AomAttribute attributeDefinition;
-                    if (DNSX.Attributes.TryGetValue("UEM.Configuration.CancelCopyActionsEnabled", out attributeDefinition))
+                    if (DNX.Definition.Static.Attributes.TryGetValue("UEM.Configuration.CancelCopyActionsEnabled", out attributeDefinition))
 	                {
 						oldValue = Convert.ToBoolean(attributeDefinition.Default);
 						isStaticDefaultReturn = true;

@@ -1,6 +1,5 @@
 namespace UEM {
 	using AomXmlAttributeAttribute = ValroTro.Aom.Serialization.Attributes.AomXmlAttributeAttribute;
-	using Event = ValroTro.Aom.Events.Event;
 	using PropertyArgs = ValroTro.Aom.Events.PropertyArgs;
 	using Manager = ValroTro.Aom.Transactions.Manager;
 	using Category = System.ComponentModel.CategoryAttribute;
@@ -11,8 +10,6 @@ namespace UEM {
 
 	using ValroTro.Aom;
 	using ValroTro.Aom.Schema;
-	using ValroTro.Aom.Schema.Attributes;
-	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Generic;
 	using ValroTro.Aom.Transactions;

@@ -6,7 +6,6 @@ namespace UEM {
 
 	using ValroTro.Aom;
 	using ValroTro.Aom.Schema;
-	using ValroTro.Aom.Schema.Attributes;
 	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Generic;

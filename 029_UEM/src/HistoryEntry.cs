@@ -5,7 +5,6 @@ using System.ComponentModel;
 using UEMObjects.Schema;
 
 using ValroTro.Aom;
-using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;

@@ -3,14 +3,11 @@ using System;
 
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Compression;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Aom.Validation;
 
 namespace UEM
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 

@@ -12,9 +12,7 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
 using System.Collections;
 using ValroTro.Aom.Attributes;
-using ValroTro.Aom.Query;
 using System.Collections.Generic;
-using ValroTro.Aom.Auditing;
 using Common.Auditing;
 using System.Reflection;
 

@@ -8,12 +8,9 @@ using ValroTro.Aom;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Attributes;
-using ValroTro.Aom.Query;
-using ValroTro.Aom.Auditing;
 using Common.Auditing;
 using System.Reflection;
 

@@ -6,10 +6,8 @@ namespace UEM
 	using System.Reflection;
 	using System.Xml;
 	using ValroTro.Aom;
-	using ValroTro.Aom.Audit;
 	using ValroTro.Aom.Events;
 	using ValroTro.Aom.Generic;
-	using ValroTro.Aom.Schema.Structures;
 	using ValroTro.Aom.Schema;
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Transactions;

@@ -6,7 +6,6 @@ namespace UEM
 	using System.Reflection;
 	using System.Xml;
 	using ValroTro.Aom;
-	using ValroTro.Aom.Audit;
 	using ValroTro.Aom.Events;
 	using ValroTro.Aom.Generic;
 	using ValroTro.Aom.Schema.Structures;

@@ -8,13 +8,10 @@ namespace UEM
 
 	using ValroTro.Aom;
 	using ValroTro.Aom.Generic;
-	using ValroTro.Aom.Query;
 	using ValroTro.Aom.Events;
-	using ValroTro.Aom.Parser;
 	using ValroTro.Aom.Serialization;
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Comparison;
-	using ValroTro.Aom.Rules;
 	using ValroTro.Aom.Transactions;
 	using UEMObjects.Schema;
 

@@ -6,7 +6,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Events;
-using ValroTro.Aom.Extensions;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization.Attributes;
 

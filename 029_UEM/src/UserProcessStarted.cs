@@ -4,7 +4,6 @@ using System.Reflection;
 using ValroTro.Aom.Serialization.Attributes;
 using System.ComponentModel;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Monitoring;
 using ValroTro.Aom.Generic;
 
 using UEMObjects.Schema;

@@ -1498,7 +1498,7 @@ namespace ParseLibrary {
         }
       }
 
-      Dictionary<Tuple<string, string>, Tuple<Parser, DateTime, string>> _cache = new Dictionary<Tuple<string, string>, Tuple<Parser, DateTime, string>>();
+      Dictionary<Tuple<string, string>, Tuple<Parser, System.DateTime, string>> _cache = new Dictionary<Tuple<string, string>, Tuple<Parser, System.DateTime, string>>();
       object _cacheLock = new object();
     }
 

@@ -5,7 +5,6 @@ using ParseLibrary.Extensions;
 using ParseLibrary.GeneratedSchemas;
 using ParseLibrary.Utilities;
 using WorkflowLibrary.Utilities;
-using GeneratedSchemas = ParseLibrary.GeneratedSchemas;
 
 namespace WorkflowLibrary
 {
@@ -151,7 +150,7 @@ namespace WorkflowLibrary
         /// even on cycles, and a class that reaches itself ends up in its own list. Single throws
         /// if a referenced class name is missing or duplicated.
         /// </summary>
-        private static void GetDependantClasses(GeneratedSchemas.Class c, GeneratedSchema schema, List<GeneratedSchemas.Class> dependencies)
+        private static void GetDependantClasses(ParseLibrary.GeneratedSchemas.Class c, GeneratedSchema schema, List<ParseLibrary.GeneratedSchemas.Class> dependencies)
         {
             foreach (var objectField in c.Field.OfType<ParseLibrary.GeneratedSchemas.Object>())
             {
@@ -177,13 +176,13 @@ namespace WorkflowLibrary
         /// Orders the classes so that each one comes after everything it depends on, and throws on
         /// a cycle.
         /// </summary>
-        private static List<GeneratedSchemas.Class> GetDependencyOrderedClasses(GeneratedSchema schema)
+        private static List<ParseLibrary.GeneratedSchemas.Class> GetDependencyOrderedClasses(GeneratedSchema schema)
         {
-            var result = new List<System.Tuple<GeneratedSchemas.Class, List<GeneratedSchemas.Class>>>();
+            var result = new List<System.Tuple<ParseLibrary.GeneratedSchemas.Class, List<ParseLibrary.GeneratedSchemas.Class>>>();
 
             foreach (var klass in schema.Class)
             {
-                var dependencies = new List<GeneratedSchemas.Class>();
+                var dependencies = new List<ParseLibrary.GeneratedSchemas.Class>();
                 GetDependantClasses(klass, schema, dependencies);
                 result.Add(System.Tuple.Create(klass, dependencies));
             }
@@ -224,7 +223,7 @@ namespace WorkflowLibrary
             return result.Select(x => x.Item1).ToList();
         }
 
-        void GenerateEnumDef(GeneratedSchemas.EnumDef enumDef)
+        void GenerateEnumDef(ParseLibrary.GeneratedSchemas.EnumDef enumDef)
         {
             WorkflowLibrary.Utilities.GenerateHandyCpp.EnumToGenerate enumToGenerate = new WorkflowLibrary.Utilities.GenerateHandyCpp.EnumToGenerate() { SymbolName = enumDef.Name, Comment = enumDef.Description };
             foreach (var item in enumDef.Item)
@@ -245,7 +244,7 @@ namespace WorkflowLibrary
             WorkflowLibrary.Utilities.GenerateHandyCpp.GenerateEnumWithToAndFromStringConverters("", this.cppFile, this.cppNamespace, enumToGenerate);
         }
 
-        void GenerateClass(GeneratedSchemas.Class klass, bool isRoot, bool generateRootWithIProvidersConstructor, string optionalDefaultDocJson)
+        void GenerateClass(ParseLibrary.GeneratedSchemas.Class klass, bool isRoot, bool generateRootWithIProvidersConstructor, string optionalDefaultDocJson)
         {
             var cppClass = this.cppNamespace.AddClass(klass.Name.Pascal());
 
@@ -312,7 +311,7 @@ namespace WorkflowLibrary
         GeneratedSchema schema;
         string uniqueName;
 
-        class GetterGenerator : IFieldVisitor
+        class GetterGenerator : ParseLibrary.GeneratedSchemas.IFieldVisitor
         {
             private readonly CppClass cppClass;
             readonly CppNamespace cppNamespace;
@@ -332,32 +331,32 @@ namespace WorkflowLibrary
                 this.uniqueName = uniqueName;
             }
 
-            public void Visit(GeneratedSchemas.Date f)
+            public void Visit(ParseLibrary.GeneratedSchemas.Date f)
             {
                 GenerateGetter(f, f.IsRequired(), "ValroTro::Axe::Date", "L\"" + f.Default + "\"");
             }
 
-            public void Visit(GeneratedSchemas.DateTime f)
+            public void Visit(ParseLibrary.GeneratedSchemas.DateTime f)
             {
                 GenerateGetter(f, f.IsRequired(), "ValroTro::Axe::DateTime", "L\"" + f.Default.ToString() + "\"");
             }
 
-            public void Visit(GeneratedSchemas.String f)
+            public void Visit(ParseLibrary.GeneratedSchemas.String f)
             {
                 GenerateGetter(f, f.IsRequired(), "std::wstring", "L\"" + f.Default + "\"");
             }
 
-            public void Visit(GeneratedSchemas.Symbol f)
+            public void Visit(ParseLibrary.GeneratedSchemas.Symbol f)
             {
                 GenerateGetter(f, f.IsRequired(), "std::wstring", "L\"" + f.Default + "\"");
             }
 
-            public void Visit(GeneratedSchemas.OneOrMore f)
+            public void Visit(ParseLibrary.GeneratedSchemas.OneOrMore f)
             {
                 GenerateList(f);
             }
 
-            public void Visit(GeneratedSchemas.Many f)
+            public void Visit(ParseLibrary.GeneratedSchemas.Many f)
             {
                 GenerateList(f);
             }
@@ -376,7 +375,7 @@ namespace WorkflowLibrary
             /// Otherwise it is pluralized and recased. The editor names are always the schema's own
             /// names.
             /// </summary>
-            NameVariants GetNameVariants(GeneratedSchemas.Field f)
+            NameVariants GetNameVariants(ParseLibrary.GeneratedSchemas.Field f)
             {
                 NameVariants names = new NameVariants();
 
@@ -399,7 +398,7 @@ namespace WorkflowLibrary
                 return names;
             }
 
-            void GenerateList(GeneratedSchemas.Object f)
+            void GenerateList(ParseLibrary.GeneratedSchemas.Object f)
             {
                 var names = GetNameVariants(f);
 
@@ -431,7 +430,7 @@ namespace WorkflowLibrary
                 getter.Comment = f.Description;
             }
 
-            public void Visit(GeneratedSchemas.One f)
+            public void Visit(ParseLibrary.GeneratedSchemas.One f)
             {
                 var names = GetNameVariants(f);
 
@@ -447,7 +446,7 @@ namespace WorkflowLibrary
                 getter.Comment = f.Description;
             }
 
-            public void Visit(GeneratedSchemas.Optional f)
+            public void Visit(ParseLibrary.GeneratedSchemas.Optional f)
             {
                 var names = GetNameVariants(f);
 
@@ -463,38 +462,38 @@ namespace WorkflowLibrary
                 getter.Comment = f.Description;
             }
 
-            public void Visit(GeneratedSchemas.BigInt f)
+            public void Visit(ParseLibrary.GeneratedSchemas.BigInt f)
             {
                 // The BigInt default is passed as a narrow string literal, unlike the wide
                 // literals used for the other text-based types.
                 GenerateGetter(f, f.IsRequired(), "boost::multiprecision::cpp_int", "\"" + f.Default.ToString() + "\"");
             }
 
-            public void Visit(GeneratedSchemas.Enum f)
+            public void Visit(ParseLibrary.GeneratedSchemas.Enum f)
             {
                 var type = cppNamespace.FullName + "::" + f.EnumDefName.Pascal();
                 var defaultValue = "ValroTro::Axe::ToEnum<" + type + ">(L\"" + f.Default + "\")";
                 GenerateGetter(f, f.IsRequired(), type, defaultValue);
             }
 
-            public void Visit(GeneratedSchemas.Bool f)
+            public void Visit(ParseLibrary.GeneratedSchemas.Bool f)
             {
                 // Default is lowercased so that C# True and False become the C++ keywords true and
                 // false.
                 GenerateGetter(f, f.IsRequired(), "bool", f.Default.ToString().ToLower());
             }
 
-            public void Visit(GeneratedSchemas.Time f)
+            public void Visit(ParseLibrary.GeneratedSchemas.Time f)
             {
                 GenerateGetter(f, f.IsRequired(), "ValroTro::Axe::Time", "L\"" + f.Default.ToString() + "\"");
             }
 
-            public void Visit(GeneratedSchemas.Int f)
+            public void Visit(ParseLibrary.GeneratedSchemas.Int f)
             {
                 GenerateGetter(f, f.IsRequired(), "int", f.Default.ToString());
             }
 
-            void GenerateGetter(GeneratedSchemas.Field f, bool required, string type, string defaultValue)
+            void GenerateGetter(ParseLibrary.GeneratedSchemas.Field f, bool required, string type, string defaultValue)
             {
                 var names = GetNameVariants(f);
 

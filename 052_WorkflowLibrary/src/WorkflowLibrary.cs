@@ -15,6 +15,7 @@ using WorkflowLibrary.GeneratedSchemas.IxralioComponent;
 using WorkflowLibrary.Schemas;
 using Attribute = ParseLibrary.GeneratedSchemas.Attribute;
 using Task = WorkflowLibrary.GeneratedSchemas.IxralioComponent.Task;
+using Schema = ParseLibrary.Schema;
 
 namespace WorkflowLibrary {
   public static class WorkflowConstants {

@@ -1,5 +1,4 @@
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.DbAccessLayer.Interfaces;
 
 namespace MELRERO.Data.Protect.Emails
 {

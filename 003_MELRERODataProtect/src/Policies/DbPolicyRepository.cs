@@ -10,12 +10,10 @@ using MELRERO.Agent.Common;
 using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Exceptions.DbAccessLayer;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Patches.DbAccess;
 using MELRERO.Data.Protect.Policies.DbAccess;
 using MELRERO.Data.Protect.Scans;
-using MELRERO.Data.Tools.Extensions;
 namespace MELRERO.Data.Protect.Policies
 {
     /// <summary>

@@ -17,6 +17,8 @@ using UIFramework.Ribbons.Command;
 using UEM;
 using UEM.Helpers;
 using Action = UEM.Action;
+using Application = UEM.Application;
+using EventType = UEM.EventType;
 
 namespace EMActionManager.EM
 {

@@ -13,7 +13,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using GroupPolicyAction.Helper;
 using Microsoft.Win32;
-using RegistryBrowser.Properties;
 
 namespace RegistryBrowser
 {

@@ -32,7 +32,7 @@ namespace MELRERO.Data.Services.Agents
         /// Initializes a new instance of the <see cref="DbAgentRepository"/> class.
         /// </summary>
         public DbAgentRepository()
-            : this(connectionString: Configuration.DatabaseConfiguration.ConnectionString)
+            : this(connectionString: Data.Configuration.DatabaseConfiguration.ConnectionString)
         {
         }
 

@@ -50,7 +50,7 @@ namespace MELRERO.Data.Services.DbAccess
 
             using (SqlCommand cmd = CreateReplaceByGroupIdCollectionIdCommand(groupId, ignoreGrouping, collectionId, properties))
             {
-                await base.ExecuteNonQueryAsync(cmd, withLogging: false, cancellationToken: cancellationToken)
+                await base.ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken)
                           .ConfigureAwait(continueOnCapturedContext: false);
             }
 

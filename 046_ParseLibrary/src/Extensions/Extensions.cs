@@ -7,7 +7,7 @@ namespace ParseLibrary.Extensions
     /// Works out whether a field is required. An explicit Required wins, then the inverse of
     /// Optional; failing both, a field with no "default" entry counts as required.
     /// </summary>
-    class RequiredFieldVisitor : IFieldVisitor
+    class RequiredFieldVisitor : GeneratedSchemas.IFieldVisitor
     {
         public bool Result { get; set; } = true;
 
@@ -97,7 +97,7 @@ namespace ParseLibrary.Extensions
             VisitPrimitive(x);
         }
 
-        public void Visit(Symbol x)
+        public void Visit(GeneratedSchemas.Symbol x)
         {
             VisitPrimitive(x);
         }

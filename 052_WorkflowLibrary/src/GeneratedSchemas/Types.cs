@@ -55,7 +55,7 @@ namespace WorkflowLibrary.GeneratedSchemas
       protected static string N(string s) { return Translation.ToPascal(s); }
   
 
-      public IEnumerable<IxralioComponent.EnumDef> EnumDef
+      public IEnumerable<global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef> EnumDef
       {
         get
         {
@@ -64,9 +64,9 @@ namespace WorkflowLibrary.GeneratedSchemas
           foreach (CompositeInstance field in _Instance.Children.OfType<CompositeInstance>().Where(x => x.Field.Name == "enum_def"))
           {
             if (field.OfSpecificClass.Name == "enum_def")
-              yield return IxralioComponent.EnumDef.Make(field);
+              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef.Make(field);
             else
-              yield return IxralioComponent.EnumDef.Make(field);
+              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef.Make(field);
           }
         }
       }
@@ -79,24 +79,24 @@ namespace WorkflowLibrary.GeneratedSchemas
         _Instance.Children.RemoveAll(x => x.Field.Name == "enum_def");
       }
   
-      public IxralioComponent.EnumDef AddEnumDef()
+      public global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef AddEnumDef()
       {
-        return IxralioComponent.EnumDef.Make((CompositeInstance) _Instance.AddNewChild("enum_def"));
+        return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef.Make((CompositeInstance) _Instance.AddNewChild("enum_def"));
       }
 
       /// <summary>
       /// Same filtering as EnumDef, keyed on the "class" field.
       /// </summary>
-      public IEnumerable<IxralioComponent.Class> Class
+      public IEnumerable<global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class> Class
       {
         get
         {
           foreach (CompositeInstance field in _Instance.Children.OfType<CompositeInstance>().Where(x => x.Field.Name == "class"))
           {
             if (field.OfSpecificClass.Name == "class")
-              yield return IxralioComponent.Class.Make(field);
+              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class.Make(field);
             else
-              yield return IxralioComponent.Class.Make(field);
+              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class.Make(field);
           }
         }
       }
@@ -106,9 +106,9 @@ namespace WorkflowLibrary.GeneratedSchemas
         _Instance.Children.RemoveAll(x => x.Field.Name == "class");
       }
   
-      public IxralioComponent.Class AddClass()
+      public global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class AddClass()
       {
-        return IxralioComponent.Class.Make((CompositeInstance) _Instance.AddNewChild("class"));
+        return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class.Make((CompositeInstance) _Instance.AddNewChild("class"));
       }
 
       /// <summary>

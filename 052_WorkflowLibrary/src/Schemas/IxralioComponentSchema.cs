@@ -9,6 +9,10 @@ using ParseLibrary.Utilities;
 using WorkflowLibrary.GeneratedSchemas.IxralioComponent;
 using Enum = WorkflowLibrary.GeneratedSchemas.IxralioComponent.Enum;
 using Object = WorkflowLibrary.GeneratedSchemas.IxralioComponent.Object;
+using Class = WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class;
+using EnumDef = WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef;
+using Field = WorkflowLibrary.GeneratedSchemas.IxralioComponent.Field;
+using Schema = ParseLibrary.Schema;
 
 namespace WorkflowLibrary.Schemas
 {

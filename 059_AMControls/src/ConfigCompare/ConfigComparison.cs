@@ -6,7 +6,7 @@ using Common.Deployment;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using SystemElements.AbstractClasses;
+using Application = AM.ObjectModel.Application;
 
 namespace AM.Controls.ConfigCompare
 {

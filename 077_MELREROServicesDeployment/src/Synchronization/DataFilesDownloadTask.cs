@@ -272,7 +272,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 
                 // StartFileSet runs under the download credential; completion comes back through
                 // the ProcessComplete handler, not through this call.
-                Win32.NetworkCredentials.RunAs(model.ClientCredential, _fileSetDownload.StartFileSet);
+                NetworkCredentials.RunAs(model.ClientCredential, _fileSetDownload.StartFileSet);
             }
             catch (Exception ex)
             {

@@ -1,11 +1,7 @@
 using DevExpress.XtraEditors.Repository;
-using EMBase.Resources;
-using EMBaseControls.EMDevExControlsV2;
 using EMConditions.DnsQuery.Interfaces;
 using EMConditions.Helpers;
 using PlugInActions;
-using ResourceControls.CustomControls;
-using ResourceControls.LanguageStringSelection;
 using System;
 using System.Linq;
 using System.Windows.Forms;

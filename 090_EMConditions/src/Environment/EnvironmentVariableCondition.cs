@@ -15,7 +15,7 @@ namespace EMConditions.Environment
     /// remaining arguments are passed exactly as the attribute expects them.
     /// </summary>
     [PlugInAction("UEM.Condition.EnvironmentVariable",
-       ActionTypeFlags.ActionTypeFlagsCorporateActions | ActionTypeFlags.ActionTypeFlagsConfigEditor | ActionTypeFlags.ActionTypeFlagsUsageRestriction,
+       ActionTypeFlags.EnvironmentCondition,
        81, false, false)]
 
     [UIFramework.Help.HelpLink(@"\EMClassic\Condition\MatchValue")]

@@ -19,7 +19,7 @@ namespace EMConditions.FileFolder
     /// Plug-in that adds a text file search condition. On OK it renames each selected action to
     /// describe the condition.
     /// </summary>
-    [PlugInActionAttribute("UEM.Condition.TextFileSearch", ActionTypeFlags.WinownsCE, 71, false, true)]
+    [PlugInActionAttribute("UEM.Condition.TextFileSearch", ActionTypeFlags.FileFolderCondition, 71, false, true)]
     [UIFramework.Help.HelpLinkAttribute(@"\EMClassic\Condition\TextFileSearchCondition")]
     public class TextFileSearchCondition : PlugInAction
     {

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Windows.Forms;
 using ValroTro.Aom;
-using ValroTro.Aom.Exceptions;
 using ValroTro.Aom.Transactions;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -23,7 +22,6 @@ using PlugInActions;
 using PlugInActions.Controllers;
 using PlugInActions.Extensions;
 using PlugInActions.Interfaces;
-using UEM.GUI.Common.Interfaces;
 using Action = UEM.Action;
 
 namespace EMConsole.Controllers

@@ -1,6 +1,5 @@
 namespace EMConsole.Helpers
 {
-    using ValroTro.Administration.Common.Objects.Legacy;
 
     public static class ScriptTypeExtension
     {

@@ -130,15 +130,7 @@ namespace MELRERO.Core.Net {
         }
 
         private static Int32 Compare(IPAddress left, IPAddress right) {
-            Byte[] a = left.GetAddressBytes();
-            Byte[] b = right.GetAddressBytes();
-            for (Int32 i = 0; i < a.Length; i++) {
-                if (a[i] != b[i]) {
-                    return a[i].CompareTo(b[i]);
-                }
-            }
-
-            return 0;
+            return left.CompareTo(right);
         }
     }
 }

@@ -12,15 +12,18 @@ namespace MELRERO.Core.Security {
         private const DataProtectionScope Scope = DataProtectionScope.LocalMachine;
 
         private readonly Byte[] _protectedData;
+        private readonly Int32 _length;
 
         /// <summary>Protects a copy of the plain bytes; the caller keeps and disposes them.</summary>
         public SecureData(ZeroMemoryByteArray data) {
             Argument.NotNull(data, "data");
             _protectedData = ProtectedData.Protect(data.Value, null, Scope);
+            _length = data.Value.Length;
         }
 
-        private SecureData(Byte[] protectedData, Boolean copy) {
-            _protectedData = copy ? (Byte[])protectedData.Clone() : protectedData;
+        private SecureData(Byte[] protectedData, Int32 length) {
+            _protectedData = (Byte[])protectedData.Clone();
+            _length = length;
         }
 
         /// <summary>
@@ -29,11 +32,10 @@ namespace MELRERO.Core.Security {
         public static SecureData FromProtectedByteArray(Byte[] protectedData) {
             Argument.NotNull(protectedData, "protectedData");
 
-            // Unprotect once to fail early on data protected elsewhere or damaged.
-            using (new ZeroMemoryByteArray(ProtectedData.Unprotect(protectedData, null, Scope))) {
+            // Unprotecting once fails early on data protected elsewhere or damaged, and gives the length.
+            using (var plain = new ZeroMemoryByteArray(ProtectedData.Unprotect(protectedData, null, Scope))) {
+                return new SecureData(protectedData, plain.Value.Length);
             }
-
-            return new SecureData(protectedData, true);
         }
 
         /// <summary>
@@ -47,6 +49,11 @@ namespace MELRERO.Core.Security {
             using (var plain = new ZeroMemoryByteArray(decryptor.TransformFinalBlock(encryptedData, 0, encryptedData.Length))) {
                 return new SecureData(plain);
             }
+        }
+
+        /// <summary>Gets the number of plain bytes (twice the length of a password's text).</summary>
+        public Int32 Length {
+            get { return _length; }
         }
 
         /// <summary>Returns the plain bytes in a buffer the caller must dispose.</summary>

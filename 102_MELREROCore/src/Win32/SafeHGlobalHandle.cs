@@ -9,6 +9,7 @@ namespace MELRERO.Core.Win32 {
     /// code that allocates that way), freed with <see cref="Marshal.FreeHGlobal"/>.
     /// </summary>
     public sealed class SafeHGlobalHandle : SafeHandleZeroOrMinusOneIsInvalid {
+        private Type _structureType;
 
         /// <summary>Creates an empty (invalid) handle; used by the interop marshaller.</summary>
         public SafeHGlobalHandle()
@@ -42,10 +43,16 @@ namespace MELRERO.Core.Win32 {
             return Allocate(checked((Int32)size));
         }
 
-        /// <summary>Allocates a block holding a marshalled copy of the structure.</summary>
+        /// <summary>
+        /// Allocates a block holding a marshalled copy of the structure; disposing also frees what
+        /// the marshaller allocated for its fields.
+        /// </summary>
         public static SafeHGlobalHandle FromStructure<T>(T value) where T : struct {
             SafeHGlobalHandle result = Allocate(Marshal.SizeOf(typeof(T)));
             Marshal.StructureToPtr(value, result.handle, false);
+
+            // Strings and other fields the marshaller allocated are freed with the block.
+            result._structureType = typeof(T);
             return result;
         }
 
@@ -82,6 +89,10 @@ namespace MELRERO.Core.Win32 {
 
         /// <inheritdoc />
         protected override Boolean ReleaseHandle() {
+            if (_structureType != null) {
+                Marshal.DestroyStructure(handle, _structureType);
+            }
+
             Marshal.FreeHGlobal(handle);
             return true;
         }

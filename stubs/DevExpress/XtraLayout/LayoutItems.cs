@@ -60,7 +60,7 @@ namespace DevExpress.XtraLayout
         public Size SvgImageSize { get; set; }
         public int ImageIndex { get; set; } = -1;
         public object Images { get; set; }
-        public ImageAlignToText ImageToTextAlignment { get; set; }
+        public DevExpress.XtraEditors.ImageAlignToText ImageToTextAlignment { get; set; }
     }
 
     public class OptionsItemText

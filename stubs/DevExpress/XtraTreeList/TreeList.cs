@@ -14,6 +14,7 @@ using DevExpress.Data;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
@@ -46,7 +47,7 @@ namespace DevExpress.XtraTreeList
 		private List<TreeListNode> _visibleNodes;
 		private readonly VScrollBar _vScroll;
 		private TreeListNode _anchorNode;
-		private TextBox _editor;
+		private Control _editor;
 		private TreeListNode _editorNode;
 		private TreeListColumn _editorColumn;
 
@@ -1152,7 +1153,10 @@ namespace DevExpress.XtraTreeList
 
 		public bool IsEditing => _editor != null;
 
-		public object EditingValue => _editor?.Text;
+		/// <summary>The editor open in the focused cell when the column has a repository item; null otherwise.</summary>
+		public BaseEdit ActiveEditor => _editor as BaseEdit;
+
+		public object EditingValue => _editor is BaseEdit edit ? edit.EditValue : _editor?.Text;
 
 		public void ShowEditor()
 		{
@@ -1162,11 +1166,22 @@ namespace DevExpress.XtraTreeList
 			var showing = new CancelEventArgs();
 			ShowingEditor?.Invoke(this, showing);
 			if (showing.Cancel) return;
+			var item = GetNodeCellEdit(node, column);
 			var value = node.GetValue(column);
-			if (value is bool) return;
+			if (item == null && value is bool) return;
 			_editorNode = node;
 			_editorColumn = column;
-			_editor = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None, Text = Convert.ToString(value, CultureInfo.CurrentCulture) };
+			if (item != null)
+			{
+				var edit = item.CreateEditor();
+				edit.EditValue = value;
+				_editor = edit;
+			}
+			else
+			{
+				_editor = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None, Text = Convert.ToString(value, CultureInfo.CurrentCulture) };
+			}
+
 			_editor.KeyDown += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Enter)
@@ -1184,7 +1199,7 @@ namespace DevExpress.XtraTreeList
 			Controls.Add(_editor);
 			PositionEditor();
 			_editor.Focus();
-			_editor.SelectAll();
+			(_editor as TextBox)?.SelectAll();
 			ShownEditor?.Invoke(this, EventArgs.Empty);
 		}
 
@@ -1193,13 +1208,13 @@ namespace DevExpress.XtraTreeList
 			if (_editor == null) return;
 			var cell = ViewInfo.GetCellBounds(_editorNode, _editorColumn);
 			_editor.Visible = !cell.IsEmpty;
-			if (!cell.IsEmpty) _editor.Bounds = Rectangle.Inflate(cell, -2, -2);
+			if (!cell.IsEmpty) _editor.Bounds = Rectangle.Inflate(cell, -1, -1);
 		}
 
 		public bool PostEditor()
 		{
 			if (_editor == null) return true;
-			var args = new BaseContainerValidateEditorEventArgs(_editor.Text);
+			var args = new BaseContainerValidateEditorEventArgs(EditingValue);
 			ValidatingEditor?.Invoke(this, args);
 			if (!args.Valid) return false;
 			var validate = new ValidateNodeEventArgs(_editorNode);

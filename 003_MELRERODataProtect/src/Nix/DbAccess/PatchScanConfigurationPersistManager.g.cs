@@ -34,7 +34,7 @@ namespace MELRERO.Data.Protect.Nix.DbAccess
 			PrepareInsert(accessor);
 			using (var cmd = CreateInsertObjectCommand(accessor))
 			{
-				ExecuteNonQuery(cmd, consumesDataFeed: true);
+				ExecuteNonQuery(cmd, chkRowCount: true);
 				accessor._data.Id = (int)cmd.Parameters["@pId"].Value;
 				accessor._data.Version = (byte[])cmd.Parameters["@pVersion"].Value;
 			}
@@ -53,7 +53,7 @@ namespace MELRERO.Data.Protect.Nix.DbAccess
 			}
 			using (var cmd = CreateUpdateObjectCommand(key, accessor))
 			{
-				ExecuteNonQuery(cmd, consumesDataFeed: true);
+				ExecuteNonQuery(cmd, chkRowCount: true);
 				accessor._data.Version = (byte[])cmd.Parameters["@pVersion"].Value;
 			}
 
@@ -143,7 +143,7 @@ namespace MELRERO.Data.Protect.Nix.DbAccess
 				throw new ArgumentNullException(nameof(patchGroupsToMerge));
 			using (var cmd = CreateUpdateByPartIdCommand(accessor, patchGroupsToMerge))
 			{
-				await ExecuteNonQueryAsync(cmd, consumesDataFeed:false, cancellationToken:cancellationToken).ConfigureAwait(false);
+				await ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken:cancellationToken).ConfigureAwait(false);
 				accessor._data.Id = cmd.Parameters["@pId"].Value is DBNull ? null : (Nullable<int>)cmd.Parameters["@pId"].Value;
 				var isSystem = (bool)cmd.Parameters["@pIsSystem"].Value;
 				accessor._data.Version = cmd.Parameters["@pVersion"].Value is DBNull ? null : (byte[])cmd.Parameters["@pVersion"].Value;
@@ -155,7 +155,7 @@ namespace MELRERO.Data.Protect.Nix.DbAccess
 		{
 			using (var cmd = CreateDeleteByUidCommand(partId))
 			{
-				await ExecuteNonQueryAsync(cmd, consumesDataFeed:true, cancellationToken:cancellationToken).ConfigureAwait(false);
+				await ExecuteNonQueryAsync(cmd, chkRowCount: true, cancellationToken:cancellationToken).ConfigureAwait(false);
 				var configurationExists = (bool)cmd.Parameters["@pConfigurationExists"].Value;
 				var isInUse = (bool)cmd.Parameters["@pIsInUse"].Value;
 				var isReadOnly = (bool)cmd.Parameters["@pIsReadOnly"].Value;

@@ -59,7 +59,7 @@ namespace MELRERO.Data.Protect.Policies.DbAccess
 
             using ( var cmd = CreateInsertObjectCommand( accessor ) )
             {
-                ExecuteNonQuery( cmd, doSetErrorState: true );
+                ExecuteNonQuery( cmd, chkRowCount: true );
             }
 
             PostInsertUpdate( accessor );
@@ -78,7 +78,7 @@ namespace MELRERO.Data.Protect.Policies.DbAccess
 
             using ( var cmd = CreateUpdateObjectCommand( key, accessor ) )
             {
-                ExecuteNonQuery( cmd, doSetErrorState: true );
+                ExecuteNonQuery( cmd, chkRowCount: true );
             }
 
             PostInsertUpdate( accessor );

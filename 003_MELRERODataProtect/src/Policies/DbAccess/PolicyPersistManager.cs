@@ -402,7 +402,7 @@ namespace MELRERO.Data.Protect.Policies.DbAccess
 
 		}
 
-		internal async Task<(IList<PolicyAccessor> PolicyInfo_1, IList<TaskAccessor> PolicyInfo_2, IList<PolicyPartAccessor> PolicyInfo_3, IList<TaskPolicyPartAccessor> PolicyInfo_4, IList<RebootOptionsPartAccessor> PolicyInfo_5)> SelectAllPolicyInfoAsync(CancellationToken cancellationToken)
+		internal async Task<(IList<PolicyAccessor> PolicyAccessors, IList<TaskAccessor> TaskAccessors, IList<PolicyPartAccessor> PolicyPartAccessors, IList<TaskPolicyPartAccessor> TaskPolicyPartAccessors, IList<RebootOptionsPartAccessor> RebootOptionsPartAccessors)> SelectAllPolicyInfoAsync(CancellationToken cancellationToken)
 		{
 
 			using (SqlCommand cmd = CreateSelectAllPolicyInfoCommand())
@@ -412,7 +412,7 @@ namespace MELRERO.Data.Protect.Policies.DbAccess
 
 		}
 
-		internal async Task<(IList<PolicyAccessor> PolicyInfo_1, IList<TaskAccessor> PolicyInfo_2, IList<PolicyPartAccessor> PolicyInfo_3, IList<TaskPolicyPartAccessor> PolicyInfo_4, IList<RebootOptionsPartAccessor> PolicyInfo_5)> SelectPolicyInfoByIdAsync(Guid id, CancellationToken cancellationToken)
+		internal async Task<(IList<PolicyAccessor> PolicyAccessors, IList<TaskAccessor> TaskAccessors, IList<PolicyPartAccessor> PolicyPartAccessors, IList<TaskPolicyPartAccessor> TaskPolicyPartAccessors, IList<RebootOptionsPartAccessor> RebootOptionsPartAccessors)> SelectPolicyInfoByIdAsync(Guid id, CancellationToken cancellationToken)
 		{
 
 			using (SqlCommand cmd = CreateSelectPolicyInfoByIdCommand(id))

@@ -67,7 +67,7 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
         {
             using (SqlCommand cmd = CreateCreateTempTableCommand())
             {
-                await base.ExecuteNonQueryAsync(cmd, useAutoCommit: false, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+                await base.ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
             }
         }
 

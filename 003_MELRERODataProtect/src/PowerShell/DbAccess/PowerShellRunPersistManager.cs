@@ -57,7 +57,7 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
         {
             using (SqlCommand cmd = CreateBulkMergeCommand())
             {
-                await base.ExecuteNonQueryAsync(cmd, useAutoCommit: false, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+                await base.ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
             }
         }
 
@@ -65,7 +65,7 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
         {
             using (SqlCommand cmd = CreateCreateTempTableCommand())
             {
-                await base.ExecuteNonQueryAsync(cmd, useAutoCommit: false, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+                await base.ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
             }
         }
 
@@ -73,7 +73,7 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
         {
             using (SqlCommand cmd = CreateDeletePowerShellRunHistoricalCommand())
             {
-                await base.ExecuteNonQueryAsync(cmd, useAutoCommit: false, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+                await base.ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
                 Int32 deleted = (Int32)cmd.Parameters["@pDeleted"].Value;
                 Int32 failed = (Int32)cmd.Parameters["@pFailedToDelete"].Value;
                 return (deleted, failed);

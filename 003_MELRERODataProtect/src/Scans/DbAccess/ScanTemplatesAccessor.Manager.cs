@@ -69,7 +69,7 @@ namespace MELRERO.Data.Protect.Scans.DbAccess
 
             using (SqlCommand cmd = CreateInsertObjectCommand(accessor))
             {
-                ExecuteNonQuery(cmd, isStoredProcedure: true);
+                ExecuteNonQuery(cmd, chkRowCount: true);
 
                 accessor._data.ScantID = (int)cmd.Parameters["@pscantID"].Value;
                 accessor._data.Version = (byte[])cmd.Parameters["@pversion"].Value;
@@ -134,7 +134,7 @@ namespace MELRERO.Data.Protect.Scans.DbAccess
 
             using (SqlCommand cmd = CreateUpdateObjectCommand(key, accessor))
             {
-                ExecuteNonQuery(cmd, isStoredProcedure: true);
+                ExecuteNonQuery(cmd, chkRowCount: true);
 
                 accessor._data.Version = (byte[])cmd.Parameters["@pversion"].Value;
             }
@@ -213,7 +213,7 @@ namespace MELRERO.Data.Protect.Scans.DbAccess
 
             using (SqlCommand cmd = CreateUpdateByPartIdCommand(accessor, patchProductFilters, patchGroupIds))
             {
-                await ExecuteNonQueryAsync(cmd, isStoredProcedure: false, cancellationToken: cancellationToken).ConfigureAwait(false);
+                await ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken).ConfigureAwait(false);
 
                 accessor._data.ScantID = cmd.Parameters["@pscantID"].Value is System.DBNull ? (int?)null : (int)cmd.Parameters["@pscantID"].Value;
                 accessor._data.Version = cmd.Parameters["@pversion"].Value is System.DBNull ? null : (byte[])cmd.Parameters["@pversion"].Value;
@@ -274,7 +274,7 @@ namespace MELRERO.Data.Protect.Scans.DbAccess
         {
             using (SqlCommand cmd = CreateDeleteByUidCommand(partId))
             {
-                await ExecuteNonQueryAsync(cmd, isStoredProcedure: true, cancellationToken: cancellationToken).ConfigureAwait(false);
+                await ExecuteNonQueryAsync(cmd, chkRowCount: true, cancellationToken: cancellationToken).ConfigureAwait(false);
 
                 var PTemplateExists = (bool)cmd.Parameters["@pTemplateExists"].Value;
                 var PIsInUse = (bool)cmd.Parameters["@pIsInUse"].Value;

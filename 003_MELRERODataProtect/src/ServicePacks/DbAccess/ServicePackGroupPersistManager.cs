@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.DbAccessLayer.Sql;
 
 namespace MELRERO.Data.Protect.ServicePacks.DbAccess
 {

@@ -38,7 +38,7 @@ namespace MELRERO.Data.Protect.Virtual.DbAccess
 			Validation.ValidateParameter(value: ownerSid, paramName: "ownerSid", size: 68);
 			using (SqlCommand cmd = CreateDeleteDetailsByVCenterIdOwnerSidCommand(vCenterId, ownerSid))
 			{
-				await ExecuteNonQueryAsync(cmd, closeConnection: true, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+				await ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 			}
 		}
 
@@ -52,7 +52,7 @@ namespace MELRERO.Data.Protect.Virtual.DbAccess
 			PrepareInsert(accessor);
 			using (SqlCommand cmd = CreateInsertOrUpdateCommand(accessor, ownerSid))
 			{
-				await ExecuteNonQueryAsync(cmd, closeConnection: true, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+				await ExecuteNonQueryAsync(cmd, chkRowCount: true, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 				accessor._data.Id = (int)cmd.Parameters["@pid"].Value;
 				accessor._data.Version = (byte[])cmd.Parameters["@pversion"].Value;
 				PostInsertUpdate(accessor);

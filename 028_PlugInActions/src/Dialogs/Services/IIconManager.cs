@@ -1,5 +1,4 @@
 using System.Drawing;
-using PlugInActions.Dialogs.Helpers.Icons;
 
 namespace PlugInActions.Dialogs.Services
 {

@@ -112,7 +112,7 @@ namespace MELRERO.Data.Services.Agents.DbAccess
 
             using (SqlCommand cmd = CreateInsertObjectCommand(accessor))
             {
-                await ExecuteNonQueryAsync(cmd, isInsert: true, cancellationToken: cancellationToken).ConfigureAwait(false);
+                await ExecuteNonQueryAsync(cmd, chkRowCount: true, cancellationToken: cancellationToken).ConfigureAwait(false);
                 accessor._data.Id = (int)cmd.Parameters["@pid"].Value;
             }
 
@@ -184,7 +184,7 @@ namespace MELRERO.Data.Services.Agents.DbAccess
 
             using (SqlCommand cmd = CreateUpdateCertificateByAgentIdCommand(agentId, certificate))
             {
-                await ExecuteNonQueryAsync(cmd, isInsert: false, cancellationToken: cancellationToken).ConfigureAwait(false);
+                await ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken).ConfigureAwait(false);
                 return (bool)cmd.Parameters["@pupdated"].Value;
             }
         }
@@ -237,7 +237,7 @@ namespace MELRERO.Data.Services.Agents.DbAccess
         {
             using (SqlCommand cmd = CreateUpdateTimeoutsCommand(timeoutCutoff1, oldStatus1, newStatus1, timeoutCutoff2, oldStatus2, newStatus2, lastModified))
             {
-                await ExecuteNonQueryAsync(cmd, isInsert: false, cancellationToken: cancellationToken).ConfigureAwait(false);
+                await ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -296,7 +296,7 @@ namespace MELRERO.Data.Services.Agents.DbAccess
 
             using (SqlCommand cmd = CreateUpdateAndReconcileAgentCommand(accessor))
             {
-                await ExecuteNonQueryAsync(cmd, isInsert: true, cancellationToken: cancellationToken).ConfigureAwait(false);
+                await ExecuteNonQueryAsync(cmd, chkRowCount: true, cancellationToken: cancellationToken).ConfigureAwait(false);
                 PostInsertUpdate(accessor);
             }
         }
@@ -363,7 +363,7 @@ namespace MELRERO.Data.Services.Agents.DbAccess
         {
             using (SqlCommand cmd = CreateAgentDeleteHistoricalCommand(currentDate, cutoffDate, certificateCuttoffDate))
             {
-                await ExecuteNonQueryAsync(cmd, isInsert: false, cancellationToken: cancellationToken).ConfigureAwait(false);
+                await ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken).ConfigureAwait(false);
             }
         }
 

@@ -106,7 +106,7 @@ namespace MELRERO.Data.Services.ImportExport.DbAccess
             using (SqlCommand cmd = CreateMarkResultsExportedByDocumentIdsCommand(documentIds, exportDate))
             {
                 // Call Execute-NonQuery
-                await base.ExecuteNonQueryAsync(cmd, withLogging: false, cancellationToken: cancellationToken)
+                await base.ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken: cancellationToken)
                           .ConfigureAwait(continueOnCapturedContext: false);
             }
 
@@ -129,7 +129,7 @@ namespace MELRERO.Data.Services.ImportExport.DbAccess
             using (SqlCommand cmd = CreateInsertWithLockCommand(accessor))
             {
                 // Call Execute-NonQuery
-                await base.ExecuteNonQueryAsync(cmd, withLogging: true, cancellationToken: cancellationToken)
+                await base.ExecuteNonQueryAsync(cmd, chkRowCount: true, cancellationToken: cancellationToken)
                           .ConfigureAwait(continueOnCapturedContext: false);
             }
 

@@ -120,7 +120,7 @@ WHERE existing.[CredentialId] IS NULL;
 			PrepareInsert(accessor);
 			using (SqlCommand cmd = CreateInsertOrUpdateCommand(accessor, access))
 			{
-				await ExecuteNonQueryAsync(cmd, hasOutputParam: true, cancellationToken)
+				await ExecuteNonQueryAsync(cmd, chkRowCount: true, cancellationToken)
 					.ConfigureAwait(false);
 				accessor._data.Id = (Int32)cmd.Parameters["@pId"].Value;
 				return accessor;

@@ -42,7 +42,7 @@ namespace MELRERO.Security.Legacy.DbAccess
 			if (credentialUsage is null) { throw new ArgumentNullException(nameof(credentialUsage)); }
 			using (SqlCommand cmd = CreateInsertOrUpdateCommand(credentialUsage))
 			{
-				await ExecuteNonQueryAsync(cmd, hasOutputParam: false, cancellationToken)
+				await ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken)
 					.ConfigureAwait(false);
 			}
 		}

@@ -98,7 +98,7 @@ END
 			if (uids is null) { throw new ArgumentNullException(nameof(uids)); }
 			using (SqlCommand cmd = CreateDeleteObjectsCommand(uids))
 			{
-				await ExecuteNonQueryAsync(cmd, hasOutputParam: false, cancellationToken)
+				await ExecuteNonQueryAsync(cmd, chkRowCount: false, cancellationToken)
 					.ConfigureAwait(false);
 			}
 		}

@@ -15,7 +15,7 @@ namespace EMConditions.Citrix.Controllers
     /// by this name, so renaming it orphans them.
     /// </summary>
     [HelpLink(@"\EMClassic\Condition\CitrixConditions")]
-    [PlugInAction("UEM.Condition.CitrixClientSettings", ActionTypeFlags.UI, 120u)]
+    [PlugInAction("UEM.Condition.CitrixClientSettings", ActionTypeFlags.Citrix, 120)]
     public class CitrixClientSettings : PlugInAction
     {
         private CitrixClientSettingsController _clientConditionsController; 

@@ -15,7 +15,7 @@ using UIFramework.Help;
 namespace EMConditions.Citrix.Controllers
 {
     [HelpLink(@"\EMClassic\Condition\CitrixConditions")]
-    [PlugInAction("UEM.Condition.IsvDisk", ActionTypeFlags.UI, 120u)]
+    [PlugInAction("UEM.Condition.IsvDisk", ActionTypeFlags.Citrix, 120)]
     public class CitrixVDiskCondition : PlugInAction
     {
         private Object _Properties;

@@ -19,7 +19,7 @@ namespace EMConditions.Client.Controllers
 	/// This class handles the actions of the Client Computer Domain condition
 	/// </summary>
 	[HelpLink(@"\EMClassic\Condition\ClientComputerDomain")]
-	[PlugInAction("UEM.Condition.ClientComputerDomainMembership", ActionTypeFlags.EMClassicCondition, 95, false, false)]
+	[PlugInAction("UEM.Condition.ClientComputerDomainMembership", ActionTypeFlags.ConditionalClient, 95, false, false)]
 	public class ClientComputerDomainCondition : PlugInAction
 	{
 		/// <summary>

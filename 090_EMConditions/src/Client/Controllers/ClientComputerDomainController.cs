@@ -7,7 +7,6 @@ using EMConditions.CommonViews;
 
 using PlugInActions.Controllers;
 using PlugInActions.Interfaces;
-using ValroTro.Common.ExceptionService;
 
 using CommonDialogs.Pickers;
 

@@ -19,7 +19,7 @@ namespace EMConditions.Client.Controllers
 	/// This class handles the actions of the Client Computer Group condition
 	/// </summary>
 	[HelpLink(@"\EMClassic\Condition\ClientComputerGroup")]
-	[PlugInAction("UEM.Condition.ClientComputerGroup", ActionTypeFlags.EMClassicCondition, 100, false, false)]
+	[PlugInAction("UEM.Condition.ClientComputerGroup", ActionTypeFlags.ConditionalClient, 100, false, false)]
 	public class ClientComputerGroupCondition : PlugInAction
 	{
 		/// <summary>

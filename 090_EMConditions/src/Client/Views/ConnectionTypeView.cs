@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
-using EM.UIControlFramework.NetCommon;
 using EMConditions.Helpers;
 
 namespace EMConditions.Client.Views

@@ -19,7 +19,6 @@ using EMConditions.Helpers;
 using EMConditions.Properties;
 
 using UEM;
-using UEM.Schema.WindowsApps;
 
 using UEM.Helpers;
 
@@ -39,7 +38,7 @@ namespace EMConditions.Computer.Controllers {
   /// Registers this condition with the plug-in host under the identifier stored in saved
   /// configurations, so renaming the identifier string orphans existing conditions.
   /// </summary>
-  [PlugInAction("UEM.Condition.ComputerDomainMembership", ActionTypeFlags.ClassicAction, 45, false, true)]
+  [PlugInAction("UEM.Condition.ComputerDomainMembership", ActionTypeFlags.ConditionalComputer, 45, false, true)]
   [HelpLink("\\EMClassic\\Condition\\ComputerDomain")]
   public class ComputerDomainCondition : PlugInAction {
 

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.ViewInfo;
 
 using UEM;
-using UEM.Schema.WindowsApps;
 
 using UEM.Helpers;
 

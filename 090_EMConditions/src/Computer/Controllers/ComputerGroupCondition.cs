@@ -14,7 +14,7 @@ using Action = UEM.Action;
 namespace EMConditions.Computer.Controllers
 {
     // This is the root level controller (the 'action controller') for the computer group condition.
-    [PlugInActionAttribute("UEM.Condition.ComputerGroup", ActionTypeFlags.Computer, 55, false, false), Help.HelpLink(@"\EMClassic\Condition\ComputerGroup")]
+    [PlugInActionAttribute("UEM.Condition.ComputerGroup", ActionTypeFlags.ConditionalComputer, 55, false, false), UIFramework.Help.HelpLink(@"\EMClassic\Condition\ComputerGroup")]
     public class ComputerGroupCondition : PlugInAction
     {
         private ComputerGroupController m_ComputerGroupController;

@@ -17,7 +17,6 @@ using EMConditions.Helpers;
 using EMConditions.Properties;
 
 using UEM;
-using UEM.Schema.WindowsApps;
 using UEM.Helpers;
 
 using UIFramework.Help;
@@ -29,7 +28,7 @@ namespace EMConditions.Computer.Controllers {
   /// Registers the IP address condition with the plug-in host; the identifier string is what saved
   /// configurations refer to.
   /// </summary>
-  [PlugInAction("UEM.Condition.ComputerIPAddress", ActionTypeFlags.ClassicAction, 57, false, false)]
+  [PlugInAction("UEM.Condition.ComputerIPAddress", ActionTypeFlags.ConditionalComputer, 57, false, false)]
   [HelpLink("\\EMClassic\\Condition\\ComputerIPAddress")]
   public class ComputerIPAddressCondition : PlugInAction {
 

@@ -21,7 +21,7 @@ namespace EMConditions.Computer.Controllers
   /// Registers the VDI condition with the plug-in host under the identifier used by saved
   /// configurations.
   /// </summary>
-  [PlugInAction("UEM.Condition.ComputerIsVDI", ActionTypeFlags.ClassicAction, 70, false, false)]
+  [PlugInAction("UEM.Condition.ComputerIsVDI", ActionTypeFlags.ConditionalComputer, 70, false, false)]
   [HelpLink("\\EMClassic\\Condition\\IsVDI")]
   public class ComputerIsVDICondition : PlugInAction
   {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using UEM;
 using UEM.Helpers;
-using UEM.Schema.Windows7;
 using PlugInActions;
 using PlugInActions.Controllers;
 using PlugInActions.Interfaces;

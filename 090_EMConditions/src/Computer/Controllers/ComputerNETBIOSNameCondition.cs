@@ -15,7 +15,7 @@ namespace EMConditions.Computer.Controllers
     /// Condition that captions a rule node from the NetBIOS name or query stored by its page.
     /// </summary>
     [UIFramework.Help.HelpLink(@"\EMClassic\Condition\ComputerNETBIOSName")]
-    [PlugInAction("UEM.Condition.ComputerNETBiosName", UEM.Helpers.ActionTypeFlags.Condition, 50, false, false)]
+    [PlugInAction("UEM.Condition.ComputerNETBiosName", UEM.Helpers.ActionTypeFlags.ConditionalComputer, 50, false, false)]
     public class ComputerNETBIOSNameCondition : PlugInAction
     {
         private ComputerNETBIOSNameController m_ComputerNETBIOSNameController = null;

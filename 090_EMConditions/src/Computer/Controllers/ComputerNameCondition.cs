@@ -19,7 +19,6 @@ using EMConditions.Helpers;
 using EMConditions.Properties;
 
 using UEM;
-using UEM.Schema.WindowsApps;
 using UEM.Helpers;
 
 using CommonClasses;
@@ -37,7 +36,7 @@ namespace EMConditions.Computer.Controllers {
   /// Registers the computer name condition with the plug-in host under the identifier used by saved
   /// configurations.
   /// </summary>
-  [PlugInAction("UEM.Condition.ComputerName", ActionTypeFlags.ClassicAction, 40, false, true)]
+  [PlugInAction("UEM.Condition.ComputerName", ActionTypeFlags.ConditionalComputer, 40, false, true)]
   [HelpLink("\\EMClassic\\Condition\\ComputerName")]
   public class ComputerNameCondition : PlugInAction {
 

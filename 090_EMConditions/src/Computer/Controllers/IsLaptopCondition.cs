@@ -14,7 +14,7 @@ namespace EMConditions.Computer.Controllers
     /// "Equal".
     /// </summary>
     [UIFramework.Help.HelpLink(@"\EMClassic\Condition\IsLaptop")]
-    [PlugInAction("UEM.Condition.IsLaptop", UEM.Helpers.ActionTypeFlags.Condition, 25, false, false, false)]
+    [PlugInAction("UEM.Condition.IsLaptop", UEM.Helpers.ActionTypeFlags.ConditionalComputer, 25, false, false, false)]
     public class IsLaptopCondition : PlugInAction
     {
         IsLaptopController _laptopController;

@@ -14,7 +14,7 @@ namespace EMConditions.Computer.Controllers
     /// Condition that captions a rule node from the stored MAC address and operator.
     /// </summary>
     [UIFramework.Help.HelpLink(@"\EMClassic\Condition\ComputerMACAddress")]
-    [PlugInAction("UEM.Condition.MACAddress", UEM.Helpers.ActionTypeFlags.Condition, 58, false, false)]
+    [PlugInAction("UEM.Condition.MACAddress", UEM.Helpers.ActionTypeFlags.ConditionalComputer, 58, false, false)]
     public class MACAddressCondition : PlugInAction
     {
         private MACAddressController m_MACAddressController = null;

@@ -21,7 +21,7 @@ namespace EMConditions.Computer.Controllers
     /// The help path here is different from the one GetHelpLink returns.
     /// </summary>
     [HelpLink("\\EMClassic\\Condition\\ComputerOperatingSystem")]
-    [PlugInAction("UEM.Condition.OperatingSystem", ActionTypeFlags.Classic, 61)]
+    [PlugInAction("UEM.Condition.OperatingSystem", ActionTypeFlags.ConditionalComputer, 61)]
     public class OperatingSystemCondition : PlugInAction
     {
         #region Fields (2) 

@@ -13,7 +13,7 @@ namespace EMConditions.Custom.Controllers
 {
     
     [HelpLink(@"\EMClassic\Condition\Custom")]
-    [PlugInAction("UEM.Condition.CustomScripts", ActionTypeFlags.ConditionAction, 100, false, false)]
+    [PlugInAction("UEM.Condition.CustomScripts", ActionTypeFlags.ConditionalCustomRule, 100, false, false)]
     public class CustomCondition : PlugInActions.PlugInAction
     {
         private readonly Configuration m_mainConfiguration;

@@ -2,15 +2,14 @@ using CommonClasses;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using EMConsole.Helpers;
-using EMConditions.Custom.Views;
 using PlugInActions;
 using PlugInActions.Controllers;
 using PlugInActions.Interfaces;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using EMConsole.DialogEventArgs;
 using UEM;
+using EventType = PlugInActions.EventType;
 
 namespace EMConditions.Custom.Controllers
 {
@@ -158,7 +157,7 @@ namespace EMConditions.Custom.Controllers
                                                                     "0");
             }
 
-            if (_eventType == EventType.System)
+            if (_eventType == EventType.Computer)
             {
                 _RunAsProperty = PropertyHelper.CreateProperty(act.ActionProperties, @"RunAs", @"System");
                 _View.RunAsSystemUser.Visibility = BarItemVisibility.Never;

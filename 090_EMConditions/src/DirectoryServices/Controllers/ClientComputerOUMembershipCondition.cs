@@ -13,7 +13,7 @@ namespace EMConditions.DirectoryServices.Controllers
     /// <summary>
     /// Represents the plug in action for the client ou membership
     /// </summary>
-    [PlugInAction("UEM.Condition.ClientComputerOUMembership", UEM.Helpers.ActionTypeFlags.Condition, 9, false, false)]
+    [PlugInAction("UEM.Condition.ClientComputerOUMembership", UEM.Helpers.ActionTypeFlags.ConditionalClient, 9, false, false)]
     [HelpLink("\\EMClassic\\Condition\\OUMembership")]
     public class ClientComputerOUMembershipCondition : PlugInAction
     {

@@ -12,7 +12,7 @@ namespace EMConditions.DirectoryServices.Controllers
     /// passed to the registration attribute.
     /// </summary>
     [HelpLink(@"\EMClassic\Condition\OUMembership")]
-    [PlugInAction("UEM.Condition.ComputerOUMembership", UEM.Helpers.ActionTypeFlags.Computer, 7)]
+    [PlugInAction("UEM.Condition.ComputerOUMembership", UEM.Helpers.ActionTypeFlags.ConditionActiveDirectory, 7)]
     public class ComputerOUMembershipCondition : PlugInAction
     {
         #region Private Fields

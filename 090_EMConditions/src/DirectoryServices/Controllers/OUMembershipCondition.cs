@@ -12,7 +12,7 @@ namespace EMConditions.DirectoryServices.Controllers
     /// condition.
     /// </summary>
     [HelpLink(@"\EMClassic\Condition\OUMembership")]
-    [PlugInActions.PlugInAction("UEM.Condition.UserOUMembership", UEM.Helpers.ActionTypeFlags.User, 5)]
+    [PlugInActions.PlugInAction("UEM.Condition.UserOUMembership", UEM.Helpers.ActionTypeFlags.UserOUMemberShip, 5)]
     public class OUMembershipCondition : PlugInActions.PlugInAction
     {
         #region Private Fields

@@ -11,7 +11,7 @@ namespace EMConditions.DirectoryServices.Controllers
     /// Provides a control of the Site Membership condition
     /// </summary>
     [HelpLink(@"\EMClassic\Condition\SiteMembership")]
-    [PlugInAction("UEM.Condition.SiteMembership", UEM.Helpers.ActionTypeFlags.Computer, 10)]
+    [PlugInAction("UEM.Condition.SiteMembership", UEM.Helpers.ActionTypeFlags.ConditionActiveDirectory, 10)]
     public class SiteMembershipCondition : PlugInAction
     {
         #region Private Fields

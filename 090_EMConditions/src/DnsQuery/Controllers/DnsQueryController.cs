@@ -5,7 +5,6 @@ using EMConditions.DnsQuery.Helpers;
 using EMConditions.DnsQuery.Interfaces;
 using PlugInActions.Controllers;
 using UEM;
-using activedstypelib;
 using CommonClasses;
 
 namespace EMConditions.DnsQuery.Controllers

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using UEM;
+using Action = UEM.Action;
 
 namespace EMConditions.FileFolder.Controllers
 {

@@ -4,17 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ValroTro.Aom;
-using ValroTro.Aom.Interfaces;
-using ValroTro.DesktopAnalytics;
 using CommonDialogs;
-using EMCommon.Helpers;
-using EMConditions.IfCondition;
-using EMConditions.IfCondition.Controllers;
-using EMCore.Helpers;
 using GroupPolicy.Helper;
 using PlugInActions;
-using PlugInActions.Decorators;
-using PlugInActions.DragDrop;
 using PlugInActions.Interfaces;
 using UIFramework.Help;
 using UEM;
@@ -23,7 +15,7 @@ using UEM.Helpers;
 namespace PlugInActions.Controllers
 {
     [HelpLink("\\EMClassic\\Condition\\IfExpression")]
-    [PlugInActionAttribute("UEM.Condition.IfExpression", ActionTypeFlags.Conditional, 1, false, false)]
+    [PlugInActionAttribute("UEM.Condition.IfExpression", ActionTypeFlags.IfExpression, 1, false, false)]
     public class IfExpression : ExpressionBuilder,
         IPlacementControl, IActionPermissionControl, ICanPasteControl, IEditControl
     {

@@ -8,7 +8,6 @@ using CommonDialogs;
 using EMConditions.Registry.Helpers;
 using EMConditions.Registry.Helpers.DecoratorPattern;
 using EMConditions.Registry.Interfaces;
-using EMConditions.Registry.Properties;
 using EMConditions.Registry.Views;
 using PlugInActions;
 using PlugInActions.Interfaces;

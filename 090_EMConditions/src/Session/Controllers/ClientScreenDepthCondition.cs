@@ -14,7 +14,7 @@ namespace EMConditions.Session.Controllers
 	/// Plug-in action for the client colour depth condition; it hosts one settings page and renames
 	/// each edited action from its stored operator and depth values once the dialog closes with OK.
 	/// </summary>
-	[PlugInAction("UEM.Condition.ColorDepth", ActionTypeFlags.ADD_TO_CONTEXT_MENU, 90, false, false)]
+	[PlugInAction("UEM.Condition.ColorDepth", ActionTypeFlags.ConditionalSession, 90, false, false)]
 	[HelpLink(@"\EMClassic\Condition\ClientScreenDepth")]
 	public class ClientScreenDepthCondition : PlugInAction
 	{

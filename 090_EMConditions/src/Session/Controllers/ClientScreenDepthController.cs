@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using EMConditions.CommonController;
 using EMConditions.Helpers;
-using EMConditions.Session.Views;
 using PlugInActions;
 using PlugInActions.Interfaces;
 using PlugInActions.Controllers;

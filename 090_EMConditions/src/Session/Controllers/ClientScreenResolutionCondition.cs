@@ -14,7 +14,7 @@ namespace EMConditions.Session.Controllers
 	/// Plug-in action for the client screen resolution condition; it renames each edited action
 	/// from its operator and width and height values.
 	/// </summary>
-	[PlugInAction("UEM.Condition.ClientXYRes", ActionTypeFlags.ADD_TO_CONTEXT_MENU, 85, false, false)]
+	[PlugInAction("UEM.Condition.ClientXYRes", ActionTypeFlags.ConditionalSession, 85, false, false)]
 	[HelpLink(@"\EMClassic\Condition\ClientScreenResolution")]
 	public class ClientScreenResolutionCondition : PlugInAction
 	{

@@ -8,7 +8,6 @@ namespace EMConditions.Session.Controllers
     using EMConditions.CommonController;
     using EMConditions.Helpers;
     using EMConditions.Properties;
-    using EMConditions.Session.Views;
     using EMWizards.FolderActions.Helpers;
     using PlugInActions;
     using PlugInActions.Controllers;

@@ -14,7 +14,7 @@ namespace EMConditions.Session.Controllers
 	/// Plug-in action for the published application name condition; it renames each edited action
 	/// from its operator and application name.
 	/// </summary>
-	[PlugInAction("UEM.Condition.ClientAppName", ActionTypeFlags.ADD_TO_CONTEXT_MENU, 65, false, false)]
+	[PlugInAction("UEM.Condition.ClientAppName", ActionTypeFlags.ConditionalSession, 65, false, false)]
 	[HelpLink(@"\EMClassic\Condition\PublishedApplicationName")]
 	public class PublishedAppNameCondition : PlugInAction
 	{

@@ -14,7 +14,7 @@ namespace EMConditions.User.Controllers
     /// framework unchanged.
     /// </summary>
     [UIFramework.Help.HelpLink(@"\EMClassic\Condition\IsAdministrator")]
-	[PlugInActions.PlugInAction("UEM.Condition.IsAdministrator", UEM.Helpers.ActionTypeFlags.RequireAdministrator, 25)]
+	[PlugInActions.PlugInAction("UEM.Condition.IsAdministrator", UEM.Helpers.ActionTypeFlags.ConditionalUser, 25)]
     public class IsAdministratorCondition : PlugInActions.PlugInAction
     {
         private object m_Properties;

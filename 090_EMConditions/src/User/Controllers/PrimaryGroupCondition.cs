@@ -14,7 +14,7 @@ namespace EMConditions.User.Controllers
 	/// Registers the primary group condition; on close its page looks up the chosen group's SID.
 	/// </summary>
 	[UIFramework.Help.HelpLink(@"\EMClassic\Condition\PrimaryGroup")]
-	[PlugInActions.PlugInAction("UEM.Condition.PrimaryGroupMembership", UEM.Helpers.ActionTypeFlags.RequireAdministrator, 30)]
+	[PlugInActions.PlugInAction("UEM.Condition.PrimaryGroupMembership", UEM.Helpers.ActionTypeFlags.ConditionalUser, 30)]
     public class PrimaryGroupCondition : PlugInActions.PlugInAction
     {
         private object m_Properties;

@@ -14,7 +14,7 @@ namespace EMConditions.User.Controllers
 	/// Registers the user group membership condition; its page looks up the group SID on close.
 	/// </summary>
 	[UIFramework.Help.HelpLink(@"\EMClassic\Condition\UserGroup")]
-	[PlugInActions.PlugInAction("UEM.Condition.UserGroupMembership", UEM.Helpers.ActionTypeFlags.RequireAdministrator, 20)]
+	[PlugInActions.PlugInAction("UEM.Condition.UserGroupMembership", UEM.Helpers.ActionTypeFlags.ConditionalUser, 20)]
     public class UserGroupCondition : PlugInActions.PlugInAction
     {
         private object m_Properties;

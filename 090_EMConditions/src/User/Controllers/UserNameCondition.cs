@@ -5,11 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using PlugInActions;
 using PlugInActions.Controllers;
-using PlugInActions.Helpers;
 using PlugInActions.Interfaces;
 using DevExpress.XtraEditors;
 using UEM;
-using PlugInActions.ActionDescription;
 using System.Collections;
 
 namespace EMConditions.User.Controllers
@@ -24,7 +22,7 @@ namespace EMConditions.User.Controllers
         //Name used for serialization - never change
         "UEM.Condition.UserName",
         //Which policies are supported
-        UEM.Helpers.ActionTypeFlags.UEMActionTypeCondition,
+        UEM.Helpers.ActionTypeFlags.ConditionalUser,
         //Refresh image flags
         0,
         false, false)

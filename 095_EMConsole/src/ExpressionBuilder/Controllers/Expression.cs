@@ -1,6 +1,5 @@
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using EMPlugInAction;
 using PlugInActions.Interfaces;
 using System;
 using System.ComponentModel;

@@ -12,7 +12,6 @@ using PlugInActions;
 using PlugInActions.Controllers;
 using PlugInActions.Interfaces;
 using ValroTro.Aom;
-using ValroTro.Aom.Container;
 using ValroTro.Aom.Generic;
 using System;
 using System.Collections.Generic;
@@ -22,9 +21,9 @@ using System.Linq;
 using System.Windows.Forms;
 using UIFramework.Ribbons.Command;
 using UEM;
-using UEMHostInterface;
 using Action = UEM.Action;
 using Application = UEM.Application;
+using EventType = UEM.EventType;
 
 namespace EMConsole.ExpressionBuilder.Controllers
 {

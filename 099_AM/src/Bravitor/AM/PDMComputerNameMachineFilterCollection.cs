@@ -98,7 +98,7 @@ namespace Bravitor.AM
         }
 
         [Category("Aom Schema Definition")]
-        public override Schema.Definition AomSchemaDefinition
+        public override ValroTro.Aom.Schema.Definition AomSchemaDefinition
         {
             get
             {

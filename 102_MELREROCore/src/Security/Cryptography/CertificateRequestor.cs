@@ -54,17 +54,21 @@ namespace MELRERO.Core.Security.Cryptography {
 
             foreach (X509Certificate2 certificate in received) {
                 X509Certificate2 pending = requestStore.Certificates.Cast<X509Certificate2>()
-                    .FirstOrDefault(c => c.HasPrivateKey && c.PublicKey.EncodedKeyValue.RawData.SequenceEqual(certificate.PublicKey.EncodedKeyValue.RawData));
+                    .FirstOrDefault(c => c.PublicKey.EncodedKeyValue.RawData.SequenceEqual(certificate.PublicKey.EncodedKeyValue.RawData));
                 if (pending == null) {
                     continue;
                 }
 
-                using (RSA key = pending.GetRSAPrivateKey()) {
-                    // Not disposed: some stores keep the added instance itself.
-                    X509Certificate2 installed = X509Builder.AttachPrivateKey(certificate, key);
-                    requestStore.Remove(pending);
-                    targetStore.Add(installed);
+                // Neither the key nor the new certificate is disposed here: some runtimes hand out
+                // the certificate's own key object, and some stores keep the added instance.
+                RSA key = pending.GetRSAPrivateKey();
+                if (key == null) {
+                    throw new CryptographicException("The pending certificate request has no private key.");
                 }
+
+                X509Certificate2 installed = X509Builder.AttachPrivateKey(certificate, key);
+                requestStore.Remove(pending);
+                targetStore.Add(installed);
 
                 return;
             }

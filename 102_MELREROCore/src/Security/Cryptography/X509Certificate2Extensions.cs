@@ -108,13 +108,13 @@ namespace MELRERO.Core.Security.Cryptography {
             Argument.NotNull(certificate, "certificate");
             Argument.NotNull(data, "data");
 
-            using (RSA key = certificate.GetRSAPrivateKey()) {
-                if (key == null) {
-                    throw new InvalidOperationException("The certificate has no RSA private key.");
-                }
-
-                return key.SignData(data, hashAlgorithm, RSASignaturePadding.Pkcs1);
+            // The key is not disposed: some runtimes hand out the certificate's own key object.
+            RSA key = certificate.GetRSAPrivateKey();
+            if (key == null) {
+                throw new InvalidOperationException("The certificate has no RSA private key.");
             }
+
+            return key.SignData(data, hashAlgorithm, RSASignaturePadding.Pkcs1);
         }
 
         /// <summary>Returns whether the signature (RSA PKCS#1) of the data is valid for the certificate's public key.</summary>
@@ -148,14 +148,14 @@ namespace MELRERO.Core.Security.Cryptography {
                 allExtensions.Add(X509Builder.AuthorityKeyIdentifier(GetSubjectKeyIdentifier(issuer).FromHex()));
             }
 
-            using (RSA issuerKey = issuer.GetRSAPrivateKey()) {
-                if (issuerKey == null) {
-                    throw new InvalidOperationException("The issuing certificate has no RSA private key.");
-                }
-
-                return new X509Certificate2(X509Builder.Certificate(issuer.SubjectName, subject, subjectPublicKeyInfo, serialNumber, notBefore, notAfter,
-                    allExtensions, issuerKey, hashAlgorithm));
+            // The key is not disposed: some runtimes hand out the certificate's own key object.
+            RSA issuerKey = issuer.GetRSAPrivateKey();
+            if (issuerKey == null) {
+                throw new InvalidOperationException("The issuing certificate has no RSA private key.");
             }
+
+            return new X509Certificate2(X509Builder.Certificate(issuer.SubjectName, subject, subjectPublicKeyInfo, serialNumber, notBefore, notAfter,
+                allExtensions, issuerKey, hashAlgorithm));
         }
 
         /// <summary>Returns the extensions with a subject key identifier for the key added when they have none.</summary>

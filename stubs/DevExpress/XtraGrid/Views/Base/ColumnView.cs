@@ -436,7 +436,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal void MarkDataDirty()
 		{
 			_dataDirty = true;
-			if (!IsLockUpdate && _sortLock == 0) EnsureData();
+			if (!IsLockUpdate && _sortLock == 0 && !IsLoading) EnsureData();
 			LayoutChanged();
 		}
 
@@ -1140,8 +1140,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			set
 			{
 				EnsureData();
-				if (!IsValidRowHandle(value) && value != GridControl.InvalidRowHandle && value != GridControl.NewItemRowHandle)
-					value = DataRowCount > 0 ? _visibleRows.FirstOrDefault() : GridControl.InvalidRowHandle;
+				if (!IsValidRowHandle(value) && value != GridControl.NewItemRowHandle) value = GridControl.InvalidRowHandle;
 				if (_focusedRowHandle == value) return;
 				var previous = _focusedRowHandle;
 				_focusedRowHandle = value;

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
@@ -25,7 +26,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private GridViewInfo _viewInfo;
 		private ColumnViewOptionsView _optionsView;
 		private int _anchorRowHandle = GridControl.InvalidRowHandle;
-		private TextBox _editor;
+		private Control _editor;
 		private int _editorRowHandle;
 		private GridColumn _editorColumn;
 		private readonly HashSet<int> _expandedMasterRows = new HashSet<int>();
@@ -626,7 +627,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (!appearance.BackColor.IsEmpty)
 				using (var brush = new SolidBrush(appearance.BackColor))
 					graphics.FillRectangle(brush, bounds);
-			if (value is bool flag && cell.Column.ColumnEdit == null || value is bool && cell.Column.ColumnEdit is RepositoryItemCheckEdit)
+			if (value is bool)
 			{
 				var size = 13;
 				var box = new Rectangle(bounds.X + (bounds.Width - size) / 2, bounds.Y + (bounds.Height - size) / 2, size, size);
@@ -923,12 +924,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public override bool IsEditing => _editor != null;
 
+		/// <summary>The editor open in the focused cell when the column has a repository item; null otherwise.</summary>
+		public BaseEdit ActiveEditor => _editor as BaseEdit;
+
 		public override object EditingValue
 		{
-			get => _editor?.Text;
+			get => _editor is BaseEdit edit ? edit.EditValue : _editor?.Text;
 			set
 			{
-				if (_editor != null) _editor.Text = Convert.ToString(value);
+				if (_editor is BaseEdit edit) edit.EditValue = value;
+				else if (_editor != null) _editor.Text = Convert.ToString(value);
 			}
 		}
 
@@ -942,10 +947,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (showing.Cancel) return;
 			var item = CustomRowCellEditForEditing != null ? RaiseCustomRowCellEditForEditing(rowHandle, column) : GetRowCellRepositoryItem(rowHandle, column);
 			var value = GetRowCellValue(rowHandle, column);
-			if (value is bool) return;
+			if (item == null && value is bool) return;
 			_editorRowHandle = rowHandle;
 			_editorColumn = column;
-			_editor = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None, Text = Convert.ToString(value) };
+			if (item != null)
+			{
+				var edit = item.CreateEditor();
+				edit.EditValue = value;
+				_editor = edit;
+			}
+			else
+			{
+				_editor = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None, Text = Convert.ToString(value) };
+			}
+
 			_editor.KeyDown += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Enter)
@@ -963,7 +978,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			GridControl.Controls.Add(_editor);
 			PositionEditor();
 			_editor.Focus();
-			_editor.SelectAll();
+			(_editor as TextBox)?.SelectAll();
 			ShownEditor?.Invoke(this, EventArgs.Empty);
 		}
 
@@ -985,17 +1000,17 @@ namespace DevExpress.XtraGrid.Views.Grid
 			}
 
 			_editor.Visible = true;
-			_editor.Bounds = Rectangle.Inflate(cell.Bounds, -2, -2);
+			_editor.Bounds = Rectangle.Inflate(cell.Bounds, -1, -1);
 		}
 
 		public override bool PostEditor()
 		{
 			if (_editor == null) return true;
-			var text = _editor.Text;
-			var args = new XtraEditors.Controls.BaseContainerValidateEditorEventArgs(text);
+			var args = new XtraEditors.Controls.BaseContainerValidateEditorEventArgs(EditingValue);
 			ValidatingEditor?.Invoke(this, args);
 			if (!args.Valid) return false;
-			SetRowCellValue(_editorRowHandle, _editorColumn, args.Value);
+			if (!Equals(args.Value, GetRowCellValue(_editorRowHandle, _editorColumn)))
+				SetRowCellValue(_editorRowHandle, _editorColumn, args.Value);
 			return true;
 		}
 
@@ -1015,6 +1030,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 			GridControl?.Focus();
 			HiddenEditor?.Invoke(this, EventArgs.Empty);
 			Invalidate();
+		}
+
+		protected override void RaiseFocusedRowChanged(FocusedRowChangedEventArgs e)
+		{
+			CloseEditor();
+			base.RaiseFocusedRowChanged(e);
 		}
 
 		// ---- events ----

@@ -1,0 +1,10 @@
+namespace EMConditions.Helpers { class _P {} }
+namespace EMConditions.CommonClasses { class _P {} }
+namespace EMConditions.Computer.Helpers { class _P {} }
+namespace EMConditions.Registry.Interfaces { class _P {} }
+namespace EMConditions.Registry.Helpers.DecoratorPattern { class _P {} }
+namespace EMConditions.DnsQuery.Interfaces { class _P {} }
+namespace EMConditions.Properties { class _P {} }
+namespace UIFramework.Dialogs.Type { class _P {} }
+namespace UIFramework.Services { class _P {} }
+namespace UIFramework.HelpNameSpace { class _P {} }

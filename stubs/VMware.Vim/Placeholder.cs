@@ -1,0 +1,4 @@
+namespace VMware.Vim
+{
+    public class VimClient { }
+}
