@@ -19,5 +19,24 @@ namespace MELRERO.Data.Protect
         {
             return new TraceInfo(_source, filePath, lineNumber);
         }
+
+        /// <summary>
+        /// Shortcuts for an entry at the given level; the entry records this file rather than the
+        /// caller's, since a format with arguments cannot also take the caller's position.
+        /// </summary>
+        internal static void Warning(String format, params Object[] args)
+        {
+            Out().Warning(format, args);
+        }
+
+        internal static void Information(String format, params Object[] args)
+        {
+            Out().Information(format, args);
+        }
+
+        internal static void Verbose(String format, params Object[] args)
+        {
+            Out().Verbose(format, args);
+        }
     }
 }

@@ -11,6 +11,8 @@ using MELRERO.Telemetry.Protect;
 
 namespace MELRERO.Backup.Protect.Cli
 {
+    using Console = System.Console;
+
     internal static class Program
     {
         /// <summary>

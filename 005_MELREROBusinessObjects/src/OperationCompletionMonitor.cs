@@ -45,7 +45,7 @@ namespace MELRERO.BusinessObjects
                 }
                 catch (DbAccessLayerException exception)
                 {
-                    TraceSource.Error(exception);
+                    Trace.Out().Error(exception);
 
                     // Don't rethrow exception, retry on next iteration
                     // Note that we shouldn't be able to get into the situation that the error lasts for ever,
@@ -71,7 +71,7 @@ namespace MELRERO.BusinessObjects
             // This happens only on timeout
             if (currentStatus == null || !IsComplete(currentStatus))
             {
-                TraceSource.Verbose("Operation '{0}' isn't complete, finished waiting due to timeout.", operationUid);
+                Trace.Out().Verbose("Operation '{0}' isn't complete, finished waiting due to timeout.", operationUid);
             }
 
             return new CompletionStatus<TStatus>(currentStatus, startingPoint);

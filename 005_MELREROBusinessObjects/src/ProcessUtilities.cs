@@ -67,7 +67,7 @@ namespace MELRERO.BusinessObjects
             }
             catch (Win32Exception exception)
             {
-                TraceSource.Error(exception);
+                Trace.Out().Error(exception);
                 // A launch failure, for example when no default browser is registered, is rethrown
                 // as a message the user can see.
                 throw new UserViewableException(string.Format(CultureInfo.CurrentCulture, Properties.Resources.CannotOpenUrl_1, url.AbsoluteUri), Properties.Resources.DefaultBrowserWarning, exception);
@@ -99,7 +99,7 @@ namespace MELRERO.BusinessObjects
             }
             catch (UserViewableException exception)
             {
-                TraceSource.Error(exception);
+                Trace.Out().Error(exception);
                 if (errorEventTarget == null)
                 {
                     throw;
@@ -112,7 +112,7 @@ namespace MELRERO.BusinessObjects
         static void ExecuteCore(string file, string args, string directory)
         {
             Argument.NotNullOrEmpty(file, "file");
-            TraceSource.Verbose("Attempting to execute '{0} ({1})' in '{2}', current directory is '{3}'.", file, args, directory, Directory.GetCurrentDirectory());
+            Trace.Out().Verbose("Attempting to execute '{0} ({1})' in '{2}', current directory is '{3}'.", file, args, directory, Directory.GetCurrentDirectory());
 
             using (var process = new Process())
             {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Xml;
 using Common.Auditing.Schema;
+using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;

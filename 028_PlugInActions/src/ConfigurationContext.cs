@@ -49,7 +49,7 @@ namespace PlugInActions
             get
             {
                 // Configuration and Group nodes are reusable; every other event type is not.
-                return EventType == UEM.EventType.Configuration || EventType == UEM.EventType.Group;
+                return EventType == UEM.EventType.ReusableNodes || EventType == UEM.EventType.ReusableConditions;
             }
         }
 

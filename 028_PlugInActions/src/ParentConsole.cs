@@ -1,7 +1,8 @@
 namespace PlugInActions
 {
     /// <summary>
-    /// Members take implicit values 0, 1 and 2 in order, so Classic is the default.
+    /// Members take implicit values in order, so Classic (0) is the default. The consoles after
+    /// ApplicationManager are those the plug-in pages test for.
     /// </summary>
     public enum ParentConsole
     {
@@ -16,6 +17,39 @@ namespace PlugInActions
         /// <summary>
         /// The plug in is being opened in the application manager 
         /// </summary>
-        ApplicationManager
+        ApplicationManager,
+        AbsoluteManagement,
+        ActionManager,
+        Admin,
+        Agents,
+        CacheAssignment,
+        ClassicDashboard,
+        Client,
+        ClientConsole,
+        ConsoleClassic,
+        ConsoleNew,
+        EM,
+        EmConfiguration,
+        EmMobileDrive,
+        Endpoint,
+        EndpointManagement,
+        FileSystem,
+        Filter,
+        FilterSourceGroup,
+        Generic,
+        LOCATION,
+        ManageApps,
+        ManageGroups,
+        ManageHipMs,
+        NotSet,
+        Notification,
+        Offline,
+        Policy,
+        PolicyConsole,
+        PolicyModel,
+        REGISTRY_BROWSER,
+        Restrictions,
+        ServerConsole,
+        User
     }
 }

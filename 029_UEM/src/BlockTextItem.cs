@@ -6,6 +6,8 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Schema;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
 using UEMObjects.Schema;
 using System.Reflection;

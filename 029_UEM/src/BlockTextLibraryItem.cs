@@ -13,6 +13,8 @@ using ValroTro.Aom.Transactions;
 
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 
 
 using UEMObjects.Schema;

@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Reflection;
 using ValroTro.Aom;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;

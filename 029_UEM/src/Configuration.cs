@@ -4,6 +4,8 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
 using DNX = UEMObjects.Schema.UEMObjectsSchema;
 using System;

@@ -10,6 +10,8 @@ namespace UEM {
 
 	using ValroTro.Aom;
 	using ValroTro.Aom.Schema;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Generic;
 	using ValroTro.Aom.Transactions;

@@ -14,6 +14,8 @@ namespace UEM
     using ValroTro.Aom.Transactions;
     using ValroTro.Aom.Serialization;
     using ValroTro.Aom.Serialization.Attributes;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
     using UEMObjects.Schema;
 
     #pragma warning disable 1591

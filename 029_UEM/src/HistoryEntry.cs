@@ -5,6 +5,8 @@ using System.ComponentModel;
 using UEMObjects.Schema;
 
 using ValroTro.Aom;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;

@@ -6,6 +6,8 @@ using System.ComponentModel;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Serialization;

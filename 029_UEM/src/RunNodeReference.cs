@@ -8,6 +8,8 @@ using ValroTro.Aom;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Attributes;

@@ -4,6 +4,8 @@ using System.Reflection;
 using ValroTro.Aom.Serialization.Attributes;
 using System.ComponentModel;
 using ValroTro.Aom.Schema;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Generic;
 
 using UEMObjects.Schema;

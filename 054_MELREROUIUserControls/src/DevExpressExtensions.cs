@@ -540,7 +540,7 @@ namespace MELRERO.UI.UserControls
          graphics.DrawString(text, appearanceFont, appearanceForeColor, bounds, stringFormat);
       }
 
-      internal static bool LoadLayoutFromFile(ISupportXtraSerializer control, string filePath)
+      internal static bool LoadLayoutFromFile(this ISupportXtraSerializer control, string filePath)
       {
          // In the designer no layout file is read, and this check runs before the argument check.
          if(ControlExtensions.IsActuallyDesignMode())
@@ -578,7 +578,7 @@ namespace MELRERO.UI.UserControls
          return false;
       }
 
-      internal static void SaveLayoutToFile(ISupportXtraSerializer control, string filePath)
+      internal static void SaveLayoutToFile(this ISupportXtraSerializer control, string filePath)
       {
          control.NotNull(nameof(control));
 
@@ -589,7 +589,7 @@ namespace MELRERO.UI.UserControls
          }
       }
 
-      internal static ColumnDescriptor[] SelectColumnDescriptors(System.Collections.Generic.IEnumerable<GridColumn> columns)
+      internal static ColumnDescriptor[] SelectColumnDescriptors(this System.Collections.Generic.IEnumerable<GridColumn> columns)
       {
          return
             columns.Select(column => new ColumnDescriptor(column.Caption, column.FieldName)).ToArray();

@@ -8,7 +8,6 @@ using MELRERO.Core.Collections.Generic;
 using MELRERO.CustomPatch.Data.Properties;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.CatalogData.Assessment;
-using MELRERO.Data.CatalogData.Assessment.Reports;
 using MELRERO.Data.CatalogData.Patch;
 using MELRERO.Data.CatalogData.PatchPackaging;
 using MELRERO.Engines;

@@ -162,7 +162,7 @@ namespace MELRERO.CatalogData
                             importLock.WaitOne(-1);
                         }
 
-                        var dbRepository = new DbCatalogUpdateRepository(DatabaseConfiguration.ConnectionString);
+                        var dbRepository = new Data.CatalogData.Patch.DbCatalogUpdateRepository(DatabaseConfiguration.ConnectionString);
                         // Definition ages are read once, before any catalog is written, and the
                         // same snapshot is passed to all three importers.
                         DefinitionAge definitionAge = await dbRepository.FindDefinitionAgesAsync(cancellationToken).ConfigureAwait(false);

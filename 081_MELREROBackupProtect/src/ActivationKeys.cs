@@ -19,7 +19,7 @@ namespace MELRERO.Backup.Protect
             BackupPackage package,
             CancellationToken cancellationToken)
         {
-            Trace.Information("Starting backup of activation keys.");
+            Trace.Out().Information("Starting backup of activation keys.");
 
             var activationKeys = ActivationManager.FindActivationKeys()
                 .Select(activationKey => activationKey.ActivationKey)
@@ -28,7 +28,7 @@ namespace MELRERO.Backup.Protect
             // and treats the step as done.
             if (activationKeys.Length == 0)
             {
-                Trace.Information("Finished backup of '{0}' activation keys.", activationKeys.Length);
+                Trace.Out().Information("Finished backup of '{0}' activation keys.", activationKeys.Length);
                 return;
             }
 
@@ -47,7 +47,7 @@ namespace MELRERO.Backup.Protect
                 }
             }
 
-            Trace.Information("Finished backup of '{0}' activation keys.", activationKeys.Length);
+            Trace.Out().Information("Finished backup of '{0}' activation keys.", activationKeys.Length);
         }
 
         /// <summary>
@@ -58,11 +58,11 @@ namespace MELRERO.Backup.Protect
             BackupPackage package,
             CancellationToken cancellationToken)
         {
-            Trace.Information("Starting restore of activation keys.");
+            Trace.Out().Information("Starting restore of activation keys.");
 
             if (!package.PartExists(BackupPackage.ActivationKeysPart))
             {
-                Trace.Information(
+                Trace.Out().Information(
                     "Part '{0}' does not exist, activation keys will not be restored.",
                     BackupPackage.ActivationKeysPart);
                 return true;
@@ -81,12 +81,12 @@ namespace MELRERO.Backup.Protect
             }
             catch (LicensingException e)
             {
-                Trace.Warning("Failed to apply activation key(s) '{0}': {1}", string.Join(", ", activationKeys), e);
+                Trace.Out().Warning("Failed to apply activation key(s) '{0}': {1}", string.Join(", ", activationKeys), e);
 
                 result = false;
             }
 
-            Trace.Information("Finished restore of '{0}' activation keys.", activationKeys.Count);
+            Trace.Out().Information("Finished restore of '{0}' activation keys.", activationKeys.Count);
             return result;
         }
 

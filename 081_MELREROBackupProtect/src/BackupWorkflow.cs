@@ -6,7 +6,6 @@ namespace MELRERO.Backup.Protect
     using System.Threading.Tasks;
     using MELRERO.Core;
     using MELRERO.Data;
-    using MELRERO.ServiceProcess;
 
     /// <summary>
     /// Represents the entry point for starting Backup and Restore operations.

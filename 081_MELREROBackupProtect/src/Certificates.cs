@@ -48,7 +48,7 @@ namespace MELRERO.Backup.Protect
             // package may have no root.pfx part.
             if (ConsoleCertificateManager.IsConsoleIssuedLocally())
             {
-                using (var activeRootCertificate = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Authority))
+                using (var activeRootCertificate = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Current))
                 {
                     if (activeRootCertificate == null)
                     {
@@ -71,21 +71,21 @@ namespace MELRERO.Backup.Protect
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            using (var srStore = ConsoleCertificateStores.OpenSubAuthorityEnrollmentRequests(mode: false))
+            using (var srStore = ConsoleCertificateStores.OpenSubAuthorityEnrollmentRequests(writable: false))
             {
                 BackupConsoleCertificateStore(package, "protect/certificates/subAuthorityEnrollmentRequests", srStore);
             }
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            using (var deprecatedStore = ConsoleCertificateStores.OpenDeprecated(mode: false))
+            using (var deprecatedStore = ConsoleCertificateStores.OpenDeprecated(writable: false))
             {
                 BackupConsoleCertificateStore(package, "protect/certificates/deprecated", deprecatedStore);
             }
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            using (var trustedStore = ConsoleCertificateStores.OpenTrustedConsoles(mode: false))
+            using (var trustedStore = ConsoleCertificateStores.OpenTrustedConsoles(writable: false))
             {
                 BackupConsoleCertificateStore(package, "protect/certificates/trusted", trustedStore);
             }
@@ -132,21 +132,21 @@ namespace MELRERO.Backup.Protect
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            using (var subAuthorityEnrollmentRequestStore = ConsoleCertificateStores.OpenSubAuthorityEnrollmentRequests(mode: true))
+            using (var subAuthorityEnrollmentRequestStore = ConsoleCertificateStores.OpenSubAuthorityEnrollmentRequests(writable: true))
             {
                 ConsoleCertificateStore.Remove(subAuthorityEnrollmentRequestStore);
             }
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            using (var deprecatedStore = ConsoleCertificateStores.OpenDeprecated(mode: true))
+            using (var deprecatedStore = ConsoleCertificateStores.OpenDeprecated(writable: true))
             {
                 ConsoleCertificateStore.Remove(deprecatedStore);
             }
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            using (var trustedStore = ConsoleCertificateStores.OpenTrustedConsoles(mode: true))
+            using (var trustedStore = ConsoleCertificateStores.OpenTrustedConsoles(writable: true))
             {
                 ConsoleCertificateStore.Remove(trustedStore);
             }
@@ -183,21 +183,21 @@ namespace MELRERO.Backup.Protect
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            using (var ermStore = ConsoleCertificateStores.OpenSubAuthorityEnrollmentRequests(mode: true))
+            using (var ermStore = ConsoleCertificateStores.OpenSubAuthorityEnrollmentRequests(writable: true))
             {
                 RestoreConsoleCertificateStore(package, "protect/certificates/subAuthorityEnrollmentRequests", ermStore);
             }
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            using (var deprecatedStore = ConsoleCertificateStores.OpenDeprecated(mode: true))
+            using (var deprecatedStore = ConsoleCertificateStores.OpenDeprecated(writable: true))
             {
                 RestoreConsoleCertificateStore(package, "protect/certificates/deprecated", deprecatedStore);
             }
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            using (var trustedStore = ConsoleCertificateStores.OpenTrustedConsoles(mode: true))
+            using (var trustedStore = ConsoleCertificateStores.OpenTrustedConsoles(writable: true))
             {
                 RestoreConsoleCertificateStore(package, "protect/certificates/trusted", trustedStore);
             }

@@ -23,13 +23,13 @@ namespace MELRERO.Backup.Protect
         internal static async Task RefreshAsync(
             CancellationToken cancellationToken)
         {
-            Trace.Information("Starting refresh of cloud enrollment.");
+            Trace.Out().Information("Starting refresh of cloud enrollment.");
 
             var cloudSupportSettings = await STEnvironment.LoadCloudSupportSettingsAsync(cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
             // Runs only when cloud sync was already enrolled.
             if (!cloudSupportSettings.RemoteSyncEnrolled)
             {
-                Trace.Information("Cloud sync is not configured, cloud enrollment will not be refreshed.");
+                Trace.Out().Information("Cloud sync is not configured, cloud enrollment will not be refreshed.");
                 return;
             }
 
@@ -40,7 +40,7 @@ namespace MELRERO.Backup.Protect
             var credential = await credentialFacade.FindAsync(credentialUsageKey, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
             if (credential == null)
             {
-                Trace.Warning("Cloud sync credentials do not exist, cloud enrollment will not be refreshed.");
+                Trace.Out().Warning("Cloud sync credentials do not exist, cloud enrollment will not be refreshed.");
                 return;
             }
 
@@ -60,22 +60,22 @@ namespace MELRERO.Backup.Protect
             }
             catch (AccessTokenException e)
             {
-                Trace.Warning("Cloud enrollment refresh failed: {0}", e);
+                Trace.Out().Warning("Cloud enrollment refresh failed: {0}", e);
                 return;
             }
             catch (UnauthorizedCompanyException e)
             {
-                Trace.Warning("Cloud enrollment refresh failed: {0}", e);
+                Trace.Out().Warning("Cloud enrollment refresh failed: {0}", e);
                 consoleRegistration = null;
             }
             catch (CloudClientException e)
             {
-                Trace.Warning("Cloud enrollment refresh failed: {0}", e);
+                Trace.Out().Warning("Cloud enrollment refresh failed: {0}", e);
                 return;
             }
             catch (TimeoutException e)
             {
-                Trace.Warning("Cloud enrollment refresh failed: {0}", e);
+                Trace.Out().Warning("Cloud enrollment refresh failed: {0}", e);
                 return;
             }
 
@@ -103,7 +103,7 @@ namespace MELRERO.Backup.Protect
 
             await STEnvironment.SaveCloudSupportSettingsAsync(cloudSupportSettings, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 
-            Trace.Information("Finished refresh of cloud enrollment.");
+            Trace.Out().Information("Finished refresh of cloud enrollment.");
         }
     }
 }

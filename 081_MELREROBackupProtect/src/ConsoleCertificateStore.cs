@@ -118,7 +118,7 @@ namespace MELRERO.Backup.Protect
                 }
                 else
                 {
-                    using (var activeRoot = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Authority))
+                    using (var activeRoot = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Current))
                     {
                         if (activeRoot == null)
                         {

@@ -18,6 +18,8 @@ using MELRERO.Data.Services.Credentials;
 
 namespace MELRERO.Backup.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
     /// <summary>
     /// Saves and restores credential ownership so stored credentials follow the account running the
     /// restore rather than the one that made the backup.

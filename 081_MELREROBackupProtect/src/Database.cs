@@ -19,6 +19,8 @@ using MELRERO.Data.SchemaInstaller;
 
 namespace MELRERO.Backup.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
     internal static class Database
     {
         private const string DatabaseBackupPart = "protect/database/backup.bak";
@@ -384,7 +386,7 @@ namespace MELRERO.Backup.Protect
 
             // A backup older than the installer's schema is patched. Equal or newer versions go
             // through Install.
-            var connectionConfig = new InstallerConfiguration(connectionStringBuilder.ConnectionString, connectionStringBuilder.InitialCatalog, backupSchemaVersion, backupSchemaVersion < DatabaseInstaller.SchemaVersion ? InstallType.Patch : InstallType.Install)
+            var connectionConfig = new InstallerConfiguration(connectionStringBuilder.ConnectionString, connectionStringBuilder.InitialCatalog, backupSchemaVersion, backupSchemaVersion < DatabaseInstaller.SchemaVersion ? InstallType.Update : InstallType.Link)
             {
                 TerminateConnections = true,
                 ServiceConnectionString = profile.ServiceConnectionString

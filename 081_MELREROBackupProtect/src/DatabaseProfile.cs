@@ -10,6 +10,8 @@ using MELRERO.Data.Configuration;
 
 namespace MELRERO.Backup.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
     [SuppressMessage("Compiler Warning (level 1) CS1591", "CS1591:", Justification = "Internal.")]
     internal sealed class DatabaseProfile : DbRestoreProfile
     {

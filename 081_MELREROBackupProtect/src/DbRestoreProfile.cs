@@ -9,6 +9,8 @@ using MELRERO.Data.Configuration;
 
 namespace MELRERO.Backup.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
     /// <summary>
     /// Database settings saved with a backup and read again on restore.
     /// </summary>

@@ -20,6 +20,8 @@ using MELRERO.Data.Protect.DistributionServers;
 
 namespace MELRERO.Backup.Protect
 {
+	using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
 	/// <summary>
 	/// Saves and reads the distribution servers running on this machine as one XML part of the
 	/// backup package.
@@ -176,8 +178,8 @@ namespace MELRERO.Backup.Protect
 					writer.WriteAttributeString("type", XmlConvert.ToString(ds.RelayClientType));
 					// Only BuiltIn and HttpBridge clients carry httpPort and ssl; the port is
 					// written only when set, so on restore it comes back null.
-					if (ds.RelayClientType == (int)DistributionClientType.BuiltIn ||
-						ds.RelayClientType == (int)DistributionClientType.HttpBridge)
+					if (ds.RelayClientType == (int)DistributionClientType.AnonymousHttp ||
+						ds.RelayClientType == (int)DistributionClientType.AuthenticatedHttp)
 					{
 						if (ds.RelayClientHttpPort.HasValue)
 						{

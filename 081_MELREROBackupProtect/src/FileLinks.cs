@@ -15,10 +15,11 @@ using MELRERO.Core.Net;
 using MELRERO.Data;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Utility;
 
 namespace MELRERO.Backup.Protect
 {
+	using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
 	/// <summary>
 	/// Backs up files referenced by database link records into the package and, on restore, writes
 	/// them to a local folder and repoints the records.

@@ -1,7 +1,5 @@
 namespace MELRERO.Backup.Protect
 {
-	using MELRERO.Data.Protect.Core;
-	using MELRERO.Data.Protect.Licensing;
 
     /// <summary>
     /// Values are implicit ordinals; reordering members changes their numbers.

@@ -23,6 +23,8 @@ using System.Threading;
 
 namespace MELRERO.Backup.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
     static class User
     {
         /// <summary>

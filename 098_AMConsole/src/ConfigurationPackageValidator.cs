@@ -2,6 +2,7 @@ using AM.ObjectModel;
 using Common.Deployment;
 using System;
 using System.IO;
+using Application = AM.ObjectModel.Application;
 
 namespace AMConsole
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.CatalogData.PatchPackaging;
-using MELRERO.Engines.CatalogData;
-using MELRERO.Engines.CatalogData.Patch;
 
 namespace MELRERO.Data.CatalogData
 {

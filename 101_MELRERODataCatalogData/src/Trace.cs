@@ -14,6 +14,25 @@ namespace MELRERO.Data.CatalogData
             return new TraceInfo(_source, filePath, lineNumber);
         }
 
-        private static readonly TraceSource2 _source = new TraceSource2(nameof(ST) + "."  + nameof(Data) + ".CatalogData");
+        private static readonly TraceSource2 _source = new TraceSource2(nameof(MELRERO) + "."  + nameof(Data) + ".CatalogData");
+
+        /// <summary>
+        /// Shortcuts for an entry at the given level; the entry records this file rather than the
+        /// caller's, since a format with arguments cannot also take the caller's position.
+        /// </summary>
+        internal static void Warning(string format, params object[] args)
+        {
+            Out().Warning(format, args);
+        }
+
+        internal static void Information(string format, params object[] args)
+        {
+            Out().Information(format, args);
+        }
+
+        internal static void Verbose(string format, params object[] args)
+        {
+            Out().Verbose(format, args);
+        }
     }
 }

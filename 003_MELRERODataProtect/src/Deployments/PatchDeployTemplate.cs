@@ -14,7 +14,6 @@ using MELRERO.Core.Xml;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Deployments.DbAccess;
-using MELRERO.Data.Protect.Deployments.PowerManagement.DbAccess;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Properties;

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Emails.DbAccess;
-using MELRERO.Data.Services.Commands;
-using MELRERO.Data.Services.Commands.DbAccess;
 
 namespace MELRERO.Data.Protect.Emails
 {

@@ -7,7 +7,6 @@ using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Machines.DbAccess;
 using MELRERO.Data.Services.Credentials;
-using MELRERO.Data.Services.Data;
 
 namespace MELRERO.Data.Protect.Machines
 {

@@ -17,8 +17,6 @@ using MELRERO.Data.Protect.Emails;
 using MELRERO.Data.Protect.Machines.DbAccess;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
 using MELRERO.Data.Protect.Machines.VirtualMachines.DbAccess;
-using MELRERO.Data.Protect.Machines.VirtualMachines.Esx;
-using MELRERO.Data.Protect.Machines.VirtualMachines.VirtualCenter;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Data.Services.Events;

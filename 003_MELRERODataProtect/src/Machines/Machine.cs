@@ -1,22 +1,9 @@
 using MELRERO.Core;
-using MELRERO.Default;
 using MELRERO.Engines;
 using MELRERO.Engines.Policy;
-using MELRERO.Data.AgentModel;
-using MELRERO.Data.Cache.Policy;
-using MELRERO.Data.Cache.PolicyManagement;
-using MELRERO.Data.Cache.PolicyModels;
-using MELRERO.Data.DataEntry;
-using MELRERO.Data.DynamicGroup;
-using MELRERO.Data.DynamicGroup.BooleanExpressions;
-using MELRERO.Data.DynamicGroup.Expressions;
-using MELRERO.Data.DynamicGroup.Queries;
-using MELRERO.Data.HASH;
-using MELRERO.Data.MachineGroup;
 using MELRERO.Data.Protect.Machines.DbAccess;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
 using MELRERO.Data.Protect.Machines.VirtualMachines.DbAccess;
-using MELRERO.Data.Registry;
 using MELRERO.Data.Services.Agents;
 using MELRERO.Data.Services.Machines;
 

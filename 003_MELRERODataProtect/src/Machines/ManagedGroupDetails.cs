@@ -18,7 +18,6 @@ using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.Data.Protect.Emails.DbAccess;
-using MELRERO.Data.Protect.Groups;
 using MELRERO.Data.Protect.Machines.DbAccess;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
 using MELRERO.Data.Protect.Properties;

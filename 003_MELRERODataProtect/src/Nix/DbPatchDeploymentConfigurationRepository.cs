@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.MicroIsolation;
 using MELRERO.Data.Protect.DbAccess;
 using MELRERO.Data.Protect.Nix.DbAccess;
 using MELRERO.Data.Protect.Policies;

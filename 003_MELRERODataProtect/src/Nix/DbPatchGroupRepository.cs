@@ -3,7 +3,6 @@ namespace MELRERO.Data.Protect.Nix;
 using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Phxd;
 using MELRERO.Data.Protect.DbAccess;
 using MELRERO.Data.Protect.Nix.DbAccess;
 using MELRERO.Data.Protect.Policies;

@@ -20,7 +20,7 @@ namespace MELRERO.Data.Protect.Nix
 		/// Returns two string lists of entities that refer to the group; callers read them as
 		/// Entities1 and Entities2.
 		/// </summary>
-		Task<(IReadOnlyList<string> Entities1, IReadOnlyList<string> Entities2)> FindEntitiesAffectedByDeleteAsync(int patchGroupId, CancellationToken cancellationToken);
+		Task<(IReadOnlyList<string> Configurations, IReadOnlyList<string> Policies)> FindEntitiesAffectedByDeleteAsync(int patchGroupId, CancellationToken cancellationToken);
 
 		Task<IReadOnlyList<Policies.Policy>> FindRelatedPoliciesAsync(int id, CancellationToken cancellationToken);
 

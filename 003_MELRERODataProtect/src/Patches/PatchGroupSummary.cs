@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Protect.Policy;
 using MELRERO.Data.Services.ImportExport;
 using Accessor = MELRERO.Data.Protect.Patches.DbAccess.PatchGroupAccessor;
 

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Protect.Policy;
 using Accessor = MELRERO.Data.Protect.Patches.DbAccess.ProductsAccessor;
 using Persistence = MELRERO.Data.Protect.Patches.DbAccess.ProductsPersistManager;
 

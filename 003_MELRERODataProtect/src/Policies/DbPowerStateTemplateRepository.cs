@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Policy;
 using MELRERO.Data.Protect.Favorites;
 using MELRERO.Data.Protect.Policies.DbAccess;
 using MELRERO.Data.Protect.Favorites.DbAccess;

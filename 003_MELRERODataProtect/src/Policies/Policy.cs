@@ -1380,7 +1380,7 @@ namespace MELRERO.Data.Protect.Policies
 
                 var parts =
                     await
-                        DbPolicyRepository.GetPolicyPartDetailsAsync(connection, info.policyParts.ToArray(), cancellationToken)
+                        DbPolicyRepository.GetPolicyPartDetailsAsync(connection, info.PolicyPartAccessors.ToArray(), cancellationToken)
                             .ConfigureAwait(false);
 
                 var partsById = new Dictionary<Guid, PolicyPart>(parts.Count);
@@ -1390,9 +1390,9 @@ namespace MELRERO.Data.Protect.Policies
                     partsById.Add(part.Uid, part);
                 }
                 
-                var taskById = new Dictionary<Guid, PolicyTask>(info.tasks.Count);
+                var taskById = new Dictionary<Guid, PolicyTask>(info.TaskAccessors.Count);
                 
-                foreach (var taskAccessor in info.tasks)
+                foreach (var taskAccessor in info.TaskAccessors)
                 {
                     // Binding adds stored tasks missing from the in-memory dictionaries, so tasks
                     // not yet loaded are deleted too. Tasks already present are kept as they are.
@@ -1401,7 +1401,7 @@ namespace MELRERO.Data.Protect.Policies
                     taskById.Add(boundTask.Id, boundTask);
                 }
 
-                foreach (var pair in info.taskParts)
+                foreach (var pair in info.TaskPolicyPartAccessors)
                 {
                     // A task part link is bound only when both the task and the part were loaded.
                     // Any other link is skipped.
@@ -1424,7 +1424,7 @@ namespace MELRERO.Data.Protect.Policies
                     // by id.
                     manager.DeleteObject(new PolicyKey(_accessor.Id));
 
-                    var agentRebootOptionsById = info.agentRebootOptionsParts
+                    var agentRebootOptionsById = info.RebootOptionsPartAccessors
                         .ToDictionary(accessor => accessor.PartId, accessor => new AgentRebootOptionsPart(accessor));
 
                     // The indexer throws if a reboot part is not among the stored parts, and the

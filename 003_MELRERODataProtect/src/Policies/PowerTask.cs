@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using MELRERO.Core;
-using MELRERO.Data.Helpers;
-using MELRERO.Data.Logging;
-using MELRERO.Data.Policy;
 using MELRERO.Data.Protect.Policies.DbAccess;
-using MELRERO.Engines.Capabilities;
 
 namespace MELRERO.Data.Protect.Policies
 {

@@ -12,7 +12,7 @@ namespace MELRERO.Data.Protect.PowerShell
         /// <summary>
         /// Returns a pair of counts from deleting runs already marked.
         /// </summary>
-        Task<(int, int)> DeleteMarkedRunsAsync(CancellationToken cancellationToken);
+        Task<(int runs, int machines)> DeleteMarkedRunsAsync(CancellationToken cancellationToken);
 
         /// <summary>
         /// A null cutoff leaves the date unconstrained.

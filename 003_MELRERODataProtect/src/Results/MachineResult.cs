@@ -5,6 +5,7 @@ using MELRERO.Data.Protect.Machines.VirtualMachines;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Data.Services.Machines;
 using MELRERO.Data.Services.Machines.DbAccess;
+using OperatingSystem = MELRERO.Data.Services.Machines.OperatingSystem;
 using System;
 using System.Collections.Generic;
 using System.Linq;

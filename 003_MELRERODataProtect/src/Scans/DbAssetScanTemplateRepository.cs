@@ -122,8 +122,8 @@ namespace MELRERO.Data.Protect.Scans
                     await assetScanTemplatesPersistManager
                         .SelectByCreatorNameIndexAndCountAsync(
                             count: count ?? int.MaxValue,
-                            startIndex: startIndex,
-                            currentUser: currentUser,
+                            startId: startIndex,
+                            creatorName: currentUser,
                             templateName: templateName,
                             cancellationToken: cancellationToken).ConfigureAwait(false);
             }
@@ -161,8 +161,8 @@ namespace MELRERO.Data.Protect.Scans
                     await assetScanTemplatesPersistManager
                         .SelectByCreatorNameIndexAndCountAsync(
                             count: int.MaxValue,
-                            startIndex: 0,
-                            currentUser: currentUser,
+                            startId: 0,
+                            creatorName: currentUser,
                             templateName: null,
                             cancellationToken: cancellationToken).ConfigureAwait(false);
             }

@@ -9,7 +9,6 @@ using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Scans.DbAccess;
-using MELRERO.Data.Protect.Scans.V5;
 using MELRERO.Data.Services;
 using MELRERO.Engines;
 

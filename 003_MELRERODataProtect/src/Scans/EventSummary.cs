@@ -1,6 +1,5 @@
 using System;
 using MELRERO.Data.Protect.Scans.DbAccess;
-using MELRERO.Data.Protect.Scans.V5;
 using System.Linq;
 using System.Collections.Generic;
 

@@ -17,7 +17,7 @@ namespace MELRERO.Data.Protect.Scans
         /// <summary>
         /// Either limit may be null; returns a pair of counts.
         /// </summary>
-        Task<(int, int)> DeleteScansHistoricalAsync(ScanType scanType, DateTime? cutoff, int? scansToKeep, CancellationToken cancellationToken);
+        Task<(int ScansDeleted, int ScanRelationshipsDeleted)> DeleteScansHistoricalAsync(ScanType scanType, DateTime? cutoff, int? scansToKeep, CancellationToken cancellationToken);
 
         Task<Scan> FindAsync(int id, CancellationToken cancellationToken);
 

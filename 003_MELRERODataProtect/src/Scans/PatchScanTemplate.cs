@@ -7,14 +7,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Engines;
 using MELRERO.Data.Protect.Emails;
+using MELRERO.Data.Protect.Emails.DbAccess;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Patches.DbAccess;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Scans.DbAccess;
 using MELRERO.Data.Services;
-using MELRERO.Engines.Common;
 using MELRERO.Engines.Policy.Capabilities.Patch;
 
 namespace MELRERO.Data.Protect.Scans
@@ -848,6 +847,24 @@ namespace MELRERO.Data.Protect.Scans
                     productHierarchyFilterSetDictionary[t.ScantID])));
 
             return patchScanTemplates;
+        }
+
+        /// <summary>
+        /// Sets up the default values for a new scan template: not yet saved, created by the
+        /// current user, not temporary, no software distribution, and the history type that
+        /// reports the patches a machine needs.
+        /// </summary>
+        private void InitializeScanTemplateDefaults()
+        {
+            // -1 marks a template that has never been inserted; the real id is assigned when the
+            // row is saved.
+            _accessor.ScantID = -1;
+            _accessor.ScantCreatorName = LegacyContext.CreatorName;
+            _accessor.ScantHistoryType = (byte)HistoryType.Necessary;
+            _accessor.ScantTemp = false;
+            _accessor.SoftwareDistribution = false;
+            _accessor.SecurityPatchesMask = 0;
+            _accessor.NonSecurityPatchesMask = 0;
         }
 
         private static void DeleteEmailLink(Connection connection, IEmailLink emailLink)

@@ -5,7 +5,6 @@ using System.Security.Principal;
 using MELRERO.Core;
 using MELRERO.Core.Win32;
 using MELRERO.Data.Protect.Scans.DbAccess;
-using MELRERO.Data.Services.Scans;
 using MELRERO.Engines;
 
 namespace MELRERO.Data.Protect.Scans

@@ -132,7 +132,7 @@ namespace MELRERO.Data.Protect.ServicePacks
                 var pm = new PolicyPersistManager(connection);
 
                 accessors = await pm.SelectAffectedPoliciesByServicePackGroupAsync(
-                    servicePackGroupId: groupId,
+                    servicePackGroupKey: groupId,
                     cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
             }
 

@@ -43,6 +43,20 @@ namespace MELRERO.Data.Protect.SmartFilters
         #region ISmartFilterRule methods
 
         /// <summary>
+        /// Clones the instance: the same match style over clones of each contained rule.
+        /// </summary>
+        public ISmartFilterRule Clone()
+        {
+            var clone = new CompositeSmartFilterRule(_matchStyle);
+            foreach (var rule in _rules)
+            {
+                clone.AddFilter(rule.Clone());
+            }
+
+            return clone;
+        }
+
+        /// <summary>
         ///     Makes the function used to search the set of rules based on the matching style.
         /// </summary>
         /// <typeparam name="T">Type of item to match against.</typeparam>

@@ -122,11 +122,11 @@ namespace MELRERO.Data.Protect.Virtual
                     credentialUser, connection, cancellationToken).ConfigureAwait(false);
 
             return new VirtualInfrastructure(
-                vCenters: vCenters,
+                servers: vCenters,
                 hypervisors: hypervisors,
                 virtualImages: vms,
-                vCenterIdToCredentialDictionary: vCenterIdToCredentialDictionary,
-                hypervisorIdToCredentialDictionary: hypervisorIdToCredentialDictionary);
+                vCenterCredentialsById: vCenterIdToCredentialDictionary,
+                hypervisorCredentialsById: hypervisorIdToCredentialDictionary);
         }
 
         private readonly ConnectionDispenser _conn;

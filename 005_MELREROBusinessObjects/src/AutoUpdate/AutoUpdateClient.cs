@@ -36,7 +36,7 @@ public static class AutoUpdateClient
 			{
 				if (!response.IsSuccessStatusCode)
 				{
-					Core.Diags.Trace.Out().Warning("Failed to get update manifest from '{0}': {1} - {2}.", updateManifestUri, response.StatusCode, response.ReasonPhrase);
+					Core.Diagnostics.Trace.Out().Warning("Failed to get update manifest from '{0}': {1} - {2}.", updateManifestUri, response.StatusCode, response.ReasonPhrase);
 					return null;
 				}
 

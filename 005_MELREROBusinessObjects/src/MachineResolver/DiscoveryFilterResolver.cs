@@ -1,5 +1,6 @@
 namespace MELRERO.BusinessObjects.MachineResolver
 {
+using Trace = MELRERO.BusinessObjects.Trace;
 #region using directives
 
 using System;

@@ -13,6 +13,7 @@ using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.PowerShell;
 using MELRERO.Engines.Catalog;
 using MELRERO.Engines.PowerShell;
+using PowerShellModule = MELRERO.Data.Protect.PowerShell.PowerShellModule;
 
 namespace MELRERO.BusinessObjects.PowerShell
 {

@@ -7,14 +7,11 @@ using System.Xml;
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Machines;
-using MELRERO.Data.Protect.Patches.Scan;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Scans;
-using MELRERO.Engines.Catalog.Crypto;
 using MELRERO.Engines.Client.Patch;
 using MELRERO.Engines.Crypto;
 using MELRERO.Engines.HypervisorPatch.Data;
-using MELRERO.Services.Interfaces.Locations;
 using BlackLight = MELRERO.BusinessObjects.Properties.Resources;
 using MELRERO.BusinessObjects.Properties;
 

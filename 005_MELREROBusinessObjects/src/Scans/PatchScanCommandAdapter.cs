@@ -8,30 +8,23 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
-using MELRERO.BusinessObjects.DataStructures;
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.BusinessObjects.MachineResolver;
-using MELRERO.BusinessObjects.VirtualCenter;
 using MELRERO.Core;
 using MELRERO.CustomPatch.Data;
 using MELRERO.Data;
-using MELRERO.Data.Protect.Agents;
 using MELRERO.Data.Protect.Console;
-using MELRERO.Data.Protect.Discovery;
-using MELRERO.Data.Protect.Enterprise.Connectivity;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Policies;
-using MELRERO.Data.Protect.Reporting;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Engines;
 using MELRERO.Engines.Client.Patch;
-using MELRERO.Engines.Client.Patch.Catalog;
-using MELRERO.Engines.Migration;
 using MELRERO.Engines.Policy.Capabilities.Patch;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Services.Interfaces.Engines;
 using Patch = MELRERO.BusinessObjects.Properties.Resources;
+using ScanForVendorSeverity = MELRERO.Engines.Client.Patch.ScanForVendorSeverity;
 using MELRERO.BusinessObjects.Properties;
 
 namespace MELRERO.BusinessObjects.Scans
@@ -112,7 +105,7 @@ namespace MELRERO.BusinessObjects.Scans
                     return (Engines.Client.Patch.HistoryType)historyType;
             }
 
-            throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Patch.InvalidHistoryType_1, historyType));
+            throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Resources.InvalidHistoryType_1, historyType));
         }
         
         static async Task<bool> CreateAllowUseOfGeneratedSharesAsync(CancellationToken cancellationToken)

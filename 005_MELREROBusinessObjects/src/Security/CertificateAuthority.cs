@@ -63,14 +63,14 @@ namespace MELRERO.BusinessObjects.Security
 
             using (X509Certificate2 issuer = ConsoleCertificateManager.FindIssuingCertificate())
             using (X509Certificate2 issuedAgentCert = CertificateIssuer.IssueCertificate(
-                    issuingCert: issuer,
-                    certificateSigningRequest: requestData,
-                    validFrom: DateTime.UtcNow,
-                    validForYears: AgentCertificateValidityPeriodInYears,
-                    keyUsageFlags: X509KeyUsageFlags.KeyAgreement | 
+                    issuingCertificate: issuer,
+                    requestData: requestData,
+                    notBefore: DateTime.UtcNow,
+                    validityPeriodInYears: AgentCertificateValidityPeriodInYears,
+                    newCertUsage: X509KeyUsageFlags.KeyAgreement | 
                         X509KeyUsageFlags.KeyEncipherment |
                         X509KeyUsageFlags.DigitalSignature,
-                    extendedKeyUsageOids: enhancedKeyUsageOids)
+                    oid: enhancedKeyUsageOids)
                 )
             {
                 LogIssue(issuer, issuedAgentCert);
@@ -84,7 +84,7 @@ namespace MELRERO.BusinessObjects.Security
         {
             // The root found here is disposed when the method returns, so it must not be kept
             // after the call.
-            using (var issuingCertificate = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.PreferSHA256))
+            using (var issuingCertificate = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Current))
             {
                 if(issuingCertificate == null)
                     throw new InvalidOperationException(Resources.RootCertNotFound);
@@ -107,14 +107,14 @@ namespace MELRERO.BusinessObjects.Security
             };
 
             using (X509Certificate2 issuedConsoleCert = CertificateIssuer.IssueCertificate(
-                    issuingCert: issuingCertificate,
-                    certificateSigningRequest: requestData,
-                    validFrom: DateTime.UtcNow,
-                    validForYears: ConsoleCertificateValidityPeriodInYears,
-                    keyUsageFlags: X509KeyUsageFlags.KeyAgreement | 
+                    issuingCertificate: issuingCertificate,
+                    requestData: requestData,
+                    notBefore: DateTime.UtcNow,
+                    validityPeriodInYears: ConsoleCertificateValidityPeriodInYears,
+                    newCertUsage: X509KeyUsageFlags.KeyAgreement | 
                         X509KeyUsageFlags.KeyEncipherment |
                         X509KeyUsageFlags.DigitalSignature,
-                    extendedKeyUsageOids: enhancedKeyUsageOids)
+                    oid: enhancedKeyUsageOids)
                 )
             {
                 LogIssue(issuingCertificate, issuedConsoleCert);

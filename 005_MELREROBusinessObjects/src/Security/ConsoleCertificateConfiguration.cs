@@ -1,5 +1,6 @@
 namespace MELRERO.BusinessObjects.Security
 {
+    using Trace = MELRERO.BusinessObjects.Trace;
     using System;
     using System.Collections.Generic;
     using System.Configuration;
@@ -316,7 +317,7 @@ namespace MELRERO.BusinessObjects.Security
             {
                 try
                 {
-                    await credentialRepository.AddOrUpdateAsync(new UserCredential(newCredential)).ConfigureAwait(false);
+                    await credentialRepository.AddOrUpdateAsync(new UserCredential(newCredential), CancellationToken.None).ConfigureAwait(false);
                     // The indexer throws KeyNotFoundException when a credential has no usages; the
                     // catch below logs it, after the credential itself has already been saved.
                     var newUsages = usagesByCredentialId[newCredential.Uid]
@@ -326,7 +327,7 @@ namespace MELRERO.BusinessObjects.Security
                                                 oldUsage.UsageType,
                                                 oldUsage.EntityId))
                                     .ToArray();
-                    await credentialUsageRepository.AddOrReplaceAsync(newUsages).ConfigureAwait(false);
+                    await credentialUsageRepository.AddOrReplaceAsync(newUsages, CancellationToken.None).ConfigureAwait(false);
                 }
                 catch (Exception exception) when (!exception.IsCritical())
                 {
@@ -337,7 +338,7 @@ namespace MELRERO.BusinessObjects.Security
             // All old usages are removed, including those of credentials that failed, so failures
             // lose their usages for the old user.
             var credentialUsageKeys = (from usage in oldCredentialUsages select CredentialUsageKey.Create(usage)).ToArray();
-              await credentialUsageRepository.RemoveAsync(credentialUsageKeys).ConfigureAwait(false);
+              await credentialUsageRepository.RemoveAsync(credentialUsageKeys, CancellationToken.None).ConfigureAwait(false);
         }
 
         /// <summary>

@@ -107,7 +107,7 @@ namespace MELRERO.BusinessObjects.Security
 			var consoleWarnings = RootUpdateWarningReasons.None;
 			var criticalFailure = false;
 
-			if (!ConsoleCertificateManager.RootCertificateInstalled(RootCertificateSelection.Authority))
+			if (!ConsoleCertificateManager.RootCertificateInstalled(RootCertificateSelection.Current))
 			{
 				consoleWarnings = RootUpdateWarningReasons.ConsoleNoLocalRootCertificate;
 				criticalFailure = true;
@@ -138,7 +138,7 @@ namespace MELRERO.BusinessObjects.Security
 					return new RootCertificateOperationResult(consoleWarnings, warnings, false);
 				}
 
-				using (var currentAuthorityCertificate = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Authority))
+				using (var currentAuthorityCertificate = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Current))
 				{
 					// A self-signed pending root belongs in the root store, not here. Only a
 					// sub-authority certificate is added to the local machine intermediate store,
@@ -231,7 +231,7 @@ namespace MELRERO.BusinessObjects.Security
 		{
 			var criticalFailure = false;
 			var consoleReasons = RootUpdateWarningReasons.None;
-			if (!ConsoleCertificateManager.RootCertificateInstalled(RootCertificateSelection.Authority))
+			if (!ConsoleCertificateManager.RootCertificateInstalled(RootCertificateSelection.Current))
 			{
 				consoleReasons = RootUpdateWarningReasons.ConsoleNoLocalRootCertificate;
 				criticalFailure = true;
@@ -597,7 +597,7 @@ namespace MELRERO.BusinessObjects.Security
 				var consoleWarnings = RootUpdateWarningReasons.None;
 				var criticalFailure = false;
 
-				if (!ConsoleCertificateManager.RootCertificateInstalled(RootCertificateSelection.Authority))
+				if (!ConsoleCertificateManager.RootCertificateInstalled(RootCertificateSelection.Current))
 				{
 					consoleWarnings = RootUpdateWarningReasons.ConsoleNoLocalRootCertificate;
 					criticalFailure = true;

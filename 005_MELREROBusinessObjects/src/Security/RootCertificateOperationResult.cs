@@ -8,6 +8,8 @@ using MELRERO.Data.Services.Agents;
 
 namespace MELRERO.BusinessObjects.Security
 {
+	using Agent = MELRERO.Data.Services.Agents.Agent;
+
 	public sealed class RootCertificateOperationResult
 	{
 		private readonly Tuple<Agent, RootUpdateWarningReasons>[] _agentWarnings;

@@ -1,5 +1,6 @@
 namespace MELRERO.BusinessObjects.Security
 {
+    using Trace = MELRERO.BusinessObjects.Trace;
     using System;
     using System.Linq;
     using System.Security.Cryptography.X509Certificates;

@@ -25,8 +25,8 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 		/// </value>
 		public TaskLogOnType LogOnType
 		{
-			get { return _principal.LogonType; }
-			set { _principal.LogonType = value; }
+			get { return (TaskLogOnType)_principal.LogonType; }
+			set { _principal.LogonType = (_TASK_LOGON_TYPE)value; }
 		}
 
 		/// <summary>

@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
+using Ionic.Utils;
 using PlugInActions;
 using PlugInActions.CommonClasses;
 

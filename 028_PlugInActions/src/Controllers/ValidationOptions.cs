@@ -10,6 +10,7 @@ namespace PlugInActions.Controllers
     public enum ValidationOptions
     {
         Default = 0,
+        None = Default,
         AllowWildCards = 0x0002,
         AllowOU = 0x0004,
         AllowCN = 0x0008,

@@ -7,6 +7,7 @@ using ValroTro.Aom.Generic;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
+using AomObject = ValroTro.Aom.Schema.Structures.AomObject;
 
 namespace ValroTro.Aom.Comparison
 {

@@ -14,6 +14,7 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Xml;
+using AomObject = ValroTro.Aom.Schema.Structures.AomObject;
 
 namespace ValroTro.Aom.MacroGeneration
 {

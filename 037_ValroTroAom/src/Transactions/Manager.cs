@@ -8,6 +8,8 @@ using System.Reflection;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
+using ValroTro.Aom.Schema.Structures;
+using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.MacroGeneration;
 using ValroTro.Aom.MacroGeneration.Commands.Units;
 using ValroTro.Aom.MacroGeneration.Commands.Transactions;

@@ -1,4 +1,5 @@
 using System; using System.Net; using System.Threading; using MELRERO.Agent.Common; using MELRERO.Data.Services.Agents.DbAccess; using MELRERO.Data.Services.Machines; using MELRERO.Data.Services.Machines.DbAccess; using MELRERO.Data.Services.Properties; using MELRERO.Engines;
+using Platform = MELRERO.Data.Services.Machines.Platform;
 namespace MELRERO.Data.Services.Agents
 {
     public sealed class Agent : IListeningAgent

@@ -15,6 +15,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Transactions;
 using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
+using Platform = MELRERO.Data.Services.Machines.Platform;
 
 namespace MELRERO.Data.Services.Agents;
 

@@ -15,6 +15,6 @@ namespace MELRERO.Data.Services.ImportExport
 		/// Returns the machine state keys and the result entries together; a null date adds no
 		/// lower bound on recording time.
 		/// </summary>
-		Task<(IReadOnlyList<MachineStateKey> MachineStateKeys, IReadOnlyList<ResultImportExport> ImportExportEntries)> FindAsync(Bookmark bookmark, byte scanType, IReadOnlyList<ResultDocumentType> documentTypes, System.DateTime? recordedOnOrAfter, CancellationToken cancellationToken);
+		Task<(IReadOnlyList<MachineStateKey> MachineStates, IReadOnlyList<ResultImportExport> Results)> FindAsync(Bookmark bookmark, byte scanType, IReadOnlyList<ResultDocumentType> documentTypes, System.DateTime? recordedOnOrAfter, CancellationToken cancellationToken);
 	}
 }

@@ -194,11 +194,11 @@ namespace MELRERO.Data.Services.Logging
                 var maxCount = filters.MaxCount;
                 // None means no filter on operation type, so it is passed as null. Any other value
                 // is sent as its byte code.
-                byte? type = filters.OperationType == OperationLogOperationType.None
+                byte? type = filters.OperationType == OperationType.Unknown
                                  ? default(Byte?)
                                  : (byte)filters.OperationType;
                 // As with the type, None leaves the status unfiltered.
-                byte? status = filters.Status == OperationLogExecutionResult.None
+                byte? status = filters.Status == OperationStatus.Unknown
                                    ? default(Byte?)
                                    : (byte)filters.Status;
                 // With no owner filter the SID stays null, so logs are not filtered by owner.

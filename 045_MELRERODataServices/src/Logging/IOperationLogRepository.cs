@@ -28,7 +28,7 @@ namespace MELRERO.Data.Services.Logging
 		/// <summary>
 		/// Deletes logs older than cutoff and returns how many files and steps were removed.
 		/// </summary>
-		Task<(int fileCount, int stepCount)> RemoveAsync(DateTime cutoff, CancellationToken cancellationToken);
+		Task<(int LogEntriesRemoved, int LogStepEntriesRemoved)> RemoveAsync(DateTime cutoff, CancellationToken cancellationToken);
 
 		void Update(OperationLog entity);
 

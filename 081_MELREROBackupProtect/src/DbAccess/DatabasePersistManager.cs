@@ -14,6 +14,8 @@ using MELRERO.Data.DbAccessLayer;
 
 namespace MELRERO.Backup.Protect.DbAccess
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
     /// <summary>
     /// Dbal generated code
     /// </summary>

@@ -13,9 +13,9 @@ namespace EMConditions.CommonController
 		{
 		    switch(state) 
 		    {
-		        case UEM.IsCachedMode.Disabled:
+		        case UEM.IsCachedMode.Off:
                     return false;
-		        case UEM.IsCachedMode.Enabled:
+		        case UEM.IsCachedMode.On:
 		            return true;
 		        default: 
 		            return false;
@@ -29,10 +29,10 @@ namespace EMConditions.CommonController
         {
             if (!state)
             {
-                return UEM.IsCachedMode.Disabled;
+                return UEM.IsCachedMode.Off;
             }
 
-            return UEM.IsCachedMode.Enabled;
+            return UEM.IsCachedMode.On;
         }
         /// <summary>
         /// Default constructor of the is cached controller.
@@ -69,7 +69,7 @@ namespace EMConditions.CommonController
 
             // NotApplicable is replaced by the default, which is true in the two-argument
             // constructor; a value already set is kept.
-            if (action.IsCached.Equals(UEM.IsCachedMode.NotApplicable))
+            if (action.IsCached.Equals(UEM.IsCachedMode.Default))
             {
                 action.IsCached = this.EnumState(defaultState);
             }

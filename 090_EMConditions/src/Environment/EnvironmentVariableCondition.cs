@@ -3,6 +3,7 @@ namespace EMConditions.Environment
     using PlugInActions;
     using PlugInActions.Controllers;
     using PlugInActions.Interfaces;
+    using EMConditions.Environment.Controllers;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -27,7 +27,7 @@ namespace AM.Dialogs.Wizards
 
         public List<SignatureFile> SignatureFiles { get => this.signatureFiles; set => this.signatureFiles = value; }
 
-        public System.Windows.Forms.DialogResult Show(AM.Dialogs.Configuration config)
+        public System.Windows.Forms.DialogResult Show(AM.Configuration config)
         {
             DialogResult dialogResult;
             SignatureGroupWizardExamineProcessPageController signatureGroupWizardExamineProcessPageController = null;

@@ -12,10 +12,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using EMConsole.Dialogs.Controllers;
 using EMConsole.ExpressionBuilder.Controllers;
-using EMConsole.Properties;
+using Resources = EMConsole.Properties.Resources;
 using UEM;
 using UEM.Helpers;
-using UIFramework.Dialogs.Type;
 using UIFramework.Ribbons;
 using UIFramework.Ribbons.Command;
 using PlugInActions;
@@ -333,7 +332,7 @@ namespace EMConsole.Controllers
         {
             // The plug-in group appears only when at least one custom condition plug-in is
             // registered.
-            if (ActiveFindPlugInActionController.IsPlugInActionGroupPresent(ActionTypeFlags.EMCustomCondition))
+            if (ActiveFindPlugInActionController.IsPlugInActionGroupPresent(ActionTypeFlags.PlugIn))
             {
                 RibbonController.ShowGroup("ribbonPageGroupPlugInAction");
             }

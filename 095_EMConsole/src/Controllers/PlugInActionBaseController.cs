@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using EMConsole.Interfaces;
-using EMConsole.Properties;
+using Resources = EMConsole.Properties.Resources;
 using PlugInActions;
 using PlugInActions.Interfaces;
 using PlugInActions.Controllers;
@@ -15,7 +15,6 @@ using UIFramework.Interfaces;
 using UIFramework.Ribbons;
 using UIFramework.Ribbons.Command;
 using UEM.Helpers;
-using UIFramework.Services;
 using EMConsole.ExpressionBuilder.Controllers;
 
 namespace EMConsole.Controllers

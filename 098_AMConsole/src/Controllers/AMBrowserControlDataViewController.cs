@@ -33,6 +33,7 @@ using AMConsole.Help;
 using AMConsole.Utilities;
 using AMConsole.Views;
 using AMConsole.Properties;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Controllers
 {

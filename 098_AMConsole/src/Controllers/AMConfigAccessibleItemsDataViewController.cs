@@ -26,6 +26,7 @@ using System.Windows.Forms;
 using UIFramework.Controllers;
 using UIFramework.Ribbons.Command;
 using UIFramework.Views;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Controllers
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ValroTro.Common.GUI;
 using AMConsole.Help;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;

@@ -16,6 +16,7 @@ namespace AMConsole.Controllers
     using UIFramework.Ribbons.Command;
     using AMConsole.Help;
     using UIFramework.Help;
+    using Action = System.Action;
 
     [HelpLink(@"\AM\Configuration\Views\Rules\IndividualCustomRule")]
     public class AMConfigIndividualCustomDataViewController : BaseGridViewController, IHelpTopicSource

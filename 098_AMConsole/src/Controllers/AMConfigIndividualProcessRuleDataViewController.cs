@@ -27,6 +27,7 @@ using UIFramework.Controllers;
 using UIFramework.Ribbons.Command;
 using System.Diagnostics;
 using System.ComponentModel;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Controllers {
     public class AMConfigIndividualProcessRuleDataViewController : BaseGridViewController, ISetItemFocus, IHelpTopicSource, IGridUpdateHelper {

@@ -23,6 +23,7 @@ namespace AMConsole.Controllers
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using UIFramework.Controllers;
     using UIFramework.Ribbons.Command;
+    using Resources = AMConsole.Properties.Resources;
 
     /// <summary>
     /// Controller class to handle the viewing and manipulation of a AM.URMPolicy object.

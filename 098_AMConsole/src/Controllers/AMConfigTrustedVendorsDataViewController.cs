@@ -31,6 +31,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.X509Certificates;
 using DevExpress.XtraGrid.Views.Grid;   
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Controllers
 {

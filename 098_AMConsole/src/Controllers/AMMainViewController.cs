@@ -28,6 +28,8 @@ namespace AMConsole.Controllers
     using System.ComponentModel;
     using System.ComponentModel.Design;
     using System.Data;
+    using Action = System.Action;
+    using Rule = AM.Rule;
     using System.Diagnostics;
     using System.Diagnostics.CodeAnalysis;
     using System.Drawing;

@@ -32,6 +32,7 @@ using AM.ObjectModel;
 using AM.Utilities;
 using EMActionManager;
 using Common.Auditing;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Controllers
 {

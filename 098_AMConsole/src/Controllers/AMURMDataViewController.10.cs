@@ -25,6 +25,7 @@ using UIFramework;
 using UIFramework.Controllers;
 using UIFramework.Ribbons;
 using UIFramework.Ribbons.Command;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Controllers
 {

@@ -16,6 +16,7 @@ using AMConsole.Properties;
 using UIFramework;
 using UIFramework.Ribbons.Command;
 using UIFramework.Controllers;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Controllers
 {

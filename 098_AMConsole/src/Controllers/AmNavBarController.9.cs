@@ -4,7 +4,6 @@ using AM.ObjectModel;
 using AM.Language;
 using AMConsole.Help;
 using AM.Utilities;
-using AM.Utilities.Tracing;
 using Common.Auditing;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
@@ -26,7 +25,6 @@ using DevExpress.XtraEditors;
 using UIFramework.Views;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraTreeList;
-using AM.Utilities.Collections;
 using ICSharpCode.TextEditor;
 
 namespace AMConsole.Controllers

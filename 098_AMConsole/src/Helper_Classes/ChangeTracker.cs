@@ -16,6 +16,8 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
 using Directives = ValroTro.Aom.Comparison.Directives;
+using File = System.IO.File;
+using Comparer = ValroTro.Aom.Comparison.Comparer;
 
 namespace AMConsole.Helper_Classes
 {

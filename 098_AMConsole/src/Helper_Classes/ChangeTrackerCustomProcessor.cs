@@ -10,6 +10,7 @@ using AM;
 using AM.ObjectModel;
 using AMConsole.Utilities;
 using ValroTro.Aom.Generic;
+using Configuration = Common.Auditing.Configuration;
 
 namespace AMConsole.Helper_Classes
 {

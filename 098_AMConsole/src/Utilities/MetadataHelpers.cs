@@ -8,6 +8,7 @@ using AM.Dialogs;
 using AM.Language;
 using AMConsole.NativeInterop;
 using DevExpress.XtraEditors;
+using File = System.IO.File;
 
 namespace AMConsole.Utilities
 {

@@ -15,6 +15,7 @@ using UIFramework.ViewBanner.Views;
 using AM.Language;
 using AM.Utilities;
 using AMConsole.Properties;
+using Resources = AMConsole.Properties.Resources;
 #endregion
 
 namespace AMConsole.Views

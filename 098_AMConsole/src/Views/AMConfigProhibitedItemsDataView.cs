@@ -1,5 +1,4 @@
 using AM.Controls;
-using AM.Utilities.Controls;
 using AMConsole.Helper_Classes;
 using AMConsole.Models;
 using AMConsole.Properties;

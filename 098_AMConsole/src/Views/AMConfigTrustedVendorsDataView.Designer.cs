@@ -1,5 +1,4 @@
 using AM.Controls;
-using AM.Utilities.Controls;
 
 namespace AMConsole.Views
 {

@@ -20,6 +20,7 @@ using UIFramework.Ribbons.Command;
 using AM.Language;
 using AM;
 using AM.Dialogs;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Views
 {

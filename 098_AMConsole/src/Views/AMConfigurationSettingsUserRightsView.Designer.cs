@@ -36,7 +36,7 @@ namespace AMConsole.Views
             this.lcTabPageSelfElevation = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlGroupBanner = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItemBanner = new DevExpress.XtraLayout.LayoutControlItem();
-            this.selfElevationOptionsView = new AMConsole.Controls.SelfElevationOptionsView();
+            this.selfElevationOptionsView = new AMConsole.Views.SelfElevationOptionsView();
             this.lcSelfElevationOptionsView = new DevExpress.XtraLayout.LayoutControlItem();
             ((System.ComponentModel.ISupportInitialize)(this.pnlRootLayout)).BeginInit();
             this.pnlRootLayout.SuspendLayout();
@@ -168,7 +168,7 @@ namespace AMConsole.Views
         private UIFramework.ViewBanner.Views.V10ViewBanner v10ViewBanner;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroupBanner;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemBanner;
-        private Controls.SelfElevationOptionsView selfElevationOptionsView;
+        private Views.SelfElevationOptionsView selfElevationOptionsView;
         private DevExpress.XtraLayout.LayoutControlItem lcSelfElevationOptionsView;
     }
 }

@@ -36,7 +36,7 @@ namespace AMConsole.Views
 
         }
 
-        public Controls.SelfElevationOptionsView SelfElevationOptionsView
+        public Views.SelfElevationOptionsView SelfElevationOptionsView
         {
             get { return this.selfElevationOptionsView; }
         }

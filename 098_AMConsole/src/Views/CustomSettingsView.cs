@@ -22,6 +22,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using UIFramework.Ribbons.Command;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Views
 {

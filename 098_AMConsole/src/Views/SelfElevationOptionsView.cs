@@ -13,6 +13,7 @@ using AMConsole.Properties;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 using UIFramework.Ribbons.Command;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Views
 {

@@ -8,6 +8,7 @@ using AM.Dialogs;
 using AM.Language;
 using AMConsole.Properties;
 using UIFramework.Ribbons.Command;
+using Resources = AMConsole.Properties.Resources;
 
 namespace AMConsole.Views
 {

@@ -9,7 +9,6 @@ namespace AM
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Runtime.Serialization;
-    using ValroTro.Common.Auditing;
     using ValroTro.Aom;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Serialization;
@@ -17,7 +16,6 @@ namespace AM
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Transactions;
     using ValroTro.Aom.Generic;
-    using ASAuditing = ValroTro.Common.Auditing;
     
 
     /// <summary>

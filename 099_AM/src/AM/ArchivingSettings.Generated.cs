@@ -15,7 +15,6 @@ namespace AM
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Transactions;
-	using ValroTro.Common.Auditing.CatalogueConfiguration;
 
     using Action = ValroTro.Aom.Events.Action;
 

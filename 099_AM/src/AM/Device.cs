@@ -9,6 +9,7 @@ using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
 using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
+using Action = ValroTro.Aom.Events.Action;
 
 namespace AM {
     /// <summary>

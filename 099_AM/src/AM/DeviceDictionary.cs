@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml;
 using System.Reflection;
+using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;

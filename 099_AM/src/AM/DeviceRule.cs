@@ -9,6 +9,7 @@ using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Transactions;
+using Action = ValroTro.Aom.Events.Action;
 
 namespace AM {
     /// <summary>

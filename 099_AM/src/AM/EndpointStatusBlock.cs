@@ -19,6 +19,7 @@ namespace AM
     using System.Diagnostics;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Transactions;
+    using Action = ValroTro.Aom.Events.Action;
 
     #region EndpointStatusBlock
 

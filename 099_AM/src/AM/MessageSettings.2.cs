@@ -5,7 +5,6 @@ using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Generic;
 using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Common.Auditing;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 namespace AM

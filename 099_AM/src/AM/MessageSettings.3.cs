@@ -7,8 +7,6 @@ using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Generic;
 using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Transactions;
-using ValroTro.Common.Auditing;
-using ValroTro.Common.CommandLine;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 

@@ -17,11 +17,6 @@ using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Transactions;
-using ValroTro.Common.Auditing;
-using ValroTro.Common.Utilities;
-using ValroTro.Common;
-using ValroTro.Common.Auditing.AsynchronousReceiverAuditThread;
-using ValroTro.Common.Setup;
 using ValroTro.Aom.Serialization.Attributes;
 
 

@@ -12,7 +12,6 @@ using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Common.Auditing;
 
 namespace AM
 {

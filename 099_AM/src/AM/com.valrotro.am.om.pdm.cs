@@ -10,6 +10,7 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
+using Action = ValroTro.Aom.Events.Action;
 
 namespace AM {
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Engines;
-using MELRERO.Engines.CatalogData;
 using Cve = MELRERO.Data.CatalogData.Assessment.Cve;
 using DetectableProduct = MELRERO.Data.CatalogData.Assessment.DetectableProduct;
 

@@ -7,13 +7,9 @@ using System.Threading;
 using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.CatalogData.Assessment;
-using MELRERO.Data.CatalogModel;
-using MELRERO.Data.Core;
 using MELRERO.Engines.Catalog;
 using MELRERO.Engines.Packaging;
-using MELRERO.Engines.Resolution;
 using MELRERO.Engines.ResultEntities;
-using MELRERO.Policy.Capabilities;
 
 namespace MELRERO.Data.CatalogData.PatchPackaging
 {

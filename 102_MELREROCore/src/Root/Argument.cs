@@ -10,6 +10,11 @@ namespace MELRERO.Core {
     public static class Argument {
 
         /// <summary>Throws <see cref="ArgumentNullException"/> when the value is null.</summary>
+        public static void NotNull<T>(T value) {
+            NotNull(value, nameof(value));
+        }
+
+        /// <summary>Throws <see cref="ArgumentNullException"/> when the value is null.</summary>
         public static void NotNull<T>(T value, String paramName) {
             if (value == null) {
                 throw new ArgumentNullException(paramName);

@@ -19,5 +19,17 @@ namespace MELRERO.Core {
 
             return value.Substring(0, maxLength);
         }
+
+        /// <summary>
+        /// The text (UTF-16) protected for the local machine, in the form
+        /// <see cref="Security.SecureData.ToProtectedByteArray"/> gives.
+        /// </summary>
+        public static Byte[] ToProtectedByteArray(this String value) {
+            Argument.NotNull(value, nameof(value));
+
+            using (var bytes = new Security.ZeroMemoryByteArray(System.Text.Encoding.Unicode.GetBytes(value))) {
+                return new Security.SecureData(bytes).ToProtectedByteArray();
+            }
+        }
     }
 }

@@ -286,7 +286,7 @@ namespace MELRERO.Data.DbAccessLayer
         /// Runs the command and reads the first column of every row of its first result set as
         /// <typeparamref name="T"/>; a NULL is read as the default of <typeparamref name="T"/>.
         /// </summary>
-        protected async Task<IList<T>> PopulateTListAsync<T>(SqlCommand cmd, CancellationToken cancellationToken)
+        protected async Task<IReadOnlyList<T>> PopulateTListAsync<T>(SqlCommand cmd, CancellationToken cancellationToken)
         {
             await PrepareCommandAsync(cmd, cancellationToken).ConfigureAwait(false);
             try

@@ -122,12 +122,21 @@ namespace MELRERO.Engines.Catalog
             MutexId = mutexId;
         }
 
+        /// <summary>A set whose files are found in <paramref name="sourceSubdirectory"/> of a download source.</summary>
+        protected FileSet(string destinationDirectory, string sourceSubdirectory, string mutexId)
+            : this(destinationDirectory, mutexId)
+        {
+            _sourceSubdirectory = sourceSubdirectory;
+        }
+
+        private readonly string _sourceSubdirectory;
+
         public string DestinationDirectory { get; }
 
         public string MutexId { get; }
 
         /// <summary>The folder under a download source (custom folder or distribution server) the files are found in.</summary>
-        public virtual string SourceSubdirectory => string.Empty;
+        public virtual string SourceSubdirectory => _sourceSubdirectory ?? string.Empty;
 
         public IList<DownloadableFile> Files { get; } = new List<DownloadableFile>();
 

@@ -107,15 +107,4 @@ namespace MELRERO.Deployment.Scheduling
         StopAndStay = 1,
         StopAndLeave = 2,
     }
-
-    /// <summary>Who may use a credential a scheduled task runs with.</summary>
-    public enum UserCredentialAccessType
-    {
-        Unknown = 0,
-        CurrentUser,
-        AllowedUser,
-        OtherUser,
-        Admin,
-        Service,
-    }
 }

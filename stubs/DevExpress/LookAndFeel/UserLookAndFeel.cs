@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using DevExpress.Skins;
 
 namespace DevExpress.LookAndFeel
 {
@@ -107,11 +108,6 @@ namespace DevExpress.LookAndFeel
         public void Dispose() { }
     }
 
-    /// <summary>Something that has a skin.</summary>
-    public interface ISkinProvider
-    {
-        string SkinName { get; }
-    }
 
     /// <summary>A skin name with its palette.</summary>
     public class SkinStyle

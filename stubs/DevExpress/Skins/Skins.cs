@@ -131,11 +131,10 @@ namespace DevExpress.Skins
         public Color GetSystemColor(Color color) { return TranslateColor(color); }
     }
 
-    /// <summary>Gives a skin by name.</summary>
-    public class SkinProvider : ISkinProvider
+    /// <summary>Something that has a skin.</summary>
+    public interface ISkinProvider
     {
-        public SkinProvider(string skinName) { SkinName = skinName; }
-        public string SkinName { get; }
+        string SkinName { get; }
     }
 
     /// <summary>Base of the skin families: one Skin object per skin name and family.</summary>

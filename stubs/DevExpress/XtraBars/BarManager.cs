@@ -246,6 +246,44 @@ namespace DevExpress.XtraBars
         public bool ShowMenuCaption { get; set; }
     }
 
+    public class ShortcutItemClickEventArgs : CancelEventArgs
+    {
+        public ShortcutItemClickEventArgs(BarItem item, BarShortcut shortcut) { Item = item; Shortcut = shortcut; }
+        public BarItem Item { get; }
+        public BarShortcut Shortcut { get; }
+    }
+
+    public delegate void ShortcutItemClickEventHandler(object sender, ShortcutItemClickEventArgs e);
+
+    /// <summary>Runs the item whose shortcut is pressed while the manager's form is active.</summary>
+    internal sealed class ShortcutFilter : IMessageFilter
+    {
+        private const int WmKeyDown = 0x100;
+        private const int WmSysKeyDown = 0x104;
+        private readonly BarManager _manager;
+
+        internal ShortcutFilter(BarManager manager) { _manager = manager; }
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg != WmKeyDown && m.Msg != WmSysKeyDown)
+            {
+                return false;
+            }
+
+            Control target = Control.FromChildHandle(m.HWnd);
+            Form form = target?.FindForm();
+            Control managed = _manager.Form;
+            if (form == null || managed == null || (managed != form && managed.FindForm() != form) || Form.ActiveForm != form)
+            {
+                return false;
+            }
+
+            Keys keys = (Keys)(int)(long)m.WParam & Keys.KeyCode | Control.ModifierKeys;
+            return _manager.ProcessShortcut(keys);
+        }
+    }
+
     public delegate void HighlightedLinkChangedEventHandler(object sender, HighlightedLinkChangedEventArgs e);
 
     public class HighlightedLinkChangedEventArgs : EventArgs
@@ -281,7 +319,45 @@ namespace DevExpress.XtraBars
         public Control Form
         {
             get { return _form; }
-            set { _form = value; RequestRebuild(); }
+            set
+            {
+                _form = value;
+                if (value != null && _shortcutFilter == null && !DesignMode)
+                {
+                    _shortcutFilter = new ShortcutFilter(this);
+                    Application.AddMessageFilter(_shortcutFilter);
+                }
+
+                RequestRebuild();
+            }
+        }
+
+        private ShortcutFilter _shortcutFilter;
+
+        public event ShortcutItemClickEventHandler ShortcutItemClick;
+
+        /// <summary>Clicks the enabled, visible item whose shortcut is the key; true when one ran.</summary>
+        internal bool ProcessShortcut(Keys keys)
+        {
+            if (keys == Keys.None)
+            {
+                return false;
+            }
+
+            BarItem item = Items.FirstOrDefault(i => i.ItemShortcut.Key == keys && i.Enabled && i.IsVisible);
+            if (item == null)
+            {
+                return false;
+            }
+
+            var args = new ShortcutItemClickEventArgs(item, item.ItemShortcut);
+            ShortcutItemClick?.Invoke(this, args);
+            if (!args.Cancel)
+            {
+                item.PerformClick();
+            }
+
+            return true;
         }
 
         public int MaxItemId
@@ -561,6 +637,12 @@ namespace DevExpress.XtraBars
         {
             if (disposing)
             {
+                if (_shortcutFilter != null)
+                {
+                    Application.RemoveMessageFilter(_shortcutFilter);
+                    _shortcutFilter = null;
+                }
+
                 foreach (Bar bar in Bars)
                 {
                     bar.Strip?.Dispose();
@@ -648,8 +730,16 @@ namespace DevExpress.XtraBars
         public DevExpress.XtraBars.Ribbon.RibbonControl Ribbon { get; set; }
     }
 
+    /// <summary>Base of the pop-up menus.</summary>
+    public abstract class PopupMenuBase : PopupControl
+    {
+        public abstract void ShowPopup(Point screenPoint);
+
+        public abstract void HidePopup();
+    }
+
     /// <summary>A context menu of links, shown as a ContextMenuStrip.</summary>
-    public class PopupMenu : PopupControl, IBarLinksOwner
+    public class PopupMenu : PopupMenuBase, IBarLinksOwner
     {
         private ContextMenuStrip _strip;
 
@@ -693,7 +783,7 @@ namespace DevExpress.XtraBars
 
         public void ClearLinks() => ItemLinks.Clear();
 
-        public void ShowPopup(Point screenPoint) => ShowPopup(Manager, screenPoint);
+        public override void ShowPopup(Point screenPoint) => ShowPopup(Manager, screenPoint);
 
         /// <summary>Raises BeforePopup (which may cancel), builds the menu from the links and opens it at the point.</summary>
         public void ShowPopup(BarManager manager, Point screenPoint)
@@ -719,7 +809,7 @@ namespace DevExpress.XtraBars
             }
         }
 
-        public void HidePopup() => _strip?.Close();
+        public override void HidePopup() => _strip?.Close();
 
         internal void FillDropDown(ToolStripDropDown dropDown)
         {

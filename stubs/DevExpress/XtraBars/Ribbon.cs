@@ -337,11 +337,11 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControl Ribbon { get; }
     }
 
-    public class RibbonItemCollection : IEnumerable<BarItem>
+    public class RibbonBarItems : IEnumerable<BarItem>, IEnumerable
     {
         private readonly RibbonControl _ribbon;
 
-        internal RibbonItemCollection(RibbonControl ribbon) { _ribbon = ribbon; }
+        internal RibbonBarItems(RibbonControl ribbon) { _ribbon = ribbon; }
 
         private BarManagerItems Items => _ribbon.Manager.Items;
 
@@ -393,7 +393,7 @@ namespace DevExpress.XtraBars.Ribbon
             _manager.ItemClick += (s, e) => ItemClick?.Invoke(this, e);
             Pages = new RibbonPageCollection(this, null);
             PageCategories = new RibbonPageCategoryCollection(this);
-            Items = new RibbonItemCollection(this);
+            Items = new RibbonBarItems(this);
             Toolbar = new RibbonQuickAccessToolbar(this);
             PageHeaderItemLinks = new BarItemLinkCollection(this);
             ExpandCollapseItem = new BarButtonItem { Name = "ExpandCollapseItem" };
@@ -420,7 +420,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         public RibbonPageCategoryCollection PageCategories { get; }
 
-        public RibbonItemCollection Items { get; }
+        public RibbonBarItems Items { get; }
 
         public RibbonQuickAccessToolbar Toolbar { get; }
 

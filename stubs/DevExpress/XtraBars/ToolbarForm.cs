@@ -75,6 +75,9 @@ namespace DevExpress.XtraBars.ToolbarForm
     {
         private ToolbarFormControl _control;
 
+        /// <summary>When the form shows itself; derived forms may choose after their initialization.</summary>
+        protected virtual DevExpress.XtraEditors.FormShowMode ShowMode => DevExpress.XtraEditors.FormShowMode.Default;
+
         public ToolbarFormControl ToolbarFormControl
         {
             get { return _control; }

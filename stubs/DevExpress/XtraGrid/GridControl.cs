@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Base;
@@ -16,7 +17,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid
 {
-	public class GridControl : Control, ISupportInitialize
+	public class GridControl : Control, ISupportInitialize, ISearchControlClient
 	{
 		public const int InvalidRowHandle = int.MinValue;
 		public const int NewItemRowHandle = int.MinValue + 1;
@@ -28,6 +29,7 @@ namespace DevExpress.XtraGrid
 		private int _initCount;
 		private InfoCollection _availableViews;
 		private readonly VScrollBar _vScroll;
+		private readonly HScrollBar _hScroll;
 
 		public GridControl()
 		{
@@ -45,6 +47,12 @@ namespace DevExpress.XtraGrid
 				if (_mainView is ColumnView cv) cv.TopRowIndex = _vScroll.Value;
 			};
 			Controls.Add(_vScroll);
+			_hScroll = new HScrollBar { Dock = DockStyle.Bottom, Visible = false };
+			_hScroll.Scroll += (s, e) =>
+			{
+				if (_mainView is GridView gv) gv.LeftCoord = _hScroll.Value;
+			};
+			Controls.Add(_hScroll);
 		}
 
 		[DefaultValue(null)]
@@ -221,6 +229,23 @@ namespace DevExpress.XtraGrid
 
 		public BaseView GetViewAt(Point point) => MainView;
 
+		// ---- search control client: the search text filters the main view's rows ----
+		private ISearchControl _searchControl;
+
+		public void ApplyFindFilter(SearchInfoBase searchInfo)
+		{
+			if (MainView is ColumnView view) view.ApplyFindFilter(searchInfo?.SearchText);
+		}
+
+		public SearchControlProviderBase CreateSearchProvider() => new SearchControlProviderBase();
+
+		public bool IsAttachedToSearchControl => _searchControl != null;
+
+		public void SetSearchControl(ISearchControl searchControl)
+		{
+			_searchControl = searchControl;
+		}
+
 		protected virtual void OnDataSourceChanged()
 		{
 			_mainView?.OnDataSourceChanged();
@@ -246,12 +271,30 @@ namespace DevExpress.XtraGrid
 			}
 		}
 
+		internal void UpdateHorzScrollBar(int contentWidth, int viewWidth, int left)
+		{
+			if (contentWidth > viewWidth && viewWidth > 0)
+			{
+				_hScroll.Minimum = 0;
+				_hScroll.Maximum = contentWidth - 1;
+				_hScroll.LargeChange = viewWidth;
+				_hScroll.SmallChange = 20;
+				_hScroll.Value = Math.Max(0, Math.Min(left, contentWidth - viewWidth));
+				if (!_hScroll.Visible) _hScroll.Visible = true;
+			}
+			else if (_hScroll.Visible)
+			{
+				_hScroll.Visible = false;
+			}
+		}
+
 		internal Rectangle ViewBounds
 		{
 			get
 			{
 				var r = ClientRectangle;
 				if (_vScroll.Visible) r.Width -= _vScroll.Width;
+				if (_hScroll.Visible) r.Height -= _hScroll.Height;
 				return r;
 			}
 		}

@@ -54,9 +54,47 @@ namespace DevExpress.XtraLayout
         public AppearanceObject DisabledLayoutGroupCaption { get; } = new AppearanceObject();
     }
 
-    /// <summary>Container that places its controls by layout items.</summary>
-    public class LayoutControl : ContainerControl, ISupportInitialize, DevExpress.XtraEditors.IStyleController
+    public class OptionsSerialization
     {
+        public bool DiscardOldItems { get; set; }
+        public bool RestoreLayoutItemText { get; set; } = true;
+        public bool RestoreAppearanceItemCaption { get; set; }
+        public bool RestoreGroupPadding { get; set; } = true;
+    }
+
+    public class LayoutAllowEventArgs : EventArgs
+    {
+        public LayoutAllowEventArgs(string previousVersion) { PreviousVersion = previousVersion; }
+        public string PreviousVersion { get; }
+        public bool Allow { get; set; } = true;
+    }
+
+    public delegate void LayoutAllowEventHandler(object sender, LayoutAllowEventArgs e);
+
+    /// <summary>What a layout implementor asks of the control it serves.</summary>
+    public interface ILayoutControlOwner
+    {
+        LayoutControl Control { get; }
+    }
+
+    /// <summary>Creates the groups and items of a layout control; a derived control may supply its own.</summary>
+    public class LayoutControlImplementor
+    {
+        public LayoutControlImplementor(ILayoutControlOwner owner) { Owner = owner; }
+
+        public ILayoutControlOwner Owner { get; }
+
+        public virtual LayoutGroup CreateLayoutGroup(LayoutGroup parent) => new LayoutControlGroup();
+
+        public virtual BaseLayoutItem CreateLayoutItem(LayoutGroup parent) => new LayoutControlItem();
+
+        public virtual TabbedGroup CreateTabbedGroup(LayoutGroup parent) => new TabbedControlGroup();
+    }
+
+    /// <summary>Container that places its controls by layout items.</summary>
+    public class LayoutControl : ContainerControl, ISupportInitialize, DevExpress.XtraEditors.IStyleController, ILayoutControlOwner
+    {
+        private LayoutControlImplementor _implementor;
         private LayoutControlGroup _root;
         private int _updateCount;
         private bool _inLayout;
@@ -67,7 +105,133 @@ namespace DevExpress.XtraLayout
         public LayoutControl()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
-            Root = new LayoutControlGroup { Name = "Root", GroupBordersVisible = false, TextVisible = false, EnableIndentsWithoutBorders = DefaultBoolean.True };
+            _implementor = CreateILayoutControlImplementorCore();
+            var root = (_implementor.CreateLayoutGroup(null) as LayoutControlGroup) ?? new LayoutControlGroup();
+            root.Name = "Root";
+            root.GroupBordersVisible = false;
+            root.TextVisible = false;
+            root.EnableIndentsWithoutBorders = DefaultBoolean.True;
+            Root = root;
+        }
+
+        LayoutControl ILayoutControlOwner.Control => this;
+
+        protected virtual LayoutControlImplementor CreateILayoutControlImplementorCore() => new LayoutControlImplementor(this);
+
+        internal LayoutControlImplementor Implementor => _implementor ?? (_implementor = CreateILayoutControlImplementorCore());
+
+        public string LayoutVersion { get; set; }
+
+        public OptionsSerialization OptionsSerialization { get; } = new OptionsSerialization();
+
+        public event LayoutAllowEventHandler BeforeLoadLayout;
+
+        public event EventHandler LayoutUpgrade;
+
+        internal void RaiseItemAdded(BaseLayoutItem item) => ItemAdded?.Invoke(item, EventArgs.Empty);
+
+        internal void RaiseItemRemoved(BaseLayoutItem item) => ItemRemoved?.Invoke(item, EventArgs.Empty);
+
+        /// <summary>Writes the bounds, visibility and text of every named item, with the layout version.</summary>
+        public void SaveLayoutToFile(string path)
+        {
+            if (string.IsNullOrEmpty(path))
+            {
+                return;
+            }
+
+            using (var stream = System.IO.File.Create(path))
+            {
+                SaveLayoutToStream(stream);
+            }
+        }
+
+        public void SaveLayoutToXml(string path) => SaveLayoutToFile(path);
+
+        public void SaveLayoutToStream(System.IO.Stream stream)
+        {
+            var root = new System.Xml.Linq.XElement("Layout", new System.Xml.Linq.XAttribute("Version", LayoutVersion ?? string.Empty));
+            foreach (BaseLayoutItem item in Items.Where(i => !string.IsNullOrEmpty(i.Name)))
+            {
+                root.Add(new System.Xml.Linq.XElement("Item",
+                    new System.Xml.Linq.XAttribute("Name", item.Name),
+                    new System.Xml.Linq.XAttribute("X", item.X), new System.Xml.Linq.XAttribute("Y", item.Y),
+                    new System.Xml.Linq.XAttribute("Width", item.Width), new System.Xml.Linq.XAttribute("Height", item.Height),
+                    new System.Xml.Linq.XAttribute("Visibility", item.Visibility),
+                    new System.Xml.Linq.XAttribute("Text", item.Text ?? string.Empty)));
+            }
+
+            root.Save(stream);
+        }
+
+        /// <summary>Reads a layout written by SaveLayoutToFile; BeforeLoadLayout may refuse it (for another version).</summary>
+        public void LoadLayoutFromFile(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path))
+            {
+                return;
+            }
+
+            using (var stream = System.IO.File.OpenRead(path))
+            {
+                RestoreLayoutFromStream(stream);
+            }
+        }
+
+        public void RestoreLayoutFromXml(string path) => LoadLayoutFromFile(path);
+
+        public void RestoreLayoutFromStream(System.IO.Stream stream)
+        {
+            System.Xml.Linq.XElement root;
+            try
+            {
+                root = System.Xml.Linq.XElement.Load(stream);
+            }
+            catch (System.Xml.XmlException)
+            {
+                return;
+            }
+
+            var args = new LayoutAllowEventArgs((string)root.Attribute("Version") ?? string.Empty);
+            BeforeLoadLayout?.Invoke(this, args);
+            if (!args.Allow)
+            {
+                return;
+            }
+
+            BeginUpdate();
+            try
+            {
+                Dictionary<string, BaseLayoutItem> byName = Items.Where(i => !string.IsNullOrEmpty(i.Name)).GroupBy(i => i.Name).ToDictionary(g => g.Key, g => g.First());
+                foreach (System.Xml.Linq.XElement element in root.Elements("Item"))
+                {
+                    if (!byName.TryGetValue((string)element.Attribute("Name") ?? string.Empty, out BaseLayoutItem item))
+                    {
+                        continue;
+                    }
+
+                    item.Location = new Point((int?)element.Attribute("X") ?? item.X, (int?)element.Attribute("Y") ?? item.Y);
+                    item.Size = new Size((int?)element.Attribute("Width") ?? item.Width, (int?)element.Attribute("Height") ?? item.Height);
+                    if (Enum.TryParse((string)element.Attribute("Visibility"), out LayoutVisibility visibility))
+                    {
+                        item.Visibility = visibility;
+                    }
+
+                    if (OptionsSerialization.RestoreLayoutItemText && element.Attribute("Text") != null)
+                    {
+                        item.Text = (string)element.Attribute("Text");
+                    }
+                }
+            }
+            finally
+            {
+                EndUpdate();
+            }
+
+            if (args.PreviousVersion != (LayoutVersion ?? string.Empty))
+            {
+                LayoutUpgrade?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public LayoutControl(bool createDefaultRoot) : this() { }
@@ -196,6 +360,7 @@ namespace DevExpress.XtraLayout
 
         public LayoutControlGroup AddGroup() => _root.AddGroup();
 
+
         public LayoutControlGroup AddGroup(string text) => _root.AddGroup(text);
 
         public LayoutControlItem AddItem() => _root.AddItem();
@@ -220,17 +385,6 @@ namespace DevExpress.XtraLayout
 
         public void HideCustomizationForm() { }
 
-        public void SaveLayoutToXml(string path) { }
-
-        public void RestoreLayoutFromXml(string path) { }
-
-        public void SaveLayoutToStream(System.IO.Stream stream) { }
-
-        public void RestoreLayoutFromStream(System.IO.Stream stream) { }
-
-        public void SaveLayoutToRegistry(string path) { }
-
-        public void RestoreLayoutFromRegistry(string path) { }
 
         /// <summary>Places the items again now, or when the pending update ends.</summary>
         internal void RequestLayout()

@@ -96,13 +96,13 @@ namespace DevExpress.XtraLayout
 
         public object Tag { get; set; }
 
-        public string Text
+        public virtual string Text
         {
             get { return _text ?? Name ?? string.Empty; }
             set { _text = value; Invalidate(); }
         }
 
-        public string CustomizationFormText { get; set; }
+        public virtual string CustomizationFormText { get; set; }
 
         public bool TextVisible
         {
@@ -416,6 +416,8 @@ namespace DevExpress.XtraLayout
 
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
 
+        public GroupStyle GroupStyle { get; set; }
+
         public bool AllowCustomizeChildren { get; set; } = true;
 
         public bool ExpandButtonVisible { get; set; }
@@ -503,7 +505,9 @@ namespace DevExpress.XtraLayout
 
         public LayoutControlGroup AddGroup(string text)
         {
-            var group = new LayoutControlGroup { Text = text, Name = text };
+            var group = (Owner?.Implementor.CreateLayoutGroup(this) as LayoutControlGroup) ?? new LayoutControlGroup();
+            group.Text = text;
+            group.Name = text;
             AddItem(group);
             return group;
         }
@@ -598,8 +602,13 @@ namespace DevExpress.XtraLayout
         }
     }
 
+    /// <summary>Base of the tabbed groups.</summary>
+    public abstract class TabbedGroup : LayoutGroup
+    {
+    }
+
     /// <summary>Group whose pages show one at a time under a row of tab headers.</summary>
-    public class TabbedControlGroup : LayoutGroup
+    public class TabbedControlGroup : TabbedGroup
     {
         internal const int HeaderHeight = 22;
         private int _selectedIndex;

@@ -75,6 +75,7 @@ namespace DevExpress.XtraLayout.Utils
             {
                 item.SetParent(_owner);
                 _owner.OnItemsChanged();
+                item.Owner?.RaiseItemAdded(item);
             }
 
             return _items.Count - 1;
@@ -95,9 +96,11 @@ namespace DevExpress.XtraLayout.Utils
 
         public bool Remove(BaseLayoutItem item)
         {
+            LayoutControl owner = item?.Owner;
             bool removed = _items.Remove(item);
             if (removed && _owner != null)
             {
+                owner?.RaiseItemRemoved(item);
                 if (item.Parent == _owner)
                 {
                     item.SetParent(null);

@@ -257,10 +257,16 @@ namespace DevExpress.XtraTreeList
 
 			if (_dataSource is IVirtualTreeListData virtualRoot)
 			{
-				var info = new VirtualTreeGetChildNodesInfo(_dataSource);
-				virtualRoot.VirtualTreeGetChildNodes(info);
-				foreach (var record in (IEnumerable)info.Children ?? (IEnumerable)(_dataSource as IList) ?? new object[0])
-					CreateRecordNode(record, Nodes);
+				// A list source gives the root records itself; any other source is asked for them.
+				IEnumerable roots = _dataSource as IList;
+				if (roots == null)
+				{
+					var info = new VirtualTreeGetChildNodesInfo(_dataSource);
+					virtualRoot.VirtualTreeGetChildNodes(info);
+					roots = info.Children ?? new object[0];
+				}
+
+				foreach (var record in roots) CreateRecordNode(record, Nodes);
 			}
 			else
 			{
@@ -768,7 +774,7 @@ namespace DevExpress.XtraTreeList
 				if (_topVisibleIndex == value) return;
 				_topVisibleIndex = value;
 				TopVisibleNodeIndexChanged?.Invoke(this, EventArgs.Empty);
-				Invalidate();
+				LayoutChanged();
 			}
 		}
 
@@ -785,6 +791,7 @@ namespace DevExpress.XtraTreeList
 				if (!parent.Expanded)
 					parent.SetExpandedCore(true);
 			_visibleNodes = null;
+			if (!ViewInfo.IsReady) return;
 			var index = GetVisibleIndexByNode(node);
 			var capacity = Math.Max(1, ViewInfo.VisibleRowCount);
 			if (index < _topVisibleIndex) TopVisibleNodeIndex = index;
@@ -851,17 +858,25 @@ namespace DevExpress.XtraTreeList
 
 		private void SortNodes()
 		{
-			if (SortedColumns.Count == 0 && CompareNodeValues == null) return;
-			SortChildren(Nodes);
-			foreach (var node in AllNodes().ToList()) SortChildren(node.Nodes);
+			if (SortedColumns.Count == 0) return;
+			SortChildrenCore(Nodes);
+			foreach (var node in AllNodes().ToList()) SortChildrenCore(node.Nodes);
+			EndSorting?.Invoke(this, EventArgs.Empty);
 		}
 
 		private void SortChildren(TreeListNodes nodes)
 		{
+			if (SortedColumns.Count == 0) return;
+			SortChildrenCore(nodes);
+			EndSorting?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void SortChildrenCore(TreeListNodes nodes)
+		{
 			var sorted = SortedColumns;
-			if (sorted.Count == 0) return;
 			nodes.SortCore((a, b) =>
 			{
+				if (ReferenceEquals(a, b)) return 0;
 				foreach (var column in sorted)
 				{
 					var v1 = a.GetValue(column);
@@ -886,6 +901,9 @@ namespace DevExpress.XtraTreeList
 		{
 			_visibleNodes = null;
 			if (_updateCount > 0) return;
+			if (IsHandleCreated && !IsDisposed)
+				using (var g = CreateGraphics())
+					ViewInfo.Calculate(g, ViewBounds);
 			Invalidate();
 		}
 

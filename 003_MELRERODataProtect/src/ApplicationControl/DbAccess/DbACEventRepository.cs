@@ -7,7 +7,6 @@ using System.Transactions;
 using MELRERO.Core;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Generic;
 using MELRERO.Data.Protect.ApplicationControl;
 using MELRERO.Data.Protect.Properties;
 

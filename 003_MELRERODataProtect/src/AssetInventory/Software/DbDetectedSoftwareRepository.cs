@@ -2,7 +2,6 @@ using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.Protect.AssetInventory.Software.DbAccess;
-using MELRERO.Data.QueryLayer.Caching;
 using System;
 using System.Collections.Generic;
 using System.Linq;

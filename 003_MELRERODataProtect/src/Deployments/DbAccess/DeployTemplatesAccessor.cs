@@ -5,11 +5,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.DbDataAccess;
 using MELRERO.Data.Protect.Deployments.DbAccess;
-using MELRERO.Data.DataObjectDatabaseSynchronization;
-using MELRERO.Data.DataObjectEventsAttributes;
-using MELRERO.Data.DataObjects;
 
 namespace MELRERO.Data.Protect.Deployments.DbAccess
 {

@@ -10,22 +10,9 @@ namespace MELRERO.Data.Protect.Deployments.DbAccess
     using System.Threading;
     using System.Threading.Tasks;
     using MELRERO.Core;
-    using MELRERO.Data.Protect.Clients.DbAccess;
-    using MELRERO.Data.Protect.Configuration.DbAccess;
     using MELRERO.Data.Protect.Deployments.DbAccess;
-    using MELRERO.Data.Protect.Diagnostics.DbAccess;
-    using MELRERO.Data.Protect.DownloadSpecifications.DbAccess;
     using MELRERO.Data.Protect.Emails.DbAccess;
-    using MELRERO.Data.Protect.Licensing.DbAccess;
-    using MELRERO.Data.Protect.MasterComputers.DbAccess;
     using MELRERO.Data.Protect.Patches.DbAccess;
-    using MELRERO.Data.Protect.Profiles.DbAccess;
-    using MELRERO.Data.Protect.Reports.DbAccess;
-    using MELRERO.Data.Protect.Schedules.DbAccess;
-    using MELRERO.Data.Protect.Security.DbAccess;
-    using MELRERO.Data.Protect.Targeting.DbAccess;
-    using MELRERO.Data.Protect.Tickets.DbAccess;
-    using MELRERO.Data.Protect.Vendors.DbAccess;
     using MELRERO.Data.Services;
     using MELRERO.Data.DbAccessLayer;
 

@@ -2,9 +2,7 @@
 using System.CodeDom.Compiler;
 using System.Globalization;
 
-using MELRERO.Data.DataObject;
 using MELRERO.Data.DbAccessLayer;
-using RecordEntities = MELRERO.Data.Protect.Model.Deployments;
 namespace MELRERO.Data.Protect.Deployments.DbAccess
 {
 [GeneratedCode("DbalGenerator", "2.19.34509.0")]

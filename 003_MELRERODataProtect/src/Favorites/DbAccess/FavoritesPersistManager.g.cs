@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.CodeDom.Compiler;
 using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Services.Common;
 
 namespace MELRERO.Data.Protect.Favorites.DbAccess
 {

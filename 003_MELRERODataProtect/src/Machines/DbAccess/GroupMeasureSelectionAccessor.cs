@@ -1,5 +1,4 @@
 using Microsoft.SqlServer.Server;
-using MELRERO.Data.AdhocQueryLayer;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Services;
 using System;

@@ -1,5 +1,4 @@
 using Microsoft.SqlServer.Server;
-using MELRERO.Data.AdhocQueryLayer;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Machines.VirtualMachines.DbAccess;
 using MELRERO.Data.Protect.Scans.DbAccess;

@@ -4,6 +4,7 @@ using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Deployments.DbAccess;
 using MELRERO.Data.Protect.Patches.DbAccess;
+using MELRERO.Data.Protect.Patches.Results.DbAccess;
 using MELRERO.Data.Protect.Results;
 using MELRERO.Data.Protect.Scans.DbAccess;
 using MELRERO.Data.Protect.ServicePacks;

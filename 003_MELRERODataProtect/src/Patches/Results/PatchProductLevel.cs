@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Patches.DbAccess;
-using MELRERO.Data.Protect.Patches.Search;
 using Resources = MELRERO.Data.Protect.Properties.Resources;
 
 namespace MELRERO.Data.Protect.Patches.Results

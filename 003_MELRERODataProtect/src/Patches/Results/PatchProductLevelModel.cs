@@ -1,3 +1,4 @@
+using System;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Patches.DbAccess;
 using MELRERO.Data.Protect.ServicePacks.DbAccess;

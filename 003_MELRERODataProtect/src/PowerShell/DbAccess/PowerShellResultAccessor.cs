@@ -15,10 +15,10 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
 		public PowerShellResultAccessor() : base(NumberOfColumns)
 		{}
 
-		internal int? Id
+		internal int Id
 		{
-			get { return _data.Id; }
-			set { _data.Id = value; SetFieldModified(IdColumnIndex); }
+			get { return _data.Id.Value; }
+			set { _data.Id = value; }
 		}
 
 		private const int IdColumnIndex = 0;
@@ -74,11 +74,6 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
 		internal const int DisplayResultLength = 100;
 		private const int DisplayResultColumnIndex = 6;
 
-		internal bool IsIdModified()
-		{
-			return GetFieldModified(IdColumnIndex);
-		}
-
 		internal bool IsPowerShellRunIdModified()
 		{
 			return GetFieldModified(PowerShellRunIdColumnIndex);
@@ -114,7 +109,7 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
 			if (reader == null)
 				throw new ArgumentNullException("reader");
 
-			_data.Id = reader.IsDBNull(IdColumnIndex) ? null : ((int?)reader.GetInt32(IdColumnIndex));
+			_data.Id = reader.GetInt32(IdColumnIndex);
 			_data.PowerShellRunId = reader.GetInt32(PowerShellRunIdColumnIndex);
 			_data.MachineId = reader.GetInt32(MachineIdColumnIndex);
 			_data.MachineGroupName = reader.IsDBNull(MachineGroupNameColumnIndex) ? null : reader.GetString(MachineGroupNameColumnIndex);

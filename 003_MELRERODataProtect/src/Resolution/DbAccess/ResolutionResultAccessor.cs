@@ -15,10 +15,10 @@ namespace MELRERO.Data.Protect.Resolution.DbAccess
 		public ResolutionResultAccessor() : base(NumberOfColumns)
 		{}
 
-		internal int? Id
+		internal int Id
 		{
-			get { return _data.Id; }
-			set { _data.Id = value; SetFieldModified(IdColumnIndex); }
+			get { return _data.Id.Value; }
+			set { _data.Id = value; }
 		}
 
 		private const int IdColumnIndex = 0;
@@ -97,11 +97,6 @@ namespace MELRERO.Data.Protect.Resolution.DbAccess
 
 		private const int ScanIdColumnIndex = 9;
 
-		internal bool IsIdModified()
-		{
-			return GetFieldModified(IdColumnIndex);
-		}
-
 		internal bool IsUidModified()
 		{
 			return GetFieldModified(UidColumnIndex);
@@ -152,7 +147,7 @@ namespace MELRERO.Data.Protect.Resolution.DbAccess
 			if (reader == null)
 				throw new ArgumentNullException("reader");
 
-			_data.Id = reader.IsDBNull(IdColumnIndex) ? null : ((int?)reader.GetInt32(IdColumnIndex));
+			_data.Id = reader.GetInt32(IdColumnIndex);
 			_data.Uid = reader.GetGuid(UidColumnIndex);
 			_data.Code = reader.GetInt32(CodeColumnIndex);
 			_data.Created = reader.GetDateTime(CreatedColumnIndex);

@@ -7,6 +7,7 @@ using Common.Auditing;
 using Common.Deployment;
 using MELRERO.Engines;
 using MELRERO.Engines.Policy;
+using Application = AM.ObjectModel.Application;
 
 namespace AppControl.Capability
 {

@@ -1,4 +1,5 @@
 using System.Drawing;
+using PlugInActions.Dialogs.Helpers.Icons;
 
 namespace PlugInActions.Dialogs.Services
 {

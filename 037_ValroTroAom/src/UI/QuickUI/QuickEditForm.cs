@@ -23,6 +23,7 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Transactions.Debugging;
 
 using Application = ValroTro.Aom.BranchManagement.Application;
+using AomObject = ValroTro.Aom.Schema.Structures.AomObject;
 
 
 namespace ValroTro.Aom.UI.QuickUI

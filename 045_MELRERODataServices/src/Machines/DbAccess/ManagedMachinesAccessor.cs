@@ -2,7 +2,9 @@ using MELRERO.Data.DbAccessLayer;
 
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
+using Microsoft.SqlServer.Server;
 using System.CodeDom.Compiler;
 
 // Source table: ManagedMachines
@@ -477,6 +479,62 @@ namespace MELRERO.Data.Services.Machines.DbAccess
 			mappings.Add(AssignedGroupColumnIndex, "assignedGroup");
 			mappings.Add(ConnectionMethodColumnIndex, "connectionMethod");
 		}
+
+		internal SqlDataRecord ToSqlDataRecord()
+		{
+			var record = new SqlDataRecord(_metadata);
+			if (_data.MmKey != null)
+				record.SetInt32(0, _data.MmKey.Value);
+			if (_data.MmOSID != null)
+				record.SetInt32(1, _data.MmOSID.Value);
+			if (_data.Name != null)
+				record.SetString(2, _data.Name);
+			if (_data.Domain != null)
+				record.SetString(3, _data.Domain);
+			if (_data.DnsName != null)
+				record.SetString(4, _data.DnsName);
+			if (_data.LastPatchScanId != null)
+				record.SetInt32(5, _data.LastPatchScanId.Value);
+			if (_data.LastAssetInventoryScanId != null)
+				record.SetInt32(6, _data.LastAssetInventoryScanId.Value);
+			record.SetDateTime(7, _data.Created.Value);
+			record.SetDateTime(8, _data.LastUpdated.Value);
+			if (_data.RdpPort != null)
+				record.SetInt32(9, _data.RdpPort.Value);
+			if (_data.LastKnownIPAddress != null)
+				record.SetBytes(10, 0, _data.LastKnownIPAddress, 0, _data.LastKnownIPAddress.Length);
+			if (_data.Language != null)
+				record.SetInt32(11, _data.Language.Value);
+			if (_data.VirtualMachineId != null)
+				record.SetInt32(12, _data.VirtualMachineId.Value);
+			record.SetInt32(13, _data.PlatformId.Value);
+			if (_data.NixOSId != null)
+				record.SetGuid(14, _data.NixOSId.Value);
+			record.SetByte(15, _data.ConnectionMethod.Value);
+			return record;
+		}
+
+		// The columns of the table type [dbo].[ManagedMachine]: the key, then the columns the
+		// merge and the last-state update read from it, in the order the insert lists them.
+		private static readonly SqlMetaData[] _metadata = new[]
+		{
+			new SqlMetaData("id", SqlDbType.Int),
+			new SqlMetaData("mmOSID", SqlDbType.Int),
+			new SqlMetaData("name", SqlDbType.NVarChar, NameLength),
+			new SqlMetaData("domain", SqlDbType.NVarChar, DomainLength),
+			new SqlMetaData("dnsName", SqlDbType.NVarChar, DnsNameLength),
+			new SqlMetaData("lastPatchScanId", SqlDbType.Int),
+			new SqlMetaData("lastAssetInventoryScanId", SqlDbType.Int),
+			new SqlMetaData("created", SqlDbType.DateTime),
+			new SqlMetaData("lastUpdated", SqlDbType.DateTime),
+			new SqlMetaData("rdpPort", SqlDbType.Int),
+			new SqlMetaData("lastKnownIPAddress", SqlDbType.VarBinary, LastKnownIPAddressLength),
+			new SqlMetaData("language", SqlDbType.Int),
+			new SqlMetaData("virtualMachineId", SqlDbType.Int),
+			new SqlMetaData("platformId", SqlDbType.Int),
+			new SqlMetaData("nixOSId", SqlDbType.UniqueIdentifier),
+			new SqlMetaData("connectionMethod", SqlDbType.TinyInt),
+		};
 
 		internal struct DataCapsule
 		{

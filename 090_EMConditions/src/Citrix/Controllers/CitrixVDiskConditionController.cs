@@ -66,7 +66,7 @@ namespace EMConditions.Citrix.Controllers
         {
             _Bindings = new Bindings();
 
-            UEM.Action action = CommonClasses.PropertyHelper.GetActionFromProperties(_Properties, true);
+            UEM.Action action = global::CommonClasses.PropertyHelper.GetActionFromProperties(_Properties, true);
 
             _Bindings.BindCheckEditControl("vDiskIsActive", action, _View.IsvDiskInUse);
             _Bindings.BindRadioButtonGroup("vDiskMode", action, _View.vDiskMode);

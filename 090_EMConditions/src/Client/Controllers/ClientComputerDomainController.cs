@@ -19,7 +19,7 @@ using EMConditions.DnsQuery.Controllers;
 
 using CommonClasses;
 using EMConditions.Helpers;
-using EMConditions.Properties;
+using Resources = EMConditions.Properties.Resources;
 using EMConditions.Client.Views;
 using System.Text.RegularExpressions;
 

@@ -18,7 +18,7 @@ using CommonClasses;
 
 using EMConditions.Helpers;
 
-using EMConditions.Properties;
+using Resources = EMConditions.Properties.Resources;
 
 using Action = UEM.Action;
 

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.DirectoryServices;
 using System.Diagnostics;
+using AM.Dialogs;
 using DevExpress.XtraEditors;
 
 namespace EMConditions.CommonViews.Dialogs

@@ -12,7 +12,6 @@ using DevExpress.XtraEditors.ViewInfo;
 using EMConditions.CommonClasses;
 using EMConditions.CommonController;
 using EMConditions.CommonViews;
-using EMConditions.Computer.Helpers;
 using EMConditions.DnsQuery.Controllers;
 using EMConditions.DnsQuery.Helpers;
 using EMConditions.Helpers;

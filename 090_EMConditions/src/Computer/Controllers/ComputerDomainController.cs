@@ -20,11 +20,10 @@ using PlugInActions.Interfaces;
 using EMConditions.CommonClasses;
 using EMConditions.CommonController;
 using EMConditions.CommonViews;
-using EMConditions.Computer.Helpers;
 using EMConditions.DnsQuery.Controllers;
 using EMConditions.DnsQuery.Helpers;
 using EMConditions.Helpers;
-using EMConditions.Properties;
+using Resources = EMConditions.Properties.Resources;
 
 using Action = UEM.Action;
 

@@ -12,7 +12,6 @@ using PlugInActions.Interfaces;
 using EMConditions.CommonClasses;
 using EMConditions.CommonController;
 using EMConditions.CommonViews;
-using EMConditions.Computer.Helpers;
 using EMConditions.Helpers;
 using EMConditions.Properties;
 

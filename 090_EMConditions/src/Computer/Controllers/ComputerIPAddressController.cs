@@ -8,7 +8,6 @@ using EMConditions.CommonViews;
 using System.ComponentModel;
 using System.Windows.Forms;
 using UEM;
-using EMConditions.Computer.Helpers;
 using UEM.Helpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using EMConditions.Computer.Helpers;
 
 using UEM;
 using UEM.Helpers;

@@ -6,7 +6,6 @@ using UEM.Helpers;
 using PlugInActions;
 using PlugInActions.Controllers;
 using PlugInActions.Interfaces;
-using EMConditions.Computer.Helpers;
 using EMConditions.Helpers;
 using EMConditions.CommonController;
 using EMConditions.User.Views;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CommonClasses;
 
 using EMConditions.CommonController;
-using EMConditions.Computer.Helpers;
 using EMConditions.Computer.Views;
 using EMConditions.Helpers;
 

@@ -13,7 +13,7 @@ using DevExpress.XtraEditors;
 
 using EMConditions.Computer.Views;
 using EMConditions.Helpers;
-using EMConditions.Properties;
+using Resources = EMConditions.Properties.Resources;
 
 using PlugInActions;
 using PlugInActions.Controllers;
@@ -168,7 +168,7 @@ namespace EMConditions.Computer.Controllers
 
             if (m_ParentConsole == ParentConsole.Restrictions)
             {
-                theAction.IsCached = IsCachedMode.True;
+                theAction.IsCached = IsCachedMode.On;
             }
         }
 

@@ -2,6 +2,7 @@ using CommonClasses;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using EMConsole.Helpers;
+using EMConditions.Custom.Views;
 using PlugInActions;
 using PlugInActions.Controllers;
 using PlugInActions.Interfaces;
@@ -133,7 +134,7 @@ namespace EMConditions.Custom.Controllers
 
             // A global-only cache mode cannot be shown by the run-once check box, so it is reset
             // to None here.
-            if (act.IsCached == UEM.IsCachedMode.GlobalOnly)
+            if (act.IsCached == UEM.IsCachedMode.Default)
             {
                 act.IsCached = EnumState(false);
             }
@@ -236,13 +237,13 @@ namespace EMConditions.Custom.Controllers
         private IsCachedMode EnumState(bool state)
         {
             if (!state)
-                return IsCachedMode.None;
-            return IsCachedMode.Session;
+                return IsCachedMode.Off;
+            return IsCachedMode.On;
         }
 
         private bool EnumState(IsCachedMode state)
         {
-            if (state == IsCachedMode.Session)
+            if (state == IsCachedMode.On)
                 return true;
             return false;
         }

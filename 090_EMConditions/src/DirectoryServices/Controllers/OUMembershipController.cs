@@ -8,7 +8,7 @@ using EMConditions.Helpers;
 using EMConditions.CommonController;
 using EMConditions.CommonViews;
 using EMConditions.CommonViews.Dialogs;
-using EMConditions.Properties;
+using Resources = EMConditions.Properties.Resources;
 using PlugInActions;
 using PlugInActions.Controllers;
 using PlugInActions.Interfaces;

@@ -5,6 +5,7 @@ using EMConditions.DnsQuery.Helpers;
 using EMConditions.DnsQuery.Interfaces;
 using PlugInActions.Controllers;
 using UEM;
+using activedstypelib;
 using CommonClasses;
 
 namespace EMConditions.DnsQuery.Controllers

@@ -92,13 +92,13 @@ namespace EMConditions.Environment.Controllers
         {
 			// Loads the action the page edits and keeps it in m_action, because every ReloadFor
 			// method reads its stored properties from that field.
-			UEM.Action action = CommonClasses.PropertyHelper.GetActionFromProperties(m_Properties, true);
+			UEM.Action action = global::CommonClasses.PropertyHelper.GetActionFromProperties(m_Properties, true);
             ActionProperty prop = null;
 
             m_action = action;
 		    // CreateProperty is relied on to hand back a property even on a new action. An empty
 		    // value means nothing was saved yet, so the defaults from CreateView stay in place.
-		    prop = CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DateTimeController.ConditionsSetProperty);
+		    prop = global::CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DateTimeController.ConditionsSetProperty);
 
             if (!String.IsNullOrEmpty(prop.Value))
             {
@@ -136,8 +136,8 @@ namespace EMConditions.Environment.Controllers
         {
             m_View.TimeCondition.Checked = true;
 
-            var when = CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, TimeOperatorProperty);
-            var equal = CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, TimeEqualProperty);
+            var when = global::CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, TimeOperatorProperty);
+            var equal = global::CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, TimeEqualProperty);
             Helpers.ConditionChoices choiceOperator = Helpers.Utilities.ConvertConditionChoicesStringToId(when);
 
             // IndexOf returns -1 when the stored operator's description is not in the list, and
@@ -159,7 +159,7 @@ namespace EMConditions.Environment.Controllers
             // in the combo.
             if (when.ToLowerInvariant().Contains("between"))
             {
-                if (DateTime.TryParse(CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, TimeBetweenProperty), out dtBetween))
+                if (DateTime.TryParse(global::CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, TimeBetweenProperty), out dtBetween))
                 {
                     m_View.TimeBetween.Time = dtBetween;
                 }
@@ -170,8 +170,8 @@ namespace EMConditions.Environment.Controllers
         {
             m_View.DateCondition.Checked = true;
 
-            var when = CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, DateOperatorProperty);
-            var equal = CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, DateEqualProperty);
+            var when = global::CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, DateOperatorProperty);
+            var equal = global::CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, DateEqualProperty);
             Helpers.ConditionChoices choiceOperator = Helpers.Utilities.ConvertConditionChoicesStringToId(when);
 
             m_View.DateWhen.SelectedIndex = operators.IndexOf(Helpers.ConfigurationChoicesStrings.Description(choiceOperator));
@@ -182,7 +182,7 @@ namespace EMConditions.Environment.Controllers
 
             if (when.ToLowerInvariant().Contains("between"))
             {
-                m_View.DateBetween.DateTime = ParseDate(CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, DateBetweenProperty));
+                m_View.DateBetween.DateTime = ParseDate(global::CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, DateBetweenProperty));
             }
         }
 
@@ -204,7 +204,7 @@ namespace EMConditions.Environment.Controllers
         private void ReloadForDays()
         {
             m_View.Weekdays.Checked = true;
-            var val = CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, DaysSetProperty);
+            var val = global::CommonClasses.PropertyHelper.ReadProperty(m_action.ActionProperties, DaysSetProperty);
             // Throws when DaysSet is missing or is not a DaysSet name list. The page only writes
             // it when the Days flag is set, and this method is only reached in that case.
             var value = (DaysSet)Enum.Parse(typeof(DaysSet), val);
@@ -368,7 +368,7 @@ namespace EMConditions.Environment.Controllers
 
                 var selectedDays = GetSelectedDays();
                 /* Days */
-                CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DaysSetProperty, selectedDays.ToString());
+                global::CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DaysSetProperty, selectedDays.ToString());
             }
 
             if (m_View.DateCondition.Checked)
@@ -376,12 +376,12 @@ namespace EMConditions.Environment.Controllers
                 cSets |= ConditionsSet.Date;
                 /* Date */
                 Helpers.ConditionChoices choice = Helpers.ConfigurationChoicesStrings.ChoiceFromDescription(operators[m_View.DateWhen.SelectedIndex]);
-                CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DateOperatorProperty, choice.ToString());
-                CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DateEqualProperty, m_View.DateEqual.DateTime.ToString(ExpectedDateFormat));
+                global::CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DateOperatorProperty, choice.ToString());
+                global::CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DateEqualProperty, m_View.DateEqual.DateTime.ToString(ExpectedDateFormat));
 
                 if (choice == Helpers.ConditionChoices.Between)
                 {
-                    CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DateBetweenProperty, m_View.DateBetween.DateTime.ToString(ExpectedDateFormat));
+                    global::CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, DateBetweenProperty, m_View.DateBetween.DateTime.ToString(ExpectedDateFormat));
                 }
             }
 
@@ -390,18 +390,18 @@ namespace EMConditions.Environment.Controllers
                 cSets |= ConditionsSet.Time;
                 /* Time */
                 Helpers.ConditionChoices choice = Helpers.ConfigurationChoicesStrings.ChoiceFromDescription(operators[m_View.TimeWhen.SelectedIndex]);
-                CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, TimeOperatorProperty, choice.ToString());
+                global::CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, TimeOperatorProperty, choice.ToString());
                 // Time is stored in current-culture ToString() form, while the date uses the fixed
                 // ExpectedDateFormat.
-                CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, TimeEqualProperty, m_View.TimeEqual.Time.ToString());
+                global::CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, TimeEqualProperty, m_View.TimeEqual.Time.ToString());
                 if (choice == Helpers.ConditionChoices.Between)
                 {
-                    CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, TimeBetweenProperty, m_View.TimeBetween.Time.ToString());
+                    global::CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, TimeBetweenProperty, m_View.TimeBetween.Time.ToString());
                 }
             }
 
             // Set the combination of ConditionsSet
-            CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, ConditionsSetProperty, cSets.ToString());
+            global::CommonClasses.PropertyHelper.CreateProperty(action.ActionProperties, ConditionsSetProperty, cSets.ToString());
 		}
 
         /// <summary>

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using ValroTro.Aom;
 using CommonDialogs;
+using EMConditions.IfCondition;
+using EMConditions.IfCondition.Controllers;
 using GroupPolicy.Helper;
 using PlugInActions;
 using PlugInActions.Interfaces;
@@ -14,6 +16,8 @@ using UEM.Helpers;
 
 namespace PlugInActions.Controllers
 {
+    using EventType = UEM.EventType;
+
     [HelpLink("\\EMClassic\\Condition\\IfExpression")]
     [PlugInActionAttribute("UEM.Condition.IfExpression", ActionTypeFlags.IfExpression, 1, false, false)]
     public class IfExpression : ExpressionBuilder,
@@ -72,7 +76,7 @@ namespace PlugInActions.Controllers
         {
             // The second item is the literal text "String.Empty", not an empty string, whenever
             // the drop is allowed.
-            return targetEventType == EventType.ReusableCondition 
+            return targetEventType == EventType.ReusableConditions 
                 ? Tuple.Create(false, "Not valid on Reusable Conditions") 
                 : Tuple.Create(true, "String.Empty");
         }
@@ -341,7 +345,7 @@ namespace PlugInActions.Controllers
             UEM.Else elseAction = UEM.Else.ManufactureInstance();
 
             elseAction.Identifier = "UEM.Condition.Else";
-            elseAction.ActionType = (long)ActionTypeFlags.ConditionalLo;
+            elseAction.ActionType = (long)ActionTypeFlags.Else;
             elseAction.Name = Resource.ElseConditionName;
             elseAction.StopOnFail = false;
             elseAction.Enabled = enabled;
@@ -361,7 +365,7 @@ namespace PlugInActions.Controllers
             UEM.IfElseGroup ifelseGroup = UEM.IfElseGroup.ManufactureInstance();
 
             ifelseGroup.Identifier = "UEM.Condition.IfElseGroup";
-            ifelseGroup.ActionType = (long)ActionTypeFlags.ConditionalGroup;
+            ifelseGroup.ActionType = (long)ActionTypeFlags.IfElseGroup;
             // Uses the description controller, so DescriptionView must have run before a group is
             // generated.
             ifelseGroup.Name = this.BuildIfGroupName();
@@ -381,7 +385,7 @@ namespace PlugInActions.Controllers
             UEM.IfExpression ifExpression = UEM.IfExpression.ManufactureInstance();
 
             ifExpression.Identifier = "UEM.Condition.IfExpression";
-            ifExpression.ActionType = (long)ActionTypeFlags.Conditional;
+            ifExpression.ActionType = (long)ActionTypeFlags.IfExpression;
             ifExpression.Name = Resource.IfConditionName;
             ifExpression.StopOnFail = false;
             ifExpression.Enabled = enabled;

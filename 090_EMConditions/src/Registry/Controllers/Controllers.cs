@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using BinEdit;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using EMConditions.CommonController;
 using EMConditions.Registry.Helpers;
+using EMConditions.Registry.Helpers.DecoratorPattern;
 using EMConditions.Registry.Interfaces;
 using EMConditions.Registry.Views;
 using PlugInActions;
@@ -434,7 +436,7 @@ namespace EMConditions.Registry.Controllers
             action.ActionProperties.Add(CreateStringActionProperty("KeyName", _CurrentConfiguration.SubKey));
 
             // An unchecked box saves Auto, not a non-cached mode.
-            action.IsCached = _View.IsCached.Checked ? IsCachedMode.Cached : IsCachedMode.Auto; 
+            action.IsCached = _View.IsCached.Checked ? IsCachedMode.On : IsCachedMode.Off; 
         }
 
         private void AddConditionItems()

@@ -138,7 +138,7 @@ namespace EMConditions.Registry.Controllers
 
             // This reads the check box directly, so it also runs when the check box is hidden
             // outside Endpoint Management, giving CacheModeNever there unless it was checked.
-            action.IsCached = _View.IsCached.Checked ? IsCachedMode.CacheModeAlways : IsCachedMode.CacheModeNever;
+            action.IsCached = _View.IsCached.Checked ? IsCachedMode.On : IsCachedMode.Off;
         }
         #region private methods
 

@@ -4,6 +4,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using EMConditions.CommonController;
 using EMConditions.Helpers;
+using EMConditions.Session.Views;
 using PlugInActions;
 using PlugInActions.Interfaces;
 using PlugInActions.Controllers;

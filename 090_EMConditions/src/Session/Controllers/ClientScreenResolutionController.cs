@@ -7,13 +7,14 @@ namespace EMConditions.Session.Controllers
     using DevExpress.XtraEditors;
     using EMConditions.CommonController;
     using EMConditions.Helpers;
-    using EMConditions.Properties;
+    using Resources = EMConditions.Properties.Resources;
+    using EMConditions.Session.Views;
     using EMWizards.FolderActions.Helpers;
     using PlugInActions;
     using PlugInActions.Controllers;
     using PlugInActions.Interfaces;
     using UEM;
-    using PropertyHelper = CommonClasses.PropertyHelper;
+    using PropertyHelper = global::CommonClasses.PropertyHelper;
     using Action = UEM.Action;
 
     /// <summary>

@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 using PlugInActions;
 using PlugInActions.Interfaces;
 using PlugInActions.Controllers;
-using EMConditions.Properties;
+using Resources = EMConditions.Properties.Resources;
 using EMConditions.CommonClasses;
 using CommonClasses;
 using CommonDialogs;

@@ -3,7 +3,7 @@ using PlugInActions;
 using PlugInActions.Interfaces;
 using PlugInActions.Controllers;
 using System.Windows.Forms;
-using EMConditions.Properties;
+using Resources = EMConditions.Properties.Resources;
 using EMConditions.CommonController;
 using DevExpress.XtraEditors.Controls;
 using CommonDialogs;

@@ -632,31 +632,31 @@ namespace EMConsole.ExpressionBuilder.Controllers
 
             switch (branch.EventType)
             {
-                case EventType.ProcessStarted:
+                case EventType.ComputerProcessStarted:
                     _App.Configuration.Computer.Events.ProcessStarted.Branches.Add(branch);
                     break;
-                case EventType.ProcessStopped:
+                case EventType.ComputerProcessStopped:
                     _App.Configuration.Computer.Events.ProcessStopped.Branches.Add(branch);
                     break;
-                case EventType.Shutdown:
+                case EventType.ComputerShutdown:
                     _App.Configuration.Computer.Events.Shutdown.Branches.Add(branch);
                     break;
-                case EventType.Startup:
+                case EventType.ComputerStartup:
                     _App.Configuration.Computer.Events.Startup.Branches.Add(branch);
                     break;
-                case EventType.NetworkAvailable:
+                case EventType.ComputerNetworkAvailable:
                     _App.Configuration.Computer.Events.NetworkAvailable.Branches.Add(branch);
                     break;
-                case EventType.Logoff:
+                case EventType.UserLogOff:
                     _App.Configuration.User.Events.Logoff.Branches.Add(branch);
                     break;
-                case EventType.UserPreLogon:
+                case EventType.UserEarlyLogOn:
                     _App.Configuration.User.Events.UserPreLogon.Branches.Add(branch);
                     break;
-                case EventType.Logon:
+                case EventType.UserLogOn:
                     _App.Configuration.User.Events.Logon.Branches.Add(branch);
                     break;
-                case EventType.PostLogon:
+                case EventType.UserPostLogOn:
                     _App.Configuration.User.Events.PostLogon.Branches.Add(branch);
                     break;
                 case EventType.UserProcessStarted:
@@ -665,25 +665,25 @@ namespace EMConsole.ExpressionBuilder.Controllers
                 case EventType.UserProcessStopped:
                     _App.Configuration.User.Events.ProcessStopped.Branches.Add(branch);
                     break;
-                case EventType.UserNetworkReconnect:
+                case EventType.UserNetworkConnected:
                     _App.Configuration.User.Events.NetworkReconnected.Branches.Add(branch);
                     break;
-                case EventType.UserNetworkDisconnect:
+                case EventType.UserNetworkDisconnected:
                     _App.Configuration.User.Events.NetworkDisconnected.Branches.Add(branch);
                     break;
-                case EventType.UserSessionReconnect:
+                case EventType.UserSessionReconnected:
                     _App.Configuration.User.Events.SessionReconnected.Branches.Add(branch);
                     break;
-                case EventType.UserSessionDisconnect:
+                case EventType.UserSessionDisconnected:
                     _App.Configuration.User.Events.SessionDisconnected.Branches.Add(branch);
                     break;
-                case EventType.UserSessionLock:
+                case EventType.UserSessionLocked:
                     _App.Configuration.User.Events.SessionLocked.Branches.Add(branch);
                     break;
-                case EventType.UserSessionUnlock:
+                case EventType.UserSessionUnlocked:
                     _App.Configuration.User.Events.SessionUnlocked.Branches.Add(branch);
                     break;
-                case EventType.ReusableNode:
+                case EventType.ReusableNodes:
                     _App.Configuration.Library.ReusableNodes.Branches.Add(branch);
                     break;
                 default:

@@ -2,8 +2,6 @@ using System;
 
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Common;
-using ValroTro.Common.Auditing;
 
 namespace AM.ObjectModel
 {

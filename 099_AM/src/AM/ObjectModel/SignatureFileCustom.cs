@@ -2,8 +2,6 @@ using System;
 
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Common;
-using ValroTro.Common.Auditing;
 
 namespace AM.ObjectModel
 {
@@ -11,12 +9,12 @@ namespace AM.ObjectModel
 	/// Keeps CommandLine equal to "hash arguments", or to the hash alone when the trimmed arguments
 	/// are empty, after any change to either part.
 	/// </summary>
-	public class SignatureFileCustom : global::AM.ObjectModel.SignatureFile
+	public class SignatureFileCustom : global::AM.SignatureFile
 	{
 		protected SignatureFileCustom()
 		{}
 
-		public static global::AM.ObjectModel.SignatureFile ManufactureInstance()
+		public static global::AM.SignatureFile ManufactureInstance()
 		{
 			SignatureFileCustom instance = new SignatureFileCustom();
 			instance.Reset();

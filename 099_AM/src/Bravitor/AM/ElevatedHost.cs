@@ -9,6 +9,7 @@ using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Transactions;
+using Action = ValroTro.Aom.Events.Action;
 
 namespace Bravitor.AM
 {

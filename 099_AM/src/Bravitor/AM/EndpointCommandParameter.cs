@@ -8,6 +8,7 @@ using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
+using Action = ValroTro.Aom.Events.Action;
 
 namespace Bravitor.AM
 {

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using ValroTro.Common.Auditing;
 using ValroTro.Aom;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
-using ValroTro.Common.Auditing;
 using ValroTro.Aom;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;

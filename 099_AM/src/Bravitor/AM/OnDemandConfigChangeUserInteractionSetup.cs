@@ -14,6 +14,7 @@ namespace Bravitor.AM
     using System.Reflection;
     using System.Xml;
     using System.Xml.Serialization;
+    using Action = ValroTro.Aom.Events.Action;
     
     
     

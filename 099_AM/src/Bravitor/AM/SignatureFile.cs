@@ -5,6 +5,7 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
+using Action = ValroTro.Aom.Events.Action;
 
 namespace Bravitor.AM
 {

@@ -7,7 +7,6 @@ using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Common.Auditing;
 using Schema = ValroTro.Aom.Schema;
 
 using System;

@@ -8,7 +8,6 @@ using ValroTro.Aom.Schema;
 using AT = ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Common.Auditing;
 namespace Bravitor.AM
 {
 	#region URMGroupBehaviour

@@ -10,7 +10,6 @@ using ValroTro.Aom.Generic;
 using AT = ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Common.Auditing;
 namespace Bravitor.AM
 {
 	#region URMGroupBehaviourDictionary

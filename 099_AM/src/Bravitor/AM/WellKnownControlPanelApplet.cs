@@ -13,6 +13,7 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Schema.Structures;
+using Action = ValroTro.Aom.Events.Action;
 
 namespace Bravitor.AM
 {

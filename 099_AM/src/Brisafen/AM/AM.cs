@@ -21,7 +21,6 @@ namespace Brisafen.AM
     using ValroTro.Aom.Schema;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;
-    using ValroTro.Common.Auditing;
 }
 
 namespace Brisafen.AM
@@ -207,6 +206,7 @@ namespace Brisafen.AM
     using ValroTro.Aom;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Generic;
+    using AomObject = ValroTro.Aom.Generic.AomObject;
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;
     /// <summary>

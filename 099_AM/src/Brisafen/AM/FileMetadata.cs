@@ -7,7 +7,6 @@ using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Common.Auditing;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;

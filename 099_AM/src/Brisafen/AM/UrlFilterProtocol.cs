@@ -12,6 +12,7 @@ namespace Brisafen.AM
     using ValroTro.Aom.Schema.Structures;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Transactions;
+    using Action = ValroTro.Aom.Events.Action;
 
     /// <summary>
     /// Policy object for one web-filtering protocol. Scalar settings live in m_attributes and child

@@ -15,13 +15,11 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Transactions;
-using ValroTro.Common.Auditing;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing.Design;
 using System.Reflection;
 using System.IO.Compression;
-using ValroTro.Common.Security;
 using System.Web;
 using AM;
 

@@ -10,6 +10,7 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
 using AomObject = ValroTro.Aom.Generic.AomObject;
 using ValroTro.Aom.Serialization.Attributes;
+using Action = ValroTro.Aom.Events.Action;
 
 
 

@@ -9,6 +9,7 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Serialization.Attributes;
+using Action = ValroTro.Aom.Events.Action;
 
 
 

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Reflection;
+using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 
 namespace Eltator.AM

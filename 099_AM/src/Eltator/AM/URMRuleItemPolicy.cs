@@ -5,7 +5,6 @@ using System.Reflection;
 
 using ValroTro.Aom.Serialization.Attributes;
 using Eltator.AM;
-using ValroTro.Common.Auditing;
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;

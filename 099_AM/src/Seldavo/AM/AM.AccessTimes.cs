@@ -7,13 +7,10 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Common.Auditing;
 using ValroTro.Aom.Events;
-using ValroTro.Common;
 using System.Collections.Generic;
 using ValroTro.Aom;
 using Seldavo.AM;
-using ValroTro.Common.Aomgr;
 
 namespace Seldavo.AM
 {

@@ -8,13 +8,10 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Serialization;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Common.Auditing;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Common;
 using ValroTro.Aom;
 using Seldavo.AM;
-using ValroTro.Common.Aomgr;
 
 namespace Seldavo.AM
 {

@@ -13,6 +13,7 @@ namespace Seldavo.AM
     using ValroTro.Aom.Transactions;
     using ValroTro.Aom.Generic;
     using AomObject = ValroTro.Aom.Generic.AomObject;
+    using Action = ValroTro.Aom.Events.Action;
 
     /// <summary>
     /// Certificate entry identified by EPACertIdentifier. It owns one child DigitalCertificate,

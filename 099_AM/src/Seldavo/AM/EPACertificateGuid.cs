@@ -12,6 +12,7 @@ namespace Seldavo.AM
     using ValroTro.Aom.Transactions;
     using ValroTro.Aom.Generic;
     using AomObject = ValroTro.Aom.Generic.AomObject;
+    using Action = ValroTro.Aom.Events.Action;
 
     /// <summary>
     /// Item holding one certificate identifier string.

@@ -13,7 +13,6 @@ namespace Seldavo.AM
 	using ValroTro.Aom.Serialization;
 	using ValroTro.Aom.Serialization.Attributes;
 	using ValroTro.Aom.Transactions;
-	using ValroTro.Common.Security;
 	
 	[Serializable()]
 	[AomXmlClass(FullyQualifiedName="AM.EPAFileRequest")]

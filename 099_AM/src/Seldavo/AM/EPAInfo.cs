@@ -11,7 +11,6 @@ using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Common.Versioning.ComponentVersionControl;
 
 using System;
 using System.Reflection;

@@ -12,7 +12,6 @@ using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Common.Versioning.ComponentVersionControl;
 
 using System;
 using System.Reflection;

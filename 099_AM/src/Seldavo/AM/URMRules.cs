@@ -14,9 +14,6 @@ using ValroTro.Aom.Serialization.Attributes;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
 
-using ValroTro.Common.UserInfo;
-using ValroTro.Common.Auditing;
-using ValroTro.Common.Security;
 using System.DirectoryServices.AccountManagement;
 
 namespace Seldavo.AM

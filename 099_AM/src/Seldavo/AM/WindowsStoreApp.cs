@@ -14,7 +14,6 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using System.ComponentModel;
 using System.Security.Principal;
-using ValroTro.Common.Auditing;
 using Action = ValroTro.Aom.Events.Action;
 
 namespace Seldavo.AM
@@ -26,7 +25,7 @@ namespace Seldavo.AM
     /// </summary>
     [Serializable]
     [AomXmlClass(FullyQualifiedName = "AM.WindowsStoreApp")]
-    public class WindowsStoreApp : ValroTro.Aom.RuleItem
+    public class WindowsStoreApp : RuleItem
     {
 
         /// <summary>

@@ -15,7 +15,6 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
 using System.ComponentModel;
 using System.Security.Principal;
-using ValroTro.Common.Auditing;
 
 namespace Seldavo.AM
 {

@@ -9,6 +9,7 @@ using ValroTro.Aom.Schema;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema.Structures;
+using Action = ValroTro.Aom.Events.Action;
 
 namespace Teltero.AM
 {

@@ -5,9 +5,7 @@ using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Transactions;
-using ValroTro.Common.SmartCollections;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Common.Auditing;
 
 // Auto generated AOM code. Do not edit unless you know what you are doing.
 namespace Teltero.AM

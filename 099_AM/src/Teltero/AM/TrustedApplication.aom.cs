@@ -6,13 +6,9 @@ using System.ComponentModel;
 
 using ValroTro.Aom;
 using ValroTro.Aom.Events;
-using ValroTro.Common;
 using ValroTro.Aom.Schema;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Common.Auditing;
-using ValroTro.Common.MESSAGE_CATALOG.v1;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Common.Serialization.Utils;
 using ValroTro.Aom.Generic;
 using AomObject = ValroTro.Aom.Generic.AomObject;
 

@@ -32,9 +32,9 @@ namespace MELRERO.Data.CatalogData.Nix.DbAccess
 		internal const int NameLength = 255;
 		private const int NameColumnIndex = 1;
 
-		internal DateTime? Posted
+		internal DateTime Posted
 		{
-			get { return _data.Posted; }
+			get { return _data.Posted.Value; }
 			set { _data.Posted = Normalize(value); SetFieldModified(PostedColumnIndex); }
 		}
 
@@ -88,7 +88,7 @@ namespace MELRERO.Data.CatalogData.Nix.DbAccess
 
 			_data.NotificationId = reader.GetGuid(NotificationIdColumnIndex);
 			_data.Name = reader.GetString(NameColumnIndex);
-			_data.Posted = reader.IsDBNull(PostedColumnIndex) ? null : ((DateTime?)reader.GetDateTime(PostedColumnIndex));
+			_data.Posted = reader.GetDateTime(PostedColumnIndex);
 			_data.Revised = reader.IsDBNull(RevisedColumnIndex) ? null : ((DateTime?)reader.GetDateTime(RevisedColumnIndex));
 			_data.Updated = reader.GetDateTime(UpdatedColumnIndex);
 		}
@@ -102,6 +102,9 @@ namespace MELRERO.Data.CatalogData.Nix.DbAccess
 
 			if (_data.Name == null)
 				unassignedFields.Add("Name");
+
+			if (_data.Posted == null)
+				unassignedFields.Add("Posted");
 
 			if (_data.Updated == null)
 				unassignedFields.Add("Updated");

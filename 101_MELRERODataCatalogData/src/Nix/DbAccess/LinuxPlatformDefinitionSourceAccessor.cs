@@ -57,9 +57,9 @@ namespace MELRERO.Data.CatalogData.Nix.DbAccess
 		internal const int EditionLength = 100;
 		private const int EditionColumnIndex = 4;
 
-		internal DateTime? Updated
+		internal DateTime Updated
 		{
-			get { return _data.Updated; }
+			get { return _data.Updated.Value; }
 			set { _data.Updated = Normalize(value); SetFieldModified(UpdatedColumnIndex); }
 		}
 
@@ -105,7 +105,7 @@ namespace MELRERO.Data.CatalogData.Nix.DbAccess
 			_data.Distribution = reader.GetByte(DistributionColumnIndex);
 			_data.Architecture = reader.GetByte(ArchitectureColumnIndex);
 			_data.Edition = reader.GetString(EditionColumnIndex);
-			_data.Updated = reader.IsDBNull(UpdatedColumnIndex) ? null : ((DateTime?)reader.GetDateTime(UpdatedColumnIndex));
+			_data.Updated = reader.GetDateTime(UpdatedColumnIndex);
 		}
 
 		protected override string[] ValidateNullFields()
@@ -126,6 +126,9 @@ namespace MELRERO.Data.CatalogData.Nix.DbAccess
 
 			if (_data.Edition == null)
 				unassignedFields.Add("Edition");
+
+			if (_data.Updated == null)
+				unassignedFields.Add("Updated");
 
 			return unassignedFields.ToArray();
 		}

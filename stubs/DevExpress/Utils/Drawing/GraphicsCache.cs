@@ -54,12 +54,12 @@ namespace DevExpress.Utils.Drawing
         public void DrawString(string text, Font font, Brush brush, PointF p) { Graphics.DrawString(text ?? string.Empty, font, brush, p); }
         public void DrawText(string text, Font font, Color color, Rectangle r) { Graphics.DrawString(text ?? string.Empty, font, GetSolidBrush(color), r); }
         public void DrawText(string text, Font font, Color color, Rectangle r, StringFormat format) { Graphics.DrawString(text ?? string.Empty, font, GetSolidBrush(color), r, format); }
-        public void DrawSvgImage(Svg.SvgImage image, Point location, Svg.ISvgPaletteProvider palette)
+        public void DrawSvgImage(Svg.SvgImage image, Point location, Design.ISvgPaletteProvider palette)
         {
             var img = image?.Render(palette, 1.0);
             if (img != null) Graphics.DrawImage(img, location);
         }
-        public void DrawSvgImage(Svg.SvgImage image, Rectangle bounds, Svg.ISvgPaletteProvider palette)
+        public void DrawSvgImage(Svg.SvgImage image, Rectangle bounds, Design.ISvgPaletteProvider palette)
         {
             var img = image?.Render(palette, 1.0);
             if (img != null) Graphics.DrawImage(img, bounds);

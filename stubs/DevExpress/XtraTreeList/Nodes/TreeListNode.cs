@@ -339,18 +339,29 @@ namespace DevExpress.XtraTreeList.Nodes
 			_nodes.AddRange(sorted);
 		}
 
+		/// <summary>A stable merge sort; it never compares a node with itself and tolerates uneven comparers.</summary>
 		private static void MergeSort(List<TreeListNode> list, Comparison<TreeListNode> comparison)
 		{
-			// stable: equal nodes keep their order
-			var indexed = new List<KeyValuePair<int, TreeListNode>>();
-			for (var i = 0; i < list.Count; i++) indexed.Add(new KeyValuePair<int, TreeListNode>(i, list[i]));
-			indexed.Sort((a, b) =>
-			{
-				var r = comparison(a.Value, b.Value);
-				return r != 0 ? r : a.Key.CompareTo(b.Key);
-			});
+			if (list.Count < 2) return;
+			var buffer = new TreeListNode[list.Count];
+			var items = list.ToArray();
+			Sort(items, buffer, 0, items.Length, comparison);
 			list.Clear();
-			foreach (var pair in indexed) list.Add(pair.Value);
+			list.AddRange(items);
+		}
+
+		private static void Sort(TreeListNode[] items, TreeListNode[] buffer, int start, int end, Comparison<TreeListNode> comparison)
+		{
+			if (end - start < 2) return;
+			var middle = (start + end) / 2;
+			Sort(items, buffer, start, middle, comparison);
+			Sort(items, buffer, middle, end, comparison);
+			int left = start, right = middle, k = start;
+			while (left < middle && right < end)
+				buffer[k++] = comparison(items[right], items[left]) < 0 ? items[right++] : items[left++];
+			while (left < middle) buffer[k++] = items[left++];
+			while (right < end) buffer[k++] = items[right++];
+			Array.Copy(buffer, start, items, start, end - start);
 		}
 
 		public void Remove(TreeListNode node)

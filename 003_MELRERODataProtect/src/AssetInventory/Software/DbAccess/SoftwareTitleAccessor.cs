@@ -15,10 +15,10 @@ namespace MELRERO.Data.Protect.AssetInventory.Software.DbAccess
 		public SoftwareTitleAccessor() : base(NumberOfColumns)
 		{}
 
-		internal int? Id
+		internal int Id
 		{
-			get { return _data.Id; }
-			set { _data.Id = value; SetFieldModified(IdColumnIndex); }
+			get { return _data.Id.Value; }
+			set { _data.Id = value; }
 		}
 
 		private const int IdColumnIndex = 0;
@@ -67,11 +67,6 @@ namespace MELRERO.Data.Protect.AssetInventory.Software.DbAccess
 
 		private const int MsiVersionNumberColumnIndex = 5;
 
-		internal bool IsIdModified()
-		{
-			return GetFieldModified(IdColumnIndex);
-		}
-
 		internal bool IsProductCodeModified()
 		{
 			return GetFieldModified(ProductCodeColumnIndex);
@@ -102,7 +97,7 @@ namespace MELRERO.Data.Protect.AssetInventory.Software.DbAccess
 			if (reader == null)
 				throw new ArgumentNullException("reader");
 
-			_data.Id = reader.IsDBNull(IdColumnIndex) ? null : ((int?)reader.GetInt32(IdColumnIndex));
+			_data.Id = reader.GetInt32(IdColumnIndex);
 			_data.ProductCode = reader.GetString(ProductCodeColumnIndex);
 			_data.Name = reader.GetString(NameColumnIndex);
 			_data.DisplayVersion = reader.IsDBNull(DisplayVersionColumnIndex) ? null : reader.GetString(DisplayVersionColumnIndex);

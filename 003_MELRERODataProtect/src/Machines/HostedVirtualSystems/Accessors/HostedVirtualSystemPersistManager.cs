@@ -7,7 +7,7 @@
 //      regenerated.
 //  </auto-generated>
 //------------------------------------------------------------------------------
-namespace MELRERO.Data.Protect.Machines.HostedVirtualSystems.Accessors
+namespace MELRERO.Data.Protect.Machines.VirtualMachines.DbAccess
 {
     using System;
     using System.Collections.Generic;

@@ -4,6 +4,7 @@ namespace AM.ObjectModel.Extensions
     using System.Collections.Generic;
     using Seldavo.AM;
     using Bravitor.AM;
+    using CustomRule = Seldavo.AM.CustomRule;
 
     /// <summary>
     /// Builds the matching condition and URL redirection entries of a new rule from one legacy URL

@@ -13,7 +13,7 @@ namespace DevExpress.XtraGrid.Views.Base
 {
 	[ToolboxItem(false)]
 	[DesignTimeVisible(false)]
-	public abstract class BaseView : Component, ISupportInitialize
+	public abstract class BaseView : Component, ISupportInitialize, ISupportXtraSerializer
 	{
 		private GridControl _gridControl;
 		private int _updateCount;
@@ -262,12 +262,30 @@ namespace DevExpress.XtraGrid.Views.Base
 		{
 		}
 
+		/// <summary>Keeps the layout XML under the current user's key at the path (an HKEY_CURRENT_USER\ prefix is allowed).</summary>
 		public virtual void SaveLayoutToRegistry(string path)
 		{
+			using (var stream = new MemoryStream())
+			{
+				SaveLayoutToStream(stream);
+				using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(RegistrySubKey(path)))
+					key?.SetValue("Layout", System.Text.Encoding.UTF8.GetString(stream.ToArray()));
+			}
 		}
 
 		public virtual void RestoreLayoutFromRegistry(string path)
 		{
+			using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegistrySubKey(path)))
+			{
+				if (!(key?.GetValue("Layout") is string xml)) return;
+				using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml))) RestoreLayoutFromStream(stream);
+			}
+		}
+
+		private static string RegistrySubKey(string path)
+		{
+			const string prefix = "HKEY_CURRENT_USER\\";
+			return path != null && path.StartsWith(prefix, StringComparison.OrdinalIgnoreCase) ? path.Substring(prefix.Length) : path;
 		}
 
 		public override string ToString() => string.IsNullOrEmpty(Name) ? ViewName : Name;

@@ -1097,6 +1097,15 @@ namespace DevExpress.XtraGrid.Views.Base
 			{
 				var exception = new InvalidRowExceptionEventArgs(args.ErrorText, FocusedRowHandle, args.Row);
 				InvalidRowException?.Invoke(this, exception);
+				switch (exception.ExceptionMode)
+				{
+					case XtraEditors.Controls.ExceptionMode.DisplayError:
+						MessageBox.Show(GridControl, exception.ErrorText, exception.WindowCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						break;
+					case XtraEditors.Controls.ExceptionMode.ThrowException:
+						throw new InvalidOperationException(exception.ErrorText);
+				}
+
 				return false;
 			}
 

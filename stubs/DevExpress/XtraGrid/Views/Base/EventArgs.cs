@@ -293,14 +293,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
 
-	public enum ExceptionMode
-	{
-		DisplayError,
-		ThrowException,
-		NoAction,
-		Ignore
-	}
-
 	public class InvalidRowExceptionEventArgs : EventArgs
 	{
 		public InvalidRowExceptionEventArgs(string errorText, int rowHandle, object row)
@@ -318,7 +310,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public string WindowCaption { get; set; } = string.Empty;
 
-		public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
+		public XtraEditors.Controls.ExceptionMode ExceptionMode { get; set; } = XtraEditors.Controls.ExceptionMode.DisplayError;
 	}
 
 	public delegate void InvalidRowExceptionEventHandler(object sender, InvalidRowExceptionEventArgs e);

@@ -24,8 +24,31 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (source.Options.UseBackColor || !source.BackColor.IsEmpty) appearance.BackColor = source.BackColor;
 				if (source.Options.UseForeColor || !source.ForeColor.IsEmpty) appearance.ForeColor = source.ForeColor;
 				if (source.Options.UseFont) appearance.Font = source.Font;
-				if (valueRule.PredefinedName == "Red Text" && !source.Options.UseForeColor) appearance.ForeColor = System.Drawing.Color.Red;
+				ApplyPredefined(valueRule.PredefinedName, source, appearance);
 				if (rule.StopIfTrue) return;
+			}
+		}
+
+		/// <summary>The predefined appearances by name, used where the rule sets no colour of its own.</summary>
+		private static void ApplyPredefined(string name, AppearanceObject own, AppearanceObject appearance)
+		{
+			switch (name)
+			{
+				case "Red Text":
+					if (!own.Options.UseForeColor) appearance.ForeColor = System.Drawing.Color.Red;
+					break;
+				case "Green Text":
+					if (!own.Options.UseForeColor) appearance.ForeColor = System.Drawing.Color.Green;
+					break;
+				case "Red Fill":
+					if (!own.Options.UseBackColor) appearance.BackColor = System.Drawing.Color.FromArgb(255, 199, 206);
+					break;
+				case "Green Fill":
+					if (!own.Options.UseBackColor) appearance.BackColor = System.Drawing.Color.FromArgb(198, 239, 206);
+					break;
+				case "Yellow Fill":
+					if (!own.Options.UseBackColor) appearance.BackColor = System.Drawing.Color.FromArgb(255, 235, 156);
+					break;
 			}
 		}
 

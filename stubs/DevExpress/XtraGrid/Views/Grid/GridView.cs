@@ -421,6 +421,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			}
 
 			GridControl?.UpdateScrollBar(RowCount, info.VisibleRowCapacity, TopRowIndex);
+			GridControl?.UpdateHorzScrollBar(info.ContentWidth, info.ViewRects.Rows.Width, LeftCoord);
 			PositionEditor();
 		}
 
@@ -459,6 +460,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (info.ColumnRowHeight <= 0) return;
 			var panel = info.ViewRects.ColumnPanel;
 			graphics.FillRectangle(SystemBrushes.Control, panel);
+			var clip = graphics.Clip;
+			graphics.SetClip(new Rectangle(info.ViewRects.Rows.X, panel.Y, info.ViewRects.Rows.Width, panel.Height));
 			foreach (var column in info.ColumnsInfo)
 			{
 				var appearance = Combine(Appearance.HeaderPanel, column.Column.AppearanceHeader);
@@ -469,6 +472,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 				CustomDrawColumnHeader?.Invoke(this, args);
 				if (!args.Handled) defaultDraw();
 			}
+
+			graphics.Clip = clip;
 		}
 
 		private void DrawHeaderDefault(Graphics graphics, GridColumnInfoArgs column, AppearanceObject appearance)
@@ -680,6 +685,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (GridControl == null || e is DXMouseEventArgs dx && dx.Handled) return;
 			var hit = CalcHitInfo(e.Location);
 			if (!ReferenceEquals(_editorColumn, hit.Column) || _editorRowHandle != hit.RowHandle) CloseEditor();
+			if (e.Button == MouseButtons.Left && hit.HitTest == GridHitTest.ColumnEdge && hit.Column != null &&
+			    OptionsCustomization.AllowColumnResizing && hit.Column.OptionsColumn.AllowSize)
+			{
+				_resizingColumn = hit.Column;
+				_resizeStartX = e.X;
+				_resizeStartWidth = hit.Column.Width;
+				return;
+			}
+
 			if (hit.InRow && IsValidRowHandle(hit.RowHandle))
 			{
 				if (hit.InGroupRowButton)
@@ -751,8 +765,35 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (!SelectionChangedSuppressed) base.RaiseSelectionChanged(e);
 		}
 
+		private GridColumn _resizingColumn;
+		private int _resizeStartX;
+		private int _resizeStartWidth;
+
+		internal protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			if (GridControl == null) return;
+			if (_resizingColumn != null)
+			{
+				_resizingColumn.Width = Math.Max(_resizingColumn.MinWidth, _resizeStartWidth + e.X - _resizeStartX);
+				return;
+			}
+
+			if (e.Button != MouseButtons.None) return;
+			var hit = CalcHitInfo(e.Location);
+			var cursor = hit.HitTest == GridHitTest.ColumnEdge && OptionsCustomization.AllowColumnResizing ? Cursors.VSplit : Cursors.Default;
+			if (GridControl.Cursor != cursor) GridControl.Cursor = cursor;
+		}
+
 		internal protected override void OnMouseUp(MouseEventArgs e)
 		{
+			if (_resizingColumn != null)
+			{
+				_resizingColumn = null;
+				GridControl?.Invalidate();
+				return;
+			}
+
 			base.OnMouseUp(e);
 			if (GridControl == null || e is DXMouseEventArgs dx && dx.Handled) return;
 			var hit = CalcHitInfo(e.Location);

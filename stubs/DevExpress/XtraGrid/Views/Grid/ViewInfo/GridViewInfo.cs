@@ -245,6 +245,9 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
 		public int VisibleRowCapacity { get; internal set; }
 
+		/// <summary>The width the columns need; wider than the rows area when the view scrolls sideways.</summary>
+		public int ContentWidth { get; internal set; }
+
 		public GridRowInfo GetGridRowInfo(int rowHandle) => RowsInfo.FirstOrDefault(r => r.RowHandle == rowHandle);
 
 		public GridColumnInfoArgs GetColumnInfo(GridColumn column) => ColumnsInfo.FirstOrDefault(c => c.Column == column);
@@ -302,6 +305,14 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 			var totalWidth = columns.Sum(c => c.Width);
 			var available = ViewRects.Rows.Width - view.GroupCount * view.LevelIndentWidth;
 			var x = ViewRects.Rows.X + view.GroupCount * view.LevelIndentWidth;
+			if (!view.OptionsView.ColumnAutoWidth)
+			{
+				ContentWidth = view.GroupCount * view.LevelIndentWidth + totalWidth;
+				var maxLeft = Math.Max(0, ContentWidth - ViewRects.Rows.Width);
+				x -= Math.Min(view.LeftCoord, maxLeft);
+			}
+			else ContentWidth = ViewRects.Rows.Width;
+
 			foreach (var column in columns)
 			{
 				var width = column.Width;

@@ -1,4 +1,0 @@
-namespace VMware.Vim
-{
-    public class VimClient { }
-}
