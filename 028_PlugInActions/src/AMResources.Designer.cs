@@ -52,5 +52,23 @@ namespace PlugInActions {
                 return ResourceManager.GetString("TipLabelText", resourceCulture);
             }
         }
+        
+        internal static string ColorDepthLabel1Text {
+            get {
+                return ResourceManager.GetString("ColorDepthLabel1Text", resourceCulture);
+            }
+        }
+        
+        internal static string ColorDepthLabel2Text {
+            get {
+                return ResourceManager.GetString("ColorDepthLabel2Text", resourceCulture);
+            }
+        }
+        
+        internal static string SearchNestedGroupsWarning {
+            get {
+                return ResourceManager.GetString("SearchNestedGroupsWarning", resourceCulture);
+            }
+        }
     }
 }

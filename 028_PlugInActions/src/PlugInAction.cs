@@ -356,7 +356,7 @@ namespace PlugInActions
                 if (parameter is Action)
                 {
                     var logStatementsTemp = new List<ChangeSummary>();
-                    var logStatementSummary = this.GenerateLogStatements(oldAction, (Action)parameter, HistoryStatement.Edited);
+                    var logStatementSummary = this.GenerateLogStatements(oldAction, (Action)parameter, HistoryStatement.Edit);
 
                     if (logStatementSummary != null)
                     {
@@ -372,7 +372,7 @@ namespace PlugInActions
                     // null on this path, so each action is compared against nothing and logged as
                     // Created.
                     this.LogStatements = ((ActionBaseCollection)parameter).Cast<Action>()
-                        .Select(a => this.GenerateLogStatements(oldAction, a, HistoryStatement.Created))
+                        .Select(a => this.GenerateLogStatements(oldAction, a, HistoryStatement.Add))
                         .Where(summary => summary != null);
                 }
             }
@@ -418,7 +418,7 @@ namespace PlugInActions
         private ChangeSummary GetLogStatements(IEnumerable<ChangeSet> map, HistoryStatement defaultStatement)
         {
             // An empty map counts as all unchanged, because All returns true on an empty sequence.
-            if (!map.All(item => item.Operation == Operation.Unchanged))
+            if (!map.All(item => item.Operation == Operation.ValueNotChanged))
             {
                 string statement;
 
@@ -428,7 +428,7 @@ namespace PlugInActions
                 {
                     var actionDataItem = map.First(c => c.Name == "Action-Name");
 
-                    statement = defaultStatement == HistoryStatement.Created ? $"{actionDataItem.NewValue} action added" : $"{actionDataItem.NewValue} action edited";
+                    statement = defaultStatement == HistoryStatement.Add ? $"{actionDataItem.NewValue} action added" : $"{actionDataItem.NewValue} action edited";
                 }
                 else
                 {

@@ -78,6 +78,37 @@ namespace MELRERO.CustomPatch.Data
 		}
 
 		/// <summary>
+		/// Adds each file's custom bulletins to the catalog, then builds every patch of the file
+		/// under its bulletin. A patch with no listed products applies to every operating system
+		/// of the catalog, which is only looked up when such a patch is met.
+		/// </summary>
+		private static void CreateBulletins(WindowsPatchCatalog model, IEnumerable<CustomPatchFile> customPatchFiles)
+		{
+			var allOperatingSystems = new Lazy<IReadOnlyList<ProductWithServicePacks>>(
+					() => model.DetectableProductsWithServicePacks.Where(product => product.IsOperatingSystem).ToArray());
+
+			foreach (var patchFile in customPatchFiles)
+			{
+				var bulletins = new Dictionary<string, Bulletin>(StringComparer.OrdinalIgnoreCase);
+				foreach (var customBulletin in patchFile.Bulletins)
+				{
+					var bulletin = new Bulletin(customBulletin.Name, customBulletin.Title, customBulletin.Summary, true)
+					{
+						Posted = customBulletin.DatePosted
+					};
+
+					bulletins[bulletin.BulletinId] = bulletin;
+					model.BulletinPatchData.AddBulletin(bulletin);
+				}
+
+				foreach (var customPatch in patchFile.Patches)
+				{
+					CreatePatch(model, bulletins, customPatch, allOperatingSystems, patchFile.LastModifiedTime);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Builds one download per patch with a descriptor for each language, all sharing the
 		/// custom patch URI and file size, and links it to each listed product and service pack.
 		/// </summary>

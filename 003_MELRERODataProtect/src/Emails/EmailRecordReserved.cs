@@ -15,6 +15,8 @@ namespace MELRERO.Data.Protect.Emails
         StandardUser = 0,
         MachineOwner = 1,
         MachineAdministrator = 2,
-        Administrator = 3
+        Administrator = 3,
+        // The names the data layer's callers use for the same values.
+        None = StandardUser,
     }
 }

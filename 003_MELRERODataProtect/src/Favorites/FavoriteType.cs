@@ -27,6 +27,9 @@ namespace MELRERO.Data.Protect.Favorites
         /// <summary>
         /// PowerAction is 9.
         /// </summary>
-        PowerAction = 9
+        PowerAction = 9,
+        // The names the data layer's callers use for the same values.
+        Template = PatchScan,
+        PowerStateTemplate = PowerAction,
     }
 }

@@ -126,7 +126,7 @@ namespace MELRERO.Data.Protect.Policies
 
         var persistManager = new FavoritesPersistManager(conn);
 
-        accessors = await persistManager.SelectByTypeTemplateIdAsync(FavoriteType.PowerStateTemplate, powerStateTemplateId, cancellationToken).ConfigureAwait(false);
+        accessors = await persistManager.SelectByTypeTemplateIdAsync((int)FavoriteType.PowerStateTemplate, powerStateTemplateId, cancellationToken).ConfigureAwait(false);
       }
 
       return FavoriteSummary.Bind(accessors);

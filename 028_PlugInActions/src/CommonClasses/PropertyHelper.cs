@@ -59,12 +59,12 @@ namespace CommonClasses
 			return stringToUpdate.Replace("%", "%%");
 		}
 
-		public static ActionProperty CreateProperty(this ActionPropertyCollection action, string sName)
+		public static ActionProperty CreateProperty(ActionPropertyCollection action, string sName)
 		{
 			return CreateProperty(action, sName, string.Empty, "String");
 		}
 
-		public static ActionProperty CreateProperty(this ActionPropertyCollection action, string sName, string sValue)
+		public static ActionProperty CreateProperty(ActionPropertyCollection action, string sName, string sValue)
 		{
 			return CreateProperty(action, sName, sValue, "String");
 		}
@@ -73,7 +73,7 @@ namespace CommonClasses
 		/// Gets the named property, creating it if it does not exist.
 		/// An existing property without a value gets the given value.
 		/// </summary>
-		public static ActionProperty CreateProperty(this ActionPropertyCollection action, string sName, string sValue, string sType)
+		public static ActionProperty CreateProperty(ActionPropertyCollection action, string sName, string sValue, string sType)
 		{
 			ActionProperty property = action.Item(sName);
 

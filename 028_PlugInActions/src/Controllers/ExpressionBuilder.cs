@@ -212,10 +212,10 @@ namespace PlugInActions.Controllers
       // One detail line is added for each modified entry. Each line is built from the whole change
       // set, not from its own item. The page's own statements are added after these.
       var detailList = changes
-        .Where(item => item.Operation == Operation.Modified)
+        .Where(item => item.Operation == Operation.ValueModified)
         .Select(item => LogStatementManager.GetStatement(
           ActionId,
-          HistoryStatement.ConfigurationChanged,
+          HistoryStatement.DescriptionModified,
           changes))
         .ToList();
       detailList.AddRange(_ExpressionBuilderPage.LogStatements);
@@ -228,7 +228,7 @@ namespace PlugInActions.Controllers
             // change to an existing action.
             Overview = LogStatementManager.GetStatement(
               ActionId,
-              _Parameter == null ? HistoryStatement.New : HistoryStatement.Configuration,
+              _Parameter == null ? HistoryStatement.Add : HistoryStatement.Edit,
               changes),
             Detail = detailList
           }

@@ -12,6 +12,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using GroupPolicyAction.Helper;
+using RegistryBrowser.Properties;
 using Microsoft.Win32;
 
 namespace RegistryBrowser

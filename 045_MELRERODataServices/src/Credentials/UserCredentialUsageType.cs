@@ -103,6 +103,15 @@ namespace MELRERO.Data.Services.Credentials
 		/// <summary>
 		/// Deprecated! No longer used; it was for License Manager integration.
 		/// </summary>
-		LeaLicense = 20
+		LeaLicense = 20,
+		// The names the data layer's callers use for the same values.
+		VCenterServer = VCenter,
+		VirtualCenterAccess = VCenter,
+		HypervisorAccess = Hypervisor,
+		VirtualServerCredentials = VirtualServer,
+		AdminCredential = DiscoveryFilterAdministrative,
+		ContainerCredential = DiscoveryFilterContainer,
+		DiscoverFilter_ConnectionAdmin = DiscoveryFilterAdministrative,
+		DiscoverFilter_ContainerAdmin = DiscoveryFilterContainer,
 	}
 }

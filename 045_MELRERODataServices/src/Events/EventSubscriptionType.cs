@@ -36,6 +36,10 @@ namespace MELRERO.Data.Services.Events
 		/// <summary>
 		/// An email that is the result of a discovery filter should be sent to the recipient.
 		/// </summary>
-		DiscoveryFilterEmail = 3
+		DiscoveryFilterEmail = 3,
+		// The names the data layer's callers use for the same values.
+		AssetScanTemplate = AssetScanTemplateEmail,
+		HostedVirtualSystem = HostedVirtualSystemEmail,
+		DiscoveryEvent = DiscoveryFilterEmail,
 	}
 }

@@ -100,6 +100,13 @@ namespace MELRERO.Data.Services.ImportExport
 		/// <summary>
 		/// Imported type for Nix or *Nix remediation results.
 		/// </summary>
-		NixRemediationResult = 15
+		NixRemediationResult = 15,
+		// The names the data layer's callers use for the same values.
+		Patch = PatchScan,
+		PatchingDeploymentResult = PatchRemediate,
+		PowerShellResults = ScriptResult,
+		Resolution = ResolutionResult,
+		NixPatch = NixScanResult,
+		NixPatchDeploymentResult = NixRemediationResult,
 	}
 }

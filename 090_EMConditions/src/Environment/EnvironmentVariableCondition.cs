@@ -74,7 +74,7 @@ namespace EMConditions.Environment
         {
             // Only an OK close is validated, and closing is allowed only when ValidateForm returns
             // true. Any other close reason makes this return false.
-            return closeReason == PlugInActions.Controllers.CloseReason.OK && ValidateForm(null);
+            return closeReason == PlugInActions.Controllers.CloseReason.UserOK && ValidateForm(null);
         }
 
         public override IList<IPlugInActionPage> GetDlgPages()

@@ -14,6 +14,7 @@ using EMConsole.Dialogs.Controllers;
 using EMConsole.ExpressionBuilder.Controllers;
 using Resources = EMConsole.Properties.Resources;
 using UEM;
+using EventType = UEM.EventType;
 using UEM.Helpers;
 using UIFramework.Ribbons;
 using UIFramework.Ribbons.Command;
@@ -668,7 +669,7 @@ namespace EMConsole.Controllers
 
                     // For every event type except EmAnyEvent, the newly added conditional actions
                     // are set to stop if they fail.
-                    if (selectedData.SelectedEventBranch.EventType != EventType.EmAnyEvent)
+                    if (selectedData.SelectedEventBranch.EventType != EventType.Events)
                     {
                         ConfigurationHelpers.SetConditionalActionStopIfFailsTrue(actions);
                     }

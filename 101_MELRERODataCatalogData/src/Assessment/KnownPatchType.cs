@@ -11,6 +11,8 @@ namespace MELRERO.Data.CatalogData.Assessment
         SoftwareDistribution = 1 << 1,
         SecurityTools = 3,
         NonSecurityPatch = 4,
-        CustomActions = 6
+        CustomActions = 6,
+        // The names the data layer's callers use for the same values.
+        Unknown = Undefined,
     }
 }

@@ -61,7 +61,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 		public void Dispose()
 		{
 			_definition?.Dispose();
-			Marshal.ReleaseComObject(_task);
+			TaskConvert.Release(_task);
 		}
 	}
 
@@ -78,7 +78,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 		public void Dispose()
 		{
 			if (_task != null)
-				Marshal.ReleaseComObject(_task);
+				TaskConvert.Release(_task);
 		}
 	}
 
@@ -114,7 +114,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 		public void Dispose()
 		{
 			Reset();
-			Marshal.ReleaseComObject(_tasks);
+			TaskConvert.Release(_tasks);
 		}
 
 		private void Reset()

@@ -39,6 +39,13 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 			return value.HasValue ? XmlConvert.ToString(value.Value) : string.Empty;
 		}
 
+		/// <summary>Releases the object's COM reference; an object that is not a COM object has none to release.</summary>
+		internal static void Release(object comObject)
+		{
+			if (comObject != null && System.Runtime.InteropServices.Marshal.IsComObject(comObject))
+				System.Runtime.InteropServices.Marshal.ReleaseComObject(comObject);
+		}
+
 		/// <summary>The Task Scheduler reports "never" as a time before 1900 (the OLE zero date).</summary>
 		internal static DateTime? ToRunTime(DateTime value)
 		{

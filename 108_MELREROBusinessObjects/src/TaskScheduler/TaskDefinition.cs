@@ -70,7 +70,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 			_actions?.Dispose();
 			_triggers?.Dispose();
 			_principal?.Dispose();
-			Marshal.ReleaseComObject(_definition);
+			TaskConvert.Release(_definition);
 		}
 	}
 

@@ -81,7 +81,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 
 		public void Dispose()
 		{
-			Marshal.ReleaseComObject(_folder);
+			TaskConvert.Release(_folder);
 		}
 	}
 
@@ -117,7 +117,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 		public void Dispose()
 		{
 			Reset();
-			Marshal.ReleaseComObject(_folders);
+			TaskConvert.Release(_folders);
 		}
 
 		private void Reset()

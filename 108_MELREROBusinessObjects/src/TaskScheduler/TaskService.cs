@@ -43,7 +43,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 				{
 					child = folder.CreateFolder(name, null);
 				}
-				Marshal.ReleaseComObject(folder);
+				TaskConvert.Release(folder);
 				folder = child;
 			}
 			return new TaskFolder(folder);
@@ -57,7 +57,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 
 		public void Dispose()
 		{
-			Marshal.ReleaseComObject(_service);
+			TaskConvert.Release(_service);
 		}
 	}
 }

@@ -61,7 +61,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 		{
 			if (disposing)
 			{
-				Marshal.ReleaseComObject(_trigger);
+				TaskConvert.Release(_trigger);
 			}
 		}
 

@@ -78,7 +78,7 @@ namespace EMConditions.Helpers
         /// The comparison whose text is given (any letter case); a member name is also accepted.
         /// Unknown text gives None.
         /// </summary>
-        public static ConditionChoices ChoiceFromDescription(string description)
+        public static ConditionChoices ChoiceFromDescription(this string description)
         {
             foreach (ConditionChoices choice in Enum.GetValues(typeof(ConditionChoices)))
             {

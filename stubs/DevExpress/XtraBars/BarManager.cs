@@ -783,6 +783,10 @@ namespace DevExpress.XtraBars
 
         public void ClearLinks() => ItemLinks.Clear();
 
+        public void BeginUpdate() { }
+
+        public void EndUpdate() => ((IBarLinksOwner)this).OnLinksChanged();
+
         public override void ShowPopup(Point screenPoint) => ShowPopup(Manager, screenPoint);
 
         /// <summary>Raises BeforePopup (which may cancel), builds the menu from the links and opens it at the point.</summary>

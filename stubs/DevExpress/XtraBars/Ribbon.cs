@@ -724,6 +724,7 @@ namespace DevExpress.XtraBars.Ribbon
             GlyphInfo glyph = ViewInfo.ItemCalculator.GetGlyph(new RibbonItemViewInfo(link), link.Item.Enabled ? ObjectState.Normal : ObjectState.Disabled);
             bool large = (style & RibbonItemStyles.Large) != 0 || style == RibbonItemStyles.Default || style == RibbonItemStyles.All;
             Image image = large ? (link.Item.ImageOptions.LargeImage ?? glyph?.Glyph) : (glyph?.Glyph ?? link.Item.ImageOptions.Image);
+            image = image ?? link.Item.ImageOptions.GetDisplayImage(large);
             view.Image = image;
             if (image == null)
             {
@@ -849,9 +850,28 @@ namespace DevExpress.XtraBars.Ribbon
         public bool Checked { get; set; }
     }
 
+    public enum RibbonVisibility { Auto, Visible, Hidden }
+
     /// <summary>A form that hosts a ribbon and a status bar.</summary>
     public class RibbonForm : DevExpress.XtraEditors.XtraForm
     {
+        private RibbonVisibility _ribbonVisibility;
+
+        public bool RibbonAlwaysAtBack { get; set; }
+
+        public RibbonVisibility RibbonVisibility
+        {
+            get { return _ribbonVisibility; }
+            set
+            {
+                _ribbonVisibility = value;
+                if (Ribbon != null)
+                {
+                    Ribbon.Visible = value != RibbonVisibility.Hidden;
+                }
+            }
+        }
+
         public RibbonControl Ribbon { get; set; }
         public RibbonStatusBar StatusBar { get; set; }
         public bool AllowFormGlass { get; set; }

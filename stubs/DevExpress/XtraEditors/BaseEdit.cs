@@ -14,7 +14,8 @@ namespace DevExpress.XtraEditors
     /// <summary>Base of all editors.</summary>
     public class BaseEdit : BaseControl
     {
-        private readonly RepositoryItem _properties;
+        /// <summary>The settings object; CreateRepositoryItem sets it.</summary>
+        protected RepositoryItem fProperties;
         private object _editValue, _oldEditValue;
         private string _errorText = string.Empty;
         private Timer _bufferTimer;
@@ -22,16 +23,17 @@ namespace DevExpress.XtraEditors
 
         public BaseEdit()
         {
-            _properties = CreateRepositoryItem();
-            _properties.SetOwner(this);
+            CreateRepositoryItem();
+            if (fProperties == null) fProperties = new RepositoryItem();
+            fProperties.SetOwner(this);
             TabStop = true;
         }
 
         /// <summary>Creates the settings object of this editor kind.</summary>
-        protected virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }
+        protected virtual void CreateRepositoryItem() { fProperties = new RepositoryItem(); }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public RepositoryItem Properties => _properties;
+        public RepositoryItem Properties => fProperties;
         public virtual string EditorTypeName => "BaseEdit";
         public bool InplaceType { get; set; }
         public bool IsEditorActive => Focused || ContainsFocus;

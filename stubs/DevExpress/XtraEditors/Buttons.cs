@@ -155,7 +155,7 @@ namespace DevExpress.XtraEditors
             Size = new Size(75, 19);
             SetStyle(ControlStyles.Selectable | ControlStyles.StandardClick, true);
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCheckEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemCheckEdit(); }
         public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
         public override string EditorTypeName => "CheckEdit";
 
@@ -270,7 +270,7 @@ namespace DevExpress.XtraEditors
             Properties.Items.CollectionChanged += (s, e) => { Invalidate(); };
             Size = new Size(100, 96);
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemRadioGroup(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemRadioGroup(); }
         public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)base.Properties;
         public override string EditorTypeName => "RadioGroup";
         public event EventHandler SelectedIndexChanged { add { Properties.SelectedIndexChanged += value; } remove { Properties.SelectedIndexChanged -= value; } }
@@ -346,7 +346,7 @@ namespace DevExpress.XtraEditors
     public class ToggleSwitch : BaseEdit
     {
         public ToggleSwitch() { base.EditValue = false; Size = new Size(95, 24); }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemToggleSwitch(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemToggleSwitch(); }
         public new RepositoryItemToggleSwitch Properties => (RepositoryItemToggleSwitch)base.Properties;
         public override string EditorTypeName => "ToggleSwitch";
         public event EventHandler Toggled { add { Properties.Toggled += value; } remove { Properties.Toggled -= value; } }

@@ -136,8 +136,8 @@ namespace DevExpress.XtraEditors
     /// <summary>The items of a checked list box.</summary>
     public class CheckedListBoxItemCollection : IList, IEnumerable<CheckedListBoxItem>
     {
-        private readonly CheckedListBoxControl _owner;
-        internal CheckedListBoxItemCollection(CheckedListBoxControl owner) { _owner = owner; }
+        private readonly BaseCheckedListBoxControl _owner;
+        internal CheckedListBoxItemCollection(BaseCheckedListBoxControl owner) { _owner = owner; }
         private CheckedListBox.ObjectCollection Inner => _owner.InnerItems;
         public int Count => Inner.Count;
         public CheckedListBoxItem this[int index]
@@ -198,11 +198,17 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A list box whose items have check boxes.</summary>
-    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+    public class CheckedListBoxControl : BaseCheckedListBoxControl
+    {
+        public CheckedListBoxControl() { }
+    }
+
+    /// <summary>Base of the checked list boxes (built over System.Windows.Forms.CheckedListBox).</summary>
+    public class BaseCheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
         private IStyleController _styleController;
         private int _lock;
-        public CheckedListBoxControl()
+        public BaseCheckedListBoxControl()
         {
             IntegralHeight = false;
             Items = new CheckedListBoxItemCollection(this);

@@ -17,7 +17,7 @@ namespace DevExpress.XtraEditors
     {
         private SvgImage _svg;
         public PictureEdit() { Size = new Size(100, 96); }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPictureEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemPictureEdit(); }
         public new RepositoryItemPictureEdit Properties => (RepositoryItemPictureEdit)base.Properties;
         public override string EditorTypeName => "PictureEdit";
         public ImageOptions InitialImageOptions => Properties.InitialImageOptions;
@@ -93,7 +93,7 @@ namespace DevExpress.XtraEditors
     public class ProgressBarControl : BaseEdit
     {
         public ProgressBarControl() { base.EditValue = 0; Size = new Size(100, 18); SetStyle(ControlStyles.Selectable, false); TabStop = false; }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemProgressBar(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemProgressBar(); }
         public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
         public override string EditorTypeName => "ProgressBarControl";
         public event EventHandler PositionChanged;
@@ -137,7 +137,7 @@ namespace DevExpress.XtraEditors
             _timer.Interval = 30;
             _timer.Tick += (s, e) => { _offset = (_offset + 4) % Math.Max(1, Width + Width / 3); Invalidate(); };
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemMarqueeProgressBar(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemMarqueeProgressBar(); }
         public new RepositoryItemMarqueeProgressBar Properties => (RepositoryItemMarqueeProgressBar)base.Properties;
         public override string EditorTypeName => "MarqueeProgressBarControl";
         public void Start() { Properties.Stopped = false; UpdateTimer(); }
@@ -204,7 +204,7 @@ namespace DevExpress.XtraEditors
             Properties.Buttons.Add(new ClearButton());
             _findTimer.Tick += (s, e) => { _findTimer.Stop(); ApplyFilter(); };
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemSearchControl(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemSearchControl(); }
         public new RepositoryItemSearchControl Properties => (RepositoryItemSearchControl)base.Properties;
         public override string EditorTypeName => "SearchControl";
         public ISearchControlClient Client { get { return Properties.Client; } set { Properties.Client?.SetSearchControl(null); Properties.Client = value; value?.SetSearchControl(this); } }
@@ -306,50 +306,26 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>An open-file dialog (over System.Windows.Forms.OpenFileDialog).</summary>
-    public class XtraOpenFileDialog : Component
+    public class XtraOpenFileDialog : FileDialogBase
     {
         private readonly OpenFileDialog _d = new OpenFileDialog();
+        protected override FileDialog Dialog => _d;
         public XtraOpenFileDialog() { }
         public XtraOpenFileDialog(IContainer container) : this() { container?.Add(this); }
-        public string FileName { get { return _d.FileName; } set { _d.FileName = value; } }
-        public string[] FileNames => _d.FileNames;
-        public string Filter { get { return _d.Filter; } set { _d.Filter = value; } }
-        public int FilterIndex { get { return _d.FilterIndex; } set { _d.FilterIndex = value; } }
-        public string InitialDirectory { get { return _d.InitialDirectory; } set { _d.InitialDirectory = value; } }
-        public string Title { get { return _d.Title; } set { _d.Title = value; } }
         public bool Multiselect { get { return _d.Multiselect; } set { _d.Multiselect = value; } }
-        public bool CheckFileExists { get { return _d.CheckFileExists; } set { _d.CheckFileExists = value; } }
-        public bool CheckPathExists { get { return _d.CheckPathExists; } set { _d.CheckPathExists = value; } }
-        public bool RestoreDirectory { get { return _d.RestoreDirectory; } set { _d.RestoreDirectory = value; } }
-        public string DefaultExt { get { return _d.DefaultExt; } set { _d.DefaultExt = value; } }
-        public bool AddExtension { get { return _d.AddExtension; } set { _d.AddExtension = value; } }
         public bool ShowDragDropConfirmation { get; set; }
-        public DialogResult ShowDialog() { return _d.ShowDialog(); }
-        public DialogResult ShowDialog(IWin32Window owner) { return _d.ShowDialog(owner); }
         public Stream OpenFile() { return _d.OpenFile(); }
-        protected override void Dispose(bool disposing) { if (disposing) _d.Dispose(); base.Dispose(disposing); }
     }
 
     /// <summary>A save-file dialog (over System.Windows.Forms.SaveFileDialog).</summary>
-    public class XtraSaveFileDialog : Component
+    public class XtraSaveFileDialog : FileDialogBase
     {
         private readonly SaveFileDialog _d = new SaveFileDialog();
+        protected override FileDialog Dialog => _d;
         public XtraSaveFileDialog() { }
         public XtraSaveFileDialog(IContainer container) : this() { container?.Add(this); }
-        public string FileName { get { return _d.FileName; } set { _d.FileName = value; } }
-        public string Filter { get { return _d.Filter; } set { _d.Filter = value; } }
-        public int FilterIndex { get { return _d.FilterIndex; } set { _d.FilterIndex = value; } }
-        public string InitialDirectory { get { return _d.InitialDirectory; } set { _d.InitialDirectory = value; } }
-        public string Title { get { return _d.Title; } set { _d.Title = value; } }
-        public string DefaultExt { get { return _d.DefaultExt; } set { _d.DefaultExt = value; } }
-        public bool AddExtension { get { return _d.AddExtension; } set { _d.AddExtension = value; } }
         public bool OverwritePrompt { get { return _d.OverwritePrompt; } set { _d.OverwritePrompt = value; } }
-        public bool RestoreDirectory { get { return _d.RestoreDirectory; } set { _d.RestoreDirectory = value; } }
-        public bool CheckPathExists { get { return _d.CheckPathExists; } set { _d.CheckPathExists = value; } }
-        public DialogResult ShowDialog() { return _d.ShowDialog(); }
-        public DialogResult ShowDialog(IWin32Window owner) { return _d.ShowDialog(owner); }
         public Stream OpenFile() { return _d.OpenFile(); }
-        protected override void Dispose(bool disposing) { if (disposing) _d.Dispose(); base.Dispose(disposing); }
     }
 
     /// <summary>A folder dialog (over System.Windows.Forms.FolderBrowserDialog).</summary>

@@ -42,7 +42,7 @@ namespace DevExpress.XtraEditors
             Properties.Mask.Changed += (s, e) => UpdateDisplay();
         }
 
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemTextEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemTextEdit(); }
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
         public override string EditorTypeName => "TextEdit";
 
@@ -188,7 +188,7 @@ namespace DevExpress.XtraEditors
             Properties.Buttons.CollectionChanged += (s, e) => RebuildButtons();
             RebuildButtons();
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemButtonEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemButtonEdit(); }
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
         public override string EditorTypeName => "ButtonEdit";
 
@@ -261,7 +261,7 @@ namespace DevExpress.XtraEditors
     {
         private ToolStripDropDown _dropDown;
 
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupBase(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemPopupBase(); }
         public new RepositoryItemPopupBase Properties => (RepositoryItemPopupBase)base.Properties;
         public override string EditorTypeName => "PopupBaseEdit";
 
@@ -358,7 +358,7 @@ namespace DevExpress.XtraEditors
             if (Properties.Buttons.Count == 0) Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
             Properties.Items.CollectionChanged += (s, e) => UpdateDisplay();
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemComboBox(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemComboBox(); }
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
         public override string EditorTypeName => "ComboBoxEdit";
 
@@ -434,7 +434,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A combo box whose items carry an image and a value.</summary>
     public class ImageComboBoxEdit : ComboBoxEdit
     {
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemImageComboBox(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemImageComboBox(); }
         public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
         public override string EditorTypeName => "ImageComboBoxEdit";
         protected override object ItemValue(object item) { return item is ImageComboBoxItem i ? i.Value : item; }
@@ -457,7 +457,7 @@ namespace DevExpress.XtraEditors
             MaskBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             Size = new Size(100, 96);
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemMemoEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemMemoEdit(); }
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
         public override string EditorTypeName => "MemoEdit";
         public string[] Lines { get { return MaskBox.Lines; } set { EditValue = string.Join(Environment.NewLine, value ?? new string[0]); } }
@@ -484,7 +484,7 @@ namespace DevExpress.XtraEditors
             Properties.Buttons.Add(new EditorButton(ButtonPredefines.SpinUp));
             base.EditValue = 0m;
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemSpinEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemSpinEdit(); }
         public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
         public override string EditorTypeName => "SpinEdit";
 
@@ -549,7 +549,7 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.Buttons.Count == 0) Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemDateEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemDateEdit(); }
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
         public override string EditorTypeName => "DateEdit";
         public event EventHandler DateTimeChanged;
@@ -604,7 +604,7 @@ namespace DevExpress.XtraEditors
         {
             base.EditValue = DateTime.Today;
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemTimeEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemTimeEdit(); }
         public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)base.Properties;
         public override string EditorTypeName => "TimeEdit";
         public DateTime Time { get { return EditValue is DateTime d ? d : DateTime.MinValue; } set { EditValue = value; } }
@@ -640,7 +640,7 @@ namespace DevExpress.XtraEditors
             Properties.Buttons.Add(new EditorButton(ButtonPredefines.SpinDown));
             Properties.Buttons.Add(new EditorButton(ButtonPredefines.SpinUp));
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemBaseSpinEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemBaseSpinEdit(); }
         public new RepositoryItemBaseSpinEdit Properties => (RepositoryItemBaseSpinEdit)base.Properties;
         protected virtual void Spin(bool up) { }
         protected override void OnButtonClick(EditorButton button)
@@ -666,7 +666,7 @@ namespace DevExpress.XtraEditors
             MaskBox.ForeColor = SystemColors.HotTrack;
             MaskBox.Font = new Font(Font, FontStyle.Underline);
         }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemHyperLinkEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemHyperLinkEdit(); }
         public new RepositoryItemHyperLinkEdit Properties => (RepositoryItemHyperLinkEdit)base.Properties;
         public override string EditorTypeName => "HyperLinkEdit";
         public event OpenLinkEventHandler OpenLink { add { Properties.OpenLink += value; } remove { Properties.OpenLink -= value; } }
@@ -705,7 +705,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A combo box that remembers the values entered.</summary>
     public class MRUEdit : ComboBoxEdit
     {
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemMRUEdit(); }
+        protected override void CreateRepositoryItem() { fProperties = new RepositoryItemMRUEdit(); }
         public new RepositoryItemMRUEdit Properties => (RepositoryItemMRUEdit)base.Properties;
         public override string EditorTypeName => "MRUEdit";
         protected override void OnLeave(EventArgs e)

@@ -53,13 +53,8 @@ namespace DevExpress.XtraLayout
         public bool ShrinkEmptyAutoSizeDefinition { get; set; }
     }
 
-    public class LayoutItemImageOptions
+    public class LayoutItemImageOptions : DevExpress.Utils.ImageOptions
     {
-        public Image Image { get; set; }
-        public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
-        public Size SvgImageSize { get; set; }
-        public int ImageIndex { get; set; } = -1;
-        public object Images { get; set; }
         public DevExpress.XtraEditors.ImageAlignToText ImageToTextAlignment { get; set; }
     }
 
@@ -293,6 +288,8 @@ namespace DevExpress.XtraLayout
 
         public bool ContentVisible { get; set; } = true;
 
+        public ContentAlignment ImageAlignment { get; set; } = ContentAlignment.MiddleLeft;
+
         public bool TrimClientAreaToControl { get; set; } = true;
 
         public bool FillControlToClientArea { get; set; } = true;
@@ -437,6 +434,8 @@ namespace DevExpress.XtraLayout
         public AppearanceObject AppearanceTabPage { get; } = new AppearanceObject();
 
         public Image CaptionImage { get; set; }
+
+        public LayoutItemImageOptions CaptionImageOptions { get; } = new LayoutItemImageOptions();
 
         public LayoutControlItem AddItem() => AddItem(string.Empty);
 

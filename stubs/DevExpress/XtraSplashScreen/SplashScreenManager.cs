@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Animation;
 using DevExpress.XtraEditors;
+using DevExpress.XtraWaitForm;
 
 namespace DevExpress.XtraSplashScreen
 {
@@ -36,20 +37,6 @@ namespace DevExpress.XtraSplashScreen
             var img = SplashImageOptions.Image ?? (svg != null ? svg.Render(ClientSize, null) : null);
             if (img != null) e.Graphics.DrawImage(img, ShowMode == ShowMode.Image ? ClientRectangle : new Rectangle(Point.Empty, img.Size));
         }
-    }
-
-    /// <summary>A wait form: shows a caption and a description while work goes on.</summary>
-    public class WaitForm : XtraForm
-    {
-        public WaitForm()
-        {
-            FormBorderStyle = FormBorderStyle.None;
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
-        }
-        public virtual void SetCaption(string caption) { }
-        public virtual void SetDescription(string description) { }
-        public virtual void ProcessCommand(Enum cmd, object arg) { }
     }
 
     /// <summary>Options of overlay forms.</summary>
@@ -241,6 +228,20 @@ namespace DevExpress.Utils.Animation
 
 namespace DevExpress.XtraWaitForm
 {
+    /// <summary>A wait form: shows a caption and a description while work goes on.</summary>
+    public class WaitForm : XtraForm
+    {
+        public WaitForm()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            StartPosition = FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+        }
+        public virtual void SetCaption(string caption) { }
+        public virtual void SetDescription(string description) { }
+        public virtual void ProcessCommand(Enum cmd, object arg) { }
+    }
+
     /// <summary>A wait indicator with a caption and a description.</summary>
     public class ProgressPanel : BaseControl
     {

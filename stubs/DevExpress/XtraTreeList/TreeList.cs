@@ -1055,8 +1055,20 @@ namespace DevExpress.XtraTreeList
 		{
 			var mouse = DXMouseEventArgs.GetMouseArgs(e);
 			base.OnMouseUp(mouse);
-			if (mouse.Handled || e.Button != MouseButtons.Right) return;
+			if (mouse.Handled) return;
 			var hit = CalcHitInfo(e.Location);
+			if (e.Button == MouseButtons.Left && hit.HitInfoType == HitInfoType.Column && hit.Column != null &&
+			    OptionsCustomization.AllowSort && hit.Column.OptionsColumn.AllowSort)
+			{
+				var order = hit.Column.SortOrder == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
+				foreach (var other in Columns)
+					if (!ReferenceEquals(other, hit.Column))
+						other.SetSortOrderCore(SortOrder.None);
+				hit.Column.SortOrder = order;
+				return;
+			}
+
+			if (e.Button != MouseButtons.Right) return;
 			var type = hit.InColumnPanel ? TreeListMenuType.Column : hit.Node != null ? TreeListMenuType.Node : TreeListMenuType.User;
 			var menu = type == TreeListMenuType.Column && OptionsMenu.EnableColumnMenu ? new Menu.TreeListColumnMenu(this, hit.Column) : null;
 			var args = new PopupMenuShowingEventArgs(type, menu, hit, e.Location);

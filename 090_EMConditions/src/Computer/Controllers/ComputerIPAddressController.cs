@@ -3,6 +3,7 @@ using PlugInActions;
 using PlugInActions.Controllers;
 using PlugInActions.Interfaces;
 using EMConditions.CommonClasses;
+using CommonClasses;
 using EMConditions.CommonController;
 using EMConditions.CommonViews;
 using System.ComponentModel;

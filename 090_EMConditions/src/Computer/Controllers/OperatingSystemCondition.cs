@@ -94,7 +94,7 @@ namespace EMConditions.Computer.Controllers
         {
             // For a user close the result comes from CheckEdition, which returns true when an
             // edition is set while the version is "Any"; other reasons go to the base class.
-            return closeReason == PlugInActions.Controllers.CloseReason.UserAction ? m_osController.CheckEdition() : base.FormClosing(closeReason);
+            return closeReason == PlugInActions.Controllers.CloseReason.UserOK ? m_osController.CheckEdition() : base.FormClosing(closeReason);
         }
 
         public override IList<IPlugInActionPage> GetDlgPages()

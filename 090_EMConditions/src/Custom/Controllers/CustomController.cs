@@ -144,7 +144,7 @@ namespace EMConditions.Custom.Controllers
             _HostProperty = PropertyHelper.CreateProperty(act.ActionProperties, @"Host",
                                                           _parentConsole == ParentConsole.AbsoluteManagement
                                                               ? ScriptType.PowerShell.Description()
-                                                              : ScriptType.VbScript.Description());
+                                                              : ScriptType.VBScript.Description());
             _ScriptDataProperty = PropertyHelper.CreateProperty(act.ActionProperties, @"ScriptData");
 
             if (_parentConsole == ParentConsole.AbsoluteManagement)
@@ -280,11 +280,11 @@ namespace EMConditions.Custom.Controllers
         {
             switch (_View.TypeValue)
             {
-                case ScriptType.JSScript:
+                case ScriptType.JScript:
                     return 2;
                 case ScriptType.PowerShell:
                     return 1;
-                case ScriptType.VbScript:
+                case ScriptType.VBScript:
                     return 3;
                 default:
                     return _parentConsole == ParentConsole.AbsoluteManagement ? 1 : 3;
@@ -296,13 +296,13 @@ namespace EMConditions.Custom.Controllers
             switch (filterIndex)
             {
                 case 2:
-                    return ScriptType.JSScript;
+                    return ScriptType.JScript;
                 case 1:
                     return ScriptType.PowerShell;
                 case 3:
-                    return ScriptType.VbScript;
+                    return ScriptType.VBScript;
                 default:
-                    return _parentConsole == ParentConsole.AbsoluteManagement ? ScriptType.PowerShell : ScriptType.VbScript;
+                    return _parentConsole == ParentConsole.AbsoluteManagement ? ScriptType.PowerShell : ScriptType.VBScript;
             }
         }
 
@@ -340,9 +340,9 @@ namespace EMConditions.Custom.Controllers
         {
             _View.AddTypeItems(new object[]
             {
-                new TypeDisplayHelper(ScriptType.JSScript),
+                new TypeDisplayHelper(ScriptType.JScript),
                 new TypeDisplayHelper(ScriptType.PowerShell),
-                new TypeDisplayHelper(ScriptType.VbScript)
+                new TypeDisplayHelper(ScriptType.VBScript)
             });
         }
 

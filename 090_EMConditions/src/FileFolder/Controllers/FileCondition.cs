@@ -53,7 +53,7 @@ namespace EMConditions.FileFolder.Controllers
                 // below one second count as equal.
                 if (currentFileOldDate != currentFileNewDate)
                 {
-                    changeSets.Add(new ChangeSet { Name = "FileDateConditionValue", OldValue = currentFileOldDate, NewValue = currentFileNewDate, Operation = Operation.Change });
+                    changeSets.Add(new ChangeSet { Name = "FileDateConditionValue", OldValue = currentFileOldDate, NewValue = currentFileNewDate, Operation = Operation.ValueModified });
                 }
             }
 
@@ -62,27 +62,27 @@ namespace EMConditions.FileFolder.Controllers
 
         public override string ActionCaption
         {
-            get { return EMConditions.Properties.FileFolder.FileConditionCaption; }
+            get { return EMConditions.FileFolder.FileFolder.FileConditionCaption; }
         }
 
         public override string ActionDescription
         {
-            get { return EMConditions.Properties.FileFolder.FileConditionDescription; }
+            get { return EMConditions.FileFolder.FileFolder.FileConditionDescription; }
         }
 
         public override Image ActionImage
         {
-            get { return EMConditions.Properties.FileFolder.file_existence_rule_16; }
+            get { return EMConditions.FileFolder.FileFolder.file_existence_rule_16; }
         }
 
         public override string ActionName
         {
-            get { return EMConditions.Properties.FileFolder.FileConditionCaption; }
+            get { return EMConditions.FileFolder.FileFolder.FileConditionCaption; }
         }
 
         public override Image DisabledActionImage
         {
-            get { return EMConditions.Properties.FileFolder.file_existence_rule_16_inactive; }
+            get { return EMConditions.FileFolder.FileFolder.file_existence_rule_16_inactive; }
         }
 
         public override object Properties
@@ -170,10 +170,10 @@ namespace EMConditions.FileFolder.Controllers
             string filename = theAction.ActionProperties.Item("FileName").Value;
             if (Boolean.Parse(theAction.ActionProperties.Item("FileExists").Value))
             {
-                theAction.Name = string.Format(EMConditions.Properties.FileFolder.FileExistsWithotCondition, filename);
+                theAction.Name = string.Format(EMConditions.FileFolder.FileFolder.FileExistsWithotCondition, filename);
                 return;
             }
-            theAction.Name = string.Format(EMConditions.Properties.FileFolder.FileDoesNotExist, filename);
+            theAction.Name = string.Format(EMConditions.FileFolder.FileFolder.FileDoesNotExist, filename);
         }
 
         /// <summary>

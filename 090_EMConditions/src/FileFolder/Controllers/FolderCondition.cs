@@ -54,7 +54,7 @@ namespace EMConditions.FileFolder.Controllers
                 // differ only below one second count as equal.
                 if (currentFileOldDate != currentFileNewDate)
                 {
-                    changeSets.Add(new ChangeSet { Name = "FileDateConditionValue", OldValue = currentFileOldDate, NewValue = currentFileNewDate, Operation = Operation.Change });
+                    changeSets.Add(new ChangeSet { Name = "FileDateConditionValue", OldValue = currentFileOldDate, NewValue = currentFileNewDate, Operation = Operation.ValueModified });
                 }
             }
 
@@ -76,7 +76,7 @@ namespace EMConditions.FileFolder.Controllers
 
                     if (!currentFileSizeOldValue.Equals(currentFileSizeNewValue))
                     {
-                        changeSets.Add(new ChangeSet { Name = "FileSizeConditionValue", OldValue = currentFileSizeOldValue, NewValue = currentFileSizeNewValue, Operation = Operation.Change });
+                        changeSets.Add(new ChangeSet { Name = "FileSizeConditionValue", OldValue = currentFileSizeOldValue, NewValue = currentFileSizeNewValue, Operation = Operation.ValueModified });
                     }
                 }
                 else
@@ -104,7 +104,7 @@ namespace EMConditions.FileFolder.Controllers
 
                     if (!currentFileSizeOldValueEnd.Equals(currentFileSizeNewValueEnd))
                     {
-                        changeSets.Add(new ChangeSet { Name = "FileSizeConditionValueEnd", OldValue = currentFileSizeOldValueEnd, NewValue = currentFileSizeNewValueEnd, Operation = Operation.Change });
+                        changeSets.Add(new ChangeSet { Name = "FileSizeConditionValueEnd", OldValue = currentFileSizeOldValueEnd, NewValue = currentFileSizeNewValueEnd, Operation = Operation.ValueModified });
                     }
                 }
                 else
@@ -118,27 +118,27 @@ namespace EMConditions.FileFolder.Controllers
 
         public override string ActionCaption
         {
-            get { return EMConditions.Properties.FileFolder.FolderConditionCaption; }
+            get { return EMConditions.FileFolder.FileFolder.FolderConditionCaption; }
         }
 
         public override string ActionDescription
         {
-            get { return EMConditions.Properties.FileFolder.FolderConditionDescription; }
+            get { return EMConditions.FileFolder.FileFolder.FolderConditionDescription; }
         }
 
         public override Image ActionImage
         {
-            get { return EMConditions.Properties.FileFolder.folder_existence_rule_16; }
+            get { return EMConditions.FileFolder.FileFolder.folder_existence_rule_16; }
         }
 
         public override string ActionName
         {
-            get { return EMConditions.Properties.FileFolder.FolderConditionCaption; }
+            get { return EMConditions.FileFolder.FileFolder.FolderConditionCaption; }
         }
 
         public override Image DisabledActionImage
         {
-            get { return EMConditions.Properties.FileFolder.folder_existence_rule_16_inactive; }
+            get { return EMConditions.FileFolder.FileFolder.folder_existence_rule_16_inactive; }
         }
 
         public override object Properties
@@ -285,10 +285,10 @@ namespace EMConditions.FileFolder.Controllers
             // it.
             if (Boolean.Parse(theAction.ActionProperties.Item("FileExists").Value))
             {
-                theAction.Name = string.Format(EMConditions.Properties.FileFolder.FolderExistsWithotCondition, filename);
+                theAction.Name = string.Format(EMConditions.FileFolder.FileFolder.FolderExistsWithotCondition, filename);
                 return;
             }
-            theAction.Name = string.Format(EMConditions.Properties.FileFolder.FolderDoesNotExist, filename);
+            theAction.Name = string.Format(EMConditions.FileFolder.FileFolder.FolderDoesNotExist, filename);
         }
 
         /// <summary>

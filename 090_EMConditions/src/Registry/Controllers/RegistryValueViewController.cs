@@ -251,7 +251,7 @@ namespace EMConditions.Registry.Controllers
                 case RegValueType.REG_MULTI_SZ:
                     // Trailing CR/LF is trimmed first so the list does not end with an empty
                     // entry; the remaining CRLF pairs become single "\n" separators.
-                    configuration.Value = value.TrimEnd('\r',  '\n').Replace(Environment.NewLine, "\n");
+                    configuration.Value = value.TrimEnd('\r',  '\n').Replace(System.Environment.NewLine, "\n");
                     break;
                 default:
                     configuration.Value = value;

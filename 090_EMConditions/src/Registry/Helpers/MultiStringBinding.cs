@@ -16,13 +16,13 @@ namespace EMConditions.Registry.Helpers
         protected override void OnFormat(ConvertEventArgs cevent)
         {
             // A null value throws here; the source is expected to hold a string.
-            cevent.Value = ((string)cevent.Value).Replace("\n", Environment.NewLine);
+            cevent.Value = ((string)cevent.Value).Replace("\n", System.Environment.NewLine);
             base.OnFormat(cevent);
         }
 
         protected override void OnParse(ConvertEventArgs cevent)
         {
-            cevent.Value = ((string)cevent.Value).Replace(Environment.NewLine, "\n");
+            cevent.Value = ((string)cevent.Value).Replace(System.Environment.NewLine, "\n");
             base.OnParse(cevent);
         }
     }

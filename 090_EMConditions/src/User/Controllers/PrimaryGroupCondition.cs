@@ -84,7 +84,7 @@ namespace EMConditions.User.Controllers
         {
             bool cancel = false;
 
-            if (closeReason == CloseReason.UserClosing)
+            if (closeReason == CloseReason.UserOK)
             {
                 // Throws if GetDlgPages has not yet created the controller.
                 m_PrimaryGroupController.LookUpSID();

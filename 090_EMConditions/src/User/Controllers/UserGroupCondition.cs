@@ -82,7 +82,7 @@ namespace EMConditions.User.Controllers
         /// </summary>
         public override bool FormClosing(CloseReason closeReason)
         {
-            return closeReason == CloseReason.UserClosing && m_UserGroupController.LookUpSID();
+            return closeReason == CloseReason.UserOK && m_UserGroupController.LookUpSID();
         }
 
         public override IList<IPlugInActionPage> GetDlgPages()

@@ -749,7 +749,7 @@ namespace EMConsole.ExpressionBuilder.Controllers
                 () => { },  // Refresh operation
                 () => { }, // De-select operation
                 expression => { }, // Find Operation
-                HistoryStatement.Deleted); // Statement
+                HistoryStatement.Delete); // Statement
         }
 
         /// <summary>
@@ -809,7 +809,7 @@ namespace EMConsole.ExpressionBuilder.Controllers
                 _View.RefreshExpressionTreeDataSource, // Refresh operation
                 _View.DeselectCurrentSelection, // De-select operation
                 FindTreeNodesAndSelect, // Find Operation
-                HistoryStatement.MovedDown); // Statement
+                HistoryStatement.MoveDown); // Statement
         }
 
         /// <summary>
@@ -830,7 +830,7 @@ namespace EMConsole.ExpressionBuilder.Controllers
                 () => { }, // Refresh operation
                 _View.DeselectCurrentSelection, // De-select operation
                 FindTreeNodesAndSelect, // Find Operation
-                HistoryStatement.MovedLeft); // Statement
+                HistoryStatement.MoveLeft); // Statement
         }
 
         /// <summary>
@@ -851,7 +851,7 @@ namespace EMConsole.ExpressionBuilder.Controllers
                 () => { }, // Refresh operation
                 _View.DeselectCurrentSelection, // De-select operation
                 FindTreeNodesAndSelect, // Find Operation
-                HistoryStatement.MovedRight); // Statement
+                HistoryStatement.MoveRight); // Statement
         }
 
         /// <summary>
@@ -872,7 +872,7 @@ namespace EMConsole.ExpressionBuilder.Controllers
                 _View.RefreshExpressionTreeDataSource, // Refresh operation
                 _View.DeselectCurrentSelection, // De-select operation
                 FindTreeNodesAndSelect, // Find Operation
-                HistoryStatement.MovedUp); // Statement
+                HistoryStatement.MoveUp); // Statement
         }
 
         /// <summary>
@@ -1081,7 +1081,7 @@ namespace EMConsole.ExpressionBuilder.Controllers
             var expression = AddExpressionsToView(_View.CurrentSelected, action, null, SetExpressionState);
             // Only the new expression is logged. Unlike PerformNodeOperation, this path does not
             // fire ConfigurationUpdated.
-            _logStatements.Add(LogStatementManager.GetStatement("Expression", HistoryStatement.Added, new ChangeSet { Name = "Name", NewValue = expression.Name }));
+            _logStatements.Add(LogStatementManager.GetStatement("Expression", HistoryStatement.Add, new ChangeSet { Name = "Name", NewValue = expression.Name }));
         }
 
         /// <summary>

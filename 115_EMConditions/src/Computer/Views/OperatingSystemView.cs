@@ -12,6 +12,8 @@ namespace EMConditions.Computer.Views
     /// </summary>
     public class OperatingSystemView : XtraUserControl
     {
+        private readonly LabelControl titleLabel;
+        private readonly LabelControl instructionLabel;
         private readonly ComboBoxEdit operators;
         private readonly ComboBoxEdit version;
         private readonly ComboBoxEdit servicePack;
@@ -25,11 +27,12 @@ namespace EMConditions.Computer.Views
         {
             SuspendLayout();
             Name = "OperatingSystemView";
-            Size = new Size(636, 340);
+            Size = new Size(636, 380);
 
-            ViewLayout.Title(this, "titleLabel").Text = "Operating System";
+            titleLabel = ViewLayout.Title(this, "titleLabel");
+            instructionLabel = ViewLayout.Description(this, "instructionLabel", 30);
 
-            int top = 40;
+            int top = 80;
             operators = Combo("operators", false);
             ViewLayout.Row(this, "Operator", operators, top);
             version = Combo("version", true);
@@ -48,6 +51,16 @@ namespace EMConditions.Computer.Views
             ViewLayout.Row(this, string.Empty, buildNumber, top += ViewLayout.RowHeight);
 
             ResumeLayout(false);
+        }
+
+        public string TitleLabel
+        {
+            set { titleLabel.Text = value; }
+        }
+
+        public string InstructionText
+        {
+            set { instructionLabel.Text = value; }
         }
 
         public ComboBoxEdit Operators => operators;

@@ -31,6 +31,7 @@ namespace DevExpress.XtraEditors.Repository
         public BaseEdit OwnerEdit => _owner;
         internal void SetOwner(BaseEdit owner) { _owner = owner; }
         public void SetOwnerEditInternal(BaseEdit owner) { _owner = owner; }
+        protected void SetOwnerEdit(BaseEdit owner) { _owner = owner; }
 
         public string Name { get; set; } = string.Empty;
         public object Tag { get; set; }

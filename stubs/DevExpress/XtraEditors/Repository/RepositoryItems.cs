@@ -259,6 +259,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool StartLinkOnClickingEmptySpace { get; set; } = true;
         public event OpenLinkEventHandler OpenLink;
         internal void RaiseOpenLink(object sender, OpenLinkEventArgs e) { OpenLink?.Invoke(sender, e); }
+        protected virtual void RaiseOpenLink(OpenLinkEventArgs e) { OpenLink?.Invoke(OwnerEdit ?? (object)this, e); }
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);

@@ -694,6 +694,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 				return;
 			}
 
+			if (e.Button == MouseButtons.Left && hit.HitTest == GridHitTest.Column && hit.Column != null)
+			{
+				_pressedColumn = hit.Column;
+				_pressPoint = e.Location;
+				_dragInfo = null;
+				return;
+			}
+
 			if (hit.InRow && IsValidRowHandle(hit.RowHandle))
 			{
 				if (hit.InGroupRowButton)
@@ -768,6 +776,49 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private GridColumn _resizingColumn;
 		private int _resizeStartX;
 		private int _resizeStartWidth;
+		private GridColumn _pressedColumn;
+		private Point _pressPoint;
+		private DragObjectOverEventArgs _dragInfo;
+
+		/// <summary>Where a dragged header would go: its new visible index, the group panel (-2), or off the headers (-1).</summary>
+		private DragObjectOverEventArgs CalcHeaderDrop(GridColumn column, Point point)
+		{
+			var info = ViewInfo;
+			int index;
+			if (info.ViewRects.GroupPanel.Contains(point)) index = -2;
+			else if (point.Y >= info.ViewRects.ColumnPanel.Top - 20 && point.Y < info.ViewRects.ColumnPanel.Bottom + 20)
+			{
+				index = 0;
+				foreach (var header in info.ColumnsInfo)
+					if (!ReferenceEquals(header.Column, column) && point.X > header.Bounds.X + header.Bounds.Width / 2)
+						index++;
+			}
+			else index = -1;
+
+			var valid = index == -2 ? OptionsCustomization.AllowGroup && column.OptionsColumn.AllowGroup != DefaultBoolean.False
+				: index == -1 ? OptionsCustomization.AllowQuickHideColumns && column.OptionsColumn.AllowShowHide
+				: OptionsCustomization.AllowColumnMoving && column.OptionsColumn.AllowMove;
+			var args = new DragObjectOverEventArgs(column, new PositionInfo { Index = index, Valid = valid });
+			RaiseDragObjectOver(args);
+			return args;
+		}
+
+		private void DropHeader(GridColumn column, DragObjectOverEventArgs drop)
+		{
+			if (!drop.DropInfo.Valid) return;
+			switch (drop.DropInfo.Index)
+			{
+				case -2:
+					if (column.GroupIndex < 0) column.GroupIndex = GroupCount;
+					break;
+				case -1:
+					column.Visible = false;
+					break;
+				default:
+					column.VisibleIndex = drop.DropInfo.Index;
+					break;
+			}
+		}
 
 		internal protected override void OnMouseMove(MouseEventArgs e)
 		{
@@ -776,6 +827,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (_resizingColumn != null)
 			{
 				_resizingColumn.Width = Math.Max(_resizingColumn.MinWidth, _resizeStartWidth + e.X - _resizeStartX);
+				return;
+			}
+
+			if (_pressedColumn != null && e.Button == MouseButtons.Left)
+			{
+				var drag = SystemInformation.DragSize;
+				if (_dragInfo != null || Math.Abs(e.X - _pressPoint.X) > drag.Width || Math.Abs(e.Y - _pressPoint.Y) > drag.Height)
+				{
+					_dragInfo = CalcHeaderDrop(_pressedColumn, e.Location);
+					GridControl.Cursor = _dragInfo.DropInfo.Valid ? Cursors.Hand : Cursors.No;
+				}
+
 				return;
 			}
 
@@ -791,6 +854,17 @@ namespace DevExpress.XtraGrid.Views.Grid
 			{
 				_resizingColumn = null;
 				GridControl?.Invalidate();
+				return;
+			}
+
+			var pressed = _pressedColumn;
+			var dragged = _dragInfo;
+			_pressedColumn = null;
+			_dragInfo = null;
+			if (dragged != null && pressed != null)
+			{
+				if (GridControl != null) GridControl.Cursor = Cursors.Default;
+				DropHeader(pressed, dragged);
 				return;
 			}
 
