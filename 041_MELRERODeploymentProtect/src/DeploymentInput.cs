@@ -320,7 +320,7 @@ namespace MELRERO.Deployment.Protect
 
             if (deployment == null) // should not happen, very rare
             {
-                Trace.Information("Staged deployment does not exist {0}", deploymentUid);
+                Trace.Out().Information("Staged deployment does not exist {0}", deploymentUid);
                 return;
             }
 

@@ -38,7 +38,7 @@ namespace MELRERO.Deployment.Protect
                 throw new InvalidOperationException(
                         string.Format(CultureInfo.CurrentCulture, Resources.InvalidDeployTemplate_1, scanAndDeploySpecification.TemplateId));
             }
-            Trace.Information("Using deployment template named: {0}.", template.Name);
+            Trace.Out().Information("Using deployment template named: {0}.", template.Name);
 
             // The deployment input is built before the entries are looked up, so a missing
             // template fails even when the scan has no patches.
@@ -63,7 +63,7 @@ namespace MELRERO.Deployment.Protect
             var scan = await repository.FindAsync(scanAndDeploySpecification.AssessmentId, cancellationToken).ConfigureAwait(false);
             if (scan == null)
             {
-                Trace.Warning("Invalid scan identifier: {0}.  No matching scan found.", scanAndDeploySpecification.AssessmentId);
+                Trace.Out().Warning("Invalid scan identifier: {0}.  No matching scan found.", scanAndDeploySpecification.AssessmentId);
                 return Array.Empty<PatchDeploymentEntry>();
             }
 
@@ -78,7 +78,7 @@ namespace MELRERO.Deployment.Protect
             var deployInfos = await FindPatchDeploymentInformationAsync(scan.Id, credentialUser, scanAndDeploySpecification, cancellationToken).ConfigureAwait(false);
             if (deployInfos.Length == 0)
             {
-                Trace.Information("No patches to deploy for scan id ({0}).", scanAndDeploySpecification.AssessmentId);
+                Trace.Out().Information("No patches to deploy for scan id ({0}).", scanAndDeploySpecification.AssessmentId);
                 return Array.Empty<PatchDeploymentEntry>();
             }
 

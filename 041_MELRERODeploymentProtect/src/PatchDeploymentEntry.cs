@@ -166,7 +166,7 @@ namespace MELRERO.Deployment.Protect
             Argument.NotNull(deploymentInformation, "deploymentInformation");
             if (dataPatch.PatchDownload == null)
             {
-                Trace.Warning("No download found for {0}", CreatePatchTraceMessage(dataPatch, deploymentInformation));
+                Trace.Out().Warning("No download found for {0}", CreatePatchTraceMessage(dataPatch, deploymentInformation));
                 return null;
             }
 
@@ -174,7 +174,7 @@ namespace MELRERO.Deployment.Protect
             DownloadablePatch downloadablePatch = dataPatch.PatchDownload.BuildDownloadablePatch(contentCultureInfo);
             if (downloadablePatch == null)
             {
-                Trace.Warning("No download found for {0}", CreatePatchTraceMessage(dataPatch, deploymentInformation));
+                Trace.Out().Warning("No download found for {0}", CreatePatchTraceMessage(dataPatch, deploymentInformation));
                 return null;
             }
 
@@ -198,7 +198,7 @@ namespace MELRERO.Deployment.Protect
                 }
                 catch (Win32Exception e)
                 {
-                    Trace.Error("Signature validation failed on '{0}' with '{1}'", localPackageFile, e.Message);
+                    Trace.Out().Error("Signature validation failed on '{0}' with '{1}'", localPackageFile, e.Message);
                     returnValue = FileSignatureTestResult.Error;
                 }
             }
@@ -207,7 +207,7 @@ namespace MELRERO.Deployment.Protect
                 returnValue = FileSignatureTestResult.Missing;
             }
 
-            Trace.Verbose("FileSigned for {0} is {1}", FileName, returnValue);
+            Trace.Out().Verbose("FileSigned for {0} is {1}", FileName, returnValue);
 
             return returnValue;
         }

@@ -31,7 +31,7 @@ namespace MELRERO.Deployment.Protect
                 }
                 catch (Exception ex)
                 {
-                    Trace.Warning("Ignoring exception from Progress.Report. Error: {0}", ex);
+                    Trace.Out().Warning("Ignoring exception from Progress.Report. Error: {0}", ex);
                     // Critical exceptions are rethrown after logging, which also skips the
                     // remaining listeners.
                     if (ex.IsCritical())
@@ -52,7 +52,7 @@ namespace MELRERO.Deployment.Protect
                 }
                 catch (Exception ex)
                 {
-                    Trace.Warning("Ignoring exception from Progress.Report. Error: {0}", ex);
+                    Trace.Out().Warning("Ignoring exception from Progress.Report. Error: {0}", ex);
                     if (ex.IsCritical())
                     {
                         throw;

@@ -29,7 +29,7 @@ namespace MELRERO.Services.Scheduler
             }
             catch (Exception ex)
             {
-                Trace.Error(ex);
+                Trace.Out().Error(ex);
                 throw;
             }
         }
@@ -44,7 +44,7 @@ namespace MELRERO.Services.Scheduler
             }
             catch (Exception ex)
             {
-                Trace.Error(ex);
+                Trace.Out().Error(ex);
                 throw;
             }
         }
@@ -59,7 +59,7 @@ namespace MELRERO.Services.Scheduler
             }
             catch (Exception ex)
             {
-                Trace.Error(ex);
+                Trace.Out().Error(ex);
                 throw;
             }
         }
@@ -74,7 +74,7 @@ namespace MELRERO.Services.Scheduler
             }
             catch (Exception ex)
             {
-                Trace.Error(ex);
+                Trace.Out().Error(ex);
                 throw;
             }
         }

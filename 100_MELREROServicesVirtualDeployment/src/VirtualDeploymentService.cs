@@ -71,14 +71,14 @@ namespace MELRERO.Services.VirtualDeployment
             {
                 // A FaultException is logged as a warning and rethrown so it reaches the client as
                 // a fault. Any other exception is logged as an error and also rethrown.
-                Trace.Warning("Failed to remove deployment for {0}-{1}", virtualServer, virtualMachinePath, ex);
+                Trace.Out().Warning("Failed to remove deployment for {0}-{1}", virtualServer, virtualMachinePath, ex);
 
                 throw;
             }
 
             catch (Exception ex)
             {
-                Trace.Error("Failed to remove deployment for {0}-{1}", virtualServer, virtualMachinePath, ex);
+                Trace.Out().Error("Failed to remove deployment for {0}-{1}", virtualServer, virtualMachinePath, ex);
 
                 throw;
             }
@@ -121,14 +121,14 @@ namespace MELRERO.Services.VirtualDeployment
 
             catch (FaultException ex)
             {
-                Trace.Warning("Failed to reserve and start.", ex);
+                Trace.Out().Warning("Failed to reserve and start.", ex);
 
                 throw;
             }
 
             catch (Exception ex)
             {
-                Trace.Error("Failed to reserve and start.", ex);
+                Trace.Out().Error("Failed to reserve and start.", ex);
 
                 throw;
             }
@@ -163,7 +163,7 @@ namespace MELRERO.Services.VirtualDeployment
                 // is removed and false is returned instead of leaving a slot held.
                 if (!UnRegisterForFaults(OperationContext.Current.Channel))
                 {
-                    Trace.Error("Channel faulted, removing deployment - {0} {1}.", virtualMachineState.VirtualServer,
+                    Trace.Out().Error("Channel faulted, removing deployment - {0} {1}.", virtualMachineState.VirtualServer,
                         virtualMachineState.VirtualMachineInventoryPath);
                     VirtualDeploymentManager.VirtualDeployment.Remove(virtualMachineState.VirtualServer,
                         virtualMachineState.VirtualMachineInventoryPath);
@@ -176,14 +176,14 @@ namespace MELRERO.Services.VirtualDeployment
 
             catch (FaultException ex)
             {
-                Trace.Warning("Failed to reserve deployment.", ex);
+                Trace.Out().Warning("Failed to reserve deployment.", ex);
 
                 throw;
             }
 
             catch (Exception ex)
             {
-                Trace.Error("Failed to reserve deployment.", ex);
+                Trace.Out().Error("Failed to reserve deployment.", ex);
 
                 throw;
             }
@@ -231,14 +231,14 @@ namespace MELRERO.Services.VirtualDeployment
 
             catch (FaultException ex)
             {
-                Trace.Warning("Failed to remove deployment for {0}-{1}", virtualServer, virtualMachinePath, ex);
+                Trace.Out().Warning("Failed to remove deployment for {0}-{1}", virtualServer, virtualMachinePath, ex);
 
                 throw;
             }
 
             catch (Exception ex)
             {
-                Trace.Error("Failed to remove deployment for {0}-{1}", virtualServer, virtualMachinePath, ex);
+                Trace.Out().Error("Failed to remove deployment for {0}-{1}", virtualServer, virtualMachinePath, ex);
 
                 throw;
             }
@@ -275,7 +275,7 @@ namespace MELRERO.Services.VirtualDeployment
             // rather than null.
             if (deployment.SnapshotNames == null || deployment.SnapshotNames.Length == 0)
             {
-                Trace.Warning("Virtual deployment snapshot names is null or empty.");
+                Trace.Out().Warning("Virtual deployment snapshot names is null or empty.");
             }
 
             virtualMachineState.SetSnapshotNames(deployment.SnapshotNames ?? Array.Empty<string>());
@@ -288,7 +288,7 @@ namespace MELRERO.Services.VirtualDeployment
             // Exchange returns the previous value, so the log shows whether the channel had
             // already faulted before.
             var faulted = Interlocked.Exchange(ref _faulted, Faulted);
-            Trace.Verbose("Channel fault, existing was {0}.", faulted == Faulted);
+            Trace.Out().Verbose("Channel fault, existing was {0}.", faulted == Faulted);
         }
 
         private void RegisterForFaults(ICommunicationObject channel)

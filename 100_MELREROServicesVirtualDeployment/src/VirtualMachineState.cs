@@ -364,11 +364,11 @@ namespace MELRERO.Services.VirtualDeployment
             }
             catch (System.IO.IOException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
             }
             catch (UnauthorizedAccessException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
             }
         }
 

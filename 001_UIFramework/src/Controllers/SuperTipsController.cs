@@ -60,7 +60,7 @@ namespace UIFramework.Controllers
 		/// <param name="xmlStream">The stream from which to load the XML configuration</param>
 		protected virtual void InternalImportSuperTipConfiguration(Stream xmlStream)
 		{
-			SuperTipDefinition[] tipDefinitions = SuperTipDefinition.ParseXml(xmlStream);
+			SuperTipDefinition[] tipDefinitions = SuperTipDefinition.ParseXml(xmlStream).ToArray();
 			foreach (SuperTipDefinition tipDefinition in tipDefinitions)
 			{
                 // Definitions whose ControlId matches no ribbon item, or that name something other

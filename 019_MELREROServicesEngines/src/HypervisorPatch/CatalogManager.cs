@@ -75,7 +75,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             {
                 if (!response.IsSuccessStatusCode)
                 {
-                    Trace.Warning("failed to download from {0}, HTTP status: {1}", catalogUri, response.StatusCode);
+                    Trace.Out().Warning("failed to download from {0}, HTTP status: {1}", catalogUri, response.StatusCode);
                     return null;
                 }
 

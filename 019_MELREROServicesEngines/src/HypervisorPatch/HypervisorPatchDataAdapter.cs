@@ -108,7 +108,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             {
                 foreach (HypervisorError error in hostScanResult.Errors)
                 {
-                    Trace.Error("{0} {1}", hostSystemName, error.Details());
+                    Trace.Out().Error("{0} {1}", hostSystemName, error.Details());
                 }
             }
 
@@ -119,7 +119,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
             foreach (HypervisorError error in hostScanResult.InstallationResults.Errors)
             {
-                Trace.Error("{0} {1}", hostSystemName, error.Details());
+                Trace.Out().Error("{0} {1}", hostSystemName, error.Details());
             }
         }
 
@@ -211,7 +211,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             dto.ResultStatus = (int) ErrorCode(scanResult).Item2;
 
             // Writes to the trace at error level for every host, even when the message is empty.
-            Trace.Error("{0}: Code {1} {2}", scanResult.HostName, dto.ResultStatus, dto.ErrorMessage);
+            Trace.Out().Error("{0}: Code {1} {2}", scanResult.HostName, dto.ResultStatus, dto.ErrorMessage);
 
             return dto;
         }

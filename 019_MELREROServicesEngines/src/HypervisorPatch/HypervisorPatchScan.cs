@@ -121,7 +121,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
             _cancellationToken.ThrowIfCancellationRequested();
 
-            Trace.Verbose("Starting the patch scan");
+            Trace.Out().Verbose("Starting the patch scan");
             _operationStatus.ReportRunStatus(HypervisorOperationMessageLevel.Verbose, HypervisorOperationStatusCode.Patching, null,
                 Resources.StartingPatchScan);
 

@@ -90,7 +90,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                     Resources.ScanResultNotFound,
                     hostSystemName);
 
-                Trace.Error("{0}", message);
+                Trace.Out().Error("{0}", message);
 
                 AddErrorResult(
                     hostSystemName,

@@ -25,7 +25,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             HypervisorScanResultState resultState,
             System.Threading.CancellationToken cancellationToken)
         {
-            Trace.Verbose("Sending results.");
+            Trace.Out().Verbose("Sending results.");
             ResultBatch<HypervisorScanResultDto> batch = resultState.PrepareBatchImport();
             System.Runtime.Serialization.DataContractSerializer serializer =
                 SerializerFactory.CreateSerializer<HypervisorScanResultDto>();

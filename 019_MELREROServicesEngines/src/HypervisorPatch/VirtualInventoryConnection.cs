@@ -46,7 +46,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             }
             catch (WebException webException)
             {
-                Trace.Warning("Failed to disconnect.", webException.Message);
+                Trace.Out().Warning("Failed to disconnect.", webException.Message);
             }
         }
 
@@ -72,7 +72,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 error is VimClientException ||
                 error is OperationCanceledException)
             {
-                Trace.Error(error, "Could not connect to the hypervisor.");
+                Trace.Out().Error(error, "Could not connect to the hypervisor.");
                 return false;
             }
 

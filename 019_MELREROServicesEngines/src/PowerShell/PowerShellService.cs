@@ -235,7 +235,7 @@ namespace MELRERO.Services.Engines.PowerShell
             }
             catch (Exception ex)
             {
-                Trace.Error(ex);
+                Trace.Out().Error(ex);
                 // Every failure is turned into a FaultException so the WCF caller receives a typed
                 // EngineFault carrying the message.
                 throw new FaultException<EngineFault>(new EngineFault { Description = ex.Message }, "PowerShell error",
@@ -266,7 +266,7 @@ namespace MELRERO.Services.Engines.PowerShell
             }
             catch (Exception ex)
             {
-                Trace.Error(ex);
+                Trace.Out().Error(ex);
                 throw new FaultException<EngineFault>(new EngineFault { Description = ex.Message }, "PowerShell error",
                                                       new FaultCode("Server"));
             }
@@ -328,7 +328,7 @@ namespace MELRERO.Services.Engines.PowerShell
             }
             catch (Exception ex)
             {
-                Trace.Error(ex);
+                Trace.Out().Error(ex);
                 throw new FaultException<EngineFault>(new EngineFault { Description = ex.Message }, "PowerShell error",
                                                       new FaultCode("Server"));
             }
@@ -348,7 +348,7 @@ namespace MELRERO.Services.Engines.PowerShell
             }
             catch (Exception ex)
             {
-                Trace.Error(ex);
+                Trace.Out().Error(ex);
                 throw new FaultException<EngineFault>(new EngineFault { Description = ex.Message }, "PowerShell error",
                                                       new FaultCode("Server"));
             }
@@ -600,7 +600,7 @@ namespace MELRERO.Services.Engines.PowerShell
         {
             try
             {
-                Trace.Verbose("Ending batch and sending results.");
+                Trace.Out().Verbose("Ending batch and sending results.");
                 // Cleared before sending, so every later batch is treated as a follow-up batch.
                 _runInformation.IsFirstBatch = false;
                 await SendResultsToImporterAsync(_activeState, cancellationToken).ConfigureAwait(false);
@@ -715,7 +715,7 @@ namespace MELRERO.Services.Engines.PowerShell
                 await EngineCompleteAsync(CancellationToken.None).ConfigureAwait(false);
                 return;
             }
-            Trace.Verbose("Starting batch with {0} machines.", _activeState.Machines.Count());
+            Trace.Out().Verbose("Starting batch with {0} machines.", _activeState.Machines.Count());
             try
             {
                 _engineStatus = EngineStatus.Running;
@@ -727,19 +727,19 @@ namespace MELRERO.Services.Engines.PowerShell
                 }
                 catch (OperationCanceledException)
                 {
-                    Trace.Information("Canceled.");
+                    Trace.Out().Information("Canceled.");
                 }
                 catch (TypeLoadException tle)
                 {
                     // A type load failure or an unloaded domain ends the batch as canceled, so no
                     // further batches are queued.
                     _engineStatus = EngineStatus.Canceling;
-                    Trace.Error(tle);
+                    Trace.Out().Error(tle);
                 }
                 catch (AppDomainUnloadedException adue)
                 {
                     _engineStatus = EngineStatus.Canceling;
-                    Trace.Error(adue);
+                    Trace.Out().Error(adue);
                 }
             }
             finally
@@ -790,7 +790,7 @@ namespace MELRERO.Services.Engines.PowerShell
                 {
                     engineTrace.Listeners.Add(new ForwarderTraceListener(listener));
                 }
-                Trace.Information("Injected trace listeners into source '{0}' in app domain '{1}'.", engineTrace.Name, AppDomain.CurrentDomain.FriendlyName);
+                Trace.Out().Information("Injected trace listeners into source '{0}' in app domain '{1}'.", engineTrace.Name, AppDomain.CurrentDomain.FriendlyName);
             }
         }
     }

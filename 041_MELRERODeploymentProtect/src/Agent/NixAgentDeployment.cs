@@ -60,7 +60,7 @@ namespace MELRERO.Deployment.Protect.Agent
         /// </summary>
         private void CleanupTemporaryFolder(Sexec sexec, string folderPath, CancellationToken cancellationToken)
         {
-            Trace.Verbose("{0}: Clean up temporary folder '{1}'", this.AgentDeploymentContext.TargetMachine.DisplayName, folderPath);
+            Trace.Out().Verbose("{0}: Clean up temporary folder '{1}'", this.AgentDeploymentContext.TargetMachine.DisplayName, folderPath);
 
             // The path is quoted because it comes from remote command output and is passed to rm
             // -rf.
@@ -84,11 +84,11 @@ namespace MELRERO.Deployment.Protect.Agent
 
             if (exitCode == 0)
             {
-                Trace.Verbose("{0}: Cleanup temporary folder '{1}' - Complete", this.AgentDeploymentContext.TargetMachine.DisplayName, folderPath);
+                Trace.Out().Verbose("{0}: Cleanup temporary folder '{1}' - Complete", this.AgentDeploymentContext.TargetMachine.DisplayName, folderPath);
             }
             else
             {
-                Trace.Warning("{0}: Cleanup temporary folder '{1}' returned error code {2}", this.AgentDeploymentContext.TargetMachine.DisplayName, folderPath, exitCode);
+                Trace.Out().Warning("{0}: Cleanup temporary folder '{1}' returned error code {2}", this.AgentDeploymentContext.TargetMachine.DisplayName, folderPath, exitCode);
             }
         }
 
@@ -98,7 +98,7 @@ namespace MELRERO.Deployment.Protect.Agent
         /// </summary>
         private void CopyFilesToRemoteMachine(Scp scp, string tempPath, CancellationToken cancellationToken)
         {
-            Trace.Verbose("{0}: Upload files to - '{1}", this.AgentDeploymentContext.TargetMachine.DisplayName, tempPath);
+            Trace.Out().Verbose("{0}: Upload files to - '{1}", this.AgentDeploymentContext.TargetMachine.DisplayName, tempPath);
 
             try
             {
@@ -112,7 +112,7 @@ namespace MELRERO.Deployment.Protect.Agent
                 };
                 scp.UploadFiles(files, tempPath, this.AgentDeploymentContext.DeploymentContext.StatusWatchTimeout, cancellationToken);
 
-                Trace.Verbose("{0}: Upload files to '{1}' - Complete", this.AgentDeploymentContext.TargetMachine.DisplayName, tempPath);
+                Trace.Out().Verbose("{0}: Upload files to '{1}' - Complete", this.AgentDeploymentContext.TargetMachine.DisplayName, tempPath);
             }
             catch (SshException e)
             {
@@ -124,7 +124,7 @@ namespace MELRERO.Deployment.Protect.Agent
 
         private string CreateTemporaryFolder(Sexec sexec, CancellationToken cancellationToken)
         {
-            Trace.Verbose("{0}: Creating temporary folder", this.AgentDeploymentContext.TargetMachine.DisplayName);
+            Trace.Out().Verbose("{0}: Creating temporary folder", this.AgentDeploymentContext.TargetMachine.DisplayName);
             var temporaryPath = string.Empty;
             // mktemp prints the created directory path on standard out; the XXXX suffix is
             // replaced with random characters so concurrent deployments get separate folders.
@@ -151,12 +151,12 @@ namespace MELRERO.Deployment.Protect.Agent
             // would then run against the wrong directory.
             if (exitCode != 0 || string.IsNullOrWhiteSpace(temporaryPath))
             {
-                Trace.Error("{0}: Make temporary folder returned error code {1} and temporary path '{2}'",
+                Trace.Out().Error("{0}: Make temporary folder returned error code {1} and temporary path '{2}'",
                     this.AgentDeploymentContext.TargetMachine.DisplayName, exitCode, temporaryPath);
                 throw new AgentDeploymentException(Resources.CouldNotCreateTemporaryDirectory);
             }
 
-            Trace.Verbose("{0}: Creating temporary folder '{1}' - Complete", this.AgentDeploymentContext.TargetMachine.DisplayName, temporaryPath);
+            Trace.Out().Verbose("{0}: Creating temporary folder '{1}' - Complete", this.AgentDeploymentContext.TargetMachine.DisplayName, temporaryPath);
 
             return temporaryPath;
         }
@@ -190,7 +190,7 @@ namespace MELRERO.Deployment.Protect.Agent
                     // so no cleanup is needed on this path.
                     if (!testResults.Success)
                     {
-                        Trace.Error(string.Format(CultureInfo.InvariantCulture, "{0}:{1}", this.AgentDeploymentContext.TargetMachine.DisplayName, Resources.NixConfigurationCheckFailure));
+                        Trace.Out().Error(string.Format(CultureInfo.InvariantCulture, "{0}:{1}", this.AgentDeploymentContext.TargetMachine.DisplayName, Resources.NixConfigurationCheckFailure));
                         var exception = new AgentDeploymentException(Resources.NixConfigurationCheckFailure);
                         progress.Report(new DeploymentStatus(this.AgentDeploymentContext.TargetMachine, this.AgentDeploymentContext.DeploymentContext,
                             exception, testResults.DetailedError, DeploymentStatusId.Failure));
@@ -220,7 +220,7 @@ namespace MELRERO.Deployment.Protect.Agent
             }
             catch (SshLogOnException ex)
             {
-                Trace.Error(ex, "{0}", this.AgentDeploymentContext.TargetMachine.DisplayName);
+                Trace.Out().Error(ex, "{0}", this.AgentDeploymentContext.TargetMachine.DisplayName);
                 var exception = new AgentDeploymentException(String.Format(CultureInfo.CurrentCulture, Resources.UnableToConnectUsing_1, Resources.Ssh), ex);
                 progress.Report(new DeploymentStatus(this.AgentDeploymentContext.TargetMachine, this.AgentDeploymentContext.DeploymentContext, exception,
                     exception.Message,
@@ -228,7 +228,7 @@ namespace MELRERO.Deployment.Protect.Agent
             }
             catch (SshException ex)
             {
-                Trace.Error(ex, "{0}", this.AgentDeploymentContext.TargetMachine.DisplayName);
+                Trace.Out().Error(ex, "{0}", this.AgentDeploymentContext.TargetMachine.DisplayName);
                 var exception = new AgentDeploymentException(String.Format(CultureInfo.CurrentCulture, Resources.SshError_1, ex.Message), ex);
                 progress.Report(new DeploymentStatus(this.AgentDeploymentContext.TargetMachine, this.AgentDeploymentContext.DeploymentContext, exception,
                     exception.Message,
@@ -238,14 +238,14 @@ namespace MELRERO.Deployment.Protect.Agent
             {
                 if (e.IsCritical()) throw;
 
-                Trace.Error(e, "{0}", this.AgentDeploymentContext.TargetMachine.DisplayName);
+                Trace.Out().Error(e, "{0}", this.AgentDeploymentContext.TargetMachine.DisplayName);
                 progress.Report(new DeploymentStatus(this.AgentDeploymentContext.TargetMachine, this.AgentDeploymentContext.DeploymentContext, e, DeploymentStatusId.Failure));
             }
         }
 
         private void RunAgentInstallation(Sexec sexec, string temporaryPath, CancellationToken cancellationToken)
         {
-            Trace.Verbose("{0}: Running install", this.AgentDeploymentContext.TargetMachine.DisplayName);
+            Trace.Out().Verbose("{0}: Running install", this.AgentDeploymentContext.TargetMachine.DisplayName);
 
             var issuerCertificate = string.Format(CultureInfo.InvariantCulture, "{0}/{1}", temporaryPath,
                 System.IO.Path.GetFileName(this.AgentDeploymentContext.ChainRootCertificateFilePath));
@@ -280,13 +280,13 @@ namespace MELRERO.Deployment.Protect.Agent
 
             if (exitCode != 0)
             {
-                Trace.Error("Install command returned error code {0} on {1}", exitCode, this.AgentDeploymentContext.TargetMachine.DisplayName);
+                Trace.Out().Error("Install command returned error code {0} on {1}", exitCode, this.AgentDeploymentContext.TargetMachine.DisplayName);
                 // Any non-zero exit code from cd, tar, sudo or install.sh ends up here, because
                 // the steps are chained with &&.
                 throw new AgentDeploymentException(Resources.RPMInstallationFailed);
             }
 
-            Trace.Verbose("{0}: Running install - Complete", this.AgentDeploymentContext.TargetMachine.DisplayName);
+            Trace.Out().Verbose("{0}: Running install - Complete", this.AgentDeploymentContext.TargetMachine.DisplayName);
         }
     }
 }

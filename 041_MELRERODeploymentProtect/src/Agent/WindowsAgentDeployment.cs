@@ -43,7 +43,7 @@ namespace MELRERO.Deployment.Protect.Agent
             // An unparseable version string counts as unsupported rather than throwing.
             if (!Version.TryParse(this.AgentDeploymentContext.Platform.Version, out var version))
             {
-                Trace.Warning("Version '{0}' is not the proper format.", this.AgentDeploymentContext.Platform.Version);
+                Trace.Out().Warning("Version '{0}' is not the proper format.", this.AgentDeploymentContext.Platform.Version);
                 return false;
             }
 
@@ -110,14 +110,14 @@ namespace MELRERO.Deployment.Protect.Agent
             }
             catch (TargetMachineRegistryException ex)
             {
-                Trace.Error(ex, "{0}", physicalTarget.DisplayName);
+                Trace.Out().Error(ex, "{0}", physicalTarget.DisplayName);
                 var exception = new AgentDeploymentException(Resources.RemoteRegistryNotRunning);
                 progress.Report(new DeploymentStatus(physicalTarget, this.AgentDeploymentContext.DeploymentContext, exception,
                     DeploymentStatusId.Failure));
             }
             catch (TargetMachineException ex)
             {
-                Trace.Error(ex, "{0}", physicalTarget.DisplayName);
+                Trace.Out().Error(ex, "{0}", physicalTarget.DisplayName);
                 // The failure message says which authentication was tried: the configured
                 // credential or integrated Windows authentication.
                 var useCredential = physicalTarget.HasCredential ? Resources.ConfiguredCredential : Resources.IntegratedWindowsAuthentication;
@@ -129,7 +129,7 @@ namespace MELRERO.Deployment.Protect.Agent
             {
                 if (e.IsCritical()) throw;
 
-                Trace.Error(e, "{0}", physicalTarget.DisplayName);
+                Trace.Out().Error(e, "{0}", physicalTarget.DisplayName);
                 progress.Report(new DeploymentStatus(physicalTarget, this.AgentDeploymentContext.DeploymentContext, e,
                     DeploymentStatusId.Failure));
             }
@@ -159,7 +159,7 @@ namespace MELRERO.Deployment.Protect.Agent
             {
                 if (e.IsCritical()) throw;
 
-                Trace.Error(e, "{0}", this.AgentDeploymentContext.TargetMachine.DisplayName);
+                Trace.Out().Error(e, "{0}", this.AgentDeploymentContext.TargetMachine.DisplayName);
                 progress.Report(new DeploymentStatus(this.AgentDeploymentContext.TargetMachine, this.AgentDeploymentContext.DeploymentContext, e,
                     DeploymentStatusId.Failure));
             }
@@ -177,7 +177,7 @@ namespace MELRERO.Deployment.Protect.Agent
             }
             catch (TargetMachineException e)
             {
-                Trace.Warning("Is64Bit failed ({0}). Assuming 64 bit.", e.Message);
+                Trace.Out().Warning("Is64Bit failed ({0}). Assuming 64 bit.", e.Message);
                 return ProtectCatalog.WindowsX64AgentPlatformFile.Name;
             }
         }

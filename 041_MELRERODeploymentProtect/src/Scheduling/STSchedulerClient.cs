@@ -127,7 +127,7 @@ namespace MELRERO.Deployment.Protect.Scheduling {
               // credential passed in rather than the client's own.
               STScheduler.Install(ResolvedMachineName, credential?.UserName, credential?.Password.ToByteArray(), schedulerPort, (int)connectionMethod, certificate, STEnvironment.DataFilesDirectory, schedulerDisposition, deploymentDrive, false);
             }
-            Trace.Verbose("Successfully installed scheduler on {0}", ResolvedMachineName);
+            Trace.Out().Verbose("Successfully installed scheduler on {0}", ResolvedMachineName);
           }
           catch (Win32Exception ex) {
             RemoteFileFailedMessage failedMessage = new RemoteFileFailedMessage(ManagedMachine, FailureType.Install, string.Format(CultureInfo.CurrentCulture, Resources.InstallingSchedulerFailed_3, ResolvedMachineName, ex.Message, ex.NativeErrorCode));
@@ -201,7 +201,7 @@ namespace MELRERO.Deployment.Protect.Scheduling {
                       RetrieveRemoteInformation();
                     }
                     else {
-                      Trace.Verbose("Using credential '{0}' for machine '{1}' on domain '{2}'.", Credential.Name, ResolvedMachineName, Domain);
+                      Trace.Out().Verbose("Using credential '{0}' for machine '{1}' on domain '{2}'.", Credential.Name, ResolvedMachineName, Domain);
                       RunImpersonated(Credential.ToCredential(), RetrieveRemoteInformation);
                     }
                   },
@@ -230,7 +230,7 @@ namespace MELRERO.Deployment.Protect.Scheduling {
           }
         }
         catch (ArgumentException ex) {
-          Trace.Error(ex);
+          Trace.Out().Error(ex);
           _eventAggregator.Publish(new RemoteFileFailedMessage(ManagedMachine, FailureType.SchedulerUnavailable, ex.Message));
           return;
         }
@@ -270,7 +270,7 @@ namespace MELRERO.Deployment.Protect.Scheduling {
         Logs = SelectLogs(logDoc);
       }
       catch (XmlException ex) {
-        Trace.Error(ex, "Failed to get jobs/logs from '{0}:{1}'.", ResolvedMachineName, _port);
+        Trace.Out().Error(ex, "Failed to get jobs/logs from '{0}:{1}'.", ResolvedMachineName, _port);
         _eventAggregator.Publish(new RemoteFileFailedMessage(ManagedMachine, FailureType.SchedulerUnavailable, ex.Message));
       }
     }
@@ -283,10 +283,10 @@ namespace MELRERO.Deployment.Protect.Scheduling {
         NetworkCredentials.RunAs(credential, action);
       }
       catch (InvalidOperationException ex) {
-        Trace.Error(ex);
+        Trace.Out().Error(ex);
       }
       catch (SecurityException ex) {
-        Trace.Error(ex);
+        Trace.Out().Error(ex);
       }
     }
     /// <summary>

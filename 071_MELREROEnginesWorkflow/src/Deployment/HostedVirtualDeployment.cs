@@ -57,7 +57,7 @@ namespace MELRERO.Engines.Workflow.Deployment
                 {
                     if (resolutionResult is ContainerResolutionResult)
                     {
-                        Trace.Verbose("Container resolution result.");
+                        Trace.Out().Verbose("Container resolution result.");
                         continue;
                     }
 
@@ -71,7 +71,7 @@ namespace MELRERO.Engines.Workflow.Deployment
                     // without recording a status for it.
                     if (serverResult.HostedMachine.PowerState != VMPowerState.PoweredOff)
                     {
-                        Trace.Error("Virtual machine is not powered off {0}", serverResult.HostedMachine.InventoryPath);
+                        Trace.Out().Error("Virtual machine is not powered off {0}", serverResult.HostedMachine.InventoryPath);
                         continue;
                     }
 
@@ -114,7 +114,7 @@ namespace MELRERO.Engines.Workflow.Deployment
                     }
                     catch (VirtualDeploymentException virtualDeploymentException)
                     {
-                        Trace.Error(
+                        Trace.Out().Error(
                             "{0} failed - {1} {2}",
                             serverResult.HostedMachine.InventoryPath,
                             virtualDeploymentException.VirtualMachineError,
@@ -131,7 +131,7 @@ namespace MELRERO.Engines.Workflow.Deployment
                     }
                     catch (TargetMachineRegistryException)
                     {
-                        Trace.Information("{0} no registry access", serverResult.HostedMachine.InventoryPath);
+                        Trace.Out().Information("{0} no registry access", serverResult.HostedMachine.InventoryPath);
                         statusTask = StatusRecorder.MachineStatusAsync(
                             TrackerStatus.MachineRegistryAccessError,
                             virtualDeployState.DeploymentUid,
@@ -140,7 +140,7 @@ namespace MELRERO.Engines.Workflow.Deployment
                     }
                     catch (Exception e)
                     {
-                        Trace.Error(e, serverResult.HostedMachine.InventoryPath);
+                        Trace.Out().Error(e, serverResult.HostedMachine.InventoryPath);
                         statusTask = StatusRecorder.MachineStatusAsync(
                             TrackerStatus.RestoreFailed,
                             virtualDeployState.DeploymentUid,
@@ -191,10 +191,10 @@ namespace MELRERO.Engines.Workflow.Deployment
                     result.HostedMachine.GetCertificateThumbprint(),
                     result.HostedMachine.ServerCredential);
                 await server.ConnectAsync(CancellationToken.None).ConfigureAwait(false);
-                Trace.Verbose("Connected - {0}.", result.HostedMachine.InventoryPath);
+                Trace.Out().Verbose("Connected - {0}.", result.HostedMachine.InventoryPath);
 
                 VirtualMachine virtualMachine = server.FindVmByInventoryPath(result.HostedMachine.InventoryPath);
-                Trace.Verbose("Found inventory path - {0}.", result.HostedMachine.InventoryPath);
+                Trace.Out().Verbose("Found inventory path - {0}.", result.HostedMachine.InventoryPath);
 
                 if (takeSnapshot)
                 {
@@ -208,7 +208,7 @@ namespace MELRERO.Engines.Workflow.Deployment
                     {
                         MarkAsVirtualMachine(virtualMachine);
                         converted = true;
-                        Trace.Verbose("Converted to vm - {0}.", result.HostedMachine.InventoryPath);
+                        Trace.Out().Verbose("Converted to vm - {0}.", result.HostedMachine.InventoryPath);
                     }
 
                     try
@@ -217,7 +217,7 @@ namespace MELRERO.Engines.Workflow.Deployment
                         // first name is used.
                         Snapshot(virtualMachine, virtualOptions.SnapshotNames.First());
                         virtualMachine.RefreshFromServer();
-                        Trace.Verbose("Snapshot vm - {0}.", result.HostedMachine.InventoryPath);
+                        Trace.Out().Verbose("Snapshot vm - {0}.", result.HostedMachine.InventoryPath);
                     }
                     finally
                     {
@@ -258,14 +258,14 @@ namespace MELRERO.Engines.Workflow.Deployment
                 using VirtualInventoryModel server =
                     new(virtualServerName, certificateThumbprint, virtualServerCredential);
                 await server.ConnectAsync(CancellationToken.None).ConfigureAwait(false);
-                Trace.Verbose("Connected - {0}.", inventoryPath);
+                Trace.Out().Verbose("Connected - {0}.", inventoryPath);
 
                 VirtualMachine virtualMachine = server.FindVmByInventoryPath(inventoryPath);
-                Trace.Verbose("Found inventory path - {0}.", inventoryPath);
+                Trace.Out().Verbose("Found inventory path - {0}.", inventoryPath);
 
                 // Throws InvalidOperationException when SnapshotNames is empty.
                 Snapshot(virtualMachine, virtualOptions.SnapshotNames.First());
-                Trace.Verbose("Snapshot vm - {0}.", inventoryPath);
+                Trace.Out().Verbose("Snapshot vm - {0}.", inventoryPath);
             }
             catch (VirtualServerConnectionException)
             {
@@ -306,11 +306,11 @@ namespace MELRERO.Engines.Workflow.Deployment
             }
             catch (TimeoutException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
             }
             catch (CommunicationException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
             }
         }
 
@@ -372,11 +372,11 @@ namespace MELRERO.Engines.Workflow.Deployment
             }
             catch (TimeoutException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
             }
             catch (CommunicationException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
                 throw new VirtualDeploymentException(VirtualMachineError.VirtualDeploymentFailed);
             }
         }
@@ -408,7 +408,7 @@ namespace MELRERO.Engines.Workflow.Deployment
                 // New VirtualMachineError values not listed here are logged and reported as
                 // RestoreFailed.
                 default:
-                    Trace.Warning(@"Unknown virtual machine error {0}", virtualMachineError);
+                    Trace.Out().Warning(@"Unknown virtual machine error {0}", virtualMachineError);
                     return TrackerStatus.RestoreFailed;
             }
         }
@@ -425,12 +425,12 @@ namespace MELRERO.Engines.Workflow.Deployment
             }
             catch (VimException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
                 throw new VirtualDeploymentException(VirtualMachineError.ConvertToVirtualMachineFailed);
             }
             catch (WebException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
                 throw new VirtualDeploymentException(VirtualMachineError.ConvertToVirtualMachineFailed);
             }
         }
@@ -447,7 +447,7 @@ namespace MELRERO.Engines.Workflow.Deployment
             }
             catch (Exception e) when (e is VimException || e is WebException)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
                 throw new VirtualDeploymentException(VirtualMachineError.ConvertToTemplateFailed);
             }
         }
@@ -497,11 +497,11 @@ namespace MELRERO.Engines.Workflow.Deployment
             }
             catch (TimeoutException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
             }
             catch (CommunicationException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
                 throw new VirtualDeploymentException(VirtualMachineError.VirtualDeploymentFailed);
             }
         }
@@ -519,7 +519,7 @@ namespace MELRERO.Engines.Workflow.Deployment
             }
             catch (Exception e) when (e is VimException || e is WebException)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
                 throw new VirtualDeploymentException(VirtualMachineError.PreDeploySnapshotFailed);
             }
         }
@@ -550,7 +550,7 @@ namespace MELRERO.Engines.Workflow.Deployment
             }
             catch (Exception e) when (e is TimeoutException || e is CommunicationException)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
             }
         }
 
@@ -591,11 +591,11 @@ namespace MELRERO.Engines.Workflow.Deployment
             }
             catch (TimeoutException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
             }
             catch (CommunicationException e)
             {
-                Trace.Error(e);
+                Trace.Out().Error(e);
                 throw new VirtualDeploymentException(VirtualMachineError.VirtualDeploymentFailed);
             }
         }
@@ -613,12 +613,12 @@ namespace MELRERO.Engines.Workflow.Deployment
             }
             catch (CommunicationException)
             {
-                Trace.Error("Failed to schedule hosted virtual deployment {0}", deploymentUid);
+                Trace.Out().Error("Failed to schedule hosted virtual deployment {0}", deploymentUid);
                 return false;
             }
             catch (TimeoutException)
             {
-                Trace.Error("Timeout while scheduling hosted virtual deployment {0}", deploymentUid);
+                Trace.Out().Error("Timeout while scheduling hosted virtual deployment {0}", deploymentUid);
                 // A timeout still counts as scheduled, so the machines are marked Scheduled rather
                 // than RestoreFailed; only a CommunicationException makes this return false.
                 return true;

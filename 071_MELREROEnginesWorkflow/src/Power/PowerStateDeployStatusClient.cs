@@ -62,15 +62,15 @@ namespace MELRERO.Engines.Workflow.Power
             }
             catch (EndpointNotFoundException)
             {
-                Trace.Warning(Resources.StatusEndpointNotFound_1, contextId);
+                Trace.Out().Warning(Resources.StatusEndpointNotFound_1, contextId);
             }
             catch (CommunicationException ce)
             {
-                Trace.Error(ce);
+                Trace.Out().Error(ce);
             }
             catch (TimeoutException te)
             {
-                Trace.Error(te);
+                Trace.Out().Error(te);
             }
             finally
             {
@@ -96,15 +96,15 @@ namespace MELRERO.Engines.Workflow.Power
             {
                 // The warning names both the run and the machine so a lost update can still be
                 // traced.
-                Trace.Warning(Resources.StatusEndpointNotFound_2, data.ContextId, data.MachineId);
+                Trace.Out().Warning(Resources.StatusEndpointNotFound_2, data.ContextId, data.MachineId);
             }
             catch (CommunicationException ce)
             {
-                Trace.Error(ce);
+                Trace.Out().Error(ce);
             }
             catch (TimeoutException te)
             {
-                Trace.Error(te);
+                Trace.Out().Error(te);
             }
             finally
             {
@@ -127,15 +127,15 @@ namespace MELRERO.Engines.Workflow.Power
             }
             catch (EndpointNotFoundException)
             {
-                Trace.Warning(Resources.StatusEndpointNotFound_1, contextId);
+                Trace.Out().Warning(Resources.StatusEndpointNotFound_1, contextId);
             }
             catch (CommunicationException ce)
             {
-                Trace.Error(ce);
+                Trace.Out().Error(ce);
             }
             catch (TimeoutException te)
             {
-                Trace.Error(te);
+                Trace.Out().Error(te);
             }
             finally
             {

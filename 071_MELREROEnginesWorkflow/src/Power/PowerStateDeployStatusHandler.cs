@@ -109,7 +109,7 @@ namespace MELRERO.Engines.Workflow.Power
         {
             // Machine details come from the PropertyBag filled in DeployAsync; a key missing there
             // would make these lookups return defaults.
-            Trace.Error(error, "Error performing power state change on '{0}'.", deploymentData.ApplicationData.SelectValue<string>("MachineName"));
+            Trace.Out().Error(error, "Error performing power state change on '{0}'.", deploymentData.ApplicationData.SelectValue<string>("MachineName"));
 
             // The ContextId is the run id passed into DeploymentContext, so the console can match
             // this message to the run and the machine.
@@ -127,7 +127,7 @@ namespace MELRERO.Engines.Workflow.Power
 
         private void OnPowerStateChangeStarted(DeploymentContext deploymentData)
         {
-            Trace.Information("Started power state change on '{0}'", deploymentData.ApplicationData.SelectValue<string>("MachineName"));
+            Trace.Out().Information("Started power state change on '{0}'", deploymentData.ApplicationData.SelectValue<string>("MachineName"));
 
             _statusClient?.OnStatus(new PowerStateDeployMessage(
                 PowerStateDeployStatusType.Started, 
@@ -140,7 +140,7 @@ namespace MELRERO.Engines.Workflow.Power
 
         private void OnPowerStateChangeSuccess(DeploymentContext deploymentData)
         {
-            Trace.Information(deploymentData.ApplicationData.SelectValue<string>("MachineName"));
+            Trace.Out().Information(deploymentData.ApplicationData.SelectValue<string>("MachineName"));
 
             _statusClient?.OnStatus(new PowerStateDeployMessage(
                 PowerStateDeployStatusType.Success, 

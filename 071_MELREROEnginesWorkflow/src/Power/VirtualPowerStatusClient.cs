@@ -68,15 +68,15 @@ namespace MELRERO.Engines.Workflow.Power
             {
                 // A missing listener is expected when no console is watching, so it is logged as a
                 // warning and the message is dropped.
-                Trace.Warning(Resources.StatusEndpointNotFound_2, data.ContextId, data.MachineId);
+                Trace.Out().Warning(Resources.StatusEndpointNotFound_2, data.ContextId, data.MachineId);
             }
             catch (CommunicationException ce)
             {
-                Trace.Error(ce);
+                Trace.Out().Error(ce);
             }
             catch (TimeoutException te)
             {
-                Trace.Error(te);
+                Trace.Out().Error(te);
             }
             finally
             {
@@ -103,15 +103,15 @@ namespace MELRERO.Engines.Workflow.Power
             {
                 // Failures are only traced, never rethrown, so completion reporting cannot abort
                 // the caller.
-                Trace.Warning(Resources.StatusEndpointNotFound_1, contextId);
+                Trace.Out().Warning(Resources.StatusEndpointNotFound_1, contextId);
             }
             catch (CommunicationException ce)
             {
-                Trace.Error(ce);
+                Trace.Out().Error(ce);
             }
             catch (TimeoutException te)
             {
-                Trace.Error(te);
+                Trace.Out().Error(te);
             }
             finally
             {

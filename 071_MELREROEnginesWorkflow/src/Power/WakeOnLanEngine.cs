@@ -87,12 +87,12 @@ namespace MELRERO.Engines.Workflow.Power
             // treated as a hosted machine that cannot be woken over LAN.
             if (wakeOnLanMachine.MachineType == ResultEntities.MachineType.Unknown)
             {
-                Trace.Verbose("{0}: {1}", wakeOnLanMachine.Name, Resources.ErrorMissingHardwareAssetScan);
+                Trace.Out().Verbose("{0}: {1}", wakeOnLanMachine.Name, Resources.ErrorMissingHardwareAssetScan);
                 powerStateMessage = new PowerStateMessage(PowerStateStatusType.Error, _runId, wakeOnLanMachine.MachineId, Resources.ErrorMissingHardwareAssetScan);    
             }
             else
             {
-                Trace.Verbose("{0}: {1}", wakeOnLanMachine.Name, Resources.ErrorOfflineHostedNotWolSupported);
+                Trace.Out().Verbose("{0}: {1}", wakeOnLanMachine.Name, Resources.ErrorOfflineHostedNotWolSupported);
                 powerStateMessage = new PowerStateMessage(PowerStateStatusType.Error, _runId, wakeOnLanMachine.MachineId, Resources.ErrorOfflineHostedNotWolSupported);
             }
 

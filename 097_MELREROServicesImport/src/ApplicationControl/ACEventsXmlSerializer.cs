@@ -32,7 +32,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 			{
 				// Returning null rather than throwing lets the caller skip this document; a result
 				// without a machine name could not be tied to a machine later.
-				Trace.Error( "AppControl Events result document with id '{0}' is an incomplete agent result.", id );
+				Trace.Out().Error( "AppControl Events result document with id '{0}' is an incomplete agent result.", id );
 				return null;
 			}
 

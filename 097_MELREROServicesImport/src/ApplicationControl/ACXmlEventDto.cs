@@ -283,7 +283,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 							continue;
 						}
 
-						Trace.Warning( "Unable to parse 'Line' ACEvent parameter value '{0}'.", param.Value );
+						Trace.Out().Warning( "Unable to parse 'Line' ACEvent parameter value '{0}'.", param.Value );
 
 						continue;
 					case "Parent Process":
@@ -299,7 +299,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 							continue;
 						}
 
-						Trace.Warning( "Unable to parse 'Position' ACEvent parameter value '{0}'.", param.Value );
+						Trace.Out().Warning( "Unable to parse 'Position' ACEvent parameter value '{0}'.", param.Value );
 
 						continue;
 					case "Privilege Username":
@@ -339,7 +339,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 							continue;
 						}
 
-						Trace.Warning( "Unable to parse 'Session ID' ACEvent parameter value '{0}'.", param.Value );
+						Trace.Out().Warning( "Unable to parse 'Session ID' ACEvent parameter value '{0}'.", param.Value );
 
 						continue;
 					case "Size":
@@ -364,7 +364,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 							continue;
 						}
 
-						Trace.Warning( "Unable to parse 'Timeout Period' ACEvent parameter value '{0}'.", param.Value );
+						Trace.Out().Warning( "Unable to parse 'Timeout Period' ACEvent parameter value '{0}'.", param.Value );
 
 						continue;
 					case "User Privilege Policy":
@@ -382,7 +382,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 					default:
 						// Unknown names are logged and skipped so a newer agent's extra parameters
 						// do not fail the import.
-						Trace.Warning( "Unexpected ACEvent parameter. Name '{0}'.", param.Name );
+						Trace.Out().Warning( "Unexpected ACEvent parameter. Name '{0}'.", param.Name );
 						continue;
 				}
 			}

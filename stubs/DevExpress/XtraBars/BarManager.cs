@@ -30,7 +30,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A toolbar, main menu or status bar: a row of links docked in a dock control.</summary>
-    public class Bar : IBarLinksOwner, IDisposable
+    public class Bar : IBarLinksOwner, BarLinksHolder, IDisposable
     {
         private bool _visible = true;
         private BarDockStyle _dockStyle = BarDockStyle.Top;
@@ -219,6 +219,9 @@ namespace DevExpress.XtraBars
 
     public class BarAndDockingController : Component, ISupportInitialize
     {
+        /// <summary>The controller bar managers use when none is given.</summary>
+        public static BarAndDockingController Default { get; } = new BarAndDockingController();
+
         public BarAndDockingController() { }
         public BarAndDockingController(IContainer container) { container?.Add(this); }
         public string PaintStyleName { get; set; }
@@ -230,6 +233,8 @@ namespace DevExpress.XtraBars
 
     public class BarManagerProperties
     {
+        public bool ScaleEditors { get; set; }
+        public Size DefaultGlyphSize { get; set; } = new Size(16, 16);
         public bool AllowLinkLighting { get; set; } = true;
         public bool LargeIcons { get; set; }
         public DefaultBoolean ScaleIcons { get; set; }
@@ -626,6 +631,22 @@ namespace DevExpress.XtraBars
                 }
 
                 link.IsLinkInMenu = inMenu;
+                if (link.Item is BarLinkContainerItem container && !(link.Item is BarSubItem))
+                {
+                    // a link container shows its own links in place of itself
+                    var inner = new List<ToolStripItem>();
+                    var holder = new ToolStrip();
+                    FillItems(holder.Items, container.ItemLinks, inMenu);
+                    foreach (ToolStripItem innerView in holder.Items.Cast<ToolStripItem>().ToArray())
+                    {
+                        target.Add(innerView);
+                    }
+
+                    holder.Dispose();
+                    first = false;
+                    continue;
+                }
+
                 ToolStripItem view = link.Item.GetView(link, inMenu);
                 target.Add(view);
                 link.Item.UpdateView(view);
@@ -723,23 +744,23 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Base of the drop-down controls an item may open.</summary>
-    public class PopupControl : Component
+    public abstract class PopupControl : Component
     {
         public BarManager Manager { get; set; }
 
         public DevExpress.XtraBars.Ribbon.RibbonControl Ribbon { get; set; }
+
+        public abstract void HidePopup();
     }
 
     /// <summary>Base of the pop-up menus.</summary>
     public abstract class PopupMenuBase : PopupControl
     {
         public abstract void ShowPopup(Point screenPoint);
-
-        public abstract void HidePopup();
     }
 
     /// <summary>A context menu of links, shown as a ContextMenuStrip.</summary>
-    public class PopupMenu : PopupMenuBase, IBarLinksOwner
+    public class PopupMenu : PopupMenuBase, IBarLinksOwner, BarLinksHolder
     {
         private ContextMenuStrip _strip;
 

@@ -53,7 +53,7 @@ namespace DevExpress.XtraBars.Ribbon
     public delegate void RibbonPageGroupEventHandler(object sender, RibbonPageGroupEventArgs e);
 
     /// <summary>A group of links on a ribbon page.</summary>
-    public class RibbonPageGroup : Component, IBarLinksOwner
+    public class RibbonPageGroup : Component, IBarLinksOwner, BarLinksHolder
     {
         private string _text;
         private bool _visible = true;
@@ -106,6 +106,12 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         public event RibbonPageGroupEventHandler CaptionButtonClick;
+
+        BarItemLinkCollection BarLinksHolder.ItemLinks => ItemLinks;
+
+        public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
+
+        public void ClearLinks() => ItemLinks.Clear();
 
         internal void RaiseCaptionButtonClick() => CaptionButtonClick?.Invoke(this, new RibbonPageGroupEventArgs(this));
 
@@ -431,6 +437,9 @@ namespace DevExpress.XtraBars.Ribbon
         public BarButtonItem ExpandCollapseItem { get; }
 
         public BarButtonItem ApplicationButton { get; }
+
+        /// <summary>The search box item the ribbon offers in its page header row.</summary>
+        public BarEditItem SearchEditItem { get; } = new BarEditItem { Name = "SearchEditItem", Caption = "Search" };
 
         public int MaxItemId
         {

@@ -24,7 +24,11 @@ namespace DevExpress.XtraLayout
 
     public class LayoutControlOptionsView
     {
-        public bool AutoSizeInLayoutControl { get; set; }
+        public AutoSizeModes AutoSizeInLayoutControl { get; set; }
+        public bool FitControlsToDisplayAreaHeight { get; set; }
+        public bool FitControlsToDisplayAreaWidth { get; set; }
+        public Color ItemBorderColor { get; set; }
+        public bool AllowHotTrack { get; set; } = true;
         public bool UseDefaultDragAndDropRendering { get; set; } = true;
         public bool DrawItemBorders { get; set; }
         public bool HighlightFocusedItem { get; set; }
@@ -785,6 +789,27 @@ namespace DevExpress.XtraLayout
                     return;
                 }
             }
+        }
+
+        /// <summary>The innermost shown control item at a point (its caption or free area).</summary>
+        private LayoutControlItem ItemAt(Point point)
+        {
+            return _bounds.Where(b => b.Key is LayoutControlItem && b.Value.Contains(point) && b.Key.ShownInTree)
+                .Select(b => (LayoutControlItem)b.Key)
+                .OrderBy(i => _bounds[i].Width * _bounds[i].Height)
+                .FirstOrDefault();
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            ItemAt(e.Location)?.RaiseClick();
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            ItemAt(e.Location)?.RaiseDoubleClick();
         }
 
         /// <summary>A run of one item along an axis.</summary>

@@ -2,6 +2,7 @@
 // Written from the callers (designer files and the code that reads the items back).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -298,6 +299,14 @@ namespace DevExpress.XtraLayout
 
         public Size ControlMinSize { get; set; }
 
+        public event EventHandler DoubleClick;
+
+        public event EventHandler Click;
+
+        internal void RaiseDoubleClick() => DoubleClick?.Invoke(this, EventArgs.Empty);
+
+        internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
+
         protected override void OnEnabledChanged()
         {
             if (_control != null)
@@ -352,6 +361,16 @@ namespace DevExpress.XtraLayout
 
         public BaseItemCollection Items { get; }
 
+        private bool _groupBordersVisible = true;
+
+        public bool GroupBordersVisible
+        {
+            get { return _groupBordersVisible; }
+            set { _groupBordersVisible = value; Changed(); }
+        }
+
+        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+
         internal LayoutControl OwnerControl { get { return _owner; } set { _owner = value; } }
 
         internal override LayoutControl GetOwner() => _owner ?? base.GetOwner();
@@ -397,21 +416,11 @@ namespace DevExpress.XtraLayout
     /// <summary>Group of items with optional border and caption.</summary>
     public class LayoutControlGroup : LayoutGroup
     {
-        private bool _groupBordersVisible = true;
-
         public LayoutControlGroup() { }
 
         public LayoutControlGroup(LayoutControl owner) { OwnerControl = owner; }
 
         protected override Padding DefaultPadding => new Padding(10);
-
-        public bool GroupBordersVisible
-        {
-            get { return _groupBordersVisible; }
-            set { _groupBordersVisible = value; Changed(); }
-        }
-
-        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
 
         public GroupStyle GroupStyle { get; set; }
 
@@ -623,7 +632,25 @@ namespace DevExpress.XtraLayout
 
         public DevExpress.XtraTab.Buttons.CustomHeaderButtonCollection CustomHeaderButtons { get; } = new DevExpress.XtraTab.Buttons.CustomHeaderButtonCollection();
 
-        public bool ActivateTabWithValidationError { get; set; }
+        /// <summary>Selects the first page holding a control the provider reports an error for; true when one was found.</summary>
+        public bool ActivateTabWithValidationError(DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider provider)
+        {
+            if (provider == null)
+            {
+                return false;
+            }
+
+            foreach (LayoutControlGroup page in TabPages)
+            {
+                if (page.Flatten().OfType<LayoutControlItem>().Any(i => i.Control != null && !string.IsNullOrEmpty(provider.GetError(i.Control))))
+                {
+                    SelectedTabPage = page;
+                    return true;
+                }
+            }
+
+            return false;
+        }
 
         public DefaultBoolean ShowTabHeader { get; set; }
 
