@@ -9,6 +9,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.Threading;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {

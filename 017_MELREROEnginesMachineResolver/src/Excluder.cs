@@ -136,7 +136,7 @@ namespace MELRERO.Engines.MachineResolver
         }
 
         // Null entries in the address list are skipped rather than passed to the excluders.
-        foreach (var address in machine.IPAddresses)
+        foreach (var address in machine.Addresses)
         {
           if (address != null && excluder.ExcludeIPAddress(address))
           {

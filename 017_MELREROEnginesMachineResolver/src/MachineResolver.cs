@@ -6,6 +6,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {

@@ -13,11 +13,14 @@ namespace MELRERO.Engines.MachineResolver
     internal static class NativeMethods
     {
         internal const uint ERROR_SUCCESS = 0;
+        internal const uint NO_ERROR = ERROR_SUCCESS;
         internal const uint ERROR_FILE_NOT_FOUND = 2;
         internal const uint ERROR_ACCESS_DENIED = 5;
         internal const uint ERROR_BAD_NETPATH = 53;
         internal const uint ERROR_MORE_DATA = 234;
         internal const uint ERROR_NO_SUCH_DOMAIN = 1355;
+        // What DsGetDcName answers for a name that is no domain (a workgroup).
+        internal const uint ERROR_NON_DOMAIN_NAME = ERROR_NO_SUCH_DOMAIN;
         internal const uint RPC_S_SERVER_UNAVAILABLE = 1722;
         internal const uint RPC_S_SERVER_TOO_BUSY = 1723;
         internal const uint RPC_S_CALL_FAILED = 1726;

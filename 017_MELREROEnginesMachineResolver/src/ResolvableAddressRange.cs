@@ -9,6 +9,7 @@ using MELRERO.Core;
 using MELRERO.Core.Net;
 using MELRERO.Core.Security;
 using MELRERO.Engines.MachineResolver.Properties;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {
@@ -86,7 +87,7 @@ namespace MELRERO.Engines.MachineResolver
                 // A null resolver turns off exclusion, so every address in the batch is kept.
                 if (resolver is null || !resolver.ShouldExclude(_nextAddressToTest, excluder))
                 {
-                    addressesInRange.Add(new ResolvableMachine(_nextAddressToTest,
+                    addressesInRange.Add(new ResolvableMachine(_nextAddressToTest, null, null, null,
                         Credential, ConnectionMethod, ExtendedProperties));
                 }
 
@@ -135,7 +136,7 @@ namespace MELRERO.Engines.MachineResolver
         {
             Argument.NotNull(machine, nameof(machine));
             // A machine is excluded if any one of its addresses falls in the range.
-            return machine.IPAddresses.Any(ExcludeIPAddress);
+            return machine.Addresses.Any(ExcludeIPAddress);
         }
 
         /// <inheritdoc/>

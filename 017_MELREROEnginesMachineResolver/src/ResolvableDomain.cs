@@ -11,6 +11,7 @@ using MELRERO.Core.Win32;
 using MELRERO.Engines.MachineResolver.Properties;
 using System.Runtime.InteropServices;
 using Trace = MELRERO.Core.Diagnostics.Trace;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {

@@ -6,6 +6,7 @@ using MELRERO.Core.Diagnostics;
 using MELRERO.Core.Net;
 using MELRERO.Core.Security;
 using MELRERO.Core.Win32;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {

@@ -2,6 +2,7 @@ using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Engines.MachineResolver.Properties;
 using System.Threading.Tasks;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {

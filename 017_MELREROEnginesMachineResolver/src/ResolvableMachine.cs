@@ -5,6 +5,7 @@ using MELRERO.Core.Diagnostics;
 using MELRERO.Core.Net;
 using MELRERO.Core.Security;
 using MELRERO.Engines.MachineResolver.Properties;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {
@@ -92,7 +93,7 @@ namespace MELRERO.Engines.MachineResolver
             {
                 // An IPv6 link-local address with no scope id that belongs to this machine is
                 // dropped, leaving Address as set by the chained constructor, which may be null.
-                if (!address.IsIPv6LinkLocal || address.ScopeId != 0 || !address.IsLocalMachine())
+                if (!address.IsIPv6LinkLocal || address.ScopeId != 0 || !DnsExtensions.IsLocalMachine(address.ToString()))
                 {
                     _address = address;
                 }

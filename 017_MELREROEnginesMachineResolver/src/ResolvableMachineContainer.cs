@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using MELRERO.Core;
 using MELRERO.Core.Diagnostics;
 using MELRERO.Core.Security;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {

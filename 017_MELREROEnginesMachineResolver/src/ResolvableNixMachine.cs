@@ -12,6 +12,7 @@ using MELRERO.Core;
 using MELRERO.Core.Net;
 using MELRERO.Engines.MachineResolver.Properties;
 using MELRERO.Net.Ssh;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {
@@ -203,10 +204,10 @@ namespace MELRERO.Engines.MachineResolver
         {
             switch (message.ProgressType)
             {
-                case SexecProgressType.Information:
+                case SexecProgressType.StandardOut:
                     _scriptResponse.Append(message.Message);
                     break;
-                case SexecProgressType.Error:
+                case SexecProgressType.StandardError:
                     _error = true;
                     Trace.Out().Warning(message.Message);
                     break;

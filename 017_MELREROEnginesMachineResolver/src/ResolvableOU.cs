@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using MELRERO.Core;
 using MELRERO.Core.Security;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {

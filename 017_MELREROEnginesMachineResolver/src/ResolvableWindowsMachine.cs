@@ -15,6 +15,7 @@ using MELRERO.Core.Security;
 using MELRERO.Core.Win32;
 using MELRERO.Engines.MachineResolver.Properties;
 using Microsoft.Win32;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {
@@ -68,7 +69,7 @@ namespace MELRERO.Engines.MachineResolver
             }
             // An IPv6 link-local address with no scope id that belongs to this machine is dropped,
             // leaving _address as set by the chained constructor.
-            if (address != null && (!address.IsIPv6LinkLocal || address.ScopeId != 0 || !address.IsLocalMachine()))
+            if (address != null && (!address.IsIPv6LinkLocal || address.ScopeId != 0 || !DnsExtensions.IsLocalMachine(address.ToString())))
             {
                 this._address = address;
             }
@@ -123,6 +124,28 @@ namespace MELRERO.Engines.MachineResolver
             }
 
             return await this.ResolveByIPInternalAsync(cancellationToken).ConfigureAwait(false);
+        }
+
+        /// <summary>
+        /// Resolves this machine on its own and publishes the machine found, or the resolution error
+        /// with the machine as given.
+        /// </summary>
+        public override async Task ResolveAsync(Resolver resolver, IExcluder excluder)
+        {
+            Argument.NotNull(resolver, nameof(resolver));
+
+            RealMachine machine;
+            try
+            {
+                machine = await this.ResolveAsync(resolver.CancellationToken).ConfigureAwait(false);
+            }
+            catch (ResolutionException exception)
+            {
+                resolver.PublishResult(excluder, null, new RealMachine(this.Name, this._address, this.ExtendedProperties), exception);
+                return;
+            }
+
+            resolver.PublishResult(excluder, null, machine);
         }
 
         public bool ExcludeDomain(string domainName)
@@ -192,7 +215,7 @@ namespace MELRERO.Engines.MachineResolver
             try
             {
                 cancellationToken.ThrowIfCancellationRequested();
-                return await endPointName.GetHostEntryAsync().ConfigureAwait(false);
+                return await DnsExtensions.GetHostEntryAsync(endPointName).ConfigureAwait(false);
             }
             catch (ArgumentException ex)
             {

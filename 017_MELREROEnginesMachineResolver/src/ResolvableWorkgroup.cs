@@ -5,6 +5,7 @@ using System.Linq;
 using MELRERO.Core;
 using MELRERO.Core.Net;
 using MELRERO.Core.Security;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.MachineResolver
 {

@@ -288,7 +288,7 @@ namespace MELRERO.Engines.MachineResolver
             // passes through.
             if (_pruner.ShouldPrune(candidate))
             {
-                Trace.Information("Duplicate RealMachine {0} {1}", candidate.MachineName, candidate.DomainName);
+                Trace.Out().Information("Duplicate RealMachine {0} {1}", candidate.MachineName, candidate.DomainName);
                 _duplicates++;
                 return true;
             }
@@ -302,7 +302,7 @@ namespace MELRERO.Engines.MachineResolver
 
             if (_pruner.ShouldPrune(candidate))
             {
-                Trace.Information("Duplicate ResolvableMachine {0} {1}", candidate.Name, candidate.DomainName);
+                Trace.Out().Information("Duplicate ResolvableMachine {0} {1}", candidate.Name, candidate.DomainName);
                 _duplicates++;
                 return true;
             }
@@ -338,7 +338,7 @@ namespace MELRERO.Engines.MachineResolver
             }
         }
 
-        internal void PublishResult(IExcluder excluder, IResultCreator resultCreator, RealMachine machine, Exception error)
+        internal void PublishResult(IExcluder excluder, IResultCreator resultCreator, RealMachine machine, Exception error = null)
         {
             var creator = resultCreator ?? _defaultResultCreator;
 
@@ -429,7 +429,7 @@ namespace MELRERO.Engines.MachineResolver
             }
             catch (OperationCanceledException)
             {
-                Trace.Verbose("Canceled.");
+                Trace.Out().Verbose("Canceled.");
             }
             catch (Exception e)
             {
@@ -438,7 +438,7 @@ namespace MELRERO.Engines.MachineResolver
                 // completes the collection.
                 if (!e.IsCritical())
                 {
-                    Trace.Error(e);
+                    Trace.Out().Error(e);
                 }
                 throw;
             }
@@ -460,14 +460,14 @@ namespace MELRERO.Engines.MachineResolver
             }
             catch (ResolutionException ex)
             {
-                Trace.Error(ex);
+                Trace.Out().Error(ex);
                 // A failed entity is reported through the event and not as a stream result, so a
                 // consumer reading only the stream will not see it.
                 OnResolutionError(this, new ResolutionErrorEventArgs(entity, ex));
             }
             catch (OperationCanceledException)
             {
-                Trace.Verbose("Canceled {0}.", entity.Name);
+                Trace.Out().Verbose("Canceled {0}.", entity.Name);
             }
         }
 

@@ -116,7 +116,7 @@ namespace MELRERO.Services.Engines
 				Uri = _originator.Uri
 			};
 
-			scanResult.ResultType = ResultType.ResolutionResults;
+			scanResult.ResultType = ResultType.ResolutionResult;
 
 			return scanResult;
 		}
@@ -132,7 +132,7 @@ namespace MELRERO.Services.Engines
 			};
 
 			// A success never carries an error code or message, even when Error is set.
-			if (containerResult.Code == ResolutionResultCode.Succeeded)
+			if (containerResult.Code == ResolutionResultCode.None)
 			{
 				resolutionResultDto.NativeCode = null;
 				resolutionResultDto.Message = null;
@@ -162,7 +162,7 @@ namespace MELRERO.Services.Engines
 			using var results = new MemoryStream();
 			// The header is written uncompressed ahead of the gzip data, so a reader can tell the
 			// result type and format before decompressing.
-			BinaryHeader.Write(BinaryHeaderExtensions.CreateResultHeader(ResultTypeId.ToResultTypeId(ResultType.ResolutionResults), SerializationFormat.Xml), results);
+			BinaryHeader.Write(BinaryHeaderExtensions.CreateResultHeader(ResultTypeId.ToResultTypeId(ResultType.ResolutionResult), SerializationFormat.Xml), results);
 			// leaveOpen keeps the stream usable after the gzip stream is disposed of; disposing is
 			// what flushes the last compressed block before the rewind.
 			using (var gzipStream = new GZipStream(results, CompressionMode.Compress, true))

@@ -202,7 +202,7 @@ namespace MELRERO.Services.Engines
 			try
 			{
 				var engineStatus = _engine!.GetStatus();
-				return engineStatus == EngineStatus.Canceled || engineStatus == EngineStatus.Complete;
+				return engineStatus == EngineStatus.Canceled || engineStatus == EngineStatus.Finished;
 			}
 			catch (CommunicationException ex) { Trace.Out().Error(ex); }
 			catch (TimeoutException ex) { Trace.Out().Error(ex); }

@@ -8,6 +8,7 @@ using MELRERO.Core.Security;
 using MELRERO.Engines;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Services.Interfaces.Engines
 {
@@ -208,7 +209,7 @@ namespace MELRERO.Services.Interfaces.Engines
                 base(containerResolutionResult)
         {
             MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.ContainerResolutionResult>(containerResolutionResult, "containerResolutionResult");
-            this._code = containerResolutionResult.Code;
+            this._code = (MELRERO.Services.Interfaces.Engines.ResolutionResultCodeDto)containerResolutionResult.Code;
             this._extendedProperties = MELRERO.Services.Interfaces.Engines.ExtendedProperty.FromPropertyBag(containerResolutionResult.ExtendedProperties);
         }
 

@@ -7,6 +7,7 @@ using MELRERO.Core.Security;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.Services.Interfaces.Engines.PowerShell;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Services.Interfaces.Engines
 {

@@ -3,6 +3,7 @@ using System.Runtime.Serialization;
 using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Engines.MachineResolver;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Services.Interfaces.Engines
 {

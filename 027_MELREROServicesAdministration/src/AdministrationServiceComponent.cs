@@ -24,7 +24,7 @@ namespace MELRERO.Services.Administration
     /// </summary>
     public sealed class AdministrationServiceComponent : IHostedComponent, IDisposable
     {
-        private ServiceHost _synchronizationServiceHost;
+        private System.ServiceModel.ServiceHost _synchronizationServiceHost;
         
         /// <summary>
         /// Static so the static publish helpers can reach host services. It stays null until
@@ -107,7 +107,7 @@ namespace MELRERO.Services.Administration
           
             // Both endpoints share one singleton service instance, so that instance must handle
             // concurrent calls from pipe and HTTPS clients.
-            _synchronizationServiceHost = new ServiceHost(
+            _synchronizationServiceHost = new System.ServiceModel.ServiceHost(
                                                 new AdministrationService(),
                                                 pipeUri, httpUri);
 

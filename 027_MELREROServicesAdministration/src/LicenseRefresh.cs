@@ -54,7 +54,7 @@ namespace MELRERO.Services.Administration
 
                 // Legacy licences are reactivated from the stored activation keys. Lea licences
                 // are renewed through the online entitlement instead.
-                if (Licensing.LicenseType == LicenseType.Legacy)
+                if (Licensing.LicenseType == LicenseType.Calvavex)
                 {
                     try
                     {
@@ -128,8 +128,8 @@ namespace MELRERO.Services.Administration
                             {
                                 await OperationLogTracker.CreateAndCompleteAsync(
                                                                 Properties.Resources.LicenseRefresh,
-                                                                Data.Services.Logging.OperationType.LicenceRefresh,
-                                                                OperationStatus.Completed,
+                                                                Data.Services.Logging.OperationType.LicenseRefresh,
+                                                                OperationStatus.Success,
                                                                 Properties.Resources.LicenseRefreshCompleteFailInvalidCredentials).ConfigureAwait(false);
                             }
 

@@ -57,7 +57,7 @@ namespace UEM
 							AomCommonBase atp = null;
 							// Fills atp with the schema item that declares the LinkID index, if
 							// any, searching WarningMessage's inheritance chain.
-							UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.WarningMessage", "LinkID", ref atp);
+							UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.WarningMessage", "LinkID", out atp);
 							// The index key type is taken from WarningMessage.LinkID by
 							// reflection, so changing that property's type changes the index type.
 							// Renaming the property makes pi null and this factory throw.

@@ -59,7 +59,7 @@ namespace UEM
 						if (sourceProperty.Length > 0)
 						{
 							AomCommonBase atp = null;
-							UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.BlockTextItem", "", ref atp);
+							UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.BlockTextItem", "", out atp);
 							PropertyInfo pi = typeof(BlockTextItem).GetProperty("");
 							me.Indexes[""] = new AomIndex("", pi.PropertyType, me, atp);
 							me.m_indexProperty = sourceProperty;

@@ -79,7 +79,7 @@ namespace UEM
 				   		// definedBase is passed by ref so the schema can report which class in the
 				   		// hierarchy declares LinkID. The return value is ignored, so the index is
 				   		// built even when definedBase stays null.
-				   		UEMObjects.Schema.UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.BlockTextLibraryItem","LinkID",ref definedBase);
+				   		UEMObjects.Schema.UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.BlockTextLibraryItem","LinkID",out definedBase);
 						// The index key type comes from the element's LinkID property. If that
 						// property is renamed, GetProperty returns null and the next line throws.
 						PropertyInfo pi = typeof(BlockTextLibraryItem).GetProperty("LinkID");

@@ -117,7 +117,7 @@ namespace UEM
 
 				// When no value has been set, the schema default is returned, and it is not
 				// written into m_attributes.
-				if(((ValroTro.Aom.Schema.Definition) UEMObjects.Schema.UEMObjectsSchema.Definition).Static.Attributes.TryGetValue("UEM.Branch.OriginalPath",out var classSchemaAttr))
+				if(UEMObjects.Schema.UEMObjectsSchema.Definition.Static.Attributes.TryGetValue("UEM.Branch.OriginalPath",out var classSchemaAttr))
 				{
 					return Convert.ToString(classSchemaAttr.Default);
 				}
@@ -134,7 +134,7 @@ namespace UEM
 				// stored.
 				if(!m_attributes.TryGetValue(OriginalPathSchemaName,out originalValue))
 				{
-					if(((ValroTro.Aom.Schema.Definition) UEMObjects.Schema.UEMObjectsSchema.Definition).Static.Attributes.TryGetValue("UEM.Branch.OriginalPath",out var classSchemaAttr))
+					if(UEMObjects.Schema.UEMObjectsSchema.Definition.Static.Attributes.TryGetValue("UEM.Branch.OriginalPath",out var classSchemaAttr))
 					{
 						originalValue = Convert.ToString(classSchemaAttr.Default);
 						originalValueIsNull = true;
@@ -189,7 +189,7 @@ namespace UEM
 					return Convert.ToString(returnValue);
 				}
 
-				if(((ValroTro.Aom.Schema.Definition) UEMObjects.Schema.UEMObjectsSchema.Definition).Static.Attributes.TryGetValue("UEM.Branch.SubTriggerType",out var classSchemaAttr))
+				if(UEMObjects.Schema.UEMObjectsSchema.Definition.Static.Attributes.TryGetValue("UEM.Branch.SubTriggerType",out var classSchemaAttr))
 				{
 					return Convert.ToString(classSchemaAttr.Default);
 				}
@@ -205,7 +205,7 @@ namespace UEM
 				// value, Changing, store, then Changed inside a transaction.
 				if(!m_attributes.TryGetValue(SubTriggerTypeSchemaName,out originalValue))
 				{
-					if(((ValroTro.Aom.Schema.Definition) UEMObjects.Schema.UEMObjectsSchema.Definition).Static.Attributes.TryGetValue("UEM.Branch.SubTriggerType",out var classSchemaAttr))
+					if(UEMObjects.Schema.UEMObjectsSchema.Definition.Static.Attributes.TryGetValue("UEM.Branch.SubTriggerType",out var classSchemaAttr))
 					{
 						originalValue = Convert.ToString(classSchemaAttr.Default);
 						originalValueIsNull = true;

@@ -75,7 +75,7 @@ namespace UEM
 				   		AomCommonBase definedBase = null;
 				   		// The lookup starts at UEM.NodeBase, the element type of this array, not
 				   		// at a concrete node class.
-				   		UEMObjects.Schema.UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.NodeBase","LinkID",ref definedBase);
+				   		UEMObjects.Schema.UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.NodeBase","LinkID",out definedBase);
 						PropertyInfo pi = typeof(NodeBase).GetProperty("LinkID");
 						inst.Indexes["LinkID"] = new AomIndex("LinkID",pi.PropertyType,inst,definedBase);    
 						// m_indexProperty records which key the array uses for its LinkID index.

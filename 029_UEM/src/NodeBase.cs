@@ -156,7 +156,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    e.Type = Action.Change;
+                    e.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, e);
                     OnPropertyChanged(VersionNumberSchemaName);
                     if (tran != null) tran.Commit();
@@ -230,7 +230,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    e.Type = Action.Change;
+                    e.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, e);
                     OnPropertyChanged(LinkIDSchemaName);
                     if (tran != null) tran.Commit();
@@ -288,7 +288,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    e.Type = Action.Change;
+                    e.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, e);
                     OnPropertyChanged(OriginalLinkIdSchemaName);
                     if (tran != null) tran.Commit();
@@ -346,7 +346,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    e.Type = Action.Change;
+                    e.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, e);
                     OnPropertyChanged(OriginIDSchemaName);
                     if (tran != null) tran.Commit();
@@ -404,7 +404,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    e.Type = Action.Change;
+                    e.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, e);
                     OnPropertyChanged(NameSchemaName);
                     if (tran != null) tran.Commit();
@@ -466,7 +466,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    e.Type = Action.Change;
+                    e.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, e);
                     OnPropertyChanged(EnabledSchemaName);
                     if (tran != null) tran.Commit();
@@ -524,7 +524,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    e.Type = Action.Change;
+                    e.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, e);
                     OnPropertyChanged(StopOnFailSchemaName);
                     if (tran != null) tran.Commit();
@@ -594,7 +594,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    e.Type = Action.Change;
+                    e.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, e);
                     OnPropertyChanged(IsCachedSchemaName);
                     if (tran != null) tran.Commit();
@@ -662,7 +662,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    e.Type = Action.Change;
+                    e.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, e);
                     OnPropertyChanged(EventTypeSchemaName);
                     if (tran != null) tran.Commit();
@@ -738,7 +738,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    ev.Type = Action.Change;
+                    ev.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, ev);
                     OnPropertyChanged(ActionsSchemaName);
                     if (tran != null) tran.Commit();
@@ -807,7 +807,7 @@ namespace UEM
                      {
                         tran.BeginTransaction();
                      }
-                    ev.Type = Action.Change;
+                    ev.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, ev);
                     OnPropertyChanged(BranchesSchemaName);
                     if (tran != null) tran.Commit();

@@ -68,7 +68,7 @@ namespace UEM
 
                         // indexAttribute is filled by reference from the schema and passed to the
                         // index below; the boolean result is not used.
-                        UEMObjects.Schema.UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.RunAsUserItem", "FriendlyName", ref indexAttribute);
+                        UEMObjects.Schema.UEMObjectsSchema.Definition.IsIndexInInheritanceHierarchy("UEM.RunAsUserItem", "FriendlyName", out indexAttribute);
                         // GetProperty returns null if RunAsUserItem has no public FriendlyName
                         // property, which would make the next line throw.
                         System.Reflection.PropertyInfo indexPropInfo = typeof(UEM.RunAsUserItem).GetProperty("FriendlyName");

@@ -219,7 +219,7 @@ namespace UEM
 	
 					// The same PropertyArgs that carried the Changing notice is reused, so Changed
 					// handlers receive the same key, new value, old value and null flag.
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     // The property name raised here is the schema name constant, not a differently
@@ -323,7 +323,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.UserPreLogonSchemaName);
@@ -423,7 +423,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.LogonSchemaName);
@@ -520,7 +520,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.PostLogonSchemaName);
@@ -618,7 +618,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.PreLogoffSchemaName);
@@ -714,7 +714,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.LogoffSchemaName);
@@ -815,7 +815,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.ProcessStartedSchemaName);
@@ -914,7 +914,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.ProcessStoppedSchemaName);
@@ -1014,7 +1014,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.NetworkDisconnectedSchemaName);
@@ -1114,7 +1114,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.NetworkReconnectedSchemaName);
@@ -1210,7 +1210,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.SessionDisconnectedSchemaName);
@@ -1306,7 +1306,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.SessionReconnectedSchemaName);
@@ -1402,7 +1402,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.SessionLockedSchemaName);
@@ -1498,7 +1498,7 @@ namespace UEM
 					if (transactionManager != null)
 						transactionManager.BeginTransaction();
 	
-					propertyMetadata.Type = Action.Changed;
+					propertyMetadata.Type = ValroTro.Aom.Events.Action.Changed;
 					OnChanged (this, propertyMetadata);
 
                     OnPropertyChanged(UserEvents.SessionUnlockedSchemaName);

@@ -254,7 +254,7 @@ namespace MELRERO.Deployment.Protect
                 Date = date,
                 DeploymentType = executionSpecification.ExecutionType,
                 StageType = stageSpecification.StageType,
-                StageDate = stageSpecification.StageType == StageType.Immediate ? date : stageSpecification.StageDate.Value,
+                StageDate = stageSpecification.StageType == StageType.Immediately ? date : stageSpecification.StageDate.Value,
                 SourceType = sourceType
             };
 

@@ -221,7 +221,7 @@ namespace MELRERO.Deployment.Protect
                 .Select(item => item.ScanMachineId)
                 .Distinct()
                 .Select(machineId => new MELRERO.Data.Services.ImportExport.ResultImportExport(Guid.NewGuid(),
-                    MELRERO.Data.Services.ImportExport.ResultDocumentType.PatchDeployment,
+                    MELRERO.Data.Services.ImportExport.ResultDocumentType.PatchingDeploymentResult,
                     machineId,
                     deploymentId,
                     DateTime.UtcNow))

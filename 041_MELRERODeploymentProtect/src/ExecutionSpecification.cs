@@ -71,7 +71,7 @@ namespace MELRERO.Deployment.Protect
             get
             {
                 // A download-only deployment only copies the patches and runs nothing.
-                return this._executionType == DeploymentType.DownloadOnly;
+                return this._executionType == DeploymentType.CopyFilesOnly;
             }
         }
 

@@ -119,7 +119,7 @@ namespace MELRERO.Deployment.Protect
                 executionSchedule: deploymentInput.ExecutionSpecification.CreateExecutionSchedule(),
                 disposition: (CalvavexSchedulerDisposition)consoleConfiguration.SchedulerLifetime,
                 schedulerPort: consoleConfiguration.SchedulerPort,
-                isConsolePortEnabled: consoleConfiguration.SchedulerType == MELRERO.Data.Protect.SchedulerType.Push);
+                isConsolePortEnabled: consoleConfiguration.SchedulerType == MELRERO.Data.Protect.SchedulerType.Calvavex);
 
             VirtualOptions virtualOptions = new VirtualOptions(
                 maxNumProtectSnapshotsToKeep: deploymentInput.DeployTemplate.MaxSnapshotCount,
@@ -152,20 +152,20 @@ namespace MELRERO.Deployment.Protect
 
             // Only the three "when necessary" options make the post reboot conditional; a test
             // deploy never restricts rebooting to when it is required.
-            return deployTemplate.RebootAfterWhen == RebootWhenOption.DeployPatchesAndWhenNecessary
-                || deployTemplate.RebootAfterWhen == RebootWhenOption.DelayPatchesAndWhenNecessary
-                || deployTemplate.RebootAfterWhen == RebootWhenOption.DelayDeployAndWhenNecessary;
+            return deployTemplate.RebootAfterWhen == RebootWhenOption.ImmediateIfRequired
+                || deployTemplate.RebootAfterWhen == RebootWhenOption.ScheduledDateTimeIfRequired
+                || deployTemplate.RebootAfterWhen == RebootWhenOption.ScheduledTimeIfRequired;
         }
 
         private static SafeRebootOptions ConvertPostReboot(string deploymentInitiatedBy, PatchDeployTemplate deployTemplate)
         {
             // A test deploy gets no post reboot at all, whatever RebootAfterWhen says, so the
             // command carries null here.
-            if (deployTemplate.RebootAfterWhen == RebootWhenOption.Never || deployTemplate.TestDeploy)
+            if (deployTemplate.RebootAfterWhen == RebootWhenOption.NoReboot || deployTemplate.TestDeploy)
                 return null;
 
             ForceActionOptions forceOptions = null;
-            if (deployTemplate.RebootAfterSafeOptions != RebootInteractionOptions.NoReboot)
+            if (deployTemplate.RebootAfterSafeOptions != RebootInteractionOptions.None)
             {
                 ScheduleActionOptions scheduleOptions = null;
                 // A fixed latest date and time wins over a maximum delay in minutes; when neither
@@ -181,13 +181,13 @@ namespace MELRERO.Deployment.Protect
                     forceOptions = new ForceActionOptions(scheduledOperationOptions: scheduleOptions,
                                                             timeUntilForce: TimeSpan.FromMinutes(deployTemplate.RebootAfterInitialMinutes ?? 60),
                                                           timeToExtend: TimeSpan.FromMinutes(deployTemplate.RebootAfterExtendMinutes.Value),
-                                                          allowUserToExtend: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.AllowDelay),
+                                                          allowUserToExtend: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.AllowExtension),
                                                           showUserDialog: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.ShowDialog),
                                                           dialogAutoCloseTime: TimeSpan.FromSeconds(deployTemplate.RebootAfterDialogSeconds ?? 60));
                 else
                     forceOptions = new ForceActionOptions(scheduledOperationOptions: scheduleOptions,
                                                             timeUntilForce: TimeSpan.FromMinutes(deployTemplate.RebootAfterInitialMinutes ?? 60),
-                                                          allowUserToExtend: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.AllowDelay),
+                                                          allowUserToExtend: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.AllowExtension),
                                                           showUserDialog: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.ShowDialog),
                                                           dialogAutoCloseTime: TimeSpan.FromSeconds(deployTemplate.RebootAfterDialogSeconds ?? 60));
             }
@@ -195,11 +195,11 @@ namespace MELRERO.Deployment.Protect
             ScheduleActionOptions requestSafeRebootAfter = null;
             // These two options need DeployRebootAfterEarliestTime to have a value; Value throws
             // InvalidOperationException when it is null.
-            if (deployTemplate.RebootAfterWhen == RebootWhenOption.EarliestDateAndTime || deployTemplate.RebootAfterWhen == RebootWhenOption.DelayPatchesAndWhenNecessary)
+            if (deployTemplate.RebootAfterWhen == RebootWhenOption.ScheduledDateTime || deployTemplate.RebootAfterWhen == RebootWhenOption.ScheduledDateTimeIfRequired)
             {
                 requestSafeRebootAfter = new ScheduleActionOptions(deployTemplate.DeployRebootAfterEarliestTime.Value);
             }
-            else if (deployTemplate.RebootAfterWhen == RebootWhenOption.EarliestTimeOfDay || deployTemplate.RebootAfterWhen == RebootWhenOption.DelayDeployAndWhenNecessary)
+            else if (deployTemplate.RebootAfterWhen == RebootWhenOption.ScheduledTime || deployTemplate.RebootAfterWhen == RebootWhenOption.ScheduledTimeIfRequired)
             {
                 // Only the time of day is kept, so the earliest point repeats daily rather than
                 // naming one date, for example 22:30 from any date.
@@ -219,11 +219,11 @@ namespace MELRERO.Deployment.Protect
         private static SafeRebootOptions ConvertPreReboot(string deploymentInitiatedBy, PatchDeployTemplate deployTemplate)
         {
             // A test deploy gets no pre reboot either, matching the post reboot rule.
-            if (deployTemplate.RebootBeforeWhen == RebootWhenOption.Never || deployTemplate.TestDeploy)
+            if (deployTemplate.RebootBeforeWhen == RebootWhenOption.NoReboot || deployTemplate.TestDeploy)
                 return null;
 
             ForceActionOptions requestSafeRebootDetails = null;
-            if (deployTemplate.RebootBeforeSafeOptions != RebootInteractionOptions.NoReboot)
+            if (deployTemplate.RebootBeforeSafeOptions != RebootInteractionOptions.None)
             {
                 ScheduleActionOptions requestSafeRebootBy = null;
                 // Same precedence as the post reboot: a latest date and time first, then a maximum
@@ -237,13 +237,13 @@ namespace MELRERO.Deployment.Protect
                     requestSafeRebootDetails = new ForceActionOptions(scheduledOperationOptions: requestSafeRebootBy,
                                                                       timeUntilForce: TimeSpan.FromMinutes(deployTemplate.RebootBeforeInitialMinutes ?? 60),
                                                                       timeToExtend: TimeSpan.FromMinutes(deployTemplate.RebootBeforeExtendMinutes.Value),
-                                                                      allowUserToExtend: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.AllowDelay),
+                                                                      allowUserToExtend: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.AllowExtension),
                                                                       showUserDialog: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.ShowDialog),
                                                                       dialogAutoCloseTime: TimeSpan.FromSeconds(deployTemplate.RebootBeforeDialogSeconds ?? 60));
                 else
                     requestSafeRebootDetails = new ForceActionOptions(scheduledOperationOptions: requestSafeRebootBy,
                                                                       timeUntilForce: TimeSpan.FromMinutes(deployTemplate.RebootBeforeInitialMinutes ?? 60),
-                                                                      allowUserToExtend: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.AllowDelay),
+                                                                      allowUserToExtend: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.AllowExtension),
                                                                       showUserDialog: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.ShowDialog),
                                                                       dialogAutoCloseTime: TimeSpan.FromSeconds(deployTemplate.RebootBeforeDialogSeconds ?? 60));
             }

@@ -194,7 +194,7 @@ namespace MELRERO.Deployment.Protect
             {
                 try
                 {
-                    returnValue = SignatureChecker.IsFileSigned(localPackageFile, VendorCertificatePolicy) ? FileSignatureTestResult.Verified : FileSignatureTestResult.Unsigned;
+                    returnValue = SignatureChecker.IsFileSigned(localPackageFile, VendorCertificatePolicy) ? FileSignatureTestResult.Found : FileSignatureTestResult.FoundNotSigned;
                 }
                 catch (Win32Exception e)
                 {

@@ -30,7 +30,7 @@ namespace MELRERO.Deployment.Protect
         /// This will default to <see cref="StageType.Manual"/>.
         /// </remarks>
         public StageSpecification()
-            : this(StageType.Manual, null, null)
+            : this(StageType.None, null, null)
         {
         }
 
@@ -90,7 +90,7 @@ namespace MELRERO.Deployment.Protect
         public bool CheckIfStageShouldRunNow()
         {
             // Manual and no-stage deployments never wait for a time and are always due.
-            if (_stageType == StageType.Manual || _stageType == StageType.NoStage)
+            if (_stageType == StageType.None || _stageType == StageType.None)
             {
                 return true;
             }

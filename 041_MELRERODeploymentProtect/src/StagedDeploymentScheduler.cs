@@ -108,7 +108,7 @@ namespace MELRERO.Deployment.Protect
 
             // StageDate.Value throws if the stage specification has no date, so callers must
             // resolve offsets into a date first, for example with CreateUpdatedSpecification.
-            var task = CalvavexScheduleBuilder.CreateRunOnceLocalTime(identity, ScheduledOperationDto.CreateStage,
+            var task = CalvavexScheduleBuilder.CreateRunOnceLocalTime(identity, ScheduledOperationDto.StagedDeployment,
                 Resources.StagedDeployment, stageSpecification.StageDate.Value);
 
             task.Arguments = BuildArguments(dto);

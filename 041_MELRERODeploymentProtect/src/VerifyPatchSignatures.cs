@@ -98,7 +98,7 @@ namespace MELRERO.Deployment.Protect
                 {
                     // A file with no signature is still not deployed, but it is recorded with the
                     // valid signature status.
-                    case FileSignatureTestResult.NotFound:
+                    case FileSignatureTestResult.Missing:
                         validStatuses.Add(deploymentEntry.LinkDeploymentScanItemId);
                         break;
                     case FileSignatureTestResult.Found:

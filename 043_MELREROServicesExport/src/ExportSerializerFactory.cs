@@ -22,12 +22,12 @@ namespace MELRERO.Services.Export
             // Compact and full patch scans share one exporter; any other type throws.
             switch (type)
             {
-                case ResultDocumentType.AssetScan:
+                case ResultDocumentType.AssetInventoryScan:
                     return new AssetExporter(connectionString, resultsToExport);
                 case ResultDocumentType.PowerStatusScan:
                     return new PowerStatusScanExporter(connectionString, resultsToExport);
                 case ResultDocumentType.CompactPatchScan:
-                case ResultDocumentType.FullPatchScan:
+                case ResultDocumentType.PatchScan:
                     return new PatchExporter(connectionString, resultsToExport);
                 case ResultDocumentType.ResolutionResult:
                     return new ResolutionResultExporter(connectionString, resultsToExport);

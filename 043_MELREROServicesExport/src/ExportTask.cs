@@ -118,8 +118,8 @@ namespace MELRERO.Services.Export
             {
                 await OperationLogTracker.CreateAndCompleteAsync(
                         Resources.ResultsExport,
-                        OperationType.Export,
-                        OperationStatus.Error,
+                        OperationType.ResultExport,
+                        OperationStatus.Failed,
                         Resources.ExportFailed )
                     .ConfigureAwait( false );
                 // Return codes: 0 success or nothing to do, 1 already running, 2 communication
@@ -211,8 +211,8 @@ namespace MELRERO.Services.Export
             {
                 await OperationLogTracker.CreateAndCompleteAsync(
                         Resources.ResultsExport,
-                        OperationType.Export,
-                        OperationStatus.Successful,
+                        OperationType.ResultExport,
+                        OperationStatus.Success,
                         String.Format( CultureInfo.CurrentCulture, Resources.TotalResultsExported_1, totalExported ) )
                     .ConfigureAwait( false );
             }
@@ -316,7 +316,7 @@ namespace MELRERO.Services.Export
                 ? repository.FindNonExportedAsync(
                     maxBatchSize,
                     resultDocumentType,
-                    ResultDocumentType.FullPatchScan,
+                    ResultDocumentType.PatchScan,
                     TimeSpan.FromDays( 30 ),
                     maxResultAge,
                     cancellationToken )
@@ -346,9 +346,9 @@ namespace MELRERO.Services.Export
                 case ResultDocumentType.PowerStatusScan:
                     return importerSettings.PowerStatusBatchSize;
                 case ResultDocumentType.CompactPatchScan:
-                case ResultDocumentType.FullPatchScan:
+                case ResultDocumentType.PatchScan:
                     return importerSettings.PatchScanBatchSize;
-                case ResultDocumentType.AssetScan:
+                case ResultDocumentType.AssetInventoryScan:
                     return importerSettings.AssetBatchSize;
                 case ResultDocumentType.ResolutionResult:
                     return importerSettings.ResolutionResultBatchSize;

@@ -72,7 +72,7 @@ namespace MELRERO.Engines.HypervisorPatch
             _inventoryServerType = hostSystem.InventoryServerType.ToString();
             // Only a Vsphere inventory server counts as a managed connection; every other server
             // type is treated as unmanaged.
-            _isManagedConnection = hostSystem.InventoryServerType == VirtualServerType.Vsphere;
+            _isManagedConnection = hostSystem.InventoryServerType == VirtualServerType.VMwareVirtualCenter;
             _hostUuid = hostSystem.Uuid;
             _hostName = hostSystem.Name;
             _hostIPAddress = hostSystem.IPAddress;

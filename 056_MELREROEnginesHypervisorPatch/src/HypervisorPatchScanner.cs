@@ -60,7 +60,7 @@ namespace MELRERO.Engines.HypervisorPatch
                     Trace.Out().Error(Resources.NoBulletinsAreSpecified);
 
                     var installationResults = new InstallationResults();
-                    installationResults.AddError(new HypervisorError("input", HypervisorOperationStatusCode.UpdateParameterBaselineAndBaselineGroupNotSet, Resources.ErrorInInputParameters, Resources.NoBulletinsAreSpecified));
+                    installationResults.AddError(new HypervisorError("input", HypervisorOperationStatusCode.ErrorInputParameterError, Resources.ErrorInInputParameters, Resources.NoBulletinsAreSpecified));
                     return installationResults;
                 }
             }
@@ -70,7 +70,7 @@ namespace MELRERO.Engines.HypervisorPatch
                 Trace.Out().Error(Resources.BaseDownloadLocationRequired);
 
                 var installationResults = new InstallationResults();
-                installationResults.AddError(new HypervisorError("input", HypervisorOperationStatusCode.UpdateParameterBaselineAndBaselineGroupNotSet, Resources.ErrorInInputParameters, Resources.BaseDownloadLocationRequired));
+                installationResults.AddError(new HypervisorError("input", HypervisorOperationStatusCode.ErrorInputParameterError, Resources.ErrorInInputParameters, Resources.BaseDownloadLocationRequired));
                 return installationResults;
             }
 
@@ -83,7 +83,7 @@ namespace MELRERO.Engines.HypervisorPatch
             {
                 results.AddError(new HypervisorError(
                     "input",
-                    HypervisorOperationStatusCode.HsUnknownEntity,
+                    HypervisorOperationStatusCode.ErrorHostNotFound,
                     Resources.AllSelectedBulletinsAreInstalled,
                     Resources.AllSelectedBulletinsAreInstalled));
             }
@@ -92,7 +92,7 @@ namespace MELRERO.Engines.HypervisorPatch
             {
                 results.AddError(new HypervisorError(
                     "installer",
-                    HypervisorOperationStatusCode.HsInstallationCancelled,
+                    HypervisorOperationStatusCode.ErrorOperationCanceled,
                     Resources.RestartProhibited,
                     Resources.RestartProhibited));
             }
@@ -187,7 +187,7 @@ namespace MELRERO.Engines.HypervisorPatch
                 return new MaintenanceModeResult(true);
             }
 
-            Report(statusReporter, HypervisorPatchStatusType.Start, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.EnteringMaintenanceMode);
+            Report(statusReporter, HypervisorPatchStatusType.MachineOperationStart, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.EnteringMaintenanceMode);
 
             var maintenanceModeOptions = CreateMaintenanceModeOptions(deployInput);
             MaintenanceModeResult enterMaintenanceModeResult = await hostSystem.EnterMaintenanceModeAsync(maintenanceModeOptions).ConfigureAwait(false);
@@ -212,17 +212,17 @@ namespace MELRERO.Engines.HypervisorPatch
             if (!enterMaintenanceModeResult.Success)
             {
                 Trace.Out().Verbose("Failed to enter maintenance mode.");
-                Report(statusReporter, HypervisorPatchStatusType.End, hostSystem.Name, HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.HsFailedEnterMaintenanceMode, Resources.FailedToEnterMaintenanceMode);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, hostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorFailedToEnterMaintenanceMode, Resources.FailedToEnterMaintenanceMode);
 
                 foreach (ResultStatus status in enterMaintenanceModeResult.Statuses)
                 {
-                    Report(statusReporter, HypervisorPatchStatusType.Progress, hostSystem.Name, HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.HsFailedEnterMaintenanceMode, status.ResourceMessage);
+                    Report(statusReporter, HypervisorPatchStatusType.MachineResult, hostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorFailedToEnterMaintenanceMode, status.ResourceMessage);
                 }
                 return enterMaintenanceModeResult;
             }
 
             Trace.Out().Verbose("Successfully entered maintenance mode.");
-            Report(statusReporter, HypervisorPatchStatusType.End, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.Completed, null);
+            Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, null);
             return enterMaintenanceModeResult;
         }
 
@@ -244,7 +244,7 @@ namespace MELRERO.Engines.HypervisorPatch
         {
             Argument.NotNull(hostSystem, nameof(hostSystem));
 
-            Report(statusReporter, HypervisorPatchStatusType.Start, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.ExitingMaintenanceMode);
+            Report(statusReporter, HypervisorPatchStatusType.MachineOperationStart, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.ExitingMaintenanceMode);
             // The loop runs while elapsedTime is at most the maximum; an elapsedTime already past
             // it reports failure without a single attempt.
             while (elapsedTime <= maximumWaitForRebootTimeSpan)
@@ -253,7 +253,7 @@ namespace MELRERO.Engines.HypervisorPatch
                 if (hostSystem.ExitMaintenanceMode())
                 {
                     Trace.Out().Verbose("Successfully exited maintenance mode for host '{0}'.", hostSystem.Name);
-                    Report(statusReporter, HypervisorPatchStatusType.End, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.Completed, null);
+                    Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, null);
                     return true;
                 }
 
@@ -265,7 +265,7 @@ namespace MELRERO.Engines.HypervisorPatch
                 elapsedTime = elapsedTime.Add(DateTime.UtcNow.Subtract(timeBeforeWait));
             }
 
-            Report(statusReporter, HypervisorPatchStatusType.End, hostSystem.Name, HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.GenericError, Resources.FailedToExitMaintenanceMode);
+            Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, hostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.Failed, Resources.FailedToExitMaintenanceMode);
             return false;
         }
 
@@ -316,7 +316,7 @@ namespace MELRERO.Engines.HypervisorPatch
                     installationResults.AddError(
                         new HypervisorError(
                             "input",
-                            HypervisorOperationStatusCode.InvalidValue,
+                            HypervisorOperationStatusCode.ErrorInputParameterError,
                             Resources.BulletinNotFound,
                             string.Format(CultureInfo.CurrentCulture, Resources.UnrecognizedBulletinId, bulletinId)));
                     continue;
@@ -370,7 +370,7 @@ namespace MELRERO.Engines.HypervisorPatch
             // last error used for the report.
             if (installationResults.Errors.Any())
             {
-                Report(statusReporter, HypervisorPatchStatusType.Progress, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Error, installationResults.Errors[installationResults.Errors.Count - 1].Code, installationResults.Errors[installationResults.Errors.Count - 1].Message);
+                Report(statusReporter, HypervisorPatchStatusType.MachineResult, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Failed, installationResults.Errors[installationResults.Errors.Count - 1].Code, installationResults.Errors[installationResults.Errors.Count - 1].Message);
                 return installationResults;
             }
 
@@ -382,13 +382,13 @@ namespace MELRERO.Engines.HypervisorPatch
                 // returning.
                 if (!maintenanceModeResult.Success)
                 {
-                    installationResults.AddError(new HypervisorError("installer", HypervisorOperationStatusCode.HsFailedEnterMaintenanceMode, Resources.FailedToEnterMaintenanceMode, Resources.SeeLogsForDetails));
+                    installationResults.AddError(new HypervisorError("installer", HypervisorOperationStatusCode.ErrorFailedToEnterMaintenanceMode, Resources.FailedToEnterMaintenanceMode, Resources.SeeLogsForDetails));
                     RestoreVirtualMachinePowerState(deployInput, installationResults, statusReporter);
                     return installationResults;
                 }
             }
 
-            Report(statusReporter, HypervisorPatchStatusType.Start, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.InstallingUpdates);
+            Report(statusReporter, HypervisorPatchStatusType.MachineOperationStart, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.InstallingUpdates);
             // TestMode 0 means real installation; any other value skips the installer call, and a
             // value above 1 also skips the reboot.
             if (deployInput.TestMode == 0)
@@ -416,11 +416,11 @@ namespace MELRERO.Engines.HypervisorPatch
             HypervisorError lastError = installationResults.Errors.Count > 0 ? installationResults.Errors[0] : null;
             if (lastError == null)
             {
-                Report(statusReporter, HypervisorPatchStatusType.End, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.Completed, deployInput.TestMode > 0 ? Resources.BypassedInTestMode : null);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, deployInput.TestMode > 0 ? Resources.BypassedInTestMode : null);
             }
             else
             {
-                Report(statusReporter, HypervisorPatchStatusType.End, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Error, lastError.Code, lastError.Message);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Failed, lastError.Code, lastError.Message);
             }
 
             if (installationResults.RebootRequired)
@@ -441,15 +441,15 @@ namespace MELRERO.Engines.HypervisorPatch
             // first), so either flag means the host must be taken out again.
             if (installationResults.MaintenanceModeRequired || installationResults.RebootRequired)
             {
-                Report(statusReporter, HypervisorPatchStatusType.Start, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.ExitingMaintenanceMode);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationStart, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.ExitingMaintenanceMode);
                 if (deployInput.HostSystem.ExitMaintenanceMode())
                 {
-                    Report(statusReporter, HypervisorPatchStatusType.End, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.Completed, null);
+                    Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, null);
                 }
                 else
                 {
-                    installationResults.AddError(new HypervisorError("installer", HypervisorOperationStatusCode.HsFailedExitMaintenanceMode, Resources.FailedToExitMaintenanceMode, Resources.SeeLogsForDetails));
-                    Report(statusReporter, HypervisorPatchStatusType.End, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.GenericError, Resources.FailedToExitMaintenanceMode);
+                    installationResults.AddError(new HypervisorError("installer", HypervisorOperationStatusCode.ErrorFailedToExitMaintenanceMode, Resources.FailedToExitMaintenanceMode, Resources.SeeLogsForDetails));
+                    Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.Failed, Resources.FailedToExitMaintenanceMode);
                 }
             }
             else if (installationResults.HostDaemonRestartRequired)
@@ -464,8 +464,8 @@ namespace MELRERO.Engines.HypervisorPatch
 
                 if (!daemonRestarted)
                 {
-                    installationResults.AddError(new HypervisorError("installer", HypervisorOperationStatusCode.HsFailedReconnect, Resources.FailedToReconnectToHost, Resources.SeeLogsForDetails));
-                    Report(statusReporter, HypervisorPatchStatusType.End, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.GenericError, Resources.FailedToReconnectToHost);
+                    installationResults.AddError(new HypervisorError("installer", HypervisorOperationStatusCode.ErrorWaitingForHostConnection, Resources.FailedToReconnectToHost, Resources.SeeLogsForDetails));
+                    Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.Failed, Resources.FailedToReconnectToHost);
                 }
             }
 
@@ -494,7 +494,7 @@ namespace MELRERO.Engines.HypervisorPatch
             }
             catch (AggregateException e)
             {
-                installationResults.AddError(new HypervisorError("powerOn", HypervisorOperationStatusCode.HsStartupFailed, Resources.ErrorPoweringOnVMs, Resources.SeeLogsForDetails));
+                installationResults.AddError(new HypervisorError("powerOn", HypervisorOperationStatusCode.ErrorPoweringOnVirtualMachines, Resources.ErrorPoweringOnVMs, Resources.SeeLogsForDetails));
                 Trace.Out().Warning("{0}", e);
                 return false;
             }
@@ -550,11 +550,11 @@ namespace MELRERO.Engines.HypervisorPatch
                     return rebootHostHostResult;
                 }
 
-                Report(statusReporter, HypervisorPatchStatusType.Start, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.Reconnecting);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationStart, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.Reconnecting);
                 // If the reconnect loop times out it only logs; the overrun shows up in the
                 // elapsed time and is caught by the check after VerifyHostIsUp.
                 elapsedTime = await ReconnectToHypervisorAsync(deployInput.InventoryModel, incrementalPollingWaitTimespan, elapsedTime, maximumWaitForHostRestartTimespan, cancellationToken).ConfigureAwait(false);
-                Report(statusReporter, HypervisorPatchStatusType.End, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.Completed, null);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, null);
 
                 elapsedTime = VerifyHostIsUp(hostSystem, elapsedTime, maximumWaitForHostRestartTimespan, incrementalPollingWaitTimespan, statusReporter);
                 // Timeouts from the shutdown step and from this check both land in the catch below
@@ -600,7 +600,7 @@ namespace MELRERO.Engines.HypervisorPatch
                 // A failed scan still returns a result, with no metadata and the error attached,
                 // so callers must check its errors rather than catch.
                 results = new HostScanResult(input.HostSystem, input.Catalog, input.MetadataUri, null);
-                results.AddError(new HypervisorError("scanner", HypervisorOperationStatusCode.HsHardwareError, errorMessage, errorMessage));
+                results.AddError(new HypervisorError("scanner", HypervisorOperationStatusCode.HostScanningError, errorMessage, errorMessage));
             }
 
             return results;
@@ -649,7 +649,7 @@ namespace MELRERO.Engines.HypervisorPatch
             {
                 results.AddError(new HypervisorError(
                     "input",
-                    HypervisorOperationStatusCode.HsUnknownEntity,
+                    HypervisorOperationStatusCode.ErrorHostNotFound,
                     Resources.AllSelectedBulletinsAreInstalled,
                     Resources.AllSelectedBulletinsAreInstalled));
                 return results;
@@ -657,7 +657,7 @@ namespace MELRERO.Engines.HypervisorPatch
 
             LogSelectedBundles(statusReporter, deployInput.HostSystem.Name, results.Bundles);
 
-            Report(statusReporter, HypervisorPatchStatusType.Start, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.StagingUpdates);
+            Report(statusReporter, HypervisorPatchStatusType.MachineOperationStart, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.StagingUpdates);
             if (deployInput.TestMode == 0)
             {
                 try
@@ -677,11 +677,11 @@ namespace MELRERO.Engines.HypervisorPatch
             // In test mode no staging happens and an error-free result is reported as bypassed.
             if (!results.Errors.Any())
             {
-                Report(statusReporter, HypervisorPatchStatusType.End, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.Completed, deployInput.TestMode > 0 ? Resources.BypassedInTestMode : null);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, deployInput.TestMode > 0 ? Resources.BypassedInTestMode : null);
             }
             else
             {
-                Report(statusReporter, HypervisorPatchStatusType.End, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.GenericError, results.Errors[results.Errors.Count - 1].Message);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.Failed, results.Errors[results.Errors.Count - 1].Message);
             }
 
             return results;
@@ -725,7 +725,7 @@ namespace MELRERO.Engines.HypervisorPatch
                     }
 
                     // The server is still rebooting.
-                    if (hostSystem.PowerState == HostSystemPowerState.StandBy || hostSystem.PowerState == HostSystemPowerState.Disconnected)
+                    if (hostSystem.PowerState == HostSystemPowerState.Standby || hostSystem.PowerState == HostSystemPowerState.Disconnected)
                     {
                         break;
                     }
@@ -815,7 +815,7 @@ namespace MELRERO.Engines.HypervisorPatch
                 return result;
             }
 
-            Report(statusReporter, HypervisorPatchStatusType.Start, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.InitiatingReboot);
+            Report(statusReporter, HypervisorPatchStatusType.MachineOperationStart, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.InitiatingReboot);
 
             // The current boot time is used by the VerifyHostHasShutdown() to detect if the host shut off OOB.
             hostSystem.UpdateViewData();
@@ -825,7 +825,7 @@ namespace MELRERO.Engines.HypervisorPatch
             // shutdown wait and the timeout check are also skipped.
             if (deployInput.TestMode > 1)
             {
-                Report(statusReporter, HypervisorPatchStatusType.End, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.Completed, Resources.BypassedInTestMode);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, Resources.BypassedInTestMode);
                 return result;
             }
 
@@ -838,7 +838,7 @@ namespace MELRERO.Engines.HypervisorPatch
             catch (HostPatchException exRebootIssue)
             {
                 Trace.Out().Warning("Failed to reboot host '{0}': {1}", hostSystem.Name, exRebootIssue.Message);
-                Report(statusReporter, HypervisorPatchStatusType.End, hostSystem.Name, HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.GenericError, exRebootIssue.Message);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, hostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.Failed, exRebootIssue.Message);
                 result.Success = false;
                 result.AddResultStatus(new ResultStatus(ResultStatusCode.Failed, exRebootIssue.Message));
                 return result;
@@ -849,8 +849,8 @@ namespace MELRERO.Engines.HypervisorPatch
                 Trace.Out().Warning("Rebooting host '{0}' may have failed: {1}", hostSystem.Name, e.Message);
             }
 
-            Report(statusReporter, HypervisorPatchStatusType.End, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.Completed, null);
-            Report(statusReporter, HypervisorPatchStatusType.Progress, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.WaitingForShutdown);
+            Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, null);
+            Report(statusReporter, HypervisorPatchStatusType.MachineResult, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.WaitingForShutdown);
 
             // Verify that the host did indeed restart.
             elapsedTime = VerifyHostHasShutdown(hostSystem, priorBootTime, elapsedTime, maximumWaitForRebootTimeSpan, incrementalPollingWaitTimeSpan);
@@ -870,7 +870,7 @@ namespace MELRERO.Engines.HypervisorPatch
             foreach (BundleToInstall bundle in bundlesToInstall)
             {
                 string message = string.Format(CultureInfo.CurrentCulture, Resources.MissingBundle, bundle.BundleId, bundle.BulletinId);
-                Report(statusReporter, HypervisorPatchStatusType.Progress, hostName, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, message);
+                Report(statusReporter, HypervisorPatchStatusType.MachineResult, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, message);
             }
         }
 
@@ -986,14 +986,14 @@ namespace MELRERO.Engines.HypervisorPatch
             // recorded as shut down.
             if (deployInput.RestartVirtualMachines && installationResults.MachinesShutdown != null && installationResults.MachinesShutdown.Any())
             {
-                Report(statusReporter, HypervisorPatchStatusType.Start, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.PoweringOnVirtualMachines);
+                Report(statusReporter, HypervisorPatchStatusType.MachineOperationStart, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.PoweringOnVirtualMachines);
                 if (PowerOnVirtualMachines(installationResults.MachinesShutdown, installationResults))
                 {
-                    Report(statusReporter, HypervisorPatchStatusType.End, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.Completed, null);
+                    Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, null);
                 }
                 else
                 {
-                    Report(statusReporter, HypervisorPatchStatusType.End, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.GenericError, Resources.ErrorPoweringOnVMs);
+                    Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, deployInput.HostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.Failed, Resources.ErrorPoweringOnVMs);
                 }
             }
         }
@@ -1034,7 +1034,7 @@ namespace MELRERO.Engines.HypervisorPatch
         {
             Argument.NotNull(hostSystem, nameof(hostSystem));
 
-            Report(statusReporter, HypervisorPatchStatusType.Progress, hostSystem.Name, HypervisorOperationMessageLevel.Normal, HypervisorOperationStatusCode.InProgress, Resources.WaitingForHostToStart);
+            Report(statusReporter, HypervisorPatchStatusType.MachineResult, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, Resources.WaitingForHostToStart);
 
             var methodStartTime = DateTime.UtcNow;
             var progressPoweredOnTime = DateTime.MinValue;

@@ -2,6 +2,7 @@ using System;
 using MELRERO.Core;
 using MELRERO.Engines.HypervisorPatch.Data;
 using MELRERO.Virtual.Vim;
+using Catalog = MELRERO.Engines.HypervisorPatch.Data.Catalog;
 
 namespace MELRERO.Engines.HypervisorPatch
 {

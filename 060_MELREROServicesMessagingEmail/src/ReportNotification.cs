@@ -32,34 +32,34 @@ namespace MELRERO.Services.Messaging.Email
             var sb = new StringBuilder();
             switch (template.RebootAfterWhen)
             {
-                case RebootWhenOption.Never:
+                case RebootWhenOption.NoReboot:
                     sb.Append(Resources.NotBeRebooted);
                     break;
-                case RebootWhenOption.Always:
+                case RebootWhenOption.Immediate:
                     // The leading space is kept so the text can follow another sentence.
                     sb.AppendFormat(System.Globalization.CultureInfo.CurrentCulture, " {0}", isUninstall ? Resources.AutomaticallyRebootedAfterUninstall : Resources.AutomaticallyRebootedAfterInstallation);
                     break;
-                case RebootWhenOption.AtNextOccurrence:
+                case RebootWhenOption.ScheduledTime:
                     sb.Append(Resources.AutomaticallyRebootedNextOccurance);
                     // Next-occurrence options show only the time of day; the specific-time options
                     // use the "f" full date and short time pattern.
                     if (template.DeployRebootAfterEarliestTime.HasValue)
                         sb.AppendFormat(System.Globalization.CultureInfo.CurrentCulture, " {0}", template.DeployRebootAfterEarliestTime.Value.ToShortTimeString());
                     break;
-                case RebootWhenOption.AtSpecificTime:
+                case RebootWhenOption.ScheduledDateTime:
                     sb.Append(Resources.AutomaticallyRebootedAt);
                     if (template.DeployRebootAfterEarliestTime.HasValue)
                         sb.AppendFormat(System.Globalization.CultureInfo.CurrentCulture, " {0}", template.DeployRebootAfterEarliestTime.Value.ToString("f", System.Globalization.DateTimeFormatInfo.CurrentInfo));
                     break;
-                case RebootWhenOption.IfRequired:
+                case RebootWhenOption.ImmediateIfRequired:
                     sb.Append(Resources.AutomaticallyRebootedIfRequired);
                     break;
-                case RebootWhenOption.AtNextOccurrenceIfRequired:
+                case RebootWhenOption.ScheduledTimeIfRequired:
                     sb.Append(Resources.AutomaticallyRebootedNextOccuranceIfRequired);
                     if (template.DeployRebootAfterEarliestTime.HasValue)
                         sb.AppendFormat(System.Globalization.CultureInfo.CurrentCulture, " {0}", template.DeployRebootAfterEarliestTime.Value.ToShortTimeString());
                     break;
-                case RebootWhenOption.AtSpecificTimeIfRequired:
+                case RebootWhenOption.ScheduledDateTimeIfRequired:
                     // AtSpecificTimeIfRequired reuses the next-occurrence-if-required sentence,
                     // followed by a full date and time.
                     sb.Append(Resources.AutomaticallyRebootedNextOccuranceIfRequired);
@@ -154,15 +154,15 @@ namespace MELRERO.Services.Messaging.Email
         {
             switch (item.DeploymentType)
             {
-                case DeploymentType.Scheduled:
+                case DeploymentType.Schedule:
                     if (item.ScheduledTime == null)
                         return string.Empty;
                     return item.ScheduledTime.Value.ToString(System.Globalization.CultureInfo.CurrentCulture);
 
-                case DeploymentType.Immediate:
+                case DeploymentType.Immediately:
                     return Resources.Immediatly;
 
-                case DeploymentType.AtNextReboot:
+                case DeploymentType.NextBoot:
                     return Resources.AtNextReboot;
 
                 default:

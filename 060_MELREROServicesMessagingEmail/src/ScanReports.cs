@@ -58,7 +58,7 @@ namespace MELRERO.Services.Messaging.Email
             var reportCache = new ReportCache();
             // NotFilteredByScanMachineId is passed on to the recipient and report selectors here;
             // the selection logic is theirs.
-            ReportId[] filteredReports = ReportManager.SelectScanReportsByScanTypeFilterType(scanType, AutomatedEmailFilter.NotFilteredByScanMachineId);
+            ReportId[] filteredReports = ReportManager.SelectScanReportsByScanTypeFilterType(scanType, AutomatedEmailFilter.Scan);
             foreach (LegacyEventSubscription emailAddress in ReportRecipientBuilder.SelectUniqueRecipients(model, filteredReports, scanMachinesIds))
             {
                 // Generate the reports that the current user subscribed for and that were not already generated.
@@ -99,7 +99,7 @@ namespace MELRERO.Services.Messaging.Email
             if (model == null || model.Subscriptions.Count == 0)
                 return;
 
-            ReportId[] filteredReports = ReportManager.SelectScanReportsByScanTypeFilterType(scanType, AutomatedEmailFilter.FilteredByScanMachineIdDuringDeploymentOnly);
+            ReportId[] filteredReports = ReportManager.SelectScanReportsByScanTypeFilterType(scanType, AutomatedEmailFilter.DeploymentAndScanMachineId);
             ReportId[] requiredReports = ReportRecipientBuilder.SelectUniqueReports(model, filteredReports);
             foreach (ReportId reportId in requiredReports)
             {

@@ -12,6 +12,7 @@ using MELRERO.Core.Diagnostics;
 using MELRERO.Core.Security;
 using MELRERO.Virtual.Vim.Properties;
 using VMware.Vim;
+using Task = System.Threading.Tasks.Task;
 using VirtualMachine = MELRERO.Virtual.Vim.VirtualMachine;
 using VirtualNicSpec = VMware.Vim.HostVirtualNicSpec;
 
@@ -287,7 +288,7 @@ namespace MELRERO.Virtual.Vim
             }
         }
 
-        public HostSystemPowerState PowerState => _hostSystem?.Runtime.PowerState ?? HostSystemPowerState.Unknown;
+        public HostSystemPowerState PowerState => (HostSystemPowerState?)_hostSystem?.Runtime.PowerState ?? HostSystemPowerState.Unknown;
 
         public int? ProcessorSpeed
         {
@@ -396,7 +397,7 @@ namespace MELRERO.Virtual.Vim
 
             // Powered-on machines that cannot be migrated cause a failure only when no shutdown or
             // suspend action was requested.
-            if (virtualMachinesToMigrate.Count != 0 && options.NonMigratePowerAction == VmPowerOption.None)
+            if (virtualMachinesToMigrate.Count != 0 && options.NonMigratePowerAction == VmPowerOption.NoAction)
             {
                 Trace.Out().Error(Resources.ErrorPoweredOnVirtualMachines);
                 return new MaintenanceModeResult(false, new ResultStatus(ResultStatusCode.PoweredOnMachines, Resources.ErrorPoweredOnVirtualMachines), virtualMachinesToMigrate);
@@ -527,7 +528,7 @@ namespace MELRERO.Virtual.Vim
                             // A timeout reached before MaintenanceModeWaitTimeSeconds (1200 s) has
                             // passed is reported as a time-limit status. One reached at or after
                             // that point is reported as a general failure.
-                            var statusCode = timeSpan.TotalSeconds < MaintenanceModeWaitTimeSeconds ? ResultStatusCode.EnterMaintenanceModeTimeLimitExceeded : ResultStatusCode.EnterMaintenanceModeFailure;
+                            var statusCode = timeSpan.TotalSeconds < MaintenanceModeWaitTimeSeconds ? ResultStatusCode.EnterMaintenanceModeEarlyTimeout : ResultStatusCode.EnterMaintenanceModeFailure;
                             maintenanceModeResult.AddResultStatus(new ResultStatus(statusCode, Resources.ErrorTimeoutExceededEnteringMaintenanceMode));
                             maintenanceModeResult.Success = false;
                             return maintenanceModeResult;

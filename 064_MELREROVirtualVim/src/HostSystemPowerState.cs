@@ -24,5 +24,10 @@ namespace MELRERO.Virtual.Vim
 		/// Host is unknown state.
 		/// </summary>
 		Unknown
+
+		/// <summary>
+		/// The host is not connected to its server, so its power state cannot be read.
+		/// </summary>
+		Disconnected
 	}
 }

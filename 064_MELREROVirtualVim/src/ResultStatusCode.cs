@@ -44,5 +44,11 @@ namespace MELRERO.Virtual.Vim
 		/// The operation succeeded but entering maintenance mode early timeout exceeded.
 		/// </summary>
 		EnterMaintenanceModeEarlyTimeout
+
+		LockdownEnabled,
+
+		GeneralError,
+
+		Failed
 	}
 }

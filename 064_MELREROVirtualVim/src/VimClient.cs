@@ -16,6 +16,7 @@ namespace MELRERO.Virtual.Vim
     using MELRERO.Core.Security;
     using MELRERO.Core.Win32;
     using VMware.Vim;
+    using Task = System.Threading.Tasks.Task;
 
     /// <summary>
     /// Wraps the VMware SDK client for a single server. Most members require a successful

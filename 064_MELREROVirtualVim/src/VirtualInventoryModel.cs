@@ -10,6 +10,7 @@ using MELRERO.Core.Collections.Generic;
 using MELRERO.Core.Security;
 using MELRERO.Virtual.Vim.Properties;
 using VMware.Vim;
+using Task = System.Threading.Tasks.Task;
 
 namespace MELRERO.Virtual.Vim
 {

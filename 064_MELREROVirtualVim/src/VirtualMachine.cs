@@ -229,13 +229,13 @@ namespace MELRERO.Virtual.Vim
                                 if (uri.Contains("://*"))
                                 {
                                         uri = uri.Replace("://*", "://" + _model.VimClient.ServerName);
-                                        Trace.Verbose("Replaced '*' - {0} into {1}",
+                                        Trace.Out().Verbose("Replaced '*' - {0} into {1}",
                                                       transferInformation.Url,
                                                       uri);
                                 }
                                 else
                                 {
-                                        Trace.Verbose("Status file download uri - {0}",
+                                        Trace.Out().Verbose("Status file download uri - {0}",
                                                       transferInformation.Url);
                                 }
                                 // Overwrites destinationPath if it already exists. Network and
@@ -322,17 +322,17 @@ namespace MELRERO.Virtual.Vim
                         // Check for invalid state.
                         if (Name == null)
                         {
-                                Trace.Information("No Name for '{0}'.", _inventoryPath);
+                                Trace.Out().Information("No Name for '{0}'.", _inventoryPath);
                                 return false;
                         }
                         if (Config == null)
                         {
-                                Trace.Information("No Config for '{0}'.", _inventoryPath);
+                                Trace.Out().Information("No Config for '{0}'.", _inventoryPath);
                                 return false;
                         }
                         if (VirtualRuntime == null)
                         {
-                                Trace.Information("No VirtualRuntime for '{0}'.", _inventoryPath);
+                                Trace.Out().Information("No VirtualRuntime for '{0}'.", _inventoryPath);
                                 return false;
                         }
 
@@ -370,7 +370,7 @@ namespace MELRERO.Virtual.Vim
                         }
                         catch (VimException ex)
                         {
-                                Trace.Error(ex, Resources.ErrorPowerOff);
+                                Trace.Out().Error(ex, Resources.ErrorPowerOff);
 
                                 var powerState = ex.MethodFault as InvalidPowerState;
                                 // A machine that is already off gets its own code, -21, so callers
@@ -426,7 +426,7 @@ namespace MELRERO.Virtual.Vim
                                 {
                                         if (ignorePoweredOnMachine)
                                         {
-                                                Trace.Information("'{0}': VM is already powered on.",
+                                                Trace.Out().Information("'{0}': VM is already powered on.",
                                                                                   Name);
                                                 return;
                                         }
@@ -441,7 +441,7 @@ namespace MELRERO.Virtual.Vim
                                 // through to the general throw below.
                                 if (ex.MethodFault is NotSupported)
                                 {
-                                        Trace.Warning("'{0}': {1}", Name, ex.MethodFault.FaultMessage);
+                                        Trace.Out().Warning("'{0}': {1}", Name, ex.MethodFault.FaultMessage);
                                 }
 
                                 throw new VirtualMachineOperationException(VimErrorCodes.MapErrorCode(ex),
@@ -481,14 +481,14 @@ namespace MELRERO.Virtual.Vim
                                 // A licensing shortfall is treated as a warning, not an error.
                                 if (ex.MethodFault is NotEnoughLicenses)
                                 {
-                                        Trace.Warning(
+                                        Trace.Out().Warning(
                                                 "'{0}': there are not enough licenses to reset this virtual machine.",
                                                 Name);
                                         return;
                                 }
                                 // Other server faults are logged and swallowed, so Reset never
                                 // throws a VimException to its caller.
-                                Trace.Error(ex, "Hard reset failed.");
+                                Trace.Out().Error(ex, "Hard reset failed.");
                         }
                 }
 
@@ -514,7 +514,7 @@ namespace MELRERO.Virtual.Vim
                                 // silently.
                                 if (ex.MethodFault is InvalidPowerState)
                                 {
-                                        Trace.Warning("'{0}': invalid powers state.", Name);
+                                        Trace.Out().Warning("'{0}': invalid powers state.", Name);
                                 }
                                 else if (ex.MethodFault is InvalidState)
                                 {
@@ -542,7 +542,7 @@ namespace MELRERO.Virtual.Vim
                                 }
                                 else if (ex.MethodFault is ToolsUnavailable)
                                 {
-                                        Trace.Warning(
+                                        Trace.Out().Warning(
                                                 "'{0}': tools are unavailable, attempting a hard restart instead.",
                                                 Name);
                                         Reset();
@@ -574,19 +574,19 @@ namespace MELRERO.Virtual.Vim
                                 // so the code falls back to a hard power off.
                                 if (ToolsNotInstalledAndRunning())
                                 {
-                                        Trace.Information("'{0}': tools not installed, initiating a power off instead.",
+                                        Trace.Out().Information("'{0}': tools not installed, initiating a power off instead.",
                                                           Name);
                                         PowerOff();
                                 }
                                 else
                                 {
-                                        Trace.Information("'{0}': initiating shutdown.", Name);
+                                        Trace.Out().Information("'{0}': initiating shutdown.", Name);
                                         _machine.ShutdownGuest();
                                 }
                         }
                         catch (VimException ex)
                         {
-                                Trace.Error(ex, Resources.ErrorShutdown);
+                                Trace.Out().Error(ex, Resources.ErrorShutdown);
 
                                 var invalidPowerState = ex.MethodFault as InvalidPowerState;
                                 // An invalid power state is fatal only when the machine reports it
@@ -633,7 +633,7 @@ namespace MELRERO.Virtual.Vim
                                 }
                                 else if (ex.MethodFault is ToolsUnavailable)
                                 {
-                                        Trace.Warning(
+                                        Trace.Out().Warning(
                                                 "'{0}': tools are unavailable, attempting a power off instead.",
                                                 Name);
                                         PowerOff();
@@ -644,7 +644,7 @@ namespace MELRERO.Virtual.Vim
                         // so the caller cannot assume the machine is off once this returns.
                         if (wait && !await WaitForPoweredOffAsync(TimeSpan.FromSeconds(300)).ConfigureAwait(false))
                         {
-                                Trace.Warning(
+                                Trace.Out().Warning(
                                         "'{0}': wait for VM to shutdown taking longer than expected.",
                                         Name);
                         }
@@ -726,7 +726,7 @@ namespace MELRERO.Virtual.Vim
                                 }
                                 if (ex.MethodFault is ToolsUnavailable)
                                 {
-                                        Trace.Warning(
+                                        Trace.Out().Warning(
                                                 "'{0}': tools are unavailable, attempting a power off instead.",
                                                 Name);
                                         PowerOff();
@@ -739,7 +739,7 @@ namespace MELRERO.Virtual.Vim
                                 // detects a finished suspend.
                                 if (!await WaitForPoweredOffAsync(TimeSpan.FromSeconds(300)).ConfigureAwait(false))
                                 {
-                                        Trace.Information(
+                                        Trace.Out().Information(
                                                 "'{0}': wait for VM to suspend taking longer than expected.",
                                                 Name);
                                 }
@@ -836,7 +836,7 @@ namespace MELRERO.Virtual.Vim
                         var ethernetCards = new EthernetCardCollection();
                         if (_machine.Config == null)
                         {
-                                Trace.Information("No Config for '{0}'.", _machine.Name);
+                                Trace.Out().Information("No Config for '{0}'.", _machine.Name);
                                 return ethernetCards;
                         }
 
@@ -895,13 +895,13 @@ namespace MELRERO.Virtual.Vim
                         // fails over through the ToolsUnavailable handler.
                         if (Tools == null)
                         {
-                                Trace.Verbose("Tools is null for '{0}'.", _machine.Name);
+                                Trace.Out().Verbose("Tools is null for '{0}'.", _machine.Name);
                                 return false;
                         }
 
                         if (Tools.VersionStatus == ToolsVersionStatus.NotInstalled)
                         {
-                                Trace.Verbose("Tools.VersionStatus is '{0}' for '{1}'.", Tools.VersionStatus,
+                                Trace.Out().Verbose("Tools.VersionStatus is '{0}' for '{1}'.", Tools.VersionStatus,
                                               _machine.Name);
                                 return false;
                         }

@@ -19,5 +19,7 @@ namespace MELRERO.Virtual.Vim
 		/// Shutdown the virtual machine.
 		/// </summary>
 		Shutdown
+
+		MigrateToAnotherHost
 	}
 }

@@ -74,7 +74,7 @@ namespace MELRERO.Services.Scheduler
 			_regServices = new RegistrationServices();
 			_regCookie = _regServices.RegisterTypeForComClients(typeof(TaskHandler), RegistrationClassContext.LocalServer, RegistrationConnectionType.MultipleUse);
 
-			_serviceHost = new ServiceHost(new SchedulerService(), STEnvironment.SchedulerServiceUri);
+			_serviceHost = new System.ServiceModel.ServiceHost(new SchedulerService(), STEnvironment.SchedulerServiceUri);
 			await _serviceHost.OpenAsync().ConfigureAwait(false);
 
 #pragma warning disable CA1515 // Consider making public types internal
@@ -132,6 +132,6 @@ namespace MELRERO.Services.Scheduler
 
 		private int _regCookie;
 		private RegistrationServices? _regServices;
-		private ServiceHost? _serviceHost;
+		private System.ServiceModel.ServiceHost? _serviceHost;
 	}
 }

@@ -95,8 +95,8 @@ namespace MELRERO.Services.Scheduler
                     {
                         case ScheduledOperationDto.Report:
                         case ScheduledOperationDto.Scan:
-                        case ScheduledOperationDto.AgentRemoval:
-                        case ScheduledOperationDto.StagedDeploy:
+                        case ScheduledOperationDto.VirtualDeployment:
+                        case ScheduledOperationDto.StagedDeployment:
                             break;
                         default:
                             // Only these four operations can be created or edited here; any other
@@ -200,8 +200,8 @@ namespace MELRERO.Services.Scheduler
                         switch (scheduledOperation)
                         {
                             case ScheduledOperationDto.Scan:
-                            case ScheduledOperationDto.AgentRemoval:
-                            case ScheduledOperationDto.StagedDeploy:
+                            case ScheduledOperationDto.VirtualDeployment:
+                            case ScheduledOperationDto.StagedDeployment:
                                 // Scan, removal and staged deploy tasks store two COM handler
                                 // arguments, credential entity id then arguments, matching the
                                 // order written by UpdateTaskDefinition; any other count stops the
@@ -245,12 +245,12 @@ namespace MELRERO.Services.Scheduler
         {
             switch (scheduledOperation)
             {
-                case ScheduledOperationDto.AgentDeploy: return @"\Quamenia\Security Controls\Deployments";
-                case ScheduledOperationDto.ChangeAgentSettings: return @"\Quamenia\Security Controls\Infrastructure";
+                case ScheduledOperationDto.Deployment: return @"\Quamenia\Security Controls\Deployments";
+                case ScheduledOperationDto.Infrastructure: return @"\Quamenia\Security Controls\Infrastructure";
                 case ScheduledOperationDto.Report: return @"\Quamenia\Security Controls\Reports";
                 case ScheduledOperationDto.Scan: return @"\Quamenia\Security Controls\Scans";
-                case ScheduledOperationDto.StagedDeploy: return @"\Quamenia\Security Controls\Staged Deployments";
-                case ScheduledOperationDto.AgentRemoval: return @"\Quamenia\Security Controls\Virtual Deployments";
+                case ScheduledOperationDto.StagedDeployment: return @"\Quamenia\Security Controls\Staged Deployments";
+                case ScheduledOperationDto.VirtualDeployment: return @"\Quamenia\Security Controls\Virtual Deployments";
 
                 // An unmapped operation throws ArgumentOutOfRangeException, which AddOrUpdate
                 // reports per task because it derives from ArgumentException.
@@ -365,7 +365,7 @@ namespace MELRERO.Services.Scheduler
             if (schedule != null)
             {
                 scheduledTask.DaysOfMonth        = (int)schedule.DaysOfMonth;
-                scheduledTask.DaysOfWeek         = schedule.DaysOfWeek;
+                scheduledTask.DaysOfWeek         = (DaysOfWeekDto)schedule.DaysOfWeek;
                 // A zero interval means no repetition, so Interval stays unset.
                 if (schedule.Interval != TimeSpan.Zero)
                 {
@@ -389,8 +389,8 @@ namespace MELRERO.Services.Scheduler
                     }
                 }
 
-                scheduledTask.IntervalType       = schedule.TriggerType;
-                scheduledTask.WeeksOfMonth       = schedule.WeeksOfMonth;
+                scheduledTask.IntervalType       = (IntervalTypeDto)schedule.TriggerType;
+                scheduledTask.WeeksOfMonth       = (WeeksOfMonthDto)schedule.WeeksOfMonth;
             }
             else
             {
@@ -402,32 +402,32 @@ namespace MELRERO.Services.Scheduler
                     if (t.Repetition.Interval != null)
                     {
                         scheduledTask.Interval = t.Repetition.Interval;
-                        scheduledTask.IntervalType = IntervalTypeDto.Daily;
+                        scheduledTask.IntervalType = IntervalTypeDto.FromTimeOfDay;
                         scheduledTask.TimeOfDay = t.StartBoundary.TimeOfDay;
                     }
                     else
                     {
-                        scheduledTask.IntervalType = IntervalTypeDto.OnceOnLogon;
+                        scheduledTask.IntervalType = IntervalTypeDto.RunOnce;
                         scheduledTask.StartBoundary = t.StartBoundary;
                     }
                 }
                 else if (t is WeeklyTrigger weeklyTrigger)
                 {
-                    scheduledTask.IntervalType = IntervalTypeDto.Weekly;
+                    scheduledTask.IntervalType = IntervalTypeDto.DailyOnSpecifiedDays;
                     scheduledTask.TimeOfDay = weeklyTrigger.StartBoundary.TimeOfDay;
-                    scheduledTask.DaysOfWeek = weeklyTrigger.DaysOfWeek;
+                    scheduledTask.DaysOfWeek = (DaysOfWeekDto)weeklyTrigger.DaysOfWeek;
                 }
                 else if (t is MonthlyTrigger monthlyTrigger)
                 {
-                    scheduledTask.IntervalType = IntervalTypeDto.Monthly;
+                    scheduledTask.IntervalType = IntervalTypeDto.MonthlyOnSpecificDaysOfMonth;
                     scheduledTask.TimeOfDay = monthlyTrigger.StartBoundary.TimeOfDay;
                     scheduledTask.DaysOfMonth = (int)monthlyTrigger.DaysOfMonth;
                 }
                 else if (t is MonthlyDaysOfWeekTrigger monthlyDaysOfWeekTrigger)
                 {
-                    scheduledTask.IntervalType = IntervalTypeDto.RelativeMonthly;
+                    scheduledTask.IntervalType = IntervalTypeDto.MonthlyOnRelativeDaysOfMonth;
                     scheduledTask.TimeOfDay = monthlyDaysOfWeekTrigger.StartBoundary.TimeOfDay;
-                    scheduledTask.DaysOfWeek = monthlyDaysOfWeekTrigger.DaysOfWeek;
+                    scheduledTask.DaysOfWeek = (DaysOfWeekDto)monthlyDaysOfWeekTrigger.DaysOfWeek;
                     // The "last week" flag is stored apart from the week bits in the trigger, so
                     // it is mapped to WeeksOfMonthDto.Last before the remaining bits are cast.
                     scheduledTask.WeeksOfMonth = monthlyDaysOfWeekTrigger.RunOnLastWeekOfMonth ? WeeksOfMonthDto.Last : (WeeksOfMonthDto)monthlyDaysOfWeekTrigger.WeeksOfMonth;
@@ -442,7 +442,7 @@ namespace MELRERO.Services.Scheduler
                 // Daily:
                 // http://msdn.microsoft.com/en-us/library/aa446857.aspx
                 // http://msdn.microsoft.com/en-us/library/aa382057.aspx
-                case IntervalTypeDto.Once:
+                case IntervalTypeDto.Immediate:
                     // Once runs on registration, so the task starts as soon as it is saved.
                     using (RegistrationTrigger registrationTrigger = taskDefinition.Triggers.Create<RegistrationTrigger>())
                     {
@@ -458,7 +458,7 @@ namespace MELRERO.Services.Scheduler
 
                 // OnceOnLogon
                 // http://msdn.microsoft.com/en-us/library/aa455635.aspx
-                case IntervalTypeDto.OnceOnLogon:
+                case IntervalTypeDto.RunOnce:
                     using (TimeTrigger logonTrigger = taskDefinition.Triggers.Create<TimeTrigger>())
                     {
                         logonTrigger.StartBoundary = scheduledTask.StartBoundary.Value;
@@ -474,7 +474,7 @@ namespace MELRERO.Services.Scheduler
 
                 // OnceInterval
                 // http://msdn.microsoft.com/en-us/library/aa397058.aspx
-                case IntervalTypeDto.Daily:
+                case IntervalTypeDto.FromTimeOfDay:
                     using (TimeTrigger timeTrigger = taskDefinition.Triggers.Create<TimeTrigger>())
                     {
                         // Recurring triggers start today at the requested time of day; for example
@@ -487,11 +487,11 @@ namespace MELRERO.Services.Scheduler
 
                 // WeeklyInterval
                 // http://msdn.microsoft.com/en-us/library/aa446867.aspx
-                case IntervalTypeDto.Weekly:
+                case IntervalTypeDto.DailyOnSpecifiedDays:
                     using (WeeklyTrigger weeklyTrigger = taskDefinition.Triggers.Create<WeeklyTrigger>())
                     {
                         weeklyTrigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
-                        weeklyTrigger.DaysOfWeek = scheduledTask.DaysOfWeek;
+                        weeklyTrigger.DaysOfWeek = (DaysOfWeek)scheduledTask.DaysOfWeek;
                         weeklyTrigger.ApplyWindows2012Fix();
                     }
 
@@ -499,7 +499,7 @@ namespace MELRERO.Services.Scheduler
 
                 // MonthlyDaysInterval
                 // http://msdn.microsoft.com/en-us/library/aa444026.aspx
-                case IntervalTypeDto.Monthly:
+                case IntervalTypeDto.MonthlyOnSpecificDaysOfMonth:
                     using (MonthlyTrigger monthlyTrigger = taskDefinition.Triggers.Create<MonthlyTrigger>())
                     {
                         monthlyTrigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
@@ -510,14 +510,14 @@ namespace MELRERO.Services.Scheduler
 
                 // MonthlyDaysOfWeekInterval
                 // http://msdn.microsoft.com/en-us/library/aa382062.aspx
-                case IntervalTypeDto.RelativeMonthly:
+                case IntervalTypeDto.MonthlyOnRelativeDaysOfMonth:
                     using (MonthlyDaysOfWeekTrigger monthlyDayOfWeekTrigger = taskDefinition.Triggers.Create<MonthlyDaysOfWeekTrigger>())
                     {
                         monthlyDayOfWeekTrigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
-                        monthlyDayOfWeekTrigger.DaysOfWeek = scheduledTask.DaysOfWeek;
+                        monthlyDayOfWeekTrigger.DaysOfWeek = (DaysOfWeek)scheduledTask.DaysOfWeek;
                         // All months are set so the relative day runs every month.
                         monthlyDayOfWeekTrigger.MonthsOfYear = MonthsOfYear.All;
-                        monthlyDayOfWeekTrigger.WeeksOfMonth = scheduledTask.WeeksOfMonth;
+                        monthlyDayOfWeekTrigger.WeeksOfMonth = (WeeksOfMonth)scheduledTask.WeeksOfMonth;
                     }
 
                     break;
@@ -526,13 +526,13 @@ namespace MELRERO.Services.Scheduler
                 // http://blogs.technet.com/b/craigf/archive/2008/01/10/task-scheduler-2-0-expanded-schedule-types.aspx
                 // http://blogs.technet.com/b/askperf/archive/2007/11/09/windows-vista-task-scheduler.aspx
                 // http://msdn.microsoft.com/en-us/magazine/cc163440.aspx
-                case IntervalTypeDto.DaysOfIntervals:
+                case IntervalTypeDto.MonthlyDayOfWeekPlusX:
                     // Builds the triggers for repeated runs within the chosen days; the 12 is
                     // passed through to ScheduleMaintenance unchanged.
                     ScheduleMaintenance.CreateMonthlyDayOfWeekPlusXTriggers(
                         taskDefinition,
-                        scheduledTask.WeeksOfMonth,
-                        scheduledTask.DaysOfWeek,
+                        (WeeksOfMonth)scheduledTask.WeeksOfMonth,
+                        (DaysOfWeek)scheduledTask.DaysOfWeek,
                         scheduledTask.TimeOfDay.Value,
                         scheduledTask.Interval.Value,
                         12);
@@ -553,28 +553,28 @@ namespace MELRERO.Services.Scheduler
         {
             switch (task.IntervalType)
             {
-                case IntervalTypeDto.Daily:
+                case IntervalTypeDto.FromTimeOfDay:
                     return new ProtectSchedule(task.TimeOfDay.Value, task.Interval.Value);
 
-                case IntervalTypeDto.DaysOfIntervals:
-                    return new ProtectSchedule(task.WeeksOfMonth, task.DaysOfWeek, task.TimeOfDay.Value, task.Interval.Value);
+                case IntervalTypeDto.MonthlyDayOfWeekPlusX:
+                    return new ProtectSchedule((WeeksOfMonth)task.WeeksOfMonth, (DaysOfWeek)task.DaysOfWeek, task.TimeOfDay.Value, task.Interval.Value);
 
-                case IntervalTypeDto.Monthly:
+                case IntervalTypeDto.MonthlyOnSpecificDaysOfMonth:
                     return new ProtectSchedule((DaysOfMonth)task.DaysOfMonth, task.TimeOfDay.Value);
 
                 // Once keeps no schedule values, so the stored schedule has a MinValue start and a
                 // zero interval.
-                case IntervalTypeDto.Once:
+                case IntervalTypeDto.Immediate:
                     return new ProtectSchedule();
 
-                case IntervalTypeDto.OnceOnLogon:
+                case IntervalTypeDto.RunOnce:
                     return new ProtectSchedule(task.StartBoundary.Value);
 
-                case IntervalTypeDto.RelativeMonthly:
-                    return new ProtectSchedule(task.WeeksOfMonth, task.DaysOfWeek, task.TimeOfDay.Value);
+                case IntervalTypeDto.MonthlyOnRelativeDaysOfMonth:
+                    return new ProtectSchedule((WeeksOfMonth)task.WeeksOfMonth, (DaysOfWeek)task.DaysOfWeek, task.TimeOfDay.Value);
 
-                case IntervalTypeDto.Weekly:
-                    return new ProtectSchedule(task.DaysOfWeek, task.TimeOfDay.Value);
+                case IntervalTypeDto.DailyOnSpecifiedDays:
+                    return new ProtectSchedule((DaysOfWeek)task.DaysOfWeek, task.TimeOfDay.Value);
 
                 default:
                     throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, "Unknown task interval '{0}'", task.IntervalType), nameof(task));
@@ -617,8 +617,8 @@ namespace MELRERO.Services.Scheduler
 
                     break;
 
-                case ScheduledOperationDto.AgentRemoval:
-                case ScheduledOperationDto.StagedDeploy:
+                case ScheduledOperationDto.VirtualDeployment:
+                case ScheduledOperationDto.StagedDeployment:
                     if (string.IsNullOrEmpty(taskName))
                     {
                         taskName = $"{task.EntityId}_{Guid.NewGuid():B}";

@@ -29,7 +29,7 @@ namespace MELRERO.Services.Scheduler
 			try
 			{
 				Credential? credential = await FindCredentialAsync(credentialEntityId, cancellationToken).ConfigureAwait(false);
-				using (var response = new TemporaryFile())
+				using (var response = new MELRERO.Core.TemporaryFile(null))
 				{
 					// The command line goes through a response file, passed as "@path", so its
 					// length and quoting are not limited by the process argument string. The file
@@ -115,7 +115,7 @@ namespace MELRERO.Services.Scheduler
 			var sid = new System.Security.Principal.SecurityIdentifier(credentialEntityId);
 
 			ICredentialFacade credentialFacade = CredentialFacade.Create();
-			var key = CredentialUsageKey.Create(((ICredentialUserContext)credentialFacade.UserCertificateManagerAdapter).GetCurrent(), UserCredentialUsageType.Task, sid);
+			var key = CredentialUsageKey.Create(((ICredentialUserContext)credentialFacade.UserCertificateManagerAdapter).GetCurrent(), UserCredentialUsageType.ConsoleScheduler, sid);
 			return (await credentialFacade.FindAsync(key, cancellationToken).ConfigureAwait(false))?.ToCredential();
 		}
 	}

@@ -6,6 +6,7 @@ using System.Globalization;
 using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Engines;
+using MELRERO.Data.Services.Machines;
 
 /// <summary>
 /// Describes one virtual machine to pick out on a server, identified by inventory path, UUID or

@@ -12,6 +12,7 @@ using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Engines;
 using MELRERO.Virtual.Vim;
+using MELRERO.Data.Services.Machines;
 
 /// <summary>
 /// Resolves the virtual machines on one server: every machine when no images were added, otherwise
@@ -116,7 +117,7 @@ public sealed class ResolvableVMwareServer : ContainerResolvableEntity
 
       // No connection method is known for a machine that was not found, so a null one is passed.
       hostedMachine.RealMachine = new RealMachine(hostedMachine.Name, null!, imageToResolve.ExtendedProperties);
-      hostedMachine.RealMachineError = VMwareResolutionExceptionFactory.Create(ResolutionResultCode.VmNotFound);
+      hostedMachine.RealMachineError = VMwareResolutionExceptionFactory.Create(VMwareResolutionErrorCode.VirtualMachineNotFound);
       this.PublishResult(new VMwareServerResolutionResult(hostedMachine, hostedMachine.RealMachineError));
     }
 
@@ -207,7 +208,7 @@ public sealed class ResolvableVMwareServer : ContainerResolvableEntity
 
     // The power state is read from VirtualRuntime, but the one stored in the hosted machine comes
     // from virtualMachine.PowerState.
-    if (virtualMachine.VirtualRuntime.PowerState == VMPowerState.On)
+    if (virtualMachine.VirtualRuntime.PowerState == 1)
     {
       if (!String.IsNullOrWhiteSpace(virtualMachine.Guest.DnsHostName))
       {
@@ -215,7 +216,7 @@ public sealed class ResolvableVMwareServer : ContainerResolvableEntity
       }
       else
       {
-        hostedMachine.RealMachineError = VMwareResolutionExceptionFactory.Create(ResolutionResultCode.NoDnsHostName);
+        hostedMachine.RealMachineError = VMwareResolutionExceptionFactory.Create(VMwareResolutionErrorCode.VMwareToolsNotRunning);
         this.PublishResult(new VMwareServerResolutionResult(hostedMachine));
       }
     }
@@ -231,7 +232,7 @@ public sealed class ResolvableVMwareServer : ContainerResolvableEntity
         return;
       }
 
-      hostedMachine.RealMachineError = VMwareResolutionExceptionFactory.Create(ResolutionResultCode.NotRunning_NotRegistered);
+      hostedMachine.RealMachineError = VMwareResolutionExceptionFactory.Create(VMwareResolutionErrorCode.VirtualMachineOffline);
       this.PublishResult(new VMwareServerResolutionResult(hostedMachine));
     }
   }

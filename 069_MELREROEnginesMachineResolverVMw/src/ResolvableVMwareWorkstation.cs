@@ -8,6 +8,7 @@ using MELRERO.Core;
 using MELRERO.Core.Win32;
 using MELRERO.Core.Security;
 using MELRERO.Engines;
+using MELRERO.Data.Services.Machines;
 
 /// <summary>
 /// Resolves a single machine file path. It publishes exactly one result, with an exception when the

@@ -11,6 +11,7 @@ using MELRERO.Core.Diagnostics;
 using MELRERO.Core.Security;
 using MELRERO.Core.Win32;
 using MELRERO.Engines;
+using MELRERO.Data.Services.Machines;
 
 /// <summary>
 /// Resolves every .vmx file under a directory tree, one after another.

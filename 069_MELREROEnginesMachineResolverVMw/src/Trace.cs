@@ -10,7 +10,7 @@ internal static class Trace
   /// <summary>
   /// The source name is assembled from nameof values so it follows namespace renames.
   /// </summary>
-  private static readonly TraceSource2 _source = new(nameof(ST) + "." + nameof(MELRERO.Engines) + ".MachineResolver." + nameof(VMware));
+  private static readonly TraceSource2 _source = new(nameof(MELRERO) + "." + nameof(MELRERO.Engines) + ".MachineResolver." + nameof(VMware));
 
   /// <summary>
   /// The caller's file path and line number are filled in by the compiler for each trace entry.

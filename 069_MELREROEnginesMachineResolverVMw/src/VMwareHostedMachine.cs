@@ -8,6 +8,7 @@ using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Engines;
 using MELRERO.Virtual.Vim;
+using MELRERO.Data.Services.Machines;
 
 /// <summary>
 /// The server credential is marked NonSerialized, so it is never written out. After deserialization

@@ -22,32 +22,32 @@ public static class VMwareResolutionExceptionFactory
 
   public static VMwareResolutionException CreateFailedToRetrieveVmxFiles(String directory)
   {
-    return VMwareResolutionException.Create(ResolutionResultCode.FailedToRetrieveVmxFiles, new Tuple<String, Object>(nameof(directory), directory));
+    return VMwareResolutionException.Create(VMwareResolutionErrorCode.FailedToRetrieveVmxFiles, new Tuple<String, Object>(nameof(directory), directory));
   }
 
   public static VMwareResolutionException CreateInvalidCertificate(String server, Exception innerException)
   {
-    return VMwareResolutionException.Create(ResolutionResultCode.InvalidCertificate, innerException, new Tuple<String, Object>(nameof(server), server));
+    return VMwareResolutionException.Create(VMwareResolutionErrorCode.InvalidCertificate, innerException, new Tuple<String, Object>(nameof(server), server));
   }
 
   public static VMwareResolutionException CreateUnableRetrieveVms(String server, Exception innerException)
   {
-    return VMwareResolutionException.Create(ResolutionResultCode.FailedToRetrieveVms, innerException, new Tuple<String, Object>(nameof(server), server));
+    return VMwareResolutionException.Create(VMwareResolutionErrorCode.UnableToRetrieveVms, innerException, new Tuple<String, Object>(nameof(server), server));
   }
 
   public static VMwareResolutionException CreateUnableToConnect(String server, Exception innerException)
   {
-    return VMwareResolutionException.Create(ResolutionResultCode.UnableToConnect, innerException, new Tuple<String, Object>(nameof(server), server));
+    return VMwareResolutionException.Create(VMwareResolutionErrorCode.UnableToConnect, innerException, new Tuple<String, Object>(nameof(server), server));
   }
 
   public static VMwareResolutionException CreateUnableToOpenVmxFile(String file)
   {
-    return VMwareResolutionException.Create(ResolutionResultCode.UnableToOpenVmxFile, new Tuple<String, Object>(nameof(file), file));
+    return VMwareResolutionException.Create(VMwareResolutionErrorCode.UnableToOpenVmxFile, new Tuple<String, Object>(nameof(file), file));
   }
 
   public static VMwareResolutionException CreateOfflineOperationsNotSupported(Version version)
   {
     Argument.NotNull(version, nameof(version));
-    return VMwareResolutionException.Create(ResolutionResultCode.OfflineOperationsNotSupported, new Tuple<String, Object>(nameof(version), version.ToString()));
+    return VMwareResolutionException.Create(VMwareResolutionErrorCode.OfflineOperationsNotSupported, new Tuple<String, Object>(nameof(version), version.ToString()));
   }
 }

@@ -3,6 +3,7 @@ namespace MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Engines;
+using MELRERO.Data.Services.Machines;
 
 /// <summary>
 /// Wraps one machine file path. The real machine is built with a null second argument, and the

@@ -1,6 +1,4 @@
 using System;
-using MELRERO.Engines.MachineResolver.VMware.Virtual.Workstation;
-using MELRERO.Virtual.Workstation;
 
 namespace MELRERO.Engines.MachineResolver.VMware
 {

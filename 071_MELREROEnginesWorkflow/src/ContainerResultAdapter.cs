@@ -37,7 +37,7 @@ namespace MELRERO.Engines.Workflow
 
             // On success, any error details in the source result are dropped, so the DTO never
             // carries a stale code or message.
-            if (containerResult.Code == ResolutionResultCode.Success)
+            if (containerResult.Code == ResolutionResultCode.None)
             {
                 resolutionResult.NativeCode = null;
                 resolutionResult.Message = null;

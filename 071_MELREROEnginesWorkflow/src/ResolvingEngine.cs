@@ -99,7 +99,7 @@ namespace MELRERO.Engines.Workflow
                 // its real machine could not be resolved. A powered-off machine with a
                 // real-machine error still counts as resolved.
                 if (serverResult.HostedMachineError != null || 
-                    (serverResult.HostedMachine.PowerState == VMPowerState.poweredOn && serverResult.HostedMachine.RealMachineError != null))
+                    (serverResult.HostedMachine.PowerState == VMPowerState.PoweredOn && serverResult.HostedMachine.RealMachineError != null))
                 {
                     _failedResolutions++;
                     ResultBatch<TMachineResult> errors = MachineResultAdapter<TMachineResult>.CreateErrorBatch(

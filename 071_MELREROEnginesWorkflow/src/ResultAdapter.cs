@@ -57,7 +57,7 @@ namespace MELRERO.Engines.Workflow
                 ExtendedProperties = resultParams.TemplateId.HasValue
                     ? new[]
                     {
-                        new ExtendedProperty(resultParams.ResultType == ResultType.AssetResults ? 
+                        new ExtendedProperty(resultParams.ResultType == ResultType.Asset ? 
                             "ScanTemplateId" : "AssetTemplateId", 
                             resultParams.TemplateId.Value)
                     }

@@ -295,21 +295,21 @@ namespace MELRERO.Services.Deployment
             switch (value.EventId)
             {
                 case DeploymentStatusId.FileCopyStarted:
-                    OnStateUpdate(MachineDeploymentState.InProgress, value.DeploymentContext);
+                    OnStateUpdate(MachineDeploymentState.Installing, value.DeploymentContext);
                     break;
 
                 case DeploymentStatusId.FileCopyComplete:
-                    OnStateUpdate(MachineDeploymentState.FilesCopied, value.DeploymentContext);
+                    OnStateUpdate(MachineDeploymentState.CopyingFiles, value.DeploymentContext);
                     break;
 
                 // A failed copy reports Connecting rather than Failed, so the machine still counts
                 // as outstanding.
                 case DeploymentStatusId.FileCopyFailed:
-                    OnStateUpdate(MachineDeploymentState.Connecting, value.DeploymentContext);
+                    OnStateUpdate(MachineDeploymentState.Starting, value.DeploymentContext);
                     break;
 
                 case DeploymentStatusId.AgentDeployComplete:
-                    OnStateUpdate(MachineDeploymentState.VerifyInstall, value.DeploymentContext);
+                    OnStateUpdate(MachineDeploymentState.CheckingConfiguration, value.DeploymentContext);
                     break;
 
                 // Only success and the failure cases mark the machine complete, which can finish
@@ -485,7 +485,7 @@ namespace MELRERO.Services.Deployment
                 deploymentData.ContextId,
                 deploymentData.ApplicationData.SelectValue<string>("MachineName"),
                 deploymentData.ApplicationData.SelectValue<Guid>("MachineId"),
-                MachineDeploymentState.Completed);
+                MachineDeploymentState.Succeeded);
 
             OnDeploymentUpdate(status);
             MarkMachineComplete(deploymentData);

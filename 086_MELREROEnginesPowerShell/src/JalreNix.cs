@@ -297,7 +297,7 @@ namespace MELRERO.Engines.PowerShell
 
         internal void Run(bool isPreOrPost)
         {
-            Trace.Verbose(nameof(JalreNix), "Start '{0}'.", _machineInformation.ComputerName);
+            Trace.Out().Verbose("{0}: Start '{1}'.", nameof(JalreNix), _machineInformation.ComputerName);
 
             if (NewerEngineRequired())
             {
@@ -348,7 +348,7 @@ namespace MELRERO.Engines.PowerShell
                         powerShell.Runspace = runspace;
                         PSSession psSession = null;
                         Collection<PSObject> results = null;
-                        if (executeRemote == false || _machineInformation.ComputerName.IsLocalMachine())
+                        if (executeRemote == false || MELRERO.Core.Net.DnsExtensions.IsLocalMachine(_machineInformation.ComputerName))
                         {
                             powerShell.AddScript(scriptText);
                             results = powerShell.Invoke();
@@ -434,7 +434,7 @@ namespace MELRERO.Engines.PowerShell
             }
             catch (Exception ex)
             {
-                Trace.Error(ex, _machineInformation.ComputerName);
+                Trace.Out().Error(ex, _machineInformation.ComputerName);
                 ProcessErrors(new ArrayList {ex.Message});
 
                 if (ex is System.Management.Automation.Remoting.PSRemotingTransportException)
@@ -458,7 +458,7 @@ namespace MELRERO.Engines.PowerShell
                     SendStatus(Resources.PrefixComplete + _machineInformation.MachineResult);
                 }
 
-                Trace.Verbose("Complete '{0}'.", _machineInformation.ComputerName);
+                Trace.Out().Verbose("Complete '{0}'.", _machineInformation.ComputerName);
             }
         }
 

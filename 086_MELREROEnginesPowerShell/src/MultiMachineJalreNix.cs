@@ -15,6 +15,7 @@ using MELRERO.Engines.MachineResolver.Definitions;
 using MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.Engines.PowerShell.Interfaces;
 using MELRERO.Engines.PowerShell.Properties;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Engines.PowerShell
 {

@@ -25,7 +25,7 @@ namespace MELRERO.Engines.PowerShell
             {
                 string tempFileName = Path.Combine(Path.GetTempPath(),
                     Guid.NewGuid().ToString("N", CultureInfo.InvariantCulture) + ".ps1");
-                Trace.Verbose("Writing out '{0}'", tempFileName);
+                Trace.Out().Verbose("Writing out '{0}'", tempFileName);
                 File.WriteAllText(tempFileName, rawScript, Encoding.UTF8);
                 return tempFileName;
             }
@@ -64,12 +64,12 @@ namespace MELRERO.Engines.PowerShell
                 {
                     try
                     {
-                        Trace.Verbose("Deleting '{0}'", fileName);
+                        Trace.Out().Verbose("Deleting '{0}'", fileName);
                         File.Delete(fileName);
                     }
                     catch (IOException e)
                     {
-                        Trace.Error(e);
+                        Trace.Out().Error(e);
                     }
                 }
             }

@@ -43,13 +43,13 @@ namespace MELRERO.Engines.PowerShell
                 using (System.Management.Automation.PowerShell powerShell
                     = System.Management.Automation.PowerShell.Create())
                 {
-                    Trace.Verbose("opening runspace for '{0}'", command);
+                    Trace.Out().Verbose("opening runspace for '{0}'", command);
                     runspace.Open();
                     powerShell.Runspace = runspace;
                     powerShell.AddScript(command);
 
                     Collection<PSObject> results;
-                    using (Trace.Operation("invoking " + command))
+                    using (Trace.Out().Operation("invoking " + command))
                     {
                         results = powerShell.Invoke();
                     }

@@ -107,7 +107,7 @@ namespace MELRERO.Services.Engines.Protect
 				throw new InvalidOperationException(Resources.NetworkUsersCannotAccess);
 			}
 
-			return await _mgr.GetCommandStatusAsync(identity, commandId, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+			return (MELRERO.Console.Client.Engines.CommandStatus)await _mgr.GetCommandStatusAsync(identity, commandId, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		private static bool IsValidWcfUserContext(WindowsIdentity identity)

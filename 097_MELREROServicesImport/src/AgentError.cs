@@ -137,7 +137,7 @@ namespace MELRERO.Services.Import
 
 			if (isErrorForSupplementalResults)
 			{
-				OperationLogTracker.CreateAndComplete(operationName, OperationType.OperationError, OperationStatus.Failed, header.AgentMachineName + " - " + AgentError.LookupErrorMessage(error));
+				OperationLogTracker.CreateAndComplete(operationName, OperationType.AgentEngine, OperationStatus.Failed, header.AgentMachineName + " - " + AgentError.LookupErrorMessage(error));
 			}
 		}
 

@@ -358,7 +358,7 @@ namespace MELRERO.Services.VirtualDeployment
                         // An overdue deployment that never got a gate is not aborted here. It is
                         // marked Expired and handed to StartJobAsync with the gate count
                         // overridden, so it still gets its turn.
-                        if (value.Value.Workflow.State == WorkflowState.Initialized || value.Value.Workflow.State == WorkflowState.WaitingForGate)
+                        if (value.Value.Workflow.State == WorkflowState.PreDeploy || value.Value.Workflow.State == WorkflowState.WaitingForGate)
                         {
                             // Mark expired and return a deployment waiting for a gate
                             value.Value.Workflow.MajorState = MajorState.Expired;
@@ -455,7 +455,7 @@ namespace MELRERO.Services.VirtualDeployment
 
                     // Only deployments that entered a gate hold a slot. Initialized and
                     // WaitingForGate entries release nothing.
-                    if ((virtualMachineState.Workflow.State != WorkflowState.WaitingForGate) && (virtualMachineState.Workflow.State != WorkflowState.Initialized))
+                    if ((virtualMachineState.Workflow.State != WorkflowState.WaitingForGate) && (virtualMachineState.Workflow.State != WorkflowState.PreDeploy))
                     {
                         EsxGate esxGate;
                         if (_esxGates.TryGetValue(virtualMachineState.HostName, out esxGate))
@@ -515,7 +515,7 @@ namespace MELRERO.Services.VirtualDeployment
             {
                 foreach (var value in _activeDeployments)
                 {
-                    if ((value.Value.Workflow.State != WorkflowState.WaitingForGate) && (value.Value.Workflow.State != WorkflowState.Initialized))
+                    if ((value.Value.Workflow.State != WorkflowState.WaitingForGate) && (value.Value.Workflow.State != WorkflowState.PreDeploy))
                     {
                         EsxGate esxGate;
                         if (!_esxGates.TryGetValue(value.Value.HostName, out esxGate))

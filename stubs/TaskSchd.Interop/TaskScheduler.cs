@@ -339,6 +339,26 @@ namespace TaskSchd.Interop
         ITaskDefinition NewTask(uint flags);
     }
 
+    /// <summary>Stand-in: a COM handler a task's action starts (Start with the handler services and the action's data).</summary>
+    public interface ITaskHandler
+    {
+        void Start(object pHandlerServices, string Data);
+
+        void Stop(out int pRetCode);
+
+        void Pause();
+
+        void Resume();
+    }
+
+    /// <summary>Stand-in: what a running COM handler reports back to the scheduler.</summary>
+    public interface ITaskHandlerStatus
+    {
+        void UpdateStatus(short percentComplete, string statusMessage);
+
+        void TaskCompleted(int taskErrCode);
+    }
+
     /// <summary>Stand-in: the Task Scheduler service object; there is no such service to connect to here.</summary>
     public class TaskSchedulerClass : ITaskService
     {

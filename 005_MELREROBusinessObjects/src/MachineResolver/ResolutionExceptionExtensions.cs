@@ -30,7 +30,7 @@ namespace MELRERO.BusinessObjects.MachineResolver
 				return ToVMwareLocalizedMessage(exception);
 			}
 
-			switch (exception.ErrorCode)
+			switch ((ResolutionResultCode)exception.ErrorCode)
 			{
 				case ResolutionResultCode.Canceled:
 					return Properties.Resources.MachineResolverResolutionCanceled;
@@ -89,7 +89,7 @@ namespace MELRERO.BusinessObjects.MachineResolver
 		/// </summary>
 		private static string ToVMwareLocalizedMessage(ResolutionException exception)
 		{
-			switch (exception.ErrorCode)
+			switch ((ResolutionResultCode)exception.ErrorCode)
 			{
 				case ResolutionResultCode.VmFailedToRetrieveVmxFile:
 					return string.Format(CultureInfo.CurrentCulture, Properties.Resources.FailedToRetrieveVmx_1, exception.Data["directory"]);

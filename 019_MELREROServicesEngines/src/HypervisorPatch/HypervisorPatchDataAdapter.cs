@@ -43,16 +43,16 @@ namespace MELRERO.Services.Engines.HypervisorPatch
         {
             if (result.InstallationResults != null && result.InstallationResults.Errors.Count > 0)
             {
-                return new OverallMachineDeploymentResult(HypervisorOperationMessageLevel.Error, result.InstallationResults.Errors[0].Code,
+                return new OverallMachineDeploymentResult(HypervisorOperationMessageLevel.Failed, result.InstallationResults.Errors[0].Code,
                     result.InstallationResults.Errors[0].Message);
             }
 
             if (result.Errors != null && result.Errors.Any())
             {
-                return new OverallMachineDeploymentResult(HypervisorOperationMessageLevel.Error, result.Errors.First().Code, result.Errors.First().Message);
+                return new OverallMachineDeploymentResult(HypervisorOperationMessageLevel.Failed, result.Errors.First().Code, result.Errors.First().Message);
             }
 
-            return new OverallMachineDeploymentResult(HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.PatchAppliedSuccessfully,
+            return new OverallMachineDeploymentResult(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.PatchAppliedSuccessfully,
                 string.Empty);
         }
 
@@ -63,15 +63,15 @@ namespace MELRERO.Services.Engines.HypervisorPatch
         {
             if (result.InstallationResults != null && result.InstallationResults.Errors.Count > 0)
             {
-                return Tuple.Create(HypervisorOperationMessageLevel.Information, result.InstallationResults.Errors[0].Code);
+                return Tuple.Create(HypervisorOperationMessageLevel.Informational, result.InstallationResults.Errors[0].Code);
             }
 
             if (result.Errors != null && result.Errors.Any())
             {
-                return Tuple.Create(HypervisorOperationMessageLevel.Information, result.Errors.First().Code);
+                return Tuple.Create(HypervisorOperationMessageLevel.Informational, result.Errors.First().Code);
             }
 
-            return Tuple.Create(HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.PatchAppliedSuccessfully);
+            return Tuple.Create(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.PatchAppliedSuccessfully);
         }
 
         internal static string GetResourceMessage(HypervisorError hypervisorError)

@@ -67,7 +67,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
         {
             // Cancel only reports that cancellation has begun. Stopping the work depends on the
             // cancellation token passed to the scan methods.
-            ReportRunStatus(HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.Canceling, null, PatchResources.Canceling);
+            ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.Canceling, null, PatchResources.Canceling);
         }
 
         /// <summary>Disposes the internal state of the class.</summary>
@@ -184,7 +184,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 Id = Guid.NewGuid(),
                 Ended = DateTime.UtcNow,
                 FriendlyName = _runName,
-                ResultType = ResultType.CheckHypervisorPatchScan,
+                ResultType = ResultType.HypervisorPatchScan,
                 OriginatorSite = new ResultsOriginator
                 {
                     ContextUser = global::MELRERO.Core.EnvironmentExtensions.GetUserName(UserNameFormat.SamAccountName),
@@ -214,7 +214,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
                 cancellationToken.ThrowIfCancellationRequested();
 
-                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.DeployValidating, string.Empty);
+                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.DeployValidating, string.Empty);
 
                 var installationResults = HypervisorPatchScanner.CheckInstallationCriteria(deployInput);
 
@@ -226,7 +226,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 }
                 else
                 {
-                    ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.DeployInnerBulletins, string.Empty);
+                    ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.DeployInnerBulletins, string.Empty);
 
                     installationResults = HypervisorPatchScanner.StageBulletins(deployInput, this);
 
@@ -238,12 +238,12 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                     {
                         cancellationToken.ThrowIfCancellationRequested();
 
-                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.DeployPatching, string.Empty);
-                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.InstallationProgress, string.Empty);
+                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.DeployPatching, string.Empty);
+                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.InstallationProgress, string.Empty);
 
                         installationResults = await HypervisorPatchScanner.InstallBulletinsAsync(deployInput, this).ConfigureAwait(false);
 
-                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.InstallationProgressStop, string.Empty);
+                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.InstallationProgressStop, string.Empty);
                     }
                 }
 
@@ -269,7 +269,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
         private Task DeployHostsAsync(VirtualInventoryModel inventoryModel, HypervisorPatchDeployDto deployConfig, HypervisorPatchScan assessment, CancellationToken cancellationToken)
         {
-            ReportRunStatus(HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.DeployPatching, null, PatchResources.StartingPatchDeployment);
+            ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.DeployPatching, null, PatchResources.StartingPatchDeployment);
             // Only hosts that produced a scan result are deployed, and the filter depends on the
             // scan having finished first.
             var hosts = inventoryModel.FindAllHosts().Where(hostSystem => _resultState.GetScanResult(hostSystem.Name) != null).ToArray();
@@ -293,11 +293,11 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             foreach (var bulletin in installationResults.Bundles)
             {
                 var bundleInstallMessage = string.Format(CultureInfo.CurrentCulture, PatchResources.InstallationBundleId_2, bulletin.BundleId, bulletin.BulletinId);
-                ReportMachineStatus(HypervisorPatchStatusType.ScanResult, hostName, HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.InstalledBundleId, bundleInstallMessage);
+                ReportMachineStatus(HypervisorPatchStatusType.ScanResult, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.InstalledBundleId, bundleInstallMessage);
                 ReportMachineStatus(
                     HypervisorPatchStatusType.DeployResult,
                     hostName,
-                    bulletin.Success ? HypervisorOperationMessageLevel.Information : HypervisorOperationMessageLevel.Error,
+                    bulletin.Success ? HypervisorOperationMessageLevel.Informational : HypervisorOperationMessageLevel.Failed,
                     bulletin.Success
                         ? HypervisorOperationStatusCode.InstalledVerifiedInstall
                         : HypervisorOperationStatusCode.InstalledNotInstall,
@@ -314,13 +314,13 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             // ProcessAllMissing is on.
             if (deployInput.BulletinIds == null)
             {
-                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.SelectedAllMissing, PatchResources.SelectedAllMissing);
+                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.SelectedAllMissing, PatchResources.SelectedAllMissing);
             }
             else
             {
                 foreach (var bulletinId in deployInput.BulletinIds)
                 {
-                    ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.SelectedBulletinId, bulletinId);
+                    ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.SelectedBulletinId, bulletinId);
                 }
             }
         }
@@ -331,7 +331,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
             _resultState.AddErrorResult(hostSystem.Name, hostSystem.InventoryServerName, HypervisorOperationStatusCode.OperationCanceled, PatchResources.OperationCanceled);
 
-            ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.OperationCanceled, PatchResources.OperationCanceled);
+            ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.OperationCanceled, PatchResources.OperationCanceled);
         }
 
         private async Task ScanAndDeployAsync(HypervisorPatchDeployDto deployConfig, CancellationToken cancellationToken)
@@ -340,14 +340,14 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             {
                 cancellationToken.ThrowIfCancellationRequested();
 
-                ReportRunStatus(HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.ScanningHost, _inventoryModel.ServerName, null);
+                ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.ScanningHost, _inventoryModel.ServerName, null);
 
                 using (var connection = new VirtualInventoryConnection(_inventoryModel))
                 {
                     var connected = await connection.OpenAsync(cancellationToken).ConfigureAwait(false);
                     if (!connected)
                     {
-                        ReportRunStatus(HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.ConnectionFailed, _inventoryModel.ServerName, null);
+                        ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ConnectionFailed, _inventoryModel.ServerName, null);
 
                         var message = string.Format(CultureInfo.CurrentCulture, PatchResources.ConnectionFailed_1, _inventoryModel.ServerName);
                         // When the connection fails, the error is stored under the inventory
@@ -367,7 +367,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                             Trace.Out().Verbose("The hypervisor patch operation '{0}': {1} was canceled.", _runName, _runUid);
                             // The code sends a ConnectionFailed status code for the cancellation
                             // message, so listeners see that code on a canceled run.
-                            ReportRunStatus(HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.ConnectionFailed, null, PatchResources.OperationCanceled);
+                            ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ConnectionFailed, null, PatchResources.OperationCanceled);
                             // The exception is rethrown so callers see the cancellation. The
                             // finally block still sends the results.
                             throw;
@@ -390,14 +390,14 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             {
                 cancellationToken.ThrowIfCancellationRequested();
 
-                ReportRunStatus(HypervisorOperationMessageLevel.Information, HypervisorOperationStatusCode.ScanningHost, _inventoryModel.ServerName, null);
+                ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.ScanningHost, _inventoryModel.ServerName, null);
 
                 using (var connection = new VirtualInventoryConnection(_inventoryModel))
                 {
                     var connected = await connection.OpenAsync(cancellationToken).ConfigureAwait(false);
                     if (!connected)
                     {
-                        ReportRunStatus(HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.ConnectionFailed, _inventoryModel.ServerName, null);
+                        ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ConnectionFailed, _inventoryModel.ServerName, null);
 
                         var message = string.Format(CultureInfo.CurrentCulture, PatchResources.ConnectionFailed_1, _inventoryModel.ServerName);
                         _resultState.AddErrorResult(_inventoryModel.ServerName, _inventoryModel.ServerName, HypervisorOperationStatusCode.ConnectionFailed, message);
@@ -412,7 +412,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                         catch (OperationCanceledException)
                         {
                             Trace.Out().Verbose("The hypervisor patch operation '{0}': {1} was canceled.", _runName, _runUid);
-                            ReportRunStatus(HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.ConnectionFailed, null, PatchResources.OperationCanceled);
+                            ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ConnectionFailed, null, PatchResources.OperationCanceled);
                             throw;
                         }
                     }

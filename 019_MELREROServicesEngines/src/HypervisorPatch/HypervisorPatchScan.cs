@@ -77,7 +77,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 if (hostSystem == null)
                 {
                     _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.ProgressStatus, hostSystemName,
-                        HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.HostSystemNotFound,
+                        HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.HostSystemNotFound,
                         Resources.HostSystemNotFound);
                     // Reports the requested name with the inventory server, since no host object
                     // exists to supply these values.
@@ -94,7 +94,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                         Resources.HypervisorPatchingNotSupported_3,
                         hostSystem.ProductLineId, hostSystem.ProductVersion, hostSystemName);
                     _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.ProgressStatus, hostSystemName,
-                        HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.HypervisorComponentWrongVersion,
+                        HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.HypervisorComponentWrongVersion,
                         message);
                     _resultState.AddErrorResult(hostSystem.HostName, hostSystem.InventoryServerName,
                         HypervisorOperationStatusCode.HypervisorComponentWrongVersion, message);
@@ -163,7 +163,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
                     _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.ProgressStatus,
                         hostToProcess.HostSystem.Name,
-                        HypervisorOperationMessageLevel.Error, HypervisorOperationStatusCode.CatalogUnavailable,
+                        HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.CatalogUnavailable,
                         message);
 
                     _resultState.AddErrorResult(hostToProcess.HostSystem.Name,
@@ -211,7 +211,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.HostComplete, scanInput.HostSystem.Name,
                 statusCode == HypervisorOperationStatusCode.Complete ?
                     HypervisorOperationMessageLevel.Verbose :
-                    HypervisorOperationMessageLevel.Error
+                    HypervisorOperationMessageLevel.Failed
                 , statusCode,
                 HypervisorPatchDataAdapter.GetResourceMessage(firstHypervisorError));
 

@@ -72,7 +72,7 @@ namespace MELRERO.Services.Engines.PowerShell
         {
             Argument.NotNull(resultSink, nameof(resultSink));
             _resultSink = resultSink;
-            _engineStatus = EngineStatus.Idle;
+            _engineStatus = EngineStatus.Initialized;
         }
 
         /// <summary>
@@ -318,7 +318,7 @@ namespace MELRERO.Services.Engines.PowerShell
                 {
                     _statusClient = new PowerShellStatusClient(_machineStatusUri);
                 }
-                _engineStatus = EngineStatus.Resolving;
+                _engineStatus = EngineStatus.Running;
                 // Runs after all run state is set up, because a failed check calls
                 // ResolutionCompleteAsync, which needs _pendingState and _runInformation. On
                 // failure the run is marked aborted, so post-processing is skipped, the results
@@ -365,9 +365,9 @@ namespace MELRERO.Services.Engines.PowerShell
         {
             switch (requestType)
             {
-                case InformationRequestType.AvailableSeatCount:
+                case InformationRequestType.SeatCount:
                     return _seatCount;
-                case InformationRequestType.RunPrivileged:
+                case InformationRequestType.IsPrivilegedRun:
                     return _isPrivilegedRun ? 1 : 0;
                 default:
                     // Any request type other than the two handled ones is rejected.
@@ -467,7 +467,7 @@ namespace MELRERO.Services.Engines.PowerShell
                         // ending is reported as Complete.
                         _engineStatus = _engineStatus == EngineStatus.Canceling || _engineStatus == EngineStatus.Canceled
                                             ? EngineStatus.Canceled
-                                            : EngineStatus.Complete;
+                                            : EngineStatus.Finished;
                     }
                     return;
                 }

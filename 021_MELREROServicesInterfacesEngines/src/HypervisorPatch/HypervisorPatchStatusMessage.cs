@@ -24,8 +24,8 @@ namespace MELRERO.Services.Interfaces.Engines.HypervisorPatch
             string hostName,
             string message)
         {
-            this.StatusType = statusType;
-            this._messageLevel = messageLevel;
+            this.StatusType = (HypervisorPatchStatusTypeDto)statusType;
+            this._messageLevel = (HypervisorPatchMessageLevelDto)messageLevel;
             this.StatusCode = statusCode;
             this.RunId = runId;
             this.HostName = hostName;

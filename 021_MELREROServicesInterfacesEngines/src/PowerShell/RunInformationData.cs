@@ -374,7 +374,7 @@ namespace MELRERO.Services.Interfaces.Engines.PowerShell
                 this.RunName,
                 this.BaseOutputDirectory,
                 this.MaxThreads,
-                this.ExecutionType,
+                (MELRERO.Engines.PowerShell.ScriptExecutionTypes)this.ExecutionType,
                 this.RunOutputFile,
                 this.RunErrorFile);
 

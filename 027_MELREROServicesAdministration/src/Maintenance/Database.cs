@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.TaskScheduler;
 using MELRERO.Core;
+using MELRERO.Data;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Services.Maintenance;
 using MELRERO.Services.Administration.Properties;

@@ -27,14 +27,14 @@ namespace MELRERO.Services.Administration.Maintenance
         {
             // The tracker is created before the lock is taken, so a run that gets rejected is
             // still written to the log as cancelled.
-            OperationLogTracker tracker = await OperationLogTracker.CreateAsync(Resources.ACEventMaintenance, OperationType.Internal)
+            OperationLogTracker tracker = await OperationLogTracker.CreateAsync(Resources.ACEventMaintenance, OperationType.DatabaseMaintenance)
                                                                    .ConfigureAwait(false);
             // Overlapping runs in the same process are refused, not queued. This only protects
             // within the process, not across console services.
             if(Interlocked.CompareExchange(ref _executionLockAC, Working, Idle) != Idle) // Enter critical section only if we are idle.
             {
                 Trace.Out().Information(Resources.AnotherDbTaskInProgress);
-                await tracker.CompleteAsync(OperationStatus.Cancelled, Resources.AnotherDbTaskInProgress).ConfigureAwait(false);
+                await tracker.CompleteAsync(OperationStatus.Canceled, Resources.AnotherDbTaskInProgress).ConfigureAwait(false);
                 return 0;
             }
             try
@@ -49,7 +49,7 @@ namespace MELRERO.Services.Administration.Maintenance
                 if(STEnvironment.ConsoleId != dbSettings.ConsoleId)
                 {
                     Trace.Out().Information(Resources.AnotherConsoleServiceOwnsDbMaintenance);
-                    await tracker.CompleteAsync(OperationStatus.Cancelled, Resources.AnotherConsoleServiceOwnsDbMaintenance).ConfigureAwait(false);
+                    await tracker.CompleteAsync(OperationStatus.Canceled, Resources.AnotherConsoleServiceOwnsDbMaintenance).ConfigureAwait(false);
                     
                     return 0;
                 }
@@ -66,7 +66,7 @@ namespace MELRERO.Services.Administration.Maintenance
             }
             catch(OperationCanceledException)
             {
-                await tracker.CompleteAsync(OperationStatus.Stopped, Resources.Canceled).ConfigureAwait(false);
+                await tracker.CompleteAsync(OperationStatus.Canceled, Resources.Canceled).ConfigureAwait(false);
                 return 0;
             }
             catch(Exception exception)
@@ -89,12 +89,12 @@ namespace MELRERO.Services.Administration.Maintenance
 
         public static async Task<int> RunAsync(CancellationToken cancellationToken = default)
         {
-            OperationLogTracker tracker = await OperationLogTracker.CreateAsync(Resources.DatabaseMaintenance, OperationType.Internal)
+            OperationLogTracker tracker = await OperationLogTracker.CreateAsync(Resources.DatabaseMaintenance, OperationType.DatabaseMaintenance)
                                                                    .ConfigureAwait(false);
             if(Interlocked.CompareExchange(ref _executionLock, Working, Idle) != Idle) // Enter critical section only if we are idle.
             {
                 Trace.Out().Information(Resources.AnotherDbTaskInProgress);
-                await tracker.CompleteAsync(OperationStatus.Cancelled, Resources.AnotherDbTaskInProgress).ConfigureAwait(false);
+                await tracker.CompleteAsync(OperationStatus.Canceled, Resources.AnotherDbTaskInProgress).ConfigureAwait(false);
 
                 return 0;
             }
@@ -119,7 +119,7 @@ namespace MELRERO.Services.Administration.Maintenance
                 if(STEnvironment.ConsoleId != settings.ConsoleId)
                 {
                     Trace.Out().Information(Resources.AnotherConsoleServiceOwnsDbMaintenance);
-                    await tracker.CompleteAsync(OperationStatus.Cancelled, Resources.AnotherConsoleServiceOwnsDbMaintenance).ConfigureAwait(false);
+                    await tracker.CompleteAsync(OperationStatus.Canceled, Resources.AnotherConsoleServiceOwnsDbMaintenance).ConfigureAwait(false);
                     
                     return 0;
                 }
@@ -205,7 +205,7 @@ namespace MELRERO.Services.Administration.Maintenance
             }
             catch(OperationCanceledException)
             {
-                await tracker.CompleteAsync(OperationStatus.Stopped, Resources.Canceled).ConfigureAwait(false);
+                await tracker.CompleteAsync(OperationStatus.Canceled, Resources.Canceled).ConfigureAwait(false);
                 return 0;
             }
             catch(Exception exception)

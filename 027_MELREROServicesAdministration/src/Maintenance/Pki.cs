@@ -52,7 +52,7 @@ namespace MELRERO.Services.Administration.Maintenance
                 Trace.Out().Verbose("Found root certificate in state '{0}' and console certificate in state '{1}'.", authorityCertStatus.States, consoleCertificateStatus.States);
 
                 // First, evaluate the need to act on the root certificate state
-                if ((authorityCertStatus.States != RootCertificateStates.None && authorityCertStatus.States != RootCertificateStates.Sub))
+                if ((authorityCertStatus.States != RootCertificateStates.None && authorityCertStatus.States != RootCertificateStates.SubAuthority))
                 {
                     Trace.Out().Information("Action required, evaluating root certificate state(s) {0}.", authorityCertStatus.States);
 
@@ -174,7 +174,7 @@ namespace MELRERO.Services.Administration.Maintenance
         private static async Task AttemptRootCertificateOperationsAsync(RootCertificateStatus rootCertStatus, bool overrideCommitDelay, OperationLogStep overallStep, OperationLogTracker tracker, CancellationToken cancellationToken)
         {
             // Check for a commit delay - if there is a pending root certificate, it cannot be reissued until X days has passed without issue
-            if (rootCertStatus.States.HasFlag(RootCertificateStates.Pending))
+            if (rootCertStatus.States.HasFlag(RootCertificateStates.ReissuePending))
             {
                 DateTime notBefore;
 
@@ -203,7 +203,7 @@ namespace MELRERO.Services.Administration.Maintenance
             }
 
             // Not all certificate authority configurations can be automatically renewed
-            if (rootCertStatus.States.HasFlag(RootCertificateStates.Sub))
+            if (rootCertStatus.States.HasFlag(RootCertificateStates.SubAuthority))
             {
                 Trace.Out().Information("The system is in sub-authority mode and manual operation is required.");
                 overallStep.SetCompletedWithInfo(Properties.Resources.SubAuthorityCertificateIsManagedExternally);
@@ -320,7 +320,7 @@ namespace MELRERO.Services.Administration.Maintenance
         private static async Task DecisionRootCertificateStatusAsync(RootCertificateStatus rootCertStatus, bool overrideCommitDelay, OperationLogStep overallStep, OperationLogTracker tracker, CancellationToken cancellationToken)
         {
             // Non-local root is most likely to be encountered fairly often, so evaluate it first - don't need to know console cert state yet
-            if (rootCertStatus.States.HasFlag(RootCertificateStates.IssuedByAuthority) || rootCertStatus.States.HasFlag(RootCertificateStates.Sub))
+            if (rootCertStatus.States.HasFlag(RootCertificateStates.IssuedByAuthority) || rootCertStatus.States.HasFlag(RootCertificateStates.SubAuthority))
             {
                 // For a certificate from an outside authority or a sub-authority, expired or
                 // near-expiry is only reported, and the step is then complete, so console
@@ -339,10 +339,10 @@ namespace MELRERO.Services.Administration.Maintenance
                     return;
                 }
                 
-                Trace.Out().Information(rootCertStatus.States.HasFlag(RootCertificateStates.Sub) ? "Sub-authority certificate expires in {0}" : "Non-local root certificate, expires in {0}", rootCertStatus.ExpiresIn);
+                Trace.Out().Information(rootCertStatus.States.HasFlag(RootCertificateStates.SubAuthority) ? "Sub-authority certificate expires in {0}" : "Non-local root certificate, expires in {0}", rootCertStatus.ExpiresIn);
 
                 // Custom certificates can still be managed (sub-auth can't, just log that its not managed locally so no push will happen via console service) intentional fall through to check console cert state
-                if (!rootCertStatus.States.HasFlag(RootCertificateStates.Sub))
+                if (!rootCertStatus.States.HasFlag(RootCertificateStates.SubAuthority))
                 {
                     return;
                 }
@@ -351,7 +351,7 @@ namespace MELRERO.Services.Administration.Maintenance
             // At this point it is assumed that the root certificate is either missing or something can be done about it
 
             // It is entirely possible that the root certificate is missing - if so, re-issuing has already been attempted at this point - so if its missing, bail out here
-            if (rootCertStatus.States.HasFlag(RootCertificateStates.Missing))
+            if (rootCertStatus.States.HasFlag(RootCertificateStates.NotFound))
             {
                 Trace.Out().Error("No root certificate found.");
                 overallStep.SetFailed(Properties.Resources.InvalidRootCertificateState);
@@ -376,7 +376,7 @@ namespace MELRERO.Services.Administration.Maintenance
         /// </summary>
         private static bool IsEvaulationComplete(OperationLogStep step)
         {
-            return step.Status != OperationStatus.Pending && step.Status != OperationStatus.InProgress;
+            return step.Status != OperationStatus.InProgress && step.Status != OperationStatus.InProgress;
         }
 
         private static async Task ReportAgentWarningsAsync(OperationLogStep overallStep, OperationLogTracker tracker, RootCertificateOperationResult result)

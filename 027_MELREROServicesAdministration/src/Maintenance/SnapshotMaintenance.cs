@@ -50,7 +50,7 @@ namespace MELRERO.Services.Administration.Maintenance
                 SnapshotMaintenanceTaskDto dto = SnapshotMaintenanceTaskDto.TryParse(serializedDto);
 
                 if (dto == null) {
-                    await tracker.CompleteAsync(OperationStatus.Failure, Resources.Nodata).ConfigureAwait(false);
+                    await tracker.CompleteAsync(OperationStatus.Failed, Resources.Nodata).ConfigureAwait(false);
                     return 0;
                 }
 
@@ -59,7 +59,7 @@ namespace MELRERO.Services.Administration.Maintenance
                 Credential credential = await FindCredentialAsync(dto.CredentialEntityId, cancellationToken).ConfigureAwait(false);
 
                 if (credential == null) {
-                    await tracker.CompleteAsync(OperationStatus.Failure, Resources.NoSchedulerCredential).ConfigureAwait(false);
+                    await tracker.CompleteAsync(OperationStatus.Failed, Resources.NoSchedulerCredential).ConfigureAwait(false);
                     return 0;
                 }
 
@@ -75,7 +75,7 @@ namespace MELRERO.Services.Administration.Maintenance
                         .FindAsync(new int?(), new int?(), new int?(), user, identity.User, cancellationToken).ConfigureAwait(false);
 
                     if (virtualInfrastructure == null) {
-                        await tracker.CompleteAsync(OperationStatus.Failure, Resources.VirtualInfrastructureDoesNotExist).ConfigureAwait(false);
+                        await tracker.CompleteAsync(OperationStatus.Failed, Resources.VirtualInfrastructureDoesNotExist).ConfigureAwait(false);
                         return 0;
                     }
 
@@ -94,7 +94,7 @@ namespace MELRERO.Services.Administration.Maintenance
             catch (Exception ex) {
                 // Other errors are logged as a failure and rethrown, so the completion after the
                 // try is skipped for them.
-                await tracker.CompleteAsync(OperationStatus.Failure, ex.Message).ConfigureAwait(false);
+                await tracker.CompleteAsync(OperationStatus.Failed, ex.Message).ConfigureAwait(false);
                 throw;
             }
 

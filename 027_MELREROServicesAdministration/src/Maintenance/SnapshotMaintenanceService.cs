@@ -120,7 +120,7 @@ namespace MELRERO.Services.Administration.Maintenance
 
                     if (registeredTask.Name.StartsWith(TaskName, StringComparison.Ordinal))
                     {
-                        var scheduledTask = new ScheduledTaskDto { ScheduledOperation = ScheduledOperationDto.Maintenance };
+                        var scheduledTask = new ScheduledTaskDto { ScheduledOperation = ScheduledOperationDto.SnapshotMaintenance };
                                 
                         // Every task this service writes has one COM handler action carrying one
                         // argument, the serialized task; anything else under the prefix is
@@ -307,7 +307,7 @@ namespace MELRERO.Services.Administration.Maintenance
             if (schedule != null)
             {
                 scheduledTask.DaysOfMonth = (int)schedule.DaysOfMonth;
-                scheduledTask.DaysOfWeek = schedule.DaysOfWeek;
+                scheduledTask.DaysOfWeek = (DaysOfWeekDto)schedule.DaysOfWeek;
                 if (schedule.Interval != TimeSpan.Zero)
                 {
                     scheduledTask.Interval = schedule.Interval;
@@ -326,8 +326,8 @@ namespace MELRERO.Services.Administration.Maintenance
                         scheduledTask.TimeOfDay = schedule.StartBoundary.TimeOfDay;
                     }
                 }
-                scheduledTask.IntervalType = schedule.TriggerType;
-                scheduledTask.WeeksOfMonth = schedule.WeeksOfMonth;
+                scheduledTask.IntervalType = (IntervalTypeDto)schedule.TriggerType;
+                scheduledTask.WeeksOfMonth = (WeeksOfMonthDto)schedule.WeeksOfMonth;
 
                 return;
             }
@@ -339,30 +339,30 @@ namespace MELRERO.Services.Administration.Maintenance
                     if (timeTrigger.Repetition.Interval != null)
                     {
                         scheduledTask.Interval = timeTrigger.Repetition.Interval;
-                        scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.Interval;
+                        scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.FromTimeOfDay;
                         scheduledTask.TimeOfDay = timeTrigger.StartBoundary.TimeOfDay;
                     }
                     else
                     {
-                        scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.SpecificDate;
+                        scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.RunOnce;
                         scheduledTask.StartBoundary = timeTrigger.StartBoundary;
                     }
 
                     break;
                 case WeeklyTrigger weeklyTrigger:
-                    scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.DailyWeekly;
+                    scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.DailyOnSpecifiedDays;
                     scheduledTask.TimeOfDay = weeklyTrigger.StartBoundary.TimeOfDay;
-                    scheduledTask.DaysOfWeek = weeklyTrigger.DaysOfWeek;
+                    scheduledTask.DaysOfWeek = (DaysOfWeekDto)weeklyTrigger.DaysOfWeek;
                     break;
                 case MonthlyTrigger monthlyTrigger:
-                    scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.MonthlyDate;
+                    scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.MonthlyOnSpecificDaysOfMonth;
                     scheduledTask.TimeOfDay = monthlyTrigger.StartBoundary.TimeOfDay;
                     scheduledTask.DaysOfMonth = (int)monthlyTrigger.DaysOfMonth;
                     break;
                 case MonthlyDaysOfWeekTrigger monthlyDaysOfWeekTrigger:
-                    scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.MonthlyDayOfWeek;
+                    scheduledTask.IntervalType = Interfaces.Console.Scheduler.IntervalTypeDto.MonthlyOnRelativeDaysOfMonth;
                     scheduledTask.TimeOfDay = monthlyDaysOfWeekTrigger.StartBoundary.TimeOfDay;
-                    scheduledTask.DaysOfWeek = monthlyDaysOfWeekTrigger.DaysOfWeek;
+                    scheduledTask.DaysOfWeek = (DaysOfWeekDto)monthlyDaysOfWeekTrigger.DaysOfWeek;
                     // The scheduler's last-week flag is kept apart from the week flags, so it is
                     // mapped to Last here first.
                     scheduledTask.WeeksOfMonth = monthlyDaysOfWeekTrigger.RunOnLastWeekOfMonth ? WeeksOfMonthDto.Last : (WeeksOfMonthDto)monthlyDaysOfWeekTrigger.WeeksOfMonth;
@@ -379,7 +379,7 @@ namespace MELRERO.Services.Administration.Maintenance
         {
             switch (scheduledTask.IntervalType)
             {
-                case IntervalTypeDto.None:
+                case IntervalTypeDto.Immediate:
                     using (var triggerRegistration = taskDefinition.Triggers.Create<RegistrationTrigger>())
                     {
                         // A one-off run on registration: the trigger ends an hour later and the
@@ -389,7 +389,7 @@ namespace MELRERO.Services.Administration.Maintenance
                     }
 
                     break;
-                case IntervalTypeDto.SpecificDate:
+                case IntervalTypeDto.RunOnce:
                     using (var trigger = taskDefinition.Triggers.Create<TimeTrigger>())
                     {
                         trigger.StartBoundary = scheduledTask.StartBoundary.Value;
@@ -401,7 +401,7 @@ namespace MELRERO.Services.Administration.Maintenance
                     }
 
                     break;
-                case IntervalTypeDto.Interval:
+                case IntervalTypeDto.FromTimeOfDay:
                     using (var trigger = taskDefinition.Triggers.Create<TimeTrigger>())
                     {
                         trigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
@@ -409,16 +409,16 @@ namespace MELRERO.Services.Administration.Maintenance
                     }
 
                     break;
-                case IntervalTypeDto.DailyWeekly:
+                case IntervalTypeDto.DailyOnSpecifiedDays:
                     using (var trigger = taskDefinition.Triggers.Create<WeeklyTrigger>())
                     {
                         trigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
-                        trigger.DaysOfWeek = scheduledTask.DaysOfWeek;
+                        trigger.DaysOfWeek = (DaysOfWeek)scheduledTask.DaysOfWeek;
                         ProtectTaskScheduler.ApplyWindows2012Fix(trigger);
                     }
 
                     break;
-                case IntervalTypeDto.MonthlyDate:
+                case IntervalTypeDto.MonthlyOnSpecificDaysOfMonth:
                     using (var trigger = taskDefinition.Triggers.Create<MonthlyTrigger>())
                     {
                         trigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
@@ -426,20 +426,20 @@ namespace MELRERO.Services.Administration.Maintenance
                     }
 
                     break;
-                case IntervalTypeDto.MonthlyDayOfWeek:
+                case IntervalTypeDto.MonthlyOnRelativeDaysOfMonth:
                     using (var trigger = taskDefinition.Triggers.Create<MonthlyDaysOfWeekTrigger>())
                     {
                         trigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
-                        trigger.DaysOfWeek = scheduledTask.DaysOfWeek;
+                        trigger.DaysOfWeek = (DaysOfWeek)scheduledTask.DaysOfWeek;
                         trigger.MonthsOfYear = MonthsOfYear.AllMonths;
-                        trigger.WeeksOfMonth = scheduledTask.WeeksOfMonth;
+                        trigger.WeeksOfMonth = (WeeksOfMonth)scheduledTask.WeeksOfMonth;
                     }
 
                     break;
-                case IntervalTypeDto.PrimarySetUpdate:
+                case IntervalTypeDto.MonthlyDayOfWeekPlusX:
                     // Twelve triggers cover twelve future runs; saving the task again rebuilds
                     // them from today.
-                    CreateMonthlyDayOfWeekPlusXTriggers(taskDefinition, scheduledTask.WeeksOfMonth, scheduledTask.DaysOfWeek, scheduledTask.TimeOfDay.Value, scheduledTask.Interval.Value, 12);
+                    CreateMonthlyDayOfWeekPlusXTriggers(taskDefinition, (WeeksOfMonth)scheduledTask.WeeksOfMonth, (DaysOfWeek)scheduledTask.DaysOfWeek, scheduledTask.TimeOfDay.Value, scheduledTask.Interval.Value, 12);
                     break;
                 default:
                     throw new ArgumentException(String.Format(CultureInfo.CurrentCulture, "Task '{0}' has unexpected interval type '{1}'.", scheduledTask.Description, scheduledTask.IntervalType));
@@ -454,20 +454,20 @@ namespace MELRERO.Services.Administration.Maintenance
         {
             switch (task.IntervalType)
             {
-                case IntervalTypeDto.None:
+                case IntervalTypeDto.Immediate:
                     return new ProtectSchedule();
-                case IntervalTypeDto.SpecificDate:
+                case IntervalTypeDto.RunOnce:
                     return new ProtectSchedule(task.StartBoundary.Value);
-                case IntervalTypeDto.Interval:
+                case IntervalTypeDto.FromTimeOfDay:
                     return new ProtectSchedule(task.TimeOfDay.Value, task.Interval.Value);
-                case IntervalTypeDto.DailyWeekly:
-                    return new ProtectSchedule(task.DaysOfWeek, task.TimeOfDay.Value);
-                case IntervalTypeDto.MonthlyDate:
+                case IntervalTypeDto.DailyOnSpecifiedDays:
+                    return new ProtectSchedule((DaysOfWeek)task.DaysOfWeek, task.TimeOfDay.Value);
+                case IntervalTypeDto.MonthlyOnSpecificDaysOfMonth:
                     return new ProtectSchedule((DaysOfMonth)task.DaysOfMonth, task.TimeOfDay.Value);
-                case IntervalTypeDto.MonthlyDayOfWeek:
-                    return new ProtectSchedule(task.WeeksOfMonth, task.DaysOfWeek, task.TimeOfDay.Value);
-                case IntervalTypeDto.PrimarySetUpdate:
-                    return new ProtectSchedule(task.WeeksOfMonth, task.DaysOfWeek, task.TimeOfDay.Value, task.Interval.Value);
+                case IntervalTypeDto.MonthlyOnRelativeDaysOfMonth:
+                    return new ProtectSchedule((WeeksOfMonth)task.WeeksOfMonth, (DaysOfWeek)task.DaysOfWeek, task.TimeOfDay.Value);
+                case IntervalTypeDto.MonthlyDayOfWeekPlusX:
+                    return new ProtectSchedule((WeeksOfMonth)task.WeeksOfMonth, (DaysOfWeek)task.DaysOfWeek, task.TimeOfDay.Value, task.Interval.Value);
                 default:
                     throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, "Unknown task interval '{0}'", task.IntervalType), nameof(task));
             }

@@ -117,7 +117,7 @@ namespace UEM.DataStructureManagers
             // Now set the local log file name to be the same as the extension as given in the format
             configObj.LocalFileLogName = System.IO.Path.ChangeExtension(
                 "%SYSTEMDRIVE%\\ValroTroLogs\\Auditing\\EnvironmentManagerEvents_%COMPUTERNAME%.csv",
-                (configObj.LocalFileLogFormat == LogFileFormatType.CSV) ? ".csv" : ".xml");
+                (configObj.LocalFileLogFormat == LogFileFormatType.Csv) ? ".csv" : ".xml");
         }
     }
 }

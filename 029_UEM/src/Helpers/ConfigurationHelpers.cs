@@ -403,7 +403,7 @@ namespace UEM.Helpers
                         // If alone or If together with While; a value with a zero action type also
                         // passes, because 0 & mask equals 0.
                         if (action.ActionType ==
-                                (action.ActionType & (ActionTypeFlags.ConditionalIf | ActionTypeFlags.ConditionalAdvanced | ActionTypeFlags.ConditionalWhile)))
+                                (action.ActionType & (long)ActionTypeFlags.Conditions))
                         {
                             action.StopOnFail = true;
                         }

@@ -1083,7 +1083,7 @@ namespace UEM.Helpers
                     {
                         //on the top branch there is no need to carry out any further checks
                         //as this is more of configuration issue than anything else.
-                        Branch parent = actionObject.GetParentOfType<Branch>();
+                        Branch parent = ConfigurationHelpers.GetParentOfType<Branch>(actionObject);
                         if (parent != null)
                         {
                             // For example, this gives "Drives is a resuable node" for a RunNode
@@ -1104,7 +1104,7 @@ namespace UEM.Helpers
                         var isValid = IsActionAllowed(referencedNode.EventType, (ActionTypeFlags)actionObject.ActionType, actionObject);
                         if (!isValid.Item1)
                         {
-                            Branch parent = actionObject.GetParentOfType<Branch>();
+                            Branch parent = ConfigurationHelpers.GetParentOfType<Branch>(actionObject);
                             if (parent != null)
                             {
                                 // The message is "parent\action", such as "Logon\Map H".
@@ -1181,7 +1181,7 @@ namespace UEM.Helpers
         private static string BuildErrorPath(Action action)
         {
             string errorString = string.Empty;
-            Branch parent = action.GetParentOfType<Branch>();
+            Branch parent = ConfigurationHelpers.GetParentOfType<Branch>(action);
             if (parent != null)
             {
                 errorString = string.Format("{0}\\{1}", parent.Name, action.Name);
@@ -1242,7 +1242,7 @@ namespace UEM.Helpers
                     ActionTypeFlags.ADMXPolicies |
                     ActionTypeFlags.Citrix |
                     ActionTypeFlags.ComputerConditions |
-                    ActionTypeFlags.ComputerEvents |
+                    ActionTypeFlags.ComputerConditions |
                     ActionTypeFlags.Conditions |
                     ActionTypeFlags.ConditionActiveDirectory |
                     ActionTypeFlags.ConditionalClient |
@@ -1290,7 +1290,7 @@ namespace UEM.Helpers
                     ActionTypeFlags.SetDesktopWallpaper |
                     ActionTypeFlags.FileFolderCondition |
                     ActionTypeFlags.Drive |
-                    ActionTypeFlags.UserEvents |
+                    ActionTypeFlags.UserConditions |
                     ActionTypeFlags.UserOUMemberShip |
                     ActionTypeFlags.VMware |
                     ActionTypeFlags.IfElseGroup |

@@ -149,9 +149,9 @@ namespace MELRERO.Deployment.Protect.Agent
             {
                 var now = DateTime.UtcNow;
                 var repository = RepositoryFactory.Current.CreateInstance<IAgentPushInstallRepository>();
-                await repository.UpdateTimeoutsAsync(now - _registrationTimeout, AgentInstallState.Deployment,
-                    AgentInstallState.RegistrationTimeout, now - _checkInTimeout, AgentInstallState.Registration,
-                    AgentInstallState.CheckInTimeout, now, cancellationToken).ConfigureAwait(false);
+                await repository.UpdateTimeoutsAsync(now - _registrationTimeout, AgentInstallState.DeployedAwaitingContact,
+                    AgentInstallState.RegistrationTimeout, now - _checkInTimeout, AgentInstallState.RegisteredAwaitingCheckIn,
+                    AgentInstallState.InitialCheckInTimeout, now, cancellationToken).ConfigureAwait(false);
                 if (_installCookieFilters.IsEmpty)
                 {
                     return;

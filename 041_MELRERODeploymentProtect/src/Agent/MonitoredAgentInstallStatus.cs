@@ -144,27 +144,27 @@ namespace MELRERO.Deployment.Protect.Agent
         {
             switch (state)
             {
-                case AgentInstallState.Created:
+                case AgentInstallState.AwaitingDeployment:
                     return InstallState.Starting;
 
-                case AgentInstallState.Deployment:
+                case AgentInstallState.DeployedAwaitingContact:
                     return InstallState.WaitingRegistration;
 
-                case AgentInstallState.DeploymentFailure:
+                case AgentInstallState.DeployError:
                     return InstallState.DeployFailed;
 
                 case AgentInstallState.RegistrationTimeout:
-                case AgentInstallState.RegistrationFailure:
+                case AgentInstallState.RegistrationFailed:
                     return InstallState.RegistrationFailed;
 
-                case AgentInstallState.Registration:
+                case AgentInstallState.RegisteredAwaitingCheckIn:
                     return InstallState.WaitingCheckIn;
 
-                case AgentInstallState.CheckInTimeout:
-                case AgentInstallState.CheckInFailure:
+                case AgentInstallState.InitialCheckInTimeout:
+                case AgentInstallState.PolicyUpdateFailed:
                     return InstallState.CheckInFailed;
 
-                case AgentInstallState.Completed:
+                case AgentInstallState.Installed:
                     return InstallState.Succeeded;
 
                 default:

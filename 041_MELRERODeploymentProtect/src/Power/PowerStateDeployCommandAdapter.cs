@@ -89,7 +89,7 @@ namespace MELRERO.Deployment.Protect.Power {
                 specification.SchedulerSpecification.SchedulerDisposition,
                 specification.SchedulerSpecification.Port,
                 specification.SchedulerSpecification.SchedulerType
-                    == SchedulerType.Ondemand
+                    == SchedulerType.Microsoft
             );
 
             // ConfigureAwait(false) lets the rest of the method resume on any thread, which holds

@@ -46,14 +46,14 @@ namespace MELRERO.Deployment.Protect.Scheduling
             if (schedule != null)
             {
                 task.DaysOfMonth = (int) schedule.DaysOfMonth;
-                task.DaysOfWeek = schedule.DaysOfWeek;
+                task.DaysOfWeek = (DaysOfWeekDto)schedule.DaysOfWeek;
                 task.Interval = schedule.Interval;
-                task.IntervalType = schedule.TriggerType;
+                task.IntervalType = (IntervalTypeDto)schedule.TriggerType;
                 task.StartBoundary = schedule.StartBoundary;
                 // TimeOfDay is taken from StartBoundary, so the start date and the daily run time
                 // stay consistent.
                 task.TimeOfDay = schedule.StartBoundary.TimeOfDay;
-                task.WeeksOfMonth = schedule.WeeksOfMonth;
+                task.WeeksOfMonth = (WeeksOfMonthDto)schedule.WeeksOfMonth;
             }
 
             return Task.Run(() => MicrosoftScheduler.AddOrUpdateTasks(Credential?.ToCredential(), ResolvedMachineName, schedule, task), cancellationToken);

@@ -68,20 +68,20 @@ namespace MELRERO.Deployment.Protect.Scheduling
         {
             switch (interval)
             {
-                case IntervalTypeDto.Boot:
+                case IntervalTypeDto.AtBoot:
                     return STScheduleRunType.AtReboot;
-                case IntervalTypeDto.MonthlyByWeekday:
-                case IntervalTypeDto.MonthlyByWeekdayUtcDeprecated:
+                case IntervalTypeDto.MonthlyOnRelativeDaysOfMonth:
+                case IntervalTypeDto.MonthlyDayOfWeekPlusX:
                     return STScheduleRunType.MonthlyByWeekday;
-                case IntervalTypeDto.Monthly:
+                case IntervalTypeDto.MonthlyOnSpecificDaysOfMonth:
                     return STScheduleRunType.MonthlyByDate;
-                case IntervalTypeDto.Weekly:
+                case IntervalTypeDto.DailyOnSpecifiedDays:
                     return STScheduleRunType.Weekly;
-                case IntervalTypeDto.Minutely:
+                case IntervalTypeDto.FromTimeOfDay:
                     return STScheduleRunType.AtReboot;
-                case IntervalTypeDto.Once:
+                case IntervalTypeDto.RunOnce:
                     return STScheduleRunType.Once;
-                case IntervalTypeDto.Logon:
+                case IntervalTypeDto.Immediate:
                     return STScheduleRunType.AtReboot;
                 default:
                 throw new System.InvalidOperationException(
@@ -111,7 +111,7 @@ namespace MELRERO.Deployment.Protect.Scheduling
                     return WeeksOfMonthDto.Fourth;
 
                 case STScheduleWeekOfMonth.Five:
-                    return WeeksOfMonthDto.Fifth;
+                    return WeeksOfMonthDto.Last;
             }
 
             return WeeksOfMonthDto.None;

@@ -323,7 +323,7 @@ namespace MELRERO.Services.Export.Patch
 
     private bool IsDeployment(ResultImportExport audit)
     {
-      return audit.DocumentType == ResultDocumentType.PatchDeployment && audit.EntityId1 == _scanMachineModel.ScanMachineId;
+      return audit.DocumentType == ResultDocumentType.PatchingDeploymentResult && audit.EntityId1 == _scanMachineModel.ScanMachineId;
     }
 
     private static string MapDeployedServicePackName(PatchProductLevel patchProductLevel)

@@ -33,7 +33,7 @@ namespace MELRERO.Services.Export.Resolution
 
         public BinaryHeader CreateHeader()
         {
-            return ExportHeader.Create(ResultType.ResolutionResults, SerializationFormat.DataContract, this);
+            return ExportHeader.Create(ResultType.ResolutionResult, SerializationFormat.DataContract, this);
         }
 
         public IReadOnlyList<ResultImportExport> ExportedResultImportExport => _resultsToExport;
@@ -65,7 +65,7 @@ namespace MELRERO.Services.Export.Resolution
             {
                 // The indexer throws KeyNotFoundException if a result's ScanId has no scan in the
                 // model.
-                Result<ResolutionResultDto> scanResult = ResolutionResultDataAdapter.CreateScanResult(scansById[resultGroup.Key], console, ResultType.ResolutionResults);
+                Result<ResolutionResultDto> scanResult = ResolutionResultDataAdapter.CreateScanResult(scansById[resultGroup.Key], console, ResultType.ResolutionResult);
                 scanResult.ResolutionResults = resultGroup.Select(ResolutionResultDataAdapter.MapResolutionResult).ToArray();
 
                 results[i] = scanResult;

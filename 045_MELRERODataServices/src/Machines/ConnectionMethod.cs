@@ -11,6 +11,8 @@ namespace MELRERO.Data.Services.Machines
 		/// (does not override).
 		/// </summary>
 		Inherit = 0,
+		Default = Inherit,
+		Unknown = Inherit,
 
 		/// <summary>
 		/// Uses the <see cref="MELRERO.Data.Services.Machines.Machine.IPAddress"/>
@@ -23,5 +25,10 @@ namespace MELRERO.Data.Services.Machines
 		/// as the destination when connecting.
 		/// </summary>
 		Fqdn = 2,
+
+		/// <summary>
+		/// Resolves the name through DNS first and connects by PowerShell remoting.
+		/// </summary>
+		PowerShell = 3,
 	}
 }

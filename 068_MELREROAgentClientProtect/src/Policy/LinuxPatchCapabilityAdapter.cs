@@ -62,7 +62,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
                 return new DeploymentConfiguration();
             }
 
-            PackageVersionOption packageVersionOption = patchDeploymentConfiguration.DeployOnlyExplicitVersion ? PackageVersionOption.ExplicitVersion : PackageVersionOption.LatestAvailable;
+            PackageVersionOption packageVersionOption = patchDeploymentConfiguration.DeployOnlyExplicitVersion ? PackageVersionOption.UseExplicitVersions : PackageVersionOption.UseLatestAvailable;
 
             // A null group means no whitelist was selected, so the constructor without a group is
             // used.

@@ -312,7 +312,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
 
         private static ProductFilterEntry ToPolicyModelFilter(ProductHierarchyFilter filter)
         {
-            return new ProductFilterEntry(filter.IsIncluded ? FilterOperation.Include : FilterOperation.Exclude,
+            return new ProductFilterEntry(filter.IsIncluded ? FilterOperation.ScanSelected : FilterOperation.SkipSelected,
                                           filter.FilterType,
                                           filter.CatalogId);
         }

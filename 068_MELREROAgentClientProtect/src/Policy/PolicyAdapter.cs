@@ -107,7 +107,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
                 policyData.MaxLogSize,
                 STEnvironment.TelemetryEnabled
                     ? TelemetryDestination.AllTargets
-                    : TelemetryDestination.None);
+                    : TelemetryDestination.DontSend);
 
             SafeRebootOptions serverRebootOptions = SafeRebootOptionsAdapter.CreateSafeRebootOptions(
                 policyData.ServerAgentRebootOptions);
@@ -266,17 +266,17 @@ namespace MELRERO.Agent.Client.Protect.Policy
 
             switch (distributionServer.ClientType)
             {
-                case DistributionClientType.Https:
+                case DistributionClientType.AuthenticatedHttp:
                     endpointUri = buildUri(distributionServer.ClientAddress);
                     supportsHttp = false;
                     break;
 
-                case DistributionClientType.Http:
+                case DistributionClientType.AnonymousHttp:
                     endpointUri = buildUri(distributionServer.ClientAddress);
                     supportsHttp = true;
                     break;
 
-                case DistributionClientType.Smb:
+                case DistributionClientType.FileShare:
                     endpointUri = distributionServer.ClientAddress;
                     supportsHttp = true;
                     break;
@@ -376,12 +376,12 @@ namespace MELRERO.Agent.Client.Protect.Policy
 
             switch (policy.EngineDownloadChoice)
             {
-                case Data.Protect.Policies.DataEngineDownloadOption.Vendor:
+                case Data.Protect.Policies.DataEngineDownloadOption.VendorOnly:
                     return new UpdateSource(STEnvironment.ManifestUri, manifestTrustRules);
 
                 // A local distribution server needs its id in the policy. A missing id throws
                 // before any repository lookup.
-                case Data.Protect.Policies.DataEngineDownloadOption.LocalServer:
+                case Data.Protect.Policies.DataEngineDownloadOption.IPAddressMap:
                     if (!policy.EngineDistributionServerId.HasValue)
                     {
                         throw new InvalidOperationException(Properties.Resources.InvalidEngineDistributionServerId);
@@ -400,7 +400,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
                 // The download server is picked from the IP ranges defined when this policy is
                 // converted. UseVendorAsBackup decides whether the vendor manifest address may be
                 // used when no server can serve.
-                case Data.Protect.Policies.DataEngineDownloadOption.DistributionServers:
+                case Data.Protect.Policies.DataEngineDownloadOption.SpecificDistributionServer:
                     List<IPRangeDistributionServer> ipRanges = await CreateIPRangesAsync(cancellationToken).ConfigureAwait(false);
 
                     return new IPRangeUpdateSource(STEnvironment.ManifestUri, ipRanges, policy.UseVendorAsBackup, manifestTrustRules);

@@ -136,7 +136,7 @@ public static class Orchestrator
         // Starting at Active makes the loop run at least once unless maxWait is zero or negative.
         CommandStatus status = CommandStatus.Active;
         DateTime endWaitTime = DateTime.UtcNow + maxWait;
-        while (status != CommandStatus.Unknown && status != CommandStatus.Complete && DateTime.UtcNow < endWaitTime)
+        while (status != CommandStatus.None && status != CommandStatus.Complete && DateTime.UtcNow < endWaitTime)
         {
             // The delay comes before the first poll, so even a finished command takes at least one
             // pollInterval; cancellation throws from here.
@@ -159,7 +159,7 @@ public static class Orchestrator
     }
 }
 
-sealed class OrchestratorClient : ClientBase<IOrchestrator>
+sealed class OrchestratorClient : ClientBase<MELRERO.Services.Interfaces.Console.Engines.IOrchestrator>
 {
     internal OrchestratorClient(string endpointConfigurationName, EndpointAddress remoteAddress)
         : base(endpointConfigurationName, remoteAddress)

@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 
 namespace MELRERO.Console.Client.Results
 {
+    using Engines = MELRERO.Engines;
+
     internal sealed class LocalResultSink : Engines.IResultSink
     {
         public Task AddAsync(Stream result, CancellationToken cancellationToken)

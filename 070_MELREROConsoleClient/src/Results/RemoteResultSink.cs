@@ -7,6 +7,8 @@ using System.ServiceModel;
 
 namespace MELRERO.Console.Client.Results
 {
+    using Engines = MELRERO.Engines;
+
     internal sealed class RemoteResultSink : Engines.IResultSink
     {
         private const string RemoteEndpointConfigurationName = "ResultsReceiverService";

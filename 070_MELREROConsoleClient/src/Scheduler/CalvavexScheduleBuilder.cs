@@ -66,7 +66,7 @@ namespace MELRERO.Console.Client.Scheduler
 
                 CredentialEntityId = identity != null ? identity.User?.Value : MELRERO.Core.EnvironmentExtensions.GetUserSid().Value,
                 Description = description,
-                IntervalType = IntervalTypeDto.RunOnceLocalTime,
+                IntervalType = IntervalTypeDto.RunOnce,
                 StartBoundary = time,
                 ScheduledOperation = operation,
                 Id = description

@@ -28,11 +28,11 @@ namespace MELRERO.Console.Client.Scheduler
             }
             catch (System.ServiceModel.CommunicationException)
             {
-                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.CommunicationException));
+                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.FailedWrite));
             }
             catch (TimeoutException)
             {
-                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.CommunicationException));
+                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.FailedWrite));
             }
 
             return new UpdateResultDto[0];
@@ -59,12 +59,12 @@ namespace MELRERO.Console.Client.Scheduler
             }
             catch (System.ServiceModel.CommunicationException)
             {
-                eventAggregator.Publish(new ConsoleServiceMessage(ServiceOperation.CommunicationExceptionFind));
+                eventAggregator.Publish(new ConsoleServiceMessage(ServiceOperation.FailedRead));
                 tasks = new ScheduledTaskDto[0];
             }
             catch (TimeoutException)
             {
-                eventAggregator.Publish(new ConsoleServiceMessage(ServiceOperation.CommunicationExceptionFind));
+                eventAggregator.Publish(new ConsoleServiceMessage(ServiceOperation.FailedRead));
                 tasks = new ScheduledTaskDto[0];
             }
 
@@ -92,11 +92,11 @@ namespace MELRERO.Console.Client.Scheduler
             }
             catch (System.ServiceModel.CommunicationException)
             {
-                eventAggregator.Publish(new ConsoleServiceMessage(ServiceOperation.CommunicationException));
+                eventAggregator.Publish(new ConsoleServiceMessage(ServiceOperation.FailedWrite));
             }
             catch (TimeoutException)
             {
-                eventAggregator.Publish(new ConsoleServiceMessage(ServiceOperation.CommunicationException));
+                eventAggregator.Publish(new ConsoleServiceMessage(ServiceOperation.FailedWrite));
             }
 
             return new UpdateResultDto[0];

@@ -161,7 +161,7 @@ namespace MELRERO.Engines.Workflow.Deployment
             {
                 // A running hosted VM is treated as an ordinary physical target; the only hosted
                 // work is the optional snapshot taken beforehand.
-                if (serverResult.HostedMachine.PowerState == VMPowerState.Running)
+                if (serverResult.HostedMachine.PowerState == VMPowerState.PoweredOn)
                 {
                     // deploy to Online VM hosted by VMWare
                     if (takeSnapshot)
@@ -505,7 +505,7 @@ namespace MELRERO.Engines.Workflow.Deployment
         {
             // Only container results with bad credentials that carry a ScanMachineId are reported
             // as deployment errors, before any packaging starts.
-            var bads = _patchDeployCommand.GeneralOptions.ContainerResults.Where(cr => cr.Code == ResolutionResultCodeDto.BadCredential)
+            var bads = _patchDeployCommand.GeneralOptions.ContainerResults.Where(cr => cr.Code == ResolutionResultCodeDto.InvalidCredential)
                                           .Select(result => result.ExtendedProperties.FirstOrDefault(ep => ep.Name == "ScanMachineId")?.Value)
                                           .Where(scanMachineId => scanMachineId.HasValue)
                                           .Select(scanMachineId => scanMachineId.Value).ToList();

@@ -104,7 +104,7 @@ namespace MELRERO.Engines.Workflow.Patch
 			{
 				// Check that all the tests had been left out, We then consider this as though
 				// we weren't going to bother scanning for that.
-				return PatchStatusMessageDto.Undetermined;
+				return PatchStatusMessageDto.UnableToDetermineStatus;
 			}
 
 			// Since we get here when one of the tests has been conducted we can pass

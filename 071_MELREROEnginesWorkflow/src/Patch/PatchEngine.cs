@@ -38,7 +38,7 @@ namespace MELRERO.Engines.Workflow.Patch
         private int _serversScanned;
         private PatchEngine( PatchScanCommand patchScanCommand, Guid scanUid )
             : base( new ScanResultParameters( AgentEngineId.WindowsPatchEngine,
-                                              ResultType.PatchResultDto,
+                                              ResultType.Patch,
                                               patchScanCommand.CommonScanOptions,
                                               scanUid,
                                               patchScanCommand.GeneralOptions.ScanTemplateId ) )
@@ -252,7 +252,7 @@ namespace MELRERO.Engines.Workflow.Patch
         private Task SubmitPatchScanErrorAsync( PatchResultDto errorResult, CancellationToken cancellationToken )
         {
             ResultBatch<PatchResultDto> batch = ResultAdapter<PatchResultDto>.CreateBatch( ResultParameters, new[] { errorResult } );
-            return ResultSinkClient.SubmitBatchAsync( ResultType.PatchResultDto, batch, cancellationToken );
+            return ResultSinkClient.SubmitBatchAsync( ResultType.Patch, batch, cancellationToken );
         }
 
         private async Task SubmitResultAsync( ScanResult result, PropertyBag extendedProperties, PatchResultAdapter resultAdapter, CancellationToken cancellationToken )
@@ -270,7 +270,7 @@ namespace MELRERO.Engines.Workflow.Patch
                 return;
             }
 
-            await ResultSinkClient.SubmitBatchAsync( ResultType.PatchResultDto, batch, cancellationToken ).ConfigureAwait( false );
+            await ResultSinkClient.SubmitBatchAsync( ResultType.Patch, batch, cancellationToken ).ConfigureAwait( false );
         }
     }
     internal static class RealMachineExtensions

@@ -66,7 +66,7 @@ namespace MELRERO.Engines.Workflow.Patch
                 // A powered-on hosted machine is scanned over the network through its real
                 // machine's address. Any other power state is scanned from its disk images through
                 // the image server.
-                if (hostedMachine.PowerState.Equals(VMPowerState.On))
+                if (hostedMachine.PowerState.Equals(VMPowerState.PoweredOn))
                 {
                     writer.WriteStartElement("ipaddresses");
                     WriteOnlineHostedMachineXml(writer, hostedMachine);

@@ -125,7 +125,7 @@ namespace MELRERO.Engines.Workflow.Power
                 {
                     _powerStateDeployExecution.Report(
                         new PowerStateDeployMessage(
-                            PowerStateDeployStatusType.Error, 
+                            PowerStateDeployStatusType.Failed, 
                             _runId, 
                             Guid.NewGuid(), 
                             string.Empty, 
@@ -155,7 +155,7 @@ namespace MELRERO.Engines.Workflow.Power
                 _taskLimiter.Add(() => Task.Run(() =>
                     {
                         _powerStateDeployExecution.Report(new PowerStateDeployMessage(
-                            PowerStateDeployStatusType.Error, 
+                            PowerStateDeployStatusType.Failed, 
                             _runId, 
                             Guid.NewGuid(),
                             machineResolutionResult.Machine.DomainName,
@@ -193,7 +193,7 @@ namespace MELRERO.Engines.Workflow.Power
                 _taskLimiter.Add(() => Task.Run(() =>
                     {
                         _powerStateDeployExecution.Report(new PowerStateDeployMessage(
-                            PowerStateDeployStatusType.Error, 
+                            PowerStateDeployStatusType.Failed, 
                             _runId, 
                             Guid.NewGuid(),
                             serverResolutionResult.Machine.DomainName,
@@ -218,7 +218,7 @@ namespace MELRERO.Engines.Workflow.Power
                 _taskLimiter.Add(() => Task.Run(() =>
                     {
                         _powerStateDeployExecution.Report(new PowerStateDeployMessage(
-                            PowerStateDeployStatusType.Error, 
+                            PowerStateDeployStatusType.Failed, 
                             _runId, 
                             Guid.NewGuid(),
                             serverResolutionResult.HostedMachine.RealMachine.DomainName,
@@ -251,7 +251,7 @@ namespace MELRERO.Engines.Workflow.Power
             _taskLimiter.Add(() => Task.Run(() =>
                 {
                     _powerStateDeployExecution.Report(new PowerStateDeployMessage(
-                            PowerStateDeployStatusType.Error, 
+                            PowerStateDeployStatusType.Failed, 
                             _runId, 
                             Guid.NewGuid(),
                             vmWareWorkStationResult.Machine.DomainName,
@@ -403,7 +403,7 @@ namespace MELRERO.Engines.Workflow.Power
                 _taskLimiter.Add(() => Task.Run(() =>
                     {
                         _powerStateDeployExecution.Report(new PowerStateDeployMessage(
-                            PowerStateDeployStatusType.Error,
+                            PowerStateDeployStatusType.Failed,
                             _runId,
                             Guid.NewGuid(),
                             string.Empty,

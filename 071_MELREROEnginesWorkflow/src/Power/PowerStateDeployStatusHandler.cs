@@ -114,7 +114,7 @@ namespace MELRERO.Engines.Workflow.Power
             // The ContextId is the run id passed into DeploymentContext, so the console can match
             // this message to the run and the machine.
             _statusClient?.OnStatus(new PowerStateDeployMessage(
-                PowerStateDeployStatusType.Error, 
+                PowerStateDeployStatusType.Failed, 
                 deploymentData.ContextId,
                 deploymentData.ApplicationData.SelectValue<Guid>("MachineUid"),
                 deploymentData.ApplicationData.SelectValue<string>("MachineDomain"),
@@ -130,7 +130,7 @@ namespace MELRERO.Engines.Workflow.Power
             Trace.Out().Information("Started power state change on '{0}'", deploymentData.ApplicationData.SelectValue<string>("MachineName"));
 
             _statusClient?.OnStatus(new PowerStateDeployMessage(
-                PowerStateDeployStatusType.Started, 
+                PowerStateDeployStatusType.Start, 
                 deploymentData.ContextId,
                 deploymentData.ApplicationData.SelectValue<Guid>("MachineUid"),
                 deploymentData.ApplicationData.SelectValue<string>("MachineDomain"),

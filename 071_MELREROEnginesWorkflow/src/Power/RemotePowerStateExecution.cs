@@ -145,7 +145,7 @@ namespace MELRERO.Engines.Workflow.Power
 
             // A registry exception on the target is replaced by a fixed resource message; every
             // other error sends its own message.
-            _statusClient?.OnStatus(new PowerStateMessage(PowerStateStatusType.Failure, deploymentData.ContextId, deploymentData.ApplicationData.SelectValue<int>("ManagedMachineId"),
+            _statusClient?.OnStatus(new PowerStateMessage(PowerStateStatusType.Failed, deploymentData.ContextId, deploymentData.ApplicationData.SelectValue<int>("ManagedMachineId"),
                 (error is TargetMachineRegistryException) ? MELRERO.Engines.Workflow.Properties.Resources.RemoteRegistryNotRunning : error.Message));
         }
 
@@ -153,7 +153,7 @@ namespace MELRERO.Engines.Workflow.Power
         {
             Trace.Out().Information("Started power state change on '{0}'", deploymentData.ApplicationData.SelectValue<string>("MachineName"));
 
-            _statusClient?.OnStatus(new PowerStateMessage(PowerStateStatusType.InProgress, deploymentData.ContextId, deploymentData.ApplicationData.SelectValue<int>("ManagedMachineId")));
+            _statusClient?.OnStatus(new PowerStateMessage(PowerStateStatusType.Start, deploymentData.ContextId, deploymentData.ApplicationData.SelectValue<int>("ManagedMachineId")));
         }
 
         private void OnPowerStateChangeSuccess(DeploymentContext deploymentData)

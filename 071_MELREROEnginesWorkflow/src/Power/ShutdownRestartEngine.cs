@@ -126,7 +126,7 @@ namespace MELRERO.Engines.Workflow.Power
                 // A failed resolution is reported per machine and does not stop the run. The
                 // localized text is used when the error is a ResolutionException, otherwise the
                 // raw message.
-                _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failure, _runId, machineResolutionResult.Machine.ExtendedProperties.SelectValue<int>("ManagedMachineId"),
+                _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failed, _runId, machineResolutionResult.Machine.ExtendedProperties.SelectValue<int>("ManagedMachineId"),
                     resolutionException?.ToLocalizedMessage() ?? machineResolutionResult.Error.Message));
             }
             else
@@ -153,7 +153,7 @@ namespace MELRERO.Engines.Workflow.Power
                 Trace.Out().Error(serverResolutionResult.HostedMachineError);
 
                 var resolutionException = serverResolutionResult.HostedMachineError as ResolutionException;
-                _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failure, _runId, serverResolutionResult.Machine.ExtendedProperties.SelectValue<int>("ManagedMachineId"),
+                _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failed, _runId, serverResolutionResult.Machine.ExtendedProperties.SelectValue<int>("ManagedMachineId"),
                     resolutionException?.ToLocalizedMessage() ?? serverResolutionResult.HostedMachineError.Message));
             }
             else if (serverResolutionResult.HostedMachine.RealMachineError != null)
@@ -161,7 +161,7 @@ namespace MELRERO.Engines.Workflow.Power
                 Trace.Out().Error(serverResolutionResult.HostedMachine.RealMachineError);
 
                 var resolutionException = serverResolutionResult.HostedMachine.RealMachineError as ResolutionException;
-                _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failure, _runId, serverResolutionResult.Machine.ExtendedProperties.SelectValue<int>("ManagedMachineId"),
+                _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failed, _runId, serverResolutionResult.Machine.ExtendedProperties.SelectValue<int>("ManagedMachineId"),
                     resolutionException?.ToLocalizedMessage() ?? serverResolutionResult.HostedMachine.RealMachineError.Message));
             }
             else
@@ -181,7 +181,7 @@ namespace MELRERO.Engines.Workflow.Power
 
             // Workstation-hosted machines always get a failure report and are never powered off or
             // restarted.
-            _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failure, _runId, vmWareWorkStationResult.Machine.ExtendedProperties.SelectValue<int>("ManagedMachineId"),
+            _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failed, _runId, vmWareWorkStationResult.Machine.ExtendedProperties.SelectValue<int>("ManagedMachineId"),
                 Properties.Resources.WorkstationMachinesNotSupported));
         }
 
@@ -243,7 +243,7 @@ namespace MELRERO.Engines.Workflow.Power
                 {
                     _tasks.Add(Task.Run(() =>
                     {
-                        _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failure, _runId, managedMachineId.Value,
+                        _remotePowerStateExecution.Report(new PowerStateMessage(PowerStateStatusType.Failed, _runId, managedMachineId.Value,
                             Properties.Resources.VirtualServerCredentialNotSet));
                     }, cancellationToken));
                 }

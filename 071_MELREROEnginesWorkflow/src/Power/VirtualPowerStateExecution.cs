@@ -80,7 +80,7 @@ namespace MELRERO.Engines.Workflow.Power
             {
                 switch (request.Action)
                 {
-                    case PowerStateAction.PowerOff:
+                    case PowerStateAction.Shutdown:
                         // Blocks until the guest shutdown request finishes so failures surface
                         // here rather than being lost.
                         request.VirtualMachine.ShutdownGuestAsync().Wait();
@@ -139,7 +139,7 @@ namespace MELRERO.Engines.Workflow.Power
             Trace.Out().Information(virtualPowerStateInfo.VirtualMachine.Name);
 
             _statusClient?.OnStatus(new VirtualPowerMessage(
-                VirtualPowerStatusType.Completed,
+                VirtualPowerStatusType.Success,
                 virtualPowerStateInfo.DeploymentId,
                 virtualPowerStateInfo.MachineUid,
                 virtualPowerStateInfo.VirtualMachine.Name,

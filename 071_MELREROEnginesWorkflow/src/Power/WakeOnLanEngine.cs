@@ -88,12 +88,12 @@ namespace MELRERO.Engines.Workflow.Power
             if (wakeOnLanMachine.MachineType == ResultEntities.MachineType.Unknown)
             {
                 Trace.Out().Verbose("{0}: {1}", wakeOnLanMachine.Name, Resources.ErrorMissingHardwareAssetScan);
-                powerStateMessage = new PowerStateMessage(PowerStateStatusType.Error, _runId, wakeOnLanMachine.MachineId, Resources.ErrorMissingHardwareAssetScan);    
+                powerStateMessage = new PowerStateMessage(PowerStateStatusType.Failed, _runId, wakeOnLanMachine.MachineId, Resources.ErrorMissingHardwareAssetScan);    
             }
             else
             {
                 Trace.Out().Verbose("{0}: {1}", wakeOnLanMachine.Name, Resources.ErrorOfflineHostedNotWolSupported);
-                powerStateMessage = new PowerStateMessage(PowerStateStatusType.Error, _runId, wakeOnLanMachine.MachineId, Resources.ErrorOfflineHostedNotWolSupported);
+                powerStateMessage = new PowerStateMessage(PowerStateStatusType.Failed, _runId, wakeOnLanMachine.MachineId, Resources.ErrorOfflineHostedNotWolSupported);
             }
 
             // Report is synchronous, so it runs on the thread pool to let all machines report in

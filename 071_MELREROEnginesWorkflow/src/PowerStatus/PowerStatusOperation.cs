@@ -30,7 +30,7 @@ namespace MELRERO.Engines.Workflow.PowerStatus
         private readonly List<PowerScanMachineResult> _results = new List<PowerScanMachineResult>();
 
         private PowerStatusOperation(CommonScanOptions command, Guid scanId)
-            : base(new ScanResultParameters(AgentEngineId.PowerStatusEngine, ResultType.PowerStatusCheck, command, scanId))
+            : base(new ScanResultParameters(AgentEngineId.PowerStatusEngine, ResultType.PowerStatus, command, scanId))
         { }
 
         public static Task RunAsync(byte[] serializedCommand, Guid scanId, CancellationToken cancellationToken)
@@ -51,7 +51,7 @@ namespace MELRERO.Engines.Workflow.PowerStatus
             if (_results.Count == ResultBatchSize)
             {
                 var resultBatch = PowerStatusResultAdapter.CreateBatch(ResultParameters, _results);
-                await ResultSinkClient.SubmitBatchAsync(ResultType.PowerStatusCheck, resultBatch, cancellationToken).ConfigureAwait(false);
+                await ResultSinkClient.SubmitBatchAsync(ResultType.PowerStatus, resultBatch, cancellationToken).ConfigureAwait(false);
                 // Cleared only after a successful submit; if SubmitBatchAsync throws, the items
                 // stay in the list.
                 _results.Clear();

@@ -24,11 +24,11 @@ namespace MELRERO.Engines.Workflow.PowerStatus
             MachineResolutionResult resolutionResult = powerScanMachineResult.Result;
             // Unsupported items stay Unknown even when they resolved without error.
             if (powerScanMachineResult.ItemNotSupported)
-                return PowerStateDto.Unknown;
+                return PowerStateDto.Error;
 
             // A machine that resolved without error is taken to be powered on.
             if (resolutionResult.Error == null)
-                return PowerStateDto.On;
+                return PowerStateDto.Online;
 
             var resolutionException = resolutionResult.Error as VMwareResolutionException;
             if (resolutionException != null)
@@ -36,7 +36,7 @@ namespace MELRERO.Engines.Workflow.PowerStatus
                 // Only these VMware error codes are treated as the machine being off; other VMware
                 // errors still reach the generic check below.
                 if ((resolutionException.ErrorCode == 1) || (resolutionException.ErrorCode == 9))
-                    return PowerStateDto.Off;
+                    return PowerStateDto.Offline;
             }
 
             var otherresolutionException = resolutionResult.Error as MELRERO.Engines.MachineResolver.ResolutionException;
@@ -45,10 +45,10 @@ namespace MELRERO.Engines.Workflow.PowerStatus
                 // These generic resolution codes also count as off; any other error leaves the
                 // state Unknown.
                 if ((otherresolutionException.ErrorCode == 102) || (otherresolutionException.ErrorCode == 201) || (otherresolutionException.ErrorCode == 235))
-                    return PowerStateDto.Off;
+                    return PowerStateDto.Offline;
             }
 
-            return PowerStateDto.Unknown;
+            return PowerStateDto.Error;
         }
 
         private static PowerStatusResultDto MapPowerStatusResult(PowerScanMachineResult resultState)
@@ -59,7 +59,7 @@ namespace MELRERO.Engines.Workflow.PowerStatus
 
             // No error is attached for machines found On, and none for a zero code, so Off and
             // Unknown results carry the error that caused them.
-            if ((resultState.ErrorCode != 0) && (powerState != PowerStateDto.On))
+            if ((resultState.ErrorCode != 0) && (powerState != PowerStateDto.Online))
                 engineError = new EngineError(resultState.ErrorCode, resultState.ErrorMessage);
 
             var result = MachineResultAdapter<PowerStatusResultDto>.CreateDto(resultState.Result, resultState.CompletedOn, engineError);

@@ -88,7 +88,7 @@ namespace MELRERO.Services.Deployment.Synchronization
             if (!Licensing.Protect.ClientPermissions.CanDownloadNewData)
             {
                 Trace.Out().Warning(Resources.NotLicensedForDataDownload);
-                OperationLogTracker.CreateAndComplete(Resources.DataFilesDownload, OperationType.DataOps,
+                OperationLogTracker.CreateAndComplete(Resources.DataFilesDownload, OperationType.DataFilesDownload,
                     OperationStatus.Failed, Resources.NotLicensedForDataDownload);
                 _asyncResult.SetAsCompleted();
                 return _asyncResult;
@@ -159,11 +159,11 @@ namespace MELRERO.Services.Deployment.Synchronization
 
             switch (value.Notification)
             {
-                case NotificationType.ImportComplete:
+                case NotificationType.Done:
 
                     switch (value.Result)
                     {
-                        case ImportResult.Success:
+                        case ImportResult.UpdatedDatabase:
 
                             switch (value.CatalogType)
                             {
@@ -179,7 +179,7 @@ namespace MELRERO.Services.Deployment.Synchronization
                             }
 
                             return;
-                        case ImportResult.NoUpdateNeeded:
+                        case ImportResult.NoUpdate:
 
                             switch (value.CatalogType)
                             {
@@ -246,7 +246,7 @@ namespace MELRERO.Services.Deployment.Synchronization
             try
             {
                 _tracker = await OperationLogTracker
-                    .CreateAsync(Resources.DataFilesDownload, OperationType.DataOps)
+                    .CreateAsync(Resources.DataFilesDownload, OperationType.DataFilesDownload)
                     .ConfigureAwait(false);
 
                 var versionsFileSet = DownloadSourceBuilder.CreateVersionsFileSet();
@@ -526,7 +526,7 @@ namespace MELRERO.Services.Deployment.Synchronization
                      _updateCentOsDatabaseStep.Status == OperationStatus.Failed ||
                      _updateRedHatDatabaseStep.Status == OperationStatus.Failed)
             {
-                await _tracker.CompleteAsync(OperationStatus.Error, Resources.DatabaseDefinitionUpdateFailed).ConfigureAwait(false);
+                await _tracker.CompleteAsync(OperationStatus.Failed, Resources.DatabaseDefinitionUpdateFailed).ConfigureAwait(false);
             }
             else if (_partialSuccess)
             {

@@ -115,12 +115,12 @@ namespace MELRERO.Services.Deployment.Synchronization
                     Resources.DistroServerNotFound_1,
                     _distributionServerId);
                 Trace.Out().Error("{0}", message);
-                OperationLogTracker.CreateAndComplete(operationName, OperationType.SyncDistributionServer, OperationStatus.Failed, message);
+                OperationLogTracker.CreateAndComplete(operationName, OperationType.DistributionServerSync, OperationStatus.Failed, message);
                 _asyncResult.Complete();
                 return;
             }
 
-            _tracker = OperationLogTracker.Create(string.Format(CultureInfo.CurrentCulture, Resources.ItemWithParens_2, operationName, distributionServer.Name), OperationType.SyncDistributionServer);
+            _tracker = OperationLogTracker.Create(string.Format(CultureInfo.CurrentCulture, Resources.ItemWithParens_2, operationName, distributionServer.Name), OperationType.DistributionServerSync);
 
             DistributionServerSyncInformation syncInformation;
             try
@@ -163,7 +163,7 @@ namespace MELRERO.Services.Deployment.Synchronization
             if (syncInformation.ReferencedFileNames.Count == 0)
             {
                 Trace.Out().Information("Distribution server '{0}' is up-to-date with respect to {1}.", distributionServer.Name,  _dataFiles ? "data files" : "patch store");
-                _tracker.Complete(OperationStatus.Successful, Resources.Success);
+                _tracker.Complete(OperationStatus.Success, Resources.Success);
                 _asyncResult.Complete();
                 return;
             }
@@ -174,7 +174,7 @@ namespace MELRERO.Services.Deployment.Synchronization
             {
                 Trace.Out().Warning("Distribution server '{0}' failed to synchronize, error code: {1}.", distributionServerInformation.DistributionServer.Name, distributionServerInformation.SyncError);
                 _tracker.AddFailedStep(Resources.ConnectionError, string.Format(CultureInfo.CurrentCulture, Resources.FailedToConnect_1, distributionServerInformation.SyncError));
-                _tracker.Complete(OperationStatus.SuccessfulWithError, Resources.OneOrMoreFilesFailed);
+                _tracker.Complete(OperationStatus.CompletedWithInfo, Resources.OneOrMoreFilesFailed);
                 _asyncResult.Complete();
                 return;
             }

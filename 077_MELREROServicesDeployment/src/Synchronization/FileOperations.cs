@@ -63,7 +63,7 @@ namespace MELRERO.Services.Deployment.Synchronization {
                 // progress always finishes. The operation log is then completed as cancelled and
                 // the partial counts are returned.
                 if(cancellationToken.IsCancellationRequested) {
-                    await tracker.CompleteAsync(OperationStatus.Cancelled, Resources.Canceled).ConfigureAwait(false);
+                    await tracker.CompleteAsync(OperationStatus.Canceled, Resources.Canceled).ConfigureAwait(false);
                     return fileOperationStatistics;
                 }
             }
@@ -137,7 +137,7 @@ namespace MELRERO.Services.Deployment.Synchronization {
                 // On cancellation the parent delete step keeps its last saved state and is never
                 // completed.
                 if(cancellationToken.IsCancellationRequested) {
-                    await tracker.CompleteAsync(OperationStatus.Cancelled, Resources.Canceled).ConfigureAwait(false);
+                    await tracker.CompleteAsync(OperationStatus.Canceled, Resources.Canceled).ConfigureAwait(false);
                     return fileOperationStatistics;
                 }
             }

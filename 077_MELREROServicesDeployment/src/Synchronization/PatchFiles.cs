@@ -310,7 +310,7 @@ namespace MELRERO.Services.Deployment.Synchronization
         {
             if (ex is not null)
             {
-                await _tracker.CompleteAsync(OperationStatus.Failure, ex.Message)
+                await _tracker.CompleteAsync(OperationStatus.Failed, ex.Message)
                     .ConfigureAwait(false);
 
                 return;
@@ -318,7 +318,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 
             if (_rootStep is null)
             {
-                await _tracker.CompleteAsync(OperationStatus.Failure, Resources.FailedToDownloadAnything)
+                await _tracker.CompleteAsync(OperationStatus.Failed, Resources.FailedToDownloadAnything)
                     .ConfigureAwait(false);
 
                 return;
@@ -344,7 +344,7 @@ namespace MELRERO.Services.Deployment.Synchronization
             // set was already present.
             if (_downloadedFileCount == 0)
             {
-                await _tracker.CompleteAsync(OperationStatus.Completed, Resources.AllFilesUpToDate)
+                await _tracker.CompleteAsync(OperationStatus.Success, Resources.AllFilesUpToDate)
                     .ConfigureAwait(false);
 
                 return;
@@ -358,7 +358,7 @@ namespace MELRERO.Services.Deployment.Synchronization
                 return;
             }
 
-            await _tracker.CompleteAsync(OperationStatus.Completed, Resources.AllFilesDownloaded)
+            await _tracker.CompleteAsync(OperationStatus.Success, Resources.AllFilesDownloaded)
                 .ConfigureAwait(false);
         }
 

@@ -376,7 +376,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 			if (schedule != null)
 			{
 				scheduledTask.DaysOfMonth = (int)schedule.DaysOfMonth;
-				scheduledTask.DaysOfWeek = schedule.DaysOfWeek;
+				scheduledTask.DaysOfWeek = (DaysOfWeekDto)schedule.DaysOfWeek;
 				// A zero interval or MinValue start means the value was never set, so the DTO
 				// keeps its own default.
 				if (schedule.Interval != TimeSpan.Zero)
@@ -397,8 +397,8 @@ namespace MELRERO.Services.Deployment.Synchronization
 						scheduledTask.TimeOfDay = schedule.StartBoundary.TimeOfDay;
 					}
 				}
-				scheduledTask.IntervalType = schedule.TriggerType;
-				scheduledTask.WeeksOfMonth = schedule.WeeksOfMonth;
+				scheduledTask.IntervalType = (IntervalTypeDto)schedule.TriggerType;
+				scheduledTask.WeeksOfMonth = (WeeksOfMonthDto)schedule.WeeksOfMonth;
 				return;
 			}
 
@@ -410,33 +410,33 @@ namespace MELRERO.Services.Deployment.Synchronization
 				if (trigger.Repetition.Interval != null)
 				{
 					scheduledTask.Interval = trigger.Repetition.Interval;
-					scheduledTask.IntervalType = IntervalTypeDto.DailyInterval;
+					scheduledTask.IntervalType = IntervalTypeDto.FromTimeOfDay;
 					scheduledTask.TimeOfDay = trigger.StartBoundary.TimeOfDay;
 				}
 				else
 				{
-					scheduledTask.IntervalType = IntervalTypeDto.Now;
+					scheduledTask.IntervalType = IntervalTypeDto.RunOnce;
 					scheduledTask.StartBoundary = trigger.StartBoundary;
 				}
 			}
 			else if (trigger is WeeklyTrigger weeklyTrigger)
 			{
-				scheduledTask.IntervalType = IntervalTypeDto.WeeklyTimeOfDay;
+				scheduledTask.IntervalType = IntervalTypeDto.DailyOnSpecifiedDays;
 				scheduledTask.TimeOfDay = weeklyTrigger.StartBoundary.TimeOfDay;
-				scheduledTask.DaysOfWeek = weeklyTrigger.DaysOfWeek;
+				scheduledTask.DaysOfWeek = (DaysOfWeekDto)weeklyTrigger.DaysOfWeek;
 			}
 			else if (trigger is MonthlyTrigger monthlyTrigger)
 			{
-				scheduledTask.IntervalType = IntervalTypeDto.MonthlyTimeOfDay;
+				scheduledTask.IntervalType = IntervalTypeDto.MonthlyOnSpecificDaysOfMonth;
 				scheduledTask.TimeOfDay = monthlyTrigger.StartBoundary.TimeOfDay;
 				scheduledTask.DaysOfMonth = (int)monthlyTrigger.DaysOfMonth;
 			}
 			else if (trigger is MonthlyDaysOfWeekTrigger monthlyDaysOfWeekTrigger)
 			{
-				scheduledTask.IntervalType = IntervalTypeDto.MonthlyDayOfWeekTimeOfDay;
+				scheduledTask.IntervalType = IntervalTypeDto.MonthlyOnRelativeDaysOfMonth;
 				scheduledTask.TimeOfDay = monthlyDaysOfWeekTrigger.StartBoundary.TimeOfDay;
-				scheduledTask.DaysOfWeek = monthlyDaysOfWeekTrigger.DaysOfWeek;
-				scheduledTask.WeeksOfMonth = monthlyDaysOfWeekTrigger.WeeksOfMonth;
+				scheduledTask.DaysOfWeek = (DaysOfWeekDto)monthlyDaysOfWeekTrigger.DaysOfWeek;
+				scheduledTask.WeeksOfMonth = (WeeksOfMonthDto)monthlyDaysOfWeekTrigger.WeeksOfMonth;
 			}
 		}
 
@@ -444,24 +444,24 @@ namespace MELRERO.Services.Deployment.Synchronization
 		{
 			switch (scheduledTask.ScheduledOperation)
 			{
-				case ScheduledOperationDto.Core:
-					taskName = ScheduledOperationDto.Core.ToString();
+				case ScheduledOperationDto.CoreDataDownload:
+					taskName = ScheduledOperationDto.CoreDataDownload.ToString();
 					using (ComHandlerAction action = taskDefinition.Actions.Create<ComHandlerAction>())
 					{
 						ProtectTaskScheduler.SetComHandlerCommand(action, typeof(DataFilesDownload), "RunAsync");
 					}
 					break;
-				case ScheduledOperationDto.DataCorePush:
+				case ScheduledOperationDto.CoreDataSynchronization:
 					// The operation and entity id are joined with '_' so
 					// FindSynchronizationConfiguration can split them apart again.
-					taskName = string.Format(CultureInfo.InvariantCulture, "{0}_{1}", ScheduledOperationDto.DataCorePush, scheduledTask.EntityId);
+					taskName = string.Format(CultureInfo.InvariantCulture, "{0}_{1}", ScheduledOperationDto.CoreDataSynchronization, scheduledTask.EntityId);
 					using (ComHandlerAction action = taskDefinition.Actions.Create<ComHandlerAction>())
 					{
 						ProtectTaskScheduler.SetComHandlerCommand(action, typeof(DataFilesSynchronization), "RunAsync", true, scheduledTask.EntityId);
 					}
 					break;
-				case ScheduledOperationDto.DataCorePull:
-					taskName = string.Format(CultureInfo.InvariantCulture, "{0}_{1}", ScheduledOperationDto.DataCorePull, scheduledTask.EntityId);
+				case ScheduledOperationDto.PatchSynchronization:
+					taskName = string.Format(CultureInfo.InvariantCulture, "{0}_{1}", ScheduledOperationDto.PatchSynchronization, scheduledTask.EntityId);
 					using (ComHandlerAction action = taskDefinition.Actions.Create<ComHandlerAction>())
 					{
 						ProtectTaskScheduler.SetComHandlerCommand(action, typeof(DataFilesSynchronization), "RunAsync", false, scheduledTask.EntityId);
@@ -485,7 +485,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 		{
 			switch (scheduledTask.IntervalType)
 			{
-				case IntervalTypeDto.Now:
+				case IntervalTypeDto.RunOnce:
 #pragma warning disable CC0022 // Should dispose object
 					using (TimeTrigger timeTrigger = taskDefinition.Triggers.Create<TimeTrigger>())
 #pragma warning restore CC0022 // Should dispose object
@@ -501,7 +501,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 					}
 					return true;
 
-				case IntervalTypeDto.NoEnd:
+				case IntervalTypeDto.Immediate:
 #pragma warning disable CC0022 // Should dispose object
 					using (RegistrationTrigger registrationTrigger = taskDefinition.Triggers.Create<RegistrationTrigger>())
 #pragma warning restore CC0022 // Should dispose object
@@ -515,7 +515,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 					}
 					return true;
 
-				case IntervalTypeDto.DailyInterval:
+				case IntervalTypeDto.FromTimeOfDay:
 #pragma warning disable CC0022 // Should dispose object
 					using (TimeTrigger timeTrigger = taskDefinition.Triggers.Create<TimeTrigger>())
 #pragma warning restore CC0022 // Should dispose object
@@ -527,18 +527,18 @@ namespace MELRERO.Services.Deployment.Synchronization
 					}
 					return true;
 
-				case IntervalTypeDto.WeeklyTimeOfDay:
+				case IntervalTypeDto.DailyOnSpecifiedDays:
 #pragma warning disable CC0022 // Should dispose object
 					using (WeeklyTrigger weeklyTrigger = taskDefinition.Triggers.Create<WeeklyTrigger>())
 #pragma warning restore CC0022 // Should dispose object
 					{
 						weeklyTrigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
-						weeklyTrigger.DaysOfWeek = scheduledTask.DaysOfWeek;
+						weeklyTrigger.DaysOfWeek = (DaysOfWeek)scheduledTask.DaysOfWeek;
 						ProtectTaskScheduler.ApplyWindows2012Fix(weeklyTrigger);
 					}
 					return true;
 
-				case IntervalTypeDto.MonthlyTimeOfDay:
+				case IntervalTypeDto.MonthlyOnSpecificDaysOfMonth:
 					using (MonthlyTrigger monthlyTrigger = taskDefinition.Triggers.Create<MonthlyTrigger>())
 					{
 						monthlyTrigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
@@ -546,21 +546,21 @@ namespace MELRERO.Services.Deployment.Synchronization
 					}
 					return true;
 
-				case IntervalTypeDto.MonthlyDayOfWeekTimeOfDay:
+				case IntervalTypeDto.MonthlyOnRelativeDaysOfMonth:
 					using (MonthlyDaysOfWeekTrigger monthlyDaysOfWeekTrigger = taskDefinition.Triggers.Create<MonthlyDaysOfWeekTrigger>())
 					{
 						monthlyDaysOfWeekTrigger.StartBoundary = DateTime.Today + scheduledTask.TimeOfDay.Value;
-						monthlyDaysOfWeekTrigger.DaysOfWeek = scheduledTask.DaysOfWeek;
+						monthlyDaysOfWeekTrigger.DaysOfWeek = (DaysOfWeek)scheduledTask.DaysOfWeek;
 						// Without every month selected, the trigger would not fire in any month.
 						monthlyDaysOfWeekTrigger.MonthsOfYear = MonthsOfYear.All;
-						monthlyDaysOfWeekTrigger.WeeksOfMonth = scheduledTask.WeeksOfMonth;
+						monthlyDaysOfWeekTrigger.WeeksOfMonth = (WeeksOfMonth)scheduledTask.WeeksOfMonth;
 					}
 					return true;
 
 				case IntervalTypeDto.MonthlyDayOfWeekPlusX:
 					// Twelve triggers cover about a year of months ahead; nothing here extends
 					// them later.
-					CreateMonthlyDayOfWeekPlusXTriggers(taskDefinition, scheduledTask.WeeksOfMonth, scheduledTask.DaysOfWeek, scheduledTask.TimeOfDay.Value, scheduledTask.Interval.Value, 12);
+					CreateMonthlyDayOfWeekPlusXTriggers(taskDefinition, (WeeksOfMonth)scheduledTask.WeeksOfMonth, (DaysOfWeek)scheduledTask.DaysOfWeek, scheduledTask.TimeOfDay.Value, scheduledTask.Interval.Value, 12);
 					return true;
 
 				default:
@@ -580,20 +580,20 @@ namespace MELRERO.Services.Deployment.Synchronization
 		{
 			switch (task.IntervalType)
 			{
-				case IntervalTypeDto.NoEnd:
+				case IntervalTypeDto.Immediate:
 					return new ProtectSchedule();
-				case IntervalTypeDto.Now:
+				case IntervalTypeDto.RunOnce:
 					return new ProtectSchedule(task.StartBoundary.Value);
-				case IntervalTypeDto.DailyInterval:
+				case IntervalTypeDto.FromTimeOfDay:
 					return new ProtectSchedule(task.TimeOfDay.Value, task.Interval.Value);
-				case IntervalTypeDto.WeeklyTimeOfDay:
-					return new ProtectSchedule(task.DaysOfWeek, task.TimeOfDay.Value);
-				case IntervalTypeDto.MonthlyTimeOfDay:
+				case IntervalTypeDto.DailyOnSpecifiedDays:
+					return new ProtectSchedule((DaysOfWeek)task.DaysOfWeek, task.TimeOfDay.Value);
+				case IntervalTypeDto.MonthlyOnSpecificDaysOfMonth:
 					return new ProtectSchedule((DaysOfMonth)task.DaysOfMonth, task.TimeOfDay.Value);
-				case IntervalTypeDto.MonthlyDayOfWeekTimeOfDay:
-					return new ProtectSchedule(task.WeeksOfMonth, task.DaysOfWeek, task.TimeOfDay.Value);
+				case IntervalTypeDto.MonthlyOnRelativeDaysOfMonth:
+					return new ProtectSchedule((WeeksOfMonth)task.WeeksOfMonth, (DaysOfWeek)task.DaysOfWeek, task.TimeOfDay.Value);
 				case IntervalTypeDto.MonthlyDayOfWeekPlusX:
-					return new ProtectSchedule(task.WeeksOfMonth, task.DaysOfWeek, task.TimeOfDay.Value, task.Interval.Value);
+					return new ProtectSchedule((WeeksOfMonth)task.WeeksOfMonth, (DaysOfWeek)task.DaysOfWeek, task.TimeOfDay.Value, task.Interval.Value);
 				default:
 					throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, "Unknown task interval '{0}'", task.IntervalType), nameof(task));
 			}

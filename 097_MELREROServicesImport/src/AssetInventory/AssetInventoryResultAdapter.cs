@@ -27,7 +27,7 @@ namespace MELRERO.Services.Import.AssetInventory
         {
         }
 
-        internal override ResultDocumentType DocumentType => ResultDocumentType.AssetInventory;
+        internal override ResultDocumentType DocumentType => ResultDocumentType.AssetInventoryScan;
 
         internal override void MapResult(AssetResultDto machineResult, ScanMachine scanMachineModel)
         {

@@ -42,8 +42,8 @@ namespace MELRERO.Services.Import.AssetInventory
                     continue;
                 }
 
-                if ((assetValue.AssetType != AssetTypeDto.MultiValueStringType) &&
-                    (assetValue.AssetType != AssetTypeDto.StringType))
+                if ((assetValue.AssetType != AssetTypeDto.StringList) &&
+                    (assetValue.AssetType != AssetTypeDto.String))
                 {
                     continue;
                 }

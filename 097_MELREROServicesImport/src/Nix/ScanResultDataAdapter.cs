@@ -27,7 +27,7 @@ namespace MELRERO.Services.Import.Nix
             _deployResults = new HashSet<Guid>();
         }
 
-        internal override ResultDocumentType DocumentType => ResultDocumentType.PatchScanResult;
+        internal override ResultDocumentType DocumentType => ResultDocumentType.PatchScan;
 
         internal override void MapResult(PatchResultDto machineResult, ScanMachine scanMachineModel)
         {

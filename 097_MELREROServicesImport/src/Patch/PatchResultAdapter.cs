@@ -314,14 +314,14 @@ namespace MELRERO.Services.Import.Patch
             detectedPatch.InstalledOn = serializedDetectedPatch.InstalledOn ?? detectedPatch.InstalledOn;
             // Unknown is stored as no message id; every other status is stored as its numeric
             // value.
-            detectedPatch.StatusMessageId = serializedDetectedPatch.StatusMessage == PatchStatusMessageDto.Unknown
+            detectedPatch.StatusMessageId = serializedDetectedPatch.StatusMessage == PatchStatusMessageDto.None
                 ? default(short?)
                 : (short)serializedDetectedPatch.StatusMessage;
             // A detection script message always wins; the note is used only when the status is
             // Unknown, otherwise the message is null.
             detectedPatch.StatusMessage = !string.IsNullOrEmpty(serializedDetectedPatch.DetectionScriptMessage)
                 ? serializedDetectedPatch.DetectionScriptMessage
-                : serializedDetectedPatch.StatusMessage == PatchStatusMessageDto.Unknown
+                : serializedDetectedPatch.StatusMessage == PatchStatusMessageDto.None
                     ? serializedDetectedPatch.Note
                     : null;
         }

@@ -32,7 +32,7 @@ namespace MELRERO.Services.Import.PowerStatus
 		{
 		}
 
-		internal override ResultDocumentType DocumentType => ResultDocumentType.PowerStatusResult;
+		internal override ResultDocumentType DocumentType => ResultDocumentType.PowerStatusScan;
 
 		internal override ScanType ScanType => ScanType.PowerManagement;
 	}

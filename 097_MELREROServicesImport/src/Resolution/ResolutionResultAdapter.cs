@@ -72,11 +72,11 @@ namespace MELRERO.Services.Import.Resolution
 		private static DiscoveryFilterType GetOptionalDiscoveryFilter(IEnumerable<ExtendedProperty> extendedProperties, string propertyName)
 		{
 			if (extendedProperties == null)
-				return DiscoveryFilterType.NotSpecified;
+				return DiscoveryFilterType.InvalidType;
 
 			ExtendedProperty path = extendedProperties.FirstOrDefault((ExtendedProperty extendedProperty) => string.Equals(extendedProperty.Name, propertyName, StringComparison.Ordinal));
 			if (path == null)
-				return DiscoveryFilterType.NotSpecified;
+				return DiscoveryFilterType.InvalidType;
 
 			// The stored value is cast straight to the enum, so it must be a boxed
 			// DiscoveryFilterType. Any other boxed type throws.

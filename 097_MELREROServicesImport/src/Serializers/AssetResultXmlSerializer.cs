@@ -109,9 +109,9 @@ namespace MELRERO.Services.Import.Serializers
                 case "datetime[]":
                     return AssetTypeDto.DateTimeList;
                 case "real32[]":
-                    return AssetTypeDto.SingleList;
+                    return AssetTypeDto.Real32List;
                 case "real64[]":
-                    return AssetTypeDto.DoubleList;
+                    return AssetTypeDto.Real64List;
                 case "int8[]":
                     return AssetTypeDto.Int8List;
                 case "int16[]":
@@ -125,7 +125,7 @@ namespace MELRERO.Services.Import.Serializers
                 case "uint8[]":
                     return AssetTypeDto.UInt8List;
                 default:
-                    return AssetTypeDto.Undefined;
+                    return AssetTypeDto.None;
             }
         }
 
@@ -140,9 +140,9 @@ namespace MELRERO.Services.Import.Serializers
                 case "uint64":
                     return AssetTypeDto.UInt64;
                 case "real32":
-                    return AssetTypeDto.Single;
+                    return AssetTypeDto.Real32;
                 case "real64":
-                    return AssetTypeDto.Double;
+                    return AssetTypeDto.Real64;
                 case "int8":
                     return AssetTypeDto.Int8;
                 case "int16":
@@ -162,7 +162,7 @@ namespace MELRERO.Services.Import.Serializers
                 case "uint8":
                     return AssetTypeDto.UInt8;
                 default:
-                    return AssetTypeDto.Undefined;
+                    return AssetTypeDto.None;
             }
         }
 
@@ -360,11 +360,11 @@ namespace MELRERO.Services.Import.Serializers
                     // overflow.
                     value = XmlConvert.ToUInt64(xmlReader.ReadContentAsString());
                     break;
-                case AssetTypeDto.SingleList:
+                case AssetTypeDto.Real32List:
                     // assumes xmlReader is in a list item element
                     value = xmlReader.ReadContentAsFloat();
                     break;
-                case AssetTypeDto.DoubleList:
+                case AssetTypeDto.Real64List:
                     value = xmlReader.ReadContentAsDouble();
                     break;
                 case AssetTypeDto.StringList:
@@ -414,10 +414,10 @@ namespace MELRERO.Services.Import.Serializers
                 case AssetTypeDto.UInt64:
                     value = XmlConvert.ToUInt64(xmlReader.GetAttributeAsString("val"));
                     break;
-                case AssetTypeDto.Single:
+                case AssetTypeDto.Real32:
                     value = XmlConvert.ToSingle(xmlReader.GetAttributeAsString("val"));
                     break;
-                case AssetTypeDto.Double:
+                case AssetTypeDto.Real64:
                     value = XmlConvert.ToDouble(xmlReader.GetAttributeAsString("val"));
                     break;
                 case AssetTypeDto.String:

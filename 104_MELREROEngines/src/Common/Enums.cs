@@ -85,21 +85,6 @@ namespace MELRERO.Engines
         Sql = 16,
     }
 
-    /// <summary>How a target machine is reached by the engines: by address, by DNS name or by NetBIOS name.</summary>
-    public enum ConnectionMethod
-    {
-        /// <summary>Whatever the console is configured to use.</summary>
-        Default = 0,
-        Inherit = Default,
-        NotSpecified = Default,
-        None = Default,
-        IPAddress = 1,
-        IpAddress = IPAddress,
-        Fqdn = 2,
-        FQDN = Fqdn,
-        NetBiosName = 3,
-    }
-
     /// <summary>Kinds of machine a server filter selects.</summary>
     [Flags]
     public enum ServerFilterTypes

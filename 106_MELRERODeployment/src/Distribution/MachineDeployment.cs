@@ -7,6 +7,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 
 using MELRERO.Deployment.Scheduling;
+using MELRERO.Data.Services.Machines;
 
 namespace MELRERO.Deployment.Distribution
 {
@@ -124,14 +125,14 @@ namespace MELRERO.Deployment.Distribution
     public static class SchedulerMachineDeployment
     {
         public static X509Certificate2 SetupCalvavexScheduler(TargetMachineConnection connection, DeploymentContext context, int schedulerPort,
-            Engines.ConnectionMethod connectionMethod, CalvavexSchedulerDisposition disposition, bool retrieveMachineCertificate, string schedulerDirectory,
+            ConnectionMethod connectionMethod, CalvavexSchedulerDisposition disposition, bool retrieveMachineCertificate, string schedulerDirectory,
             X509Certificate2 consoleCertificate) => throw Unavailable(connection);
 
         public static X509Certificate2 InstallOrRetrieveRemoteCertificate(TargetMachineConnection connection, DeploymentContext context,
-            X509Certificate2 consoleCertificate, int schedulerPort, Engines.ConnectionMethod connectionMethod) => throw Unavailable(connection);
+            X509Certificate2 consoleCertificate, int schedulerPort, ConnectionMethod connectionMethod) => throw Unavailable(connection);
 
         public static void ScheduleTask(TargetMachineConnection connection, DeploymentContext context, X509Certificate2 consoleCertificate, string jobName,
-            int schedulerPort, Engines.ConnectionMethod connectionMethod, TargetFile command, string commandLine, STSchedule schedule) => throw Unavailable(connection);
+            int schedulerPort, ConnectionMethod connectionMethod, TargetFile command, string commandLine, STSchedule schedule) => throw Unavailable(connection);
 
         private static TargetMachineException Unavailable(TargetMachineConnection connection) =>
             new TargetMachineException(string.Format(CultureInfo.CurrentCulture, "The scheduler service on '{0}' cannot be reached: remote scheduling is not part of this build.",

@@ -39,9 +39,10 @@ namespace EMConditions.CommonViews
         }
 
         /// <summary>
-        /// Adds a caption and an editor on the row at top, and returns the caption.
+        /// Adds a caption and an editor on the row at top, and returns the caption. The editor
+        /// gets the standard width and height unless keepSize is set.
         /// </summary>
-        internal static LabelControl Row(Control owner, string caption, Control editor, int top)
+        internal static LabelControl Row(Control owner, string caption, Control editor, int top, bool keepSize = false)
         {
             var label = new LabelControl();
             label.Name = editor.Name + "Label";
@@ -51,7 +52,7 @@ namespace EMConditions.CommonViews
             owner.Controls.Add(label);
 
             editor.Location = new Point(Left + CaptionWidth, top);
-            if (editor.Width < 40 || editor.Width == 100)
+            if (!keepSize)
             {
                 editor.Size = new Size(EditWidth, 22);
             }

@@ -74,6 +74,7 @@ namespace DevExpress.Skins
         public SkinProperties Properties { get; } = new SkinProperties();
         public SkinColor Color { get; } = new SkinColor();
         public SkinImage Image { get; set; }
+        public bool HasImage => Image != null && Image.Image != null;
         public SkinImage Glyph { get; set; }
         public Size Size { get; set; } = new Size(9, 9);
         public AppearanceDefault GetAppearanceDefault()
@@ -98,7 +99,20 @@ namespace DevExpress.Skins
     {
         public Image Image { get; set; }
         public int ImageCount { get; set; } = 1;
-        public Image GetImages() { return Image; }
+        /// <summary>The frames of the image, cut into ImageCount pieces side by side.</summary>
+        public ImageCollection GetImages()
+        {
+            var c = new ImageCollection();
+            if (Image == null) return c;
+            int n = Math.Max(1, ImageCount), w = Math.Max(1, Image.Width / n);
+            for (int i = 0; i < n; i++)
+            {
+                var b = new Bitmap(w, Image.Height);
+                using (var g = Graphics.FromImage(b)) g.DrawImage(Image, new Rectangle(0, 0, w, Image.Height), new Rectangle(i * w, 0, w, Image.Height), GraphicsUnit.Pixel);
+                c.AddImage(b);
+            }
+            return c;
+        }
     }
 
     /// <summary>A skin: its name, colours and elements.</summary>

@@ -117,6 +117,7 @@ namespace DevExpress.Utils
         public SvgImageCollection(IContainer container) : this() { container?.Add(this); }
 
         public Size ImageSize { get; set; } = new Size(16, 16);
+        public Size ScaledImageSize => ImageSize;
         public int Count => _images.Count;
         public SvgImage this[int index] => index >= 0 && index < _images.Count ? _images[index] : null;
         public SvgImage this[string name] { get { var i = _names.IndexOf(name); return i < 0 ? null : _images[i]; } }

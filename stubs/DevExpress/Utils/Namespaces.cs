@@ -1,7 +1,5 @@
 // Stand-in for the DevExpress library: namespaces the callers import, whose types live in the files beside them.
-namespace DevExpress.XtraEditors.ViewInfo { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraEditors.Filtering { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraEditors.Container { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraEditors.Grid { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Layout { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Gesture { internal static class NamespaceMarker { } }

@@ -21,9 +21,10 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A tool tip line.</summary>
-    public class BaseToolTipItem
+    public class BaseToolTipItem : IDisposable
     {
         public virtual object Clone() { return MemberwiseClone(); }
+        public void Dispose() { }
     }
 
     public class ToolTipItem : BaseToolTipItem

@@ -226,6 +226,8 @@ namespace DevExpress.XtraBars
         public BarAndDockingController(IContainer container) { container?.Add(this); }
         public string PaintStyleName { get; set; }
         public BarManagerProperties PropertiesBar { get; } = new BarManagerProperties();
+
+        public BarManagerProperties PropertiesRibbon { get; } = new BarManagerProperties();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel(null);
         public void BeginInit() { }
         public void EndInit() { }
@@ -237,7 +239,7 @@ namespace DevExpress.XtraBars
         public Size DefaultGlyphSize { get; set; } = new Size(16, 16);
         public bool AllowLinkLighting { get; set; } = true;
         public bool LargeIcons { get; set; }
-        public DefaultBoolean ScaleIcons { get; set; }
+        public bool ScaleIcons { get; set; }
     }
 
     public class BarManagerOptionsLayout
@@ -299,7 +301,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Holds the bars and items of a form and shows the bars in its dock controls.</summary>
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
     {
         private Control _form;
         private int _initCount;
@@ -491,6 +493,9 @@ namespace DevExpress.XtraBars
             }
         }
 
+        /// <summary>Shows an editor's or grid's menu for the controls this manager serves.</summary>
+        public void ShowPopupMenu(DevExpress.Utils.Menu.DXPopupMenu menu, Control control, Point pos) => menu?.ShowPopup(control, pos);
+
         public void CloseMenus() { }
 
         public void HideCustomization() { }
@@ -537,6 +542,7 @@ namespace DevExpress.XtraBars
                     }
 
                     strip.Name = bar.BarName;
+                    strip.Tag = bar;
                     strip.Text = bar.Text ?? bar.BarName;
                     strip.Visible = bar.Visible;
                     strip.Stretch = bar.OptionsBar.UseWholeRow || menu || status;
@@ -567,6 +573,11 @@ namespace DevExpress.XtraBars
                 {
                     bar.Strip.Parent?.Controls.Remove(bar.Strip);
                 }
+            }
+
+            foreach (BarDockControl dock in DockControls)
+            {
+                dock.FitToBars();
             }
         }
 
@@ -681,7 +692,10 @@ namespace DevExpress.XtraBars
     {
         private BarManager _manager;
 
-        public BarDockControl() { }
+        public BarDockControl()
+        {
+            Size = Size.Empty;
+        }
 
         public BarManager Manager
         {
@@ -713,7 +727,7 @@ namespace DevExpress.XtraBars
         /// <summary>Grows or shrinks to the bars it holds.</summary>
         internal virtual void FitToBars()
         {
-            var strips = Controls.OfType<ToolStrip>().Where(s => s.Visible).ToList();
+            var strips = Controls.OfType<ToolStrip>().Where(s => !(s.Tag is Bar bar) || bar.Visible).ToList();
             if (IsVertical)
             {
                 Width = strips.Sum(s => s.PreferredSize.Width);

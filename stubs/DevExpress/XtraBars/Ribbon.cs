@@ -459,6 +459,10 @@ namespace DevExpress.XtraBars.Ribbon
 
         public string ApplicationCaption { get; set; }
 
+        public string ApplicationButtonKeyTip { get; set; }
+
+        public DefaultBoolean TransparentEditorsMode { get; set; }
+
         public string ApplicationDocumentCaption { get; set; }
 
         public DefaultBoolean ShowApplicationButton { get; set; }

@@ -82,6 +82,11 @@ namespace DevExpress.XtraEditors
         }
         public virtual BorderStyles BorderStyle { get; set; }
         public bool IsLoading { get; private set; }
+        public bool AutoSizeInLayoutControl { get; set; }
+        public Utils.Menu.IDXMenuManager MenuManager { get; set; }
+        protected virtual void OnLoaded() { }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (!_loaded) { _loaded = true; OnLoaded(); } }
+        private bool _loaded;
 
         protected virtual void UpdateToolTip()
         {

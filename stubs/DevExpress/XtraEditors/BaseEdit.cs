@@ -12,7 +12,7 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
     /// <summary>Base of all editors.</summary>
-    public class BaseEdit : BaseControl
+    public class BaseEdit : BaseControl, IProcessInplaceEditValueChanged
     {
         /// <summary>The settings object; CreateRepositoryItem sets it.</summary>
         protected RepositoryItem fProperties;
@@ -164,6 +164,8 @@ namespace DevExpress.XtraEditors
         }
 
         public virtual void Reset() { EditValue = null; IsModified = false; }
+        /// <summary>Layout of the editor's parts.</summary>
+        public virtual ViewInfo.BaseEditViewInfo GetViewInfo() { return new ViewInfo.BaseEditViewInfo(this); }
         public virtual void SelectAll() { }
         public virtual void DeselectAll() { }
         public void SendKey(Message msg, KeyEventArgs e) { OnKeyDown(e); }

@@ -50,7 +50,7 @@ namespace DevExpress.XtraEditors
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); TabStop = value; } }
         public bool ShowFocusRectangle { get; set; } = true;
         public bool AutoWidthInLayoutControl { get; set; }
-        public bool AllowHtmlDraw { get; set; }
+        public DefaultBoolean AllowHtmlDraw { get; set; }
         public DefaultBoolean AllowGlyphSkinning { get; set; }
         public bool AllowHtmlTextInToolTip { get; set; }
         public IStyleController StyleController { get { return _styleController; } set { _styleController = value; if (value != null) { Appearance.Combine(value.Appearance); ApplyAppearance(); } } }
@@ -422,7 +422,7 @@ namespace DevExpress.XtraEditors.Repository
     public class BaseRepositoryItemCheckEdit : RepositoryItemCheckEdit { }
     public class CheckBoxOptions
     {
-        public CheckStyles Style { get; set; }
+        public CheckBoxStyle Style { get; set; }
         public Color SvgColorChecked { get; set; }
         public Color SvgColorUnchecked { get; set; }
         public Color SvgColorGrayed { get; set; }

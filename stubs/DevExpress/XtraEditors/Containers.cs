@@ -153,6 +153,9 @@ namespace DevExpress.XtraEditors
         public FormShowMode FormShowMode { get; set; }
         public bool ShowMdiChildCaptionInParentTitle { get; set; }
         public bool AllowFormSkin { get; set; } = true;
+        public DefaultBoolean AllowFormGlass { get; set; }
+        /// <summary>The painter of the form border and caption.</summary>
+        protected virtual Skins.XtraForm.FormPainter CreateFormBorderPainter() { return new Skins.XtraForm.FormPainter(this, LookAndFeel); }
         public bool AllowMdiBar { get; set; }
         public DefaultBoolean AllowHtmlText { get; set; }
         public string HtmlText { get { return Text; } set { Text = value; } }
@@ -209,10 +212,17 @@ namespace DevExpress.XtraEditors
     public class SplitGroupPanel : GroupControl
     {
         public SplitGroupPanel() { ShowCaption = false; BorderStyle = BorderStyles.NoBorder; Dock = DockStyle.Fill; }
+        /// <summary>The smallest size of the panel along the split.</summary>
+        public int MinSize
+        {
+            get { return _minSize; }
+            set { _minSize = value; if (Parent is SplitterPanel sp && sp.Parent is SplitContainer sc) { if (sp == sc.Panel1) sc.Panel1MinSize = Math.Max(0, value); else sc.Panel2MinSize = Math.Max(0, value); } }
+        }
+        private int _minSize;
     }
 
     /// <summary>Two panels divided by a movable splitter.</summary>
-    public class SplitContainerControl : XtraUserControl, ISupportInitialize
+    public class SplitContainerControl : XtraUserControl, ISupportInitialize, ISupportXtraSerializer
     {
         private readonly SplitContainer _split = new SplitContainer { Dock = DockStyle.Fill };
         private SplitFixedPanel _fixed = SplitFixedPanel.Panel1;
@@ -290,7 +300,7 @@ namespace DevExpress.XtraEditors
             }
         }
         public bool IsSplitterFixed { get { return _split.IsSplitterFixed; } set { _split.IsSplitterFixed = value; } }
-        public bool ShowSplitGlyph { get; set; }
+        public DefaultBoolean ShowSplitGlyph { get; set; }
         public int SplitterWidth { get { return _split.SplitterWidth; } set { _split.SplitterWidth = value; } }
         public Orientation Orientation { get { return _split.Orientation; } set { Horizontal = value == Orientation.Vertical; } }
         public Rectangle SplitterBounds => _split.SplitterRectangle;
@@ -324,7 +334,7 @@ namespace DevExpress.XtraEditors
     {
         public UserLookAndFeel LookAndFeel { get; }
         public SplitterControl() { LookAndFeel = new UserLookAndFeel(this); }
-        public bool ShowSplitGlyph { get; set; }
+        public DefaultBoolean ShowSplitGlyph { get; set; }
     }
 
     /// <summary>A horizontal or vertical separator line.</summary>

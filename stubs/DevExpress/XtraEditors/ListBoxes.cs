@@ -271,6 +271,9 @@ namespace DevExpress.XtraEditors
             if (GetItemEnabled == null) return true;
             var e = new GetItemEnabledEventArgs(index, GetItemValue(index)); GetItemEnabled(this, e); return e.Enabled;
         }
+        private int _itemsCheckLock;
+        public void BeginItemsCheck() { _itemsCheckLock++; BeginUpdate(); }
+        public void EndItemsCheck() { if (_itemsCheckLock > 0) _itemsCheckLock--; EndUpdate(); }
         public void CheckAll() { for (int i = 0; i < base.Items.Count; i++) SetItemChecked(i, true); }
         public void UnCheckAll() { for (int i = 0; i < base.Items.Count; i++) SetItemChecked(i, false); }
         public void UnCheckSelectedItems() { foreach (int i in SelectedIndices) SetItemChecked(i, false); }

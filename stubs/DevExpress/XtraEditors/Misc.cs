@@ -36,6 +36,7 @@ namespace DevExpress.XtraEditors
         }
         public SvgImage SvgImage { get { return _svg; } set { _svg = value; Invalidate(); ImageChanged?.Invoke(this, EventArgs.Empty); } }
         public PictureSizeMode SizeMode { get { return Properties.SizeMode; } set { Properties.SizeMode = value; } }
+        public Size SvgImageSize { get { return Properties.SvgImageSize; } set { Properties.SvgImageSize = value; Invalidate(); } }
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); ImageChanged?.Invoke(this, EventArgs.Empty); }
         public void LoadImage() { using (var d = new OpenFileDialog()) if (d.ShowDialog(this) == DialogResult.OK) Image = Image.FromFile(d.FileName); }
         public void CopyImage() { if (Image != null) Clipboard.SetImage(Image); }
@@ -430,12 +431,11 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowMenu { get; set; } = true;
         public DefaultBoolean ShowZoomSubMenu { get; set; }
         public DefaultBoolean ShowEditMenuItem { get; set; }
-        public bool AllowZoomOnMouseWheel { get; set; }
+        public DefaultBoolean AllowZoomOnMouseWheel { get; set; }
         public DefaultBoolean AllowScrollOnMouseWheel { get; set; }
         public bool AllowScrollViaMouseDrag { get; set; }
         public PictureStoreMode PictureStoreMode { get; set; }
         public Size SvgImageSize { get; set; }
-        public Padding Padding { get; set; }
         public double ZoomPercent { get; set; } = 100;
         public ImageOptions InitialImageOptions { get; } = new ImageOptions();
         public ImageOptions ErrorImageOptions { get; } = new ImageOptions();
@@ -443,13 +443,14 @@ namespace DevExpress.XtraEditors.Repository
         public Image ErrorImage { get { return ErrorImageOptions.Image; } set { ErrorImageOptions.Image = value; } }
         public SvgImageColorizationMode SvgImageColorizationMode { get; set; }
     }
-    public class RepositoryItemImageEdit : RepositoryItemPictureEdit
+    public class RepositoryItemImageEdit : RepositoryItemPopupBase
     {
         public override string EditorTypeName => "ImageEdit";
-        public Size PopupFormSize { get; set; }
-        public Size PopupFormMinSize { get; set; }
-        public bool PopupSizeable { get; set; }
+        public PictureSizeMode SizeMode { get; set; }
+        public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
         public bool ShowIcon { get; set; } = true;
+        public bool ShowMenu { get; set; } = true;
+        public PictureStoreMode PictureStoreMode { get; set; }
     }
 
     public class RepositoryItemBaseProgressBar : RepositoryItem

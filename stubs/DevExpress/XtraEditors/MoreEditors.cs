@@ -300,6 +300,9 @@ namespace DevExpress.Utils
         public bool CloseOnOuterClick { get; set; } = true;
         public bool CloseOnHidingOwner { get; set; } = true;
         public PopupToolWindowAnimation AnimationType { get; set; }
+        public Color BackColor { get; set; }
+        public Color BorderColor { get; set; }
+        public int BeakThickness { get; set; }
         public int HorzIndent { get; set; }
         public int VertIndent { get; set; }
     }
@@ -311,7 +314,7 @@ namespace DevExpress.Utils
     public delegate void FlyoutPanelEventHandler(object sender, FlyoutPanelEventArgs e);
 
     /// <summary>A panel that pops up over its owner control.</summary>
-    public class FlyoutPanel : XtraEditors.PanelControl
+    public class FlyoutPanel : XtraEditors.XtraUserControl
     {
         public FlyoutPanel() { Visible = false; }
         public Control OwnerControl { get; set; }

@@ -18,6 +18,7 @@ namespace DevExpress.XtraEditors
     public class TextBoxMaskBox : TextBox
     {
         public TextBoxMaskBox() { BorderStyle = System.Windows.Forms.BorderStyle.None; }
+        public TextBoxMaskBox(BaseEdit owner) : this() { OwnerEdit = owner; }
         public BaseEdit OwnerEdit { get; internal set; }
         public string MaskBoxText { get { return Text; } set { Text = value; } }
         public object EditValue { get { return OwnerEdit?.EditValue; } set { if (OwnerEdit != null) OwnerEdit.EditValue = value; } }
@@ -363,6 +364,8 @@ namespace DevExpress.XtraEditors
         public override string EditorTypeName => "ComboBoxEdit";
 
         public event EventHandler SelectedIndexChanged { add { Properties.SelectedIndexChanged += value; } remove { Properties.SelectedIndexChanged -= value; } }
+        public void BeginUpdate() { Properties.BeginUpdate(); Properties.Items.BeginUpdate(); }
+        public void EndUpdate() { Properties.Items.EndUpdate(); Properties.EndUpdate(); }
         public event EventHandler SelectedValueChanged { add { Properties.SelectedValueChanged += value; } remove { Properties.SelectedValueChanged -= value; } }
 
         /// <summary>The index of the item that is the edit value, or -1.</summary>
@@ -461,6 +464,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
         public override string EditorTypeName => "MemoEdit";
         public string[] Lines { get { return MaskBox.Lines; } set { EditValue = string.Join(Environment.NewLine, value ?? new string[0]); } }
+        public override ViewInfo.BaseEditViewInfo GetViewInfo() { return new ViewInfo.MemoEditViewInfo(this); }
         protected override void UpdateDisplay()
         {
             base.UpdateDisplay();

@@ -15,7 +15,7 @@ namespace DevExpress.XtraLayout
 {
     public class OptionsCustomizationForm
     {
-        public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+        public Rectangle? DesignTimeCustomizationFormPositionAndSize { get; set; }
         public bool ShowPropertyGrid { get; set; }
         public bool EnableUndoManager { get; set; } = true;
         public bool ShowLoadButton { get; set; } = true;
@@ -578,7 +578,7 @@ namespace DevExpress.XtraLayout
 
             if (item is EmptySpaceItem)
             {
-                return item.Height > 20;
+                return true;
             }
 
             return item.Height - item.Padding.Height - item.Spacing.Height > 40;
@@ -632,6 +632,26 @@ namespace DevExpress.XtraLayout
             }
 
             Rectangle target = r;
+
+            // a fixed-size control keeps its designed size when its row or column grew
+            int designedHeight = item.Height - item.Padding.Height - item.Spacing.Height
+                - (_textBounds.ContainsKey(item) && (item.TextLocation == Locations.Top || item.TextLocation == Locations.Bottom) ? item.TextSize.Height + item.TextToControlDistance : 0);
+            if (!GrowsVertically(item) && designedHeight > 0 && target.Height > designedHeight)
+            {
+                int y = item.ContentVertAlignment == VertAlignment.Bottom ? target.Bottom - designedHeight
+                    : item.ContentVertAlignment == VertAlignment.Top ? target.Top : target.Top + (target.Height - designedHeight) / 2;
+                target = new Rectangle(target.Left, y, target.Width, designedHeight);
+            }
+
+            int designedWidth = item.Width - item.Padding.Width - item.Spacing.Width
+                - (_textBounds.ContainsKey(item) && item.TextLocation != Locations.Top && item.TextLocation != Locations.Bottom ? item.TextSize.Width + item.TextToControlDistance : 0);
+            if (!GrowsHorizontally(item) && designedWidth > 0 && target.Width > designedWidth)
+            {
+                int x = item.ContentHorzAlignment == HorzAlignment.Far ? target.Right - designedWidth
+                    : item.ContentHorzAlignment == HorzAlignment.Center ? target.Left + (target.Width - designedWidth) / 2 : target.Left;
+                target = new Rectangle(x, target.Top, designedWidth, target.Height);
+            }
+
             if (item.ContentHorzAlignment != HorzAlignment.Default && control.Width < r.Width)
             {
                 int w = control.Width;
@@ -844,15 +864,29 @@ namespace DevExpress.XtraLayout
                 int[] p = points.ToArray();
                 var lengths = new double[p.Length - 1];
                 var grows = new bool[p.Length - 1];
+                var growable = new bool[p.Length - 1];
                 double kept = 0, growing = 0;
                 for (int i = 0; i < p.Length - 1; i++)
                 {
                     int a = p[i], b = p[i + 1];
-                    bool visible = list.Any(s => s.Visible && s.Start <= a && s.End >= b);
-                    bool hidden = !visible && list.Any(s => s.Start <= a && s.End >= b);
+                    List<Span> covering = list.Where(s => s.Start <= a && s.End >= b).ToList();
+                    bool visible = covering.Any(s => s.Visible);
+                    bool hidden = !visible && covering.Count > 0;
                     lengths[i] = hidden ? 0 : b - a;
-                    grows[i] = visible && list.Any(s => s.Visible && s.Grows && s.Start <= a && s.End >= b);
+                    growable[i] = covering.Any(s => s.Visible && s.Grows);
+
+                    // a run grows when a growing item covers it and no fixed-size item does
+                    grows[i] = growable[i] && !covering.Any(s => s.Visible && !s.Grows);
                     kept += lengths[i];
+                }
+
+                if (!grows.Any(g => g))
+                {
+                    grows = growable;
+                }
+
+                for (int i = 0; i < grows.Length; i++)
+                {
                     if (grows[i])
                     {
                         growing += lengths[i];

@@ -51,7 +51,7 @@ namespace DevExpress.XtraLayout
     {
         public ColumnDefinitions ColumnDefinitions { get; } = new ColumnDefinitions();
         public RowDefinitions RowDefinitions { get; } = new RowDefinitions();
-        public bool ShrinkEmptyAutoSizeDefinition { get; set; }
+        public DefaultBoolean ShrinkEmptyAutoSizeDefinition { get; set; }
     }
 
     public class LayoutItemImageOptions : DevExpress.Utils.ImageOptions

@@ -70,6 +70,7 @@ namespace DevExpress.XtraTab
         public DefaultBoolean ShowCloseButton { get; set; }
         public DefaultBoolean AllowTouchScroll { get; set; }
         public int TabPageWidth { get; set; }
+        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
         public bool PageVisible
         {
             get { return _pageVisible; }

@@ -36,12 +36,12 @@ namespace MELRERO.Services.Interfaces.Console.Administration.Logging
 			_ended = operationLog.Ended;
 			_id = operationLog.Id;
 			_name = operationLog.Name;
-			_operationType = operationLog.OperationType;
+			_operationType = (OperationTypeDto)operationLog.OperationType;
 			// Owner is sent as the SID string form, and ToOperationLog parses it back, so a null
 			// or malformed Owner fails on the way back.
 			_owner = operationLog.Owner.Value;
 			_started = operationLog.Started;
-			_status = operationLog.Status;
+			_status = (OperationStatusDto)operationLog.Status;
 			// Steps is required here, because a null Steps collection throws; an empty one gives
 			// an empty array.
 			_steps = operationLog.Steps.Select((step) => new OperationLogStepDto(step)).ToArray();
@@ -122,9 +122,9 @@ namespace MELRERO.Services.Interfaces.Console.Administration.Logging
 		{
 			// Throws when _steps is null or _owner is not a valid SID string, since neither is
 			// checked before use.
-			OperationLog retVal = new OperationLog(_id, _name, _operationType, _started, new SecurityIdentifier(_owner), _steps.Select(step => step.ToOperationLogStep()), _acknowledged);
+			OperationLog retVal = new OperationLog(_id, _name, (OperationType)_operationType, _started, new SecurityIdentifier(_owner), _steps.Select(step => step.ToOperationLogStep()), _acknowledged);
 			retVal.Ended = _ended;
-			retVal.Status = _status;
+			retVal.Status = (OperationStatus)_status;
 			retVal.Summary = _summary;
 
 			return retVal;
@@ -153,12 +153,12 @@ namespace MELRERO.Services.Interfaces.Console.Administration.Logging
 
 			_from = filters.From;
 			_maxCount = filters.MaxCount;
-			_operationType = filters.OperationType;
+			_operationType = (OperationTypeDto)filters.OperationType;
 			if (filters.Owner != null)
 			{
 				_ownerSid = filters.Owner.Value;
 			}
-			_status = filters.Status;
+			_status = (OperationStatusDto)filters.Status;
 			_to = filters.To;
 		}
 
@@ -210,12 +210,12 @@ namespace MELRERO.Services.Interfaces.Console.Administration.Logging
 		/// </summary>
 		public OperationLogFilters ToOperationLogFilters()
 		{
-			OperationLogFilters retVal = new OperationLogFilters() { From = _from, MaxCount = _maxCount, OperationType = _operationType };
+			OperationLogFilters retVal = new OperationLogFilters() { From = _from, MaxCount = _maxCount, OperationType = (OperationType)_operationType };
 			if (_ownerSid != null)
 			{
 				retVal.Owner = new SecurityIdentifier(_ownerSid);
 			}
-			retVal.Status = _status;
+			retVal.Status = (OperationStatus)_status;
 
 			return retVal;
 		}
@@ -277,7 +277,7 @@ namespace MELRERO.Services.Interfaces.Console.Administration.Logging
 			_parentId = operationLogStep.ParentId;
 			_sequence = operationLogStep.Sequence;
 			_started = operationLogStep.Started;
-			_status = operationLogStep.Status;
+			_status = (OperationStatusDto)operationLogStep.Status;
 			_summary = operationLogStep.Summary;
 		}
 
@@ -341,7 +341,7 @@ namespace MELRERO.Services.Interfaces.Console.Administration.Logging
 		{
 			// ParentId links a step to its parent step, and Sequence orders steps that share a
 			// parent.
-			return new OperationLogStep(_id, _name, _parentId, _started) { Ended = _ended, Sequence = _sequence, Status = _status, Summary = _summary };
+			return new OperationLogStep(_id, _name, _parentId, _started) { Ended = _ended, Sequence = _sequence, Status = (OperationStatus)_status, Summary = _summary };
 		}
 	}
 }

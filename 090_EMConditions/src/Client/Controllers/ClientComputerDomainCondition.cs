@@ -12,6 +12,7 @@ using UEM.Helpers;
 using UIFramework.Help;
 
 using Action = UEM.Action;
+using Resources = EMConditions.Properties.Resources;
 
 namespace EMConditions.Client.Controllers
 {

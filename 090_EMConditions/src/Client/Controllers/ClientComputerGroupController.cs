@@ -216,7 +216,7 @@ namespace EMConditions.Client.Controllers
 		{
 			// The group box must hold a picked selection, while the query box must only be
 			// non-blank.
-			AddEditor(m_View.Match, ValidationType.RequireSelection, Resources.CommonErrorMessage, ValidationOptions.SelectLastGroup | ValidationOptions.IncludeUsers);
+			AddEditor(m_View.Match, ValidationType.NotBlank, Resources.CommonErrorMessage, ValidationOptions.None);
 			AddEditor(m_View.Query, ValidationType.NotBlank);
 		}
 

@@ -91,7 +91,7 @@ namespace EMConditions.Client.Controllers
         {
             // The address editor is checked with ADHelper.ValidateIP. An invalid entry reports the
             // common error message.
-            AddEditor(this.m_View.ConnectionNameControl, ValidationType.Regular, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None, ADHelper.ValidateIP);
+            AddEditor(this.m_View.ConnectionNameControl, ValidationType.Custom, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None, ADHelper.ValidateIP);
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace EMConditions.Client.Controllers
         private void AddCustomValidation()
         {
             // The connection type may hold any text, but it must not be empty.
-            AddEditor(this.m_View.ConnectionNameControl, ValidationType.IsRequired);
+            AddEditor(this.m_View.ConnectionNameControl, ValidationType.NotBlank);
         }
 
         /// <summary>

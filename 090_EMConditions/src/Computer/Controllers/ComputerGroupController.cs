@@ -234,18 +234,18 @@ namespace EMConditions.Computer.Controllers
         private void AddCustomValidation()
         {
             // String validation
-            AddEditor(m_View.Match, ValidationType.SamMatch, EMConditions.Properties.Resources.CommonErrorMessage, PlugInActions.Controllers.ValidationOptions.SplitControl | PlugInActions.Controllers.ValidationOptions.IgnoreLikeChars);
+            AddEditor(m_View.Match, ValidationType.DomainWithWildChar, EMConditions.Properties.Resources.CommonErrorMessage, PlugInActions.Controllers.ValidationOptions.None);
 
             // Validation Specific to Query
             if (m_parentConsole == ParentConsole.ActionManager || m_parentConsole == ParentConsole.Admin)
             {
                 // The ActionManager and Admin consoles add ADHelper.ValidateQueryString as a
                 // custom check. Other consoles accept an LDAP filter that contains variables.
-                AddEditor(m_View.Query, ValidationType.LdapSearchFilter, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None, new CustomValidator(ADHelper.ValidateQueryString));
+                AddEditor(m_View.Query, ValidationType.Custom, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None, new CustomValidator(ADHelper.ValidateQueryString));
             }
             else
             {
-                AddEditor(m_View.Query, ValidationType.LdapSearchFilterWithVariables, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None);
+                AddEditor(m_View.Query, ValidationType.LDAPQuery, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None);
             }
         }
 

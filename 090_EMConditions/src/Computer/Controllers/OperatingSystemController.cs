@@ -259,7 +259,7 @@ namespace EMConditions.Computer.Controllers
 
         private void AddValidation()
         {
-            AddEditor(m_View.Version, ValidationType.NotEmpty, Computer.OSVersionError);
+            AddEditor(m_View.Version, ValidationType.NotBlank, Computer.OSVersionError);
             AddEditor(m_View.BuildNumber, ValidationType.Custom, string.Empty, ValidationOptions.None, ValidateBuildNumber);
         }
 

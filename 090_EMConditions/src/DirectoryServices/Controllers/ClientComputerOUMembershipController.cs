@@ -147,7 +147,7 @@ namespace EMConditions.DirectoryServices.Controllers
         private void AddCustomValidation()
         {
             // OU text must be non-blank. The query goes through ADHelper.ValidateOUQuery.
-            AddEditor(m_View.Match, ValidationType.NotBlank, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.DisableInControl);
+            AddEditor(m_View.Match, ValidationType.NotBlank, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None);
             AddEditor(m_View.Query, ValidationType.Custom, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None, ADHelper.ValidateOUQuery);
         }
 

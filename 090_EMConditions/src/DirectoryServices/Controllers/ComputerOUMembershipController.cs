@@ -167,12 +167,12 @@ namespace EMConditions.DirectoryServices.Controllers
 
         private void AddCustomValidation()
         {
-            AddEditor(m_View.Match, ValidationType.DistinguishedName, CondProperties.Resources.CommonErrorMessage,
-                      ValidationOptions.IgnoreWhenDisabled);
+            AddEditor(m_View.Match, ValidationType.LDAPQuery, CondProperties.Resources.CommonErrorMessage,
+                      ValidationOptions.AllowOU);
 
             // The query editor is always validated, with ADHelper.ValidateOUQuery deciding whether
             // it applies for the current operator.
-            AddEditor(m_View.Query, ValidationType.Conditional, CondProperties.Resources.CommonErrorMessage,
+            AddEditor(m_View.Query, ValidationType.Custom, CondProperties.Resources.CommonErrorMessage,
                       ValidationOptions.None,
                       new CustomValidator(CondCommonClasses.ADHelper.ValidateOUQuery));
         }

@@ -177,10 +177,10 @@ namespace EMConditions.DirectoryServices.Controllers
         {
             // Match is required only while enabled, so in Query mode an empty OU does not block
             // the page.
-            AddEditor(m_View.Match, ValidationType.Required, Resources.CommonErrorMessage, ValidationOptions.IgnoreWhenDisabled);
+            AddEditor(m_View.Match, ValidationType.NotBlank, Resources.CommonErrorMessage, ValidationOptions.None);
 
             // Query must be present and must also pass the OU query check, even when disabled.
-            AddEditor(m_View.Query, ValidationType.RequiredAndIf, Resources.CommonErrorMessage, ValidationOptions.None,
+            AddEditor(m_View.Query, ValidationType.Custom, Resources.CommonErrorMessage, ValidationOptions.None,
                 new CustomValidator(ADHelper.ValidateOUQuery));
         }
 

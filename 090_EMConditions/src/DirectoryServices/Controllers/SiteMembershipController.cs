@@ -162,7 +162,7 @@ namespace EMConditions.DirectoryServices.Controllers
 
         private void AddValidation()
         {
-            AddEditor(m_View.Match, ValidationType.NotEmpty, CondProperties.Resources.CommonErrorMessage);
+            AddEditor(m_View.Match, ValidationType.NotBlank, CondProperties.Resources.CommonErrorMessage);
         }
 
         private void BindControls()

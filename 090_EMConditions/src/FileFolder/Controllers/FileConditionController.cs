@@ -270,7 +270,7 @@ namespace EMConditions.FileFolder.Controllers
             {
                 this.AddEditor(
                     this.m_View.PathSelected,
-                    ValidationType.FileExist,
+                    ValidationType.File,
                     FileFolder.FileError,
                     ValidationOptions.None);
             }
@@ -278,9 +278,9 @@ namespace EMConditions.FileFolder.Controllers
             {
                 this.AddEditor(
                     this.m_View.PathSelected,
-                    ValidationType.FolderExist,
+                    ValidationType.Folder,
                     FileFolder.FolderError,
-                    ValidationOptions.SubVariables);
+                    ValidationOptions.None);
             }
         }
 

@@ -71,7 +71,7 @@ namespace EMConditions.FileFolder.Controllers
 
         private void AddCustomValidation()
         {
-            AddEditor(m_View.FileSelected, ValidationType.RequiredField, FileFolder.FileError);
+            AddEditor(m_View.FileSelected, ValidationType.NotBlank, FileFolder.FileError);
             // Custom rule instead of RequiredField, because the search text must also be a single
             // line; CheckForNewLine sets its own message, so none is passed here.
             AddEditor(m_View.SearchFor, ValidationType.Custom, string.Empty, ValidationOptions.None, new CustomValidator(CheckForNewLine));

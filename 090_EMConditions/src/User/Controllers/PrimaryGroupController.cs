@@ -238,7 +238,7 @@ namespace EMConditions.User.Controllers
         {
             // The group name is required only while its editor is enabled, which means not in
             // query mode.
-            AddEditor(m_View.Match, ValidationType.NotEmpty, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.OnlyValidateWhenEnabled | ValidationOptions.ConvertNullToZeroLengthString);
+            AddEditor(m_View.Match, ValidationType.NotBlank, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None);
 
             AddEditor(m_View.Query, ValidationType.Custom, EMConditions.Properties.Resources.CommonErrorMessage, ValidationOptions.None,
                       EMConditions.CommonClasses.ADHelper.ValidateQueryString);

@@ -256,14 +256,14 @@ namespace EMConditions.User.Controllers
 		private void AddCustomValidation()
 		{
 			// An empty group name passes validation here, unlike on the user name page.
-			base.AddEditor(m_View.Match, ValidationType.ValidateDirectoryEntry, Resources.CommonErrorMessage, ValidationOptions.AllowEmptyValue | ValidationOptions.DisplaySelectedEditor);
+			base.AddEditor(m_View.Match, ValidationType.DomainWithWildChar, Resources.CommonErrorMessage, ValidationOptions.None);
             if (m_parentConsole == ParentConsole.ConsoleClassic || m_parentConsole == PlugInActions.ParentConsole.ApplicationManager)
             {
-                base.AddEditor(m_View.Query, ValidationType.ValidateXPath, Resources.CommonErrorMessage, ValidationOptions.None);
+                base.AddEditor(m_View.Query, ValidationType.LDAPQuery, Resources.CommonErrorMessage, ValidationOptions.None);
             }
             else
             {
-                base.AddEditor(m_View.Query, ValidationType.ValidateSQEngine, Resources.CommonErrorMessage, ValidationOptions.None);
+                base.AddEditor(m_View.Query, ValidationType.LDAPQuery, Resources.CommonErrorMessage, ValidationOptions.None);
             }
 		}
 

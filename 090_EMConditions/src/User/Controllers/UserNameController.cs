@@ -150,14 +150,14 @@ namespace EMConditions.User.Controllers
 		private void AddCustomValidation()
 		{
 			// Without AllowEmptyValue an empty user name fails validation.
-			base.AddEditor(m_View.Match, ValidationType.ValidateDirectoryEntry, Resources.CommonErrorMessage, ValidationOptions.DisplaySelectedEditor);
+			base.AddEditor(m_View.Match, ValidationType.DomainWithWildChar, Resources.CommonErrorMessage, ValidationOptions.None);
 			if (m_ParentConsole == ParentConsole.ConsoleClassic || m_ParentConsole == PlugInActions.ParentConsole.ApplicationManager)
 			{
-				base.AddEditor(m_View.Query, ValidationType.ValidateXPath, Resources.CommonErrorMessage, ValidationOptions.None);
+				base.AddEditor(m_View.Query, ValidationType.LDAPQuery, Resources.CommonErrorMessage, ValidationOptions.None);
 			}
 			else
 			{
-				base.AddEditor(m_View.Query, ValidationType.RequiresSQEngine, string.Empty, ValidationOptions.None);
+				base.AddEditor(m_View.Query, ValidationType.LDAPQuery, string.Empty, ValidationOptions.None);
 			}
 		}
 

@@ -120,6 +120,21 @@ namespace EMConditions.Custom.Views
             remove { scriptEditor.TextChanged -= value; }
         }
 
+        public string ImportButtonHint
+        {
+            set { importButton.Hint = value; }
+        }
+
+        public string ExportButtonHint
+        {
+            set { exportButton.Hint = value; }
+        }
+
+        public string ClearButtonHint
+        {
+            set { clearButton.Hint = value; }
+        }
+
         public BarCheckItem RunAsSystemUser => runAsSystemUserItem;
 
         public BarSubItem InsertMenuSubItem => insertMenuSubItem;

@@ -45,7 +45,7 @@ namespace EMConditions.Session.Views
             colourDepthTrackBar1.Properties.Minimum = 0;
             colourDepthTrackBar1.Properties.Maximum = DepthCount - 1;
             colourDepthTrackBar1.Size = new Size(ViewLayout.EditWidth, 45);
-            ViewLayout.Row(this, "Colour depth", colourDepthTrackBar1, top += ViewLayout.RowHeight);
+            ViewLayout.Row(this, "Colour depth", colourDepthTrackBar1, top += ViewLayout.RowHeight, true);
 
             colourDepthTrackBar2 = new RangeTrackBarControl { Name = "colourDepthTrackBar2" };
             colourDepthTrackBar2.Properties.Minimum = 0;

@@ -15,6 +15,7 @@ namespace DevExpress.XtraEditors.Controls
         public ImageLocation Location { get; set; } = ImageLocation.MiddleCenter;
         public int ImageToTextIndent { get; set; } = -1;
         public ImageAlignToText ImageToTextAlignment { get; set; }
+        public bool EnableTransparency { get; set; } = true;
     }
 
     /// <summary>A button shown inside a ButtonEdit.</summary>

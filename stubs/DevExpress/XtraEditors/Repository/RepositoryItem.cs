@@ -65,6 +65,11 @@ namespace DevExpress.XtraEditors.Repository
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public FormatInfo EditFormat { get; } = new FormatInfo();
         public ContextMenuStrip ContextMenuStrip { get; set; }
+        public object HtmlImages { get; set; }
+        public Padding Padding { get; set; }
+        /// <summary>Whether editors made from this item take input.</summary>
+        public bool Enabled { get { return _enabled; } set { _enabled = value; if (_owner != null) _owner.Enabled = value; OnPropertiesChanged(); } }
+        private bool _enabled = true;
         public bool IsLoading => _lock > 0;
         public bool IsLockUpdate => _lock > 0;
         public virtual bool IsFilterLookUp => false;

@@ -178,6 +178,7 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "MRUEdit";
         protected override BaseEdit CreateEditorInstance() { return new MRUEdit(); }
         public int MaxItemCount { get; set; } = 10;
+        public bool AllowRemoveMRUItems { get; set; } = true;
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -294,5 +295,6 @@ namespace DevExpress.XtraEditors.Repository
         public ISearchControlClient Client { get; set; }
         public bool AllowAutoApply { get; set; } = true;
         public bool ShowDefaultButtonsMode { get; set; }
+        public Data.Filtering.FilterCondition FilterCondition { get; set; }
     }
 }
