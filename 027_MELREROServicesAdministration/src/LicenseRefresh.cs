@@ -240,12 +240,12 @@ namespace MELRERO.Services.Administration
             var (database, deploymentSeatsUsed) = await GetDatabaseDataAsync(cancellationToken).ConfigureAwait(false);
             await DataCollectorManager.ExecuteAsync(
                 new CollectionInfo(
-                    Timestamp: DateTime.UtcNow,
-                    MachineId: MachineId.Calculate(),
-                    Hardware: GetHardwareData(),
-                    OS: GetOSData(),
-                    Database: database,
-                    DeploymentsSeatUse: deploymentSeatsUsed),
+                    DateTime.UtcNow,
+                    MachineId.Calculate(),
+                    GetHardwareData(),
+                    GetOSData(),
+                    database,
+                    deploymentSeatsUsed),
                 cancellationToken: cancellationToken).ConfigureAwait(false);
         }
 
@@ -315,9 +315,9 @@ namespace MELRERO.Services.Administration
 
                 return (
                     Database: new DatabaseData(
-                        Edition: serverProfileAccessor.Edition,
-                        Version: new Version(serverProfileAccessor.Version),
-                        IsLocal: serverProfileAccessor.HostNetBIOSName.IsLocalMachine()),
+                        serverProfileAccessor.Edition,
+                        new Version(serverProfileAccessor.Version),
+                        serverProfileAccessor.HostNetBIOSName.IsLocalMachine()),
                     deploymentSeatsUsed);
             }
             catch (DbAccessLayerException ex)
@@ -350,9 +350,9 @@ namespace MELRERO.Services.Administration
             // bytes becomes 16384. The processor speed from WMI is in MHz and is truncated to
             // Int16.
             return new HardwareData(
-                PhysicalMemory: (Int32)(memoryStatusEx.ullTotalPhys / 1048576), // In MB
-                ProcessorCount: (Int16)Environment.ProcessorCount,
-                ProcessorSpeed: (Int16)processorSpeed);
+                (Int32)(memoryStatusEx.ullTotalPhys / 1048576), // In MB
+                (Int16)Environment.ProcessorCount,
+                (Int16)processorSpeed);
         }
 
         private static OSData GetOSData()
@@ -368,8 +368,8 @@ namespace MELRERO.Services.Administration
             }
 
             return new OSData(
-                ProductName: productName,
-                Version: Environment.OSVersion.Version, 
+                productName,
+                Environment.OSVersion.Version, 
                 CultureInfo.InstalledUICulture);
         }
 

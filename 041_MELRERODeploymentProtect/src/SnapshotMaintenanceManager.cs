@@ -242,7 +242,7 @@ namespace MELRERO.Deployment.Protect
 			}
 			catch (OperationCanceledException)
 			{
-				step.SetCanceled();
+				step.SetCanceled(null);
 				await _tracker.UpdateAsync(step).ConfigureAwait(false);
 			}
 			catch (Exception e)
@@ -272,7 +272,7 @@ namespace MELRERO.Deployment.Protect
 			}
 			catch (OperationCanceledException)
 			{
-				step.SetCanceled();
+				step.SetCanceled(null);
 				await _tracker.UpdateAsync(step).ConfigureAwait(false);
 			}
 			catch (Exception e)
@@ -315,7 +315,7 @@ namespace MELRERO.Deployment.Protect
 			}
 			catch (OperationCanceledException)
 			{
-				step.SetCanceled();
+				step.SetCanceled(null);
 				await _tracker.UpdateAsync(step).ConfigureAwait(false);
 			}
 			catch (Exception e)
@@ -372,7 +372,7 @@ namespace MELRERO.Deployment.Protect
 			}
 			catch (OperationCanceledException)
 			{
-				step.SetCanceled();
+				step.SetCanceled(null);
 				await _tracker.UpdateAsync(step).ConfigureAwait(false);
 			}
 			catch (Exception e)

@@ -19,9 +19,9 @@ namespace MELRERO.Services.Export
             {
                 case ScanType.Asset:
                     return AgentEngineId.AgentlessAssetEngine;
-                case ScanType.WindowsPatchCompact:
+                case ScanType.WindowsPatch:
                     return AgentEngineId.WindowsPatchEngine;
-                case ScanType.Reboot:
+                case ScanType.PowerOptions:
                     return AgentEngineId.SafeRebootEngine;
                 case ScanType.PowerShell:
                     return AgentEngineId.PowerShellEngine;

@@ -2,10 +2,11 @@ using System;
 using MELRERO.Core;
 using MELRERO.Engines.HypervisorPatch.Data;
 using MELRERO.Virtual.Vim;
-using Catalog = MELRERO.Engines.HypervisorPatch.Data.Catalog;
 
 namespace MELRERO.Engines.HypervisorPatch
 {
+    using Catalog = MELRERO.Engines.HypervisorPatch.Data.Catalog;
+
     /// <summary>
     /// Defines a scan
     /// </summary>

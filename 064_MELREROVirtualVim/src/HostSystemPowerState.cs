@@ -23,7 +23,7 @@ namespace MELRERO.Virtual.Vim
 		/// <summary>
 		/// Host is unknown state.
 		/// </summary>
-		Unknown
+		Unknown,
 
 		/// <summary>
 		/// The host is not connected to its server, so its power state cannot be read.

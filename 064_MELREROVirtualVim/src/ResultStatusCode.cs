@@ -43,7 +43,7 @@ namespace MELRERO.Virtual.Vim
 		/// <summary>
 		/// The operation succeeded but entering maintenance mode early timeout exceeded.
 		/// </summary>
-		EnterMaintenanceModeEarlyTimeout
+		EnterMaintenanceModeEarlyTimeout,
 
 		LockdownEnabled,
 

@@ -18,7 +18,7 @@ namespace MELRERO.Virtual.Vim
 		/// <summary>
 		/// Shutdown the virtual machine.
 		/// </summary>
-		Shutdown
+		Shutdown,
 
 		MigrateToAnotherHost
 	}

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using Sentinel;
 using MELRERO.Activation.Properties;
 using MELRERO.BusinessObjects.Licensing;
 using MELRERO.Protect;

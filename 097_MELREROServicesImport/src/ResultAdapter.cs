@@ -117,13 +117,13 @@ namespace MELRERO.Services.Import
 		{
 			if (engineId == AgentEngineId.WindowsPatchEngine)
 			{
-				return ScanType.Patch;
+				return ScanType.WindowsPatch;
 			}
 			else if (engineId == AgentEngineId.AssetEngine ||
 				engineId == AgentEngineId.AgentlessAssetEngine ||
 				engineId == AgentEngineId.VirtualInventoryEngine)
 			{
-				return ScanType.Inventory;
+				return ScanType.Asset;
 			}
 			else if (engineId == AgentEngineId.PowerShellEngine)
 			{
@@ -131,15 +131,15 @@ namespace MELRERO.Services.Import
 			}
 			else if (engineId == AgentEngineId.PowerStatusEngine)
 			{
-				return ScanType.Power;
+				return ScanType.PowerStatus;
 			}
 			else if (engineId == AgentEngineId.SafeRebootEngine)
 			{
-				return ScanType.Reboot;
+				return ScanType.PowerOptions;
 			}
 			else if (engineId == AppControlCapability.ApplicationManagerEngineGuid)
 			{
-				return ScanType.ApplicationManager;
+				return ScanType.ACEvent;
 			}
 
 			return ScanType.Unknown;

@@ -23,11 +23,11 @@ namespace MELRERO.Services.Administration.Maintenance
             {
                 await new DbMaintenance().BackupAsync(null, backupPath, cancellationToken).ConfigureAwait(false);
 
-                step.SetSuccess();
+                step.SetSuccess(null);
             }
             catch (OperationCanceledException)
             {
-                step.SetCanceled();
+                step.SetCanceled(null);
             }
             catch (Exception e)
             {

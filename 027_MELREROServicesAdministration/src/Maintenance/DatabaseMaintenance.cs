@@ -141,7 +141,7 @@ namespace MELRERO.Services.Administration.Maintenance
                     cancellationToken.ThrowIfCancellationRequested();
                     await DeleteHistoricalData.RunAsync<IScanRepository>(settings.HistoricalDataCleanupSettings.AssetScan,
                                                                     Resources.Asset,
-                                                                    (repository, cutOffDate, resultsToKeep, ct) => repository.DeleteScansHistoricalAsync(ScanType.Audit_FDCC, cutOffDate, resultsToKeep, cancellationToken),
+                                                                    (repository, cutOffDate, resultsToKeep, ct) => repository.DeleteScansHistoricalAsync(ScanType.Asset, cutOffDate, resultsToKeep, cancellationToken),
                                                                     tracker, cancellationToken).ConfigureAwait(false);
                 }
 
@@ -164,12 +164,12 @@ namespace MELRERO.Services.Administration.Maintenance
                     // steps.
                     await DeleteHistoricalData.RunAsync<IScanRepository>(settings.HistoricalDataCleanupSettings.PatchScan,
                                                                     Resources.Patch,
-                                                                    (repository, cutOffDate, resultsToKeep, ct) => repository.DeleteScansHistoricalAsync(ScanType.Windows, cutOffDate, resultsToKeep, cancellationToken),
+                                                                    (repository, cutOffDate, resultsToKeep, ct) => repository.DeleteScansHistoricalAsync(ScanType.WindowsPatch, cutOffDate, resultsToKeep, cancellationToken),
                                                                     tracker, cancellationToken).ConfigureAwait(false);
                     cancellationToken.ThrowIfCancellationRequested();
                     await DeleteHistoricalData.RunAsync<IScanRepository>(settings.HistoricalDataCleanupSettings.PatchScan,
                                                                     Resources.Nix,
-                                                                    (repository, cutOffDate, resultsToKeep, ct) => repository.DeleteScansHistoricalAsync(ScanType.Nix, cutOffDate, resultsToKeep, cancellationToken),
+                                                                    (repository, cutOffDate, resultsToKeep, ct) => repository.DeleteScansHistoricalAsync(ScanType.NixPatch, cutOffDate, resultsToKeep, cancellationToken),
                                                                     tracker, cancellationToken).ConfigureAwait(false);
                 }
 

@@ -35,14 +35,14 @@ namespace MELRERO.Services.Administration.Maintenance
                     .DeleteHistoricalAsync(timeOfPurging, timeOfPurging - timeDeletingPeriod, timeOfPurging - timeOfPurgingData,
                         cancellationToken).ConfigureAwait(false);
                 
-                step.SetSuccess();
+                step.SetSuccess(null);
             }
             catch(OperationCanceledException)
 
             {
                 // As in DeleteHistoricalData, cancellation and ordinary failures are recorded on
                 // the step and not thrown.
-                step.SetCanceled();
+                step.SetCanceled(null);
             }
             catch(Exception exception) when(!exception.IsCritical())
             

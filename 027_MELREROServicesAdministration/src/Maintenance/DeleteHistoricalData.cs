@@ -66,7 +66,7 @@ namespace MELRERO.Services.Administration.Maintenance
                 // A cancelled cleanup is recorded on its step and not thrown again. The caller has
                 // to check the token itself to stop the steps that follow.
                 result = (0, 0);
-                step.SetCanceled();
+                step.SetCanceled(null);
             }
             catch(Exception exception) when(!exception.IsCritical())
             {

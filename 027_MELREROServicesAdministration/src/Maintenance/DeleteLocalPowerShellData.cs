@@ -74,11 +74,11 @@ namespace MELRERO.Services.Administration.Maintenance
 
                 // The step is marked success even when some folders failed. Only the trace line
                 // reports the failure count.
-                step.SetSuccess();
+                step.SetSuccess(null);
             }
             catch (OperationCanceledException)
             {
-                step.SetCanceled();
+                step.SetCanceled(null);
             }
             catch (Exception e)
             {

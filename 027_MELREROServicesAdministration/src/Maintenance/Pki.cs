@@ -57,9 +57,9 @@ namespace MELRERO.Services.Administration.Maintenance
                     Trace.Out().Information("Action required, evaluating root certificate state(s) {0}.", authorityCertStatus.States);
 
                     // If the root or console certificate expires within the override interval, the system will not wait the default delay to commit.
-                    bool canceledCommitDelay = (authorityCertStatus.States.HasFlag(RootCertificateStates.Issued)
+                    bool canceledCommitDelay = (authorityCertStatus.States.HasFlag(RootCertificateStates.ExpirationImminent)
                                                    && authorityCertStatus.ExpiresIn < _commitDelayOverrideInterval)
-                                                   || (consoleCertificateStatus.States.HasFlag(ConsoleCertificateStates.Issued)
+                                                   || (consoleCertificateStatus.States.HasFlag(ConsoleCertificateStates.ExpirationImminent)
                                                    && consoleCertificateStatus.ExpiresIn < _commitDelayOverrideInterval);
 
                     await DecisionRootCertificateStatusAsync(authorityCertStatus, canceledCommitDelay, step, tracker, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
@@ -77,7 +77,7 @@ namespace MELRERO.Services.Administration.Maintenance
                     }
                     else
                     {
-                        step.SetSuccess(authorityCertStatus.States == RootCertificateStates.IssuedByAuthority
+                        step.SetSuccess(authorityCertStatus.States == RootCertificateStates.NotLocal
                             ? Properties.Resources.NotLocallyIssuedNoAction
                             : Properties.Resources.LocallyIssuedNoAction);
                     }
@@ -87,7 +87,7 @@ namespace MELRERO.Services.Administration.Maintenance
             {
                 // A canceled run is recorded but not rethrown. Any other exception is recorded and
                 // then rethrown, so callers only see the failure case.
-                step.SetCanceled();
+                step.SetCanceled(null);
             }
             catch (Exception e)
             {
@@ -255,12 +255,12 @@ namespace MELRERO.Services.Administration.Maintenance
 
             // Invalid together with External is treated as expired, because an external
             // certificate cannot be reissued here.
-            if (consoleCertState.HasFlag(ConsoleCertificateStates.Invalid) && consoleCertState.HasFlag(ConsoleCertificateStates.External))
+            if (consoleCertState.HasFlag(ConsoleCertificateStates.Expired) && consoleCertState.HasFlag(ConsoleCertificateStates.NotIssuedLocally))
             {
                 Trace.Out().Information("Externally issued console certificate has expired.");
                 overallStep.SetFailed(Properties.Resources.ExternallyIssuedConsoleCertificateExpired);
             }
-            else if (consoleCertState.HasFlag(ConsoleCertificateStates.External))
+            else if (consoleCertState.HasFlag(ConsoleCertificateStates.NotIssuedLocally))
             {
                 if (expiresIn < ConsoleCertificateManager.RecertificationWindow)
                 {
@@ -274,11 +274,11 @@ namespace MELRERO.Services.Administration.Maintenance
                     overallStep.SetSuccess(Properties.Resources.NotLocallyIssuedNoAction);
                 }
             }
-            else if (consoleCertState.HasFlag(ConsoleCertificateStates.Invalid)
-                     || consoleCertState.HasFlag(ConsoleCertificateStates.Issued)
-                     || consoleCertState.HasFlag(ConsoleCertificateStates.RootAuthorityUpdateScheduled)
-                     || consoleCertState.HasFlag(ConsoleCertificateStates.Missing)
-                     || consoleCertState.HasFlag(ConsoleCertificateStates.BindingCertificateMismatch))
+            else if (consoleCertState.HasFlag(ConsoleCertificateStates.Expired)
+                     || consoleCertState.HasFlag(ConsoleCertificateStates.ExpirationImminent)
+                     || consoleCertState.HasFlag(ConsoleCertificateStates.InvalidHashAlgorithm)
+                     || consoleCertState.HasFlag(ConsoleCertificateStates.NotFound)
+                     || consoleCertState.HasFlag(ConsoleCertificateStates.MissingConsoleName))
             {
                 // Cancellation is honoured only before the process starts. Once launched, the
                 // reissue cannot be recalled.
@@ -320,7 +320,7 @@ namespace MELRERO.Services.Administration.Maintenance
         private static async Task DecisionRootCertificateStatusAsync(RootCertificateStatus rootCertStatus, bool overrideCommitDelay, OperationLogStep overallStep, OperationLogTracker tracker, CancellationToken cancellationToken)
         {
             // Non-local root is most likely to be encountered fairly often, so evaluate it first - don't need to know console cert state yet
-            if (rootCertStatus.States.HasFlag(RootCertificateStates.IssuedByAuthority) || rootCertStatus.States.HasFlag(RootCertificateStates.SubAuthority))
+            if (rootCertStatus.States.HasFlag(RootCertificateStates.NotLocal) || rootCertStatus.States.HasFlag(RootCertificateStates.SubAuthority))
             {
                 // For a certificate from an outside authority or a sub-authority, expired or
                 // near-expiry is only reported, and the step is then complete, so console

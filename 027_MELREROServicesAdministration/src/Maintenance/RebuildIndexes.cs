@@ -24,11 +24,11 @@ namespace MELRERO.Services.Administration.Maintenance
             try
             {
                 await new DbMaintenance().RebuildIndexesAsync(cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
-                step.SetSuccess();
+                step.SetSuccess(null);
             }
             catch (OperationCanceledException)
             {
-                step.SetCanceled();
+                step.SetCanceled(null);
             }
             catch (Exception e)
             {

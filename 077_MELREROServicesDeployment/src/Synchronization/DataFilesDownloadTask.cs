@@ -168,13 +168,13 @@ namespace MELRERO.Services.Deployment.Synchronization
                             switch (value.CatalogType)
                             {
                                 case CatalogType.Windows:
-                                    _updateWinDatabaseStep.SetSuccess();
+                                    _updateWinDatabaseStep.SetSuccess(null);
                                     break;
                                 case CatalogType.CentOS:
-                                    _updateCentOsDatabaseStep.SetSuccess();
+                                    _updateCentOsDatabaseStep.SetSuccess(null);
                                     break;
                                 case CatalogType.RedHat:
-                                    _updateRedHatDatabaseStep.SetSuccess();
+                                    _updateRedHatDatabaseStep.SetSuccess(null);
                                     break;
                             }
 
@@ -420,7 +420,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 
                 if (e.Status == FileDownloadStatusType.Success)
                 {
-                    step.SetSuccess();
+                    step.SetSuccess(null);
                     _downloadedFileCount++;
                 }
                 else
@@ -497,7 +497,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 
             if (e.Status == FileDownloadStatusType.Success)
             {
-                _manifestStep.SetSuccess();
+                _manifestStep.SetSuccess(null);
             }
             else
             {
@@ -630,7 +630,7 @@ namespace MELRERO.Services.Deployment.Synchronization
             {
                 if (_fileSetDownload.WasCanceled)
                 {
-                    _fileSetStep.SetCanceled();
+                    _fileSetStep.SetCanceled(null);
                 }
                 else if (_partialSuccess)
                 {

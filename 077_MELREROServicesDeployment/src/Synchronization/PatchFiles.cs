@@ -54,7 +54,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 
                 if (value.Status == FileDownloadStatusType.Success)
                 {
-                    step.SetSuccess();
+                    step.SetSuccess(null);
                     _downloadedFileCount++;
                 }
                 else

@@ -57,7 +57,7 @@ namespace MELRERO.Services.Import.AssetInventory
             }
         }
 
-        internal override ScanType ScanType => ScanType.Assets;
+        internal override ScanType ScanType => ScanType.Asset;
 
         private void MapDetectedDevices(
             IEnumerable<DeviceDto> deviceDtos,

@@ -62,7 +62,7 @@ namespace MELRERO.Services.Import.Nix
         {
         }
 
-        internal override ScanType ScanType => ScanType.Patch;
+        internal override ScanType ScanType => ScanType.WindowsPatch;
 
         private void AddDeploymentAndImportAuditIfMissing(DeployResultDto serializedDeployment, PatchDeployment topLevelDeployment, ScanMachine scanMachine, Guid associatedScanResultId)
         {

@@ -42,7 +42,7 @@ namespace MELRERO.Services.Import.Patch
 
         internal override ResultDocumentType DocumentType => ResultDocumentType.Patch;
 
-        internal override ScanType ScanType => ScanType.Patch;
+        internal override ScanType ScanType => ScanType.WindowsPatch;
 
         /// <summary>
         /// Get the GUIDs of all the IDs contained in a Patch ResultBatch that should be exported to 

@@ -34,6 +34,6 @@ namespace MELRERO.Services.Import.PowerStatus
 
 		internal override ResultDocumentType DocumentType => ResultDocumentType.PowerStatusScan;
 
-		internal override ScanType ScanType => ScanType.PowerManagement;
+		internal override ScanType ScanType => ScanType.PowerOptions;
 	}
 }

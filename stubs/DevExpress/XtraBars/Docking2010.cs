@@ -168,7 +168,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
         public LoadingIndicatorProperties LoadingIndicatorProperties { get; } = new LoadingIndicatorProperties();
 
-        public DefaultBoolean UseLoadingIndicator { get; set; }
+        public DefaultBoolean UseLoadingIndicator { get; set; } = DefaultBoolean.Default;
 
         public DockingViewStyle Style { get; set; }
 
@@ -289,11 +289,11 @@ namespace DevExpress.XtraBars.Docking2010.Views.Widget
 
         public RootContainer RootContainer { get; } = new RootContainer();
 
-        public DefaultBoolean AllowResizeAnimation { get; set; }
+        public DefaultBoolean AllowResizeAnimation { get; set; } = DefaultBoolean.Default;
 
-        public DefaultBoolean AllowStartupAnimation { get; set; }
+        public DefaultBoolean AllowStartupAnimation { get; set; } = DefaultBoolean.Default;
 
-        public DefaultBoolean AllowDocumentStateChangeAnimation { get; set; }
+        public DefaultBoolean AllowDocumentStateChangeAnimation { get; set; } = DefaultBoolean.Default;
 
         internal override void Show(ContainerControl container)
         {

@@ -461,11 +461,11 @@ namespace DevExpress.XtraBars.Ribbon
 
         public string ApplicationButtonKeyTip { get; set; }
 
-        public DefaultBoolean TransparentEditorsMode { get; set; }
+        public DefaultBoolean TransparentEditorsMode { get; set; } = DefaultBoolean.Default;
 
         public string ApplicationDocumentCaption { get; set; }
 
-        public DefaultBoolean ShowApplicationButton { get; set; }
+        public DefaultBoolean ShowApplicationButton { get; set; } = DefaultBoolean.Default;
 
         public bool ShowToolbarCustomizeItem { get; set; } = true;
 
@@ -477,9 +477,9 @@ namespace DevExpress.XtraBars.Ribbon
 
         public bool ShowItemCaptionsInPageHeader { get; set; }
 
-        public DefaultBoolean ShowDisplayOptionsMenuButton { get; set; }
+        public DefaultBoolean ShowDisplayOptionsMenuButton { get; set; } = DefaultBoolean.Default;
 
-        public DefaultBoolean ShowMoreCommandsButton { get; set; }
+        public DefaultBoolean ShowMoreCommandsButton { get; set; } = DefaultBoolean.Default;
 
         public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
 
@@ -499,7 +499,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         public bool DrawGroupCaptions { get; set; } = true;
 
-        public DefaultBoolean DrawGroupsBorder { get; set; }
+        public DefaultBoolean DrawGroupsBorder { get; set; } = DefaultBoolean.Default;
 
         public RibbonStatusBar StatusBar { get; set; }
 

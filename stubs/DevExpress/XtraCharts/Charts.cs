@@ -98,7 +98,7 @@ namespace DevExpress.XtraCharts
 
     public class LineSeriesView : PointSeriesView
     {
-        public DefaultBoolean MarkerVisibility { get; set; }
+        public DefaultBoolean MarkerVisibility { get; set; } = DefaultBoolean.Default;
         public PointOptions LineMarkerOptions => PointMarkerOptions;
     }
 
@@ -148,9 +148,9 @@ namespace DevExpress.XtraCharts
 
         public string LegendTextPattern { get; set; }
 
-        public DefaultBoolean LabelsVisibility { get; set; }
+        public DefaultBoolean LabelsVisibility { get; set; } = DefaultBoolean.Default;
 
-        public DefaultBoolean ShowInLegend { get; set; }
+        public DefaultBoolean ShowInLegend { get; set; } = DefaultBoolean.Default;
 
         public ScaleType ArgumentScaleType { get; set; }
 
@@ -281,10 +281,10 @@ namespace DevExpress.XtraCharts
     {
         public string Text { get; set; }
         public StringAlignment Alignment { get; set; } = StringAlignment.Center;
-        public DefaultBoolean EnableAntialiasing { get; set; }
+        public DefaultBoolean EnableAntialiasing { get; set; } = DefaultBoolean.Default;
         public Font Font { get; set; }
         public Color TextColor { get; set; }
-        public DefaultBoolean Visibility { get; set; }
+        public DefaultBoolean Visibility { get; set; } = DefaultBoolean.Default;
         public bool WordWrap { get; set; }
     }
 
@@ -293,7 +293,7 @@ namespace DevExpress.XtraCharts
     public class Legend
     {
         public string Name { get; set; }
-        public DefaultBoolean Visibility { get; set; }
+        public DefaultBoolean Visibility { get; set; } = DefaultBoolean.Default;
         public LegendAlignmentHorizontal AlignmentHorizontal { get; set; } = LegendAlignmentHorizontal.RightOutside;
         public LegendAlignmentVertical AlignmentVertical { get; set; } = LegendAlignmentVertical.Top;
         public Font Font { get; set; }
@@ -303,7 +303,7 @@ namespace DevExpress.XtraCharts
 
     public class BorderOptions
     {
-        public DefaultBoolean Visibility { get; set; }
+        public DefaultBoolean Visibility { get; set; } = DefaultBoolean.Default;
         public Color Color { get; set; }
         public int Thickness { get; set; } = 1;
     }
@@ -326,13 +326,13 @@ namespace DevExpress.XtraCharts
     public class AxisTitle
     {
         public string Text { get; set; }
-        public DefaultBoolean Visibility { get; set; }
+        public DefaultBoolean Visibility { get; set; } = DefaultBoolean.Default;
         public Font Font { get; set; }
     }
 
     public class Axis
     {
-        public DefaultBoolean Visibility { get; set; }
+        public DefaultBoolean Visibility { get; set; } = DefaultBoolean.Default;
         public NumericScaleOptions NumericScaleOptions { get; } = new NumericScaleOptions();
         public AxisLabel Label { get; } = new AxisLabel();
         public AxisTitle Title { get; } = new AxisTitle();

@@ -51,7 +51,7 @@ namespace DevExpress.XtraLayout
     {
         public ColumnDefinitions ColumnDefinitions { get; } = new ColumnDefinitions();
         public RowDefinitions RowDefinitions { get; } = new RowDefinitions();
-        public DefaultBoolean ShrinkEmptyAutoSizeDefinition { get; set; }
+        public DefaultBoolean ShrinkEmptyAutoSizeDefinition { get; set; } = DefaultBoolean.Default;
     }
 
     public class LayoutItemImageOptions : DevExpress.Utils.ImageOptions
@@ -369,7 +369,7 @@ namespace DevExpress.XtraLayout
             set { _groupBordersVisible = value; Changed(); }
         }
 
-        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+        public DefaultBoolean EnableIndentsWithoutBorders { get; set; } = DefaultBoolean.Default;
 
         internal LayoutControl OwnerControl { get { return _owner; } set { _owner = value; } }
 
@@ -385,7 +385,7 @@ namespace DevExpress.XtraLayout
                 return;
             }
 
-            foreach (BaseLayoutItem item in Items)
+            foreach (BaseLayoutItem item in Flatten())
             {
                 if (item is LayoutControlItem lci && lci.Control != null && lci.Control.Parent != owner)
                 {
@@ -652,7 +652,7 @@ namespace DevExpress.XtraLayout
             return false;
         }
 
-        public DefaultBoolean ShowTabHeader { get; set; }
+        public DefaultBoolean ShowTabHeader { get; set; } = DefaultBoolean.Default;
 
         public event LayoutTabPageChangedEventHandler SelectedPageChanged;
 
