@@ -14,6 +14,7 @@ using DbConnection = MELRERO.Data.DbAccessLayer.Connection;
 
 namespace MELRERO.Protect.Reports
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Summary description for PatchDeploymentPercentByMachine.
     /// </summary>

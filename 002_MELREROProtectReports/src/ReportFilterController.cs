@@ -11,6 +11,7 @@ using MELRERO.ReportEngine;
 
 namespace MELRERO.Protect.Reports
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// This class contains methods used in populating the dropdowns on the UI.
     /// </summary>

@@ -20,6 +20,7 @@ using GrapeCity.ActiveReports.SectionReportModel;
 
 namespace MELRERO.Protect.Reports
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
   public sealed class RptExecutiveSummary : SectionReport, IReport
   {
 

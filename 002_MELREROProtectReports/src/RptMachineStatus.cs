@@ -33,6 +33,7 @@ using StringBuilder = System.Text.StringBuilder;
 
 namespace MELRERO.Protect.Reports
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
 #endregion
 
     #region Report Class

@@ -10,7 +10,6 @@ using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Protect.Reports.Properties;
 
-using Trace = MELRERO.Data.DbAccessLayer.Trace;
 using SectionReportModel = GrapeCity.ActiveReports.SectionReportModel;
 
 namespace MELRERO.Protect.Reports

@@ -22,6 +22,7 @@ using SectionNewPage = GrapeCity.ActiveReports.SectionReportModel.NewPage;
 
 namespace MELRERO.Protect.Reports
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     public sealed class RptWindowsExecutiveSummary : SectionReport, IReport
     {
         #region Designer

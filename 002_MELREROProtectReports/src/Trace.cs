@@ -13,5 +13,7 @@ namespace MELRERO.Protect.Reports
         /// </summary>
         internal static TraceInfo Out([CallerFilePath] string filePath = null, [CallerLineNumber] int lineNumber = 0)
             => new TraceInfo(_trace, filePath, lineNumber);
+
+        internal static void Error(string format, params object[] args) => Out().Error(format, args);
     }
 }

@@ -9,6 +9,7 @@ using MELRERO.ReportEngine;
 
 namespace MELRERO.Protect.Reports
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Builds chart queries by appending AND clauses to a base query, so each base query must
     /// already end inside a WHERE clause.

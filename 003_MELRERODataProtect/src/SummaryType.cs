@@ -70,6 +70,13 @@ namespace MELRERO.Data.Protect
         /// <summary>
         /// Highest value in use; a new kind should take 21 or later.
         /// </summary>
-        NixDeployment = 20
+        NixDeployment = 20,
+        // The names the web API uses.
+        Policy = AgentPolicy,
+        LinuxPatchDeploymentConfiguration = NixPatchDeploymentConfiguration,
+        Deploy = DeploymentResult,
+        Discovery = 21,
+        FavoriteLink = 22,
+        PublisherGroup = 23,
     }
 }

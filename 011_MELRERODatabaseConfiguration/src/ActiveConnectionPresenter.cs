@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using MELRERO.UI.UserControls;
-using MELRERO.Utilities;
 
 namespace MELRERO.DatabaseConfiguration;
 
@@ -47,11 +46,11 @@ internal static class ActiveConnectionPresenter
         // There are two possible ways to proceed: 1) automatically disconnecting other programs or by confirming
         // the other programs have been manually closed. The wording of the buttons is intended to make this
         // crystal clear.
-        var terminateOtherSessionsButton = new TaskDialogButton(MELRERO.UI.UserControls.ButtonId.TerminateOtherSessionsAndContinue,
+        var terminateOtherSessionsButton = new TaskDialogButton(MELRERO.UI.UserControls.ButtonId.Terminate,
                                                                 MELRERO.DatabaseConfiguration.Properties.Resources.TerminateAllConnections,
                                                                 MELRERO.DatabaseConfiguration.Properties.Resources.ContinueWithInstallation);
 
-        var confirmOtherProgramsClosedButton = new TaskDialogButton(MELRERO.UI.UserControls.ButtonId.ProceedWithoutTerminatingOtherSessions,
+        var confirmOtherProgramsClosedButton = new TaskDialogButton(MELRERO.UI.UserControls.ButtonId.ManuallyClose,
                                                                     MELRERO.DatabaseConfiguration.Properties.Resources.ManuallyClosePrograms,
                                                                     MELRERO.DatabaseConfiguration.Properties.Resources.ConfirmConnectionsClosed);
 
@@ -61,7 +60,7 @@ internal static class ActiveConnectionPresenter
                                              MELRERO.DatabaseConfiguration.Properties.Resources.DatabaseSetupTool,
                                              dialogMessage, string.Empty,
                                              [terminateOtherSessionsButton, confirmOtherProgramsClosedButton],
-                                             MELRERO.UI.UserControls.TaskDialogIcon.WarningIcon
+                                             MELRERO.UI.UserControls.TaskDialogIcon.Warning
                                             ) == terminateOtherSessionsButton.ButtonId;
     }
 

@@ -18,6 +18,7 @@ namespace MELRERO.DatabaseConfiguration
     using MELRERO.Data.SchemaInstaller;
     using MELRERO.Data.SchemaInstaller.SqlPrincipals;
     using DbAccessLayer = MELRERO.Data.DbAccessLayer;
+    using InstallType = MELRERO.BusinessObjects.InstallType;
 
     /// <summary>
     ///     Collection of methods used to validate the status of the target database.
@@ -218,7 +219,7 @@ namespace MELRERO.DatabaseConfiguration
         {
             error = null;
             AuthenticationMode mode = SqlAuthentication.GetAuthenticationMode(connectionStringToValidate);
-            if (mode == AuthenticationMode.Windows)
+            if (mode == AuthenticationMode.IntegratedWindows)
             {
                 bool isValid = SqlPrincipalManager.IsValidIntegratedServiceAccount(installerConnectionString);
                 if (!isValid)
@@ -343,7 +344,7 @@ namespace MELRERO.DatabaseConfiguration
 
                 return CreateUserLoginExceptionState(
                     baseState,
-                    (umode == AuthenticationMode.Windows),
+                    (umode == AuthenticationMode.IntegratedWindows),
                     parser.UserID,
                     Properties.Resources.YouDoNotHaveDataAccessPrivledges,
                     Properties.Resources.UserDoesNotHaveDataAccessPrivledges_1);
@@ -586,7 +587,7 @@ namespace MELRERO.DatabaseConfiguration
 
             AuthenticationMode serviceMode = SqlAuthentication.GetAuthenticationMode(connectionPair.ServiceConnectionString);
             string serviceUsername = SqlPrincipalManager.GetServiceAccountName(testConnectionString, connectionPair.ServiceConnectionString);
-            if (serviceMode == AuthenticationMode.Windows)
+            if (serviceMode == AuthenticationMode.IntegratedWindows)
             {
                 return CanViewOrCreateIntegratedServiceUser(testConnectionString, serviceUsername);
             }
@@ -759,7 +760,7 @@ namespace MELRERO.DatabaseConfiguration
             {
                 get
                 {
-                    return _serviceAuthenticationMode == AuthenticationMode.Windows;
+                    return _serviceAuthenticationMode == AuthenticationMode.IntegratedWindows;
                 }
             }
 
@@ -767,7 +768,7 @@ namespace MELRERO.DatabaseConfiguration
             {
                 get
                 {
-                    return _userAuthenticationMode == AuthenticationMode.Windows;
+                    return _userAuthenticationMode == AuthenticationMode.IntegratedWindows;
                 }
             }
 

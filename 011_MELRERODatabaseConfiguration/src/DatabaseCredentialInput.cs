@@ -26,7 +26,7 @@ namespace MELRERO.DatabaseConfiguration
         internal AuthenticationMode AuthenticationMode
         {
             // Nothing selected, as after Items.Clear, reads as integrated Windows sign-in.
-            get => cmbAuthMode.SelectedItem is ComboBoxItem<AuthenticationMode> selectedItem ? selectedItem.Value : AuthenticationMode.WindowsAuthentication;
+            get => cmbAuthMode.SelectedItem is ComboBoxItem<AuthenticationMode> selectedItem ? selectedItem.Value : AuthenticationMode.IntegratedWindows;
             set
             {
                 cmbAuthMode.SelectIndexWithValue(value);
@@ -103,9 +103,9 @@ namespace MELRERO.DatabaseConfiguration
                 AuthenticationMode selected = this.AuthenticationMode;
                 // Both Windows modes use integrated security; only the specific Windows user mode
                 // also carries a user name and password.
-                builder.IntegratedSecurity = (selected == AuthenticationMode.WindowsAuthentication) ||
-                                             (selected == AuthenticationMode.SpecificWindowsUserAuthentication);
-                if (selected != AuthenticationMode.WindowsAuthentication)
+                builder.IntegratedSecurity = (selected == AuthenticationMode.IntegratedWindows) ||
+                                             (selected == AuthenticationMode.SpecificWindowsUser);
+                if (selected != AuthenticationMode.IntegratedWindows)
                 {
                     // CredentialMode.None leaves user name and password empty; Masked takes the
                     // box text, ClearText the secure password unprotected.
@@ -166,7 +166,7 @@ namespace MELRERO.DatabaseConfiguration
                 ToggleAuthenticationDisplay(mode);
                 // Integrated sign-in keeps the fields empty; ToggleAuthenticationDisplay has just
                 // cleared them.
-                if (mode != AuthenticationMode.WindowsAuthentication)
+                if (mode != AuthenticationMode.IntegratedWindows)
                 {
                     txtUserName.Text = expression.UserID;
                     txtPassword.SetPassword(expression.Password);
@@ -179,7 +179,7 @@ namespace MELRERO.DatabaseConfiguration
 
         internal void SetUsernameError()
         {
-            string format = AuthenticationMode == AuthenticationMode.SpecificWindowsUserAuthentication ? Resources.WindowsUserNameValidation : Resources.SqlUserNameValidation;
+            string format = AuthenticationMode == AuthenticationMode.SpecificWindowsUser ? Resources.WindowsUserNameValidation : Resources.SqlUserNameValidation;
             userNameError.SetIconAlignment(txtUserName, System.Windows.Forms.ErrorIconAlignment.MiddleLeft);
             userNameError.SetError(txtUserName, format);
         }
@@ -192,7 +192,7 @@ namespace MELRERO.DatabaseConfiguration
         }
 
         private static bool IsValidPassword(AuthenticationMode authenticationMode, string password) => 
-            (authenticationMode != AuthenticationMode.SpecificWindowsUserAuthentication) || !string.IsNullOrEmpty(password);
+            (authenticationMode != AuthenticationMode.SpecificWindowsUser) || !string.IsNullOrEmpty(password);
 
         private void SetAvailableAuthenticationTypes(bool allowSpecificWindowsUser)
         {
@@ -201,19 +201,19 @@ namespace MELRERO.DatabaseConfiguration
             AuthenticationMode selectedMode = this.AuthenticationMode;
             cmbAuthMode.BeginUpdate();
             cmbAuthMode.Items.Clear();
-            cmbAuthMode.Items.Add(new ComboBoxItem<AuthenticationMode>(Resources.IntegratedWindowsAuthentication, AuthenticationMode.WindowsAuthentication));
+            cmbAuthMode.Items.Add(new ComboBoxItem<AuthenticationMode>(Resources.IntegratedWindowsAuthentication, AuthenticationMode.IntegratedWindows));
             if (allowSpecificWindowsUser)
             {
-                cmbAuthMode.Items.Add(new ComboBoxItem<AuthenticationMode>(Resources.SpecificWindowsUser, AuthenticationMode.SpecificWindowsUserAuthentication));
+                cmbAuthMode.Items.Add(new ComboBoxItem<AuthenticationMode>(Resources.SpecificWindowsUser, AuthenticationMode.SpecificWindowsUser));
             }
-            cmbAuthMode.Items.Add(new ComboBoxItem<AuthenticationMode>(Resources.SQLAuthentication, AuthenticationMode.SqlAuthentication));
+            cmbAuthMode.Items.Add(new ComboBoxItem<AuthenticationMode>(Resources.SQLAuthentication, AuthenticationMode.Sql));
             this.AuthenticationMode = selectedMode;
             cmbAuthMode.EndUpdate();
         }
 
         private void ToggleAuthenticationDisplay(AuthenticationMode targetMode)
         {
-            if (targetMode == AuthenticationMode.WindowsAuthentication)
+            if (targetMode == AuthenticationMode.IntegratedWindows)
             {
                 // Switching to integrated sign-in discards any typed credentials, so they never
                 // reach GetConfigFromDisplay.
@@ -221,7 +221,7 @@ namespace MELRERO.DatabaseConfiguration
                 txtPassword.SetPassword(string.Empty);
                 ToggleUserPasswordInput(false);
             }
-            else if (targetMode == AuthenticationMode.SpecificWindowsUserAuthentication || targetMode == AuthenticationMode.SqlAuthentication)
+            else if (targetMode == AuthenticationMode.SpecificWindowsUser || targetMode == AuthenticationMode.Sql)
             {
                 ToggleUserPasswordInput(true);
             }

@@ -75,7 +75,7 @@ namespace MELRERO.DatabaseConfiguration
 		{
 			get
 			{
-				if (_context.ServiceAuthenticationMode != SqlPrincipals.AuthenticationMode.Integrated)
+				if (_context.ServiceAuthenticationMode != SqlPrincipals.AuthenticationMode.IntegratedWindows)
 				{
 					return false;
 				}
@@ -92,7 +92,7 @@ namespace MELRERO.DatabaseConfiguration
 			get
 			{
 				// True only when an upgrade failed while running a SQL script.
-				return _context.InstallType == InstallType.Upgrade &&
+				return _context.InstallType == InstallType.Update &&
 					_installException is SqlScriptExecutionException;
 			}
 		}
@@ -120,7 +120,7 @@ namespace MELRERO.DatabaseConfiguration
 
 			if (connectionState.IsLatestVersion == false)
 			{
-				return InstallType.Upgrade;
+				return InstallType.Update;
 			}
 
 			return InstallType.Link;
@@ -356,7 +356,7 @@ namespace MELRERO.DatabaseConfiguration
 					break;
 				}
 
-				case InstallType.Upgrade:
+				case InstallType.Update:
 				{
 					initialTitle = Resources.UpgradingDatabaseTitle;
 					message = Resources.UpgradingDatabaseMessage;

@@ -15,6 +15,7 @@ using MELRERO.Core;
 using MELRERO.Core.Diagnostics;
 using MELRERO.Data;
 using MELRERO.Data.SchemaInstaller;
+using InstallType = MELRERO.BusinessObjects.InstallType;
 using MELRERO.Data.Sql;
 using MELRERO.DatabaseConfiguration.Properties;
 using MELRERO.Telemetry.Protect;

@@ -19,6 +19,7 @@ namespace MELRERO.DatabaseConfiguration
     using global::MELRERO.UI.UserControls.Helpers;
 
     using global::MELRERO.DatabaseConfiguration.Properties;
+    using InstallType = global::MELRERO.BusinessObjects.InstallType;
 
     internal sealed class DatabaseSetup : STForm, IListener<LongRunningOperationMessage>
     {
@@ -235,7 +236,7 @@ namespace MELRERO.DatabaseConfiguration
         /// </summary>
         private bool IsServiceConfigWarningEdit()
         {
-            if (sqlConfig.ServicesAuthenticationMode != AuthenticationMode.SqlServer
+            if (sqlConfig.ServicesAuthenticationMode != AuthenticationMode.Sql
                 && !SqlPrincipalManager.IsValidIntegratedServiceAccount(_presenter.SqlConnectionString))
             {
                 // Prompt to see if user to correct service config
@@ -631,8 +632,8 @@ namespace MELRERO.DatabaseConfiguration
             var isAlternateCredentials = sqlConfig.HasAlternateServiceCredentials;
 
             // Prompt user when Windows authentication is used, also with Service credentials are integrated security and not equal to user. Prompt for credentials will not be displayed
-            return (userMode != AuthenticationMode.WindowsIntegrated)
-                && !((serviceMode == AuthenticationMode.WindowsIntegrated) && isAlternateCredentials)
+            return (userMode != AuthenticationMode.IntegratedWindows)
+                && !((serviceMode == AuthenticationMode.IntegratedWindows) && isAlternateCredentials)
 
                 || (STMessageBox.ShowContinueQuestion(this, Resources.PromptSharedCredentialWarning, Resources.SpecificWindowsUser) == DialogResult.Yes);
         }

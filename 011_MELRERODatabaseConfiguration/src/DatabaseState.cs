@@ -1,6 +1,7 @@
 using System;
 
 using MELRERO.Data.SchemaInstaller;
+using InstallType = MELRERO.BusinessObjects.InstallType;
 
 namespace MELRERO.DatabaseConfiguration
 {

@@ -321,7 +321,7 @@ namespace MELRERO.CustomPatch
             // This must be worked out before UpdateCollection, because that call clears the child
             // nodes and the previous selection is lost. It is true only for an add while a child
             // of this same group was selected.
-            bool reset = ResetFocusToCollection(collectionNode) && args.Change == ChangeType.Add;
+            bool reset = ResetFocusToCollection(collectionNode) && args.Change == ChangeType.ItemAdded;
             UpdateCollection(collectionNode, collection);
 
             // Moves the selection to the group node itself, found by the group's name.
@@ -330,7 +330,7 @@ namespace MELRERO.CustomPatch
 
             // After a delete, a remaining node with the same name as the removed item is selected,
             // if there is one.
-            if (args.Change == ChangeType.Delete && args.Item is NamedItem deletedItem)
+            if (args.Change == ChangeType.ItemRemoved && args.Item is NamedItem deletedItem)
                 SelectItemByName(deletedItem.Name);
         }
 

@@ -18,7 +18,6 @@ using MELRERO.CustomPatch.Data;
 using MELRERO.Data.CatalogData;
 using MELRERO.Telemetry.Protect;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.UserControls.Extensions;
 
 namespace MELRERO.CustomPatch
 {

@@ -14,6 +14,7 @@ using MELRERO.Data.CatalogData.PatchPackaging;
 using MELRERO.UI.UserControls;
 using MELRERO.Core;
 using MELRERO.UI.Controllers;
+using NamedItem = MELRERO.CustomPatch.Data.NamedItem;
 
 namespace MELRERO.CustomPatch
 {

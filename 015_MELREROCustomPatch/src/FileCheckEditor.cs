@@ -75,7 +75,7 @@ namespace MELRERO.CustomPatch
 			{
 				cmbComparisonType.BeginUpdate();
 				cmbComparisonType.Items.Clear();
-				cmbComparisonType.Items.Add(FileCheck.GetFileCheckTypeDescription(FileCheckType.Exists));
+				cmbComparisonType.Items.Add(FileCheck.GetFileCheckTypeDescription(FileCheckType.MustExist));
 				cmbComparisonType.Items.Add(FileCheck.GetFileCheckTypeDescription(FileCheckType.NotExists));
 				cmbComparisonType.EndUpdate();
 				// The handler is attached before SelectedIndex is set, so it also runs for the

@@ -73,7 +73,7 @@ namespace MELRERO.CustomPatch
 					{
 						m_ValueDataField.Text = _lastValidStringData;
 					}
-					else if (_product.RegCheck.DataType == RegistryDataType.Dword)
+					else if (_product.RegCheck.DataType == RegistryDataType.DWord)
 					{
 						m_ValueDataField.Text = _lastValidDwordData;
 					}
@@ -158,7 +158,7 @@ namespace MELRERO.CustomPatch
 				m_ValueDataTypeComboBox.BeginUpdate();
 				m_ValueDataTypeComboBox.ClearItems();
 				m_ValueDataTypeComboBox.Items.Add(new ComboBoxItem<RegistryDataType>(FormResources.String, RegistryDataType.String));
-				m_ValueDataTypeComboBox.Items.Add(new ComboBoxItem<RegistryDataType>(FormResources.DWORD, RegistryDataType.Dword));
+				m_ValueDataTypeComboBox.Items.Add(new ComboBoxItem<RegistryDataType>(FormResources.DWORD, RegistryDataType.DWord));
 				m_ValueDataTypeComboBox.SelectIndexWithValue(_product.RegCheck.DataType);
 				m_ValueDataTypeComboBox.EndUpdate();
 				m_ComparisonTypeComboBox.BeginUpdate();
@@ -166,11 +166,11 @@ namespace MELRERO.CustomPatch
 				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.EqualTo, ComparisonOperator.Equals));
 				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.Exists, ComparisonOperator.Exists));
 				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.GreaterThan, ComparisonOperator.GreaterThan));
-				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.GreaterThanOrEqual, ComparisonOperator.GreaterThanOrEquals));
+				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.GreaterThanOrEqual, ComparisonOperator.GreaterThanOrEqual));
 				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.LessThan, ComparisonOperator.LessThan));
-				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.LessThanOrEqual, ComparisonOperator.LessThanOrEquals));
-				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.NotEqual, ComparisonOperator.NotEquals));
-				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.DoesNotExist, ComparisonOperator.DoesNotExist));
+				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.LessThanOrEqual, ComparisonOperator.LessThanOrEqual));
+				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.NotEqual, ComparisonOperator.NotEqual));
+				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.DoesNotExist, ComparisonOperator.NotExists));
 				m_ComparisonTypeComboBox.SelectIndexWithValue(_product.RegCheck.Operator);
 				m_ComparisonTypeComboBox.EndUpdate();
 				m_64BitCheckBox.Checked = _product.RegCheck.Use64;
@@ -234,7 +234,7 @@ namespace MELRERO.CustomPatch
 				// Parses as Int64, so any whole number up to 19 digits is accepted, including
 				// negatives and values above a 32-bit DWORD, e.g. "-1" or "5000000000"; "12.5" and
 				// "" are rejected.
-				if (m_ValueDataTypeComboBox.SelectedIndex == (int)RegistryDataType.Dword && !Int64.TryParse(m_ValueDataField.Text, out l))
+				if (m_ValueDataTypeComboBox.SelectedIndex == (int)RegistryDataType.DWord && !Int64.TryParse(m_ValueDataField.Text, out l))
 				{
 					e.Cancel = true;
 					ep.SetIconAlignment(m_ValueDataField, ErrorIconAlignment.MiddleLeft);
@@ -252,7 +252,7 @@ namespace MELRERO.CustomPatch
 				{
 					_lastValidStringData = m_ValueDataField.Text;
 				}
-				else if (_product.RegCheck.DataType == RegistryDataType.Dword)
+				else if (_product.RegCheck.DataType == RegistryDataType.DWord)
 				{
 					_lastValidDwordData = m_ValueDataField.Text;
 				}

@@ -19,5 +19,15 @@ namespace MELRERO.AgentSupport.OpenIdServer
         /// Password is invalid
         /// </summary>
         InvalidCredentials,
+
+        /// <summary>
+        /// The name the token service's validator uses for an invalid scope
+        /// </summary>
+        Invalid = InvalidScope,
+
+        /// <summary>
+        /// The name the token service's validator uses for a failed credential check
+        /// </summary>
+        Error = InvalidCredentials,
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using ServerFilterTypes = MELRERO.Data.Protect.Machines.ServerFilterTypes;
 
 namespace MELRERO.Engines.MachineResolver
 {

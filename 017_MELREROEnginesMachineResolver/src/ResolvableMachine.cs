@@ -63,6 +63,15 @@ namespace MELRERO.Engines.MachineResolver
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ResolvableMachine"/> class for a machine
+        /// known only by its address.
+        /// </summary>
+        public ResolvableMachine(IPAddress address, Credential credential, ConnectionMethod connectionMethod, PropertyBag extendedProperties)
+            : this(address, null, null, null, credential, connectionMethod, extendedProperties)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ResolvableMachine"/> class.
         /// </summary>
         /// <param name="address">IP Address of this machine</param>

@@ -13,7 +13,7 @@ namespace MELRERO.Engines.MachineResolver
         private readonly IExcluder _excluder;
         private readonly ResolvableEntity[] _resolvableEntities;
 
-        public ResolvableMachineGroup(IEnumerable<ResolvableEntity> resolvableEntities, IExcluder excluder)
+        public ResolvableMachineGroup(IEnumerable<ResolvableEntity> resolvableEntities, IExcluder excluder = null)
         {
             Argument.NotNull(resolvableEntities, nameof(resolvableEntities));
             // Copied to an array so later changes to the source sequence do not alter the group.

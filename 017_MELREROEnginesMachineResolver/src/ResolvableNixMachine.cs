@@ -13,6 +13,7 @@ using MELRERO.Core.Net;
 using MELRERO.Engines.MachineResolver.Properties;
 using MELRERO.Net.Ssh;
 using MELRERO.Data.Services.Machines;
+using ServerFilterTypes = MELRERO.Data.Protect.Machines.ServerFilterTypes;
 
 namespace MELRERO.Engines.MachineResolver
 {

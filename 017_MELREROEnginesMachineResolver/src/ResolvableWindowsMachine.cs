@@ -16,6 +16,7 @@ using MELRERO.Core.Win32;
 using MELRERO.Engines.MachineResolver.Properties;
 using Microsoft.Win32;
 using MELRERO.Data.Services.Machines;
+using ServerFilterTypes = MELRERO.Data.Protect.Machines.ServerFilterTypes;
 
 namespace MELRERO.Engines.MachineResolver
 {

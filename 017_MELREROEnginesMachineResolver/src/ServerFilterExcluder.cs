@@ -1,5 +1,6 @@
 using System.Net;
 using MELRERO.Core;
+using ServerFilterTypes = MELRERO.Data.Protect.Machines.ServerFilterTypes;
 
 namespace MELRERO.Engines.MachineResolver
 {
@@ -77,7 +78,7 @@ namespace MELRERO.Engines.MachineResolver
 
             // A machine is filtered out when it shares none of the configured flags; a filter of
             // None removes every machine.
-            return (machine.ServerTypes & _includeServerTypes) == ServerFilterTypes.None;
+            return (machine.ServerTypes & _includeServerTypes) == default(ServerFilterTypes);
         }
     }
 }

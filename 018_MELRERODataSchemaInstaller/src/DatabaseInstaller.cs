@@ -942,7 +942,7 @@ namespace MELRERO.Data.SchemaInstaller
 
                         SqlSecurityPrincipal serviceUserInformation = null;
 
-                        if (authenticationMode == AuthenticationMode.Integrated)
+                        if (authenticationMode == AuthenticationMode.IntegratedWindows)
                         {
                             Trace
                                 .Out()

@@ -127,7 +127,7 @@ namespace MELRERO.Services.Engines
 			{
 				Id = Guid.NewGuid(),
 				ExtendedProperties = ExtendedProperty.FromPropertyBag(containerResult.ExtendedProperties),
-				Code = containerResult.Code,
+				Code = (MELRERO.Engines.ResultEntities.ResolutionResultCodeDto)containerResult.Code,
 				Ended = DateTime.UtcNow
 			};
 

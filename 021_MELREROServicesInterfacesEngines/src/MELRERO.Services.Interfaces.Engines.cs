@@ -85,7 +85,7 @@ namespace MELRERO.Services.Interfaces.Engines
         private readonly MELRERO.Services.Interfaces.Engines.ResolvableEntity[] _excluders;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        private readonly MELRERO.Engines.ServerFilterTypes[] _serverFilterTypes;
+        private readonly MELRERO.Data.Protect.Machines.ServerFilterTypes[] _serverFilterTypes;
         
         public System.Collections.Generic.IReadOnlyList<MELRERO.Services.Interfaces.Engines.ResolvableEntity> Excluders
         {
@@ -99,7 +99,7 @@ namespace MELRERO.Services.Interfaces.Engines
         {
             MELRERO.Core.Argument.NotNull<MELRERO.Engines.MachineResolver.Excluder>(excluder, "excluder");
             this._excluders = excluder.Excluders.OfType<MELRERO.Engines.MachineResolver.ResolvableEntity>().Select(MELRERO.Services.Interfaces.Engines.ResolvableEntity.ToSerializationEntity).ToArray<MELRERO.Services.Interfaces.Engines.ResolvableEntity>();
-            this._serverFilterTypes = excluder.Excluders.OfType<MELRERO.Engines.MachineResolver.ServerFilterExcluder>().Select<MELRERO.Engines.MachineResolver.ServerFilterExcluder, MELRERO.Engines.ServerFilterTypes>((MELRERO.Engines.MachineResolver.ServerFilterExcluder e) => e.ServerFilterTypes).ToArray<MELRERO.Engines.ServerFilterTypes>();
+            this._serverFilterTypes = excluder.Excluders.OfType<MELRERO.Engines.MachineResolver.ServerFilterExcluder>().Select<MELRERO.Engines.MachineResolver.ServerFilterExcluder, MELRERO.Data.Protect.Machines.ServerFilterTypes>((MELRERO.Engines.MachineResolver.ServerFilterExcluder e) => e.ServerFilterTypes).ToArray<MELRERO.Data.Protect.Machines.ServerFilterTypes>();
         }
 
         public MELRERO.Engines.MachineResolver.Excluder ToMachineResolverExcluder()

@@ -1,6 +1,5 @@
 using MELRERO.CA;
 using MELRERO.Licensing.Protect;
-using MELRERO.Services.Administration.Logging.Telemetry;
 using MELRERO.Services.Administration.Maintenance;
 using MELRERO.Services.Interfaces.Console.Administration;
 using MELRERO.Services.Interfaces.Console.Administration.Logging;

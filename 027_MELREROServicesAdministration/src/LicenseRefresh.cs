@@ -15,14 +15,11 @@ using Microsoft.Win32;
 
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
-using MELRERO.BusinessObjects.Logging;
-using MELRERO.BusinessObjects.Data.Querying;
 using MELRERO.BusinessObjects.TaskScheduler;
 using MELRERO.Console.Client.DataCollection;
 using MELRERO.Core;
 using MELRERO.Core.Net;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Entities.Content;
 using MELRERO.Data.Services.Logging;
 using MELRERO.Licensing.Client;
 using MELRERO.Licensing.Common;
@@ -33,6 +30,8 @@ using MELRERO.Telemetry.Protect;
 
 namespace MELRERO.Services.Administration
 {
+    using Licensing = MELRERO.Licensing.Protect.Licensing;
+
     public static class LicenseRefresh
     {
         private const String TaskName = "LicenseRefresh";
@@ -77,8 +76,8 @@ namespace MELRERO.Services.Administration
                         Stopwatch entitlementStopwatch = null;
                         Stopwatch consumptionStopwatch = null;
 
-                        await ActivationManager.ActivateLeaAsync(
-                                                    progress: new SyncProgress<LicenseOperationStatus>(state =>
+                        await ActivationManager.ActivateLeaAsync(null,
+                                                    reportOperationState: new SyncProgress<LicenseOperationStatus>(state =>
                                                     {
                                                         switch (state)
                                                         {

@@ -227,7 +227,7 @@ namespace MELRERO.Services.Administration
             if (!STEnvironment.TelemetryEnabled)
                 return;
 
-            var buffer = JsonSerializer.ConvertToByteArray(itemsToSend, asUtf8: true);
+            var buffer = JsonSerializer.ConvertToByteArray(itemsToSend);
 
             // max of 3 attempts
             for (var attempt = 1; attempt <= 3; attempt++)

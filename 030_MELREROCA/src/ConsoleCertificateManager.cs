@@ -869,8 +869,8 @@ namespace MELRERO.CA
             
             // Key ownership and access are set before the certificate is copied anywhere else, so
             // every copy refers to a key with the same security.
-            certificate.TakeKeyOwnershipAndSetFullAccess();
-            certificate.SetPrivateKeySecurity();
+            CertificateIssuer.TakeKeyOwnershipAndSetFullAccess(certificate);
+            CertificateIssuer.SetPrivateKeySecurity(certificate);
             // Only a certificate that can sign others, has basic constraints and holds its private
             // key is also placed in the CertificateAuthority store, so it can act as the issuer.
             if (!IsAnIssuer(certificate))

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Scans;
-using MELRERO.ServiceModel.Contracts.Protect.Deployments;
-using MELRERO.ServiceModel.DataContracts.Protect.Deployments;
 
 namespace MELRERO.PSModule.Protect
 {

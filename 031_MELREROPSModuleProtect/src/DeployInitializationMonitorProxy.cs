@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Deployment.Protect;
-using MELRERO.ServiceModel.Contracts.Protect.Deployments;
-using MELRERO.ServiceModel.DataContracts.Protect.Deployments;
 
 namespace MELRERO.PSModule.Protect
 {

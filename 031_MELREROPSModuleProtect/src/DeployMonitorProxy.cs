@@ -1,7 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using MELRERO.Data.Protect.Deployments;
-using MELRERO.ServiceModel.Contracts.Protect.Deployments;
-using MELRERO.ServiceModel.DataContracts.Protect.Deployments;
 
 namespace MELRERO.PSModule.Protect
 {

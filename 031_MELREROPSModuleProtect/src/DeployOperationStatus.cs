@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Machines;
-using MELRERO.ServiceModel.Contracts.Protect.Deployments;
-using MELRERO.ServiceModel.DataContracts.Protect.Deployments;
 
 namespace MELRERO.PSModule.Protect
 {

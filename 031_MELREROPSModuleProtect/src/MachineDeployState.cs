@@ -112,7 +112,7 @@ namespace MELRERO.PSModule.Protect
                 // Success, a severe unknown error, or a reboot after some patches ran all show an
                 // "X of Y" patch count, for example 2 of 5, instead of a result description.
                 if (_code == DeploymentResult.Successful || _code == DeploymentResult.UnknownSevereError ||
-                    (_code == DeploymentResult.RebootRequired && _completedPatches > 0))
+                    (_code == DeploymentResult.PendingReboot && _completedPatches > 0))
                 {
                     return string.Format(CultureInfo.CurrentCulture, Resources.ExecutingXofY_2, _completedPatches, _patchStates.Count);
                 }
@@ -150,11 +150,11 @@ namespace MELRERO.PSModule.Protect
             var allMachineDeployInfos = machineDeploy.MachineDeploymentStatuses.OrderByDescending(status => status.Sequence);
             var overallDeployInfo = allMachineDeployInfos.FirstOrDefault();
             MachineDeploymentStatus failedInfo = null;
-            if (overallDeployInfo?.OverallState == DeploymentState.Failure)
+            if (overallDeployInfo?.OverallState == DeploymentState.Failed)
             {
                 // Deployment could have encountered failure, but recovered as an unnattended deployment
                 // If so, we need to see if it encountered a failure
-                failedInfo = machineDeploy.MachineDeploymentStatuses.Where(s => s.OverallState == DeploymentState.Failure || s.OverallState == DeploymentState.Unknown)
+                failedInfo = machineDeploy.MachineDeploymentStatuses.Where(s => s.OverallState == DeploymentState.Failed || s.OverallState == DeploymentState.Invalid)
                                           .OrderBy(failedStatus => failedStatus.Sequence)
                                           .First();
             }
@@ -164,8 +164,8 @@ namespace MELRERO.PSModule.Protect
             var completedPatches = patchStates.Count(patchState => patchState.HasExecuted());
             return new MachineDeployState(
                 machine.ScanMachineId, overallDeployInfo?.Sequence ?? 0,
-                overallDeployInfo?.OverallState ?? DeploymentState.Unknown,
-                failedInfo?.Code ?? overallDeployInfo?.Code ?? DeploymentResult.NotInitiated, overallDeployInfo?.NativeCode,
+                overallDeployInfo?.OverallState ?? DeploymentState.Invalid,
+                failedInfo?.Code ?? overallDeployInfo?.Code ?? DeploymentResult.None, overallDeployInfo?.NativeCode,
                 machine.Name, machine.Domain, machine.DnsName, machine.IPAddress, overallDeployInfo?.Created ?? DateTime.UtcNow,
                 patchStates, completedPatches);
         }

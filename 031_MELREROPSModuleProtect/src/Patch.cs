@@ -471,7 +471,7 @@ namespace MELRERO.PSModule.Protect
 			var user = SecurityRoles.FindCurrentRole();
 			// Read-only, auditor and role-less users are rejected; every other role counts as
 			// valid.
-			var isInvalid = user == Role.None || user == Role.ReadOnly || user == Role.Auditor;
+			var isInvalid = user == Role.NoAccess || user == Role.ReportOnly || user == Role.Auditor;
 
 			return isInvalid;
 		}
@@ -504,7 +504,7 @@ namespace MELRERO.PSModule.Protect
 		{
 			var stageSpecification = new StageSpecification();
 
-			var executionSpecification = new ExecutionSpecification(DeploymentType.Scheduled);
+			var executionSpecification = new ExecutionSpecification(DeploymentType.Schedule);
 
 			var monitor = new DeployInitializationMonitor(
 				monitorProxy.OnProgress,

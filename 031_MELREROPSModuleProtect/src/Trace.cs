@@ -22,5 +22,21 @@ namespace MELRERO.PSModule.Protect
 			[CallerFilePath] string? filePath = null,
 			[CallerLineNumber] int lineNumber = default
 		) => new TraceInfo(_source, filePath, lineNumber);
+
+		internal static void Error(string format, params object[] args) => Out().Error(format, args);
+
+		internal static void Error(System.Exception exception) => Out().Error(exception);
+
+		internal static void Warning(string format, params object[] args) => Out().Warning(format, args);
+
+		internal static void Warning(System.Exception exception) => Out().Warning(exception);
+
+		internal static void Information(string format, params object[] args) => Out().Information(format, args);
+
+		internal static void Information(System.Exception exception) => Out().Information(exception);
+
+		internal static void Verbose(string format, params object[] args) => Out().Verbose(format, args);
+
+		internal static void Verbose(System.Exception exception) => Out().Verbose(exception);
 	}
 }

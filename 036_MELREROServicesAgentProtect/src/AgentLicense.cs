@@ -16,6 +16,7 @@ using MELRERO.Licensing.Protect;
 namespace MELRERO.Services.Agent.Protect
 {
     using Licensing = MELRERO.Licensing.Protect.Licensing;
+    using Policy = MELRERO.Data.Protect.Policies.Policy;
 
     /// <summary>
     /// Serializes and caches licensed capabilities to be sent to an agent.

@@ -25,6 +25,7 @@ using X509Certificate2Collection = System.Security.Cryptography.X509Certificates
 
 namespace MELRERO.Services.Agent.Protect
 {
+    using CertificateAuthority = MELRERO.BusinessObjects.Security.CertificateAuthority;
     /// <summary>
     /// Responsible for handle an agent registration request and returning an agent registration response.
     /// </summary>
@@ -208,7 +209,7 @@ namespace MELRERO.Services.Agent.Protect
 
                 // Only the policy id is returned; version 0 and an empty name are placeholders.
                 // Null means nothing is assigned.
-                return assignedId == null ? null : new PolicyIdentification(assignedId.Value, 0, string.Empty);
+                return assignedId == null ? null : new PolicySelection(assignedId.Value, string.Empty);
             }
             catch (AggregateException e)
             {

@@ -1,5 +1,6 @@
 namespace MELRERO.Services.Agent.Protect
 {
+    using CertificateAuthority = MELRERO.BusinessObjects.Security.CertificateAuthority;
     using MELRERO.Agent.Common;
     using MELRERO.BusinessObjects.Configuration;
     using MELRERO.BusinessObjects.Security;

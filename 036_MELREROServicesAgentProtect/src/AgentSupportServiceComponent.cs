@@ -49,7 +49,7 @@ namespace MELRERO.Services.Agent.Protect
             var baseUri = new UriBuilder(
                 scheme: Uri.UriSchemeHttps,
                 host: Core.EnvironmentExtensions.GetComputerName(),
-                portNumber: MELRERO.BusinessObjects.Configuration.STEnvironment.ConsoleServicesPort,
+                port: MELRERO.BusinessObjects.Configuration.STEnvironment.ConsoleServicesPort,
                 pathValue: MELRERO.BusinessObjects.Configuration.STEnvironment.SecureTokenServicePath);
 
             var registrationServiceStore = new AgentRegistrationStore(baseUri.Uri, MELRERO.BusinessObjects.Configuration.STEnvironment.PrivateApiServiceUri);
@@ -140,7 +140,7 @@ namespace MELRERO.Services.Agent.Protect
             var consoleBaseUri = new UriBuilder(
 scheme: Uri.UriSchemeHttps,
 host: Core.EnvironmentExtensions.GetComputerName(),
-portNumber: MELRERO.BusinessObjects.Configuration.STEnvironment.ConsoleServicesPort,
+port: MELRERO.BusinessObjects.Configuration.STEnvironment.ConsoleServicesPort,
 pathValue: MELRERO.BusinessObjects.Configuration.STEnvironment.SecureTokenServiceValidIssuerPath);
 
             var issuer = consoleBaseUri.ToString();

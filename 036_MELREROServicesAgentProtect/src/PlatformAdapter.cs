@@ -5,6 +5,7 @@ using System;
 
 namespace MELRERO.Services.Agent.Protect
 {
+    using Platform = MELRERO.Data.Services.Machines.Platform;
     internal static class PlatformAdapter
     {
         private const string Architecture = "architecture";
@@ -22,27 +23,27 @@ namespace MELRERO.Services.Agent.Protect
         {
             if (!platformInfo.Contains(Architecture))
             {
-                return Engines.Architecture.Unknown;
+                return MELRERO.Engines.Architecture.Unknown;
             }
 
             switch (platformInfo.AsString(Architecture))
             {
                 case "0":
-                    return Engines.Architecture.Unknown;
+                    return MELRERO.Engines.Architecture.Unknown;
                 case "1":
-                    return Engines.Architecture.x64;
+                    return MELRERO.Engines.Architecture.x64;
                 case "2":
-                    return Engines.Architecture.PowerPc32;
+                    return MELRERO.Engines.Architecture.PowerPc32;
                 case "3":
-                    return Engines.Architecture.PowerPc64;
+                    return MELRERO.Engines.Architecture.PowerPc64;
                 case "4":
-                    return Engines.Architecture.SPARC;
+                    return MELRERO.Engines.Architecture.SPARC;
                 case "5":
-                    return Engines.Architecture.Itanium;
+                    return MELRERO.Engines.Architecture.Itanium;
                 case "6":
-                    return Engines.Architecture.ARM;
+                    return MELRERO.Engines.Architecture.ARM;
                 default:
-                    return Engines.Architecture.Unknown;
+                    return MELRERO.Engines.Architecture.Unknown;
             }
         }
 

@@ -82,14 +82,14 @@ namespace MELRERO.Services.Agent.Protect
             if( policies.Count == 0 )
                 return Array.Empty<model::AgentPolicy>();
 
-            const Engines.Policy.PolicyFormatVersion POLICY_VERSION = Engines.Policy.PolicyFormatVersion.v2_1;
+            const MELRERO.Engines.Policy.PolicyFormatVersion POLICY_VERSION = MELRERO.Engines.Policy.PolicyFormatVersion.v2_1;
 
             var agentPolicies = new List<model::AgentPolicy>( policies.Count );
             // The certificate is looked up once per batch, shared by every policy in it, and
             // disposed after the whole batch is serialized.
             using( var consoleCertificate =  CA.ConsoleCertificateManager.FindConsoleCertificate() )
             {
-                var settings = new Engines.Policy.PolicySerializationSettings( POLICY_VERSION,
+                var settings = new MELRERO.Engines.Policy.PolicySerializationSettings( POLICY_VERSION,
                                                                                consoleCertificate );
 
                 foreach( var policy in policies )
@@ -107,7 +107,7 @@ namespace MELRERO.Services.Agent.Protect
 
         private static async Task<model::AgentPolicy> GetAgentPolicyAsync(
                                                             Policy                            policy,
-                                                            Engines.Policy.PolicySerializationSettings settings,
+                                                            MELRERO.Engines.Policy.PolicySerializationSettings settings,
                                                             CancellationToken                 cancellationToken)
         {
             // 2 KiB is only the starting capacity; the stream grows for larger policies.
@@ -116,7 +116,7 @@ namespace MELRERO.Services.Agent.Protect
                 var policyObject = await global::MELRERO.Agent.Client.Protect.Policy.PolicyAdapter.CreateAsync( policy,
                                                              cancellationToken )
                                             .ConfigureAwait( false );
-                Engines.Policy.PolicySerializer.WriteTo( policyObject, 
+                MELRERO.Engines.Policy.PolicySerializer.WriteTo( policyObject, 
                                                          stream,
                                                          settings );
 
@@ -147,7 +147,7 @@ namespace MELRERO.Services.Agent.Protect
                                                                                {
                                                                                        Id             = attachment.Id,
                                                                                        AttachmentType = (int)attachment.AttachmentType,
-                                                                                       Data           = attachment.GetData(),
+                                                                                       Data           = attachment.Data,
                                                                                        Created        = attachment.Created
                                                                                } )
                                                         .ToArray();

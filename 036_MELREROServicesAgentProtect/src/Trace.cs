@@ -12,5 +12,15 @@ namespace MELRERO.Services.Agent.Protect
             // was written.
             return new Core.Diagnostics.TraceInfo(_source, filePath, lineNumber);
         }
+
+        // The store and synchronizer classes write through these shorthands; each goes to Out().
+        internal static void Error(string format, params object[] args) { Out().Error(format, args); }
+        internal static void Error(System.Exception exception) { Out().Error(exception); }
+        internal static void Error(System.Exception exception, string format, params object[] args) { Out().Error(exception, format, args); }
+        internal static void ErrorFormat(string format, params object[] args) { Out().Error(format, args); }
+        internal static void Warning(string format, params object[] args) { Out().Warning(format, args); }
+        internal static void WarningFormat(string format, params object[] args) { Out().Warning(format, args); }
+        internal static void InformationFormat(string format, params object[] args) { Out().Information(format, args); }
+        internal static void VerboseFormat(string format, params object[] args) { Out().Verbose(format, args); }
     }
 }

@@ -121,19 +121,19 @@ namespace MELRERO.Services.Agent.Protect
         /// <param name="policy">The agents policy.</param>
         /// <param name="cancellationToken">The cancellation token.</param>
         /// <returns>The encrypted credential mappings.</returns>
-        internal async Task<IReadOnlyList<Engines.Crypto.EncryptedCredentials>> GetEncryptedCredentialsAsync(MELRERO.Data.Protect.Policies.Policy policy, CancellationToken cancellationToken)
+        internal async Task<IReadOnlyList<MELRERO.Engines.Crypto.EncryptedCredentials>> GetEncryptedCredentialsAsync(MELRERO.Data.Protect.Policies.Policy policy, CancellationToken cancellationToken)
         {
             // An empty set returns an empty list without reading the agent certificate.
             var credentialUsages = await GetAgentCredentialsAsync(policy, cancellationToken).ConfigureAwait(false);
 
             if (credentialUsages.Count == 0)
             {
-                return Array.Empty<Engines.Crypto.EncryptedCredentials>();
+                return Array.Empty<MELRERO.Engines.Crypto.EncryptedCredentials>();
             }
 
             // The API level credentials are encrypted and then put into the response package
             // only if credentials are defined
-            var encryptedCredentialsPackageBuilder = new Engines.Crypto.EncryptedCredentialsPackageBuilder();
+            var encryptedCredentialsPackageBuilder = new MELRERO.Engines.Crypto.EncryptedCredentialsPackageBuilder();
             foreach (var credentialUsage in credentialUsages)
             {
                 // Each credential is decrypted here and re-encrypted below for the agent, keyed by
@@ -419,9 +419,9 @@ namespace MELRERO.Services.Agent.Protect
             using (var writer = new System.IO.MemoryStream(20480))
             {
                 // The default format version is used for every agent.
-                var settings = new Engines.Policy.PolicySerializationSettings(default(Engines.Policy.PolicyFormatVersion), consoleCertificate);
+                var settings = new MELRERO.Engines.Policy.PolicySerializationSettings(default(MELRERO.Engines.Policy.PolicyFormatVersion), consoleCertificate);
                 var policy = await MELRERO.Agent.Client.Protect.Policy.PolicyAdapter.CreateAsync(requestedPolicy, cancellationToken).ConfigureAwait(false);
-                Engines.Policy.PolicySerializer.WriteTo(policy, writer, settings);
+                MELRERO.Engines.Policy.PolicySerializer.WriteTo(policy, writer, settings);
                 return writer.ToArray();
             }
         }

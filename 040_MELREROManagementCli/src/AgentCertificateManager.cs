@@ -13,6 +13,8 @@ using MELRERO.Management.Cli.Properties;
 
 namespace MELRERO.Management.Cli
 {
+    using Console = System.Console;
+
     /// <summary>
     /// Creates agent certificates.
     /// </summary>

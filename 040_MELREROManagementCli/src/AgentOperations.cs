@@ -25,6 +25,8 @@ using MELRERO.Management.Cli.Properties;
 
 namespace MELRERO.Management.Cli
 {
+    using Console = System.Console;
+
     /// <summary>
     /// Command-line operations on agents and policies.
     /// </summary>

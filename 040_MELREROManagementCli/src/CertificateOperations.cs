@@ -24,6 +24,7 @@ using MELRERO.Management.Cli.Properties;
 namespace MELRERO.Management.Cli
 {
     using Console = System.Console;
+    using CertificateAuthority = MELRERO.BusinessObjects.Security.CertificateAuthority;
 
     /// <summary>
     /// Entry points for the certificate commands. Each method prints the command name and its
@@ -65,7 +66,7 @@ namespace MELRERO.Management.Cli
             // Policies are marked old before the restart prompt, so they are already flagged when
             // the service comes back up.
             await AgentOperations.MarkAllPoliciesAsOldAsync(cancellationToken).ConfigureAwait(false);
-            Console.WriteLine(Resources.RestartServicePrompt, Branded.ConsoleServiceDisplayName);
+            Console.WriteLine(Resources.RestartServicePrompt_1, Branded.ConsoleServiceDisplayName);
         }
 
         internal static async Task AcceptSubAuthorityAsync(PkiOperationMode mode, string inputFile, CancellationToken cancellationToken)
@@ -93,7 +94,7 @@ namespace MELRERO.Management.Cli
             using (IDisposable _ = Trace.Out().Operation())
             {
                 Console.WriteLine(Resources.CommandCommitRoot);
-                Console.WriteLine(Resources.ArgumentOperationMode, mode);
+                Console.WriteLine(Resources.ArgumentOperationMode_1, mode);
 
                 if (!HasRequiredAdminRights())
                     throw new InvalidOperationException(Resources.NoAdminRights);
@@ -136,7 +137,7 @@ namespace MELRERO.Management.Cli
                     try
                     {
                         // Use the existing, preferred certificate, if it has a private key. 
-                        issuingCertificate = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Automatic);
+                        issuingCertificate = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Current);
                         // A root that is found means nothing else is done, and this returns before
                         // the console certificate check. The empty catch treats a missing root the
                         // same as a null result: both fall through and create a new root.
@@ -151,7 +152,7 @@ namespace MELRERO.Management.Cli
                     }
 
                     WriteAndLog(Resources.CouldNotFindIssuingCertificate);
-                    issuingCertificate = ConsoleCertificateManager.CreateRootCertificate(RootCertificateSelection.Automatic);
+                    issuingCertificate = ConsoleCertificateManager.CreateRootCertificate(RootCertificateSelection.Current);
                     WriteAndLog(Resources.NewIssuingCertificateCreated);
                 }
                 else
@@ -163,7 +164,7 @@ namespace MELRERO.Management.Cli
                         CertificateAuthority.FindByThumbprint(issuingCertificateThumbprint, StoreName.Root) ??
                         CertificateAuthority.FindByThumbprint(issuingCertificateThumbprint, StoreName.CertificateAuthority);
                     if (issuingCertificate == null)
-                        throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Resources.InvalidThumbprint, issuingCertificateThumbprint));
+                        throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Resources.InvalidThumbprint_1, issuingCertificateThumbprint));
                 }
 
                 // Find or create the console certificate.
@@ -194,7 +195,7 @@ namespace MELRERO.Management.Cli
         internal static void CreateUserCertificate()
         {
             string userName;
-            Console.WriteLine(Resources.CommandCreateUserCertificate,
+            Console.WriteLine(Resources.CommandCreateUserCertificate_2,
                 EnvironmentExtensions.TryGetUserName(UserNameFormat.UserPrincipalName, out userName) ? userName :
                 EnvironmentExtensions.TryGetUserName(UserNameFormat.DomainAndUser, out userName) ? userName : Environment.UserName,
                 EnvironmentExtensions.GetUserSid());
@@ -225,7 +226,7 @@ namespace MELRERO.Management.Cli
             // the current directory, so the existence check, the read and the error message all
             // refer to the same file.
             if (!File.Exists(Path.GetFullPath(inputFile)))
-                throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, Resources.InputFileMissingErrorFormat, Path.GetFullPath(inputFile)));
+                throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, Resources.InputFileMissingErrorFormat_1, Path.GetFullPath(inputFile)));
 
             byte[] response = CertificateAuthority.IssueAgentCertificate(File.ReadAllBytes(Path.GetFullPath(inputFile)));
             File.WriteAllBytes(Path.GetFullPath(outputFile), response);
@@ -244,7 +245,7 @@ namespace MELRERO.Management.Cli
                 throw new InvalidOperationException(Resources.NoAdminRights);
 
             if (!File.Exists(Path.GetFullPath(inputFile)))
-                throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, Resources.InputFileMissingErrorFormat, Path.GetFullPath(inputFile)));
+                throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, Resources.InputFileMissingErrorFormat_1, Path.GetFullPath(inputFile)));
 
             byte[] response = CertificateAuthority.IssueConsoleCertificate(File.ReadAllBytes(Path.GetFullPath(inputFile)));
             File.WriteAllBytes(Path.GetFullPath(outputFile), response);
@@ -282,7 +283,7 @@ namespace MELRERO.Management.Cli
         internal static async Task RenewRootAsync(PkiOperationMode mode, CancellationToken cancellationToken)
         {
             Console.WriteLine(Resources.CommandRenewRoot);
-            Console.WriteLine(Resources.ArgumentOperationMode, mode);
+            Console.WriteLine(Resources.ArgumentOperationMode_1, mode);
 
             if (!HasRequiredAdminRights())
                 throw new InvalidOperationException(Resources.NoAdminRights);
@@ -347,7 +348,7 @@ namespace MELRERO.Management.Cli
             Argument.NotNullOrEmpty(thumbprint, nameof(thumbprint));
 
             Console.WriteLine(Resources.CommandSelectSubAuthority);
-            Console.WriteLine(Resources.ArgumentThumbprint, thumbprint);
+            Console.WriteLine(Resources.ArgumentThumbprint_1, thumbprint);
 
             if (!HasRequiredAdminRights())
                 throw new InvalidOperationException(Resources.NoAdminRights);
@@ -363,7 +364,7 @@ namespace MELRERO.Management.Cli
                     .Where(c => c.HasPrivateKey).ToArray();
 
                 if (candidates.Length != 1)
-                    throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Resources.NoValidCertificateByThumbprint, thumbprint));
+                    throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Resources.NoValidCertificateByThumbprint_1, thumbprint));
 
                 // The accept runs inside the using block, so the store stays open until the cloud
                 // update has been queued.
@@ -407,7 +408,7 @@ namespace MELRERO.Management.Cli
         private static async Task QueueCloudUpdateAsync(CancellationToken cancellationToken)
         {
             // Queue an update to the cloud.
-            STEnvironment environment = await STEnvironment.LoadCloudSupportSettingsAsync(cancellationToken).ConfigureAwait(false);
+            var environment = await STEnvironment.LoadCloudSupportSettingsAsync(cancellationToken).ConfigureAwait(false);
             // A sync is queued only when cloud sync is enrolled. TimeSpan.Zero schedules it with
             // no delay.
             if (environment.RemoteSyncEnrolled)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Agent.Common;
 using MELRERO.BusinessObjects.Configuration;
@@ -12,6 +13,8 @@ using MELRERO.Management.Cli.Properties;
 
 namespace MELRERO.Management.Cli
 {
+    using Console = System.Console;
+
     /// <summary>
     /// Class to encapsulate establishing a connection with the cloud management portal.
     /// </summary>
@@ -81,7 +84,7 @@ namespace MELRERO.Management.Cli
                     activationCount,
                     policyId,
                     consoleId,
-                    ParseAdditionalProperties(additionalProperties)).ConfigureAwait(false);
+                    ParseAdditionalProperties(additionalProperties), CancellationToken.None).ConfigureAwait(false);
             }
             catch (Exception e)
             {
@@ -114,7 +117,7 @@ namespace MELRERO.Management.Cli
 
             try
             {
-                await registrar.InvalidateActivationKeyAsync(activationKey).ConfigureAwait(false);
+                await registrar.InvalidateActivationKeyAsync(activationKey, CancellationToken.None).ConfigureAwait(false);
             }
             catch (Exception e)
             {
@@ -141,7 +144,7 @@ namespace MELRERO.Management.Cli
             ActivationKeyDetail key;
             try
             {
-                key = await registrar.FindActivationKeyInfoAsync(activationKey).ConfigureAwait(false);
+                key = await registrar.FindActivationKeyInfoAsync(activationKey, CancellationToken.None).ConfigureAwait(false);
             }
             catch (Exception e)
             {
@@ -199,14 +202,14 @@ namespace MELRERO.Management.Cli
                 // The console listing and the per-console policy queries share one try block. A
                 // failure while querying any console's policies stops the listing at that point,
                 // and output for earlier consoles is already written.
-                IReadOnlyList<ConsoleInformation> consoles = await registrar.FindAvailableConsolesAsync().ConfigureAwait(false);
+                IReadOnlyList<ConsoleInformation> consoles = await registrar.FindAvailableConsolesAsync(CancellationToken.None).ConfigureAwait(false);
                 Console.WriteLine(Resources.AvailableConsolesFormat_1, consoles.Count);
 
                 foreach (ConsoleInformation console in consoles)
                 {
                     // The inner ConsoleId property supplies the identifier for the policy query,
                     // while the outer ConsoleId value is what gets printed.
-                    IReadOnlyList<PolicySelection> policies = await registrar.FindAvailablePoliciesAsync(console.ConsoleId.ConsoleId).ConfigureAwait(false);
+                    IReadOnlyList<PolicySelection> policies = await registrar.FindAvailablePoliciesAsync(console.ConsoleId.ConsoleId, CancellationToken.None).ConfigureAwait(false);
 
                     Console.WriteLine(Resources.ConsoleIdFormat_1,   console.ConsoleId);
                     Console.WriteLine(Resources.ConsoleNameFormat_1, console.FriendlyName);
@@ -244,7 +247,7 @@ namespace MELRERO.Management.Cli
             IReadOnlyList<ActivationKey> keys;
             try
             {
-                keys = await registrar.FindActivationKeysAsync().ConfigureAwait(false);
+                keys = await registrar.FindActivationKeysAsync(CancellationToken.None).ConfigureAwait(false);
             }
             catch (Exception e)
             {
@@ -294,7 +297,7 @@ namespace MELRERO.Management.Cli
 
             try
             {
-                CloudSupportSettings settings = await STEnvironment.LoadCloudSupportSettingsAsync().ConfigureAwait(false);
+                CloudSupportSettings settings = await STEnvironment.LoadCloudSupportSettingsAsync(CancellationToken.None).ConfigureAwait(false);
                 // The old and new intervals are shown in minutes, and TotalMinutes can be
                 // fractional. For example, a 90-second interval prints as 1.5.
                 Console.WriteLine(Resources.ChangingPollIntervalFormat_2, settings.SyncInterval.TotalMinutes, pollTime.TotalMinutes);
@@ -303,7 +306,7 @@ namespace MELRERO.Management.Cli
                 settings.SyncInterval = pollTime;
                 // The change takes effect only if this save succeeds. A failure here is reported
                 // like a load failure and leaves the stored settings as they were loaded.
-                await STEnvironment.SaveCloudSupportSettingsAsync(settings).ConfigureAwait(false);
+                await STEnvironment.SaveCloudSupportSettingsAsync(settings, CancellationToken.None).ConfigureAwait(false);
             }
             catch (Exception e)
             {
@@ -331,7 +334,7 @@ namespace MELRERO.Management.Cli
             IReadOnlyList<RegisteredConsole> consoles;
             try
             {
-                consoles = await enrollment.FindRegisteredConsolesAsync().ConfigureAwait(false);
+                consoles = await enrollment.FindRegisteredConsolesAsync(CancellationToken.None).ConfigureAwait(false);
             }
             catch (Exception e)
             {
@@ -380,7 +383,7 @@ namespace MELRERO.Management.Cli
             var enrollment = new CloudEnrollment(STEnvironment.Activation.UserAccountStsUri, STEnvironment.Activation.ConsoleRegistrationUri, _credential);
             try
             {
-                await enrollment.UnregisterConsoleAsync(consoleId).ConfigureAwait(false);
+                await enrollment.UnregisterConsoleAsync(consoleId, CancellationToken.None).ConfigureAwait(false);
             }
             catch (Exception e)
             {

@@ -54,7 +54,7 @@ namespace MELRERO.Management.Cli
         /// Casts the stored value to T, so asking with the wrong type throws InvalidCastException.
         /// Examples: "count" holds an int, "console_id" a Guid, "set_cloud_poll_time" a TimeSpan.
         /// </summary>
-        internal T GetOptionalParameter<T>(string name, T defaultValue)
+        internal T GetOptionalParameter<T>(string name, T defaultValue = default)
         {
             return !_commandParameters.ContainsKey(name) ? defaultValue : (T) _commandParameters[name];
         }

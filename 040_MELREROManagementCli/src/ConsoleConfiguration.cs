@@ -14,6 +14,8 @@ using MELRERO.ServiceModel.Configuration;
 
 namespace MELRERO.Management.Cli
 {
+    using Console = System.Console;
+
     /// <summary>
     /// Provides methods for testing the configuration of the local Console.
     /// </summary>
@@ -129,7 +131,7 @@ namespace MELRERO.Management.Cli
                                 "Console Id {0} found.", result ? "was" : "was not");
                 sb.AppendLine();
                 // Not finding the id gives Warn, not Fail, unlike the other two tests.
-                return new ValidationResult(result ? TestResult.Pass : TestResult.Warn,
+                return new ValidationResult(result ? TestResult.Pass : TestResult.Warning,
                                             "Console Certificate Contains Console Id", sb.ToString());
             }
             catch (ArgumentException e)

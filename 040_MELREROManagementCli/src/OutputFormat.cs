@@ -8,6 +8,8 @@ using static MELRERO.Management.Cli.Trace;
 
 namespace MELRERO.Management.Cli
 {
+    using Console = System.Console;
+
     /// <summary>
     /// Console output helpers for the CLI; all text comes from localized resources so the wording
     /// follows the interface language applied at startup.

@@ -12,6 +12,8 @@ using static MELRERO.Management.Cli.Trace;
 
 namespace MELRERO.Management.Cli
 {
+    using Console = System.Console;
+
     /// <summary>
     /// Entry point that parses the command line and dispatches one command. Every failure is caught
     /// and printed, so the process does not crash on a bad argument or a failed operation.

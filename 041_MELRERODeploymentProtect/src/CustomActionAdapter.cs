@@ -70,22 +70,22 @@ namespace MELRERO.Deployment.Protect
             // InvalidOperationException.
             switch (customDeployment.ActionType)
             {
-                case CustomDeploymentAction.RunAfter:
+                case CustomDeploymentAction.After:
                     return CustomActionType.AfterDeployment;
 
-                case CustomDeploymentAction.RunBefore:
+                case CustomDeploymentAction.Before:
                     return CustomActionType.BeforeDeployment;
 
-                case CustomDeploymentAction.RunDuring:
+                case CustomDeploymentAction.Push:
                     return CustomActionType.DuringDeployment;
 
-                case CustomDeploymentAction.RunPreboot:
+                case CustomDeploymentAction.Reboot:
                     return CustomActionType.PrebootDeployment;
 
-                case CustomDeploymentAction.RunOnComplete:
+                case CustomDeploymentAction.Last:
                     return CustomActionType.BeforePreboot;
 
-                case CustomDeploymentAction.RunBeforeUnsafeAfter:
+                case CustomDeploymentAction.PreInstall:
                     return CustomActionType.BeforeUnsafeAfter;
 
                 default:

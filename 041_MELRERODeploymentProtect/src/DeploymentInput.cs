@@ -260,7 +260,7 @@ namespace MELRERO.Deployment.Protect
 
             // Plain Install leaves InstallDate unset; Schedule and Force use the current time, and
             // every other type needs ExecutionDate, which is converted to UTC.
-            if (executionSpecification.ExecutionType != DeploymentType.Install)
+            if (executionSpecification.ExecutionType != DeploymentType.Immediately)
             {
                 if (executionSpecification.ExecutionType == DeploymentType.Schedule || executionSpecification.ExecutionType == DeploymentType.Force)
                 {

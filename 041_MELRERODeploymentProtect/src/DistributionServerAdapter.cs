@@ -47,7 +47,7 @@ namespace MELRERO.Deployment.Protect
             }
 
             var foundDistServerDictionary = new Dictionary<int, DistributionServerParameter>();
-            foreach (DistributionServer dsConfig in dsModel.Servers)
+            foreach (MELRERO.Data.Protect.DistributionServers.DistributionServer dsConfig in dsModel.Servers)
             {
                 DistributionServerParameter dar =
                     await CreateDistributionServerParamAsync(dsConfig, eventAggregator, cancellationToken).ConfigureAwait(false);
@@ -96,7 +96,7 @@ namespace MELRERO.Deployment.Protect
                 );
         }
 
-        private static async Task<DistributionServerParameter> CreateDistributionServerParamAsync( DistributionServer server, IEventAggregator eventAggregator, CancellationToken cancellationToken)
+        private static async Task<DistributionServerParameter> CreateDistributionServerParamAsync( MELRERO.Data.Protect.DistributionServers.DistributionServer server, IEventAggregator eventAggregator, CancellationToken cancellationToken)
         {
             var uri = new UriBuilder(server.ClientAddress);
             // File URIs keep the address as given. Any other scheme takes the stored HTTP port,
@@ -119,7 +119,7 @@ namespace MELRERO.Deployment.Protect
         /// cannot be decrypted. A decryption failure is reported through the aggregator, when there
         /// is one, instead of failing the deployment.
         /// </summary>
-        private static async Task<Credential> FindAndDecryptClientCredentialsAsync(DistributionServer distributionServer, IEventAggregator errorReporter, CancellationToken cancellationToken)
+        private static async Task<Credential> FindAndDecryptClientCredentialsAsync(MELRERO.Data.Protect.DistributionServers.DistributionServer distributionServer, IEventAggregator errorReporter, CancellationToken cancellationToken)
         {
             ICredentialFacade credentialFacade = CredentialFacade.Create();
 
@@ -145,7 +145,7 @@ namespace MELRERO.Deployment.Protect
             {
                 Trace.Out().Error(ex);
 
-                errorReporter?.Publish( new ConsoleServiceMessage(ServiceOperation.Error, string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                errorReporter?.Publish( new ConsoleServiceMessage(ServiceOperation.FailedRead, string.Format(System.Globalization.CultureInfo.CurrentCulture,
                        Resources.DistributionServerCredentialNotSharedWithService_2,
                        distributionServer.Name,
                        credential.Name)));

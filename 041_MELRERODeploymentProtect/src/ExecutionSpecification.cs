@@ -25,7 +25,7 @@ namespace MELRERO.Deployment.Protect
           ExecutionScheduleSpecificationDto executionScheduleSpecificationDto)
         {
             Argument.NotNull<ExecutionScheduleSpecificationDto>(executionScheduleSpecificationDto, nameof(executionScheduleSpecificationDto));
-            this._executionType = executionScheduleSpecificationDto.ExecutionType;
+            this._executionType = (MELRERO.Data.Protect.Deployments.DeploymentType)executionScheduleSpecificationDto.ExecutionType;
             // Dates are held as local time because CreateExecutionSchedule builds a local run-once
             // schedule from them.
             this._executionDate = executionScheduleSpecificationDto.ExecutionDate?.ToLocalTime();
@@ -77,7 +77,7 @@ namespace MELRERO.Deployment.Protect
 
         public CalvavexSchedule CreateExecutionSchedule()
         {
-            if (this._executionType == DeploymentType.WindowsScheduler)
+            if (this._executionType == DeploymentType.Schedule)
             {
                 // A scheduler-based run needs a fixed date; an offset alone is not enough, so
                 // CreateUpdatedSpecification must be applied first.
@@ -85,7 +85,7 @@ namespace MELRERO.Deployment.Protect
                     throw new InvalidOperationException(Properties.Resources.CannotCreateExecutionSchedule);
                 return CalvavexSchedule.CreateRunOnceAtLocal(this._executionDate.Value);
             }
-            if (this._executionType == DeploymentType.NextBootPlatformSpecific)
+            if (this._executionType == DeploymentType.NextBoot)
                 return CalvavexSchedule.CreateRunAtNextBoot();
             // Every other type, including download-only, gets an immediate schedule.
             return CalvavexSchedule.CreateRunImmediate();
@@ -108,7 +108,7 @@ namespace MELRERO.Deployment.Protect
         {
             return new ExecutionScheduleSpecificationDto()
             {
-                ExecutionType = this._executionType,
+                ExecutionType = (MELRERO.Engines.ResultEntities.Patch.DeploymentTypeDto)this._executionType,
                 ExecutionDate = this._executionDate,
                 ExecutionTimeSpan = this._executionOffset
             };

@@ -66,7 +66,7 @@ namespace MELRERO.Deployment.Protect
             {
                 Id = Guid.NewGuid(),
                 ExtendedProperties = ExtendedProperty.FromPropertyBag(cr.ExtendedProperties),
-                Code = cr.Code,
+                Code = (MELRERO.Engines.ResultEntities.ResolutionResultCodeDto)cr.Code,
                 Ended = DateTime.UtcNow
             });
 

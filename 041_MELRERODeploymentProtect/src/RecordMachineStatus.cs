@@ -47,12 +47,12 @@ namespace MELRERO.Deployment.Protect
 			// status NotApplicableDueToLackOfVulnerability; entries with a file are Scheduled with
 			// priority 10 and status Succeeded.
 			DeploymentScanItem[] deploymentScanItems = (from de in deploymentEntries
-														select new DeploymentScanItem(String.IsNullOrEmpty(de.FileName) ? DeploymentState.NotInScope : DeploymentState.Scheduled, String.IsNullOrEmpty(de.FileName) ? (Int16)32000 : (Int16)10)
+														select new DeploymentScanItem(String.IsNullOrEmpty(de.FileName) ? DeploymentState.Complete : DeploymentState.InProgress, String.IsNullOrEmpty(de.FileName) ? (Int16)32000 : (Int16)10)
 			{
 				ScanItemId = de.ScanItemId,
 				PatchDeploymentId = deploymentId,
 				TargetPath = de.FileName,
-				Status = String.IsNullOrEmpty(de.FileName) ? DeploymentResult.NotApplicableDueToLackOfVulnerability : DeploymentResult.Succeeded,
+				Status = String.IsNullOrEmpty(de.FileName) ? DeploymentResult.None : DeploymentResult.Scheduled,
 				ServicePackId = de.ServicePackId,
 				ScheduledTime = scheduledTime,
 				LastUpdateTime = DateTime.UtcNow
@@ -150,7 +150,7 @@ namespace MELRERO.Deployment.Protect
 			if (machines.Count > 0)
 			{
 				var machineDeploymentRepository = RepositoryFactory.Current.CreateInstance<IMachineDeploymentRepository>();
-				await machineDeploymentRepository.AddInitialDeploymentAndStatusAsync(machines, DeploymentResult.Succeeded, DateTime.UtcNow, cancellationToken).ConfigureAwait(false);
+				await machineDeploymentRepository.AddInitialDeploymentAndStatusAsync(machines, DeploymentResult.Scheduled, DateTime.UtcNow, cancellationToken).ConfigureAwait(false);
 			}
 		}
 
@@ -174,9 +174,9 @@ namespace MELRERO.Deployment.Protect
 		/// </summary>
 		private static DateTime FindScheduledTime(DeploymentType installType, StageSpecification stageSpecification, ExecutionSpecification executionSpecification)
 		{
-			return installType == DeploymentType.ExecutionReport
+			return installType == DeploymentType.Schedule
 				? executionSpecification.ExecutionDate.Value
-				: stageSpecification.StageType == StageType.Reboot ? DateTime.Now : stageSpecification.StageDate.Value;
+				: stageSpecification.StageType == StageType.Immediately ? DateTime.Now : stageSpecification.StageDate.Value;
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace MELRERO.Deployment.Protect
         public StageSpecification(StageScheduleSpecificationDto stageScheduleSpecificationDto)
         {
             Argument.NotNull(stageScheduleSpecificationDto, nameof(stageScheduleSpecificationDto));
-            _stageType = stageScheduleSpecificationDto.StageType;
+            _stageType = (MELRERO.Data.Protect.Deployments.StageType)stageScheduleSpecificationDto.StageType;
             // A UTC date from the dto is converted to local time; a null date stays null.
             _stageDate = stageScheduleSpecificationDto.StageDate?.ToLocalTime();
             _stageOffset = stageScheduleSpecificationDto.StageTimeSpan;
@@ -136,7 +136,7 @@ namespace MELRERO.Deployment.Protect
         {
             return new StageScheduleSpecificationDto
             {
-                StageType = _stageType,
+                StageType = (MELRERO.Engines.ResultEntities.Patch.StageTypeDto)_stageType,
                 StageDate = _stageDate,
                 StageTimeSpan = _stageOffset
             };

@@ -14,6 +14,8 @@ using MELRERO.Services.Export.Properties;
 
 namespace MELRERO.Services.Export
 {
+    using Engines = MELRERO.Engines;
+
     /// <summary>
     ///     Sends the results to another console.
     /// </summary>

@@ -36,7 +36,7 @@ namespace MELRERO.Services.Export
             // until the next restart.
             if (eventAggregator is null)
             {
-                Log.Warning( "No event aggregator is registered with the host, will not listen for the configuration changes events." );
+                Trace.Out().Warning( "No event aggregator is registered with the host, will not listen for the configuration changes events." );
             }
             else
             {

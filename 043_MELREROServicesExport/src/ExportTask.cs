@@ -24,6 +24,8 @@ using MELRERO.Services.Export.Properties;
 
 namespace MELRERO.Services.Export
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
     /// <summary>
     ///     Performs the actual exporting of results on the trigger interval.
     /// </summary>
@@ -52,7 +54,7 @@ namespace MELRERO.Services.Export
             // A run that overlaps one in progress returns 1 and does no work.
             if (Interlocked.CompareExchange( ref _executeLock, Active, Idle ) != Idle)
             {
-                Log.Information("Export batch already running.");
+                Trace.Out().Information("Export batch already running.");
                 return 1;
             }
             Exception communicationError = null;
@@ -88,7 +90,7 @@ namespace MELRERO.Services.Export
                     }
                     catch (CommunicationException ex)
                     {
-                        Log.Error( ex );
+                        Trace.Out().Error( ex );
                         // Other communication failures end the loop at the next check and are
                         // reported as a failed export.
                         communicationError = ex;
@@ -97,14 +99,14 @@ namespace MELRERO.Services.Export
                     {
                         break;
                     }
-                    Log.Information( "Attempting to repair the broken inter-console trust relationship: {0}", securityError.Message );
+                    Trace.Out().Information( "Attempting to repair the broken inter-console trust relationship: {0}", securityError.Message );
                     // When the repair fails, the first negotiation failure is neither logged nor
                     // reported as an error; the run returns 0.
                     if (!await InterConsoleTrust.UpdateTargetConsoleCertificateAsync( envSettings.DataRollupSettings, cancellationToken ).ConfigureAwait( false ))
                     {
                         break;
                     }
-                    Log.Information( "Inter-console trust relationship trust has been repaired." );
+                    Trace.Out().Information( "Inter-console trust relationship trust has been repaired." );
                     securityError = null;
                 }
             }
@@ -144,7 +146,7 @@ namespace MELRERO.Services.Export
             }
             catch (IOException ex)
             {
-                Log.Error( ex, "Failed to clean up file scratch file." );
+                Trace.Out().Error( ex, "Failed to clean up file scratch file." );
             }
             
         }
@@ -189,7 +191,7 @@ namespace MELRERO.Services.Export
                 // again and this loop never ends.
                 while (batch.Count > 0)
                 {
-                    Log.Verbose( "Exporting '{0}', {1} total results.", type, batch.Count );
+                    Trace.Out().Verbose( "Exporting '{0}', {1} total results.", type, batch.Count );
                     if (resultsReceiver is null)
                     {
                         resultsReceiver = await exportReceiverBuilder().ConfigureAwait( false );

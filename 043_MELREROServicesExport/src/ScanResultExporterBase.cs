@@ -25,6 +25,9 @@ using Platform = MELRERO.Engines.ResultEntities.Platform;
 
 namespace MELRERO.Services.Export
 {
+    using Engines = MELRERO.Engines;
+    using Agent = MELRERO.Data.Services.Agents.Agent;
+
     public abstract class ScanResultExporterBase<TResult> : IExportSerializer
         where TResult : MachineResult, new()
     {
@@ -134,7 +137,7 @@ namespace MELRERO.Services.Export
                 DnsName = machine.DnsName,
                 NetBiosDomain = machine.NetBiosDomain,
                 LanguageLcid = machine.LanguageId.GetValueOrDefault(),
-                MachineType = scanMachineModel.MachineType,
+                MachineType = (MELRERO.Engines.ResultEntities.MachineType)scanMachineModel.MachineType,
                 NetBiosName = machine.Name,
                 NixOSId = machine.NixOSId,
                 OperatingSystemName = machine.OperatingSystemName,

@@ -77,7 +77,7 @@ namespace MELRERO.TaskHost
 
                 // Only asset scan template favorites are accepted; a patch favorite id would
                 // otherwise run with the wrong template kind.
-                if (favorite.FavoriteType != FavoriteType.AssetScanTemplate)
+                if (favorite.FavoriteType != FavoriteType.AssetScan)
                 {
                     Trace.Out().Error("Favorite with id '{0}' isn't an asset scan template favorite. Quitting.", _favoriteId);
                     return;
@@ -135,7 +135,7 @@ namespace MELRERO.TaskHost
             // while the scan runs.
             using (await Orchestrator.EnqueueCommandAsync(_scanId, AgentEngineId.AssetEngine, command, cancellationToken).ConfigureAwait(false))
             {
-                await ScanItemsController.WaitForScanToCompleteAsync(_scanId, TimeSpan.FromSeconds(5), progress: null, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+                await ScanItemsController.WaitForScanToCompleteAsync(_scanId, TimeSpan.FromSeconds(5), resolverProgress: null, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
             }
         }
 
@@ -170,7 +170,7 @@ namespace MELRERO.TaskHost
             Trace.Out().Verbose("Waiting for scan complete event.");
             // Uses CancellationToken.None so this second wait is not cut short by the task's
             // token; false means the wait timed out.
-            if (await ScanItemsController.WaitForScanToCompleteAsync(_scanId, TimeSpan.FromSeconds(5), progress: null, cancellationToken: CancellationToken.None).ConfigureAwait(continueOnCapturedContext: false))
+            if (await ScanItemsController.WaitForScanToCompleteAsync(_scanId, TimeSpan.FromSeconds(5), resolverProgress: null, cancellationToken: CancellationToken.None).ConfigureAwait(continueOnCapturedContext: false))
             {
                 Trace.Out().Verbose("Received scan complete event.");
             }

@@ -42,8 +42,8 @@ namespace MELRERO.TaskHost
                     case Command.About:
                         Program.PrintAbout();
                         break;
-                    case Command.Patch:
-                    case Command.PatchScheduled:
+                    case Command.PatchScan:
+                    case Command.PatchScanWithContent:
                         await RunPatchScanAsync(
                             favoriteId: commandLine.FavoriteId,
                             scanTemplateId: commandLine.ScanTemplateId,
@@ -57,8 +57,8 @@ namespace MELRERO.TaskHost
                             cancellationToken)
                             .ConfigureAwait(false);
                         break;
-                    case Command.Asset:
-                    case Command.AssetScheduled:
+                    case Command.AssetScan:
+                    case Command.AssetScanWithContent:
                         await RunAssetScanAsync(
                             favoriteId: commandLine.FavoriteId,
                             scanTemplateId: commandLine.ScanTemplateId,
@@ -67,10 +67,10 @@ namespace MELRERO.TaskHost
                             cancellationToken)
                             .ConfigureAwait(false);
                         break;
-                    case Command.WoL:
+                    case Command.WakeOnLan:
                         await RunWakeOnLanAsync(commandLine.TaskArgContent, cancellationToken).ConfigureAwait(false);
                         break;
-                    case Command.PowerStatusScan:
+                    case Command.PowerStatus:
                         await RunPowerStatusScanAsync(
                             argContent: commandLine.TaskArgContent,
                             scanName: commandLine.ScanName,
@@ -137,7 +137,7 @@ namespace MELRERO.TaskHost
             // The import itself is not cancellable; only resolving the download locations honours
             // the token.
             var task = await WorkItemFactory.CreateDownloadAndCatalogImportTaskAsync(
-                dataLocations: await ConsoleDownloadLocations.CreateAsync(cancellationToken).ConfigureAwait(false),
+                downloadLocations: await ConsoleDownloadLocations.CreateAsync(cancellationToken).ConfigureAwait(false),
                 eventAggregator: EventAggregator.CreateDefault(),
                 cancellationToken: CancellationToken.None).ConfigureAwait(false);
             await task.RunAsync().ConfigureAwait(false);
@@ -204,7 +204,7 @@ namespace MELRERO.TaskHost
                 try
                 {
                     await ConsoleTaskPatchDeployment.ExecuteHostedVirtualMachineAsync(
-                        argContent: argContent,
+                        serializedVirtualDeployState: argContent,
                         eventAggregator: EventAggregator.CreateDefault(),
                         cancellationToken: CancellationToken.None).ConfigureAwait(false);
                 }

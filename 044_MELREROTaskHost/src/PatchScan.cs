@@ -102,7 +102,7 @@ namespace MELRERO.TaskHost
 
                 Trace.Out().Information("using favorite named '{0}'.", loadedFavorite.Name);
 
-                if (loadedFavorite.FavoriteType != FavoriteType.PatchScanTemplate)
+                if (loadedFavorite.FavoriteType != FavoriteType.PatchScan)
                 {
                     Trace.Out().Error("Favorite with id '{0}' isn't a patch scan template favorite. Quitting.", _favoriteId);
                     return;
@@ -199,7 +199,7 @@ namespace MELRERO.TaskHost
 
             Trace.Out().Verbose("Stage {0}, Execute {1}, {2}", _stageSpecification.StageType, _executionSpecification.ExecutionType, _deploymentTemplateId);
             // The template id is narrowed to short; ids above 32767 would wrap.
-            await ConsoleTaskPatchDeployment.DeployMissingPatchesAsync(_scanId, (short)_deploymentTemplateId, _stageSpecification, _executionSpecification, memberPublisher: null, cancellationToken: cancellationToken).ConfigureAwait(false);
+            await ConsoleTaskPatchDeployment.DeployMissingPatchesAsync(_scanId, (short)_deploymentTemplateId, _stageSpecification, _executionSpecification, eventAggregator: null, cancellationToken: cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace MELRERO.TaskHost
             // The timeout comes from a stored setting in minutes; the scan is polled every 5
             // seconds until then.
             var timeout = TimeSpan.FromMinutes(PropertiesController.PatchScanResultsImportTimeoutMinutes);
-            if (await ScanItemsController.WaitForScanToCompleteAsync(_scanId, timeout, TimeSpan.FromSeconds(5), progress: null, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false))
+            if (await ScanItemsController.WaitForScanToCompleteAsync(_scanId, timeout, TimeSpan.FromSeconds(5), resolverProgress: null, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false))
             {
                 Trace.Out().Verbose("Received scan complete event.");
             }

@@ -86,7 +86,7 @@ namespace ParseLibrary
     
     public class CompositeInstance : Instance
     {
-        public CompositeInstance(Field field, CompositeInstance parent)
+        public CompositeInstance(Field field, CompositeInstance parent = null)
             : base(field, parent)
         {
             Children = new List<Instance>();
@@ -760,7 +760,7 @@ namespace ParseLibrary
         }
 
 
-        public Instance CreateChild(Token optionalToken, string name, string ofSpecificClass)
+        public Instance CreateChild(Token optionalToken, string name, string ofSpecificClass = null)
         //kind of a mess here, similar to TryToInferFieldToClassInstance, the use of an optional token is used to throw an error.
         //if it wasn't there, we might want to name an error
         {

@@ -7,6 +7,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Numerics;
+using DateTime = System.DateTime;
+using Date = ParseLibrary.Utilities.Date;
+using Time = ParseLibrary.Utilities.Time;
 
 
 namespace ParseLibrary {

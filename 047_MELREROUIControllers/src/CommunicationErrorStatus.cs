@@ -20,6 +20,7 @@ namespace MELRERO.UI.Controllers
         /// <summary>
         /// An error was found before completing a request to download the Console credential.
         /// </summary>
-        CommunicationsError
+        CommunicationsError,
+        TruncatedData,
     }
 }

@@ -24,6 +24,7 @@ using MELRERO.Engines.Policy.Capabilities.Patch;
 using MELRERO.Licensing.Protect;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.Controllers.Properties;
+using PatchType = MELRERO.Engines.Policy.Capabilities.LinuxPatch.PatchType;
 
 namespace MELRERO.UI.Controllers
 {
@@ -122,7 +123,7 @@ namespace MELRERO.UI.Controllers
             // localized.
             switch (distribution)
             {
-                case Distribution.Rhel:
+                case Distribution.RedHat:
                     return Resources.RedHat;
                 case Distribution.CentOS:
                     return Resources.CentOS;
@@ -231,19 +232,19 @@ namespace MELRERO.UI.Controllers
                 {
                     case CompletionCode.Installed:
                         return Resources.PatchInstalled;
-                    case CompletionCode.NoAccessRights:
+                    case CompletionCode.AccessDenied:
                         return Resources.AccessIsDenied;
-                    case CompletionCode.AlreadyExists:
+                    case CompletionCode.FileAlreadyExists:
                         return Resources.FileAlreadyExists;
-                    case CompletionCode.LicenseFeatureExcluded:
+                    case CompletionCode.LicenseExcludesFeature:
                         return Resources.LicenseExcludesFeature;
                     case CompletionCode.LicenseExpired:
                         return Resources.LicenseExpired;
-                    case CompletionCode.LicenseSignatureFail:
+                    case CompletionCode.LicenseSignatureUnverified:
                         return Resources.LicenseSignatureUnverified;
-                    case CompletionCode.Failed:
+                    case CompletionCode.FailedOperation:
                         return Resources.Failed;
-                    case CompletionCode.Invalid:
+                    case CompletionCode.InvalidOperation:
                         return Resources.Invalid;
                     case CompletionCode.PatchMissing:
                         return Resources.PatchMissing;
@@ -252,20 +253,20 @@ namespace MELRERO.UI.Controllers
                         return Resources.NotSpecified;
                     case CompletionCode.NotApplicable:
                         return Resources.ItemNotSupported;
-                    case CompletionCode.CatalogSignatureFail:
+                    case CompletionCode.CatalogSignatureUnverified:
                         return Resources.CatalogSignatureUnverified;
-                    case CompletionCode.CatalogInvalid:
+                    case CompletionCode.CatalogMalformed:
                         return Resources.InvalidCatalog;
                     // NotApplicable and CatalogNotApplicable share the ItemNotSupported text.
-                    case CompletionCode.CatalogNotApplicable:
+                    case CompletionCode.CatalogUnsupportedVersion:
                         return Resources.ItemNotSupported;
-                    case CompletionCode.ScanFailed:
+                    case CompletionCode.ScanGeneralFailure:
                         return Resources.ScanFailed;
                     case CompletionCode.ScanUninitialized:
                         return Resources.ScanUninitialized;
                     case CompletionCode.ScanBusy:
                         return Resources.ScanBusy;
-                    case CompletionCode.ExecutedPendingReboot:
+                    case CompletionCode.RebootThenResume:
                         return Resources.ExecutedPendingReboot;
                 }
             }
@@ -339,11 +340,11 @@ namespace MELRERO.UI.Controllers
             {
                 case DeploymentType.CopyFilesOnly:
                     return Resources.CopyFilesOnly;
-                case DeploymentType.Immediate:
+                case DeploymentType.Immediately:
                     return Resources.InstallImmediately;
-                case DeploymentType.Reboot:
+                case DeploymentType.NextBoot:
                     return Resources.InstallAtNextBoot;
-                case DeploymentType.Scheduled:
+                case DeploymentType.Schedule:
                     return Resources.ScheduledInstall;
                 default:
                     return string.Empty;
@@ -422,7 +423,7 @@ namespace MELRERO.UI.Controllers
                     return Resources.None;
                 case BulletinCategory.Unknown:
                     return Resources.Unknown;
-                case BulletinCategory.Other:
+                case BulletinCategory.Miscellaneous:
                     return Resources.Other;
                 case BulletinCategory.Security:
                     return Resources.Security;
@@ -431,7 +432,7 @@ namespace MELRERO.UI.Controllers
                     return Resources.Security;
                 case BulletinCategory.OtherIdenticalUAU:
                     return Resources.Other;
-                case BulletinCategory.SecurityBugfix:
+                case BulletinCategory.SecurityFix:
                     return Resources.Other;
                 case BulletinCategory.BugFix:
                     return Resources.Bug_fix;
@@ -447,15 +448,15 @@ namespace MELRERO.UI.Controllers
             // Only five KnownPatchType values map to a PatchCategory. Every other value becomes
             // PatchCategory.Unknown, which ToPatchCategoryString has no case for, so the result is
             // an empty string rather than the enum name.
-            var patchCategory = value == KnownPatchType.CustomAction
-                ? PatchCategory.CustomAction
-                : value == KnownPatchType.SecurityTool
-                    ? PatchCategory.SecurityTool
-                    : value == KnownPatchType.SoftwareDistro
-                        ? PatchCategory.SoftwareDistro
-                        : value == KnownPatchType.Security
-                            ? PatchCategory.Security
-                            : value == KnownPatchType.NonSecurity ? PatchCategory.NonSecurity : PatchCategory.Unknown;
+            var patchCategory = value == KnownPatchType.CustomActions
+                ? PatchCategory.CustomActions
+                : value == KnownPatchType.SecurityTools
+                    ? PatchCategory.SecurityTools
+                    : value == KnownPatchType.SoftwareDistribution
+                        ? PatchCategory.SoftwareDistribution
+                        : value == KnownPatchType.SecurityPatch
+                            ? PatchCategory.SecurityPatches
+                            : value == KnownPatchType.NonSecurityPatch ? PatchCategory.NonSecurityPatches : PatchCategory.Unknown;
 
             // The mapped category is formatted by ToPatchCategoryString, so both methods always
             // produce the same text for the same category.
@@ -486,7 +487,7 @@ namespace MELRERO.UI.Controllers
                     return Resources.SearchOperatorIsLessThan;
                 case SearchOperator.IsGreaterThan:
                     return Resources.SearchOperatorIsGreaterThan;
-                case SearchOperator.WithinPastDays:
+                case SearchOperator.WithinThePastDays:
                     return Resources.SearchOperatorWithinPastDays;
                 default:
                     return string.Empty;
@@ -501,13 +502,13 @@ namespace MELRERO.UI.Controllers
             // by localized text. User groups keep their stored description.
             switch (machineGroup.SystemGroupOrder)
             {
-                case ManagedGroupDefault.Entire_Network:
+                case ManagedGroupDefault.EntireNetwork:
                     return Resources.DescriptionEntireNetwork;
-                case ManagedGroupDefault.My_Domain:
+                case ManagedGroupDefault.MyDomain:
                     return Resources.DescriptionMyDomain;
-                case ManagedGroupDefault.My_Test_Machines:
+                case ManagedGroupDefault.MyTestMachines:
                     return Resources.DescriptionMyTestMachines;
-                case ManagedGroupDefault.This_Machine:
+                case ManagedGroupDefault.MyMachine:
                     return Resources.DescriptionMyMachine;
                 default:
                     return machineGroup.Description;
@@ -520,13 +521,13 @@ namespace MELRERO.UI.Controllers
             // a built-in group in storage has no effect on display.
             switch (groupDefault)
             {
-                case ManagedGroupDefault.Entire_Network:
+                case ManagedGroupDefault.EntireNetwork:
                     return MELRERO.BusinessObjects.Scans.DataLocalizedResources.EntireNetwork;
-                case ManagedGroupDefault.My_Domain:
+                case ManagedGroupDefault.MyDomain:
                     return MELRERO.BusinessObjects.Scans.DataLocalizedResources.MyDomain;
-                case ManagedGroupDefault.My_Test_Machines:
+                case ManagedGroupDefault.MyTestMachines:
                     return MELRERO.BusinessObjects.Scans.DataLocalizedResources.MyTestMachines;
-                case ManagedGroupDefault.This_Machine:
+                case ManagedGroupDefault.MyMachine:
                     return MELRERO.BusinessObjects.Scans.DataLocalizedResources.MyMachine;
                 default:
                     // Any other group keeps its stored name.
@@ -581,17 +582,17 @@ namespace MELRERO.UI.Controllers
         {
             switch (value)
             {
-                case PatchCategory.Security:
+                case PatchCategory.SecurityPatches:
                 // Rolled-up security patches share the security label.
                 case PatchCategory.RolledUpSecurity:
                     return Resources.PatchTypeSecurity;
-                case PatchCategory.NonSecurity:
+                case PatchCategory.NonSecurityPatches:
                     return Resources.PatchTypeNonSecurity;
-                case PatchCategory.SecurityTool:
+                case PatchCategory.SecurityTools:
                     return Resources.PatchTypeSecurityTool;
-                case PatchCategory.SoftwareDistro:
+                case PatchCategory.SoftwareDistribution:
                     return Resources.PatchTypeSoftwareDistro;
-                case PatchCategory.CustomAction:
+                case PatchCategory.CustomActions:
                     return Resources.PatchTypeCustomAction;
             }
             // Unknown and any unlisted category give an empty string.
@@ -717,35 +718,35 @@ namespace MELRERO.UI.Controllers
             return !status.HasValue ? Resources.NoStatus : status.Value.GetDeploymentStatus(uninstall);
         }
 
-        internal static string ToDiscoveryFilterPresentationValues(DiscoveryFilterType category, bool includeChild, string name)
+        internal static string ToDiscoveryFilterPresentationValues(this DiscoveryFilterType category, bool includeChild, string name)
         {
            switch (category)
             {
                 case DiscoveryFilterType.Domain:
                     return Resources.ManagedGroupDomain;
-                case DiscoveryFilterType.DomainLink:
+                case DiscoveryFilterType.DomainFile:
                     // Link variants are the base label with the link suffix appended. Keep each
                     // base label and its link variant paired when adding categories.
                     return Resources.ManagedGroupDomain + Resources.ManagedGroupLink;
-                case DiscoveryFilterType.ADOrganizationalUnit:
+                case DiscoveryFilterType.OrganizationalUnit:
                     return Resources.ManagedGroupOU;
                 case DiscoveryFilterType.IPAddress:
                     return Resources.IPAddress;
                 case DiscoveryFilterType.IPv6:
                     return Resources.IPv6Address;
-                case DiscoveryFilterType.IPAddressLink:
+                case DiscoveryFilterType.IPAddressFile:
                     return Resources.IPAddress + Resources.ManagedGroupLink;
                 case DiscoveryFilterType.IPRange:
                     return Resources.ManagedGroupIPRange;
-                case DiscoveryFilterType.IPRangeLink:
+                case DiscoveryFilterType.IPRangeFile:
                     return Resources.ManagedGroupIPRange + Resources.ManagedGroupLink;
-                case DiscoveryFilterType.MachineLink:
+                case DiscoveryFilterType.MachineFile:
                     return Resources.ManagedGroupMachine + Resources.ManagedGroupLink;
-                case DiscoveryFilterType.Machine:
+                case DiscoveryFilterType.MachineName:
                     return Resources.ManagedGroupMachine;
-                case DiscoveryFilterType.Nested:
+                case DiscoveryFilterType.NestedGroup:
                     return Resources.ManagedGroupNested;
-                case DiscoveryFilterType.OfflineDrive:
+                case DiscoveryFilterType.OfflineDirectory:
                     // Only offline directory filters use includeChild. For every other category
                     // the flag is ignored.
                     string path = Resources.ManagedGroupOfflineDirectory;
@@ -753,17 +754,17 @@ namespace MELRERO.UI.Controllers
                         path += Resources.AndSubdirectories;
 
                     return path;
-                case DiscoveryFilterType.OfflineDriveLink:
+                case DiscoveryFilterType.OfflineDirectoryFile:
                     return Resources.ManagedGroupOfflineDirectory + Resources.ManagedGroupLink;
-                case DiscoveryFilterType.OfflineVM:
+                case DiscoveryFilterType.OfflineImage:
                     return Resources.ManagedGroupVMOffline;
-                case DiscoveryFilterType.OfflineVMLink:
+                case DiscoveryFilterType.OfflineImageFile:
                     return Resources.ManagedGroupVMOffline + Resources.ManagedGroupLink;
-                case DiscoveryFilterType.VMServerESX:
+                case DiscoveryFilterType.EsxHostedOfflineSystem:
                     return Resources.ManagedGroupVMwareESXServer;
-                case DiscoveryFilterType.VMServer:
+                case DiscoveryFilterType.VirtualCenterHostedOfflineSystem:
                     return Resources.ManagedGroupVCenterServer;
-                case DiscoveryFilterType.VirtualServer:
+                case DiscoveryFilterType.VirtualServerWildcard:
                    return Resources.VirtualServer;
                 // Criteria filters show the caller-supplied name as is, which may be null. Unknown
                 // categories show NotRecorded.
@@ -780,13 +781,13 @@ namespace MELRERO.UI.Controllers
 
             // The deployment check comes before the scan type, so the ScanType of a deployment
             // event is never consulted.
-            if (summary.ItemType == EventType.Deployment)
+            if (summary.ItemType == EventType.Deploy)
             {
                 return Resources.Deployment;
             }
             switch (summary.ScanType)
             {
-                case ScanType.Patch:
+                case ScanType.WindowsPatch:
                     return Resources.PatchScan;
                 case ScanType.Asset:
                     return Resources.AssetScan;

@@ -9,7 +9,6 @@ using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Favorites;
 using MELRERO.UI.Controllers.Configuration;
-using MELRERO.UI.Controllers.Modules;
 using MELRERO.UI.Controllers.Power;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Sorters;

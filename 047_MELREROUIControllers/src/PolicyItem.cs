@@ -1,4 +1,3 @@
-using MELRERO.BusinessObjects.MachineGroup;
 using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Policies;

@@ -34,16 +34,16 @@ namespace MELRERO.UI.Controllers
         {
             switch (operationType)
             {
-                case OperationType.ConfigurationSettings:
+                case OperationType.Configuration:
                     return Resources.Configuration;
 
-                case OperationType.DataMaintenance:
+                case OperationType.DatabaseMaintenance:
                     return Resources.DatabaseMaintenance;
 
                 case OperationType.ConsoleMaintenance:
                     return Resources.ConsoleMaintenance;
 
-                case OperationType.CoreDefinitionsDownload:
+                case OperationType.DataFilesDownload:
                     return Resources.CoreEnginesDefinitionsDownload;
 
                 // Uploads and downloads share a single sync label.
@@ -54,7 +54,7 @@ namespace MELRERO.UI.Controllers
                 case OperationType.PatchDownload:
                     return Resources.PatchDownload;
 
-                case OperationType.PolicyUpload:
+                case OperationType.PolicySync:
                     return Resources.PolicySync;
 
                 case OperationType.CloudSync:
@@ -69,7 +69,7 @@ namespace MELRERO.UI.Controllers
                 case OperationType.BulletinDeploy:
                     return Resources.HypervisorBulletinDeploy;
 
-                case OperationType.AgentAction:
+                case OperationType.AgentEngine:
                     return Resources.AgentAction;
 
                 case OperationType.ScheduledReport:
@@ -99,7 +99,7 @@ namespace MELRERO.UI.Controllers
         {
             switch (operationStatus)
             {
-                case OperationStatus.CompleteWithDetails:
+                case OperationStatus.CompletedWithInfo:
                     return Resources.CompleteWithDetails;
 
                 case OperationStatus.Failed:

@@ -16,6 +16,7 @@ using MELRERO.UI.Controllers.Credentials;
 using MELRERO.UI.Controllers.Deploy;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Scheduling;

@@ -22,7 +22,7 @@ namespace MELRERO.Engines.Policy
         /// should be over one minute, otherwise the operation may never run.</param>
         /// <param name="randomDelay">The maximum amount of a delay, in addition to the
         /// configured delay to apply before operation invocation.</param>
-        public TimeTrigger(DateTime start, TimeSpan? interval, TimeSpan? randomDelay)
+        public TimeTrigger(DateTime start, TimeSpan? interval = null, TimeSpan? randomDelay = null)
             : base(start, interval)
         {
             _randomDelay = randomDelay;

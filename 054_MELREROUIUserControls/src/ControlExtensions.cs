@@ -448,7 +448,7 @@ namespace MELRERO.UI.UserControls
         /// <param name="action">The action to execute on the main thread.</param>
         /// <param name="uiScheduler">The <see cref="TaskScheduler"/> to use to execute the action.</param>
         /// <returns>The launched task.</returns>
-        internal static Task RunOnSchedulerAsync(Action action, TaskScheduler uiScheduler) {
+        internal static Task RunOnSchedulerAsync(this Action action, TaskScheduler uiScheduler) {
             Argument.NotNull(action, nameof(action));
             Argument.NotNull(uiScheduler, nameof(uiScheduler));
             // TaskCreationOptions.None with an explicit scheduler keeps the action off the ambient

@@ -26,7 +26,6 @@ using DevExpress.XtraGrid.Views.Grid.Handler;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using MELRERO.Core;
 using MELRERO.Core.Net;
-using MELRERO.Log;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.UserControls.Properties;
 

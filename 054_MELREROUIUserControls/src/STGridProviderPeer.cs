@@ -3,6 +3,8 @@ using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
 using MELRERO.Core;
+using ColumnElement = AM.Controls.ColumnElement;
+using EmptyElement = AM.Controls.EmptyElement;
 
 namespace MELRERO.UI.UserControls
 {

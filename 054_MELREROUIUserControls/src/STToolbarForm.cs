@@ -12,7 +12,7 @@ namespace MELRERO.UI.UserControls {
   using DevExpress.XtraEditors;
   using MELRERO.UI.UserControls.Properties;
 
-  public partial class STToolbarForm : ToolbarForm, IWindowProvider, ITaskForm {
+  public partial class STToolbarForm : ToolbarForm, IWindowProvider, IRawElementProviderSimple, ITaskForm {
     protected STToolbarForm() {
       // Minor setup for form.
       InitializeComponent();
@@ -325,6 +325,11 @@ namespace MELRERO.UI.UserControls {
     }
 
     protected virtual void ToggleUIWhileLoading(bool enabled) {
+    }
+
+    protected virtual bool ValidForSave(out string errorMessage) {
+      errorMessage = null;
+      return true;
     }
 
     protected bool ValidForSaveWithErrorMessage() {

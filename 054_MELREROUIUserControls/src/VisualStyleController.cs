@@ -72,25 +72,25 @@ namespace MELRERO.UI.UserControls
 							"Default"),
 
 			new VisualStyle(Resources.SkinBlue,
-							SkinAlias.Blue19,
+							SkinAlias.Office2019Colorful,
 							"Office 2019 Colorful",
 							SkinCollectionHelper.GetSvgSkinIcon("Office 2019 Colorful"),
 							palette: "Default"),
 			
 			new VisualStyle(Resources.SkinDark,
-							SkinAlias.DarkGray,
+							SkinAlias.Office2019Dark,
 							TheBezier,
 							SkinCollectionHelper.GetSvgSkinIcon("Office 2019 Dark Gray"),
 							palette: "Office Dark Gray"),
 
 			new VisualStyle(Resources.SkinWhite,
-							SkinAlias.White19,
+							SkinAlias.Office2019White,
 							"Office 2019 White",
 							SkinCollectionHelper.GetSvgSkinIcon("Office 2019 White"),
 							palette: "Default"),
 
 			new VisualStyle(Resources.SkinBlack,
-							SkinAlias.Black,
+							SkinAlias.Office2019Black,
 							TheBezier,
 							SkinCollectionHelper.GetSvgSkinIcon("Office 2019 Black"),
 							palette: "Office Black")

@@ -2,6 +2,7 @@ namespace MELRERO.Engines.ResultEntities
 {
     using System;
     using System.Runtime.Serialization;
+    using MELRERO.Data.Services.Machines;
 
     /// <summary>
     /// Represents a transfer object for machine details.

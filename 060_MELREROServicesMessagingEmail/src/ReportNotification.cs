@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Deployments;
+using MELRERO.ReportEngine;
 using MELRERO.Services.Messaging.Properties;
 
 namespace MELRERO.Services.Messaging.Email

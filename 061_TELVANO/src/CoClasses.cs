@@ -17,7 +17,7 @@ namespace TELVANO {
 
 	/// <summary>Defines the CoClasses class. This is an auto-generated class.</summary>
 	[Serializable()] [AomXmlClass(FullyQualifiedName = "TELVANO.CoClasses")]
-	public class CoClasses : AomObject {
+	public class CoClasses : ValroTro.Aom.Generic.AomObject {
 		#region Schema Level Fields
 		/// <summary>This allows you to statically control which subclass of this class should be manufactured in place of this class by
 		/// the framework when ManufactureInstance is invoked. If for example you set SubClassAssembly to System.Reflection.Assembly.GetExecutingAssembly()

@@ -16,7 +16,7 @@ namespace TELVANO {
 
 	/// <summary>Defines the ComBase class. This is an auto-generated class.</summary>
 	[Serializable()] [AomXmlClass(FullyQualifiedName = "TELVANO.ComBase")]
-	public class ComBase : AomObject {
+	public class ComBase : ValroTro.Aom.Generic.AomObject {
 		#region Schema Level Fields
 		/// <summary>This allows you to statically control which subclass of this class should be manufactured in place of this class by
 		/// the framework when ManufactureInstance is invoked. If for example you set SubClassAssembly to System.Reflection.Assembly.GetExecutingAssembly()

@@ -5,7 +5,7 @@ namespace TELVANO
 {
     [Serializable]
     [ValroTro.Aom.Serialization.Attributes.AomXmlClass(FullyQualifiedName="TELVANO.Interface")]
-    public class Interface : ValroTro.Aom.ComBase
+    public class Interface : ComBase
     {
         public static string AomStaticSchemaClassName = "TELVANO.Interface";
 

@@ -7,7 +7,6 @@ namespace TELVANO
     using ValroTro.Aom.Generic;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom;
-    using ValroTro.Aom.Globalization;
     using ValroTro.Aom.LifetimeManagement;
     using ValroTro.Aom.Serialization.Attributes;
     using ValroTro.Aom.Serialization.Management;
@@ -20,7 +19,7 @@ namespace TELVANO
     /// </summary>
     [AomXmlClass(FullyQualifiedName="TELVANO.Interfaces")]
     [global::System.Serializable()]
-    public class Interfaces : AomObject
+    public class Interfaces : ValroTro.Aom.Generic.AomObject
     {
         
         /// <summary>

@@ -18,7 +18,7 @@ namespace TELVANO
   /// </summary>
   [Serializable()]
   [AomXmlClass (FullyQualifiedName = "TELVANO.Product")]
-  public class Product : AomObject
+  public class Product : ValroTro.Aom.Generic.AomObject
   { 
     #region -- Construction --
     /// <summary>

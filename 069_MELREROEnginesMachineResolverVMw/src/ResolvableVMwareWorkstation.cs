@@ -18,7 +18,7 @@ public sealed class ResolvableVMwareWorkstation : ResolvableEntity
 {
   private readonly ConnectionMethod _connectionMethod;
 
-  public ResolvableVMwareWorkstation(String name, ConnectionMethod connectionMethod, Credential? credential, PropertyBag? extendedProperties)
+  public ResolvableVMwareWorkstation(String name, ConnectionMethod connectionMethod, Credential? credential, PropertyBag? extendedProperties = null)
     : base(name, credential, extendedProperties)
   {
     this._connectionMethod = connectionMethod;

@@ -31,7 +31,7 @@ namespace MELRERO.Engines.Workflow
             {
                 Id = Guid.NewGuid(),
                 ExtendedProperties = ExtendedProperty.FromPropertyBag(containerResult.ExtendedProperties),
-                Code = containerResult.Code,
+                Code = (MELRERO.Engines.ResultEntities.ResolutionResultCodeDto)containerResult.Code,
                 Ended = DateTime.UtcNow
             };
 

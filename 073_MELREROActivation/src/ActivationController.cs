@@ -365,7 +365,7 @@ namespace MELRERO.Activation
 
         foreach (var license in licenses)
         {
-          var licDisplayName = license.Name.GetLeaProductName();
+          var licDisplayName = DataLocalizedResourceExtensions.GetLeaProductName(license.Name);
           if (stringBuilder.Length > 0)
           {
             stringBuilder.AppendFormat(
@@ -391,7 +391,7 @@ namespace MELRERO.Activation
             CultureInfo.CurrentCulture,
             Properties.Resources.ActivationComplete_1,
             Branded.ProductNameUnlicensedWithoutBrand),
-          Operation.License);
+          Operation.None);
       }
 
       if (licenseResults.InsufficientSeatsLicenses.Count
@@ -461,7 +461,7 @@ namespace MELRERO.Activation
             CultureInfo.CurrentCulture,
             Properties.Resources.ActivationComplete_1,
             Branded.ProductNameUnlicensedWithoutBrand),
-          Operation.License);
+          Operation.None);
       }
 
       return (Properties.Resources.STActivationCompleteLimitedFunctionality, Operation.Warning);

@@ -52,7 +52,7 @@ namespace MELRERO.Activation
     /// </summary>
     protected void ClearStatus()
     {
-      this.SetStatus(string.Empty, SvgImages.Empty, Operation.Unknown);
+      this.SetStatus(string.Empty, SvgImages.Empty, Operation.None);
     }
 
     /// <summary>
@@ -107,8 +107,8 @@ namespace MELRERO.Activation
                                                 .ConfigureAwait(true);
 
         this.DisplayBadProxyStatusMessage(activationUri, status, supportsOfflineActivation);
-        return status == ProxyConfigurationStatus.NoProxySettings
-               || status == ProxyConfigurationStatus.Success;
+        return status == ProxyConfigurationStatus.NotNeeded
+               || status == ProxyConfigurationStatus.Configured;
       }
       catch (TaskCanceledException ex)
       {
@@ -137,7 +137,7 @@ namespace MELRERO.Activation
     {
       switch (status)
       {
-        case ProxyConfigurationStatus.BadCredentialsStored:
+        case ProxyConfigurationStatus.ConfigurationFailed:
           STMessageBox.ShowError(
             this,
             Properties.Resources.FailedToLoadProxyCredentials,
@@ -146,7 +146,7 @@ namespace MELRERO.Activation
           this.SetStatus(Properties.Resources.ErrorServerUnavailable, Operation.Error);
           break;
 
-        case ProxyConfigurationStatus.Failure:
+        case ProxyConfigurationStatus.Misconfigured:
           this.ShowProxyError(activationUri, supportsOfflineActivation);
           this.SetStatus(Properties.Resources.ErrorServerUnavailable, Operation.Error);
           break;
@@ -161,7 +161,7 @@ namespace MELRERO.Activation
     /// </returns>
     protected bool HandleAndSetExpiredLicenseStatus()
     {
-      (string message, Uri renewalsUrl) = ConsoleController.CheckExpiredLicense(isTrialReason: false);
+      (string message, Uri renewalsUrl) = ConsoleController.CheckExpiredLicense(mentionRefreshNow: false);
       if (string.IsNullOrEmpty(message))
       {
         return false;

@@ -49,7 +49,7 @@ namespace MELRERO.Activation
 
 		internal static void ExportKeys(IWin32Window owner, STLicenseActivationGrid grid)
 		{
-			STGridView.ExportCsv(owner, grid.MainGridView, GridExportType.CurrentView, Properties.Resources.ExportKeyInformation);
+			STGridView.ExportCsv(owner, grid.MainGridView, GridExportType.Visible, Properties.Resources.ExportKeyInformation);
 		}
 
 		internal static string GetHtmlFormattedActivationAssistanceString()
@@ -109,7 +109,7 @@ namespace MELRERO.Activation
 
 			switch (operation)
 			{
-				case Operation.Fail:
+				case Operation.Error:
 					control.ApplyErrorStyle();
 					break;
 

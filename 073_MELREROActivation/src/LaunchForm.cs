@@ -223,7 +223,7 @@ namespace MELRERO.Activation
 
 		/// <summary>
 		/// Posted through Send from OnShownAsync so the launch form paints before a child dialog
-		/// opens over it. LicenseType.None leaves the user on this screen to choose; an
+		/// opens over it. LicenseType.Unlicensed leaves the user on this screen to choose; an
 		/// unrecognised value is only traced.
 		/// </summary>
 		private async void ShowChildForm()
@@ -232,13 +232,13 @@ namespace MELRERO.Activation
 			// type we found at startup.
 			switch (_initialLicenseType)
 			{
-				case LicenseType.ST:
+				case LicenseType.Calvavex:
 					await LaunchSTFormAsync(CancellationToken.None).ConfigureAwait(true);
 					break;
 				case LicenseType.Lea:
 					await LaunchLeaFormAsync(CancellationToken.None).ConfigureAwait(true);
 					break;
-				case LicenseType.None:
+				case LicenseType.Unlicensed:
 					break;
 				default:
 					Trace.Out().Warning("Unknown license type '{0}'.", _initialLicenseType);

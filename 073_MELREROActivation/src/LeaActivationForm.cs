@@ -12,6 +12,7 @@ using MELRERO.Licensing.Protect;
 using MELRERO.Protect.Forms;
 using MELRERO.Protect.Forms.Credentials;
 using MELRERO.BusinessObjects.Configuration;
+using MELRERO.BusinessObjects.Security;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
@@ -130,7 +131,7 @@ namespace MELRERO.Activation
             {
                 var status = await uxEntitlements.RefreshAsync(_currentUserCanAccessCredential, CancellationToken.None).ConfigureAwait(true);
 
-                if (_currentUserCanAccessCredential && (status == ProxyConfigurationStatus.Configured || status == ProxyConfigurationStatus.ConfiguredButNoConnection))
+                if (_currentUserCanAccessCredential && (status == ProxyConfigurationStatus.Configured || status == ProxyConfigurationStatus.Misconfigured))
                 {
                     SetUIEnabled();
                 }
@@ -329,7 +330,7 @@ namespace MELRERO.Activation
             var checkCounter = 0;
             while (checkCounter < 3 && !isServiceRunning)
             {
-                await ServiceFailedPrompts.PromptUserAsync(this, new SubscriptionFailedEventArgs(Service.ConsoleService)).ConfigureAwait(true);
+                await ServiceFailedPrompts.PromptUserAsync(this, new SubscriptionFailedEventArgs(Service.ConsoleServiceHost)).ConfigureAwait(true);
                 var now = DateTime.Now;
 
                 while (DateTime.Now - now < delay && !isServiceRunning)
@@ -464,7 +465,7 @@ namespace MELRERO.Activation
                 var status = await uxEntitlements.RefreshEntitlementsFromServerAsync(cancellationToken).ConfigureAwait(true);
                 // ConfiguredButNoConnection counts as usable here. SetUIEnabled then decides
                 // between editable and read-only based on whether any entitlements came back.
-                if (status == ProxyConfigurationStatus.Configured || status == ProxyConfigurationStatus.ConfiguredButNoConnection)
+                if (status == ProxyConfigurationStatus.Configured || status == ProxyConfigurationStatus.Misconfigured)
                 {
                     SetUIEnabled();
                 }

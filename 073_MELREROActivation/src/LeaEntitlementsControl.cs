@@ -136,7 +136,7 @@ namespace MELRERO.Activation
                 return await RefreshEntitlementsFromServerAsync(cancellationToken).ConfigureAwait(true);
             }
 
-            return ProxyConfigurationStatus.None;
+            return ProxyConfigurationStatus.NotNeeded;
         }
 
         internal async Task<ProxyConfigurationStatus> RefreshEntitlementsFromServerAsync(CancellationToken cancellationToken)
@@ -145,7 +145,7 @@ namespace MELRERO.Activation
                 STEnvironment.ManifestUri, cancellationToken).ConfigureAwait(true);
 
             // Do not attempt to call the Licensing Server or refresh UI in other failure cases
-            if (status == ProxyConfigurationStatus.Success || status == ProxyConfigurationStatus.None)
+            if (status == ProxyConfigurationStatus.Configured || status == ProxyConfigurationStatus.NotNeeded)
             {
                 // Fetch entitlements and update UI
                 _entitlements = await ActivationController.GetLeaEntitlementsAsync(cancellationToken).ConfigureAwait(true);

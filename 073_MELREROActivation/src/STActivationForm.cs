@@ -16,9 +16,6 @@ using MELRERO.Licensing.Common;
 using MELRERO.Protect.Forms;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.UserControls.Grid;
-using MELRERO.UI.UserControls.Grid.Columns;
-using MELRERO.UI.UserControls.WinFormsSupport;
 
 namespace MELRERO.Activation {
 internal sealed class STActivationForm : STActivationFormBase {
@@ -171,7 +168,7 @@ Close();
 }
 
 private void BtnCreateRequestClick(object sender, EventArgs e) {
-CreateOfflineActivationRequest(saveToFile: false);
+CreateOfflineActivationRequest(trial: false);
 }
 
 private void BtnEditKeyClicked(object sender, EventArgs e) {
@@ -217,7 +214,7 @@ return false;
 var keysToPaste = ActivationController.FindKeys(Clipboard.GetText());
 if (keysToPaste.Count == 0) {
 if (warnIfNoKeysFound) {
-SetStatus(Resources.NoKeysOnClipboard, Operation.NoOperation);
+SetStatus(Resources.NoKeysOnClipboard, Operation.None);
 }
 return false;
 }

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using MELRERO.Activation.Properties;
-using MELRERO.BusinessObjects.Licensing;
 using MELRERO.Protect;
 using MELRERO.Protect.Forms;
 using MELRERO.UI.UserControls;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Xml.XPath;
 using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
-using MELRERO.Data.Protect.Reporting;
 
 namespace MELRERO.ReportEngine
 {

@@ -31,7 +31,7 @@ namespace MELRERO.ReportEngine
         /// The string is parsed with invariant culture and then reformatted. For example,
         /// "03/04/2020 13:05" becomes '2020-03-04T13:05:00'.
         /// </summary>
-        internal static string MakeDelimitedLocaleSafeDate(string dateTime) => MakeDelimitedLocaleSafeDate(DateTime.Parse(dateTime, DateTimeFormatInfo.InvariantInfo));
+        internal static string MakeDelimitedLocaleSafeDate(this string dateTime) => MakeDelimitedLocaleSafeDate(DateTime.Parse(dateTime, DateTimeFormatInfo.InvariantInfo));
 
         /// <summary>
         /// The date is wrapped in single quotes for use as a SQL literal. The input is always the

@@ -5,6 +5,10 @@ namespace MELRERO.ReportEngine {
 		/// one in order.
 		/// </summary>
 		None = 0,
+		/// <summary>
+		/// No id given: the report is found by its class name.
+		/// </summary>
+		Undefined = None,
 		PatchesByMachine = 1,
 		MachinesByPatch = 2,
 		PatchesByMachineDetail = 3,

@@ -22,6 +22,7 @@ using MELRERO.Licensing.Protect;
 
 namespace MELRERO.ReportEngine
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Method for running/exporting reports.
     /// </summary>

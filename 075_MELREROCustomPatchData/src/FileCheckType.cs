@@ -13,6 +13,7 @@ namespace MELRERO.CustomPatch.Data
         /// <summary>
         /// The file must exist.
         /// </summary>
-        MustExist
+        MustExist,
+        NotExists,
     }
 }

@@ -15,6 +15,8 @@ using MELRERO.ServiceModel;
 
 namespace MELRERO.EngineHost
 {
+    using ServiceHost = System.ServiceModel.ServiceHost;
+
     /// <summary>
     /// Runs the process that hosts the <see cref="IEngineHost"/> service and the related background engine worker.
     /// </summary>

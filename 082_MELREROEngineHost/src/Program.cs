@@ -11,6 +11,8 @@ using MELRERO.Telemetry.Protect;
 
 namespace MELRERO.EngineHost
 {
+    using Console = System.Console;
+
     /// <summary>
     /// Entry point. It expects exactly one argument: the instance GUID that scopes the pipe address
     /// and the named events.

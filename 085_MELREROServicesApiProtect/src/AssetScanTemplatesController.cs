@@ -16,6 +16,7 @@ using AssetScanTemplate = MELRERO.Services.Api.Protect.Models.AssetScanTemplate;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// All endpoints require the caller to be in the local Administrators role.
     /// </summary>

@@ -11,6 +11,7 @@ using Version = System.Version;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Reloads cached patch catalog data when the console's last imported patch data version is
     /// missing or newer than the loaded catalog.

@@ -12,7 +12,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Description;
-using MELRERO.BusinessObjects.AzureAd;
 using MELRERO.BusinessObjects.Security;
 using MELRERO.CA;
 using MELRERO.Core;
@@ -27,6 +26,7 @@ using SessionKey = MELRERO.Services.Api.Protect.Models.SessionKey;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using UserCredential = MELRERO.Services.Api.Protect.Models.UserCredential;
     /// <summary>
     /// Provides public interface to CredentialFacade methods.
     /// </summary>

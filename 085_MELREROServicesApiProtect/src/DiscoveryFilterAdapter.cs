@@ -19,6 +19,8 @@ using System.Linq;
 using System.Globalization;
     
 namespace MELRERO.Services.Api.Protect {
+    using VirtualImage = MELRERO.Data.Protect.Virtual.VirtualImage;
+    using UserCredential = MELRERO.Data.Services.Credentials.UserCredential;
     
     internal sealed class DiscoveryFilterAdapter
     {

@@ -5,7 +5,6 @@ using System.Security.Principal;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Web.Http;
-using MELRERO.BusinessObjects.DistributionServers;
 using MELRERO.BusinessObjects.Security;
 using MELRERO.Data;
 using MELRERO.Data.Configuration;
@@ -14,6 +13,8 @@ using MELRERO.Services.Api.Protect.Models;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DistributionServer = MELRERO.Services.Api.Protect.Models.DistributionServer;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Provides a REST interface to perform CRUD operations against <see cref="DistributionServer"/> instances.
     /// </summary>
@@ -51,7 +52,7 @@ namespace MELRERO.Services.Api.Protect
             }
             catch (Exception ex)
             {
-                MELRERO.Trace.Out().Error(ex);
+                Trace.Out().Error(ex);
                 throw;
             }
         }
@@ -74,7 +75,7 @@ namespace MELRERO.Services.Api.Protect
             }
             catch (Exception ex)
             {
-                MELRERO.Trace.Out().Error(ex);
+                Trace.Out().Error(ex);
                 throw;
             }
         }

@@ -14,6 +14,7 @@ using MELRERO.Services.Export.Patch;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     [RoutePrefix("v1.0/export/patch/windows")]
     [WindowsBuiltInRoleAuthorize(WindowsBuiltInRole.Administrator)]
     public sealed class ExportPatchController : ApiController

@@ -6,7 +6,6 @@ using System.Security.Principal;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Results;
-using MELRERO.BusinessObjects.DistributionServers;
 using MELRERO.BusinessObjects.Security;
 using MELRERO.Data;
 using MELRERO.Data.Configuration;
@@ -15,6 +14,8 @@ using MELRERO.Services.Api.Protect.Models;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using IPRange = MELRERO.Services.Api.Protect.Models.IPRange;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Provides a REST interface to retrieve IP range information.
     /// </summary>
@@ -68,7 +69,7 @@ namespace MELRERO.Services.Api.Protect
             {
                 // Logging happens here because the rethrow leaves the response to Web API's
                 // exception handling.
-                MELRERO.Trace.Out().Error(ex);
+                Trace.Out().Error(ex);
                 // A bare throw keeps the original stack trace.
                 throw;
             }
@@ -91,7 +92,7 @@ namespace MELRERO.Services.Api.Protect
             }
             catch (Exception ex)
             {
-                MELRERO.Trace.Out().Error(ex);
+                Trace.Out().Error(ex);
                 throw;
             }
         }

@@ -24,6 +24,7 @@ using PMachines = MELRERO.Data.Protect.Machines;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Only callers in the local Administrators role reach any action of this controller.
     /// </summary>

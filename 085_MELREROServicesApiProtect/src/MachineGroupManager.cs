@@ -16,6 +16,7 @@ using MELRERO.Services.Api.Protect.Properties;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using UserCredential = MELRERO.Data.Services.Credentials.UserCredential;
     /// <summary>
     /// Helpers that each open a short-lived repository connection from a connection string and
     /// dispose it before returning.

@@ -16,7 +16,6 @@ using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Machines;
-using MELRERO.Data.Protect.Settings;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Data.Services;
 using MELRERO.Data.Services.Credentials;
@@ -25,6 +24,8 @@ using MELRERO.Services.Api.Protect.Properties;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using UserCredential = MELRERO.Data.Services.Credentials.UserCredential;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Defines the endpoint for machine grouping via ./v1.0/machinegroups resource.
     /// </summary>

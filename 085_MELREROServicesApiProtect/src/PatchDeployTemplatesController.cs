@@ -29,6 +29,8 @@ using PatchDeployTemplate = MELRERO.Data.Protect.Deployments.PatchDeployTemplate
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DistributionServer = MELRERO.Data.Protect.DistributionServers.DistributionServer;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
   /// <remarks>
   /// This controller is a configuration controller. Do not add
   /// with AllowStatusRemediation or Auditor authorization unless it is read-only.

@@ -1,5 +1,7 @@
 namespace MELRERO.Services.Api.Protect
 {
+    using DeployWhat = MELRERO.Services.Api.Protect.Models.Deployment.DeployWhat;
+    using PatchDeployTemplate = MELRERO.Data.Protect.Deployments.PatchDeployTemplate;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
@@ -333,11 +335,11 @@ namespace MELRERO.Services.Api.Protect
                     // A new Guid is made for each request, so queuing the same input twice creates
                     // two separate deployments.
                     return new ScanAndDeploySpecification(
-                        input.DeployWhat, SourceType.Scan, input.ScanId, template.Id, Guid.NewGuid());
+                        (MELRERO.Deployment.Protect.DeployWhat)input.DeployWhat, SourceType.Scan, input.ScanId, template.Id, Guid.NewGuid());
                 case DeployWhat.AllMissingPatchesForMachine:
                 case DeployWhat.SelectedPatchesForMachine:
                     return new ScanAndDeploySpecification(
-                        input.DeployWhat,
+                        (MELRERO.Deployment.Protect.DeployWhat)input.DeployWhat,
                         SourceType.Scan,
                         input.ScanId,
                         template.Id,

@@ -36,6 +36,8 @@ using MELRERO.Services.Api.Protect.Properties;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using Scan = MELRERO.Data.Protect.Scans.Scan;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     [RoutePrefix("v1.0/patch/downloads")]
     [WindowsBuiltInRoleAuthorize(System.Security.Principal.WindowsBuiltInRole.Administrator)]
     public sealed partial class PatchDownloadsController : ApiController

@@ -23,6 +23,7 @@ using MELRERO.Data.Protect;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Every route below requires the caller to be in the Windows built-in Administrators role.
     /// </summary>

@@ -1,5 +1,6 @@
 namespace MELRERO.Services.Api.Protect
 {
+    using PatchMetadata = MELRERO.Data.CatalogData.PatchMetadata;
   using System;
   using System.Collections.Generic;
   using System.Linq;

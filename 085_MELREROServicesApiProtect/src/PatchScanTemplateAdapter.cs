@@ -3,7 +3,7 @@ using MELRERO.Services.Api.Protect.Models;
 namespace MELRERO.Services.Api.Protect
 {
   using Data.ScanTemplate;
-  using Engines.Policy.Capabilities.Patch;
+  using MELRERO.Engines.Policy.Capabilities.Patch;
 
   /// <summary>
   /// Maps the API template model onto the stored scan template.

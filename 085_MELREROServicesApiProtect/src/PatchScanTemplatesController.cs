@@ -19,6 +19,7 @@ using MELRERO.Services.Api.Protect.Properties;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
   /// <summary>
   /// Every action requires the caller to be in the local Windows Administrators role.
   /// </summary>

@@ -12,7 +12,7 @@ using MELRERO.Data;
 using MELRERO.Data.CatalogData.Patch;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.Protect.Console;
-using MELRERO.Data.Protect.Core;
+using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Data.Services;
@@ -47,6 +47,10 @@ using TransactionException = MELRERO.Data.DbAccessLayer.TransactionDeadlockExcep
 
 namespace MELRERO.Services.Api.Protect
 {
+    using ScanType = MELRERO.Data.Protect.Scans.ScanType;
+    using PatchScanTemplate = MELRERO.Data.Protect.Scans.PatchScanTemplate;
+    using Operation = MELRERO.Services.Api.Protect.Models.Operation;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     [RoutePrefix("v1.0/patch/scans")]
     [WindowsBuiltInRoleAuthorize(WindowsBuiltInRole.Administrator)]
     public sealed class PatchScansController : ApiController

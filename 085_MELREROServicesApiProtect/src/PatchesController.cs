@@ -18,6 +18,7 @@ using System.Web.Http;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Finds approved patches by bulletin, KB or CVE, or lists all of them with paging, for
     /// administrators only.

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web.Http;
 using MELRERO.BusinessObjects.Security;
-using MELRERO.Cloud.Client.Messaging.Telemetry;
 using MELRERO.Data;
 using MELRERO.Data.Configuration;
 using MELRERO.Data.DbAccessLayer;
@@ -19,7 +18,6 @@ using MELRERO.Data.Services.Credentials;
 using MELRERO.Services.Api.Protect.Models;
 using MELRERO.Services.Api.Protect.Models.AgentPolicy;
 using MELRERO.Services.Api.Protect.Properties;
-using MELRERO.Services.Api.Protect.UeiQuery;
 using LinuxPatchTask = MELRERO.Services.Api.Protect.Models.AgentPolicy.LinuxPatchTask;
 using Policy = MELRERO.Services.Api.Protect.Models.AgentPolicy.Policy;
 using PolicyTask = MELRERO.Services.Api.Protect.Models.AgentPolicy.PolicyTask;
@@ -27,6 +25,8 @@ using WindowsPatchTask = MELRERO.Services.Api.Protect.Models.AgentPolicy.Windows
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DistributionServer = MELRERO.Data.Protect.DistributionServers.DistributionServer;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     [RoutePrefix("v1.0/policies")]
     [WindowsBuiltInRoleAuthorize(WindowsBuiltInRole.Administrator)]
     public sealed class PoliciesController : ApiController

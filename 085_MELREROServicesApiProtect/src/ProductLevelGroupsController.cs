@@ -18,6 +18,7 @@ using MELRERO.Services.Api.Protect.Models.AgentPolicy;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Provides access to list of product level groups.
     /// </summary>

@@ -25,6 +25,7 @@ using VirtualImage = MELRERO.Services.Api.Protect.Models.VirtualImage;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
 	/// <summary>
 	/// Admin-only endpoints for hypervisors and vCenter servers. Every action first resolves the
 	/// caller's CredentialUser and answers 400 when there is none. Lookups are filtered by that

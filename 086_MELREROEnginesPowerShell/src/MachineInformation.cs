@@ -5,7 +5,6 @@ using System.Management.Automation;
 using System.Runtime.Remoting.Lifetime;
 using MELRERO.Core;
 using MELRERO.Core.Security;
-using MELRERO.Engines.MachineResolver.Definitions;
 using MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.Engines.PowerShell.Properties;
 
@@ -61,7 +60,7 @@ namespace MELRERO.Engines.PowerShell
         _psUserName = powerShellCredential.UserName;
         // The password is kept only as a protected byte array, so the plain SecureString from the
         // credential is not stored. When no credential is given, user name and password stay null.
-        _psPassword = powerShellCredential.Password.ToProtectedByteArray();
+        _psPassword = powerShellCredential.Password.ToSecureData().ToProtectedByteArray();
       }
 
       _machineOutputFile = machineOutputFile;

@@ -11,11 +11,11 @@ using System.Threading.Tasks;
 using MELRERO.Core;
 using MELRERO.Core.Net;
 using MELRERO.Core.Security;
-using MELRERO.Engines.MachineResolver.Definitions;
 using MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.Engines.PowerShell.Interfaces;
 using MELRERO.Engines.PowerShell.Properties;
 using MELRERO.Data.Services.Machines;
+using ServerFilterTypes = MELRERO.Data.Protect.Machines.ServerFilterTypes;
 
 namespace MELRERO.Engines.PowerShell
 {

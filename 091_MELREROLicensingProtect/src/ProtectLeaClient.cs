@@ -202,7 +202,7 @@ namespace MELRERO.Licensing.Protect
         {
             CredentialUsageKey key = CredentialUsageKey.Create(
                 credentialFacade.UserCertificateManagerAdapter.GetForService(),
-                UserCredentialUsageType.License,
+                UserCredentialUsageType.LeaLicense,
                 LeaCredentialUsageEntityId);
 
             return credentialFacade.FindUsageAsync(key, cancellationToken);

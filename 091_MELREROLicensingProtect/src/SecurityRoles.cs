@@ -25,43 +25,43 @@ namespace MELRERO.Licensing.Protect
             CurrentRole.Result == Role.Administrator ||
             CurrentRole.Result == Role.FullUser ||
             CurrentRole.Result == Role.DeployAndReportOnly ||
-            CurrentRole.Result == Role.DMZ ||
-            CurrentRole.Result == Role.PatchAndACDeploy;
+            CurrentRole.Result == Role.NoStore ||
+            CurrentRole.Result == Role.DeployPatchApplicationControlAndReportOnly;
 
         public static bool CanDeployApplicationControl =>
             CurrentRole.Result == Role.Administrator ||
             CurrentRole.Result == Role.FullUser ||
-            CurrentRole.Result == Role.DMZ ||
-            CurrentRole.Result == Role.PatchAndACDeploy;
+            CurrentRole.Result == Role.NoStore ||
+            CurrentRole.Result == Role.DeployPatchApplicationControlAndReportOnly;
 
         internal static bool CanModifyConfiguration =>
             CurrentRole.Result == Role.Administrator ||
             CurrentRole.Result == Role.FullUser ||
-            CurrentRole.Result == Role.DMZ;
+            CurrentRole.Result == Role.NoStore;
 
         internal static bool CanModifyRoles =>
             CurrentRole.Result == Role.Administrator ||
-            CurrentRole.Result == Role.DMZ;
+            CurrentRole.Result == Role.NoStore;
 
         public static bool CanScan =>
             CurrentRole.Result == Role.Administrator ||
             CurrentRole.Result == Role.FullUser ||
             CurrentRole.Result == Role.ScanAndReportOnly ||
-            CurrentRole.Result == Role.DMZ;
+            CurrentRole.Result == Role.NoStore;
 
         internal static Task<Role> CurrentRole => _currentRole.Value;
 
         public static string CurrentUserRoleFormatted => ToLocalizedString(CurrentRole.Result);
 
-        public static bool IsACReportOnly => CurrentRole.Result == Role.ACReportOnly;
+        public static bool IsACReportOnly => CurrentRole.Result == Role.ApplicationControlReportOnly;
 
         public static bool IsACReportRole =>
-            CurrentRole.Result == Role.ACReportOnly ||
-            CurrentRole.Result == Role.ACPatchReportOnly;
+            CurrentRole.Result == Role.ApplicationControlReportOnly ||
+            CurrentRole.Result == Role.ApplicationControlAndPatchReportOnly;
 
         public static bool IsPatchReportOnly =>
-            CurrentRole.Result == Role.PatchReportOnly ||
-            CurrentRole.Result == Role.ACPatchReportOnly;
+            CurrentRole.Result == Role.ReportOnly ||
+            CurrentRole.Result == Role.ApplicationControlAndPatchReportOnly;
 
         public static bool UserHasAccess => CurrentRole.Result != Role.NoAccess;
 
@@ -104,7 +104,7 @@ namespace MELRERO.Licensing.Protect
 
                 if (isEnabled == false)
                 {
-                    return Role.DMZ;
+                    return Role.NoStore;
                 }
 
                 RoleUser user = await repository.FindAsync(LegacyContext.CreatorName, cancellationToken).ConfigureAwait(false);
@@ -171,10 +171,10 @@ namespace MELRERO.Licensing.Protect
                 case Role.FullUser:
                     return Resources.RbaUserFullUser;
 
-                case Role.DMZ:
+                case Role.NoStore:
                     return Resources.RbaNotEnabled;
 
-                case Role.PatchReportOnly:
+                case Role.ReportOnly:
                     return Resources.RbaUserReportOnly;
 
                 case Role.ScanAndReportOnly:
@@ -186,13 +186,13 @@ namespace MELRERO.Licensing.Protect
                 case Role.Administrator:
                     return Resources.RbaUserAdministrator;
 
-                case Role.PatchAndACDeploy:
+                case Role.DeployPatchApplicationControlAndReportOnly:
                     return Resources.RbaUserPatchAndACDeploy;
 
-                case Role.ACReportOnly:
+                case Role.ApplicationControlReportOnly:
                     return Resources.RbaUserACReportOnly;
 
-                case Role.ACPatchReportOnly:
+                case Role.ApplicationControlAndPatchReportOnly:
                     return Resources.RbaUserACAndPatchReportOnly;
             }
         }

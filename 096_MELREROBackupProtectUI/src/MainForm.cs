@@ -189,7 +189,7 @@ namespace MELRERO.Backup.Protect.UI
             // The inputs are read into settings before DisableAndCleanInputs runs, so the run uses
             // the values shown when the button was pressed.
             string fileName = this.txtFileName.Text.Trim();
-            var backupSettings = new BackupSettings(this.rbModeCore.Checked ? BackupEntities.CoreData : BackupEntities.UserData, fileName, this.txtPassphrase.Text);
+            var backupSettings = new BackupSettings(this.rbModeCore.Checked ? BackupEntities.All : BackupEntities.UserBackup, fileName, this.txtPassphrase.Text);
 
             // Disabling the inputs also disables the action button, which prevents a second run
             // from starting while one is in progress.
@@ -320,8 +320,8 @@ namespace MELRERO.Backup.Protect.UI
                 }
                 else
                 {
-                    string desired = package.PackageContent == BackupEntities.UserData ? Resources.UserLower : Resources.CoreLower;
-                    string actual = package.PackageContent == BackupEntities.UserData ? Resources.CoreLower : Resources.UserLower;
+                    string desired = package.PackageContent == BackupEntities.UserBackup ? Resources.UserLower : Resources.CoreLower;
+                    string actual = package.PackageContent == BackupEntities.UserBackup ? Resources.CoreLower : Resources.UserLower;
                     string warning = string.Format(CultureInfo.CurrentCulture, Resources.RestoreMismatch_3, backupSettings.FilePath, desired, actual);
 
                     Trace.Out().Warning("{0} -- desired: '{1}', actual: '{2}'", warning, backupSettings.BackupEntities, package.PackageContent);

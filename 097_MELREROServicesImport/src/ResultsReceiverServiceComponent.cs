@@ -17,7 +17,7 @@ namespace MELRERO.Services.Import
 		/// and calling NewResultAvailable before then throws.
 		/// </summary>
 		private static IHost _host;
-		private ServiceHost _serviceHost;
+		private System.ServiceModel.ServiceHost _serviceHost;
 
 		public async Task ShutdownAsync(TimeSpan timeout)
 		{
@@ -44,7 +44,7 @@ namespace MELRERO.Services.Import
 			// A single service instance is handed to the host, which requires the
 			// InstanceContextMode.Single behavior on the service.
 			var service = new ResultsReceiverService();
-			_serviceHost = new ServiceHost(service, baseAddress);
+			_serviceHost = new System.ServiceModel.ServiceHost(service, baseAddress);
 
 			await _serviceHost.OpenAsync().ConfigureAwait(false);
 

@@ -5,7 +5,7 @@ using System.Windows.Automation.Provider;
 using System.Windows.Automation;
 using AMConsole.Helper_Classes;
 
-namespace AMConsole
+namespace AMConsole.Views
 {
     /// <summary>
     /// User Control implementing a multi-column selection list of Rule Items

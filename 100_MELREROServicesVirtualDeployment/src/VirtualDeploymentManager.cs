@@ -14,6 +14,7 @@ using MELRERO.Deployment.Tracking;
 using MELRERO.Engines;
 using MELRERO.Virtual.Vim;
 using VMware.Vim;
+using Task = System.Threading.Tasks.Task;
 
 #endregion
 
@@ -39,7 +40,7 @@ namespace MELRERO.Services.VirtualDeployment
 
             // Persisted deployments are reloaded under the same server and path key, so a restart
             // resumes them.
-            foreach (var vmStateKvp in VirtualMachineState.RetrievePersisted())
+            foreach (KeyValuePair<string, VirtualMachineState> vmStateKvp in VirtualMachineState.RetrievePersisted())
             {
                 _activeDeployments.Add(CreateVirtualMachineStateKey(vmStateKvp.Value.VirtualServer, vmStateKvp.Value.VirtualMachineInventoryPath), vmStateKvp.Value);
             }

@@ -7,6 +7,8 @@ using System.ServiceModel;
 
 namespace MELRERO.Services.VirtualDeployment
 {
+    using Engines = MELRERO.Engines;
+
     /// <summary>
     /// ConcurrencyMode.Multiple lets several calls run at the same time on this one service
     /// instance.

@@ -8,6 +8,7 @@ namespace MELRERO.Data.CatalogData
         Error,
         Information,
         InformationBatch,
-        Done
+        Done,
+        Status,
     }
 }

@@ -30,6 +30,7 @@ using static MELRERO.Core.StLinq;
 
 namespace MELRERO.Protect.Reports.Iava
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     public sealed partial class PatchDeploymentPercentByMachine : SectionReport, IReport
     {
         public PatchDeploymentPercentByMachine()

@@ -16,5 +16,6 @@ namespace MELRERO.Data.Protect.Deployments
         /// Reboot is a distinct action step, not an ordering position.
         /// </summary>
         Reboot = 5,
+        PreInstall,
     }
 }

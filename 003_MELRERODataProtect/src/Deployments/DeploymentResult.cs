@@ -595,6 +595,23 @@ namespace MELRERO.Data.Protect.Deployments
         /// <summary>
         /// This only appears from the VIM API.
         /// </summary>
-        UnableToOpenVmxFile = 817
+        UnableToOpenVmxFile = 817,
+        AlreadyInstalled,
+        Complete,
+        NotRunning,
+        Pending,
+        Reboot,
+        RemovingPatch,
+        Signal_Found,
+        StreamingPatchToMachine,
+        Success,
+        Successful,
+        SystemHalted,
+        TransferPatchToAgent,
+        UnknownSevereError,
+        // The names the web API uses.
+        Incomplete = 831,
+        SuccessRebootRequired = 832,
+        Success_RebootBeingPostponed = 833,
     }
 }

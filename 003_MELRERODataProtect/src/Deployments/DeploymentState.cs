@@ -35,6 +35,8 @@ namespace MELRERO.Data.Protect.Deployments
         /// <summary>
         /// This code indicates that some of the deployment jobs have completed with mixed deployment results. Nothing sets this value today.
         /// </summary>
-        Mixed = 3
+        Mixed = 3,
+        // The names the web API uses.
+        NotStarted,
     }
 }

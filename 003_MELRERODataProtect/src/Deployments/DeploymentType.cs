@@ -30,6 +30,9 @@ namespace MELRERO.Data.Protect.Deployments
         /// <summary>
         /// Indicates that the deployment is to take place at next reboot.
         /// </summary>
-        NextBoot = 3
+        NextBoot = 3,
+        Patch,
+        // The names the web API uses.
+        Immediate = 5,
     }
 }

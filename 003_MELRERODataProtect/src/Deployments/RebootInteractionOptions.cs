@@ -46,6 +46,11 @@ namespace MELRERO.Data.Protect.Deployments
         /// but the option to actually 'presend' the reboot is skipped.
         /// Only used if PowerStatusOption is not 'None'.
         /// </summary>
-        NoRestart = 0x10
+        NoRestart = 0x10,
+        // The names the web API uses.
+        UseSafetyDialogs = 0x20,
+        RebootDoneWithNoDialog = 0x40,
+        RebootHiddenWithoutUserSetting = 0x80,
+        RebootVisibleWithoutUserSetting = 0x100,
     }
 }

@@ -44,6 +44,15 @@ namespace MELRERO.Data.Protect.Deployments
         /// <summary>
         /// Reboots at a date and time, but only when a reboot is required.
         /// </summary>
-        ScheduledDateTimeIfRequired = 6
+        ScheduledDateTimeIfRequired = 6,
+        Never,
+        // The names the web API uses.
+        UseMinimumTime = 8,
+        SpecifiedTime = 9,
+        SpecifiedTimeRemindUser = 10,
+        ConfirmTime = 11,
+        ConfirmTimeRemindUser = 12,
+        None = 13,
+        OnLoggedInUserOnly = 14,
     }
 }

@@ -10,6 +10,8 @@ namespace MELRERO.Data.Protect.Deployments
         /// </summary>
         None = 0,
         AtReboot = 1,
-        Periodic = 2
+        Periodic = 2,
+        // The names the web API uses.
+        AltRelayVendorsite,
     }
 }

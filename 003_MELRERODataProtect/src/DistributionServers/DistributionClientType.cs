@@ -26,6 +26,10 @@ namespace MELRERO.Data.Protect.DistributionServers
         /// <summary>
         /// HTTP access that requires authentication.
         /// </summary>
-        AuthenticatedHttp = 2
+        AuthenticatedHttp = 2,
+
+        // The names the agent services use for the authenticated (credential carrying) client.
+        HttpsAuth = AuthenticatedHttp,
+        Console = AuthenticatedHttp
     }
 }

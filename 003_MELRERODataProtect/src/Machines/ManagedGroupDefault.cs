@@ -29,6 +29,15 @@ namespace MELRERO.Data.Protect.Machines
 		/// <summary>
 		/// Entire Network, mygroup_rr.entire is a preconfigured .NET and c++ API machine group which contains ALL managed machines.
 		/// </summary>
-		EntireNetwork = 4
+		EntireNetwork = 4,
+		AgentMachines,
+		All,
+		AutoDiscovery,
+		None,
+		// The names the web API uses.
+		Workstations = 9,
+		Servers = 10,
+		DevicesWithMatchingDiscoveryFilter = 11,
+		VirtualMachine = 12,
 	}
 }

@@ -59,6 +59,16 @@ namespace MELRERO.Data.Protect.Nix
 		/// </summary>
 		RebootThenResume = 60,
 		PkgCompareError = 61,
-		RemediatorUninitialized = 62
+		RemediatorUninitialized = 62,
+		AccessIsDenied,
+		CatalogTampered,
+		Installed,
+		ItemMissing,
+		ItemUnsupported,
+		NotApplicable,
+		NotSupportedForTypeOfObject,
+		PatchMissing,
+		PatchNotExecuted,
+		Unsuccessful,
 	}
 }

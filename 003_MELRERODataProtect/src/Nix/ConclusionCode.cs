@@ -25,6 +25,9 @@ namespace MELRERO.Data.Protect.Nix
 		/// LessThan and GreaterThan report how the package version compares.
 		/// </summary>
 		PackageResultCategoryLessThan = 5,
-		PackageResultCategoryGreaterThan = 6
+		PackageResultCategoryGreaterThan = 6,
+		Error,
+		NoSecurityHotfixesFound,
+		NotApplicable,
 	}
 }

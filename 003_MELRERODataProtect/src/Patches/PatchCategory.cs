@@ -16,6 +16,11 @@ namespace MELRERO.Data.Protect.Patches
 		/// NotUsed is 16 and sits between the categories in use; it is still a valid value.
 		/// </summary>
 		NotUsed						= 16,  /* Category not used.  Can only be changed by a core datavision sp */
-		CustomActions				= 32   /* Categorized as a certified custom action */
+		CustomActions				= 32   /* Categorized as a certified custom action */,
+		C3rdParty,
+		ManageabilityTools,
+		Misc,
+		RolledUpSecurity,
+		ServicePack,
 	}
 }

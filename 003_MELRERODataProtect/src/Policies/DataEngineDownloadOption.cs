@@ -11,6 +11,10 @@ namespace MELRERO.Data.Protect.Policies
 		/// </summary>
 		VendorOnly = 0,
 		IPAddressMap = 1,
-		SpecificDistributionServer = 2
+		SpecificDistributionServer = 2,
+		// The names the agent services use for the same values.
+		Default = VendorOnly,
+		IPAddressMapping = IPAddressMap,
+		DistributionServer = SpecificDistributionServer
 	}
 }

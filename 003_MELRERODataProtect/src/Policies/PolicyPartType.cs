@@ -41,6 +41,16 @@ namespace MELRERO.Data.Protect.Policies
 		/// </summary>
 		NixPatchAssessmentConfiguration = 16,
 		NixPatchDeploymentConfiguration = 17,
-		AgentRebootOptions = 18
+		AgentRebootOptions = 18,
+		AgentDeployment,
+		AgentMonitor,
+		AgentPower,
+		AgentQuickScan,
+		AgentScan,
+		AgentUnmanage,
+		// The names the web API uses.
+		PatchScanOptions = PatchAssessmentOptions,
+		UnixPatchScanOptions = NixPatchAssessmentConfiguration,
+		UnixPatchDeployOptions = NixPatchDeploymentConfiguration,
 	}
 }

@@ -9,6 +9,11 @@ namespace MELRERO.Data.Protect.Policies
 		Patch = 1,
 		Asset = 3,
 		Power = 4,
-		LinuxPatch = 5
+		LinuxPatch = 5,
+		// The names the agent licensing check uses for the patch task.
+		PatchApply = Patch,
+		Protect = Patch,
+		// The names the web API uses.
+		WindowsPatch = Patch,
 	}
 }

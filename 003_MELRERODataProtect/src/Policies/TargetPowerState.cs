@@ -12,6 +12,12 @@ namespace MELRERO.Data.Protect.Policies
         Restart = 4,
         RestartThenSleep = 5,
         RestartThenHibernate = 6,
-        RestartThenShutdown = 7
+        RestartThenShutdown = 7,
+        // The names the web API uses.
+        DoNotAddToIt = 8,
+        DoNotPowerOff = 9,
+        ShutDown = 10,
+        SuspendToRam = 11,
+        SuspendToDisk = 12,
     }
 }

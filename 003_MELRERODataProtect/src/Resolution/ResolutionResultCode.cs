@@ -63,6 +63,8 @@ namespace MELRERO.Data.Protect.Resolution
         /// <summary>
         /// The machine group ID was not a valid value.
         /// </summary>
-        MachineGroupNotFound
+        MachineGroupNotFound,
+        // The names the web API uses.
+        DiscoveryFilterNotFound,
    } //End enum ResolutionResultCode
 }

@@ -53,6 +53,7 @@ namespace MELRERO.Data.Protect.Roles
         /// <summary>
         /// This role includes reporting and deployment options.
         /// </summary>
-        ApplicationControlAndPatchReportOnly = 9
+        ApplicationControlAndPatchReportOnly = 9,
+        Auditor,
     }
 }

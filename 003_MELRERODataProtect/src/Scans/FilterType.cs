@@ -7,6 +7,9 @@ namespace MELRERO.Data.Protect.Scans
         /// </summary>
         Scan,
         Skip,
-        None
+        None,
+        Inclusive,
+        // The names the web API uses.
+        All,
     }
 }

@@ -11,6 +11,8 @@ namespace MELRERO.Data.Protect.Scans
 
         NecessaryExplicitlyInstalled = 5,
 
-        NecessaryExplicitlyAndEffectivelyInstalled = 6
+        NecessaryExplicitlyAndEffectivelyInstalled = 6,
+        // The names the web API uses.
+        All,
     }
 }

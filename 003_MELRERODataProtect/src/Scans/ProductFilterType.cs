@@ -9,6 +9,10 @@ namespace MELRERO.Data.Protect.Scans
         Vendor = 1,
         Family = 2,
         Version = 3,
-        Product = 4
+        Product = 4,
+        // The names the web API uses.
+        VendorName = Vendor,
+        FamilyName = Family,
+        ProductName = Product,
     }
 }

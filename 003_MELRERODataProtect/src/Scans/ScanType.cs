@@ -27,5 +27,9 @@ namespace MELRERO.Data.Protect.Scans
         /// Set apart at 101, outside the consecutive range 0 to 10.
         /// </summary>
         PseudoPatchScan = 101,
+        // The names the reports and the web API use for the same values.
+        Patch = WindowsPatch,
+        PatchScan = WindowsPatch,
+        Nix = NixPatch,
     }
 }

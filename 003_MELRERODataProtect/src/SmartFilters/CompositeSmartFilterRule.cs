@@ -31,11 +31,12 @@ namespace MELRERO.Data.Protect.SmartFilters
         ///     Adds a filter to the set of rules to apply when using this composite rule.
         /// </summary>
         /// <param name="smartFilterRule">Rule to add to be matched.</param>
-        public void AddFilter(ISmartFilterRule smartFilterRule)
+        public CompositeSmartFilterRule AddFilter(ISmartFilterRule smartFilterRule)
         {
             // A null rule is rejected so the match loops never call through a null entry.
             Argument.NotNull(smartFilterRule, "smartFilterRule");
             _rules.Add(smartFilterRule);
+            return this;
         }
 
         #endregion

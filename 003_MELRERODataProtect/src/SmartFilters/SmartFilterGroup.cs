@@ -186,11 +186,12 @@ namespace MELRERO.Data.Protect.SmartFilters
 		/// Adds a filter.
 		/// </summary>
 		/// <param name="smartFilterRule">Filter to add.</param>
-		public void AddFilter(ISmartFilterRule smartFilterRule)
+		public SmartFilterGroup AddFilter(ISmartFilterRule smartFilterRule)
 		{
 			Argument.NotNull(smartFilterRule, "smartFilterRule");
 
 			_filters.Add(smartFilterRule);
+			return this;
 		}
 
 		/// <summary>

@@ -11,6 +11,10 @@ namespace MELRERO.Data.Protect.Virtual
         /// </summary>
         VCenter = 1,
 
-        Esx = 2
+        Esx = 2,
+        Hypervisor,
+        Qumulo,
+        // The names the web API uses.
+        VirtualCenter = VCenter,
     }
 }

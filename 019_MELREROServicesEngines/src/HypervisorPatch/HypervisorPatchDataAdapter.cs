@@ -52,7 +52,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 return new OverallMachineDeploymentResult(HypervisorOperationMessageLevel.Failed, result.Errors.First().Code, result.Errors.First().Message);
             }
 
-            return new OverallMachineDeploymentResult(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.PatchAppliedSuccessfully,
+            return new OverallMachineDeploymentResult(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete,
                 string.Empty);
         }
 
@@ -71,7 +71,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 return Tuple.Create(HypervisorOperationMessageLevel.Informational, result.Errors.First().Code);
             }
 
-            return Tuple.Create(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.PatchAppliedSuccessfully);
+            return Tuple.Create(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete);
         }
 
         internal static string GetResourceMessage(HypervisorError hypervisorError)
@@ -83,7 +83,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
             // A VmFault shows a fixed network and firewall hint instead of the error's own
             // description.
-            if (hypervisorError.Code == HypervisorOperationStatusCode.VmFault)
+            if (hypervisorError.Code == HypervisorOperationStatusCode.ErrorWaitingForHostConnection)
             {
                 string checkMessage = Resources.CheckHypervisorNetworkAndFirewall;
                 return string.Format(CultureInfo.InvariantCulture, Resources.CompleteWithErrorsFormated, checkMessage);
@@ -267,17 +267,17 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 }
 
                 dto.DetectedBundles = bundles.ToArray();
-                dto.Category = bulletin.Category;
+                dto.Category = (MELRERO.Engines.ResultEntities.HypervisorPatch.BulletinCategoryDto)bulletin.Category;
                 dto.Description = bulletin.Description;
                 // Sets BulletinId again, to the same value used in the initializer.
                 dto.BulletinId = bulletin.Id;
                 // KnowledgebaseUri must not be null, or ToString throws.
                 dto.KnowledgebaseUrl = bulletin.KnowledgebaseUri.ToString();
                 dto.ReleaseDate = bulletin.ReleaseDate;
-                dto.ReleaseType = bulletin.ReleaseType;
-                dto.BulletinSeverity = bulletin.Severity;
+                dto.ReleaseType = (MELRERO.Engines.ResultEntities.HypervisorPatch.BulletinReleaseTypeDto)bulletin.ReleaseType;
+                dto.BulletinSeverity = (MELRERO.Engines.ResultEntities.HypervisorPatch.BulletinSeverityDto)bulletin.Severity;
                 dto.Summary = bulletin.Summary;
-                dto.BulletinUrgency = bulletin.Urgency;
+                dto.BulletinUrgency = (MELRERO.Engines.ResultEntities.HypervisorPatch.BulletinUrgencyDto)bulletin.Urgency;
                 dto.Vendor = bulletin.Vendor;
 
                 detectedBulletins.Add(dto);

@@ -214,7 +214,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
                 cancellationToken.ThrowIfCancellationRequested();
 
-                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.DeployValidating, string.Empty);
+                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.CheckInstallationCriteria, string.Empty);
 
                 var installationResults = HypervisorPatchScanner.CheckInstallationCriteria(deployInput);
 
@@ -226,7 +226,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 }
                 else
                 {
-                    ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.DeployInnerBulletins, string.Empty);
+                    ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.StageBulletins, string.Empty);
 
                     installationResults = HypervisorPatchScanner.StageBulletins(deployInput, this);
 
@@ -238,12 +238,12 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                     {
                         cancellationToken.ThrowIfCancellationRequested();
 
-                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.DeployPatching, string.Empty);
-                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.InstallationProgress, string.Empty);
+                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.StartingPatchDeployment, string.Empty);
+                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.InstallingBundle, string.Empty);
 
                         installationResults = await HypervisorPatchScanner.InstallBulletinsAsync(deployInput, this).ConfigureAwait(false);
 
-                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.InstallationProgressStop, string.Empty);
+                        ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.BundleInstallationSuccess, string.Empty);
                     }
                 }
 
@@ -269,7 +269,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
         private Task DeployHostsAsync(VirtualInventoryModel inventoryModel, HypervisorPatchDeployDto deployConfig, HypervisorPatchScan assessment, CancellationToken cancellationToken)
         {
-            ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.DeployPatching, null, PatchResources.StartingPatchDeployment);
+            ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.StartingPatchDeployment, null, PatchResources.StartingPatchDeployment);
             // Only hosts that produced a scan result are deployed, and the filter depends on the
             // scan having finished first.
             var hosts = inventoryModel.FindAllHosts().Where(hostSystem => _resultState.GetScanResult(hostSystem.Name) != null).ToArray();
@@ -293,14 +293,14 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             foreach (var bulletin in installationResults.Bundles)
             {
                 var bundleInstallMessage = string.Format(CultureInfo.CurrentCulture, PatchResources.InstallationBundleId_2, bulletin.BundleId, bulletin.BulletinId);
-                ReportMachineStatus(HypervisorPatchStatusType.ScanResult, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.InstalledBundleId, bundleInstallMessage);
+                ReportMachineStatus(HypervisorPatchStatusType.MachineResult, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Informational, bundleInstallMessage);
                 ReportMachineStatus(
-                    HypervisorPatchStatusType.DeployResult,
+                    HypervisorPatchStatusType.MachineResult,
                     hostName,
                     bulletin.Success ? HypervisorOperationMessageLevel.Informational : HypervisorOperationMessageLevel.Failed,
                     bulletin.Success
-                        ? HypervisorOperationStatusCode.InstalledVerifiedInstall
-                        : HypervisorOperationStatusCode.InstalledNotInstall,
+                        ? HypervisorOperationStatusCode.BundleInstallationSuccess
+                        : HypervisorOperationStatusCode.ErrorBundleInstallationFailed,
                     bulletin.Success ? PatchResources.VerifiedInstalled : PatchResources.NotInstalled);
             }
 
@@ -314,13 +314,13 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             // ProcessAllMissing is on.
             if (deployInput.BulletinIds == null)
             {
-                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.SelectedAllMissing, PatchResources.SelectedAllMissing);
+                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.AllBulletinsSelected, PatchResources.AllBulletinsSelected);
             }
             else
             {
                 foreach (var bulletinId in deployInput.BulletinIds)
                 {
-                    ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.SelectedBulletinId, bulletinId);
+                    ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.BulletinsSelected, bulletinId);
                 }
             }
         }
@@ -329,9 +329,9 @@ namespace MELRERO.Services.Engines.HypervisorPatch
         {
             Argument.NotNull(hostSystem, nameof(hostSystem));
 
-            _resultState.AddErrorResult(hostSystem.Name, hostSystem.InventoryServerName, HypervisorOperationStatusCode.OperationCanceled, PatchResources.OperationCanceled);
+            _resultState.AddErrorResult(hostSystem.Name, hostSystem.InventoryServerName, HypervisorOperationStatusCode.ErrorOperationCanceled, PatchResources.ErrorOperationCanceled);
 
-            ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.OperationCanceled, PatchResources.OperationCanceled);
+            ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorOperationCanceled, PatchResources.ErrorOperationCanceled);
         }
 
         private async Task ScanAndDeployAsync(HypervisorPatchDeployDto deployConfig, CancellationToken cancellationToken)
@@ -340,19 +340,19 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             {
                 cancellationToken.ThrowIfCancellationRequested();
 
-                ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.ScanningHost, _inventoryModel.ServerName, null);
+                ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.StartingPatchScan, _inventoryModel.ServerName, null);
 
                 using (var connection = new VirtualInventoryConnection(_inventoryModel))
                 {
                     var connected = await connection.OpenAsync(cancellationToken).ConfigureAwait(false);
                     if (!connected)
                     {
-                        ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ConnectionFailed, _inventoryModel.ServerName, null);
+                        ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorConnectionFailed, _inventoryModel.ServerName, null);
 
                         var message = string.Format(CultureInfo.CurrentCulture, PatchResources.ConnectionFailed_1, _inventoryModel.ServerName);
                         // When the connection fails, the error is stored under the inventory
                         // server name, which is used as both the host and the server key.
-                        _resultState.AddErrorResult(_inventoryModel.ServerName, _inventoryModel.ServerName, HypervisorOperationStatusCode.ConnectionFailed, message);
+                        _resultState.AddErrorResult(_inventoryModel.ServerName, _inventoryModel.ServerName, HypervisorOperationStatusCode.ErrorConnectionFailed, message);
                     }
                     else
                     {
@@ -367,7 +367,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                             Trace.Out().Verbose("The hypervisor patch operation '{0}': {1} was canceled.", _runName, _runUid);
                             // The code sends a ConnectionFailed status code for the cancellation
                             // message, so listeners see that code on a canceled run.
-                            ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ConnectionFailed, null, PatchResources.OperationCanceled);
+                            ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorConnectionFailed, null, PatchResources.OperationCanceled);
                             // The exception is rethrown so callers see the cancellation. The
                             // finally block still sends the results.
                             throw;
@@ -390,17 +390,17 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             {
                 cancellationToken.ThrowIfCancellationRequested();
 
-                ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.ScanningHost, _inventoryModel.ServerName, null);
+                ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.StartingPatchScan, _inventoryModel.ServerName, null);
 
                 using (var connection = new VirtualInventoryConnection(_inventoryModel))
                 {
                     var connected = await connection.OpenAsync(cancellationToken).ConfigureAwait(false);
                     if (!connected)
                     {
-                        ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ConnectionFailed, _inventoryModel.ServerName, null);
+                        ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorConnectionFailed, _inventoryModel.ServerName, null);
 
                         var message = string.Format(CultureInfo.CurrentCulture, PatchResources.ConnectionFailed_1, _inventoryModel.ServerName);
-                        _resultState.AddErrorResult(_inventoryModel.ServerName, _inventoryModel.ServerName, HypervisorOperationStatusCode.ConnectionFailed, message);
+                        _resultState.AddErrorResult(_inventoryModel.ServerName, _inventoryModel.ServerName, HypervisorOperationStatusCode.ErrorConnectionFailed, message);
                     }
                     else
                     {
@@ -412,7 +412,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                         catch (OperationCanceledException)
                         {
                             Trace.Out().Verbose("The hypervisor patch operation '{0}': {1} was canceled.", _runName, _runUid);
-                            ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ConnectionFailed, null, PatchResources.OperationCanceled);
+                            ReportRunStatus(HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorConnectionFailed, null, PatchResources.OperationCanceled);
                             throw;
                         }
                     }
@@ -436,8 +436,8 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 RestartVirtualMachines = config.RestartVirtualMachines,
                 UseDrs = config.UseDrs,
                 MigratePoweredOffVirtualMachines = config.MigratePoweredOffVirtualMachines,
-                DrsFaultAction = config.DrsFaultAction,
-                NonMigrateAction = config.NonMigrateAction,
+                DrsFaultAction = (MELRERO.Virtual.Vim.VmPowerOption)config.DrsFaultAction,
+                NonMigrateAction = (MELRERO.Virtual.Vim.VmPowerOption)config.NonMigrateAction,
                 TestMode = config.TestMode
             };
 

@@ -59,7 +59,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
         {
             _cancellationToken.ThrowIfCancellationRequested();
 
-            _operationStatus.ReportRunStatus(HypervisorOperationMessageLevel.Verbose, HypervisorOperationStatusCode.Inventory, null,
+            _operationStatus.ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.GatheringHostInformation, null,
                 Resources.StatusGatheringHostInformation);
 
             var hostsToProcess = new List<HypervisorScanInput>();
@@ -77,12 +77,12 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 if (hostSystem == null)
                 {
                     _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.ProgressStatus, hostSystemName,
-                        HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.HostSystemNotFound,
+                        HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorHostNotFound,
                         Resources.HostSystemNotFound);
                     // Reports the requested name with the inventory server, since no host object
                     // exists to supply these values.
                     _resultState.AddErrorResult(hostSystemName, inventoryModel.ServerName,
-                        HypervisorOperationStatusCode.HostSystemNotFound, Resources.HostSystemNotFound);
+                        HypervisorOperationStatusCode.ErrorHostNotFound, Resources.ErrorHostNotFound);
                     continue;
                 }
 
@@ -94,10 +94,10 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                         Resources.HypervisorPatchingNotSupported_3,
                         hostSystem.ProductLineId, hostSystem.ProductVersion, hostSystemName);
                     _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.ProgressStatus, hostSystemName,
-                        HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.HypervisorComponentWrongVersion,
+                        HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorHypervisorVersionNotSupported,
                         message);
                     _resultState.AddErrorResult(hostSystem.HostName, hostSystem.InventoryServerName,
-                        HypervisorOperationStatusCode.HypervisorComponentWrongVersion, message);
+                        HypervisorOperationStatusCode.ErrorHypervisorVersionNotSupported, message);
                     continue;
                 }
 
@@ -122,7 +122,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             _cancellationToken.ThrowIfCancellationRequested();
 
             Trace.Out().Verbose("Starting the patch scan");
-            _operationStatus.ReportRunStatus(HypervisorOperationMessageLevel.Verbose, HypervisorOperationStatusCode.Patching, null,
+            _operationStatus.ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.StartingPatchScan, null,
                 Resources.StartingPatchScan);
 
             // Each host is scanned on its own pool thread. A scan that throws faults the whole
@@ -130,7 +130,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             await Task.WhenAll(hostsToProcess.Select(h => Task.Run(() => ScanHost(h), _cancellationToken)).ToArray())
                 .ConfigureAwait(false);
 
-            _operationStatus.ReportRunStatus(HypervisorOperationMessageLevel.Verbose, HypervisorOperationStatusCode.Complete, null,
+            _operationStatus.ReportRunStatus(HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, null,
                 Resources.PatchScanComplete);
         }
 
@@ -163,12 +163,12 @@ namespace MELRERO.Services.Engines.HypervisorPatch
 
                     _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.ProgressStatus,
                         hostToProcess.HostSystem.Name,
-                        HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.CatalogUnavailable,
+                        HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorFailedToLoadCatalog,
                         message);
 
                     _resultState.AddErrorResult(hostToProcess.HostSystem.Name,
                         hostToProcess.HostSystem.InventoryServerName,
-                        HypervisorOperationStatusCode.CatalogUnavailable, message);
+                        HypervisorOperationStatusCode.ErrorFailedToLoadCatalog, message);
 
                     hostsToProcess.RemoveAt(i);
                     continue;
@@ -199,8 +199,8 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             _cancellationToken.ThrowIfCancellationRequested();
 
 
-            _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.ScanHost, scanInput.HostSystem.Name,
-                HypervisorOperationMessageLevel.Verbose, HypervisorOperationStatusCode.Patching, Resources.ScanningHost);
+            _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.MachineOperationStart, scanInput.HostSystem.Name,
+                HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.StartingPatchScan, Resources.ScanningHost);
 
             HostScanResult hostScanResult = HypervisorPatchScanner.ScanHost(scanInput);
             _resultState.AddHostScanResult(hostScanResult);
@@ -208,9 +208,9 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             HypervisorError firstHypervisorError = HypervisorPatchDataAdapter.GetFirstHypervisorError(hostScanResult);
             HypervisorOperationStatusCode statusCode = firstHypervisorError?.Code ?? HypervisorOperationStatusCode.Complete;
 
-            _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.HostComplete, scanInput.HostSystem.Name,
+            _operationStatus.ReportMachineStatus(HypervisorPatchStatusType.MachineOperationEnd, scanInput.HostSystem.Name,
                 statusCode == HypervisorOperationStatusCode.Complete ?
-                    HypervisorOperationMessageLevel.Verbose :
+                    HypervisorOperationMessageLevel.Informational :
                     HypervisorOperationMessageLevel.Failed
                 , statusCode,
                 HypervisorPatchDataAdapter.GetResourceMessage(firstHypervisorError));

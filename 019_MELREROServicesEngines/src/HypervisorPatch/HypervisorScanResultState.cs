@@ -95,7 +95,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                 AddErrorResult(
                     hostSystemName,
                     inventoryServerName,
-                    HypervisorOperationStatusCode.GeneralInstallationError,
+                    HypervisorOperationStatusCode.ErrorsOccurredWhileInstalling,
                     message);
 
                 return;

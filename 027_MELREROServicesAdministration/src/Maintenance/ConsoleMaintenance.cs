@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Transactions;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
-using MELRERO.BusinessObjects.Maintenance;
 using MELRERO.BusinessObjects.TaskScheduler;
 using MELRERO.Core;
 using MELRERO.Data;
@@ -138,8 +137,8 @@ namespace MELRERO.Services.Administration.Maintenance
         {
             var patchPlatformSince = DateTime.UtcNow.AddDays(-30);
             var patchPlatforms     = await RepositoryFactory.Current.CreateInstance<IStatisticsRepository>().FindPatchPlatformsAsync(patchPlatformSince, cancellationToken).ConfigureAwait(false);
-            var windowsStatistics  = patchPlatforms.FindPatchMachineStatistics(Engines.OSType.Windows);
-            var nixStatistics      = patchPlatforms.FindPatchMachineStatistics(Engines.OSType.Nix);
+            var windowsStatistics  = patchPlatforms.FindPatchMachineStatistics(MELRERO.Engines.OSType.Windows);
+            var nixStatistics      = patchPlatforms.FindPatchMachineStatistics(MELRERO.Engines.OSType.Nix);
             var linuxManagedCount  = nixStatistics.AgentCount + nixStatistics.AgentlessCount;
             var windowsManagedCount= windowsStatistics.AgentCount + windowsStatistics.AgentlessCount;
             var agentlessCount     = windowsStatistics.AgentlessCount + nixStatistics.AgentlessCount;

@@ -46,9 +46,9 @@ namespace MELRERO.Services.Administration.Maintenance
                         // Either limit may be null, which disables that criterion. The repository
                         // applies whichever are present.
                         var runs = await repository.SoftDeleteRunsHistoricalAsync(
-                            daysToKeep: SettingsInterpreter.CalculateCutoffDate(cleanupSettings),
-                            internalToKeep: cleanupSettings.EntitiesToKeepEnabled ? cleanupSettings.EntitiesToKeep : (int?)null,
-                            consoleId: consoleId,
+                            SettingsInterpreter.CalculateCutoffDate(cleanupSettings),
+                            cleanupSettings.EntitiesToKeepEnabled ? cleanupSettings.EntitiesToKeep : (int?)null,
+                            consoleId,
                             cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 
                         // Folders are deleted before the commit. A cancellation or error here

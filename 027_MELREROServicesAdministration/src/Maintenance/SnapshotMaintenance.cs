@@ -119,7 +119,7 @@ namespace MELRERO.Services.Administration.Maintenance
             ICredentialFacade facade = CredentialFacade.Create();
 
             var key = CredentialUsageKey.Create(facade.UserCertificateManagerAdapter.GetCurrent(),
-                UserCredentialUsageType.MaintenanceSnapshot, sid);
+                UserCredentialUsageType.ConsoleScheduler, sid);
 
             // A missing credential record yields null through the null-conditional call.
             return (await facade.FindAsync(key, cancellationToken).ConfigureAwait(false))?.ToCredential();

@@ -83,7 +83,7 @@ namespace MELRERO.PSModule.Protect.Power
                 case PowerStateDeployStatusType.Info:
                     // Has no affect on internal state
                     return;
-                case PowerStateDeployStatusType.Fail:
+                case PowerStateDeployStatusType.Failed:
                     _failed.TryAdd(message.MachineId, message.MachineId);
                     _active.TryRemove(message.MachineId, out Guid _);
                     break;

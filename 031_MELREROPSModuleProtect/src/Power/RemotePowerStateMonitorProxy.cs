@@ -78,7 +78,7 @@ namespace MELRERO.PSModule.Protect.Power
             {
                 case PowerStateStatusType.Info:
                     return;
-                case PowerStateStatusType.Fail:
+                case PowerStateStatusType.Failed:
                     _failed.TryAdd(message.MachineId, message.MachineId);
                     _active.TryRemove(message.MachineId, out int _);
                     break;

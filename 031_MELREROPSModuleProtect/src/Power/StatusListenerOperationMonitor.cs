@@ -20,7 +20,7 @@ namespace MELRERO.PSModule.Protect.Power
         private readonly object _sync;
 
         private Timer _inactivityTimer;
-        private ServiceHost _statusListener;
+        private System.ServiceModel.ServiceHost _statusListener;
 
         protected StatusListenerOperationMonitor(Guid commandId, TimeSpan operationTimeout, Uri receiverUri)
         {
@@ -28,7 +28,7 @@ namespace MELRERO.PSModule.Protect.Power
             _operationTimeout = operationTimeout;
             // The host wraps this instance, so the derived class must fit a single-instance
             // service.
-            _statusListener = new ServiceHost(this, receiverUri);
+            _statusListener = new System.ServiceModel.ServiceHost(this, receiverUri);
             _sync = new object();
             // Kick off the initial timer
             _inactivityTimer = new Timer(OnActivityTimeoutElapsed, state: null, _operationTimeout, Timeout.InfiniteTimeSpan);

@@ -69,7 +69,7 @@ namespace MELRERO.AgentSupport.Registration
 
 				// Order follows the store's list, so the index in currentSelection matches
 				// policyNames. For example, if the assigned policy is third, the selection is 2.
-				policyNames[i++] = policy.PolicyName;
+				policyNames[i++] = policy.Name;
 			}
 
 			return new FindPoliciesResult( policyNames, currentSelection );

@@ -2418,7 +2418,7 @@ namespace ValroTro.Aom.Generic
             get { throw new Exception("The method or operation is not implemented."); }
         }
 
-        event ListChangedEventHandler IBindingList.ListChanged
+        public event ListChangedEventHandler ListChanged
         {
             add { m_bindingListHandler += value; }
             remove { m_bindingListHandler -= value; }

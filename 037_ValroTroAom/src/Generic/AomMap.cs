@@ -199,6 +199,15 @@ namespace ValroTro.Aom.Generic
 
 
             /// <summary>
+            /// The item of the given key, as Item returns it: null for a missing key.
+            /// </summary>
+            [System.Runtime.CompilerServices.IndexerName("ItemByKey")]
+            public T this[TKey keyValue]
+            {
+                get { return Item(keyValue); }
+            }
+
+            /// <summary>
             /// A missing key returns null instead of throwing; only a null key throws.
             /// </summary>
             public T Item(TKey keyValue)

@@ -21,7 +21,7 @@ namespace ValroTro.Aom.MacroGeneration
     /// <summary>
     /// Generated fragments.
     /// </summary>
-    public abstract class CodeGeneratorBase
+    public abstract class CodeGeneratorBase : IPublisherLink
     {
         #region Constructors.
 

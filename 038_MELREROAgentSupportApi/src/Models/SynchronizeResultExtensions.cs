@@ -44,7 +44,7 @@ namespace MELRERO.AgentSupport.Api.Models
 			{
 				AttachmentType = (int)toTranslate.AttachmentType,
 				Created = toTranslate.Created,
-				Data = toTranslate.GetData(),
+				Data = toTranslate.Data,
 				Id = toTranslate.Id,
 			};
 		}

@@ -6,8 +6,6 @@ using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Net.Ssh;
-using MELRERO.Net.Ssh.Sftp;
-using MELRERO.Net.Ssh.Sftp.Commands;
 
 namespace MELRERO.Deployment.Protect.Agent
 {

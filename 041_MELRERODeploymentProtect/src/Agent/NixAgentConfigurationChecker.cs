@@ -11,9 +11,6 @@ using MELRERO.CA;
 using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Net.Ssh;
-using MELRERO.Net.Ssh.Commands;
-using MELRERO.Net.Ssh.Sftp;
-using MELRERO.Net.Ssh.Sftp.Commands;
 
 namespace MELRERO.Deployment.Protect.Agent
 {

@@ -72,11 +72,11 @@ namespace MELRERO.Deployment.Protect.Agent
                     switch (statusMessage.ProgressType)
                     {
                         case SexecProgressType.StandardOut:
-                            Trace.Verbose(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
+                            Trace.Out().Verbose(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
                             break;
 
                         case SexecProgressType.StandardError:
-                            Trace.Error(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
+                            Trace.Out().Error(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
                             break;
                     }
                 })
@@ -141,7 +141,7 @@ namespace MELRERO.Deployment.Protect.Agent
                             break;
 
                         case SexecProgressType.StandardError:
-                            Trace.Error(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
+                            Trace.Out().Error(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
                             break;
                     }
                 })
@@ -268,11 +268,11 @@ namespace MELRERO.Deployment.Protect.Agent
                     switch (statusMessage.ProgressType)
                     {
                         case SexecProgressType.StandardOut:
-                            Trace.Verbose(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
+                            Trace.Out().Verbose(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
                             break;
 
                         case SexecProgressType.StandardError:
-                            Trace.Error(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
+                            Trace.Out().Error(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", this.AgentDeploymentContext.TargetMachine.DisplayName, statusMessage.Message));
                             break;
                     }
                 })

@@ -12,7 +12,7 @@ namespace MELRERO.Deployment.Protect.Scheduling
         /// The kind is cleared because DateTimeOffset rejects a Utc or Local DateTime whose offset
         /// differs. Example: 09:00 with -05:00 gives 09:00-05:00, which is 14:00 UTC.
         /// </summary>
-        public static DateTimeOffset ConvertDate(DateTime inputTime, TimeSpan fromTimeOffset)
+        public static DateTimeOffset ConvertDate(this DateTime inputTime, TimeSpan fromTimeOffset)
         {
             return new DateTimeOffset(DateTime.SpecifyKind(inputTime, DateTimeKind.Unspecified), fromTimeOffset);
         }

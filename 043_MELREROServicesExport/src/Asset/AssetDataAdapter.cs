@@ -117,7 +117,7 @@ namespace MELRERO.Services.Export.Asset
         private static AssetValueDto MapDeviceValue(DetectedDeviceValue detectedValue)
         {
             return new AssetValueDto {
-                AssetType = detectedValue.ValueType,
+                AssetType = (MELRERO.Engines.ResultEntities.Asset.AssetTypeDto)detectedValue.ValueType,
                 Name = detectedValue.Name,
                 OrderIndex = detectedValue.Definition.OrderIndex,
                 ValueList = detectedValue.GetRawValues().ToArray()

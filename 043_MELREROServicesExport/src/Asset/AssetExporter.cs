@@ -45,14 +45,14 @@ namespace MELRERO.Services.Export.Asset
         /// <summary>
         /// Must stay equal to the type passed to the header in CreateHeader.
         /// </summary>
-        internal override ResultType ResultType => ResultType.Assess;
+        internal override ResultType ResultType => ResultType.Asset;
         #endregion
 
         #region Methods and operator overloads
         /// <inheritdoc />
         public override BinaryHeader CreateHeader()
         {
-            return ExportHeader.Create(ResultType.Assess, SerializationFormat.Binary, this);
+            return ExportHeader.Create(ResultType.Asset, SerializationFormat.Binary, this);
         }
 
         internal override Task<AssetResultDto> CreateSpecializedResultAsync(ScanMachineModel scanMachineModel,

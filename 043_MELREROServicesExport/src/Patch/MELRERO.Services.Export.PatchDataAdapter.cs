@@ -225,7 +225,7 @@ namespace MELRERO.Services.Export.Patch
       // then excluded from the detected patches below.
       MapMissingServicePacks(_detectedPatches);
 
-      var machineDetectedPatches = _detectedPatches.Where(dp => dp.InstallState != ItemType.Missing_MissingState);
+      var machineDetectedPatches = _detectedPatches.Where(dp => dp.InstallState != ItemType.MissingServicePack);
       foreach (var detectedPatch in machineDetectedPatches)
       {
         var patchProductLevelSqlInstance = CreatePatchProductLevelSqlInstance(detectedPatch);
@@ -303,7 +303,7 @@ namespace MELRERO.Services.Export.Patch
 
       //there is only one of these per patch line
       var applicableMissingServicePacks =
-        detectedPatches.Where(dp => dp.InstallState == ItemType.Missing_MissingState);
+        detectedPatches.Where(dp => dp.InstallState == ItemType.MissingServicePack);
 
       foreach (var missingServicePack in applicableMissingServicePacks)
       {
@@ -317,7 +317,7 @@ namespace MELRERO.Services.Export.Patch
 
     private bool IsApplicableMissingServicePack(DetectedPatch candidateServicePack, ProductLevel osProductLevel)
     {
-      return candidateServicePack.InstallState == ItemType.Missing_MissingState &&
+      return candidateServicePack.InstallState == ItemType.MissingServicePack &&
         osProductLevel.Product.Id == FindPatchProductLevel(candidateServicePack).ProductLevel.Product.Id;
     }
 
@@ -343,7 +343,7 @@ namespace MELRERO.Services.Export.Patch
       {
         ActualVersion = detectedPatch.ActualTrace,
         BulletinId = patchProductLevel.Patch.BulletinId,
-        EvidenceRule = detectedPatch.EvidenceRule,
+        EvidenceRule = (MELRERO.Engines.ResultEntities.Patch.EvidenceRuleDto)detectedPatch.EvidenceRule,
         ExpectedVersion = detectedPatch.ExpectedTrace,
         File = detectedPatch.Trace != null && detectedPatch.Trace.IsFile ? detectedPatch.Trace.FullPath : null,
         InstalledBy = detectedPatch.InstalledBy,
@@ -375,19 +375,19 @@ namespace MELRERO.Services.Export.Patch
     {
       switch (itemType)
       {
-        case ItemType.NotApplicable:
-          return InstallStateDto.NotApplicable;
-        case ItemType.PresentEvidence:
-          return InstallStateDto.Ignored;
-        case ItemType.Installed:
+        case ItemType.Informational:
+          return InstallStateDto.Informational;
+        case ItemType.FoundPatch:
+          return InstallStateDto.Found;
+        case ItemType.InstalledPatch:
           return InstallStateDto.Installed;
-        case ItemType.NotInstalled:
+        case ItemType.MissingPatch:
           return InstallStateDto.Missing;
-        case ItemType.MissingRule:
-          return InstallStateDto.MissingRule;
-        case ItemType.Pending:
-          return InstallStateDto.Pending;
-        case ItemType.Missing_MissingState:
+        case ItemType.Warning:
+          return InstallStateDto.Warning;
+        case ItemType.Note:
+          return InstallStateDto.Note;
+        case ItemType.MissingServicePack:
           return InstallStateDto.MissingServicePack;
         case ItemType.Invalid:
           return InstallStateDto.Invalid;

@@ -108,7 +108,7 @@ namespace MELRERO.Services.Export.Resolution
         {
             return new ResolutionResultDto
             {
-                Code = resolutionResult.Code,
+                Code = (MELRERO.Engines.ResultEntities.ResolutionResultCodeDto)resolutionResult.Code,
                 Ended = resolutionResult.Created,
                 Error = null,
                 ExtendedProperties = new[]

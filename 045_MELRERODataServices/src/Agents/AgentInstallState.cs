@@ -31,5 +31,23 @@ namespace MELRERO.Data.Services.Agents
         UninstallPending = 28,
         Uninstalled = 29,
         PolicyUpdateFailed = 30,
+        Active,
+        FailedInitialCheckIn,
+        Inactive,
+        InstallComplete,
+        InstallFailed,
+        InstallFailure,
+        InstallPending,
+        InstallRequested,
+        InstallStarted,
+        InstallSuccess,
+        Installing,
+        OldAgentUninstallPending,
+        RegistrationPending,
+        RegistrationRejected,
+        UninstallRequested,
+        UpdatedBySuite,
+        // The names the web API uses.
+        CompleteRequestingContact = 47,
     }
 }

@@ -113,5 +113,36 @@ namespace MELRERO.Data.Services.Credentials
 		ContainerCredential = DiscoveryFilterContainer,
 		DiscoverFilter_ConnectionAdmin = DiscoveryFilterAdministrative,
 		DiscoverFilter_ContainerAdmin = DiscoveryFilterContainer,
+		// The names the agent services and the web API use for the same values.
+		Unknown = None,
+		ProxyServer = AgentProxy,
+		PolicyProxyConfiguration = AgentProxy,
+		DistributionServer = DistributionServerClient,
+		Discover = DiscoveryGroup,
+		SearchAdministrator = DiscoveryFilterAdministrative,
+		SearchContainer = DiscoveryFilterContainer,
+
+		/// <summary>
+		/// Credential used to notify about rediscovery of a machine group's discovery filters (consoles).
+		/// </summary>
+		RediscoveryNotification = 8,
+		AgentInstallerUploader = 21,
+		AutoConnect = 22,
+		ConsoleActiveSession = 23,
+		DiagnosticJobAdmin = 24,
+		DiagnosticJobBrowseAdmin = 25,
+		DiagnosticJobGroup = 26,
+		DistributionServerSynchronization = 27,
+		ExecuteTemplate = 28,
+		Policy = 29,
+		Private = 30,
+		Proxy = 31,
+		ProxySetting = 32,
+		ResultsExportAndSync = 33,
+		ToPowerManagement = 34,
+		MachineGroup = 50,
+		// The names the web API uses.
+		AgentInformation = 35,
+		EndpointName = 36,
 	}
 }

@@ -108,5 +108,10 @@ namespace MELRERO.Data.Services.ImportExport
 		Resolution = ResolutionResult,
 		NixPatch = NixScanResult,
 		NixPatchDeploymentResult = NixRemediationResult,
+		AssessmentDeployment,
+		PatchDeployment,
+		// The names the web API uses.
+		WindowsScanResult = PatchScan,
+		WindowsCustomizationResult = 18,
 	}
 }

@@ -217,6 +217,8 @@ namespace MELRERO.Data.Services.Logging
         /// <see cref="OperationStatus.Failed"/> or <see cref="OperationStatus.CompletedWithInfo"/>. These status values
         /// will cause the method to have no effect.
         /// </remarks>
+        public void SetCanceled() => SetCanceled(null);
+
         public void SetCanceled([Localizable(true)] string summary)
         {
             // A refused transition returns quietly: Status, Ended and Summary stay as they were.

@@ -36,6 +36,11 @@ namespace MELRERO.Data.Services.Logging
 		/// <summary>
 		/// The operation, or service, was canceled using the management tools (e.g. the console).
 		/// </summary>
-		Canceled = 5
+		Canceled = 5,
+
+		// The names the cloud synchronization task uses for the same values.
+		Successful = Success,
+		WarningsPresent = CompletedWithInfo,
+		Cancelled = Canceled
 	}
 }

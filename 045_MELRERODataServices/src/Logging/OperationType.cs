@@ -62,6 +62,8 @@ namespace MELRERO.Data.Services.Logging
 		/// </summary>
 		CloudSync = 9,
 
+		CloudSynchronization = CloudSync,
+
 		/// <summary>
 		/// The service is importing operation result documents.
 		/// </summary>

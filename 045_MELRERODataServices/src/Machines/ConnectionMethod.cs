@@ -30,5 +30,8 @@ namespace MELRERO.Data.Services.Machines
 		/// Resolves the name through DNS first and connects by PowerShell remoting.
 		/// </summary>
 		PowerShell = 3,
+		// The names the web API uses.
+		Undefined = Inherit,
+		Wmi = 4,
 	}
 }

@@ -125,7 +125,7 @@ namespace ParseLibrary.Extensions
         /// schema name is used, and Object and Enum fall back to their class or enum definition
         /// name.
         /// </summary>
-        public static string GetName(this ParseLibrary.GeneratedSchemas.Field f, NameContext nameContext)
+        public static string GetName(this ParseLibrary.GeneratedSchemas.Field f, NameContext nameContext = NameContext.None)
         {
             switch (nameContext)
             {

@@ -16,7 +16,7 @@ namespace ParseLibrary.Utilities
         private int indentWidth;
         StringBuilder sb;
 
-        public IndentStringBuilder(int indentLevel, int indentWidth, StringBuilder sb = null)
+        public IndentStringBuilder(int indentLevel = 0, int indentWidth = 4, StringBuilder sb = null)
         {
             this.indentWidth = indentWidth;
             this.IndentLevel = indentLevel;

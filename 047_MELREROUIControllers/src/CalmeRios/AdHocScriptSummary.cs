@@ -1,3 +1,5 @@
+using MELRERO.Data.Protect;
+using MELRERO.Data.Protect.Scans;
 namespace MELRERO.UI.Controllers.CalmeRios
 {
     /// <summary>

@@ -15,6 +15,7 @@ namespace MELRERO.UI.Controllers.CalmeRios
     using MELRERO.Data.Protect.PowerShell;
     using MELRERO.Engines.PowerShell;
     using MELRERO.UI.Controllers.Properties;
+    using ScriptExecutionTypes = MELRERO.Data.Protect.PowerShell.ScriptExecutionTypes;
 
     #endregion
 

@@ -10,6 +10,8 @@ using MELRERO.Data;
 using MELRERO.Data.Protect.PowerShell;
 using MELRERO.Engines.PowerShell;
 using MELRERO.UI.Controllers.Properties;
+using ScriptExecutionTypes = MELRERO.Data.Protect.PowerShell.ScriptExecutionTypes;
+using ScriptLicenseLevel = MELRERO.Data.Protect.PowerShell.ScriptLicenseLevel;
 
 namespace MELRERO.UI.Controllers.CalmeRios
 {

@@ -1,3 +1,5 @@
+using MELRERO.Data.Protect;
+using MELRERO.Data.Protect.Scans;
 using MELRERO.UI.Controllers.Scheduling;
 
 namespace MELRERO.UI.Controllers.CalmeRios

@@ -12,6 +12,7 @@ namespace MELRERO.UI.Controllers.CalmeRios
     using MELRERO.Data.Protect.PowerShell;
     using MELRERO.UI.Controllers.Properties;
     using MELRERO.UI.Controllers.Sorters;
+    using Trace = MELRERO.UI.Controllers.Trace;
 
     /// <summary>
     ///     Provides methods for managing IT script templates.

@@ -1,3 +1,6 @@
+using System;
+using System.Net;
+using System.Threading;
 using MELRERO.Core;
 using MELRERO.Data.Protect.PowerShell;
 using MELRERO.UI.Controllers.Properties;

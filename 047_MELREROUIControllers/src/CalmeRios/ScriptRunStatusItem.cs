@@ -1,3 +1,4 @@
+using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.MachineResolver;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Engines.MachineResolver;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Data;
-using MELRERO.Data.Services.Policies;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Policies.ApplicationControl;
 

@@ -20,6 +20,7 @@ using MELRERO.Data.Services.Logging;
 using MELRERO.Net.Http.OpenId;
 using MELRERO.UI.Controllers.Credentials;
 using MELRERO.UI.Controllers.Properties;
+using ConsoleIdentity = MELRERO.Data.Protect.Console.ConsoleIdentity;
 
 namespace MELRERO.UI.Controllers.Configuration
 {
@@ -260,7 +261,7 @@ namespace MELRERO.UI.Controllers.Configuration
 		{
 			await SaveRegistrationAsync(response).ConfigureAwait(false);
 			await OperationLogTracker.CreateAndCompleteAsync(
-				Resources.Register, OperationType.CloudRegistry, OperationStatus.Completed,
+				Resources.Register, OperationType.CloudRegistry, OperationStatus.Success,
 				Resources.ConsoleIsRegistered).ConfigureAwait(false);
 		}
 
@@ -277,7 +278,7 @@ namespace MELRERO.UI.Controllers.Configuration
 				Resources.ConsoleIsUnregistered_1, consoleName);
 
 			await OperationLogTracker.CreateAndCompleteAsync(
-				Resources.UnregisterAndDelete, OperationType.CloudRegistry, OperationStatus.Completed,
+				Resources.UnregisterAndDelete, OperationType.CloudRegistry, OperationStatus.Success,
 				summary).ConfigureAwait(false);
 		}
 

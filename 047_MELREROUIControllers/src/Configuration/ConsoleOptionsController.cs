@@ -12,7 +12,6 @@ using MELRERO.Core.Messaging;
 using MELRERO.Data;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.Protect.Console;
-using MELRERO.Data.RepositoryFilter;
 using MELRERO.Data.Services.Configuration;
 using MELRERO.Console.Client;
 using MELRERO.Console.Client.Messaging;
@@ -101,13 +100,13 @@ namespace MELRERO.UI.Controllers.Configuration
             // A server counts as a source if either patches or definitions download from it. Its
             // id only matches when the source option is Distribution, so a stale id under another
             // option is ignored.
-            if (downloadLocations.PatchesDownloadSourceOption == DownloadSourceOption.Distribution
+            if (downloadLocations.PatchesDownloadSourceOption == DownloadSourceOption.SpecificDistributionServer
                 && downloadLocations.PatchesDistributionServerId == serverId)
             {
                 return true;
             }
 
-            return downloadLocations.DefinitionsDownloadSourceOption == DownloadSourceOption.Distribution
+            return downloadLocations.DefinitionsDownloadSourceOption == DownloadSourceOption.SpecificDistributionServer
                    && downloadLocations.DefinitionsDistributionServerId == serverId;
         }
         

@@ -1,4 +1,3 @@
-using MELRERO.BusinessObjects.Support;
 using MELRERO.Core;
 using MELRERO.Services.Interfaces.Console.Administration.Maintenance;
 using MELRERO.Services.Interfaces.Console.Scheduler;

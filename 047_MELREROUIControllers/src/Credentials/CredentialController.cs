@@ -1,4 +1,5 @@
 namespace MELRERO.UI.Controllers.Credentials {
+    using MELRERO.Backup.Protect;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
@@ -25,6 +26,7 @@ namespace MELRERO.UI.Controllers.Credentials {
     using MELRERO.Security.Legacy;
     using MELRERO.Telemetry.Protect;
     using MELRERO.UI.Controllers.Properties;
+    using Trace = MELRERO.UI.Controllers.Trace;
 
     /// <summary>
     /// Controller procedures related to credential management.
@@ -132,7 +134,7 @@ namespace MELRERO.UI.Controllers.Credentials {
                     await this.RemoveDefaultCredentialUsageAsync(cancellationToken).ConfigureAwait(false);
                     CredentialUser currentUserKeyIdentifier = this.UserCertificateManagerAdapter.GetCurrent();
                     await this.AddUsageAsync(
-                              UserCredentialUsage.Create(newDefault.Uid, currentUserKeyIdentifier.SubjectKeyIdentifier, UserCredentialUsageType.Default, UserCredentialUsageType.Default), newDefault.ToAccessType(currentUserKeyIdentifier), cancellationToken).ConfigureAwait(false);
+                              UserCredentialUsage.Create(newDefault.Uid, currentUserKeyIdentifier.SubjectKeyIdentifier, UserCredentialUsageType.UserDefault, UserCredentialUsageType.UserDefault), newDefault.ToAccessType(currentUserKeyIdentifier), cancellationToken).ConfigureAwait(false);
                 }, cancellationToken);
         }
 
@@ -147,9 +149,9 @@ namespace MELRERO.UI.Controllers.Credentials {
             // Unlike the other assign methods, this runs on the calling thread and records
             // telemetry before the usage is stored, so the event is sent even if storing fails.
             CredentialUser serviceCredentialUser = this.UserCertificateManagerAdapter.GetForService();
-            UserCredentialUsage usage = UserCredentialUsage.Create(newCredential.Uid, serviceCredentialUser.SubjectKeyIdentifier, UserCredentialUsageType.Lea, ProtectLeaClient.LeaCredentialUsageEntityId);
+            UserCredentialUsage usage = UserCredentialUsage.Create(newCredential.Uid, serviceCredentialUser.SubjectKeyIdentifier, UserCredentialUsageType.LeaLicense, ProtectLeaClient.LeaCredentialUsageEntityId);
 
-            TelemetryForUsageAdded(UserCredentialUsageType.Lea, newCredential.ToAccessType(serviceCredentialUser));
+            TelemetryForUsageAdded(UserCredentialUsageType.LeaLicense, newCredential.ToAccessType(serviceCredentialUser));
 
             return ThreadingExtensions.RunOnDefaultAsync(() => this._credentialFacade.AddOrReplaceUsagesAsync(new[] { usage }, cancellationToken), cancellationToken);
         }
@@ -335,14 +337,14 @@ namespace MELRERO.UI.Controllers.Credentials {
         /// Finds the user credential set as the default.
         /// </summary>
         /// <param name="cancellationToken">A token to monitor for cancellation requests.</param>
-        public Task<EnvelopedCmsUserCredential> FindDefaultCredentialAsync(CancellationToken cancellationToken) => ThreadingExtensions.RunOnDefaultAsync(() => this._credentialFacade.FindAsync(CredentialUsageKey.Create(this._credentialFacade.UserCertificateManagerAdapter.GetCurrent(), UserCredentialUsageType.Default, UserCredentialUsageType.Default), cancellationToken), cancellationToken);
+        public Task<EnvelopedCmsUserCredential> FindDefaultCredentialAsync(CancellationToken cancellationToken) => ThreadingExtensions.RunOnDefaultAsync(() => this._credentialFacade.FindAsync(CredentialUsageKey.Create(this._credentialFacade.UserCertificateManagerAdapter.GetCurrent(), UserCredentialUsageType.UserDefault, UserCredentialUsageType.UserDefault), cancellationToken), cancellationToken);
 
         /// <summary>
         /// Finds the user credential currently be used for license checks.
         /// </summary>
         /// <param name="cancellationToken">A token to monitor for cancellation requests.</param>
         public Task<EnvelopedCmsUserCredential> FindLeaCredentialAsync(CancellationToken cancellationToken) {
-            CredentialUsageKey usageKey = CredentialUsageKey.Create(this.UserCertificateManagerAdapter.GetForService(), UserCredentialUsageType.Lea, ProtectLeaClient.LeaCredentialUsageEntityId);
+            CredentialUsageKey usageKey = CredentialUsageKey.Create(this.UserCertificateManagerAdapter.GetForService(), UserCredentialUsageType.LeaLicense, ProtectLeaClient.LeaCredentialUsageEntityId);
             return ThreadingExtensions.RunOnDefaultAsync(() => this._credentialFacade.FindAsync(usageKey, cancellationToken), cancellationToken);
         }
 
@@ -456,7 +458,7 @@ namespace MELRERO.UI.Controllers.Credentials {
                 // Decrypts with the service user's certificate and tries a real local logon with
                 // the stored password.
                 TestCredentialResult result = this.TestCredentialsOnLocalMachine(credential, serviceUser.SubjectKeyIdentifier);
-                return result == TestCredentialResult.Success ? CredentialValidity.Valid : CredentialValidity.Invalid;
+                return result == TestCredentialResult.ValidCredential ? CredentialValidity.Valid : CredentialValidity.Invalid;
             }, cancellationToken);
         }
 
@@ -506,7 +508,7 @@ namespace MELRERO.UI.Controllers.Credentials {
         /// Removes the default credential usage for the current user.
         /// </summary>
         /// <param name="cancellationToken">A token to monitor for cancellation requests.</param>
-        public Task RemoveDefaultCredentialUsageAsync(CancellationToken cancellationToken) => ThreadingExtensions.RunOnDefaultAsync(() => this._credentialFacade.RemoveUsageAsync(CredentialUsageKey.Create(this._credentialFacade.UserCertificateManagerAdapter.GetCurrent(), UserCredentialUsageType.Default, UserCredentialUsageType.Default), cancellationToken), cancellationToken);
+        public Task RemoveDefaultCredentialUsageAsync(CancellationToken cancellationToken) => ThreadingExtensions.RunOnDefaultAsync(() => this._credentialFacade.RemoveUsageAsync(CredentialUsageKey.Create(this._credentialFacade.UserCertificateManagerAdapter.GetCurrent(), UserCredentialUsageType.UserDefault, UserCredentialUsageType.UserDefault), cancellationToken), cancellationToken);
 
         /// <summary>
         /// Removes the LEA credential usage.
@@ -514,7 +516,7 @@ namespace MELRERO.UI.Controllers.Credentials {
         /// <param name="cancellationToken">A token to monitor for cancellation requests.</param>
         public Task RemoveLeaCredentialUsageAsync(CancellationToken cancellationToken) {
             return ThreadingExtensions.RunOnDefaultAsync(() => {
-                var usageKey = CredentialUsageKey.Create(this.UserCertificateManagerAdapter.GetForService(), UserCredentialUsageType.Lea, ProtectLeaClient.LeaCredentialUsageEntityId);
+                var usageKey = CredentialUsageKey.Create(this.UserCertificateManagerAdapter.GetForService(), UserCredentialUsageType.LeaLicense, ProtectLeaClient.LeaCredentialUsageEntityId);
                 return this._credentialFacade.RemoveUsageAsync(usageKey, cancellationToken);
             }, cancellationToken);
         }
@@ -819,10 +821,10 @@ namespace MELRERO.UI.Controllers.Credentials {
                 MELRERO.Core.Security.Credential serviceCredential = EncryptedCredentialAdapter.DecryptToCredential(credential, cert);
                 // The decrypted password is passed to the scheduler logon test as a byte array.
                 if (STScheduler.TestLocalCredentials(account.UserName, account.Domain, serviceCredential.Password.ToByteArray()) == false) {
-                    return TestCredentialResult.InvalidPassword;
+                    return TestCredentialResult.InvalidCredential;
                 }
 
-                return TestCredentialResult.Success;
+                return TestCredentialResult.ValidCredential;
             } catch (CryptographicException ex) {
                 Trace.Out().Warning("Failed to decrypt credential with uid '{0}': {1}.", credential.Uid, ex);
                 return TestCredentialResult.InvalidCredential;

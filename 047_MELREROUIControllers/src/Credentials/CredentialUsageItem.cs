@@ -1,3 +1,4 @@
+using MELRERO.Core;
 using MELRERO.BusinessObjects;
 using MELRERO.Data.Services.Credentials;
 
@@ -100,19 +101,19 @@ namespace MELRERO.UI.Controllers.Credentials
                     return Properties.Resources.Email;
                 case UserCredentialUsageType.Machine:
                     return Properties.Resources.Machine;
-                case UserCredentialUsageType.MachineGroupOnlineVM:
+                case UserCredentialUsageType.OnlineVirtualMachine:
                     return Properties.Resources.MachineGroupItemOnlineVM;
                 case UserCredentialUsageType.Private:
                     return Properties.Resources.YourDefaultCredential;
                 case UserCredentialUsageType.VCenterServer:
                     return Properties.Resources.VCenterServer;
-                case UserCredentialUsageType.EsxiHypervisor:
+                case UserCredentialUsageType.Hypervisor:
                     return Properties.Resources.EsxiHypervisor;
                 case UserCredentialUsageType.CloudSync:
                     return Properties.Resources.CloudSync;
                 case UserCredentialUsageType.DirectoryServer:
                     return Properties.Resources.DirectoryServer;
-                case UserCredentialUsageType.ConsoleSchedulerJob:
+                case UserCredentialUsageType.ConsoleScheduler:
                     return Properties.Resources.ConsoleScheduler;
                 case UserCredentialUsageType.LeaLicense:
                     return Properties.Resources.LeaLicense;

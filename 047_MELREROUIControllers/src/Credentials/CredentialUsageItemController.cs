@@ -152,12 +152,12 @@ namespace MELRERO.UI.Controllers.Credentials
                 [DistributionServerClient] = FindDistributionServerClientAsync,
                 [DistributionServerPublisher] = FindDistributionServerPublisherAsync,
                 [Email] = FindEmailAsync,
-                [Lea] = FindLeaAsync,
-                [Machine] = FindMachineAsync,
+                [LeaLicense] = FindLeaAsync,
+                [UserCredentialUsageType.Machine] = FindMachineAsync,
                 [OnlineVirtualMachine] = FindOnlineVirtualMachineAsync,
                 [UserDefault] = FindUserDefaultAsync,
                 [VCenter] = FindVCentersAsync,
-                [Hypervisor] = FindHypervisorsAsync,
+                [UserCredentialUsageType.Hypervisor] = FindHypervisorsAsync,
                 [UserCredentialUsageType.DirectoryServer] = FindDirectoryServersAsync,
                 [ConsoleScheduler] = FindConsoleSchedulerAsync,
             };
@@ -500,7 +500,7 @@ namespace MELRERO.UI.Controllers.Credentials
         /// When the Lea credential lookup returns null, every Lea usage is dropped in FindLeaAsync.
         /// </summary>
         private bool RequiresLeaLicenseAsync(FindCredentialUsageState usage)
-            => usage.UsageType == Lea && _leaCredential == null;
+            => usage.UsageType == LeaLicense && _leaCredential == null;
 
         private bool RequiresMachineGroups(UserCredentialUsageType usageType)
             => _machineGroups == null && (usageType == OnlineVirtualMachine ||
@@ -509,9 +509,9 @@ namespace MELRERO.UI.Controllers.Credentials
                 usageType == MachineGroup);
 
         private bool RequiresManagedMachines(UserCredentialUsageType usageType)
-            => usageType == Machine && _managedMachines == null;
+            => usageType == UserCredentialUsageType.Machine && _managedMachines == null;
 
         private bool RequiresVirtualServers(UserCredentialUsageType usageType)
-            => _virtualInfrastructure == null && (usageType == VCenter || usageType == Hypervisor);
+            => _virtualInfrastructure == null && (usageType == VCenter || usageType == UserCredentialUsageType.Hypervisor);
     }
 }

@@ -125,12 +125,12 @@ namespace MELRERO.UI.Controllers.Deploy
         /// <summary>
         /// Gets a value indicating whether the deployment finished.
         /// </summary>
-        public bool IsDone => MachineState == DeploymentState.Success || MachineState == DeploymentState.Mixed;
+        public bool IsDone => MachineState == DeploymentState.Complete || MachineState == DeploymentState.Mixed;
 
         /// <summary>
         /// Gets a value indicating whether this status is a failure.
         /// </summary>
-        public bool IsFailure => MachineState == DeploymentState.Failure || MachineState == DeploymentState.Mixed;
+        public bool IsFailure => MachineState == DeploymentState.Failed || MachineState == DeploymentState.Mixed;
 
         /// <summary>
         /// Gets a value indicating whether this deployment is in progress.
@@ -141,7 +141,7 @@ namespace MELRERO.UI.Controllers.Deploy
         /// Mixed counts as scheduled, so an item spanning several deployments is always
         /// cancellable.
         /// </summary>
-        private bool IsScheduled => _currentStatusCode == DeploymentResult.MachineScheduled || MachineState == DeploymentState.Mixed;
+        private bool IsScheduled => _currentStatusCode == DeploymentResult.Scheduled || MachineState == DeploymentState.Mixed;
 
         /// <summary>
         /// Gets the machine deployment state.
@@ -200,8 +200,8 @@ namespace MELRERO.UI.Controllers.Deploy
             // NotSet statuses count as errors together with Failure, and the result is ordered by
             // Sequence.
             return _statuses
-                .Where(s => s.OverallState == DeploymentState.Failure ||
-                            s.OverallState == DeploymentState.NotSet)
+                .Where(s => s.OverallState == DeploymentState.Failed ||
+                            s.OverallState == DeploymentState.Invalid)
                 .OrderBy(s => s.Sequence)
                 .ToArray();
         }
@@ -249,7 +249,7 @@ namespace MELRERO.UI.Controllers.Deploy
 
             // The plain localized text is used unless this is an offline virtual machine whose
             // current status failed. Only that case lists every error status.
-            if (!isOfflineVirtualDeployment || currentStatus.OverallState != DeploymentState.Failure)
+            if (!isOfflineVirtualDeployment || currentStatus.OverallState != DeploymentState.Failed)
             {
                 return DataLocalizedResources.ToLocalizedString(currentStatus.Code, currentStatus.NativeCode, currentStatus.Message);
             }
@@ -283,12 +283,12 @@ namespace MELRERO.UI.Controllers.Deploy
             // false for it.
             if (code == DeploymentResult.Canceled)
             {
-                return DeploymentState.Success;
+                return DeploymentState.Complete;
             }
 
             // With no status at all the state is NotSet, which IsDone, IsFailure and IsInProgress
             // all treat as false.
-            return status?.OverallState ?? DeploymentState.NotSet;
+            return status?.OverallState ?? DeploymentState.Invalid;
         }
 
         private static DateTime? FindEndTime(IReadOnlyCollection<MachineDeploymentStatus> statuses)
@@ -310,7 +310,7 @@ namespace MELRERO.UI.Controllers.Deploy
                 return timeStatus.Created.ToLocalTime();
             }
 
-            timeStatus = statuses.FirstOrDefault(s => s.Code == DeploymentResult.MachinePowerOff);
+            timeStatus = statuses.FirstOrDefault(s => s.Code == DeploymentResult.PowerOff);
             if (timeStatus != null)
             {
                 return timeStatus.Created.ToLocalTime();
@@ -365,8 +365,8 @@ namespace MELRERO.UI.Controllers.Deploy
             // Failure or NotSet.
             return statuses
                 .Where(s => s.Code.IsVirtualMachineError() ||
-                            s.OverallState == DeploymentState.Failure ||
-                            s.OverallState == DeploymentState.NotSet)
+                            s.OverallState == DeploymentState.Failed ||
+                            s.OverallState == DeploymentState.Invalid)
                 .OrderBy(s => s.Sequence)
                 .ToArray();
         }

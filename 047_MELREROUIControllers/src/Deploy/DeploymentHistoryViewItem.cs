@@ -145,7 +145,7 @@ namespace MELRERO.UI.Controllers.Deploy
             if(item == null)
                 return (DeploymentState) (-1);
 
-            return item.DeployStatus != DeploymentResult.Reboot ? item.OverallState : DeploymentState.Warning;
+            return item.DeployStatus != DeploymentResult.Reboot ? item.OverallState : DeploymentState.Mixed;
         }
         #endregion
     }

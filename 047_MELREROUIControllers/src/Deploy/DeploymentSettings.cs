@@ -46,9 +46,9 @@ namespace MELRERO.UI.Controllers.Deploy
         {
             // The parameterless form stages and executes immediately, giving a usable default
             // without any caller input.
-            _executionSpecification = new ExecutionSpecification(DeploymentType.Now);
+            _executionSpecification = new ExecutionSpecification(DeploymentType.Immediately);
 
-            _stageSpecification = new StageSpecification(StageType.Now);
+            _stageSpecification = new StageSpecification(StageType.Immediately);
         }
 
         /// <summary>

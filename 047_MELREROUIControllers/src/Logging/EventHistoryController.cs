@@ -74,7 +74,7 @@ public static class EventHistoryController
 
         // TruncatedData wins over LimitHit. LimitHit compares against the static MaxCount and not
         // filters.MaxCount, so a search capped at any other count never reports LimitHit.
-        return new EventHistoryLogModel(result, resultsTruncated ? CommunicationErrorStatus.TruncatedData : result.Count == MaxCount ? CommunicationErrorStatus.LimitHit : CommunicationErrorStatus.None);
+        return new EventHistoryLogModel(result, resultsTruncated ? CommunicationErrorStatus.TruncatedData : result.Count == MaxCount ? CommunicationErrorStatus.LimitReached : CommunicationErrorStatus.None);
     }
 
     /// <summary>
@@ -103,7 +103,7 @@ public static class EventHistoryController
                 {
                     From = startingPoint,
                     MaxCount = maxCount,
-                    Status = OperationStatus.Error
+                    Status = OperationStatus.Failed
                 };
 
                 var items = await OperationLogReader.FindAsync(filters, cancellationToken).ConfigureAwait(false);
@@ -113,7 +113,7 @@ public static class EventHistoryController
 
                 // Reuses the filters object, so From and MaxCount carry over and only the status
                 // changes.
-                filters.Status = OperationStatus.Warning;
+                filters.Status = OperationStatus.WarningsPresent;
 
                 items = await OperationLogReader.FindAsync(filters, cancellationToken).ConfigureAwait(false);
 
@@ -130,7 +130,7 @@ public static class EventHistoryController
             // Compares the combined, acknowledged-filtered count with the static MaxCount, so
             // LimitHit shows only when that sum is exactly 10000. A query that hit maxCount on its
             // own is not reported.
-            return new EventHistoryLogModel(result, result.Count == MaxCount ? CommunicationErrorStatus.LimitHit : CommunicationErrorStatus.None);
+            return new EventHistoryLogModel(result, result.Count == MaxCount ? CommunicationErrorStatus.LimitReached : CommunicationErrorStatus.None);
         });
     }
 }

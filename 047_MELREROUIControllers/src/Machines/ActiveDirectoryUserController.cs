@@ -14,7 +14,6 @@ using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Core.Win32;
-using MELRERO.UI.Controllers.Containers;
 
 namespace MELRERO.UI.Controllers.Machines
 {

@@ -10,7 +10,6 @@ using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Policies.ApplicationControl;
 using MELRERO.Data.Services.Agents;
 using MELRERO.UI.Controllers.Configuration;
-using MELRERO.UI.Controllers.Policies;
 
 namespace MELRERO.UI.Controllers.Machines
 {

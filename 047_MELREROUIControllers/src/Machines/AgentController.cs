@@ -697,13 +697,13 @@ namespace MELRERO.UI.Controllers.Machines
 				};
 
 				switch (machine.FilterType) {
-					case DiscoveryFilterType.Ipv4Addresses:
-					case DiscoveryFilterType.Ipv6Addresses:
+					case DiscoveryFilterType.IPAddress:
+					case DiscoveryFilterType.IPv6:
 					case DiscoveryFilterType.NetworkScan:
 					// For IP based discovery the address becomes the machine name. If the address
 					// is missing, the name stays unset and ValidAgentDeploymentData later drops
 					// the request.
-					case DiscoveryFilterType.NetworkRange: {
+					case DiscoveryFilterType.IPRange: {
 							if (machine.IPAddress == null) {
 								Trace.Out("C:\\BuildAgent\\_work\\10\\s\\Dev\\Src\\UI\\MELRERO.UI.Controllers\\Machines\\AgentController.AgentDeploySpec.cs", 104).Error("DiscoveryFilterType of IP but machine.IPAddress is null.");
 							} else {

@@ -119,11 +119,11 @@ namespace MELRERO.UI.Controllers.Machines
 
             switch (_system.ToolsRunningStatus)
             {
-                case ToolsRunningStatus.Running:
+                case ToolsRunningStatus.GuestToolsRunning:
                     return Resources.Running;
-                case ToolsRunningStatus.NotRunning:
+                case ToolsRunningStatus.GuestToolsNotRunning:
                     return Resources.ToolsNotRunning;
-                case ToolsRunningStatus.Scripts:
+                case ToolsRunningStatus.GuestToolsExecutingScripts:
                     return Resources.ToolsRunningScripts;
 
                 default:
@@ -139,15 +139,15 @@ namespace MELRERO.UI.Controllers.Machines
                     return Resources.Blacklisted;
                 case ToolsVersionStatus.Current:
                     return Resources.Current;
-                case ToolsVersionStatus.NeedsUpgrade:
+                case ToolsVersionStatus.NeedUpgrade:
                     return Resources.NeedsUpgrade;
-                case ToolsVersionStatus.ToolsSupportedNew:
+                case ToolsVersionStatus.SupportedNew:
                     return Resources.ToolsSupportedNew;
                 case ToolsVersionStatus.ThirdPartyIndependent:
                     return Resources.ThirdPartyIndependent;
-                case ToolsVersionStatus.ToolsSupportedOld:
+                case ToolsVersionStatus.SupportedOld:
                     return Resources.ToolsSupportedOld;
-                case ToolsVersionStatus.ToolsTooNew:
+                case ToolsVersionStatus.TooNew:
                     return Resources.ToolsTooNew;
                 case ToolsVersionStatus.NotInstalled:
                     return Resources.NotInstalled;

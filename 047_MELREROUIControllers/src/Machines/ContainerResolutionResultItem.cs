@@ -3,7 +3,6 @@ using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Engines.MachineResolver;
-using MELRERO.UI.Controllers.Containers;
 
 namespace MELRERO.UI.Controllers.Machines
 {
@@ -82,7 +81,7 @@ namespace MELRERO.UI.Controllers.Machines
                         _machineGroupName,
                         Properties.Resources.NoMachinesFound);
 
-                case ResolutionResultCode.CredentialInvalid:
+                case ResolutionResultCode.InvalidCredential:
                     string credentialInvalid = _discoveryFilterType.ToDiscoveryFilterPresentationValues();
                     return string.Format(
                         CultureInfo.CurrentCulture,
@@ -101,7 +100,7 @@ namespace MELRERO.UI.Controllers.Machines
                         _machineGroupName,
                         Properties.Resources.InvalidFileNameOrPath);
 
-                case ResolutionResultCode.IPAddressInvalid:
+                case ResolutionResultCode.InvalidIPFormat:
                     string addressInvalidResults = _discoveryFilterType.ToDiscoveryFilterPresentationValues();
                     return string.Format(
                         CultureInfo.CurrentCulture,
@@ -123,7 +122,7 @@ namespace MELRERO.UI.Controllers.Machines
                         _machineGroupName,
                         _nativeMessage);
 
-                case ResolutionResultCode.AccessIsDenied:
+                case ResolutionResultCode.AccessDenied:
                     string accessDenied = _discoveryFilterType.ToDiscoveryFilterPresentationValues();
                     return string.Format(
                         CultureInfo.CurrentCulture,

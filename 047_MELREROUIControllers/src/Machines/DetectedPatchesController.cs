@@ -6,7 +6,6 @@ namespace MELRERO.UI.Controllers.Machines
     using System.Threading;
     using System.Threading.Tasks;
     using BusinessObjects;
-    using BusinessObjects.Entities;
     using BusinessObjects.Patch;
     using BusinessObjects.Security;
     using Core;
@@ -15,13 +14,11 @@ namespace MELRERO.UI.Controllers.Machines
     using Data;
     using Data.CatalogData;
     using Data.CatalogData.Patch;
-    using Data.Disconnected.Patches;
     using Data.Protect;
     using Data.Protect.Deployments;
     using Data.Protect.Machines;
     using Data.Protect.Patches;
     using Data.Protect.Patches.Results;
-    using Data.Services.Tracing;
     using Patches;
     using Properties;
     using static System.FormattableString;
@@ -31,6 +28,7 @@ namespace MELRERO.UI.Controllers.Machines
     using static Data.CatalogData.ContentCultureInfo;
     using CatalogExtensions = Catalog.CatalogExtensions;
     using static Data.CatalogData.WindowsPatchCatalogExtensions;
+    using Trace = MELRERO.UI.Controllers.Trace;
 
     public static class DetectedPatchesController
     {

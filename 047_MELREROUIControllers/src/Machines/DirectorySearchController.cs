@@ -21,6 +21,7 @@ using MELRERO.Data.Services.Machines;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Properties;
+using DirectoryServer = MELRERO.Data.Protect.Machines.DirectoryServer;
 
 namespace MELRERO.UI.Controllers.Machines
 {

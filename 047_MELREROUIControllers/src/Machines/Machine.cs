@@ -846,12 +846,12 @@ namespace MELRERO.UI.Controllers.Machines
                 case OSType.Linux:
                     // Linux accepts only LinuxPatchScan and PatchInstall; it never accepts
                     // AssetScan or PatchScan.
-                    return taskType == PolicyTaskType.LinuxPatchScan ||
-                        taskType == PolicyTaskType.PatchInstall;
+                    return taskType == PolicyTaskType.LinuxPatch ||
+                        taskType == PolicyTaskType.PatchApply;
                 case OSType.Windows:
-                    return taskType == PolicyTaskType.AssetScan ||
-                        taskType == PolicyTaskType.PatchInstall ||
-                        taskType == PolicyTaskType.PatchScan;
+                    return taskType == PolicyTaskType.Asset ||
+                        taskType == PolicyTaskType.PatchApply ||
+                        taskType == PolicyTaskType.Patch;
                 default:
                     // Any OS type other than Linux or Windows throws, even though the parameter
                     // named in the exception is taskType.

@@ -2,7 +2,6 @@ using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
 using MELRERO.Data;
-using MELRERO.Data.Caching;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Services.Credentials;

@@ -452,7 +452,7 @@ namespace MELRERO.UI.Controllers.Machines
                 }
                 else
                 {
-                    existingGroup.AddDiscoveryFilter(machine.MachineName, DiscoveryFilterType.Network, false);
+                    existingGroup.AddDiscoveryFilter(machine.MachineName, DiscoveryFilterType.EntireNetwork, false);
                 }
             }
         }

@@ -2,7 +2,6 @@ using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Machines;
-using MELRERO.UI.Controllers.Containers;
 
 namespace MELRERO.UI.Controllers.Machines
 {

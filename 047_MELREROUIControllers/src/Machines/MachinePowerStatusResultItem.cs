@@ -2,8 +2,6 @@ using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Data.Protect.PowerStatus;
 using MELRERO.Engines;
-using MELRERO.Engines.PowerStatusDetection;
-using MELRERO.UI.Controllers.Enums;
 using MELRERO.UI.Controllers.Properties;
 using System;
 

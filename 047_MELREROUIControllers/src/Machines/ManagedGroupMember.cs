@@ -1,7 +1,6 @@
 using JetBrains.Annotations;
 using MELRERO.Core;
 using MELRERO.Data;
-using MELRERO.Data.IO;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Services.Credentials;

@@ -1,7 +1,7 @@
 using System;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Machines;
-using static MELRERO.Data.DataLocalizedResourceExtensions;
+using static MELRERO.UI.Controllers.DataLocalizedResourceExtensions;
 
 namespace MELRERO.UI.Controllers.Machines
 {
@@ -23,7 +23,7 @@ namespace MELRERO.UI.Controllers.Machines
         /// </summary>
         /// <exception cref="ArgumentNullException"><paramref name="filter"/> is <see langword="null"/>.</exception>
         public PhysicalSystem(DiscoveryFilter filter, string? owningMachineGroupName)
-            : this(filter, owningMachineGroupName, ManagedGroupDefault.Normal)
+            : this(filter, owningMachineGroupName, ManagedGroupDefault.UserCreated)
         { }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace MELRERO.UI.Controllers.Machines
                 return await FromManagedHypervisorAsync(hypervisor, credentialUser, cancellationToken).ConfigureAwait(false);
             }
 
-            var usageKey = CredentialUsageKey.Create(credentialUser, UserCredentialUsageType.ToHypervisor, hypervisor.Id);
+            var usageKey = CredentialUsageKey.Create(credentialUser, UserCredentialUsageType.HypervisorAccess, hypervisor.Id);
             var serverCredential = await cc.FindAsync(usageKey, cancellationToken).ConfigureAwait(false);
             return new VirtualInventoryResolver(hypervisor, serverCredential, hypervisor.GetCertificateThumbprint());
         }

@@ -13,7 +13,7 @@ namespace MELRERO.UI.Controllers.Machines
         {
             return serverType switch
             {
-                VirtualManagementServerType.VirtualCenter => VirtualServerType.VistaVim,
+                VirtualManagementServerType.VCenter => VirtualServerType.VistaVim,
                 VirtualManagementServerType.Qumulo => VirtualServerType.VistaVimNfc,
                 _ => VirtualServerType.VistaVirtualCenterOrHost
             };

@@ -90,9 +90,9 @@ namespace MELRERO.UI.Controllers.Machines
             {
                 switch (_type)
                 {
-                    case VirtualServerType.Esxi:
+                    case VirtualServerType.VMwareEsx:
                         return Resources.EsxiHypervisor;
-                    case VirtualServerType.VCenter:
+                    case VirtualServerType.VMwareVirtualCenter:
                         return Resources.VCenterServer;
                     default:
                         return Resources.Unknown;
@@ -130,9 +130,9 @@ namespace MELRERO.UI.Controllers.Machines
             {
                 switch (_type)
                 {
-                    case VirtualServerType.Esxi:
-                        return VirtualManagementServerType.Esxi;
-                    case VirtualServerType.VCenter:
+                    case VirtualServerType.VMwareEsx:
+                        return VirtualManagementServerType.Esx;
+                    case VirtualServerType.VMwareVirtualCenter:
                         return VirtualManagementServerType.VCenter;
                     default:
                         return VirtualManagementServerType.Unknown;
@@ -150,7 +150,7 @@ namespace MELRERO.UI.Controllers.Machines
 
         internal bool IsCurrentlyHosted(CachedVirtualMachine image)
         {
-            if (_type == VirtualServerType.Esxi)
+            if (_type == VirtualServerType.VMwareEsx)
             {
                 // A standalone hypervisor hosts a machine when either host name matches its own
                 // name, compared case-insensitively, or when the machine is among the related
@@ -169,7 +169,7 @@ namespace MELRERO.UI.Controllers.Machines
         {
             // A standalone hypervisor manages only the host that carries its own name; a
             // management server manages every host in its host list.
-            return _type == VirtualServerType.Esxi ? 
+            return _type == VirtualServerType.VMwareEsx ? 
                 string.Equals(item.EsxHostName, _name, StringComparison.OrdinalIgnoreCase) : 
                 _hosts.Any(system => string.Equals(system.Name, item.HostSystemName, StringComparison.OrdinalIgnoreCase));
         }

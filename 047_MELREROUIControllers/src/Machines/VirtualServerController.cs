@@ -70,7 +70,7 @@ namespace MELRERO.UI.Controllers.Machines
 
             // Only VirtualCenter and Hypervisor types are deleted; any other type and a name that
             // is not found both end without doing anything.
-            if (serverToDelete.ServerType == VirtualManagementServerType.VirtualCenter)
+            if (serverToDelete.ServerType == VirtualManagementServerType.VCenter)
             {
                 var server = await RepositoryFactory.Current.CreateInstance<IVCenterServerRepository>()
                     .FindAsync(serverToDelete.Name, EnvironmentExtensions.GetUserSid(), cancellationToken)
@@ -250,7 +250,7 @@ namespace MELRERO.UI.Controllers.Machines
 
                 if (model.VirtualServerType == VirtualServerType.Directory)
                     await SaveHypervisorsAsync(hypervisorRepository, result, hypervisors, CancellationToken.None).ConfigureAwait(false);
-                else if (model.VirtualServerType == VirtualServerType.VirtualCenter)
+                else if (model.VirtualServerType == VirtualServerType.VMwareVirtualCenter)
                 {
                     // The snapshot is loaded at most once, before the first vCenter is saved, and
                     // reused for later results, so it holds the hypervisors that were stored
@@ -288,7 +288,7 @@ namespace MELRERO.UI.Controllers.Machines
             VirtualInventoryModel virtualInventory = server.InventoryModel;
             ICredentialFacade credentialFacade = CredentialFacade.Create();
             CredentialUser currentUser = credentialFacade.UserCertificateManagerAdapter.GetCurrent();
-            if (server.VirtualServerType == VirtualServerType.VirtualCenter)
+            if (server.VirtualServerType == VirtualServerType.VMwareVirtualCenter)
             {
                 var vCenter = new VCenterServer(virtualInventory.ServerName, virtualInventory.WebServicePort, server.GetCertificateThumbprint());
                 await ThreadingExtensions.RunOnDefaultAsync(async () =>
@@ -298,7 +298,7 @@ namespace MELRERO.UI.Controllers.Machines
                             .ConfigureAwait(false);
 
                     await credentialFacade.AddOrReplaceUsagesAsync(
-                            new[] { UserCredentialUsage.Create(server.UserCredential.Uid, currentUser.SubjectKeyIdentifier, UserCredentialUsageType.VirtualCenter, vCenter.Id) }, 
+                            new[] { UserCredentialUsage.Create(server.UserCredential.Uid, currentUser.SubjectKeyIdentifier, UserCredentialUsageType.VCenter, vCenter.Id) }, 
                             cancellationToken: cancellationToken)
                             .ConfigureAwait(false);
 
@@ -536,7 +536,7 @@ namespace MELRERO.UI.Controllers.Machines
             var credentialUsage = UserCredentialUsage.Create(
                     result.UserCredential.Uid,
                     currentUser.SubjectKeyIdentifier,
-                    UserCredentialUsageType.VirtualCenter,
+                    UserCredentialUsageType.VCenter,
                     vCenter.Id);
 
             // vCenter.Id is read after the store call, so the usage refers to the persisted

@@ -1,5 +1,4 @@
 using MELRERO.Data.Services.Machines;
-using MELRERO.UI.Controllers.VMware;
 using System;
 
 namespace MELRERO.UI.Controllers.Machines

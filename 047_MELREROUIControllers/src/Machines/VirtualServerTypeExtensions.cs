@@ -17,7 +17,7 @@ namespace MELRERO.UI.Controllers.Machines
                 case VirtualServerType.Vcloud:
                     return DiscoveryFilterType.Vcloud;
                 default:
-                    return DiscoveryFilterType.Unknown;
+                    return DiscoveryFilterType.InvalidType;
             }
         }
     }

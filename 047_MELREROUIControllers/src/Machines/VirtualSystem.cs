@@ -4,7 +4,7 @@ using MELRERO.Data.Protect.Emails;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
 using MELRERO.Data.Services.Credentials;
-using static MELRERO.Data.DataLocalizedResourceExtensions;
+using static MELRERO.UI.Controllers.DataLocalizedResourceExtensions;
 
 namespace MELRERO.UI.Controllers.Machines
 {

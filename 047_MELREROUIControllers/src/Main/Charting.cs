@@ -12,6 +12,7 @@ using MELRERO.Data;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Summaries;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using MELRERO.UI.Controllers.Properties;
 using MELRERO.UI.Controllers.Sorters;
 

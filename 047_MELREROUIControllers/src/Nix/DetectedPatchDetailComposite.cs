@@ -4,7 +4,6 @@ using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Data.CatalogData.Nix;
-using MELRERO.Data.Localization;
 using MELRERO.Data.Protect.Nix;
 using MELRERO.Engines.Policy.Capabilities.LinuxPatch;
 using MELRERO.Engines.Policy.Capabilities.Patch;
@@ -15,6 +14,7 @@ using MELRERO.UI.Controllers.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PatchType = MELRERO.Engines.Policy.Capabilities.LinuxPatch.PatchType;
 
 namespace MELRERO.UI.Controllers.Nix
 {

@@ -57,7 +57,7 @@ namespace MELRERO.UI.Controllers.Nix
                         return new DetectedPatchState(Resources.PatchInstalled, ImageDescriptor.PatchInstalled);
                     case CompletionCode.AccessIsDenied:
                         return new DetectedPatchState(Resources.AccessIsDenied, ImageDescriptor.PatchMissing);
-                    case CompletionCode.AlreadyExists:
+                    case CompletionCode.FileAlreadyExists:
                         return new DetectedPatchState(Resources.FileAlreadyExists, ImageDescriptor.PatchMissing);
                     case CompletionCode.LicenseExcludesFeature:
                         return new DetectedPatchState(Resources.LicenseExcludesFeature, ImageDescriptor.PatchMissing);
@@ -66,9 +66,9 @@ namespace MELRERO.UI.Controllers.Nix
                     case CompletionCode.LicenseSignatureUnverified:
                         return new DetectedPatchState(Resources.LicenseSignatureUnverified,
                             ImageDescriptor.PatchMissing);
-                    case CompletionCode.Failed:
+                    case CompletionCode.FailedOperation:
                         return new DetectedPatchState(Resources.Failed, ImageDescriptor.PatchMissing);
-                    case CompletionCode.Invalid:
+                    case CompletionCode.InvalidOperation:
                         return new DetectedPatchState(Resources.Invalid, ImageDescriptor.PatchMissing);
                     case CompletionCode.ItemMissing:
                         return new DetectedPatchState(Resources.PatchMissing, ImageDescriptor.PatchMissing);
@@ -85,11 +85,11 @@ namespace MELRERO.UI.Controllers.Nix
                         return new DetectedPatchState(Resources.ItemNotSupported, ImageDescriptor.PatchMissing);
                     case CompletionCode.Unsuccessful:
                         return new DetectedPatchState(Resources.ScanFailed, ImageDescriptor.PatchMissing);
-                    case CompletionCode.Uninitialized:
+                    case CompletionCode.ScanUninitialized:
                         return new DetectedPatchState(Resources.ScanUninitialized, ImageDescriptor.PatchMissing);
-                    case CompletionCode.Busy:
+                    case CompletionCode.ScanBusy:
                         return new DetectedPatchState(Resources.ScanBusy, ImageDescriptor.PatchMissing);
-                    case CompletionCode.ExecutedPendingReboot:
+                    case CompletionCode.RebootThenResume:
                         return new DetectedPatchState(Resources.ExecutedPendingReboot, ImageDescriptor.PatchExecuted);
                     // no default
                 }

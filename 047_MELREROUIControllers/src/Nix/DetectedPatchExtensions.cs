@@ -1,5 +1,4 @@
 using MELRERO.Core;
-using MELRERO.Data.Localization;
 using MELRERO.Data.Protect.Nix;
 using MELRERO.UI.Controllers.Properties;
 using System;

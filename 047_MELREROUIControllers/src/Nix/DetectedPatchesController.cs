@@ -8,6 +8,7 @@ using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Nix;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using System;
 using System.Collections.Generic;
 using System.Threading;

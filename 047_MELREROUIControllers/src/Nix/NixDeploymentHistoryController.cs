@@ -14,6 +14,8 @@ using MELRERO.Data.Protect.Nix;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Properties;
 using MELRERO.UI.Controllers.Sorters;
+using DeploymentHistoryItem = MELRERO.Data.Protect.Nix.DeploymentHistoryItem;
+using IDeploymentHistoryRepository = MELRERO.Data.Protect.Nix.IDeploymentHistoryRepository;
 
 namespace MELRERO.UI.Controllers.Nix
 {
@@ -130,12 +132,12 @@ namespace MELRERO.UI.Controllers.Nix
         {
             if (item == null)
             {
-                return DeploymentState.Undefined;
+                return DeploymentState.Invalid;
             }
 
             // Any completion code other than Success counts as Failed, including codes that are
             // not errors.
-            return item.CompletionCode == MELRERO.Data.Protect.Nix.CompletionCode.Success ? DeploymentState.Completed : DeploymentState.Failed;
+            return item.CompletionCode == MELRERO.Data.Protect.Nix.CompletionCode.Success ? DeploymentState.Complete : DeploymentState.Failed;
         }
     }
 

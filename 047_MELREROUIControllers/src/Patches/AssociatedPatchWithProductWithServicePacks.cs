@@ -1,3 +1,4 @@
+using MELRERO.Core;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

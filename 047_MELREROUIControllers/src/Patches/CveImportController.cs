@@ -302,7 +302,7 @@ namespace MELRERO.UI.Controllers.Patches
                                                    // Security tools are left out, so a CVE whose only
                                                    // patches are security tools ends up in neither the
                                                    // found set nor the not-associated set.
-                                                   if (windowsPatch == null || windowsPatch.PatchType == KnownPatchType.SecurityTool)
+                                                   if (windowsPatch == null || windowsPatch.PatchType == KnownPatchType.SecurityTools)
                                                    {
                                                        continue;
                                                    }

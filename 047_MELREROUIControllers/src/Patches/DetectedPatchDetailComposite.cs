@@ -217,7 +217,7 @@ namespace MELRERO.UI.Controllers.Patches
             switch (patch.DeploymentState)
             {
                 case DeploymentResult.Pending:
-                case DeploymentResult.InstallingPatch:
+                case DeploymentResult.Installing:
                 case DeploymentResult.RemovingPatch:
                     return true;
             }
@@ -239,7 +239,7 @@ namespace MELRERO.UI.Controllers.Patches
             switch (patch.DeploymentState)
             {
                 case DeploymentResult.Pending:
-                case DeploymentResult.InstallingPatch:
+                case DeploymentResult.Installing:
                 case DeploymentResult.RemovingPatch:
                     return true;
             }
@@ -427,23 +427,23 @@ namespace MELRERO.UI.Controllers.Patches
 
         internal static bool IsScanStateFoundPatch(DetectedPatchDetailComposite patch)
         {
-            return patch != null && (patch.ScanState == ItemType.Present || patch.ScanState == ItemType.Found || patch.DeploymentState == DeploymentResult.Signal_Found);
+            return patch != null && (patch.ScanState == ItemType.Present || patch.ScanState == ItemType.FoundPatch || patch.DeploymentState == DeploymentResult.Signal_Found);
         }
 
         internal static bool IsScanStateFoundPatch(DetectedPatchDetail patch)
         {
-            return patch != null && (patch.ScanState == ItemType.Present || patch.ScanState == ItemType.Found || patch.DeploymentState == DeploymentResult.Signal_Found);
+            return patch != null && (patch.ScanState == ItemType.Present || patch.ScanState == ItemType.FoundPatch || patch.DeploymentState == DeploymentResult.Signal_Found);
         }
 
         internal static bool IsScanStateMissingPatch(DetectedPatchDetail patch)
         {
             // A Signal_Found deployment overrides a Missing scan state.
-            return patch != null && patch.ScanState == ItemType.Missing && patch.DeploymentState != DeploymentResult.Signal_Found;
+            return patch != null && patch.ScanState == ItemType.MissingPatch && patch.DeploymentState != DeploymentResult.Signal_Found;
         }
 
         internal static bool IsScanStateMissingPatch(DetectedPatchDetailComposite patch)
         {
-            return patch != null && patch.ScanState == ItemType.Missing && patch.DeploymentState != DeploymentResult.Signal_Found;
+            return patch != null && patch.ScanState == ItemType.MissingPatch && patch.DeploymentState != DeploymentResult.Signal_Found;
         }
 
         internal static bool IsScanStateMissingServicePack(PatchBase patch)
@@ -508,10 +508,10 @@ namespace MELRERO.UI.Controllers.Patches
                 case ItemType.NA:
                 case ItemType.Informational:
                 case ItemType.Present:
-                case ItemType.Found:
+                case ItemType.FoundPatch:
                     return true;
 
-                case ItemType.Missing:
+                case ItemType.MissingPatch:
                 case ItemType.NotInstalled:
                     return false;
             }

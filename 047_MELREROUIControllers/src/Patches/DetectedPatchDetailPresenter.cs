@@ -33,7 +33,7 @@ internal static class DetectedPatchDetailPresenter
         {
             // AlreadyInstalled and UninstallSuccessful both show as installed; every other result
             // shows the deployment status text.
-            return deploymentState.Value == DeploymentResult.AlreadyInstalled || deploymentState.Value == DeploymentResult.UninstallSuccessful
+            return deploymentState.Value == DeploymentResult.AlreadyInstalled || deploymentState.Value == DeploymentResult.Uninstalled
                 ? new DetectedPatchState(Resources.PatchInstalled, ImageDescriptor.PatchInstalled)
                 : new DetectedPatchState(deploymentState.GetDeploymentStatus(isUninstall), ImageDescriptor.PatchExecuted);
         }
@@ -59,10 +59,10 @@ internal static class DetectedPatchDetailPresenter
             case ItemType.Informational:
                 return new DetectedPatchState(Resources.Informational, ImageDescriptor.PatchInformation);
 
-            case ItemType.Installed:
+            case ItemType.InstalledPatch:
                 return new DetectedPatchState(Resources.PatchInstalled, ImageDescriptor.PatchInstalled);
 
-            case ItemType.Missing:
+            case ItemType.MissingPatch:
                 return new DetectedPatchState(Resources.PatchMissing, ImageDescriptor.PatchMissing);
 
             case ItemType.Superceded:

@@ -1,5 +1,6 @@
 namespace MELRERO.UI.Controllers.Patches
 {
+    using MELRERO.UI.Controllers.Virtual;
     using System.Collections.Generic;
     using System.Linq;
     using BusinessObjects;

@@ -10,6 +10,7 @@ namespace MELRERO.UI.Controllers.Patches
         /// </summary>
         Default,
 
-        PatchGroup
+        PatchGroup,
+        SqlServiceReport,
     }
 }

@@ -288,7 +288,7 @@ namespace MELRERO.UI.Controllers.Patches
             {
                 KnownPatchType.Hotfix             => PatchCategory.Misc,
                 KnownPatchType.ServicePack        => PatchCategory.ServicePack,
-                KnownPatchType.FeaturePack or KnownPatchType.SecurityRollup => PatchCategory.Security,
+                KnownPatchType.FeaturePack or KnownPatchType.SecurityRollup => PatchCategory.SecurityPatches,
                 KnownPatchType.Definition         => PatchCategory.C3rdParty,
                 KnownPatchType.SoftwareDiagnostic => PatchCategory.ManageabilityTools,
                 _                                 => (PatchCategory)(-1),

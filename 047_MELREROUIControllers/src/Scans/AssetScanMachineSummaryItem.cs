@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 
 using MELRERO.Core;
 using MELRERO.Data.Protect.AssetInventory;
-using MELRERO.Data.Protect.Channels.Targeting;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.UI.Controllers.Machines;
 

@@ -28,6 +28,7 @@ using MELRERO.Data.Protect.ServicePacks;
 using MELRERO.Data.Services.Configuration;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using MELRERO.UI.Controllers.Patches;
 
 namespace MELRERO.UI.Controllers.Scans

@@ -13,6 +13,7 @@ using MELRERO.Data.Protect.Scans;
 using MELRERO.Deployment.Scheduling;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using MELRERO.UI.Controllers.Properties;
 using MELRERO.UI.Controllers.Tasks;
 

@@ -15,6 +15,7 @@ using MELRERO.Data.Protect.PowerShell;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using MELRERO.UI.Controllers.Power;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Tasks;

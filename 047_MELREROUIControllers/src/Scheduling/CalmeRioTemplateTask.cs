@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Scheduler;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Machines;

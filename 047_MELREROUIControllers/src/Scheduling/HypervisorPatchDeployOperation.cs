@@ -1,3 +1,4 @@
+using MELRERO.UI.Controllers.Virtual;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -5,7 +6,6 @@ using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;
-using MELRERO.UI.Controllers.Localization;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.Controllers.Properties;

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;
-using MELRERO.UI.Controllers.Localization;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Tasks;
 

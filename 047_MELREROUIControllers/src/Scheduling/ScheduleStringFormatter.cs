@@ -92,17 +92,17 @@ namespace MELRERO.UI.Controllers.Scheduling
 
             switch (task.IntervalType)
             {
-                case IntervalTypeDto.OneTime:
+                case IntervalTypeDto.RunOnce:
                     return Resources.Once;
-                case IntervalTypeDto.Daily:
+                case IntervalTypeDto.DailyOnSpecifiedDays:
                     return Daily(task);
-                case IntervalTypeDto.SpecificDays:
+                case IntervalTypeDto.MonthlyOnSpecificDaysOfMonth:
                     return SpecificDays(task);
-                case IntervalTypeDto.RelativeDays:
+                case IntervalTypeDto.MonthlyOnRelativeDaysOfMonth:
                     return RelativeDays(task);
                 case IntervalTypeDto.FromTimeOfDay:
                     return FromTimeOfDay(task);
-                case IntervalTypeDto.MonthlyDWPlusX:
+                case IntervalTypeDto.MonthlyDayOfWeekPlusX:
                     return MonthlyDayOfWeekPlusX(task);
                 // A task that runs at boot is described with the same text as an immediate run.
                 case IntervalTypeDto.AtBoot:

@@ -55,9 +55,9 @@ namespace MELRERO.UI.Controllers.Scheduling
 
         public static async Task<IReadOnlyList<ScheduledTaskItem>> FindScheduledDeploymentsAsync(IEventAggregator eventAggregator, CancellationToken cancellationToken)
         {
-            var depTask = FindScheduledItemsAsync(ScheduledOperationDto.Console_DeploymentOperation, eventAggregator, cancellationToken);
-            var stageTask = FindScheduledItemsAsync(ScheduledOperationDto.Console_StagedDeploymentOperation, eventAggregator, cancellationToken);
-            var vdepTask = FindScheduledItemsAsync(ScheduledOperationDto.Console_VirtualDeploymentOperation, eventAggregator, cancellationToken);
+            var depTask = FindScheduledItemsAsync(ScheduledOperationDto.Deployment, eventAggregator, cancellationToken);
+            var stageTask = FindScheduledItemsAsync(ScheduledOperationDto.StagedDeployment, eventAggregator, cancellationToken);
+            var vdepTask = FindScheduledItemsAsync(ScheduledOperationDto.VirtualDeployment, eventAggregator, cancellationToken);
             await Task.WhenAll(depTask, stageTask, vdepTask).ConfigureAwait(false);
 
             // Results are concatenated as virtual, then ordinary, then staged deployments; the
@@ -67,12 +67,12 @@ namespace MELRERO.UI.Controllers.Scheduling
 
         public static Task<IReadOnlyList<ScheduledTaskItem>> FindScheduledReportsAsync(IEventAggregator eventAggregator, CancellationToken cancellationToken)
         {
-            return FindScheduledItemsAsync(ScheduledOperationDto.Console_ReportingOperation, eventAggregator, cancellationToken);
+            return FindScheduledItemsAsync(ScheduledOperationDto.Report, eventAggregator, cancellationToken);
         }
 
         public static Task<IReadOnlyList<ScheduledTaskItem>> FindScheduledScansAsync(IEventAggregator eventAggregator, CancellationToken cancellationToken)
         {
-            return FindScheduledItemsAsync(ScheduledOperationDto.Console_ScanningOperation, eventAggregator, cancellationToken);
+            return FindScheduledItemsAsync(ScheduledOperationDto.Scan, eventAggregator, cancellationToken);
         }
 
         public static async Task<IReadOnlyList<ScheduledTaskItem>> FindScheduledSnapshotMaintenanceTasksAsync(IEventAggregator eventAggregator, CancellationToken cancellationToken)

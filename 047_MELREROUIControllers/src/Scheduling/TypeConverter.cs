@@ -49,7 +49,7 @@ namespace MELRERO.UI.Controllers.Scheduling
             Argument.NotNull(task, nameof(task));
 
             // For one-time tasks the start boundary takes precedence over NextRuntime.
-            if (task.IntervalType == IntervalTypeDto.OneTime && task.StartBoundary.HasValue)
+            if (task.IntervalType == IntervalTypeDto.RunOnce && task.StartBoundary.HasValue)
             {
                 return task.StartBoundary.Value.Kind != DateTimeKind.Utc ?
                     task.StartBoundary.Value :

@@ -1,3 +1,10 @@
+using System.Diagnostics;
+using System.Linq;
+using MELRERO.Core;
+using MELRERO.Data.Protect.SmartFilters;
+using System;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Collections.Generic;
 using MELRERO.Core.Collections.Generic;
 

@@ -1,3 +1,11 @@
+using MELRERO.Core;
+using MELRERO.Data.Protect.SmartFilters;
+using System;
+using System.Globalization;
+using System.Threading;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Linq;
 using MELRERO.BusinessObjects;
 using MELRERO.Data;
 
@@ -11,11 +19,11 @@ namespace MELRERO.UI.Controllers.SmartFilters
     {
         public static SmartFilterGroup CreateEmptyMachineSearchGroup() => new SmartFilterGroup(GroupType.Machine);
 
-        public static SmartFilterGroup CreateEmptyOperationLogSearchGroup() => new SmartFilterGroup(GroupType.OperationLog);
+        public static SmartFilterGroup CreateEmptyOperationLogSearchGroup() => new SmartFilterGroup(GroupType.EventHistory);
 
         public static SmartFilterGroup CreateEmptyPatchSummarySearchGroup() => new SmartFilterGroup(GroupType.Patch);
 
-        public static SmartFilterGroup CreateEmptyScriptSearchGroup() => new SmartFilterGroup(GroupType.Script);
+        public static SmartFilterGroup CreateEmptyScriptSearchGroup() => new SmartFilterGroup(GroupType.Scripts);
 
         public static Task DeleteAsync(SmartFilterGroup group, CancellationToken cancellationToken) =>
             DeleteInternalAsync(group, cancellationToken);
@@ -61,7 +69,7 @@ namespace MELRERO.UI.Controllers.SmartFilters
         {
             switch (groupType)
             {
-                case GroupType.OperationLog:
+                case GroupType.EventHistory:
                     return SmartFilterDefaultGroupFactory.CreateEventHistoryDefaults();
 
                 case GroupType.Machine:
@@ -70,7 +78,7 @@ namespace MELRERO.UI.Controllers.SmartFilters
                 case GroupType.Patch:
                     return SmartFilterDefaultGroupFactory.CreatePatchDefaults();
 
-                case GroupType.Script:
+                case GroupType.Scripts:
                     return SmartFilterDefaultGroupFactory.CreateScriptDefaults();
 
                 default:

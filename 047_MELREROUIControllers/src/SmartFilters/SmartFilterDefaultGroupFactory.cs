@@ -2,6 +2,10 @@ using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.Data.Protect.SmartFilters;
 using MELRERO.Engines;
 using MELRERO.UI.Controllers.Properties;
+using Computer = MELRERO.UI.Controllers.Machines.Machine;
+using Event = MELRERO.UI.Controllers.Logging.EventHistoryLogItem;
+using Patch = MELRERO.UI.Controllers.Patches.PatchComposite;
+using PatchScriptResult = MELRERO.UI.Controllers.CalmeRios.PowerShellResultItem;
 
 namespace MELRERO.UI.Controllers.SmartFilters
 {
@@ -57,11 +61,11 @@ namespace MELRERO.UI.Controllers.SmartFilters
             // compared as text, so they must stay in step with whatever sets Event.StatusValue.
             var result = new List<SmartFilterGroup>
             {
-                new SmartFilterGroup(GroupType.EventHistory, Resources.StarAllEvents, true, MatchStyle.AnyCriteriaMatch) { Default = true },
-                new SmartFilterGroup(GroupType.EventHistory, Resources.StarToday,true,MatchStyle.AnyCriteriaMatch).AddFilter(new SmartFilterRule(nameof(Event.Started), SearchOperator.Within,"1")),
-                new SmartFilterGroup(GroupType.EventHistory, Resources.StarLastSevenDays,true,MatchStyle.AnyCriteriaMatch).AddFilter(new SmartFilterRule(nameof(Event.Started), SearchOperator.Within,"7")),
-                new SmartFilterGroup(GroupType.EventHistory, Resources.StarInProgress,true,MatchStyle.AnyCriteriaMatch).AddFilter(new SmartFilterRule(nameof(Event.StatusValue), SearchOperator.EqualTo,"1")),
-                new SmartFilterGroup(GroupType.EventHistory, Resources.StarFailures,true,MatchStyle.AnyCriteriaMatch).AddFilter(new SmartFilterRule(nameof(Event.StatusValue), SearchOperator.EqualTo,"3"))
+                new SmartFilterGroup(GroupType.EventHistory, Resources.StarAllEvents, true, MatchStyle.Any) { Default = true },
+                new SmartFilterGroup(GroupType.EventHistory, Resources.StarToday,true,MatchStyle.Any).AddFilter(new SmartFilterRule(nameof(Event.Started), SearchOperator.WithinThePastDays,"1")),
+                new SmartFilterGroup(GroupType.EventHistory, Resources.StarLastSevenDays,true,MatchStyle.Any).AddFilter(new SmartFilterRule(nameof(Event.Started), SearchOperator.WithinThePastDays,"7")),
+                new SmartFilterGroup(GroupType.EventHistory, Resources.StarInProgress,true,MatchStyle.Any).AddFilter(new SmartFilterRule(nameof(Event.StatusValue), SearchOperator.Is,"1")),
+                new SmartFilterGroup(GroupType.EventHistory, Resources.StarFailures,true,MatchStyle.Any).AddFilter(new SmartFilterRule(nameof(Event.StatusValue), SearchOperator.Is,"3"))
             };
 
             // Returned as a new list on every call, so callers may not share state between calls.
@@ -85,63 +89,63 @@ namespace MELRERO.UI.Controllers.SmartFilters
             // name contains "Server", so together they cover every Windows machine exactly once.
             var result = new List<SmartFilterGroup>
             {
-                new SmartFilterGroup(GroupType.Computers, Resources.StarAllMachines, true, MatchStyle.AnyCriteriaMatch) { Default = true },
-                new SmartFilterGroup(GroupType.Computers, Resources.StarWindowsServers, true, MatchStyle.AllCriteriaMatch)
+                new SmartFilterGroup(GroupType.Machine, Resources.StarAllMachines, true, MatchStyle.Any) { Default = true },
+                new SmartFilterGroup(GroupType.Machine, Resources.StarWindowsServers, true, MatchStyle.All)
                     .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystem), SearchOperator.Contains, "Server"))
-                    .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.EqualTo, OSType.Windows.ToOsTypeDisplayName())),
+                    .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.Is, OSType.Windows.ToOsTypeDisplayName())),
 
-                new SmartFilterGroup(GroupType.Computers, Resources.StarWindowsWorkstations, true, MatchStyle.AllCriteriaMatch)
+                new SmartFilterGroup(GroupType.Machine, Resources.StarWindowsWorkstations, true, MatchStyle.All)
                     .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystem), SearchOperator.DoesNotContain, "Server"))
-                    .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.EqualTo, OSType.Windows.ToOsTypeDisplayName())),
+                    .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.Is, OSType.Windows.ToOsTypeDisplayName())),
 
-                new SmartFilterGroup(GroupType.Computers, Resources.StarToday, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.Within, "1"))
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.Within, "1")),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarLastSevenDays, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.Within, "7"))
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.Within, "7")),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarLastFourteenDays, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.Within, "14"))
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.Within, "14")),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarLastThirtyDays, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.Within, "30"))
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.Within, "30")),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarLastSixtyDays, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.Within, "60"))
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.Within, "60")),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarLastNinetyDays, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.Within, "90"))
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.Within, "90")),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarNeverPatchScanned, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.EqualTo, string.Empty)),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarMissingOnePatch, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.MissingPatchCount), SearchOperator.GreaterThanEqual, string.Empty)),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarHasPolicy, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.AssignedAgentPolicy), SearchOperator.NotEqualTo, Resources.NoPolicy)),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarNoPolicy, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.AssignedAgentPolicy), SearchOperator.EqualTo, Resources.NoPolicy)),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarOutOfDatePatchScans, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new CompositeSmartFilterRule(MatchStyle.AllCriteriaMatch)
-                        .AddFilter(new SmartFilterRule(nameof(Computer.PatchDefinition), SearchOperator.LessThan, WindowsCatalogVersionFromManifest.ToString()))
-                        .AddFilter(new SmartFilterRule(nameof(Computer.PatchDefinition), SearchOperator.NotEqualTo, string.Empty))
-                        .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.EqualTo, OSType.Windows.ToOsTypeDisplayName())))
-                    .AddFilter(new CompositeSmartFilterRule(MatchStyle.AllCriteriaMatch)
-                        .AddFilter(new SmartFilterRule(nameof(Computer.PatchDefinition), SearchOperator.LessThan, LinuxCatalogVersionFromManifest.ToString()))
-                        .AddFilter(new SmartFilterRule(nameof(Computer.PatchDefinition), SearchOperator.NotEqualTo, string.Empty))
-                        .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.EqualTo, OSType.Linux.ToOsTypeDisplayName()))),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarOutOfDateAgents, true, MatchStyle.AnyCriteriaMatch)
-                    .AddFilter(new CompositeSmartFilterRule(MatchStyle.AllCriteriaMatch)
-                        .AddFilter(new SmartFilterRule(nameof(Computer.AgentVersion), SearchOperator.LessThan, WindowsAgentVersionFromManifest.ToString()))
-                        .AddFilter(new SmartFilterRule(nameof(Computer.AgentVersion), SearchOperator.NotEqualTo, string.Empty))
-                        .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.EqualTo, OSType.Windows.ToOsTypeDisplayName())))
-                    .AddFilter(new CompositeSmartFilterRule(MatchStyle.AllCriteriaMatch)
-                        .AddFilter(new SmartFilterRule(nameof(Computer.AgentVersion), SearchOperator.LessThan, LinuxAgentVersionFromManifest.ToString()))
-                        .AddFilter(new SmartFilterRule(nameof(Computer.AgentVersion), SearchOperator.NotEqualTo, string.Empty))
-                        .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.EqualTo, OSType.Linux.ToOsTypeDisplayName()))),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarLinuxMachines, true, MatchStyle.AllCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.EqualTo, OSType.Linux.ToOsTypeDisplayName())),
-                new SmartFilterGroup(GroupType.Computers, Resources.StarWindowsMachines, true, MatchStyle.AllCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.EqualTo, OSType.Windows.ToOsTypeDisplayName()))
+                new SmartFilterGroup(GroupType.Machine, Resources.StarToday, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.WithinThePastDays, "1"))
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.WithinThePastDays, "1")),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarLastSevenDays, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.WithinThePastDays, "7"))
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.WithinThePastDays, "7")),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarLastFourteenDays, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.WithinThePastDays, "14"))
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.WithinThePastDays, "14")),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarLastThirtyDays, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.WithinThePastDays, "30"))
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.WithinThePastDays, "30")),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarLastSixtyDays, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.WithinThePastDays, "60"))
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.WithinThePastDays, "60")),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarLastNinetyDays, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.WithinThePastDays, "90"))
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestAssetScanDate), SearchOperator.WithinThePastDays, "90")),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarNeverPatchScanned, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.LatestPatchScanDate), SearchOperator.Is, string.Empty)),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarMissingOnePatch, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.MissingPatchCount), SearchOperator.IsGreaterThan, string.Empty)),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarHasPolicy, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.AssignedAgentPolicy), SearchOperator.IsNot, Resources.NoPolicy)),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarNoPolicy, true, MatchStyle.Any)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.AssignedAgentPolicy), SearchOperator.Is, Resources.NoPolicy)),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarOutOfDatePatchScans, true, MatchStyle.Any)
+                    .AddFilter(new CompositeSmartFilterRule(MatchStyle.All)
+                        .AddFilter(new SmartFilterRule(nameof(Computer.PatchDefinition), SearchOperator.IsLessThan, WindowsCatalogVersionFromManifest.ToString()))
+                        .AddFilter(new SmartFilterRule(nameof(Computer.PatchDefinition), SearchOperator.IsNot, string.Empty))
+                        .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.Is, OSType.Windows.ToOsTypeDisplayName())))
+                    .AddFilter(new CompositeSmartFilterRule(MatchStyle.All)
+                        .AddFilter(new SmartFilterRule(nameof(Computer.PatchDefinition), SearchOperator.IsLessThan, LinuxCatalogVersionFromManifest.ToString()))
+                        .AddFilter(new SmartFilterRule(nameof(Computer.PatchDefinition), SearchOperator.IsNot, string.Empty))
+                        .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.Is, OSType.Linux.ToOsTypeDisplayName()))),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarOutOfDateAgents, true, MatchStyle.Any)
+                    .AddFilter(new CompositeSmartFilterRule(MatchStyle.All)
+                        .AddFilter(new SmartFilterRule(nameof(Computer.AgentVersion), SearchOperator.IsLessThan, WindowsAgentVersionFromManifest.ToString()))
+                        .AddFilter(new SmartFilterRule(nameof(Computer.AgentVersion), SearchOperator.IsNot, string.Empty))
+                        .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.Is, OSType.Windows.ToOsTypeDisplayName())))
+                    .AddFilter(new CompositeSmartFilterRule(MatchStyle.All)
+                        .AddFilter(new SmartFilterRule(nameof(Computer.AgentVersion), SearchOperator.IsLessThan, LinuxAgentVersionFromManifest.ToString()))
+                        .AddFilter(new SmartFilterRule(nameof(Computer.AgentVersion), SearchOperator.IsNot, string.Empty))
+                        .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.Is, OSType.Linux.ToOsTypeDisplayName()))),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarLinuxMachines, true, MatchStyle.All)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.Is, OSType.Linux.ToOsTypeDisplayName())),
+                new SmartFilterGroup(GroupType.Machine, Resources.StarWindowsMachines, true, MatchStyle.All)
+                    .AddFilter(new SmartFilterRule(nameof(Computer.OperatingSystemType), SearchOperator.Is, OSType.Windows.ToOsTypeDisplayName()))
             };
 
             // A failure reading any manifest version surfaces here and no machine defaults are
@@ -163,13 +167,13 @@ namespace MELRERO.UI.Controllers.SmartFilters
             // nothing supersedes them.
             var result = new List<SmartFilterGroup>
             {
-                new SmartFilterGroup(GroupType.Patches, Resources.StarAllPatches, true, MatchStyle.AnyCriteriaMatch) { Default = true },
-                new SmartFilterGroup(GroupType.Patches, Resources.StarThisYearsPatches, true, MatchStyle.AllCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Patch.BulletinReleaseDate), SearchOperator.GreaterThan, new DateTime(DateTime.UtcNow.Year - 1, 12, 31).ToShortDatePattern())),
-                new SmartFilterGroup(GroupType.Patches, Resources.StarRevisedWithinSixtyDays, true, MatchStyle.AllCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Patch.BulletinReleaseDate), SearchOperator.Within, "60")),
-                new SmartFilterGroup(GroupType.Patches, ReplacementPatchesOnly, true, MatchStyle.AllCriteriaMatch)
-                    .AddFilter(new SmartFilterRule(nameof(Patch.ReplacedByBulletin), SearchOperator.EqualTo, string.Empty))
+                new SmartFilterGroup(GroupType.Patch, Resources.StarAllPatches, true, MatchStyle.Any) { Default = true },
+                new SmartFilterGroup(GroupType.Patch, Resources.StarThisYearsPatches, true, MatchStyle.All)
+                    .AddFilter(new SmartFilterRule(nameof(Patch.BulletinReleaseDate), SearchOperator.IsGreaterThan, new DateTime(DateTime.UtcNow.Year - 1, 12, 31).ToShortDatePattern())),
+                new SmartFilterGroup(GroupType.Patch, Resources.StarRevisedWithinSixtyDays, true, MatchStyle.All)
+                    .AddFilter(new SmartFilterRule(nameof(Patch.BulletinReleaseDate), SearchOperator.WithinThePastDays, "60")),
+                new SmartFilterGroup(GroupType.Patch, ReplacementPatchesOnly, true, MatchStyle.All)
+                    .AddFilter(new SmartFilterRule(nameof(Patch.ReplacedByBulletin), SearchOperator.Is, string.Empty))
             };
 
             return result;
@@ -185,11 +189,11 @@ namespace MELRERO.UI.Controllers.SmartFilters
             // used by the machine and event views.
             var result = new List<SmartFilterGroup>
             {
-                new SmartFilterGroup(GroupType.ScriptResults, Resources.StarAllCalmeRioResults, true, MatchStyle.AnyCriteriaMatch) { Default = true },
-                new SmartFilterGroup(GroupType.ScriptResults, Resources.StarToday, true, MatchStyle.AnyCriteriaMatch).AddFilter(new SmartFilterRule(nameof(PatchScriptResult.RunDate), SearchOperator.Within, "1")),
-                new SmartFilterGroup(GroupType.ScriptResults, Resources.StarLastThirtyDays, true, MatchStyle.AnyCriteriaMatch).AddFilter(new SmartFilterRule(nameof(PatchScriptResult.RunDate), SearchOperator.Within, "30")),
-                new SmartFilterGroup(GroupType.ScriptResults, Resources.StarLastSixtyDays, true, MatchStyle.AnyCriteriaMatch).AddFilter(new SmartFilterRule(nameof(PatchScriptResult.RunDate), SearchOperator.Within, "60")),
-                new SmartFilterGroup(GroupType.ScriptResults, Resources.StarLastNinetyDays, true, MatchStyle.AnyCriteriaMatch).AddFilter(new SmartFilterRule(nameof(PatchScriptResult.RunDate), SearchOperator.Within, "90"))
+                new SmartFilterGroup(GroupType.Scripts, Resources.StarAllCalmeRioResults, true, MatchStyle.Any) { Default = true },
+                new SmartFilterGroup(GroupType.Scripts, Resources.StarToday, true, MatchStyle.Any).AddFilter(new SmartFilterRule(nameof(PatchScriptResult.RunDate), SearchOperator.WithinThePastDays, "1")),
+                new SmartFilterGroup(GroupType.Scripts, Resources.StarLastThirtyDays, true, MatchStyle.Any).AddFilter(new SmartFilterRule(nameof(PatchScriptResult.RunDate), SearchOperator.WithinThePastDays, "30")),
+                new SmartFilterGroup(GroupType.Scripts, Resources.StarLastSixtyDays, true, MatchStyle.Any).AddFilter(new SmartFilterRule(nameof(PatchScriptResult.RunDate), SearchOperator.WithinThePastDays, "60")),
+                new SmartFilterGroup(GroupType.Scripts, Resources.StarLastNinetyDays, true, MatchStyle.Any).AddFilter(new SmartFilterRule(nameof(PatchScriptResult.RunDate), SearchOperator.WithinThePastDays, "90"))
             };
 
             return result;

@@ -1,3 +1,10 @@
+using MELRERO.Core;
+using MELRERO.Data.Protect.SmartFilters;
+using System;
+using System.Threading;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Linq;
 using MELRERO.BusinessObjects;
 
 namespace MELRERO.UI.Controllers.SmartFilters

@@ -79,7 +79,7 @@ namespace MELRERO.UI.Controllers.Sorters
             {
                 // Security and CriticalHotfix share the top rank, so they compare equal to each
                 // other.
-                case KnownPatchType.Security:
+                case KnownPatchType.SecurityPatch:
                 case KnownPatchType.CriticalHotfix:
                     return 50;
                 case KnownPatchType.ServicePack:

@@ -1,3 +1,4 @@
+using MELRERO.UI.Controllers.Virtual;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;

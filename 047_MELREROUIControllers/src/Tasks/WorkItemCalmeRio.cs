@@ -14,18 +14,13 @@ using MELRERO.Engines.Policy;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.Serialization;
 using MELRERO.Licensing.Protect;
-using MELRERO.Net.Http.WebApi.WebApi;
-using MELRERO.Payload.Models;
-using MELRERO.Scheduling;
 using MELRERO.ServiceModel;
 using MELRERO.Services.Interfaces.Engines;
 using MELRERO.Services.Interfaces.Engines.PowerShell;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.Controllers.Properties;
-using MELRERO.UI.Controllers.Results;
 using MELRERO.UI.Controllers.Scheduling;
-using MELRERO.UI.Controllers.Serializers;
 using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
@@ -37,6 +32,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using Argument = MELRERO.Core.Argument;
 using ThreadingExtensions = MELRERO.BusinessObjects.ThreadingExtensions;
+using ResolutionResult = MELRERO.Services.Interfaces.Engines.ResolutionResult;
+using ResolvableMachineGroup = MELRERO.Services.Interfaces.Engines.ResolvableMachineGroup;
 #endregion
 
 namespace MELRERO.UI.Controllers.Tasks
@@ -58,7 +55,7 @@ namespace MELRERO.UI.Controllers.Tasks
         private IScanOrchestrator _machineTaskDispatcher;
         private CalmeRioRunState _runState;
         private Guid _runUid;
-        private ServiceHost _statusListener;
+        private System.ServiceModel.ServiceHost _statusListener;
 
         private readonly object _lock = new object();
         private ManualResetEventSlim _doneEvent = new ManualResetEventSlim(false);
@@ -328,7 +325,7 @@ namespace MELRERO.UI.Controllers.Tasks
             if (cancellationToken.IsCancellationRequested)
             {
                 Cancel();
-                return Result = ActionResult.Cancel;
+                return Result = ActionResult.Canceled;
             }
 
             using (Trace.Out().Operation("RunAsync"))
@@ -392,7 +389,7 @@ namespace MELRERO.UI.Controllers.Tasks
                     var controllerId = state.SelectValue(ControllerId, Guid.Empty);
                     await RunInternalAsync(state, controllerId, script, cancellationToken).ConfigureAwait(false);
 
-                    return Result = ActionResult.Complete;
+                    return Result = ActionResult.Completed;
                 }
                 catch (FaultException<Services.Interfaces.Engines.EngineFault> faultException)
                 {
@@ -511,7 +508,7 @@ namespace MELRERO.UI.Controllers.Tasks
         {
             // Hosts this same instance, which is why the class uses InstanceContextMode.Single.
             // Status callbacks land on OnStatus, OnResolutionResult and OnComplete.
-            _statusListener = new ServiceHost(this, _powerShellStatusListenerUri);
+            _statusListener = new System.ServiceModel.ServiceHost(this, _powerShellStatusListenerUri);
             return _statusListener.OpenAsync();
         }
     }

@@ -39,13 +39,13 @@ namespace MELRERO.UI.Controllers.Tasks
                 await PowerShellScriptImporter.ImportAsync(cancellationToken)
                     .ConfigureAwait(false);
 
-                return Result = ActionResult.Success;
+                return Result = ActionResult.Completed;
             }
             catch (System.IO.IOException ex)
             {
                 HandleException(statusReporter, ex);
 
-                return Result = ActionResult.Error;
+                return Result = ActionResult.Failed;
             }
         }
     }

@@ -2,6 +2,7 @@
 
 namespace MELRERO.UI.Controllers.Tasks
 {
+    using MELRERO.Engines.Workflow.Deployment;
     using System;
     using System.Collections.Generic;
     using System.Configuration;
@@ -11,27 +12,21 @@ namespace MELRERO.UI.Controllers.Tasks
     using System.Threading;
     using System.Threading.Tasks;
     using MELRERO.BusinessObjects;
-    using MELRERO.BusinessObjects.AdUsers;
     using MELRERO.BusinessObjects.MachineResolver;
     using MELRERO.Core;
     using MELRERO.Data.Protect;
     using MELRERO.Data.Protect.Console;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.Deployment.Protect;
-    using MELRERO.Deployment.Protect.AdWorkflow;
     using MELRERO.Deployment.Protect.Scheduling;
     using MELRERO.Deployment.Tracking;
-    using MELRERO.Engines.Client.Agents;
     using MELRERO.Engines.MachineResolver;
     using MELRERO.Services.Interfaces.Console.Scheduler;
-    using MELRERO.Services.Interfaces.Engines.Virtual;
-    using MELRERO.Timing;
     using MELRERO.UI.Controllers.Configuration;
     using MELRERO.UI.Controllers.Credentials;
     using MELRERO.UI.Controllers.Deploy;
     using MELRERO.UI.Controllers.Machines;
     using MELRERO.UI.Controllers.Scheduling;
-    using MELRERO.UI.Controllers.Virtualization;
     using CancelDeploymentItems = System.Collections.Generic.IReadOnlyList<MELRERO.UI.Controllers.Deploy.CancelDeploymentMachineItem>;
     using ConsoleConfigurationStore = MELRERO.UI.Controllers.Configuration.ConsoleController;
     using Credentials = MELRERO.UI.Controllers.Credentials.CredentialController;
@@ -77,7 +72,7 @@ namespace MELRERO.UI.Controllers.Tasks
             if (cancellationToken.IsCancellationRequested)
             {
                 Cancel();
-                return Result = ActionResult.Cancelled;
+                return Result = ActionResult.Canceled;
             }
 
             // The by-machine constructor leaves _deploymentId at zero, which is how that path is

@@ -60,7 +60,7 @@ namespace MELRERO.UI.Controllers.Tasks
 				if (!ClientPermissions.CanDownloadNewData)
 				{
 					Report(_statusReporter, Resources.NotLicensedForCatalogImport);
-					return Result = ActionResult.NotActivated;
+					return Result = ActionResult.NotLicensed;
 				}
 
 				var version = await DefinitionVersionStore.FindWindowsPatchCatalogLastImportedVersionAsync().ConfigureAwait(false);

@@ -1,3 +1,4 @@
+using MELRERO.UI.Controllers.Virtual;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.Scans;
@@ -58,7 +59,7 @@ namespace MELRERO.UI.Controllers.Tasks
             _bulletinsMissing = allMissing;
             _restorePowerState = restorePowerState;
             _deployOptions = deployOptions;
-            _logTracker = OperationLogTracker.Create(Resources.HypervisorBulletinDeploy, OperationType.HypervisorBulletinDeploy);
+            _logTracker = OperationLogTracker.Create(Resources.HypervisorBulletinDeploy, OperationType.HypervisorPatchDeploy);
         }
 
         protected override void Dispose(bool disposing)
@@ -80,7 +81,7 @@ namespace MELRERO.UI.Controllers.Tasks
             if (cancellationToken.IsCancellationRequested)
             {
                 Cancel();
-                return Result = ActionResult.Exception;
+                return Result = ActionResult.Failed;
             }
 
             using (Trace.Out().Operation(nameof(RunAsync)))
@@ -128,7 +129,7 @@ namespace MELRERO.UI.Controllers.Tasks
                     }
 
                     // Open a channel to listen for status
-                    using (var host = new ServiceHost(this, receiverUri))
+                    using (var host = new System.ServiceModel.ServiceHost(this, receiverUri))
                     {
                         await host.OpenAsync().ConfigureAwait(false);
                         // Created only after the host is open; a completion call that arrives
@@ -175,7 +176,7 @@ namespace MELRERO.UI.Controllers.Tasks
                     System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(exc).Throw();
                 }
 
-                return Result = ActionResult.Successful;
+                return Result = ActionResult.Completed;
             }
         }
 
@@ -201,7 +202,7 @@ namespace MELRERO.UI.Controllers.Tasks
                     SetError(Resources.UnableToRetrieveHypervisorConfigurationFromTheServer);
                 }
             }
-            else if (msg.StatusCode != Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.NotStarted && msg.StatusCode != Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.Finished)
+            else if (msg.StatusCode != Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.None && msg.StatusCode != Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.Finished)
             {
                 UpdateLogTracker(msg);
             }
@@ -361,9 +362,9 @@ namespace MELRERO.UI.Controllers.Tasks
                         return Resources.AllAvailableBulletins;
                     case Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.NamedBulletin:
                         return string.Format(CultureInfo.CurrentCulture, Resources.SelectedBulletin_1, _data.Message);
-                    case Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.CheckingInstallationCriteria:
+                    case Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.CheckInstallationCriteria:
                         return Resources.CheckingInstallationCriteria;
-                    case Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.StagingBulletins:
+                    case Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.StageBulletins:
                         return Resources.StagingBulletins;
                     case Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.CompleteWithoutErrors:
                         return Resources.PatchScanCompletedSuccessfully;

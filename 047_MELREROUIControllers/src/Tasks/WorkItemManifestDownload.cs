@@ -51,7 +51,7 @@ namespace MELRERO.UI.Controllers.Tasks
             if (cancellationToken.IsCancellationRequested)
             {
                 Cancel();
-                return Task.FromResult(Result = ActionResult.OperationCancelled);
+                return Task.FromResult(Result = ActionResult.Canceled);
             }
 
             var statusReporter = WorkItem.SelectStatusReporter(state);
@@ -64,7 +64,7 @@ namespace MELRERO.UI.Controllers.Tasks
             }
 
             Report(statusReporter, Resources.XmlLicenseHasExpired);
-            return Task.FromResult(Result = ActionResult.InvalidLicense);
+            return Task.FromResult(Result = ActionResult.NotLicensed);
         }
 
         /// <inheritdoc cref="IProgress{FileProgressEventArgs}.Report" />

@@ -163,26 +163,26 @@ namespace MELRERO.UI.Controllers.Tasks
                 if (!await DownloadModulesAsync(cancellationToken)
                         .ConfigureAwait(false))
                 {
-                    return Result = ActionResult.Error;
+                    return Result = ActionResult.Failed;
                 }
             }
             catch (IOException ex)
             {
                 Trace.Out().Error(ex);
-                return Result = ActionResult.Error;
+                return Result = ActionResult.Failed;
             }
             catch (InvalidOperationException ex)
             {
                 Trace.Out().Error(ex);
-                return Result = ActionResult.Error;
+                return Result = ActionResult.Failed;
             }
             catch (FormatException ex)
             {
                 Trace.Out().Error(ex);
-                return Result = ActionResult.Error;
+                return Result = ActionResult.Failed;
             }
 
-            return Result = ActionResult.Success;
+            return Result = ActionResult.Completed;
         }
 
         private async Task<bool> DownloadModulesAsync(CancellationToken cancellationToken)

@@ -75,7 +75,7 @@ namespace MELRERO.UI.Controllers.Tasks
             {
                 Cancel();
 
-                return (ActionResult)(Result = ActionResult.Abort);
+                return (ActionResult)(Result = ActionResult.Failed);
             }
 
             using (Trace.Out().Operation())
@@ -123,7 +123,7 @@ namespace MELRERO.UI.Controllers.Tasks
                 }
             }
 
-            return (ActionResult)(Result = ActionResult.Success);
+            return (ActionResult)(Result = ActionResult.Completed);
         }
 
         #region Interface Methods

@@ -81,7 +81,7 @@ namespace MELRERO.UI.Controllers.Tasks
             if (cancellationToken.IsCancellationRequested)
             {
                 Cancel();
-                return Result = ActionResult.Cancelled;
+                return Result = ActionResult.Canceled;
             }
 
             using (Trace.Out().Operation())
@@ -97,7 +97,7 @@ namespace MELRERO.UI.Controllers.Tasks
 
                 // The host must be open before the command is queued, or early status and
                 // completion calls to this URI would have no listener.
-                using (var serviceHost = new ServiceHost(this, statusReceiverUri))
+                using (var serviceHost = new System.ServiceModel.ServiceHost(this, statusReceiverUri))
                 {
                     await serviceHost.OpenAsync().ConfigureAwait(false);
 
@@ -125,7 +125,7 @@ namespace MELRERO.UI.Controllers.Tasks
 
             // Returned even after the catch above, so a cancel during the wait still yields
             // Success.
-            return Result = ActionResult.Success;
+            return Result = ActionResult.Completed;
         }
 
         /// <inheritdoc />

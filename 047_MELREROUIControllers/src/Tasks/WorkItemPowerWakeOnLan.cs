@@ -62,7 +62,7 @@ namespace MELRERO.UI.Controllers.Tasks
             if (cancellationToken.IsCancellationRequested)
             {
                 Cancel();
-                return Result = ActionResult.Cancelled;
+                return Result = ActionResult.Canceled;
             }
 
             using (Trace.Out().Operation())
@@ -78,7 +78,7 @@ namespace MELRERO.UI.Controllers.Tasks
 
                 // Opened before queuing so status and completion callbacks to this URI have a
                 // listener.
-                using (var serviceHost = new ServiceHost(this, statusReceiverUri))
+                using (var serviceHost = new System.ServiceModel.ServiceHost(this, statusReceiverUri))
                 {
                     await serviceHost.OpenAsync().ConfigureAwait(false);
 
@@ -101,7 +101,7 @@ namespace MELRERO.UI.Controllers.Tasks
             }
 
             // Also reached after a cancelled wait, so that path reports Success too.
-            return Result = ActionResult.Success;
+            return Result = ActionResult.Completed;
         }
 
         /// <inheritdoc />

@@ -22,6 +22,7 @@ namespace MELRERO.UI.Controllers.Tasks
     using Scheduling;
     using Scans;
     using Telemetry.Protect;
+    using Trace = MELRERO.UI.Controllers.Trace;
 
     /// <summary>
     /// Runs asset scans for the Operations Console.
@@ -76,7 +77,7 @@ namespace MELRERO.UI.Controllers.Tasks
             await SendEmailAsync(cancellationToken)
                 .ConfigureAwait(false);
 
-            return Result = ActionResult.Success;
+            return Result = ActionResult.Completed;
         }
 
         private async Task RunInternalAsync(PropertyBag state, CancellationToken cancellationToken)

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
-using MELRERO.BusinessObjects.Is;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.BusinessObjects.Security;
 using MELRERO.Core;
@@ -87,7 +86,7 @@ namespace MELRERO.UI.Controllers.Tasks
                 cancellationToken.ThrowIfCancellationRequested();
                 // The receiver host must be open before the command is enqueued, otherwise early
                 // status or completion callbacks from the engine would have no endpoint.
-                using var hypervisorPatchStatusReceiverSvcHost = new ServiceHost(this, endPoint);
+                using var hypervisorPatchStatusReceiverSvcHost = new System.ServiceModel.ServiceHost(this, endPoint);
                 await hypervisorPatchStatusReceiverSvcHost.OpenAsync().ConfigureAwait(false);
 
                 // Created before enqueueing so an OnComplete arriving immediately after enqueue

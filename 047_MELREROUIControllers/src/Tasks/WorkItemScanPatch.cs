@@ -1,5 +1,6 @@
 namespace MELRERO.UI.Controllers.Tasks
 {
+    using MELRERO.UI.Controllers.Scheduling;
     using System;
     using System.Threading;
     using System.Threading.Tasks;
@@ -18,11 +19,11 @@ namespace MELRERO.UI.Controllers.Tasks
     using Engines.Policy;
     using Engines;
     using Engines.MachineResolver;
-    using Engines.Telemetry;
     using Licensing.Protect;
     using Properties;
     using Scans;
     using Telemetry.Protect;
+    using Trace = MELRERO.UI.Controllers.Trace;
 
     /// <summary>
     /// Runs patch scans for the Operations Console.
@@ -61,7 +62,7 @@ namespace MELRERO.UI.Controllers.Tasks
                     .ConfigureAwait(false);
             }
 
-            return Result = ActionResult.Success;
+            return Result = ActionResult.Completed;
         }
 
         private async Task RunInternalAsync(PropertyBag state, CancellationToken cancellationToken)

@@ -4,7 +4,6 @@ namespace MELRERO.UI.Controllers.Tasks
     using System.Threading;
     using System.Threading.Tasks;
     using BusinessObjects.Configuration;
-    using BusinessObjects.Licensing;
     using BusinessObjects.MachineResolver;
     using BusinessObjects.Scans;
     using Configuration;
@@ -100,7 +99,7 @@ namespace MELRERO.UI.Controllers.Tasks
                 }
             }
 
-            return Result = ActionResult.Success;
+            return Result = ActionResult.Completed;
         }
 
         private async Task FlattenMachinesAsync(Guid scanId, CancellationToken cancellationToken)

@@ -19,6 +19,7 @@ using MELRERO.Deployment.Protect.Scheduling;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Credentials;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using MELRERO.UI.Controllers.Properties;
 
 namespace MELRERO.UI.Controllers.Tasks

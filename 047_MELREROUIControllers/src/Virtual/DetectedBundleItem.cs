@@ -1,3 +1,4 @@
+using MELRERO.UI.Controllers.Patches;
 using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Virtual;

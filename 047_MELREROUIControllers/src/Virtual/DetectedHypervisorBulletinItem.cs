@@ -1,3 +1,4 @@
+using MELRERO.UI.Controllers.Patches;
 using System;
 using MELRERO.BusinessObjects;
 using MELRERO.Core;

@@ -14,6 +14,8 @@ namespace MELRERO.Engines.Policy.Agent
         /// <summary>
         /// Only a record of major activities is logged. Warnings, errors, and severe errors are logged along with the reason.
         /// </summary>
-        Basic = 1
+        Basic = 1,
+        Verbose = All,
+        Normal = Basic
     }
 }

@@ -31,7 +31,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Asset
         {
             EngineInfo[] engineInfos = new[]
             {
-                new EngineInfo(AgentEngineId.AssetEngine, Resources.AssetEngineDescription, AssetEngine, ExecutionType.Server, new[] {new InstallPackageIdentifier(new PlatformDescription(OSType.Windows, Architecture.IntelX86), AssetPackge)
+                new EngineInfo(AgentEngineId.AssetEngine, Resources.AssetEngineDescription, AssetEngine, ExecutionType.Service, new[] {new InstallPackageIdentifier(new PlatformDescription(OSType.Windows, Architecture.IntelX86), AssetPackge)
                     , new InstallPackageIdentifier(new PlatformDescription(OSType.Windows, Architecture.IntelX64), AssetPackge64)}, new PlatformUpgradeBehavior(true, false, false, TimeSpan.FromSeconds(30)), EngineSigner.ST,
                     new[] { new OperationInfo(AgentEngineId.AssetScanOperation, Resources.AssetEngineScanDescription) })
             };

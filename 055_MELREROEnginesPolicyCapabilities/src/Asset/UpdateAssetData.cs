@@ -16,9 +16,9 @@ namespace MELRERO.Engines.Policy.Capabilities.Asset {
             Resources.UpdateAssetDataTaskName,
             AgentEngineId.UpdateEngine,
             AgentEngineId.UpdateDoUpdateOperation,
-            isCentralized: true,
-            fileName: string.Format(CultureInfo.InvariantCulture, "{0}.txt", AgentEngineId.UpdateAssetDataArgument),
-            operations: Array.Empty<Operation>()) {
+            true,
+            string.Format(CultureInfo.InvariantCulture, "{0}.txt", AgentEngineId.UpdateAssetDataArgument),
+            Array.Empty<Operation>()) {
         }
 
         /// <summary>

@@ -114,9 +114,38 @@ namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch
             };
             EngineInfo[] engineInfos = new[]
             {
-                new EngineInfo(AgentEngineId.LinuxPatchEngineId, Resources.PatchEngineDescription, PatchEngineProgram, ExecutionType.Server, installPackageIdentifiers, EngineSigner.ST, operationInfos)
+                new EngineInfo(AgentEngineId.LinuxPatchEngineId, Resources.PatchEngineDescription, PatchEngineProgram, ExecutionType.Service, installPackageIdentifiers, EngineSigner.ST, operationInfos)
             };
             return engineInfos;
+        }
+
+        /// <summary>
+        /// Adds the follow-up schedules that the first operation of a patch workflow names: the
+        /// post-deployment boot (only when a reboot after deployment is asked for) and the patch
+        /// run after that boot. Both run on demand, when the engine asks for them by name, with the
+        /// workflow's own scan and deployment configuration.
+        /// </summary>
+        private static void AddScheduledPatchOperations(LinuxPatchTaskOp operation, ISet<ScheduleItem> schedules)
+        {
+            if (!operation.IsInitialWorkflowOperation)
+            {
+                return;
+            }
+
+            if (operation.DeploymentConfiguration.PerformPostReboot)
+            {
+                schedules.Add(new ScheduledLinuxPatchOperation(
+                    SchedulePostDeployBootPrefix + operation.WorkflowId,
+                    new LinuxPatchTaskOp(operation.WorkflowId, SchedulePostDeployBootPrefix.TrimEnd('_'), false, operation.ScanConfiguration, operation.DeploymentConfiguration),
+                    new Trigger[] { new TimeTrigger(TriggerStartBoundary) },
+                    true));
+            }
+
+            schedules.Add(new ScheduledLinuxPatchOperation(
+                SchedulePostBootPatchPrefix + operation.WorkflowId,
+                new LinuxPatchTaskOp(operation.WorkflowId, SchedulePostBootPatchPrefix.TrimEnd('_'), false, operation.ScanConfiguration, operation.DeploymentConfiguration),
+                new Trigger[] { new RebootTrigger(TriggerStartBoundary) },
+                true));
         }
 
         private static readonly DateTime TriggerStartBoundary = new DateTime(2010, 1, 1, 0, 0, 0, DateTimeKind.Utc);

@@ -185,11 +185,11 @@ namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch
                 // requested.
                 if (_deploymentConfiguration.PerformPostReboot)
                 {
-                    writer.WriteAttributeString("rebootScheduleName", serializationInfo.GetPolicyReferenceName(LinuxPatchCapability.SchedulePostDeployBootPrefix + WorkflowId, ItemType.SchedulePolicy));
+                    writer.WriteAttributeString("rebootScheduleName", serializationInfo.GetPolicyReferenceName(LinuxPatchCapability.SchedulePostDeployBootPrefix + WorkflowId, ItemType.Schedule));
                 }
                 // This is written whether or not a reboot is requested. The name resolves the
                 // post-boot patch schedule for this workflow.
-                writer.WriteAttributeString("postRebootPatchScheduleName", serializationInfo.GetPolicyReferenceName(LinuxPatchCapability.SchedulePostBootPatchPrefix + WorkflowId, ItemType.SchedulePolicy));
+                writer.WriteAttributeString("postRebootPatchScheduleName", serializationInfo.GetPolicyReferenceName(LinuxPatchCapability.SchedulePostBootPatchPrefix + WorkflowId, ItemType.Schedule));
                 writer.WriteAttributeString("packageVersionsOption", _deploymentConfiguration.DeployPackageVersionOption.ToString());
                 SerializePatchGroup(_deploymentConfiguration.PatchGroup, writer);
                 writer.WriteEndElement();

@@ -42,7 +42,7 @@ namespace MELRERO.Engines.Policy.Capabilities.MacPatch
             // under MacPatchScanOperationId.
             return new[]
             {
-                new EngineInfo(MacPatchEngineId, Resources.PatchEngineDescription, PatchEngineProgram, ExecutionType.DirectExecute,
+                new EngineInfo(MacPatchEngineId, Resources.PatchEngineDescription, PatchEngineProgram, ExecutionType.CommandLine,
                     new[]
                     {
                         new InstallPackageIdentifier(new PlatformDescription(OSType.MacOSX, Architecture.X64), PackageId),

@@ -18,13 +18,31 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
         private const string PatchPackageId = "AGENTPATCH";
         private const string PatchPackageId64 = "AGENTPATCH64";
         
+        /// <summary>
+        /// The patch capability with the policy's scheduled and one-off patch tasks and its custom
+        /// patches. Patch data is updated before the tasks run, and the post-boot processor
+        /// dispatches the commands left for after a reboot each time the machine starts.
+        /// </summary>
+        public PatchCapability(IReadOnlyCollection<ScheduledPatchOperation> scheduledTasks, IReadOnlyCollection<PatchOperation> tasks, IEnumerable<CustomPatchEntry> customPatchEntries)
+            : base("patch",
+                   customPatchEntries ?? throw new ArgumentNullException(nameof(customPatchEntries)),
+                   CreateEngineMetadata(),
+                   new Operation[] { new UpdatePatchData() },
+                   new ScheduleItem[] {
+                       new ScheduledPatchOperation("DispatchPostBootCommands", new DispatchPostBootCommands(),
+                                                   new Trigger[] { new BootTrigger(DefaultStartBoundary, null) }, false)
+                   },
+                   scheduledTasks,
+                   tasks) {
+        }
+
         private static IReadOnlyList<EngineInfo> CreateEngineMetadata() {
             // Shared by both engines: replace on upgrade, no repair, checked every 12 hours.
             PlatformUpgradeBehavior behaviorSettings = new PlatformUpgradeBehavior(
-                replaceTo: true,
-                repair: false,
-                repairUsingInstaller: false,
-                timerInterval: TimeSpan.FromHours(12));
+                true,
+                false,
+                false,
+                TimeSpan.FromHours(12));
             // Each engine maps x86 to AGENTPATCH and x64 to AGENTPATCH64, so both platforms are
             // listed on each.
             IReadOnlyList<EngineInfo> engines = new[] {
@@ -32,7 +50,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
                         AgentEngineId.WindowsPatchEngine,
                         Resources.PatchEngineDescription,
                         PatchEngine,
-                        ExecutionType.RunAsInstalled,
+                        ExecutionType.Rpcv1,
                         new InstallPackageIdentifier[] {
                             new InstallPackageIdentifier( new PlatformDescription(MELRERO.Engines.OSType.Windows,MELRERO.Engines.Architecture.x86),PatchPackageId),
                             new InstallPackageIdentifier( new PlatformDescription(MELRERO.Engines.OSType.Windows,MELRERO.Engines.Architecture.x64),PatchPackageId64)
@@ -45,7 +63,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
                         AgentEngineId.WindowsPatchEnginePostBootProcessor,
                         Resources.PostBootProcessorDescription,
                         PatchEngine,
-                        ExecutionType.RunAsLocalSystem,
+                        ExecutionType.CommandLine,
                         new InstallPackageIdentifier[] {
                             new InstallPackageIdentifier( new PlatformDescription(MELRERO.Engines.OSType.Windows, MELRERO.Engines.Architecture.x86),PatchPackageId),
                             new InstallPackageIdentifier( new PlatformDescription(MELRERO.Engines.OSType.Windows, MELRERO.Engines.Architecture.x64),PatchPackageId64)

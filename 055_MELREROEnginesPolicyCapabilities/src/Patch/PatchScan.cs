@@ -100,12 +100,12 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch
                 new PreDeployReboot(
                     false, // enabled
                     null,  // reboot options
-                    SafeReboot.ScheduleType.Immediate,
+                    SafeReboot.ScheduleType.Immediately,
                     null), // schedule time
                 new Agent.RebootSchedulingOptions(
-                    SafeReboot.RebootAction.DoNotReboot,
+                    SafeReboot.RebootAction.Never,
                     null, // reboot options
-                    SafeReboot.ScheduleType.Immediate,
+                    SafeReboot.ScheduleType.Immediately,
                     null)); // schedule time
             _downloadOptions = new PatchDownloadOptions(false, false, false);
             // Patch deployment and service pack deployment are both disabled, so WriteTo ends
@@ -232,7 +232,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch
                 // The checkpoint restart name is built through GetSubtaskNameForGroup, so it has
                 // the "Subtask_ScanAfterReboot_{primary}" form and depends on a valid groupId.
                 writer.WriteAttributeString("checkPointRestartTaskName",
-                    serializationInfo.GetPolicyReferenceName(GetSubtaskNameForGroup("ScanAfterReboot", _groupId), ItemType.Task));
+                    serializationInfo.GetPolicyReferenceName(GetSubtaskNameForGroup("ScanAfterReboot", _groupId), ItemType.Operation));
                 // A zero window means no limit, so the attribute is left out; otherwise minutes
                 // are truncated, for example 90.5 minutes are written as 90.
                 if (this.DeploymentOptions.ServicePackOptions.DownloadWindow != TimeSpan.Zero)
@@ -276,11 +276,11 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch
                     // Any action other than DoNotReboot turns the post reboot on; rebootWhenNeeded
                     // is true only for RebootIfNeeded, so every other action is written as an
                     // unconditional reboot.
-                    writer.WriteAttributeString("enabled", XmlConvert.ToString(this.DeploymentOptions.Actions.PostDeployReboot.RebootWhen != SafeReboot.RebootAction.DoNotReboot));
-                    if (this.DeploymentOptions.Actions.PostDeployReboot.RebootWhen != SafeReboot.RebootAction.DoNotReboot)
+                    writer.WriteAttributeString("enabled", XmlConvert.ToString(this.DeploymentOptions.Actions.PostDeployReboot.RebootWhen != SafeReboot.RebootAction.Never));
+                    if (this.DeploymentOptions.Actions.PostDeployReboot.RebootWhen != SafeReboot.RebootAction.Never)
                     {
                         writer.WriteAttributeString("rebootWhenNeeded",
-                            XmlConvert.ToString(this.DeploymentOptions.Actions.PostDeployReboot.RebootWhen == SafeReboot.RebootAction.RebootIfNeeded));
+                            XmlConvert.ToString(this.DeploymentOptions.Actions.PostDeployReboot.RebootWhen == SafeReboot.RebootAction.WhenRequired));
                         writer.WriteAttributeString("rebootTaskName", serializationInfo.GetPolicyReferenceName("PostReboot_" + primaryName, ItemType.Operation));
                     }
                     writer.WriteEndElement();

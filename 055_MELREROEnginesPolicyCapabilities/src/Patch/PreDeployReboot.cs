@@ -17,7 +17,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch
         /// <param name="scheduleType">Reboot schedule type.</param>
         /// <param name="scheduleTime">Schedule time.</param>
         public PreDeployReboot(bool enabled, SafeRebootOptions rebootOptions, ScheduleType scheduleType, DateTime? scheduleTime)
-            : base(enabled ? RebootAction.Reboot : RebootAction.DoNotReboot, rebootOptions, scheduleType, scheduleTime)
+            : base(enabled ? RebootAction.Always : RebootAction.Never, rebootOptions, scheduleType, scheduleTime)
         {
             // Marks the shared safe-reboot options as a pre-deployment reboot; this changes the
             // object that was passed in, not a copy.
@@ -28,9 +28,9 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch
         }
 
         /// <summary>
-        /// Enabled reflects only RebootAction.Reboot, which the constructor sets when enabled is
+        /// Enabled reflects only RebootAction.Always, which the constructor sets when enabled is
         /// true.
         /// </summary>
-        public bool Enabled => this.RebootWhen == RebootAction.Reboot;
+        public bool Enabled => this.RebootWhen == RebootAction.Always;
     }
 }

@@ -165,7 +165,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
                     }
                 }
             }
-            return new PatchFilter(scanTemplate.PatchesFilter, bulletins);
+            return new PatchFilter((MELRERO.Engines.Policy.Capabilities.Patch.FilterOperation)scanTemplate.PatchesFilter, bulletins);
         }
 
         private static async Task<Tuple<List<PatchOperation>, List<ScheduledPatchOperation>>>
@@ -223,7 +223,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
 
             return new PatchScanOptions(productFilter, bulletinFilter,
                 VendorSeveritiesAdapter.BuildFromScanTemplate(scanTemplate),
-                1, scanTemplate.HistoryType, scanTemplate.Id
+                1, (MELRERO.Engines.Policy.Capabilities.Patch.PatchHistory)scanTemplate.HistoryType, scanTemplate.Id
             );
 
         }
@@ -313,7 +313,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
         private static ProductFilterEntry ToPolicyModelFilter(ProductHierarchyFilter filter)
         {
             return new ProductFilterEntry(filter.IsIncluded ? FilterOperation.ScanSelected : FilterOperation.SkipSelected,
-                                          filter.FilterType,
+                                          (MELRERO.Engines.Policy.Capabilities.Patch.ProductFilterType)filter.FilterType,
                                           filter.CatalogId);
         }
 

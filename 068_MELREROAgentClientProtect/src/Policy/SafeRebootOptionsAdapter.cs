@@ -20,14 +20,14 @@ namespace MELRERO.Agent.Client.Protect.Policy
             // Options that are never nullable are copied straight across.
             var options = new SafeRebootOptions
             {
-                InteractionType = agentRebootOptions.InteractionType,
+                InteractionType = (MELRERO.Engines.Policy.SafeReboot.InteractionType)agentRebootOptions.InteractionType,
                 InteractiveCutoff = agentRebootOptions.InteractiveCutoff,
                 IsCancelRebootAllowed = agentRebootOptions.IsCancelRebootAllowed,
                 IsCancelTimeoutAllowed = agentRebootOptions.IsCancelTimeoutAllowed,
                 IsExtendAllowed = agentRebootOptions.IsExtendAllowed,
-                RebootAction = agentRebootOptions.RebootAction,
+                RebootAction = (MELRERO.Engines.Policy.SafeReboot.RebootAction)agentRebootOptions.RebootAction,
                 ShutdownDialogSeconds = agentRebootOptions.ShutdownDialogSeconds,
-                TargetPowerState = agentRebootOptions.TargetPowerState
+                TargetPowerState = (MELRERO.Engines.Policy.SafeReboot.TargetPowerState)agentRebootOptions.TargetPowerState
             };
 
             // Nullable values are set only when present, so an absent value keeps the default from

@@ -111,7 +111,7 @@ public static class Orchestrator
         using var client = new OrchestratorClient(EndpointConfigurationName, new EndpointAddress(STEnvironment.EngineOrchestratorUri));
         try
         {
-            return await client.GetCommandStatusAsync(commandId, cancellationToken).ConfigureAwait(false);
+            return (CommandStatus)await client.GetCommandStatusAsync(commandId, cancellationToken).ConfigureAwait(false);
         }
         catch (CommunicationException cx)
         {
@@ -181,7 +181,7 @@ sealed class OrchestratorClient : ClientBase<MELRERO.Services.Interfaces.Console
         );
     }
 
-    internal Task<CommandStatus> GetCommandStatusAsync(Guid commandId, CancellationToken cancellationToken)
+    internal Task<MELRERO.Services.Interfaces.Console.Engines.CommandStatus> GetCommandStatusAsync(Guid commandId, CancellationToken cancellationToken)
     {
         return this.ExecuteWithCancellationAsync(
             Channel.GetCommandStatusAsync(commandId),

@@ -71,7 +71,7 @@ public static class EmailManager
             {
                 RecipientIds = recipientIds.ToArray(),
                 OperationId = operationId,
-                OperationType = isScan ? OperationType.Scan : OperationType.JobQueue,
+                OperationType = isScan ? OperationType.Scan : OperationType.Deployment,
                 ScanMachineIds = scanMachineIds.ToArray(),
                 EventId = eventId
             };

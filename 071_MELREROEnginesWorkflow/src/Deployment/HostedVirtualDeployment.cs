@@ -23,6 +23,8 @@ using MELRERO.Services.Interfaces.Console.Scheduler;
 using MELRERO.Services.Interfaces.Deployment;
 using MELRERO.Virtual.Vim;
 using VMware.Vim;
+using Task = System.Threading.Tasks.Task;
+using VirtualMachine = MELRERO.Virtual.Vim.VirtualMachine;
 using Resources = MELRERO.Engines.Workflow.Properties.Resources;
 
 namespace MELRERO.Engines.Workflow.Deployment

@@ -8,6 +8,7 @@ namespace MELRERO.Engines.Workflow.Deployment
     using System.Collections.Generic;
     using System.Threading;
     using System.Threading.Tasks;
+    using Trace = MELRERO.Engines.Workflow.Trace;
 
     /// <summary>
     /// Resolves the machine groups of one deployment. Successful results are collected, and

@@ -28,6 +28,7 @@ namespace MELRERO.Engines.Workflow.Power
     using MELRERO.Services.Interfaces.Console.Power;
     using Properties;
     using ResolvableMachineGroup = MELRERO.Engines.MachineResolver.ResolvableMachineGroup;
+    using Trace = MELRERO.Engines.Workflow.Trace;
 
     /// <summary>
     /// An engine which deploys power state changes to target machines.
@@ -146,7 +147,7 @@ namespace MELRERO.Engines.Workflow.Power
             // A machine that failed to resolve is reported as an error and never deployed to.
             if (machineResolutionResult.Error != null)
             {
-                Trace.Error(machineResolutionResult.Error);
+                Trace.Out().Error(machineResolutionResult.Error);
 
                 // Only a ResolutionException carries a localized message; any other error falls
                 // back to its raw Message text.
@@ -186,7 +187,7 @@ namespace MELRERO.Engines.Workflow.Power
             // deploying; either one alone is enough to stop the deployment and report an error.
             if (serverResolutionResult.HostedMachineError != null)
             {
-                Trace.Error(serverResolutionResult.HostedMachineError);
+                Trace.Out().Error(serverResolutionResult.HostedMachineError);
 
                 var resolutionException = serverResolutionResult.HostedMachineError as ResolutionException;
 
@@ -211,7 +212,7 @@ namespace MELRERO.Engines.Workflow.Power
             // machine's.
             if (serverResolutionResult.HostedMachine.RealMachineError != null)
             {
-                Trace.Error(serverResolutionResult.HostedMachine.RealMachineError);
+                Trace.Out().Error(serverResolutionResult.HostedMachine.RealMachineError);
 
                 var resolutionException = serverResolutionResult.HostedMachine.RealMachineError as ResolutionException;
 

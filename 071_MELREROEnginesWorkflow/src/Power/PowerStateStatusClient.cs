@@ -5,7 +5,7 @@ namespace MELRERO.Engines.Workflow.Power
 
     using MELRERO.Core;
     using Services.Interfaces.Console.Power;
-    using Trace;
+    using Trace = MELRERO.Engines.Workflow.Trace;
 
     /// <summary>
     /// Provides an extensibility point for the WCF client proxy that sends power state change status messages.

@@ -6,7 +6,7 @@ namespace MELRERO.Engines.Workflow.Power
     using Deployment;
     using MELRERO.Deployment.Distribution;
     using Services.Interfaces.Console.Power;
-    using Trace;
+    using Trace = MELRERO.Engines.Workflow.Trace;
 
     /// <summary>
     /// Provides an isolated worker application domain that performs power state changes.

@@ -16,7 +16,7 @@ namespace MELRERO.Engines.Workflow.Power
     using Services.Interfaces.Console.Power;
     using BusinessObjects.Configuration;
     using BusinessObjects.MachineResolver;
-    using Trace;
+    using Trace = MELRERO.Engines.Workflow.Trace;
 
     /// <summary>
     /// A class used to perform a shutdown or restart operation against a group of machines.

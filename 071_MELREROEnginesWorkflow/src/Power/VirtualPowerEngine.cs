@@ -9,6 +9,7 @@ using MELRERO.Engines.Client.Power;
 using MELRERO.Engines.Serialization;
 using MELRERO.Virtual.Vim;
 using VMware.Vim;
+using Task = System.Threading.Tasks.Task;
 
 namespace MELRERO.Engines.Workflow.Power
 {

@@ -8,6 +8,7 @@ using MELRERO.Engines.Client.Power;
 using MELRERO.Engines.Workflow.Properties;
 using MELRERO.Services.Interfaces.Console.Power;
 using VMware.Vim;
+using Task = System.Threading.Tasks.Task;
 
 namespace MELRERO.Engines.Workflow.Power
 {

@@ -20,6 +20,7 @@ namespace MELRERO.Services.Deployment.Synchronization
     using MELRERO.Engines.Catalog;
     using MELRERO.Licensing.Protect;
     using MELRERO.Services.Deployment.Properties;
+    using Trace = MELRERO.Services.Deployment.Trace;
 
     internal sealed class PatchFiles : IProgress<FileProgressEventArgs>
     {

@@ -23,7 +23,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 	/// </summary>
 	public sealed class SynchronizationComponent : IHostedComponent, IDisposable
 	{
-		private ServiceHost _serviceHost;
+		private System.ServiceModel.ServiceHost _serviceHost;
 
 		/// <summary>
 		/// For tracking Data Core file download operations
@@ -62,7 +62,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 			Argument.NotNull(host, "host");
 			// A net.pipe address is reachable only from this machine.
 			Uri uri = new Uri("net.pipe://localhost/ST/Console/Deployment/Synchronization/");
-			_serviceHost = new ServiceHost(typeof(SynchronizationService), uri);
+			_serviceHost = new System.ServiceModel.ServiceHost(typeof(SynchronizationService), uri);
 			await _serviceHost.OpenAsync().ConfigureAwait(false);
 			return ComponentState.Running;
 		}

@@ -16,7 +16,7 @@ namespace MELRERO.Services.Deployment.Tracker
     {
         private static IHost _host;
 
-        private ServiceHost _serviceHost;
+        private System.ServiceModel.ServiceHost _serviceHost;
         private RescanDispatcher _dispatcher;
 
         public async Task ShutdownAsync(TimeSpan timeout)
@@ -37,7 +37,7 @@ namespace MELRERO.Services.Deployment.Tracker
             // The endpoint uses HTTPS on this machine's fully qualified name and the console
             // services port, under the fixed tracker path.
             UriBuilder address = new UriBuilder(Uri.UriSchemeHttps, EnvironmentExtensions.GetComputerName(ComputerNameFormat.FullyQualified), STEnvironment.ConsoleServicesPort, "ST/Console/Deployment/Tracker/");
-            _serviceHost = new ServiceHost(new TrackerService(), address.Uri);
+            _serviceHost = new System.ServiceModel.ServiceHost(new TrackerService(), address.Uri);
             await this._serviceHost.OpenAsync().ConfigureAwait(false);
             _dispatcher = new RescanDispatcher();
             _dispatcher.Start();

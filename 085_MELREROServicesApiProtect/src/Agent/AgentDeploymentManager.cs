@@ -36,6 +36,8 @@ using MELRERO.Services.Interfaces.Console.Deployment;
 
 namespace MELRERO.Services.Api.Protect.Agent
 {
+    using AgentInstallStatus = MELRERO.Services.Api.Protect.Models.Agent.AgentInstallStatus;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Tracks one agent push operation from machine resolution through install and registration,
     /// and serves its overall and per-machine status. All shared state is guarded by _lock.

@@ -11,19 +11,19 @@ using MELRERO.Core.Security;
 using MELRERO.Data;
 using MELRERO.Data.Services.Agents;
 using MELRERO.Data.Services.Machines;
-using MELRERO.Deployment.Distribution.Agent;
 using MELRERO.Deployment.Protect.Agent;
-using MELRERO.Deployment.Protect.Models;
 using MELRERO.Engines;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.Services.Api.Protect.Models;
 using MELRERO.Services.Api.Protect.Models.Agent;
-using MELRERO.Services.Api.Protect.Models.Protection;
 using MELRERO.Services.Interfaces.Console.Deployment;
 
 namespace MELRERO.Services.Api.Protect.Agent
 {
+    using Platform = MELRERO.Data.Services.Machines.Platform;
+    using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
+    using AgentInstallStatus = MELRERO.Services.Api.Protect.Models.Agent.AgentInstallStatus;
     internal static class AgentDeploymentResolver
     {
         internal static void AddVMwareWorkstationNotSupported(AgentDeploymentManager manager, MachineResolutionResult machineResolutionResult)

@@ -18,11 +18,12 @@ using DataAgents = MELRERO.Data.Services.Agents;
 using MELRERO.Services.Api.Protect.Properties;
 using MELRERO.Agent.Client.Protect;
 using MELRERO.Engines.Policy;
-using MELRERO.Data.Protect.Policies.Patches;
 using MELRERO.Engines;
 
 namespace MELRERO.Services.Api.Protect.Agent
 {
+    using Policy = MELRERO.Data.Protect.Policies.Policy;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Provides methods for checking in, executing, and getting the status of tasks on an agent with a listener.
     /// </summary>

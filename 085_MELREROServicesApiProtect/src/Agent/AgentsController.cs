@@ -15,16 +15,14 @@ using MELRERO.Data.Configuration;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Services.Agents;
 using MELRERO.Deployment.Protect;
-using MELRERO.Services.Api.Protect.Configuration;
 using MELRERO.Services.Api.Protect.Models;
 using MELRERO.Services.Api.Protect.Models.Agent;
-using MELRERO.Services.Api.Protect.OperationsMonitoring;
-using MELRERO.Services.Api.Protect.Policy;
 using MELRERO.Services.Api.Protect.Properties;
 using AgentIdentity = MELRERO.Agent.Common.AgentIdentity;
 
 namespace MELRERO.Services.Api.Protect.Agent
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Exposes Agent related resources
     /// </summary>

@@ -11,6 +11,8 @@ namespace MELRERO.Services.Api.Protect.FileDownload
     DownloadAvailable,
     Downloaded,
     Failed,
-    Canceled
+    Canceled,
+    // A patch whose download has not started yet.
+    ReadyToDownload,
   }
 }

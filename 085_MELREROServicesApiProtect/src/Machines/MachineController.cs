@@ -21,6 +21,7 @@ using MELRERO.Data.Configuration;
 
 namespace MELRERO.Services.Api.Protect.Machines
 { 
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Every action requires the caller to be in the Windows built-in Administrators role, and
     /// results are further scoped by the caller's credential user.

@@ -1,5 +1,4 @@
 using MELRERO.Core;
-using MELRERO.Engines.Client.AssetScan;
 
 namespace MELRERO.Services.Api.Protect.Models
 {

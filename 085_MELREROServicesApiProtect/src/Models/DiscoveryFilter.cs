@@ -1,5 +1,6 @@
 namespace MELRERO.Services.Api.Protect.Models
 {
+    using Trace = MELRERO.Services.Api.Protect.Trace;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;

@@ -6,6 +6,11 @@ namespace MELRERO.Services.Api.Protect.Models
   public enum ErrorPolicy
   {
     Throw,
-    Omit
+    Omit,
+    // The names the discovery filter and patch group inputs use for stopping at the first error.
+    Default = Throw,
+    Stop = Throw,
+    Hard = Throw,
+    Strict = Throw,
   }
 }

@@ -5,6 +5,8 @@ namespace MELRERO.Services.Api.Protect.Models
     /* Do not edit, serialized in Api model instances. */
     AlertUser,
     ForceActionAfterMinutes,
-    ForceActionOn
+    ForceActionOn,
+    // Also serialized: added after the values above.
+    SendWarningAndSkip,
   }
 }

@@ -9,7 +9,6 @@ using Newtonsoft.Json.Converters;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Machines;
-using MELRERO.Services.Api.Protect.Collections;
 using MELRERO.Services.Api.Protect.Properties;
 
 namespace MELRERO.Services.Api.Protect.Models

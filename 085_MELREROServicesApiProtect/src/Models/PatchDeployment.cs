@@ -8,7 +8,6 @@ using System.Web.Http;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Policies;
-using MELRERO.Services.Api.Protect.Collections;
 
 namespace MELRERO.Services.Api.Protect.Models
 {

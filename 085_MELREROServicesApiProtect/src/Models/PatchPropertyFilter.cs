@@ -2,7 +2,7 @@ namespace MELRERO.Services.Api.Protect.Models
 {
     using System.ComponentModel.DataAnnotations;
     using Data.Protect.Scans;
-    using Engines.Policy.Capabilities.Patch;
+    using MELRERO.Engines.Policy.Capabilities.Patch;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
 

@@ -5,7 +5,6 @@ using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Scans;
-using MELRERO.Data.Security.Certificates;
 using MELRERO.Data.Services.Configuration;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Data.Services.Machines;
@@ -176,7 +175,7 @@ namespace MELRERO.Services.Api.Protect.Models
             // Null or empty group ids give an empty result rather than calling the resolver.
             if ((resolverInput.MachineGroupIds?.Length ?? 0) == 0)
             {
-                return new DiscoveryFilterResult(Array.Empty<ResolvableMachineGroup>(), Array.Empty<Engines.MachineResolver.ContainerResolutionResult>());
+                return new DiscoveryFilterResult(Array.Empty<ResolvableMachineGroup>(), Array.Empty<MELRERO.Engines.MachineResolver.ContainerResolutionResult>());
             }
 
             DiscoveryFilterResult dr = await DiscoveryFilterResolver.ResolveAsync(

@@ -9,7 +9,6 @@ using MELRERO.Data.Services;
 using MELRERO.Services.Api.Protect.Models;
 using MELRERO.Services.Api.Protect.Models.Nix;
 using MELRERO.Services.Api.Protect.Properties;
-using MELRERO.Services.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -23,6 +22,8 @@ using System.Web.Http;
 
 namespace MELRERO.Services.Api.Protect.Nix
 {
+    using PatchGroup = MELRERO.Data.Protect.Nix.PatchGroup;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// The Linux Patch Deployment Configurations HTTP API controller.
     /// </summary>

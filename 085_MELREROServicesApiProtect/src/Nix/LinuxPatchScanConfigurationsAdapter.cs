@@ -6,6 +6,7 @@ using System.Collections.Generic;
 
 namespace MELRERO.Services.Api.Protect.Nix
 {
+    using PatchGroup = MELRERO.Data.Protect.Nix.PatchGroup;
     /// <summary>
     /// Provides serialization functions for <see cref="LinuxPatchScanConfiguration"/> <see cref="Core.Models"/>.
     /// </summary>

@@ -23,6 +23,8 @@ using MELRERO.Services.Api.Protect.Properties;
 
 namespace MELRERO.Services.Api.Protect.Nix
 {
+    using PatchGroup = MELRERO.Data.Protect.Nix.PatchGroup;
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>Controller exposing protect linux patch scan configurations to API.</summary>
     [RoutePrefix("v1.0/linux/patch/scanconfigurations")]
     [WindowsBuiltInRoleAuthorize(WindowsBuiltInRole.Administrator)]

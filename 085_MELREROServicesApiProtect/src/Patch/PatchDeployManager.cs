@@ -1,5 +1,6 @@
 namespace MELRERO.Services.Api.Protect.Patch
 {
+    using Trace = MELRERO.Services.Api.Protect.Trace;
     using System;
     using System.Linq;
     using System.Net.Http;
@@ -19,7 +20,6 @@ namespace MELRERO.Services.Api.Protect.Patch
     using MELRERO.Data.Protect.Deployments;
     using MELRERO.Data.Protect.Scans;
     using MELRERO.Data.Services.Credentials;
-    using MELRERO.Data.Services.Deployment;
     using MELRERO.Deployment.Protect;
     using MELRERO.Engines.Catalog;
     using MELRERO.Services.Api.Protect.Models;

@@ -8,7 +8,6 @@ using System.Web.Http;
 using MELRERO.BusinessObjects.Security;
 using MELRERO.BusinessObjects.Virtual;
 using MELRERO.Data;
-using MELRERO.Data.Protect.Reporting;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Services.Api.Protect.Models;

@@ -75,7 +75,7 @@ namespace MELRERO.Services.Import.AssetInventory
             {
                 foreach (var assetValue in deviceDto.AssetValues)
                 {
-                    var assetDefinition = new AssetDefinition(deviceDto.Class, assetValue.Name, assetValue.AssetType, assetValue.OrderIndex);
+                    var assetDefinition = new AssetDefinition(deviceDto.Class, assetValue.Name, (MELRERO.Data.Protect.AssetInventory.Device.AssetType)assetValue.AssetType, assetValue.OrderIndex);
                     // Scalar definitions store the first list entry; array definitions store no
                     // single value and get the non-null entries added below.
                     var value = assetDefinition.ValueType.IsArrayType() ? null : ((object[])assetValue.ValueList)[0];

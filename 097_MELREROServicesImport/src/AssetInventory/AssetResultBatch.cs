@@ -3,6 +3,8 @@ using MELRERO.Services.Import.BatchImporter;
 
 namespace MELRERO.Services.Import.AssetInventory
 {
+    using Engines = MELRERO.Engines;
+
     /// <summary>
     /// Batch definition for asset inventory results: sets the batch size and pairs each batch with
     /// a fresh AssetInventoryResultBatch and its adapter.

@@ -11,6 +11,8 @@ using MELRERO.Data.Protect.Results;
 
 namespace MELRERO.Services.Import.BatchImporter
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
     /// <summary>
     /// Owns a single background worker that drains a bounded queue of result batches and saves each
     /// one with up to three attempts. The worker exits after the idle timeout with nothing queued

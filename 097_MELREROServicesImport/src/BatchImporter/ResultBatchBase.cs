@@ -12,6 +12,8 @@ using MELRERO.Services.Import.Properties;
 
 namespace MELRERO.Services.Import.BatchImporter
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
     /// <summary>
     ///     Encapsulates an accumulated result batch.
     /// </summary>

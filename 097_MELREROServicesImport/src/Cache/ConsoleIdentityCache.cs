@@ -10,6 +10,8 @@ using MELRERO.Data.Protect.Console;
 
 namespace MELRERO.Services.Import.Cache
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
+
 	/// <summary>
 	/// Process-wide cache of console identities, loaded from the database on first use.
 	/// </summary>

@@ -280,7 +280,7 @@ namespace MELRERO.Services.Import.Nix
         {
             // XmlConvert.ToGuid throws FormatException for a malformed scanId.
             var scanId = XmlConvert.ToGuid(reader.GetAttributeAsString("scanId"));
-            var result = ScanMachineParser.ToSingleMachineResult<PatchResultDto>(resultHeader, scanId, ResultType.Assessment);
+            var result = ScanMachineParser.ToSingleMachineResult<PatchResultDto>(resultHeader, scanId, ResultType.Asset);
             result.OriginatorSite.ExtendedProperties = null;
             result.Started = reader.GetAttributeAsDateTime("scanStartDateUtc");
             result.Ended = reader.GetAttributeAsDateTime("scanEndDateUtc");

@@ -307,7 +307,7 @@ namespace MELRERO.Services.Import.Patch
             var detectedPatch = detectedPatchResult.DetectedPatch;
             detectedPatch.ActualTrace = serializedDetectedPatch.ActualVersion;
             detectedPatch.ExpectedTrace = serializedDetectedPatch.ExpectedVersion;
-            detectedPatch.EvidenceRule = serializedDetectedPatch.EvidenceRule;
+            detectedPatch.EvidenceRule = (MELRERO.Data.Protect.Patches.Results.EvidenceRule)serializedDetectedPatch.EvidenceRule;
             detectedPatch.InstalledBy = serializedDetectedPatch.InstalledBy;
             // A null installed date keeps the value already on the stored detection, which may
             // have come from an earlier result for the same patch.

@@ -10,6 +10,8 @@ using MELRERO.Services.Import.BatchImporter;
 
 namespace MELRERO.Services.Import.Patch
 {
+    using Engines = MELRERO.Engines;
+
     /// <summary>
     /// Batches patch scan and deployment results for import, and on import also drops earlier
     /// results that the newer deployment results replace.

@@ -16,6 +16,8 @@ using XmlSerializer = MELRERO.Services.Import.Serializers.PatchResultXmlSerializ
 
 namespace MELRERO.Services.Import.Patch
 {
+    using Engines = MELRERO.Engines;
+
     
     /// <summary>
     /// Reads an agent result document into a single-machine patch result, handling either a

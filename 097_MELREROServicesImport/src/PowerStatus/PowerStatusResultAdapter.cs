@@ -22,7 +22,7 @@ namespace MELRERO.Services.Import.PowerStatus
 		{
 			Argument.NotNull(machineResult, nameof(machineResult));
 
-			_persistModel.AddDetectedPowerStatus(machineResult.PowerStatus, scanMachine);
+			_persistModel.AddDetectedPowerStatus((MELRERO.Data.Protect.PowerStatus.PowerState)machineResult.PowerStatus, scanMachine);
 		}
 
 		/// <summary>

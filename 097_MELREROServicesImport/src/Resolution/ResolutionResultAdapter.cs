@@ -36,7 +36,7 @@ namespace MELRERO.Services.Import.Resolution
 				GetOptionalPropertyString(resolutionResultDto.ExtendedProperties, "DiscoveryFilterName"),
 				GetOptionalDiscoveryFilter(resolutionResultDto.ExtendedProperties, "DiscoveryFilterType"),
 				GetOptionalPropertyString(resolutionResultDto.ExtendedProperties, "MachineGroupName")) {
-					Code = resolutionResultDto.Code,
+					Code = (MELRERO.Data.Protect.Resolution.ResolutionResultCode)resolutionResultDto.Code,
 					NativeCode = resolutionResultDto.NativeCode,
 					Message = resolutionResultDto.Message
 				};

@@ -59,14 +59,14 @@ namespace MELRERO.Services.Import.VirtualInventory
 			{
 				BulletinId = detectedBulletinDto.BulletinId,
 				Description = detectedBulletinDto.Description,
-				Category = detectedBulletinDto.Category,
+				Category = (MELRERO.Data.Protect.Virtual.BulletinCategory)detectedBulletinDto.Category,
 				KBUrl = new Uri(detectedBulletinDto.KnowledgebaseUrl, UriKind.Absolute),
 				ReleaseDate = detectedBulletinDto.ReleaseDate,
-				ReleaseType = detectedBulletinDto.ReleaseType,
+				ReleaseType = (MELRERO.Data.Protect.Virtual.BulletinReleaseType)detectedBulletinDto.ReleaseType,
 				ReplacedBy = detectedBulletinDto.ReplacedBy,
-				Severity = detectedBulletinDto.BulletinSeverity,
+				Severity = (MELRERO.Data.Protect.Virtual.BulletinSeverity)detectedBulletinDto.BulletinSeverity,
 				Summary = detectedBulletinDto.Summary,
-				Urgency = detectedBulletinDto.BulletinUrgency,
+				Urgency = (MELRERO.Data.Protect.Virtual.BulletinUrgency)detectedBulletinDto.BulletinUrgency,
 				Vendor = detectedBulletinDto.Vendor
 			};
 
@@ -128,7 +128,7 @@ namespace MELRERO.Services.Import.VirtualInventory
 		{
 			return new DetectedBundle(
 				detectedBundleDto.Name,
-				detectedBundleDto.RequiredBundleState,
+				(MELRERO.Data.Protect.Virtual.InstallState)detectedBundleDto.RequiredBundleState,
 				this.MapBundle(detectedBundleDto.InstalledBundleId),
 				this.MapBundle(detectedBundleDto.NewestBundleId),
 				this.MapBundle(detectedBundleDto.RequiredBundleId));

@@ -22,6 +22,7 @@ namespace AMConsole.Ribbon
 			// Must run before any visibility is set below, because the designer creates the bar
 			// items; touching them earlier would hit null fields.
 			this.InitializeComponent();
+			Current = this;
 			// Hooked after InitializeComponent so the handler is attached to the ribbon the
 			// designer created.
 			this.RibbonControl.Click += new EventHandler(this.RibbonControl_Click);

@@ -14,5 +14,14 @@ namespace MELRERO.Data.CatalogData.Assessment
         CustomActions = 6,
         // The names the data layer's callers use for the same values.
         Unknown = Undefined,
+        CriticalHotfix = 100,
+        Definition = 101,
+        Driver = 102,
+        FeaturePack = 103,
+        Hotfix = 104,
+        SecurityRollup = 105,
+        ServicePack = 106,
+        SoftwareDiagnostic = 107,
+        Update = 108,
     }
 }

@@ -32,6 +32,26 @@ namespace MELRERO.BusinessObjects {
             return RunOnSchedulerAsync(function, System.Threading.Tasks.TaskScheduler.Default);
         }
 
+        /// <summary>Runs the action on the default scheduler; a token cancelled before it starts cancels the task.</summary>
+        public static Task RunOnDefaultAsync(Action action, CancellationToken cancellationToken) {
+            return Task.Factory.StartNew(action, cancellationToken, TaskCreationOptions.DenyChildAttach, System.Threading.Tasks.TaskScheduler.Default);
+        }
+
+        /// <summary>Runs the function on the default scheduler; a token cancelled before it starts cancels the task.</summary>
+        public static Task<TResult> RunOnDefaultAsync<TResult>(Func<TResult> function, CancellationToken cancellationToken) {
+            return Task.Factory.StartNew(function, cancellationToken, TaskCreationOptions.DenyChildAttach, System.Threading.Tasks.TaskScheduler.Default);
+        }
+
+        /// <summary>Starts the asynchronous function on the default scheduler; a token cancelled before it starts cancels the task.</summary>
+        public static Task RunOnDefaultAsync(Func<Task> function, CancellationToken cancellationToken) {
+            return Task.Factory.StartNew(function, cancellationToken, TaskCreationOptions.DenyChildAttach, System.Threading.Tasks.TaskScheduler.Default).Unwrap();
+        }
+
+        /// <summary>Starts the asynchronous function on the default scheduler; a token cancelled before it starts cancels the task.</summary>
+        public static Task<TResult> RunOnDefaultAsync<TResult>(Func<Task<TResult>> function, CancellationToken cancellationToken) {
+            return Task.Factory.StartNew(function, cancellationToken, TaskCreationOptions.DenyChildAttach, System.Threading.Tasks.TaskScheduler.Default).Unwrap();
+        }
+
         /// <summary>Runs the action on the scheduler (for example the UI scheduler).</summary>
         public static Task RunOnSchedulerAsync(Action action, System.Threading.Tasks.TaskScheduler scheduler) {
             Argument.NotNull(action, nameof(action));

@@ -28,7 +28,7 @@ namespace MELRERO.Core.Net {
         /// Returns whether the name or address is this machine: ".", "localhost", a loopback
         /// address, the host or NetBIOS name, the fully qualified name, or one of its addresses.
         /// </summary>
-        public static Boolean IsLocalMachine(String hostNameOrAddress) {
+        public static Boolean IsLocalMachine(this String hostNameOrAddress) {
             if (String.IsNullOrWhiteSpace(hostNameOrAddress)) {
                 return false;
             }

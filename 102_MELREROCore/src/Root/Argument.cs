@@ -15,7 +15,7 @@ namespace MELRERO.Core {
         }
 
         /// <summary>Throws <see cref="ArgumentNullException"/> when the value is null.</summary>
-        public static void NotNull<T>(T value, String paramName) {
+        public static void NotNull<T>(this T value, String paramName) {
             if (value == null) {
                 throw new ArgumentNullException(paramName);
             }
@@ -50,7 +50,7 @@ namespace MELRERO.Core {
         /// Throws <see cref="ArgumentNullException"/> when the sequence is null and
         /// <see cref="ArgumentException"/> when it has no item.
         /// </summary>
-        public static void NotNullOrEmpty<T>(T value, String paramName) where T : IEnumerable {
+        public static void NotNullOrEmpty<T>(this T value, String paramName) where T : IEnumerable {
             NotNullOrEmpty(value, paramName, null);
         }
 

@@ -68,7 +68,7 @@ namespace MELRERO.Core.Security {
         }
 
         /// <summary>Returns a new <see cref="SecureString"/> with the given characters.</summary>
-        public static SecureString FromClearTextCharArray(Char[] value) {
+        public static SecureString FromClearTextCharArray(this Char[] value) {
             Argument.NotNull(value, "value");
 
             var secure = new SecureString();

@@ -84,22 +84,4 @@ namespace MELRERO.Engines
         InitialDeployment = 15,
         Sql = 16,
     }
-
-    /// <summary>Kinds of machine a server filter selects.</summary>
-    [Flags]
-    public enum ServerFilterTypes
-    {
-        None = 0,
-        Workstation = 1,
-        Workstations = Workstation,
-        Server = 2,
-        Servers = Server,
-        DomainController = 4,
-        DomainControllers = DomainController,
-        SQL = 8,
-        SQLServers = SQL,
-        Printer = 16,
-        PrintServers = Printer,
-        All = Workstation | Server | DomainController | SQL | Printer,
-    }
 }

@@ -6,6 +6,7 @@ using System.Net;
 using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Data.Services.Machines;
+using ServerFilterTypes = MELRERO.Data.Protect.Machines.ServerFilterTypes;
 
 namespace MELRERO.Engines
 {
@@ -36,18 +37,18 @@ namespace MELRERO.Engines
 
         /// <summary>A machine known only by name (and address), e.g. one that could not be resolved.</summary>
         public RealMachine(string machineName, IPAddress ipAddress, PropertyBag extendedProperties)
-            : this(machineName, null, ipAddress, null, null, null, null, ConnectionMethod.Default, ServerFilterTypes.None, null, extendedProperties)
+            : this(machineName, null, ipAddress, null, null, null, null, ConnectionMethod.Default, default(ServerFilterTypes), null, extendedProperties)
         {
         }
 
         public RealMachine(string machineName, IPAddress ipAddress, ConnectionMethod connectionMethod, PropertyBag extendedProperties)
-            : this(machineName, null, ipAddress, null, null, null, null, connectionMethod, ServerFilterTypes.None, null, extendedProperties)
+            : this(machineName, null, ipAddress, null, null, null, null, connectionMethod, default(ServerFilterTypes), null, extendedProperties)
         {
         }
 
         /// <summary>A virtual machine reached with its online credential.</summary>
         public RealMachine(string machineName, ConnectionMethod connectionMethod, PropertyBag extendedProperties, Credential onlineCredential)
-            : this(machineName, onlineCredential, null, null, null, null, null, connectionMethod, ServerFilterTypes.None, null, extendedProperties)
+            : this(machineName, onlineCredential, null, null, null, null, null, connectionMethod, default(ServerFilterTypes), null, extendedProperties)
         {
         }
 
@@ -70,7 +71,7 @@ namespace MELRERO.Engines
 
         public ServerFilterTypes ServerTypes { get; }
 
-        public bool IsServer => (ServerTypes & (ServerFilterTypes.Server | ServerFilterTypes.DomainController | ServerFilterTypes.SQL)) != 0;
+        public bool IsServer => (ServerTypes & (ServerFilterTypes.Server | ServerFilterTypes.DomainController | ServerFilterTypes.SqlServer)) != 0;
 
         public Platform Platform { get; }
 

@@ -617,14 +617,20 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>Replaces the tool items of a strip with views of the links (separators where a group begins).</summary>
-        internal static void FillItems(ToolStripItemCollection target, BarItemLinkCollection links, bool inMenu)
+        internal static void FillItems(ToolStripItemCollection target, BarItemLinkCollection links, bool inMenu) => FillItems(target, links, inMenu, true);
+
+        /// <summary>Adds views of the links to the tool items, after removing the old ones when asked.</summary>
+        internal static void FillItems(ToolStripItemCollection target, BarItemLinkCollection links, bool inMenu, bool clear)
         {
-            foreach (ToolStripItem old in target.Cast<ToolStripItem>().ToArray())
+            if (clear)
             {
-                target.Remove(old);
-                if (old.Tag is BarItemLink)
+                foreach (ToolStripItem old in target.Cast<ToolStripItem>().ToArray())
                 {
-                    old.Dispose();
+                    target.Remove(old);
+                    if (old.Tag is BarItemLink)
+                    {
+                        old.Dispose();
+                    }
                 }
             }
 
@@ -645,15 +651,7 @@ namespace DevExpress.XtraBars
                 if (link.Item is BarLinkContainerItem container && !(link.Item is BarSubItem))
                 {
                     // a link container shows its own links in place of itself
-                    var inner = new List<ToolStripItem>();
-                    var holder = new ToolStrip();
-                    FillItems(holder.Items, container.ItemLinks, inMenu);
-                    foreach (ToolStripItem innerView in holder.Items.Cast<ToolStripItem>().ToArray())
-                    {
-                        target.Add(innerView);
-                    }
-
-                    holder.Dispose();
+                    FillItems(target, container.ItemLinks, inMenu, false);
                     first = false;
                     continue;
                 }
@@ -880,38 +878,5 @@ namespace DevExpress.XtraBars
 
             base.Dispose(disposing);
         }
-    }
-
-    /// <summary>A drop-down that shows a control.</summary>
-    public class PopupControlContainer : Panel
-    {
-        private ToolStripDropDown _dropDown;
-
-        public BarManager Manager { get; set; }
-
-        public DevExpress.XtraBars.Ribbon.RibbonControl Ribbon { get; set; }
-
-        public bool ShowCloseButton { get; set; }
-
-        public bool ShowSizeGrip { get; set; }
-
-        public event EventHandler Popup;
-
-        public event EventHandler CloseUp;
-
-        public void ShowPopup(Point screenPoint)
-        {
-            if (_dropDown == null)
-            {
-                _dropDown = new ToolStripDropDown { Padding = System.Windows.Forms.Padding.Empty };
-                _dropDown.Items.Add(new ToolStripControlHost(this) { Margin = System.Windows.Forms.Padding.Empty, AutoSize = false, Size = Size });
-                _dropDown.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
-            }
-
-            Popup?.Invoke(this, EventArgs.Empty);
-            _dropDown.Show(screenPoint);
-        }
-
-        public void HidePopup() => _dropDown?.Close();
     }
 }

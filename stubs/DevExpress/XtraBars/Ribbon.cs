@@ -409,13 +409,6 @@ namespace DevExpress.XtraBars.Ribbon
             Dock = DockStyle.Top;
             Controls.Add(_content);
             Controls.Add(_header);
-            _header.ItemClicked += (s, e) =>
-            {
-                if (e.ClickedItem.Tag is RibbonPage page)
-                {
-                    SelectedPage = page;
-                }
-            };
             _content.Resize += (s, e) => FitHeight();
             _header.Resize += (s, e) => FitHeight();
         }
@@ -520,9 +513,15 @@ namespace DevExpress.XtraBars.Ribbon
             get { return _minimized; }
             set
             {
+                if (_minimized == value)
+                {
+                    return;
+                }
+
                 _minimized = value;
                 _content.Visible = !value;
                 FitHeight();
+                MinimizedChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -626,10 +625,6 @@ namespace DevExpress.XtraBars.Ribbon
             {
                 menu.ShowPopup(where);
             }
-            else if (ApplicationButtonDropDownControl is PopupControlContainer container)
-            {
-                container.ShowPopup(where);
-            }
         }
 
         /// <summary>Rebuilds the tab row (application button, quick toolbar, pages, header links) and the content.</summary>
@@ -651,15 +646,13 @@ namespace DevExpress.XtraBars.Ribbon
 
             if (Toolbar.ItemLinks.Count > 0)
             {
-                var quick = new ToolStrip();
-                BarManager.FillItems(quick.Items, Toolbar.ItemLinks, false);
-                foreach (ToolStripItem item in quick.Items.Cast<ToolStripItem>().ToArray())
+                int start = _header.Items.Count;
+                BarManager.FillItems(_header.Items, Toolbar.ItemLinks, false, false);
+                foreach (ToolStripItem item in _header.Items.Cast<ToolStripItem>().Skip(start).ToArray())
                 {
                     item.DisplayStyle = item.Image != null ? ToolStripItemDisplayStyle.Image : item.DisplayStyle;
-                    _header.Items.Add(item);
                 }
 
-                quick.Dispose();
                 _header.Items.Add(new ToolStripSeparator());
             }
 
@@ -667,6 +660,8 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (RibbonPage page in VisiblePages)
             {
                 var tab = new ToolStripButton(page.Text) { Tag = page, Checked = page == selected, Name = page.Name };
+                RibbonPage target = page;
+                tab.Click += (s, e) => SelectedPage = target;
                 if (page.Category != null)
                 {
                     tab.BackColor = page.Category.Color;
@@ -675,15 +670,13 @@ namespace DevExpress.XtraBars.Ribbon
                 _header.Items.Add(tab);
             }
 
-            var headerLinks = new ToolStrip();
-            BarManager.FillItems(headerLinks.Items, PageHeaderItemLinks, false);
-            foreach (ToolStripItem item in headerLinks.Items.Cast<ToolStripItem>().ToArray())
+            int headerStart = _header.Items.Count;
+            BarManager.FillItems(_header.Items, PageHeaderItemLinks, false, false);
+            foreach (ToolStripItem item in _header.Items.Cast<ToolStripItem>().Skip(headerStart).ToArray())
             {
                 item.Alignment = ToolStripItemAlignment.Right;
-                _header.Items.Add(item);
             }
 
-            headerLinks.Dispose();
             _header.ResumeLayout();
             RefreshContent();
         }
@@ -709,9 +702,9 @@ namespace DevExpress.XtraBars.Ribbon
                         _content.Items.Add(new ToolStripSeparator());
                     }
 
-                    var items = new ToolStrip();
-                    BarManager.FillItems(items.Items, group.ItemLinks, false);
-                    foreach (ToolStripItem item in items.Items.Cast<ToolStripItem>().ToArray())
+                    int start = _content.Items.Count;
+                    BarManager.FillItems(_content.Items, group.ItemLinks, false, false);
+                    foreach (ToolStripItem item in _content.Items.Cast<ToolStripItem>().Skip(start).ToArray())
                     {
                         if (item.Tag is BarItemLink link)
                         {
@@ -719,10 +712,8 @@ namespace DevExpress.XtraBars.Ribbon
                         }
 
                         item.ToolTipText = string.IsNullOrEmpty(item.ToolTipText) ? group.Text : item.ToolTipText;
-                        _content.Items.Add(item);
                     }
 
-                    items.Dispose();
                     first = false;
                 }
             }
@@ -765,7 +756,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         private void FitHeight()
         {
-            int height = _header.PreferredSize.Height + (_content.Visible ? _content.PreferredSize.Height : 0);
+            int height = _header.PreferredSize.Height + (!_minimized ? _content.PreferredSize.Height : 0);
             if (height > 0 && Height != height)
             {
                 Height = height;
@@ -779,8 +770,6 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         protected void RaiseShowCustomizationMenu(RibbonCustomizationMenuEventArgs e) => ShowCustomizationMenu?.Invoke(this, e);
-
-        protected void RaiseMinimizedChanged() => MinimizedChanged?.Invoke(this, EventArgs.Empty);
 
         protected override void Dispose(bool disposing)
         {

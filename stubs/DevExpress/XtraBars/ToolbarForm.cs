@@ -97,7 +97,7 @@ namespace DevExpress.XtraBars.Docking
 {
     public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
 
-    /// <summary>Dock manager: a panel docked to a side of its form.</summary>
+    /// <summary>Dock manager of a form (the parts name the namespace only).</summary>
     public class DockManager : Component, ISupportInitialize
     {
         public DockManager() { }
@@ -106,24 +106,9 @@ namespace DevExpress.XtraBars.Docking
 
         public ContainerControl Form { get; set; }
 
-        public System.Collections.Generic.List<DockPanel> Panels { get; } = new System.Collections.Generic.List<DockPanel>();
-
-        public DockPanel AddPanel(DockingStyle dock)
-        {
-            var panel = new DockPanel { Dock = dock == DockingStyle.Fill ? DockStyle.Fill : dock == DockingStyle.Left ? DockStyle.Left : dock == DockingStyle.Right ? DockStyle.Right : dock == DockingStyle.Bottom ? DockStyle.Bottom : DockStyle.Top };
-            Panels.Add(panel);
-            Form?.Controls.Add(panel);
-            return panel;
-        }
-
         public void BeginInit() { }
 
         public void EndInit() { }
-    }
-
-    public class DockPanel : Panel
-    {
-        public DockingStyle DockedAs { get; set; }
     }
 }
 

@@ -124,7 +124,15 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        internal void OnPropertiesChangedInternal() { OnPropertiesChanged(); }
+        private bool _inPropertiesChanged;
+        internal void OnPropertiesChangedInternal()
+        {
+            if (_inPropertiesChanged) return;
+            _inPropertiesChanged = true;
+            try { OnPropertiesChanged(); } finally { _inPropertiesChanged = false; }
+        }
+        /// <summary>Sets the control's colour without touching the appearance settings.</summary>
+        protected void SetBackColorCore(Color color) { base.BackColor = color; }
         protected virtual void OnPropertiesChanged()
         {
             if (Properties.Appearance.Options.UseFont) base.Font = Properties.Appearance.Font;

@@ -20,77 +20,131 @@ namespace DevExpress.XtraEditors
         public DevExpress.Utils.HorzAlignment Alignment { get; set; }
     }
 
-    /// <summary>A push button (built over System.Windows.Forms.Button).</summary>
-    public class SimpleButton : Button
+    /// <summary>Base of the push buttons: a styled control that acts as a button.</summary>
+    public class BaseButton : BaseStyleControl, IButtonControl
     {
-        private IStyleController _styleController;
-        private static readonly ToolTip _tip = new ToolTip();
-        private string _toolTip;
-        private SuperToolTip _superTip;
-
-        public SimpleButton()
+        private bool _hot, _pressed, _isDefault;
+        public BaseButton()
         {
-            UseVisualStyleBackColor = true;
-            Appearance.Changed += (s, e) => ApplyAppearance();
-            ImageOptions.Changed += (s, e) => ApplyImage();
-            LookAndFeel = new UserLookAndFeel(this);
+            SetStyle(ControlStyles.Selectable | ControlStyles.StandardClick | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.StandardDoubleClick, false);
+            ImageOptions.Changed += (s, e) => Invalidate();
+            Size = new Size(75, 23);
         }
-
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
         public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
-        public UserLookAndFeel LookAndFeel { get; }
+        public DialogResult DialogResult { get; set; }
         public PaintStyles PaintStyle { get; set; }
-        public BorderStyles ButtonStyle { get { return _buttonStyle; } set { _buttonStyle = value; FlatStyle = value == BorderStyles.NoBorder || value == BorderStyles.Flat || value == BorderStyles.UltraFlat || value == BorderStyles.HotFlat ? FlatStyle.Flat : FlatStyle.Standard; if (value == BorderStyles.NoBorder) FlatAppearance.BorderSize = 0; } }
-        private BorderStyles _buttonStyle;
+        public BorderStyles ButtonStyle { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); TabStop = value; } }
         public bool ShowFocusRectangle { get; set; } = true;
         public bool AutoWidthInLayoutControl { get; set; }
         public DefaultBoolean AllowHtmlDraw { get; set; }
         public DefaultBoolean AllowGlyphSkinning { get; set; }
-        public bool AllowHtmlTextInToolTip { get; set; }
-        public IStyleController StyleController { get { return _styleController; } set { _styleController = value; if (value != null) { Appearance.Combine(value.Appearance); ApplyAppearance(); } } }
-        public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get { return _toolTip; } set { _toolTip = value; _tip.SetToolTip(this, value); } }
-        public string ToolTipTitle { get; set; }
-        public ToolTipIconType ToolTipIconType { get; set; }
-        public SuperToolTip SuperTip { get { return _superTip; } set { _superTip = value; if (string.IsNullOrEmpty(_toolTip)) _tip.SetToolTip(this, value?.ToString()); } }
-        public new Image Image { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
-        public new ContentAlignment ImageAlignment { get { return base.ImageAlign; } set { base.ImageAlign = value; } }
+        public bool UseVisualStyleBackColor { get; set; } = true;
+        public Image Image { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
         public ImageLocation ImageLocation { get { return ImageOptions.Location; } set { ImageOptions.Location = value; } }
         public object ImageList { get { return ImageOptions.Images; } set { ImageOptions.Images = value; } }
-        public new int ImageIndex { get { return ImageOptions.ImageIndex; } set { ImageOptions.ImageIndex = value; } }
-        public DefaultBoolean AllowGlyphSkinningDefault => DefaultBoolean.Default;
+        public int ImageIndex { get { return ImageOptions.ImageIndex; } set { ImageOptions.ImageIndex = value; } }
+        public ContentAlignment TextAlign { get; set; } = ContentAlignment.MiddleCenter;
+        public bool IsDefault => _isDefault;
+
+        public void NotifyDefault(bool value) { _isDefault = value; Invalidate(); }
+        public void PerformClick() { if (CanSelect || Enabled) OnClick(EventArgs.Empty); }
+        protected override void OnClick(EventArgs e)
+        {
+            var form = FindForm();
+            if (form != null && DialogResult != DialogResult.None) form.DialogResult = DialogResult;
+            base.OnClick(e);
+        }
+        protected override void OnMouseEnter(EventArgs e) { _hot = true; Invalidate(); base.OnMouseEnter(e); }
+        protected override void OnMouseLeave(EventArgs e) { _hot = false; _pressed = false; Invalidate(); base.OnMouseLeave(e); }
+        protected override void OnMouseDown(MouseEventArgs e) { if (e.Button == MouseButtons.Left) { _pressed = true; if (AllowFocus) Focus(); Invalidate(); } base.OnMouseDown(e); }
+        protected override void OnMouseUp(MouseEventArgs e) { _pressed = false; Invalidate(); base.OnMouseUp(e); }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }
+        protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); Invalidate(); }
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Invalidate(); }
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            if (!e.Handled && (e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter)) { PerformClick(); e.Handled = true; }
+        }
+        protected override bool ProcessMnemonic(char charCode)
+        {
+            if (Enabled && Visible && IsMnemonic(charCode, Text)) { PerformClick(); return true; }
+            return base.ProcessMnemonic(charCode);
+        }
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            var t = TextRenderer.MeasureText(Text ?? string.Empty, Font);
+            var img = ImageOptions.GetImage();
+            var w = t.Width + 20 + (img != null ? img.Width + 4 : 0);
+            return new Size(Math.Max(w, 23), Math.Max(Math.Max(t.Height, img?.Height ?? 0) + 10, 23));
+        }
         public virtual Size CalcBestSize() { return GetPreferredSize(Size.Empty); }
 
-        private void ApplyAppearance()
+        protected override void OnPaint(PaintEventArgs e)
         {
-            if (Appearance.Options.UseFont) base.Font = Appearance.Font;
-            if (Appearance.Options.UseForeColor && !Appearance.ForeColor.IsEmpty) base.ForeColor = Appearance.ForeColor;
-            if (Appearance.Options.UseBackColor && !Appearance.BackColor.IsEmpty) { base.BackColor = Appearance.BackColor; UseVisualStyleBackColor = false; }
-            var h = Appearance.TextOptions.HAlignment;
-            if (h != DevExpress.Utils.HorzAlignment.Default)
-                TextAlign = h == DevExpress.Utils.HorzAlignment.Near ? ContentAlignment.MiddleLeft : h == DevExpress.Utils.HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
-        }
-        private void ApplyImage()
-        {
-            base.Image = ImageOptions.GetImage();
-            if (base.Image == null) return;
-            switch (ImageOptions.Location)
+            var state = !Enabled ? System.Windows.Forms.VisualStyles.PushButtonState.Disabled
+                : _pressed ? System.Windows.Forms.VisualStyles.PushButtonState.Pressed
+                : _hot ? System.Windows.Forms.VisualStyles.PushButtonState.Hot
+                : _isDefault ? System.Windows.Forms.VisualStyles.PushButtonState.Default : System.Windows.Forms.VisualStyles.PushButtonState.Normal;
+            var a = !Enabled && AppearanceDisabled.Options.UseBackColor ? AppearanceDisabled : _pressed && AppearancePressed.Options.UseBackColor ? AppearancePressed : _hot && AppearanceHovered.Options.UseBackColor ? AppearanceHovered : Appearance;
+            if (ButtonStyle == BorderStyles.NoBorder || PaintStyle == PaintStyles.Light && !_hot && !_pressed)
             {
-                case ImageLocation.MiddleRight: base.ImageAlign = ContentAlignment.MiddleRight; TextImageRelation = TextImageRelation.TextBeforeImage; break;
-                case ImageLocation.TopCenter: base.ImageAlign = ContentAlignment.TopCenter; TextImageRelation = TextImageRelation.ImageAboveText; break;
-                case ImageLocation.MiddleCenter: base.ImageAlign = ContentAlignment.MiddleCenter; TextImageRelation = string.IsNullOrEmpty(Text) ? TextImageRelation.Overlay : TextImageRelation.ImageBeforeText; break;
-                default: base.ImageAlign = ContentAlignment.MiddleLeft; TextImageRelation = TextImageRelation.ImageBeforeText; break;
+                using (var b = new SolidBrush(a.Options.UseBackColor && !a.BackColor.IsEmpty ? a.BackColor : Parent?.BackColor ?? SystemColors.Control)) e.Graphics.FillRectangle(b, ClientRectangle);
             }
+            else if (a.Options.UseBackColor && !a.BackColor.IsEmpty)
+            {
+                using (var b = new SolidBrush(a.BackColor)) e.Graphics.FillRectangle(b, ClientRectangle);
+                ControlPaint.DrawBorder(e.Graphics, ClientRectangle, _pressed ? SystemColors.ControlDarkDark : SystemColors.ControlDark, ButtonBorderStyle.Solid);
+            }
+            else ButtonRenderer.DrawButton(e.Graphics, ClientRectangle, state);
+
+            var r = ClientRectangle; r.Inflate(-4, -2);
+            var img = ImageOptions.GetImage();
+            var fore = !Enabled ? SystemColors.GrayText : (_hot && AppearanceHovered.Options.UseForeColor ? AppearanceHovered.ForeColor : a.Options.UseForeColor && !a.ForeColor.IsEmpty ? a.ForeColor : ForeColor);
+            var text = Text ?? string.Empty;
+            if (AllowHtmlDraw == DefaultBoolean.True) text = System.Text.RegularExpressions.Regex.Replace(text, "<[^>]*>", string.Empty);
+            var ts = TextRenderer.MeasureText(text, Font);
+            if (img != null)
+            {
+                bool top = ImageOptions.Location == ImageLocation.TopCenter;
+                bool right = ImageOptions.Location == ImageLocation.MiddleRight;
+                bool center = ImageOptions.Location == ImageLocation.MiddleCenter || text.Length == 0;
+                int total = center ? img.Width : img.Width + 4 + ts.Width;
+                int x = top ? r.Left + (r.Width - img.Width) / 2 : r.Left + (r.Width - total) / 2;
+                int y = top ? r.Top + 2 : r.Top + (r.Height - img.Height) / 2;
+                if (right) x = r.Left + (r.Width - total) / 2 + ts.Width + 4;
+                if (Enabled) e.Graphics.DrawImage(img, x, y, img.Width, img.Height); else ControlPaint.DrawImageDisabled(e.Graphics, img, x, y, BackColor);
+                if (!center && text.Length > 0)
+                {
+                    var tr = top ? new Rectangle(r.Left, y + img.Height + 2, r.Width, r.Bottom - y - img.Height - 2)
+                        : right ? new Rectangle(r.Left + (r.Width - total) / 2, r.Top, ts.Width + 2, r.Height)
+                        : new Rectangle(x + img.Width + 4, r.Top, ts.Width + 2, r.Height);
+                    TextRenderer.DrawText(e.Graphics, text, Font, tr, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
+                }
+            }
+            else
+            {
+                var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis;
+                var h = Appearance.TextOptions.HAlignment;
+                flags |= h == DevExpress.Utils.HorzAlignment.Near ? TextFormatFlags.Left : h == DevExpress.Utils.HorzAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.HorizontalCenter;
+                if (Appearance.TextOptions.WordWrap == WordWrap.Wrap) flags |= TextFormatFlags.WordBreak;
+                TextRenderer.DrawText(e.Graphics, text, Font, r, fore, flags);
+            }
+            if (Focused && ShowFocusRectangle && ShowFocusCues) { var fr = ClientRectangle; fr.Inflate(-3, -3); ControlPaint.DrawFocusRectangle(e.Graphics, fr); }
         }
-        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; Appearance.BackColor = value; } }
-        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; Appearance.ForeColor = value; } }
-        public override Font Font { get { return base.Font; } set { base.Font = value; Appearance.Font = value; } }
+    }
+
+    /// <summary>A push button.</summary>
+    public class SimpleButton : BaseButton
+    {
+        public SimpleButton() { }
     }
 
     /// <summary>A button that opens a drop-down menu or control.</summary>

@@ -47,6 +47,11 @@ namespace DevExpress.XtraEditors
         public ToolTipController HtmlImages { get; set; }
         public bool ShowLineShadow { get; set; }
         public bool UseMnemonic { get; set; } = true;
+        public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
+        /// <summary>Cuts text that does not fit with an ellipsis.</summary>
+        public bool AutoEllipsis { get { return Appearance.TextOptions.Trimming == Trimming.EllipsisCharacter; } set { Appearance.TextOptions.Trimming = value ? Trimming.EllipsisCharacter : Trimming.Default; Invalidate(); } }
 
         [DefaultValue(LabelAutoSizeMode.Default)]
         public LabelAutoSizeMode AutoSizeMode

@@ -170,30 +170,6 @@ namespace DevExpress.XtraEditors
         protected override void Dispose(bool disposing) { if (disposing) _timer.Dispose(); base.Dispose(disposing); }
     }
 
-    /// <summary>What a search control filters.</summary>
-    public interface ISearchControlClient
-    {
-        void ApplyFindFilter(SearchInfoBase searchInfo);
-        SearchControlProviderBase CreateSearchProvider();
-        bool IsAttachedToSearchControl { get; }
-        void SetSearchControl(ISearchControl searchControl);
-    }
-    public interface ISearchControl
-    {
-        void ClearFilter();
-        void SetFilter(string text);
-    }
-    public class SearchInfoBase
-    {
-        public SearchInfoBase(string searchText) { SearchText = searchText; }
-        public string SearchText { get; }
-    }
-    public class SearchCriteriaInfo : SearchInfoBase
-    {
-        public SearchCriteriaInfo(string searchText) : base(searchText) { }
-    }
-    public class SearchControlProviderBase { }
-
     /// <summary>A text box that searches (filters its client) as the user types.</summary>
     public class SearchControl : MRUEdit, ISearchControl
     {
@@ -493,4 +469,34 @@ namespace DevExpress.XtraEditors.Repository
         public bool Stopped { get { return _stopped; } set { _stopped = value; OnPropertiesChanged(); } }
         public int MarqueeWidth { get; set; }
     }
+}
+
+namespace DevExpress.Utils
+{
+    /// <summary>What a search control filters.</summary>
+    public interface ISearchControlClient
+    {
+        void ApplyFindFilter(SearchInfoBase searchInfo);
+        SearchControlProviderBase CreateSearchProvider();
+        bool IsAttachedToSearchControl { get; }
+        void SetSearchControl(ISearchControl searchControl);
+    }
+    public interface ISearchControl
+    {
+        void ClearFilter();
+        void SetFilter(string text);
+    }
+    /// <summary>The text a search control searches for.</summary>
+    public abstract class SearchInfoBase
+    {
+        public abstract string SearchText { get; }
+    }
+    public class SearchCriteriaInfo : SearchInfoBase
+    {
+        private readonly string _text;
+        public SearchCriteriaInfo(string searchText) { _text = searchText ?? string.Empty; }
+        public override string SearchText => _text;
+    }
+    public class SearchControlProviderBase { }
+
 }

@@ -28,12 +28,32 @@ namespace DevExpress.XtraEditors
     public class TextEdit : BaseEdit
     {
         private readonly TextBoxMaskBox _box;
+        private readonly Label _prompt;
         private bool _syncing;
+
+        /// <summary>Shows NullValuePrompt in place of the text box while the editor is empty and not focused.</summary>
+        private void UpdatePrompt()
+        {
+            if (_prompt == null) return;
+            var p = Properties.NullValuePrompt;
+            var empty = EditValue == null || EditValue is DBNull || (Properties.NullValuePromptShowForEmptyValue && _box.TextLength == 0);
+            var show = !string.IsNullOrEmpty(p) && empty && _box.TextLength == 0 && (!_box.Focused || Properties.ShowNullValuePromptWhenFocused) && !(this is MemoEdit && _box.Focused);
+            _prompt.Text = p;
+            _prompt.Font = _box.Font;
+            _prompt.BackColor = _box.BackColor;
+            if (show) { _prompt.Visible = true; _prompt.BringToFront(); }
+            else _prompt.Visible = false;
+        }
 
         public TextEdit()
         {
             _box = new TextBoxMaskBox { OwnerEdit = this, Dock = DockStyle.Fill };
+            _prompt = new Label { Dock = DockStyle.Fill, ForeColor = SystemColors.GrayText, Visible = false, AutoSize = false, TextAlign = ContentAlignment.MiddleLeft, Padding = Padding.Empty, Margin = Padding.Empty };
+            _prompt.Click += (s, e) => { _box.Focus(); };
+            Controls.Add(_prompt);
             Controls.Add(_box);
+            _box.GotFocus += (s, e) => UpdatePrompt();
+            _box.LostFocus += (s, e) => UpdatePrompt();
             _box.TextChanged += (s, e) => OnBoxTextChanged();
             _box.KeyPress += (s, e) => OnBoxKeyPress(e);
             ForwardInput(_box);
@@ -117,7 +137,7 @@ namespace DevExpress.XtraEditors
                 : p.ReadOnly && p.UseReadOnlyAppearance && p.AppearanceReadOnly.Options.UseBackColor ? p.AppearanceReadOnly.BackColor
                 : p.Appearance.Options.UseBackColor ? p.Appearance.BackColor : SystemColors.Window;
             _box.BackColor = back;
-            base.BackColor = back;
+            SetBackColorCore(back);
             _box.ForeColor = p.Appearance.Options.UseForeColor ? p.Appearance.ForeColor : SystemColors.WindowText;
             var text = GetEditText(EditValue);
             if (_box.Text != text)
@@ -125,6 +145,7 @@ namespace DevExpress.XtraEditors
                 _syncing = true;
                 try { _box.Text = text; } finally { _syncing = false; }
             }
+            UpdatePrompt();
             Invalidate();
         }
         protected virtual bool ShowTextWhenHidden => true;
@@ -364,6 +385,7 @@ namespace DevExpress.XtraEditors
         public override string EditorTypeName => "ComboBoxEdit";
 
         public event EventHandler SelectedIndexChanged { add { Properties.SelectedIndexChanged += value; } remove { Properties.SelectedIndexChanged -= value; } }
+        public event ListBoxDrawItemEventHandler DrawItem { add { Properties.DrawItem += value; } remove { Properties.DrawItem -= value; } }
         public void BeginUpdate() { Properties.BeginUpdate(); Properties.Items.BeginUpdate(); }
         public void EndUpdate() { Properties.Items.EndUpdate(); Properties.EndUpdate(); }
         public event EventHandler SelectedValueChanged { add { Properties.SelectedValueChanged += value; } remove { Properties.SelectedValueChanged -= value; } }

@@ -550,9 +550,14 @@ namespace DevExpress.XtraLayout
 
         private static bool GrowsHorizontally(BaseLayoutItem item)
         {
-            if (item is SimpleLabelItem || item is SplitterItem || item is SimpleSeparator)
+            if (item is SplitterItem || item is SimpleSeparator)
             {
-                return false;
+                return !IsVerticalBar(item);
+            }
+
+            if (item is SimpleLabelItem)
+            {
+                return true;
             }
 
             if (item is LayoutControlItem lci && lci.Control != null)
@@ -566,7 +571,12 @@ namespace DevExpress.XtraLayout
 
         private static bool GrowsVertically(BaseLayoutItem item)
         {
-            if (item is SimpleLabelItem || item is SplitterItem || item is SimpleSeparator)
+            if (item is SplitterItem || item is SimpleSeparator)
+            {
+                return IsVerticalBar(item);
+            }
+
+            if (item is SimpleLabelItem)
             {
                 return false;
             }
@@ -769,6 +779,21 @@ namespace DevExpress.XtraLayout
                 return;
             }
 
+            if (item is SplitterItem splitterItem)
+            {
+                if (splitterItem.ShowSplitGlyph == DefaultBoolean.True)
+                {
+                    var mid = new Point(rect.Left + rect.Width / 2, rect.Top + rect.Height / 2);
+                    for (int i = -2; i <= 2; i++)
+                    {
+                        Point dot = IsVerticalBar(splitterItem) ? new Point(mid.X, mid.Y + i * 4) : new Point(mid.X + i * 4, mid.Y);
+                        g.FillRectangle(SystemBrushes.ControlDark, dot.X - 1, dot.Y - 1, 2, 2);
+                    }
+                }
+
+                return;
+            }
+
             if (item is SimpleSeparator)
             {
                 int mid = rect.Top + rect.Height / 2;
@@ -808,6 +833,78 @@ namespace DevExpress.XtraLayout
                     hit.Value();
                     return;
                 }
+            }
+
+            _dragSplitter = _bounds.Where(b => b.Key is SplitterItem && b.Value.Contains(e.Location) && b.Key.ShownInTree)
+                .Select(b => (SplitterItem)b.Key).FirstOrDefault();
+            _dragStart = e.Location;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            SplitterItem over = _dragSplitter ?? _bounds.Where(b => b.Key is SplitterItem && b.Value.Contains(e.Location)).Select(b => (SplitterItem)b.Key).FirstOrDefault();
+            Cursor = over == null ? Cursors.Default : IsVerticalBar(over) ? Cursors.VSplit : Cursors.HSplit;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            SplitterItem splitter = _dragSplitter;
+            _dragSplitter = null;
+            if (splitter?.ParentGroup == null)
+            {
+                return;
+            }
+
+            bool vertical = IsVerticalBar(splitter);
+            int delta = vertical ? e.X - _dragStart.X : e.Y - _dragStart.Y;
+            if (delta != 0)
+            {
+                MoveSplitter(splitter, vertical, delta);
+            }
+        }
+
+        private SplitterItem _dragSplitter;
+        private Point _dragStart;
+
+        private static bool IsVerticalBar(BaseLayoutItem item) => item.Height > item.Width;
+
+        /// <summary>Moves a splitter by a distance: the items that end at it grow, the items that start after it shrink.</summary>
+        private void MoveSplitter(SplitterItem splitter, bool vertical, int delta)
+        {
+            List<BaseLayoutItem> siblings = splitter.ParentGroup.Items.Where(i => i != splitter).ToList();
+            int start = vertical ? splitter.X : splitter.Y;
+            int end = vertical ? splitter.X + splitter.Width : splitter.Y + splitter.Height;
+            List<BaseLayoutItem> before = siblings.Where(i => (vertical ? i.X + i.Width : i.Y + i.Height) == start).ToList();
+            List<BaseLayoutItem> after = siblings.Where(i => (vertical ? i.X : i.Y) == end).ToList();
+            int min = before.Select(i => (vertical ? i.Width : i.Height) - 20).DefaultIfEmpty(0).Min();
+            int max = after.Select(i => (vertical ? i.Width : i.Height) - 20).DefaultIfEmpty(0).Min();
+            delta = Math.Max(-Math.Max(0, min), Math.Min(Math.Max(0, max), delta));
+            if (delta == 0)
+            {
+                return;
+            }
+
+            BeginUpdate();
+            try
+            {
+                foreach (BaseLayoutItem item in before)
+                {
+                    item.Size = vertical ? new Size(item.Width + delta, item.Height) : new Size(item.Width, item.Height + delta);
+                }
+
+                foreach (BaseLayoutItem item in after)
+                {
+                    item.Location = vertical ? new Point(item.X + delta, item.Y) : new Point(item.X, item.Y + delta);
+                    item.Size = vertical ? new Size(item.Width - delta, item.Height) : new Size(item.Width, item.Height - delta);
+                }
+
+                splitter.Location = vertical ? new Point(splitter.X + delta, splitter.Y) : new Point(splitter.X, splitter.Y + delta);
+            }
+            finally
+            {
+                EndUpdate();
             }
         }
 

@@ -338,8 +338,8 @@ namespace DevExpress.XtraLayout
     /// <summary>A bar between items that the user may drag.</summary>
     public class SplitterItem : EmptySpaceItem
     {
-        public bool ShowSplitGlyph { get; set; }
-        public bool IsCollapsible { get; set; }
+        public DefaultBoolean ShowSplitGlyph { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean IsCollapsible { get; set; } = DefaultBoolean.Default;
         public bool IsCollapsed { get; set; }
     }
 
@@ -582,14 +582,6 @@ namespace DevExpress.XtraLayout
         {
             base.Add(page);
             _owner.Items.Add(page);
-        }
-
-        public new void AddRange(IEnumerable<LayoutControlGroup> pages)
-        {
-            foreach (LayoutControlGroup page in pages)
-            {
-                Add(page);
-            }
         }
 
         public void AddRange(BaseLayoutItem[] pages)

@@ -262,6 +262,7 @@ namespace DevExpress.XtraWaitForm
         public string Description { get { return _description; } set { _description = value; Invalidate(); } }
         public bool ShowCaption { get; set; } = true;
         public bool ShowDescription { get; set; } = true;
+        public bool ShowToolTips { get; set; }
         public bool AutoHeight { get; set; }
         public bool AutoWidth { get; set; }
         public WaitingAnimatorType WaitAnimationType { get; set; }

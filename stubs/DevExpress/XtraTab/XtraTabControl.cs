@@ -184,7 +184,16 @@ namespace DevExpress.XtraTab
         public XtraTabPage SelectedTabPage
         {
             get { return SelectedTab as XtraTabPage; }
-            set { if (value != null && value.PageVisible && base.TabPages.Contains(value)) SelectedTab = value; }
+            set
+            {
+                if (value == null || !value.PageVisible || !base.TabPages.Contains(value) || value == SelectedTab) return;
+                var args = new TabPageChangingEventArgs(_lastSelected, value);
+                SelectedPageChanging?.Invoke(this, args);
+                if (args.Cancel) return;
+                _syncing = true;
+                try { SelectedTab = value; } finally { _syncing = false; }
+                RaiseChangedIfNeeded();
+            }
         }
         public int SelectedTabPageIndex
         {

@@ -10,6 +10,7 @@ namespace MELRERO.Data.Protect.Machines.VirtualMachines
 		/// </summary>
 		PoweredOff = 0,
 		PoweredOn = 1,
-		Suspended = 2
+		Suspended = 2,
+		Unknown,
 	}
 }

@@ -11,6 +11,12 @@ namespace MELRERO.Data.Protect.Patches.Results
 		Ignore,
 		MissingFile,
 		InvalidRegistryValue,
-		CheckOnlyIfExists
+		CheckOnlyIfExists,
+		FileFound,
+		FileNotExist,
+		HotfixApplied,
+		HotfixNotApplied,
+		RegistryKeyFound,
+		VersionEqual,
 	}
 }

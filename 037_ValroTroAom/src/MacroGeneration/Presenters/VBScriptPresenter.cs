@@ -57,7 +57,7 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
 					onGenerated(this.VBScriptGenerator_NotGenerated);
 				// Subscribed last, after the handlers are attached, so no fragment is produced
 				// before it can be shown.
-				this.Publisher.Subscribers.Add(this.VBScriptGenerator);
+				Publisher.Subscribers.Add(this.VBScriptGenerator);
 				this.Started = true;
 			}
 		}
@@ -69,7 +69,7 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
 			{
 				// Unsubscribed first so no fragment arrives while the handlers are being detached
 				// and the generator uninitialised.
-				this.Publisher.Subscribers.Remove(this.VBScriptGenerator);
+				Publisher.Subscribers.Remove(this.VBScriptGenerator);
 				this.VBScriptGenerator.NotGenerated -= new
 					onGenerated(this.VBScriptGenerator_NotGenerated);
 				this.VBScriptGenerator.Generated -= new

@@ -5,6 +5,7 @@ using MELRERO.Data;
 using MELRERO.Data.Protect.AssetInventory.Device;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using MELRERO.UI.Controllers.Properties;
 using System;
 using System.Collections;
@@ -75,22 +76,22 @@ namespace MELRERO.UI.Controllers.Configuration.Assets
         {
             switch (_value.ValueType)
             {
-                case AssetType.ArrayBool:
+                case AssetType.BooleanList:
                     // Booleans are shown as the localized Yes and No texts, joined with ", ".
                     _displayValue = FormatListDiplayString(_value.GetValueList<Boolean>().Select(val => val ? Resources.Yes : Resources.No));
                     break;
                 // Char, Float, Double and the integer types are listed here as array cases; this
                 // branch is only reached when IsArrayType is true for the type.
-                case AssetType.Char:
+                case AssetType.Char16:
                     _displayValue = GetListDisplay<Char>(_value);
                     break;
-                case AssetType.ArrayDateTime:
+                case AssetType.DateTimeList:
                     _displayValue = FormatListDiplayString(_value.GetValueList<DateTime>());
                     break;
-                case AssetType.Float:
+                case AssetType.Real32:
                     _displayValue = GetListDisplay<Single>(_value);
                     break;
-                case AssetType.Double:
+                case AssetType.Real64:
                     _displayValue = GetListDisplay<Double>(_value);
                     break;
                 case AssetType.Int8:
@@ -117,7 +118,7 @@ namespace MELRERO.UI.Controllers.Configuration.Assets
                 case AssetType.UInt64:
                     _displayValue = FormatListDiplayString(_value.GetUInt64ValueList());
                     break;
-                case AssetType.ArrayString:
+                case AssetType.StringList:
                     _displayValue = GetListDisplay<String>(_value);
                     break;
                 // Unhandled types leave the display value null.
@@ -168,10 +169,10 @@ namespace MELRERO.UI.Controllers.Configuration.Assets
         {
             switch (_value.ValueType)
             {
-                case AssetType.Char:
+                case AssetType.Char16:
                     _displayValue = GetDisplayString<Char>(_value);
                     break;
-                case AssetType.Bool:
+                case AssetType.Boolean:
                     var value = _value.GetValue<Boolean>();
                     // A missing boolean is shown as No, not as empty.
                     _displayValue = value == true ? Resources.Yes : Resources.No;
@@ -181,10 +182,10 @@ namespace MELRERO.UI.Controllers.Configuration.Assets
                     // A missing date is shown as an empty string.
                     _displayValue = date.HasValue ? date.Value.ToGeneralDateString() : String.Empty;
                     break;
-                case AssetType.Double:
+                case AssetType.Real64:
                     _displayValue = GetDisplayString<Double>(_value);
                     break;
-                case AssetType.Float:
+                case AssetType.Real32:
                     _displayValue = GetDisplayString<Single>(_value);
                     break;
                 case AssetType.Int8:

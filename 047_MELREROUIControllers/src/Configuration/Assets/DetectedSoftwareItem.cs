@@ -10,6 +10,7 @@ using MELRERO.Data;
 using MELRERO.Data.Protect.AssetInventory.Software;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 
 namespace MELRERO.UI.Controllers.Configuration.Assets
 {

@@ -44,7 +44,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
         /// <summary>
         /// Turns a stored symbol into the Pascal-case enum member name that Enum.Parse expects.
         /// </summary>
-        protected static String N(String s)
+        protected static string N(string s)
         {
             return ParseLibrary.Utilities.Translation.ToPascal(s);
         }
@@ -80,7 +80,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 			var instance = (CompositeInstance) _Instance.AddNewChild("example", null);
 			return WorkflowLibrary.GeneratedSchemas.IxralioComponent.Example.Make(instance);
 		}
-		public String ActionCaption
+		public string ActionCaption
 		{
 			get
 			{
@@ -102,7 +102,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 				return _Instance.Find("action_caption") != null;
 			}
 		}
-		public String ActionName
+		public string ActionName
 		{
 			get
 			{
@@ -120,7 +120,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 				return _Instance.Find("action_name") != null;
 			}
 		}
-		public String ActionDescription
+		public string ActionDescription
 		{
 			get
 			{
@@ -148,7 +148,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 			{
 				// GetEnum returns the editor symbol. N converts it to the member name before
 				// parsing.
-				return (ActionTypeFlags) Enum.Parse(typeof(ActionTypeFlags), N(_Instance.GetEnum("action_type_flags")));
+				return (ActionTypeFlags) System.Enum.Parse(typeof(ActionTypeFlags), N(_Instance.GetEnum("action_type_flags")));
 			}
 			set
 			{
@@ -275,7 +275,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 				return _Instance.Find("inactive_icon_id") != null;
 			}
 		}
-		public String HelpLink
+		public string HelpLink
 		{
 			get
 			{
@@ -324,11 +324,11 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		{
 			_Instance.Assign(rhs._Instance);
 		}
-        protected static String N(String s)
+        protected static string N(string s)
         {
             return ParseLibrary.Utilities.Translation.ToPascal(s);
         }
-		public String Value
+		public string Value
 		{
 			get
 			{
@@ -374,11 +374,11 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		{
 			_Instance.Assign(rhs._Instance);
 		}
-        protected static String N(String s)
+        protected static string N(string s)
         {
             return ParseLibrary.Utilities.Translation.ToPascal(s);
         }
-		public String Value
+		public string Value
 		{
 			get
 			{
@@ -425,11 +425,11 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		{
 			_Instance.Assign(rhs._Instance);
 		}
-        protected static String N(String s)
+        protected static string N(string s)
         {
             return ParseLibrary.Utilities.Translation.ToPascal(s);
         }
-		public String PropName
+		public string PropName
 		{
 			get
 			{
@@ -450,7 +450,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		/// <summary>
 		/// Stored through the symbol accessors, not the string ones, unlike PropName.
 		/// </summary>
-		public String EcaName
+		public string EcaName
 		{
 			get
 			{
@@ -496,11 +496,11 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		{
 			_Instance.Assign(rhs._Instance);
 		}
-        protected static String N(String s)
+        protected static string N(string s)
         {
             return ParseLibrary.Utilities.Translation.ToPascal(s);
         }
-		public String EcaName
+		public string EcaName
 		{
 			get
 			{
@@ -546,11 +546,11 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		{
 			_Instance.Assign(rhs._Instance);
 		}
-        protected static String N(String s)
+        protected static string N(string s)
         {
             return ParseLibrary.Utilities.Translation.ToPascal(s);
         }
-		public String PropValue
+		public string PropValue
 		{
 			get
 			{
@@ -568,7 +568,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 				return _Instance.Find("prop_value") != null;
 			}
 		}
-		public String EcaValue
+		public string EcaValue
 		{
 			get
 			{
@@ -614,7 +614,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		{
 			_Instance.Assign(rhs._Instance);
 		}
-        protected static String N(String s)
+        protected static string N(string s)
         {
             return ParseLibrary.Utilities.Translation.ToPascal(s);
         }

@@ -8,6 +8,10 @@ namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
     None,
     All,
     PatchGroupOnly,
-    PatchGroupPlusVendorCritical
+    PatchGroupPlusVendorCritical,
+    // The names of the same choices in the policy adapters.
+    AllDeployablePatches = All,
+    Approved = PatchGroupOnly,
+    ApprovedWithRecommended = PatchGroupPlusVendorCritical,
   }
 }

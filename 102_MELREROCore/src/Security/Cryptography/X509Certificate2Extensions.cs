@@ -130,6 +130,14 @@ namespace MELRERO.Core.Security.Cryptography {
             }
         }
 
+        /// <summary>Returns whether the signature (RSA PKCS#1) of the data is valid for the public key.</summary>
+        public static Boolean VerifyData(this PublicKey publicKey, Byte[] data, Byte[] signature, HashAlgorithmName hashAlgorithm) {
+            Argument.NotNull(publicKey, "publicKey");
+
+            RSA key = publicKey.Key as RSA;
+            return key != null && data != null && signature != null && key.VerifyData(data, signature, hashAlgorithm, RSASignaturePadding.Pkcs1);
+        }
+
         /// <summary>
         /// Issues a certificate for the subject and public key, signed with this (CA) certificate's
         /// RSA private key. The extensions are copied; a subject key identifier is added when

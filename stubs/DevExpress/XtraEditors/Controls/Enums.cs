@@ -20,6 +20,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum SearchMode { OnlyInPopup, AutoComplete, AutoFilter, AutoSearch }
     public enum TextEditStyle { Standard }
     public enum EditorButtonSkinElementNames { Default }
-    public enum CheckBoxStyle { Default, Custom, SvgCheckBox1, SvgToggle1, SvgStar1, SvgStar2, SvgFlag1, SvgFlag2, SvgHeart1, SvgHeart2, SvgThumb1, SvgLock1, SvgLock2, SvgRadio1, SvgRadio2 }
+    public enum CheckBoxStyle { Default, Custom, SvgCheckBox1, SvgToggle1, SvgStar1, SvgStar2, SvgFlag1, SvgFlag2, SvgHeart1, SvgHeart2, SvgThumb1, SvgLock1, SvgLock2, SvgRadio1, SvgRadio2, SvgColorful1, SvgColorful2, SvgColorful3, SvgColorful4, SvgColorful5, SvgColorful6 }
     public enum HighlightedItemStyle { Default, SkinHighlight, SelectionOnly }
 }
