@@ -8,7 +8,6 @@ using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
 using MELRERO.Core;
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Extensions;
 using MELRERO.ReportEngine;
 using DDCssLib;
 

@@ -95,7 +95,7 @@ namespace MELRERO.Protect.Reports
         /// up. For example, a width of 250 in a 100-wide control gives 3 lines. Explicit line
         /// breaks are not counted.
         /// </summary>
-        internal static Double CalculateHeightInLines(Page page, Font font, String text, Single textControlWidth)
+        internal static Double CalculateHeightInLines(this Page page, Font font, String text, Single textControlWidth)
         {
             SizeF textSize = page.MeasureText(text, font);
             return Math.Ceiling(textSize.Width / textControlWidth); ;
@@ -105,7 +105,7 @@ namespace MELRERO.Protect.Reports
         /// first lookup keeps its old name until restart. A missing template is cached as an empty
         /// string, so it is not looked up again. A null or DBNull field returns null.
         /// </summary>
-        internal static async Task<String> FindDeployTemplateNameAsync(Field deployTemplateIdField)
+        internal static async Task<String> FindDeployTemplateNameAsync(this Field deployTemplateIdField)
         {
             if (HasNullValue(deployTemplateIdField))
                 return null;
@@ -117,7 +117,7 @@ namespace MELRERO.Protect.Reports
 
             PatchDeployTemplate deployTemplate =
                 await RepositoryFactory.Current.CreateInstance<IPatchDeployTemplateRepository>()
-                    .FindAsync(deployTemplateId).ConfigureAwait(false);
+                    .FindAsync(deployTemplateId, System.Threading.CancellationToken.None).ConfigureAwait(false);
             deployTemplateName = deployTemplate == null ? string.Empty : deployTemplate.Name.ToDeploymentTemplateName(deployTemplate.Uid);
             _deployTemplateNames[deployTemplateId] = deployTemplateName;
 
@@ -128,7 +128,7 @@ namespace MELRERO.Protect.Reports
         /// comparison. An unknown group falls back to the name as stored in the field, not to an
         /// empty string.
         /// </summary>
-        internal static async Task<String> FindMachineGroupNameAsync(Field machineGroupNameField)
+        internal static async Task<String> FindMachineGroupNameAsync(this Field machineGroupNameField)
         {
             if (HasNullValue(machineGroupNameField))
                 return null;
@@ -138,7 +138,7 @@ namespace MELRERO.Protect.Reports
             if (_machineGroupNames.TryGetValue(machineGroupName, out foundName))
                 return foundName;
 
-            ManagedGroupSummary machineGroup = (await RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>().FindSummariesAsync(name: machineGroupName).ConfigureAwait(false)).FirstOrDefault();
+            ManagedGroupSummary machineGroup = (await RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>().FindSummariesAsync(null, null, null, machineGroupName, null, System.Threading.CancellationToken.None).ConfigureAwait(false)).FirstOrDefault();
             foundName = machineGroup == null ? machineGroupName : machineGroup.Name.ToMachineGroupName(machineGroup.SystemGroupOrder);
             _machineGroupNames[machineGroupName] = foundName;
             return foundName;
@@ -146,7 +146,7 @@ namespace MELRERO.Protect.Reports
         /// <summary>
         /// Cached like deploy template names. A missing template is stored as an empty string.
         /// </summary>
-        internal static async Task<String> FindPatchScanTemplateNameAsync(Field scanTemplateIdField)
+        internal static async Task<String> FindPatchScanTemplateNameAsync(this Field scanTemplateIdField)
         {
             if (HasNullValue(scanTemplateIdField))
                 return null;
@@ -156,7 +156,7 @@ namespace MELRERO.Protect.Reports
             if (_scanTemplateNames.TryGetValue(scanTemplateId, out scanTemplateName))
                 return scanTemplateName;
 
-            PatchScanTemplate scanTemplate = await RepositoryFactory.Current.CreateInstance<IPatchScanTemplateRepository>().FindAsync(scanTemplateId).ConfigureAwait(false);
+            PatchScanTemplate scanTemplate = await RepositoryFactory.Current.CreateInstance<IPatchScanTemplateRepository>().FindAsync(scanTemplateId, System.Threading.CancellationToken.None).ConfigureAwait(false);
             scanTemplateName = scanTemplate == null ? string.Empty : scanTemplate.Name.ToScanTemplateName(scanTemplate.Uid);
             _scanTemplateNames[scanTemplateId] = scanTemplateName;
 
@@ -167,7 +167,7 @@ namespace MELRERO.Protect.Reports
         /// bytes prints as "1.5 MB" and 500 bytes as "500 B". The decimal separator follows the
         /// current culture.
         /// </summary>
-        internal static String FormatBytesForPresentation(Int64 bytes)
+        internal static String FormatBytesForPresentation(this Int64 bytes)
         {
             Double divider;
             String magnitude = GetSizeMagnitude(bytes, out divider);
@@ -177,7 +177,7 @@ namespace MELRERO.Protect.Reports
         /// Several scan-side codes share texts with deployment codes, and both unsupported codes
         /// map to the same resource. Unlisted codes give an empty string.
         /// </summary>
-        internal static String GetCompletionCodeResource(CompletionCode deploymentState)
+        internal static String GetCompletionCodeResource(this CompletionCode deploymentState)
         {
             switch (deploymentState)
             {
@@ -243,7 +243,7 @@ namespace MELRERO.Protect.Reports
         /// Prefers the stored native message. Otherwise it formats the numeric code, which then
         /// must not be null, because Convert.ToInt32 of DBNull throws.
         /// </summary>
-        internal static String GetDeploymentDetailStatus(Field nativeCodeField, Field nativeCodeMessage)
+        internal static String GetDeploymentDetailStatus(this Field nativeCodeField, Field nativeCodeMessage)
         {
             return !HasNullValue(nativeCodeMessage)
               ? nativeCodeMessage.Value.ToString()
@@ -565,7 +565,7 @@ namespace MELRERO.Protect.Reports
         /// A native error status, or a null native code, gives NoData. Any other code maps to an
         /// installed text or to an "unknown status" message that contains the number.
         /// </summary>
-        internal static String GetDetailStatus(Field nativeCodeField, DeploymentResult deploymentStatus)
+        internal static String GetDetailStatus(this Field nativeCodeField, DeploymentResult deploymentStatus)
         {
             if (!HasNullValue(nativeCodeField) && !IsNativeErrorCode(deploymentStatus))
             {
@@ -585,7 +585,7 @@ namespace MELRERO.Protect.Reports
 
             return Properties.Resources.NoData;
         }
-        internal static String GetDetailStatus(Field nativeCodeField)
+        internal static String GetDetailStatus(this Field nativeCodeField)
         {
             if (HasNullValue(nativeCodeField))
                 return Properties.Resources.NoData;
@@ -603,11 +603,11 @@ namespace MELRERO.Protect.Reports
 
             return field != DBNull.Value && (Boolean?)field == true;
         }
-        internal static String GetFieldDate(Field field)
+        internal static String GetFieldDate(this Field field)
         {
 			return field != null ? ToDateTimeNoSecondsString(field.Value) : String.Empty;
         }
-        internal static Object GetFieldObject(Field field)
+        internal static Object GetFieldObject(this Field field)
         {
             Argument.NotNull(field, "field");
 
@@ -616,7 +616,7 @@ namespace MELRERO.Protect.Reports
         /// <summary>
         /// A true flag means product level. False, null and DBNull mean service level.
         /// </summary>
-        internal static PatchLevel GetFieldPatchLevelType(Field field)
+        internal static PatchLevel GetFieldPatchLevelType(this Field field)
         {
             switch (field.Value != DBNull.Value && field.Value != null ? GetFieldBoolean(field.Value) : false)
             {
@@ -626,13 +626,13 @@ namespace MELRERO.Protect.Reports
                     return PatchLevel.Product;
             }
         }
-        internal static String GetFieldString(Field field)
+        internal static String GetFieldString(this Field field)
         {
             Argument.NotNull(field, "field");
 
             return (field.Value != DBNull.Value && field.Value != null) ? field.Value.ToString() : null;
         }
-        internal static String GetFieldString(Field field, String defaultValue)
+        internal static String GetFieldString(this Field field, String defaultValue)
         {
             Argument.NotNull(field, "field");
 
@@ -641,11 +641,11 @@ namespace MELRERO.Protect.Reports
         /// <summary>
         /// Null and DBNull give 0, so callers cannot tell a missing value from a real zero.
         /// </summary>
-        internal static Int32 GetFieldValue(Object value)
+        internal static Int32 GetFieldValue(this Object value)
         {
             return value != DBNull.Value && value != null ? Convert.ToInt32(value, NumberFormatInfo.InvariantInfo) : 0;
         }
-        internal static Int32 GetFieldValue(Field field)
+        internal static Int32 GetFieldValue(this Field field)
         {
             Argument.NotNull(field, "field");
 
@@ -671,7 +671,7 @@ namespace MELRERO.Protect.Reports
         /// present, is prefixed as "domain\". The ipAddress field must hold raw address bytes, 4 or
         /// 16 of them, or IPAddress throws.
         /// </summary>
-        internal static String GetMachineTitleString(FieldCollection fields)
+        internal static String GetMachineTitleString(this FieldCollection fields)
         {
             Argument.NotNull(fields, "fields");
 
@@ -702,7 +702,7 @@ namespace MELRERO.Protect.Reports
         /// For patch level "2" only the bulletin ID is shown. Other levels join the bulletin ID and
         /// Q numbers with two spaces.
         /// </summary>
-        internal static String GetPatchIds(FieldCollection fieldCollection)
+        internal static String GetPatchIds(this FieldCollection fieldCollection)
         {
             Argument.NotNull(fieldCollection, "fieldCollection");
 
@@ -711,7 +711,7 @@ namespace MELRERO.Protect.Reports
             var patchLevel = GetFieldString(fieldCollection["patchLevel"]);
             return patchLevel == "2" ? patchBulletinId : GetPatchIds(patchBulletinId, patchQNumbers);
         }
-        internal static String GetPatchIds(String patchBulletinId, String patchQNumbers)
+        internal static String GetPatchIds(this String patchBulletinId, String patchQNumbers)
         {
             return String.IsNullOrEmpty(patchBulletinId) ? patchQNumbers : patchBulletinId + "  " + patchQNumbers;
         }
@@ -719,7 +719,7 @@ namespace MELRERO.Protect.Reports
         /// Warnings missing verification show the product level icon only at product level, and the
         /// yellow warning icon otherwise. Unlisted item types give no image.
         /// </summary>
-        internal static Image GetPatchStatusImage(ItemType itemType, PatchLevel patchLevel)
+        internal static Image GetPatchStatusImage(this ItemType itemType, PatchLevel patchLevel = PatchLevel.Undefined)
         {
             switch (itemType)
             {
@@ -746,7 +746,7 @@ namespace MELRERO.Protect.Reports
                     return null;
             }
         }
-        internal static Image GetPatchStatusImage(InstallState installState)
+        internal static Image GetPatchStatusImage(this InstallState installState)
         {
             switch (installState)
             {
@@ -770,7 +770,7 @@ namespace MELRERO.Protect.Reports
         /// resource culture as Properties.Resources. The Yes resource is what marks a product level
         /// warning here.
         /// </summary>
-        internal static Image GetPatchStatusImage(String itemType, String patchLevel)
+        internal static Image GetPatchStatusImage(this String itemType, String patchLevel)
         {
             if (itemType == Properties.Resources.PatchInstalled)
                 return _imageCache[0];
@@ -785,7 +785,7 @@ namespace MELRERO.Protect.Reports
             else
                 return null;
         }
-        internal static String GetPatchStatusText(ItemType itemType, PatchLevel patchLevel)
+        internal static String GetPatchStatusText(this ItemType itemType, PatchLevel patchLevel)
         {
             switch (itemType)
             {
@@ -813,7 +813,7 @@ namespace MELRERO.Protect.Reports
                     return String.Empty;
             }
         }
-        internal static String GetPatchStatusText(InstallState installState)
+        internal static String GetPatchStatusText(this InstallState installState)
         {
             switch (installState)
             {
@@ -833,7 +833,7 @@ namespace MELRERO.Protect.Reports
         /// Linux scans read the number as a Linux package type. All other scans read it as a patch
         /// category.
         /// </summary>
-        internal static String GetPatchType(ScanType scanType, Field patchType)
+        internal static String GetPatchType(this ScanType scanType, Field patchType)
         {
             return HasNullValue(patchType)
               ? null
@@ -844,7 +844,7 @@ namespace MELRERO.Protect.Reports
         /// <summary>
         /// Only integer culture IDs are resolved. Any other value type gives an empty string.
         /// </summary>
-        internal static String GetRegionLanguageAbbreviation(Field field)
+        internal static String GetRegionLanguageAbbreviation(this Field field)
         {
             Argument.NotNull(field, "field");
 
@@ -862,7 +862,7 @@ namespace MELRERO.Protect.Reports
         /// The user format wraps the date text built before it, so the date must be added first.
         /// When only the user is present, the format gets an empty date.
         /// </summary>
-        internal static String GetScannedDisplayString(FieldCollection fieldCollection)
+        internal static String GetScannedDisplayString(this FieldCollection fieldCollection)
         {
             Argument.NotNull(fieldCollection, "fieldCollection");
 
@@ -877,7 +877,7 @@ namespace MELRERO.Protect.Reports
         /// A blank or whitespace-only name falls back to the generic scan text. The date is
         /// appended after one space only when present.
         /// </summary>
-        internal static string GetScanTitle(string scanName, object scanDate)
+        internal static string GetScanTitle(this string scanName, object scanDate)
         {
             Argument.NotNull(scanName, nameof(scanName));
             scanName = scanName.Trim();
@@ -895,14 +895,14 @@ namespace MELRERO.Protect.Reports
 
             return scanTitle.ToString();
         }
-        internal static String GetSeverity(Field vendorSeverityField)
+        internal static String GetSeverity(this Field vendorSeverityField)
         {
             return !HasNullValue(vendorSeverityField) ? (((PatchSeverity)GetFieldValue(vendorSeverityField.Value)).SeverityToString()) : null;
         }
         /// <summary>
         /// Unlike the other lookups, an unlisted severity throws instead of returning a default.
         /// </summary>
-        internal static Image GetSeverityImageResource(PatchSeverity severity)
+        internal static Image GetSeverityImageResource(this PatchSeverity severity)
         {
             switch (severity)
             {
@@ -929,7 +929,7 @@ namespace MELRERO.Protect.Reports
         /// Keys 1 to 4 map to a named severity. Every other key, including 0 and negative values,
         /// reads as not rated.
         /// </summary>
-        internal static String GetSeverityResourceFromKey(Int32 severityId)
+        internal static String GetSeverityResourceFromKey(this Int32 severityId)
         {
             switch (severityId)
             {
@@ -954,7 +954,7 @@ namespace MELRERO.Protect.Reports
         /// document order. Null or empty XML, or XML with no such entries, yields an empty string,
         /// never a bare "ORDER BY".
         /// </summary>
-        internal static String GetSqlOrderByClause(String xmlAvailableCriteriaFields, Boolean includeKeyword)
+        internal static String GetSqlOrderByClause(this String xmlAvailableCriteriaFields, Boolean includeKeyword)
         {
             if (String.IsNullOrEmpty(xmlAvailableCriteriaFields))
                 return String.Empty;
@@ -984,21 +984,21 @@ namespace MELRERO.Protect.Reports
 
             return includeKeyword ? "ORDER BY " + orderBy : orderBy.ToString();
         }
-        internal static String GetUserDateString(String scanUser, Object scanDate)
+        internal static String GetUserDateString(this String scanUser, Object scanDate)
         {
             return !String.IsNullOrEmpty(scanUser) ? String.Format(CultureInfo.InvariantCulture, Properties.Resources.ScannedByFormated, scanUser, ToDateTimeNoSecondsString(scanDate)) : ToDateTimeNoSecondsString(scanDate);
         }
         /// <summary>
         /// Treats a null field, a null value and DBNull alike as missing.
         /// </summary>
-        internal static Boolean HasNullValue(Field field)
+        internal static Boolean HasNullValue(this Field field)
         {
             return field?.Value == null || field.Value == DBNull.Value;
         }
         /// <summary>
         /// Unlike HasNullValue, a DBNull value counts as present here.
         /// </summary>
-        internal static Boolean HasValue(Field field)
+        internal static Boolean HasValue(this Field field)
         {
             return field?.Value != null;
         }
@@ -1100,7 +1100,7 @@ namespace MELRERO.Protect.Reports
         /// <summary>
         /// Spools rendered pages to the user temp folder, which keeps long reports out of memory.
         /// </summary>
-        internal static void SetCacheSettings(SectionDocument reportDocument)
+        internal static void SetCacheSettings(this SectionDocument reportDocument)
         {
             reportDocument.CacheToDisk = true;
             reportDocument.CacheToDiskLocation = Path.GetTempPath();
@@ -1111,7 +1111,7 @@ namespace MELRERO.Protect.Reports
 
             item.Visibility = visible ? LayoutVisibility.Always : LayoutVisibility.Never;
         }
-        internal static String ToDateTimeNoSecondsString(Object assumedUtcDateValue)
+        internal static String ToDateTimeNoSecondsString(this Object assumedUtcDateValue)
         {
             return FormatAssumedDateTimeValue(assumedUtcDateValue, "g");
         }
@@ -1123,7 +1123,7 @@ namespace MELRERO.Protect.Reports
         {
             return FormatAssumedDateTimeValue(assumedUtcDateValue, "T");
         }
-        internal static String ToShortDateString(Object assumedUtcDateValue)
+        internal static String ToShortDateString(this Object assumedUtcDateValue)
         {
             return FormatAssumedDateTimeValue(assumedUtcDateValue, "d");
         }
@@ -1131,7 +1131,7 @@ namespace MELRERO.Protect.Reports
         /// Exports on a background thread. The telemetry operation name carries the title and page
         /// count, so the document must already be rendered when this starts.
         /// </summary>
-        internal static Task WritePdfToFileAsync(ReportResult reportResult, String filepath)
+        internal static Task WritePdfToFileAsync(this ReportResult reportResult, String filepath)
         {
             return ThreadingExtensions.Run(() =>
                                              {
@@ -1139,7 +1139,7 @@ namespace MELRERO.Protect.Reports
                                                  {
                                                      ReportRunner.ExportPdf(reportResult.Report, filepath);
                                                  }
-                                             });
+                                             }, System.Threading.CancellationToken.None);
         }
         /// <summary>
         /// Treats the value as UTC and converts it to local time before applying a standard format

@@ -1,12 +1,10 @@
 #region Namespace Imports
 
 using DevExpress.LookAndFeel;
-using MELRERO.Data.Protect.FilterTemplates;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.ReportEngine;
-using MELRERO.ReportEngine.Interfaces;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.UserControls;

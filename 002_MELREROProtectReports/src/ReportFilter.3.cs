@@ -129,7 +129,7 @@ namespace MELRERO.Protect.Reports
 				}
 				if (this.lstPatchResultType.CheckedItems.Count > 0 && this.AllowItemTypeFilter)
 				{
-					string formatString = base.DefaultFormatStringInCriteria;
+					string formatString = DefaultFormatStringInCriteria;
 					// When result type key 2 is checked, the IN list is formatted with an extra
 					// literal 1 ahead of the checked values. So item type 1 is always matched
 					// alongside them.
@@ -527,14 +527,14 @@ namespace MELRERO.Protect.Reports
 				// The Machine Names node stands for either the scanned-name list or the
 				// managed-machine list, depending on which filter is allowed. The name list takes
 				// priority.
-				if (base.AllowMachineFilter)
+				if (this.AllowMachineFilter)
 				{
 					this.cboViewMachineNamesBy.SelectedIndex = 0;
 					this.optMachinesInclude.Checked = true;
 					ReportFilter.CheckItems(this.lstMachineNames, false);
 					return;
 				}
-				if (!base.AllowManagedMachineFilter)
+				if (!this.AllowManagedMachineFilter)
 				{
 					return;
 				}

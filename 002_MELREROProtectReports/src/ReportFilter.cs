@@ -10,17 +10,6 @@ using System.Xml.XPath;
 using DevExpress.XtraLayout;
 using MELRERO.Core;
 using MELRERO.Engines.Policy.Capabilities;
-using MELRERO.Engines.Policy.Capabilities.ReportFiltering.Filters;
-using MELRERO.Engines.Policy.Capabilities.ReportFiltering.ManualReportDefinitions;
-using MELRERO.Protect.Business;
-using MELRERO.Protect.Business.Reporting;
-using MELRERO.Protect.Business.Shared;
-using MELRERO.Protect.Common;
-using MELRERO.Protect.Constants.Languages;
-using MELRERO.Protect.Reports.Data.Common;
-using MELRERO.Protect.Reports.Data.Detection;
-using MELRERO.Protect.Reports.Data.Enforcement;
-using MELRERO.Protect.Reports.Data.MMM;
 using MELRERO.ReportEngine;
 using MELRERO.UI.UserControls;
 

@@ -51,7 +51,7 @@ namespace MELRERO.Protect.Reports
                 ORDER BY 
                     scan.[ScanDate] DESC", connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     SqlParameter parameter = new SqlParameter("@pScanType", System.Data.SqlDbType.Int);
                     // A null scan type is sent as DBNull, which makes "@pScanType IS NULL" true,
@@ -123,7 +123,7 @@ namespace MELRERO.Protect.Reports
                 using (SqlCommand command = new SqlCommand(
                     @"SELECT DISTINCT [patchBulletinID] AS [name], [patchBulletinTitle] AS title FROM [dbo].[Patches] WHERE [patchLevel] = 0 ORDER BY [patchBulletinID] ASC", connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -179,7 +179,7 @@ namespace MELRERO.Protect.Reports
                 ORDER BY
                     [pdDateTime] DESC", connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -238,7 +238,7 @@ namespace MELRERO.Protect.Reports
             {
                 using (SqlCommand command = new SqlCommand(commandText, connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -269,7 +269,7 @@ namespace MELRERO.Protect.Reports
                 // name.
                 using (SqlCommand command = new SqlCommand("SELECT DISTINCT [smachDomainName] AS [name] FROM [dbo].[ScanMachines] WHERE [smachDomainName] <> '' AND [smachDomainName] IS NOT NULL ORDER BY [smachDomainName] ASC", connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -322,7 +322,7 @@ namespace MELRERO.Protect.Reports
             {
                 using (SqlCommand command = new SqlCommand(commandText, connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -376,7 +376,7 @@ namespace MELRERO.Protect.Reports
             {
                 using (SqlCommand command = new SqlCommand(commandText, connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     SqlParameter parameter = new SqlParameter("@pScanType", System.Data.SqlDbType.Int);
                     parameter.Value = scanType.HasValue ? scanType.Value : (object)DBNull.Value;
@@ -412,7 +412,7 @@ namespace MELRERO.Protect.Reports
                 // No ORDER BY, so consoles come back in whatever order the server returns them.
                 using (SqlCommand command = new SqlCommand("SELECT [consoleID] AS id, [consoleName] AS displayName FROM [dbo].[ConsoleIdentity]", connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -442,7 +442,7 @@ namespace MELRERO.Protect.Reports
                 using (SqlCommand command = new SqlCommand(
                     "SELECT DISTINCT [mmKey], [mmName] FROM [dbo].[ManagedMachines] ORDER BY [mmName] ASC", connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -492,7 +492,7 @@ namespace MELRERO.Protect.Reports
             {
                 using (SqlCommand command = new SqlCommand(sql, connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -521,7 +521,7 @@ namespace MELRERO.Protect.Reports
             {
                 using (SqlCommand command = new SqlCommand("SELECT DISTINCT [patchQNumbers] AS qNumber, [patchBulletinTitle] AS title FROM [dbo].[Patches] WHERE [patchLevel] = 0 ORDER BY [patchQNumbers] ASC", connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -555,7 +555,7 @@ namespace MELRERO.Protect.Reports
             {
                 using (SqlCommand command = new SqlCommand("SELECT [spID] AS id, [spName] AS [name] FROM [dbo].[ServicePacks] ORDER BY [spName] ASC", connection))
                 {
-                    DbAccessLayer.Connection.Open(connection);
+                    MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {

@@ -16,7 +16,7 @@ namespace MELRERO.Protect.Reports
             // FilterItems element.
             return string.Format(CultureInfo.InvariantCulture, "<ReportMetadata><FilterItems>{0}</FilterItems></ReportMetadata>", _stringBuilder);
         }
-        internal void AppendCriteria(string dsName, bool dsAllowFilter, bool dsRequiredSort)
+        internal void AppendCriteria(string dsName, bool dsAllowFilter = true, bool dsRequiredSort = false)
         {
             // Defaults the sort direction to "ASC" when the caller does not give one.
             AppendCriteria(dsName, dsAllowFilter, dsRequiredSort, "ASC");
@@ -27,7 +27,7 @@ namespace MELRERO.Protect.Reports
             // rather than true/false.
             _stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "<FilterItem dsName='{0}' dsAllowFilter='{1}' dsRequiredSort='{2}' dsRequiredSortType='{3}' />", dsName, dsAllowFilter ? "1" : "0", dsRequiredSort ? "1" : "0", dsRequiredSortType);
         }
-        internal void AppendNonAggregateCriteria(string dsName, bool dsAllowFilter)
+        internal void AppendNonAggregateCriteria(string dsName, bool dsAllowFilter = true)
         {
             // Unlike the other overload this writes no sort attributes and always sets
             // allowFilterInViewCurrentStatus to 'false'.

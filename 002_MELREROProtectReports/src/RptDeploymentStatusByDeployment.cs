@@ -447,23 +447,23 @@ namespace MELRERO.Protect.Reports
                 return;
             }
 
-            txtPatch.Text = GetFieldPatchLevelType(Fields["patchLevel"]) == PatchLevel.Product
+            txtPatch.Text = ReportExtensions.GetFieldPatchLevelType(Fields["patchLevel"]) == PatchLevel.Product
                 ? String.Format(CultureInfo.CurrentCulture, Resources.XSpaceY,
-                    GetFieldString(Fields["ProdName"]),
-                    GetFieldString(Fields["SPDeployed"]))
+                    ReportExtensions.GetFieldString(Fields["ProdName"]),
+                    ReportExtensions.GetFieldString(Fields["SPDeployed"]))
                 : String.Format(CultureInfo.CurrentCulture, Resources.XSpaceY,
-                    GetFieldString(Fields["patchBulletinID"]),
-                    GetFieldString(Fields["patchQNumbers"]));
+                    ReportExtensions.GetFieldString(Fields["patchBulletinID"]),
+                    ReportExtensions.GetFieldString(Fields["patchQNumbers"]));
 
             DeploymentResult deploymentResult = Fields["dsilDeployStatus"].Value.ToEnum<DeploymentResult>();
             ItemType itemType = Fields["itemType"].Value.ToEnum<ItemType>(ItemType.Unknown);
             bool isFile = (itemType == ItemType.File) || (itemType == ItemType.MSPFile);
 
-            txtStatus.Text = GetDeploymentResource(isFile, deploymentResult);
+            txtStatus.Text = ReportExtensions.GetDeploymentResource(isFile, deploymentResult);
 
-            var addressBytes = GetFieldObject(Fields["ipAddress"]);
+            var addressBytes = ReportExtensions.GetFieldObject(Fields["ipAddress"]);
             txtIPAddress.Text = addressBytes == null ? String.Empty : new IPAddress((byte[])addressBytes).ToString();          
-            txtDetail.Text = GetDetailStatus(Fields["nativeCode"], deploymentResult);
+            txtDetail.Text = ReportExtensions.GetDetailStatus(Fields["nativeCode"], deploymentResult);
         }
 
         #endregion

@@ -77,7 +77,7 @@ namespace MELRERO.Protect.Reports
 		{
 			using (var connection = new SqlConnection(dbConnectionString))
 			{
-				DbAccessLayer.Connection.Open(connection);
+				MELRERO.Data.DbAccessLayer.Connection.Open(connection);
 				return GetDataSet(reportOptions, connection);
 			}
 		}
@@ -168,7 +168,7 @@ namespace MELRERO.Protect.Reports
 	    PatchInstallStatistics installStatistics;
 	    using (var dbConnection = new SqlConnection(DatabaseConfiguration.ConnectionString))
 	    {
-	      DbAccessLayer.Connection.Open(dbConnection);
+	      MELRERO.Data.DbAccessLayer.Connection.Open(dbConnection);
 	      using (SqlCommand cmd = new SqlCommand(queryBarStatus, dbConnection) { CommandTimeout = 0 })
 	      {
 	        using (SqlDataReader dataReader = cmd.ExecuteReader())
@@ -295,7 +295,7 @@ namespace MELRERO.Protect.Reports
       using (SqlConnection sqlConnection = new SqlConnection(DatabaseConfiguration.ConnectionString))
       using (SqlCommand sqlCommand = new SqlCommand(query, sqlConnection) { CommandTimeout = 0 })
       {
-        DbAccessLayer.Connection.Open(sqlConnection);
+        MELRERO.Data.DbAccessLayer.Connection.Open(sqlConnection);
         using (SqlDataReader dataReader = sqlCommand.ExecuteReader())
         {
           StSeries distributionSeries = new StSeries();
@@ -321,7 +321,7 @@ namespace MELRERO.Protect.Reports
       using (var dbConnection = new SqlConnection(DatabaseConfiguration.ConnectionString))
       using (var cmd = new SqlCommand(queryScanStatus, dbConnection))
       {
-        DbAccessLayer.Connection.Open(dbConnection);
+        MELRERO.Data.DbAccessLayer.Connection.Open(dbConnection);
         cmd.CommandTimeout = 0;
         ExecuteAggregateReaderPopulateScanStatus(informationGroupScanStatus, cmd);
       }
@@ -341,7 +341,7 @@ namespace MELRERO.Protect.Reports
       {
         using (SqlCommand cmd = new SqlCommand(queryBarSeverity, dbConnection) { CommandTimeout = 0 })
         {
-          DbAccessLayer.Connection.Open(dbConnection);
+          MELRERO.Data.DbAccessLayer.Connection.Open(dbConnection);
           using (SqlDataReader dataReader = cmd.ExecuteReader())
           {
             if (!dataReader.Read())
@@ -410,7 +410,7 @@ namespace MELRERO.Protect.Reports
       using (var dbConnection = new SqlConnection(DatabaseConfiguration.ConnectionString))
       using (var cmd = new SqlCommand(queryTopMissing, dbConnection))
       {
-        DbAccessLayer.Connection.Open(dbConnection);
+        MELRERO.Data.DbAccessLayer.Connection.Open(dbConnection);
         cmd.CommandTimeout = 0;
         using (var dataReader = cmd.ExecuteReader())
         {
@@ -456,7 +456,7 @@ namespace MELRERO.Protect.Reports
       using (var dbConnection = new SqlConnection(DatabaseConfiguration.ConnectionString))
       using (var cmd = new SqlCommand(queryTopMachines, dbConnection))
       {
-        DbAccessLayer.Connection.Open(dbConnection);
+        MELRERO.Data.DbAccessLayer.Connection.Open(dbConnection);
         cmd.CommandTimeout = 0;
         using (var dataReader = cmd.ExecuteReader())
         {

@@ -18,7 +18,6 @@ using MELRERO.Data.DbAccessLayer;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.ReportEngine;
 using MELRERO.Telemetry.Protect;
-using MELRERO.UI.UserControls.WindowBase;
 using MELRERO.UI.Controllers;
 
 using CultureInfo = System.Globalization.CultureInfo;

@@ -15,6 +15,7 @@ using MELRERO.ReportEngine;
 
 namespace MELRERO.Protect.Reports
 {
+    using Patches = MELRERO.Data.Protect.Patches;
     /// <summary>
     /// Summary description for RptPatchByComputer.
     /// </summary>
@@ -248,7 +249,7 @@ namespace MELRERO.Protect.Reports
             // If updateStatus is valid, check for SecurityUpdate urls and conlink.
             if (updateStatusType == Patches.PatchLevel.Valid)
             {
-                int result;
+                int result = 0;
                 // A KB number is linkable only if it is longer than one character, starts with Q
                 // in any case, and the rest parses as an integer. For example, "Q123456" yields
                 // 123456, while "Q" or "KB123" do not parse.

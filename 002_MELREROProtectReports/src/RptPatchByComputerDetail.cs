@@ -10,7 +10,6 @@ using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
 using GrapeCity.ActiveReports.SectionReportModel;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.DbAccessLayer.Metadata;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Patches.Results;
 using MELRERO.Protect.Reports.Properties;

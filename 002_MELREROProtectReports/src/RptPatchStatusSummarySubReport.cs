@@ -14,6 +14,7 @@ using System.Globalization;
 
 namespace MELRERO.Protect.Reports
 {
+    using SummaryType = GrapeCity.ActiveReports.SectionReportModel.SummaryType;
     #region Class Declaration
 
     public sealed class RptPatchStatusSummarySubReport : SectionReport

@@ -1,8 +1,5 @@
 using MELRERO.Data;
-using MELRERO.Data.Protect.Common;
 using MELRERO.Data.Protect.Patches;
-using MELRERO.Data.Protect.Security;
-using MELRERO.Data.Protect.Sims;
 using MELRERO.ReportEngine;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Text;
+using MELRERO.Data.Protect.Patches;
 
 namespace MELRERO.Protect.Reports
 {

@@ -16,6 +16,8 @@ namespace MELRERO.UI.BrandingResources
         Modern = 24,
         OfficeWhite = 25,
         Basic = 26,
-        Office2019White = 27
+        Office2019White = 27,
+        HighContrastDark,
+        HighContrastLight,
     }
 }

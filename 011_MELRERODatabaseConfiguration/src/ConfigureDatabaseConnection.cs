@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using MELRERO.BusinessObjects;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.DbAccessLayer.Schema;
 using MELRERO.Data.Sql;
 using MELRERO.Data.SchemaInstaller.SqlPrincipals;
 using MELRERO.DatabaseConfiguration.Properties;

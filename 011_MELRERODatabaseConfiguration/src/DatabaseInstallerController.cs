@@ -75,7 +75,7 @@ namespace MELRERO.DatabaseConfiguration
 		{
 			get
 			{
-				if (_context.ServiceAuthenticationMode != SqlPrincipals.AuthenticationMode.IntegratedWindows)
+				if (_context.ServiceAuthenticationMode != Data.SchemaInstaller.SqlPrincipals.AuthenticationMode.IntegratedWindows)
 				{
 					return false;
 				}

@@ -16,7 +16,6 @@ namespace MELRERO.DatabaseConfiguration
     using global::MELRERO.Core.Messaging;
     using global::MELRERO.Data.SchemaInstaller.SqlPrincipals;
     using global::MELRERO.UI.UserControls;
-    using global::MELRERO.UI.UserControls.Helpers;
 
     using global::MELRERO.DatabaseConfiguration.Properties;
     using InstallType = global::MELRERO.BusinessObjects.InstallType;

@@ -69,7 +69,7 @@ namespace MELRERO.DatabaseConfiguration
                 Resources.DatabaseInstallationError,
                 Resources.CriticalError,
                 string.Empty,
-                TaskDialogButtons.Ok,
+                new[] { TaskDialogButtons.Ok },
                 TaskDialogIcon.Error);
 
             _returnCode = DbInstallStatus.Error;
@@ -200,7 +200,7 @@ namespace MELRERO.DatabaseConfiguration
                             Resources.DatabaseInstallationError,
                             Resources.NoAccessGranted,
                             string.Empty,
-                            TaskDialogButtons.Ok,
+                            new[] { TaskDialogButtons.Ok },
                             TaskDialogIcon.Error);
 
                         return 2;

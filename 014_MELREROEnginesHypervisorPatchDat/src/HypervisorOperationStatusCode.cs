@@ -218,7 +218,19 @@ namespace MELRERO.Engines.HypervisorPatch.Data
         /// <summary>
         /// Error parsing the scan or remote catalog result.
         /// </summary>
-        ParsingError = -2000
+        ParsingError = -2000,
+        AllBulletins,
+        AttachingDepots,
+        CompleteWithoutErrors,
+        DeploymentCompletedSuccessfully,
+        Error,
+        ErrorHypervisorConfiguration,
+        Finished,
+        InstallingBulletins,
+        NamedBulletin,
+        PatchScanResults,
+        ScanErrors,
+        UnableToRetrieveHypervisorConfiguration,
     }
 
     /// <summary>

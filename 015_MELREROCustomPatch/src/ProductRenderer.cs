@@ -163,7 +163,7 @@ namespace MELRERO.CustomPatch
 				m_ValueDataTypeComboBox.EndUpdate();
 				m_ComparisonTypeComboBox.BeginUpdate();
 				m_ComparisonTypeComboBox.ClearItems();
-				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.EqualTo, ComparisonOperator.Equals));
+				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.EqualTo, ComparisonOperator.EqualTo));
 				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.Exists, ComparisonOperator.Exists));
 				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.GreaterThan, ComparisonOperator.GreaterThan));
 				m_ComparisonTypeComboBox.Items.Add(new ComboBoxItem<ComparisonOperator>(FormResources.GreaterThanOrEqual, ComparisonOperator.GreaterThanOrEqual));

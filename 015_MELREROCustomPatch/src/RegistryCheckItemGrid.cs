@@ -11,7 +11,7 @@ using MELRERO.UI.UserControls;
 
 namespace MELRERO.CustomPatch
 {
-    public sealed class RegistryCheckItemGrid : STGrid, ISTGridProvider
+    public sealed class RegistryCheckItemGrid : STGrid, ISTGridProvider, IRawElementProviderSimple
     {
         /// <summary>
         /// Automation messages are handled first; only those the provider does not consume reach

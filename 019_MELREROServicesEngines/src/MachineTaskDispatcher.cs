@@ -20,6 +20,7 @@ using MachineResolutionResult = MELRERO.Engines.MachineResolver.MachineResolutio
 using ResolutionResult = MELRERO.Engines.MachineResolver.ResolutionResult;
 using ResolvableMachineGroup = MELRERO.Services.Interfaces.Engines.ResolvableMachineGroup;
 using VMwareServerResolutionResult = MELRERO.Engines.MachineResolver.VMware.VMwareServerResolutionResult;
+using ContainerResolutionResult = MELRERO.Engines.MachineResolver.ContainerResolutionResult;
 
 namespace MELRERO.Services.Engines
 {

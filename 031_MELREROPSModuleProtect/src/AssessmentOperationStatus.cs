@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Scans;
 
@@ -22,6 +23,17 @@ namespace MELRERO.PSModule.Protect
             var updatedOn = startedOn ?? LastUpdatedOn;
             ApplyElapsedTime(updatedOn);
             _machineStates = Array.Empty<MachinePatchState>();
+        }
+
+        /// <summary>
+        /// Status of an assessment scan and its machines' results so far; a null scan gives an
+        /// empty id, no results and not complete.
+        /// </summary>
+        internal AssessmentOperationStatus(Scan operation, DateTime? startedOn, IReadOnlyCollection<PatchScanMachineSummary> machineSummaries)
+            : base(operation?.UniqueId ?? Guid.Empty, operation?.ReceivedResultCount ?? 0, operation?.ExpectedResultTotal, operation?.IsComplete ?? false, operation?.Date ?? DateTime.UtcNow, operation?.Name)
+        {
+            ApplyElapsedTime(startedOn ?? operation?.Started ?? LastUpdatedOn);
+            _machineStates = (machineSummaries ?? Array.Empty<PatchScanMachineSummary>()).Select(summary => new MachinePatchState(summary)).ToArray();
         }
 
         public IReadOnlyList<MachinePatchState> MachineStates

@@ -117,7 +117,7 @@ namespace MELRERO.PSModule.Protect
                     return string.Format(CultureInfo.CurrentCulture, Resources.ExecutingXofY_2, _completedPatches, _patchStates.Count);
                 }
 
-                return _code.ToLocalizedString(_nativeCode, errorDescription: null);
+                return _code.ToLocalizedString(_nativeCode, nativeErrorMessage: null);
             }
         }
 

@@ -1,3 +1,4 @@
+using MELRERO.Data.Services.Machines;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,7 +37,7 @@ namespace MELRERO.PSModule.Protect {
 			_name = name.Trim();
 			_templateName = templateName.Trim();
 			_useMachineCredential = useMachineCredential;
-			_connectionMethod = connectionMethod;
+			_connectionMethod = (ConnectionMethod)connectionMethod;
 		}
 
 		internal ConnectionMethod ConnectionMethod => _connectionMethod;
@@ -69,7 +70,7 @@ namespace MELRERO.PSModule.Protect {
 			var actualConnectionMethod = input.ConnectionMethod;
 			// AsConfigured is resolved to the console's configured method here, so every machine
 			// in the group carries a concrete method.
-			if (actualConnectionMethod == ConnectionMethod.AsConfigured)
+			if (actualConnectionMethod == ConnectionMethod.Default)
 			{
 				var environmentSettings = await STEnvironment.LoadEnvironmentSettingsAsync(cancellationToken).ConfigureAwait(false);
 				actualConnectionMethod = environmentSettings.ConsoleSettings.ConnectionMethod;

@@ -28,6 +28,7 @@ using MELRERO.Engines.Client.Deployment;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Services.Interfaces.Engines;
+using ExtendedProperty = MELRERO.Engines.ResultEntities.ExtendedProperty;
 
 
 namespace MELRERO.Deployment.Protect
@@ -182,13 +183,13 @@ namespace MELRERO.Deployment.Protect
                                                             timeUntilForce: TimeSpan.FromMinutes(deployTemplate.RebootAfterInitialMinutes ?? 60),
                                                           timeToExtend: TimeSpan.FromMinutes(deployTemplate.RebootAfterExtendMinutes.Value),
                                                           allowUserToExtend: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.AllowExtension),
-                                                          showUserDialog: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.ShowDialog),
+                                                          showUserDialog: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.UseSafetyDialogs),
                                                           dialogAutoCloseTime: TimeSpan.FromSeconds(deployTemplate.RebootAfterDialogSeconds ?? 60));
                 else
                     forceOptions = new ForceActionOptions(scheduledOperationOptions: scheduleOptions,
                                                             timeUntilForce: TimeSpan.FromMinutes(deployTemplate.RebootAfterInitialMinutes ?? 60),
                                                           allowUserToExtend: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.AllowExtension),
-                                                          showUserDialog: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.ShowDialog),
+                                                          showUserDialog: deployTemplate.RebootAfterSafeOptions.HasFlag(RebootInteractionOptions.UseSafetyDialogs),
                                                           dialogAutoCloseTime: TimeSpan.FromSeconds(deployTemplate.RebootAfterDialogSeconds ?? 60));
             }
 
@@ -238,13 +239,13 @@ namespace MELRERO.Deployment.Protect
                                                                       timeUntilForce: TimeSpan.FromMinutes(deployTemplate.RebootBeforeInitialMinutes ?? 60),
                                                                       timeToExtend: TimeSpan.FromMinutes(deployTemplate.RebootBeforeExtendMinutes.Value),
                                                                       allowUserToExtend: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.AllowExtension),
-                                                                      showUserDialog: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.ShowDialog),
+                                                                      showUserDialog: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.UseSafetyDialogs),
                                                                       dialogAutoCloseTime: TimeSpan.FromSeconds(deployTemplate.RebootBeforeDialogSeconds ?? 60));
                 else
                     requestSafeRebootDetails = new ForceActionOptions(scheduledOperationOptions: requestSafeRebootBy,
                                                                       timeUntilForce: TimeSpan.FromMinutes(deployTemplate.RebootBeforeInitialMinutes ?? 60),
                                                                       allowUserToExtend: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.AllowExtension),
-                                                                      showUserDialog: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.ShowDialog),
+                                                                      showUserDialog: deployTemplate.RebootBeforeSafeOptions.HasFlag(RebootInteractionOptions.UseSafetyDialogs),
                                                                       dialogAutoCloseTime: TimeSpan.FromSeconds(deployTemplate.RebootBeforeDialogSeconds ?? 60));
             }
 

@@ -117,7 +117,7 @@ namespace MELRERO.UI.Controllers
             return resolutionException.ToLocalizedMessage();
         }
 
-        public static String NixDistribution(Distribution distribution)
+        public static String NixDistribution(this Distribution distribution)
         {
             // Distributions without a resource entry fall back to their enum name, which is not
             // localized.
@@ -132,13 +132,13 @@ namespace MELRERO.UI.Controllers
             }
         }
 
-        public static String NixPatchType(PatchType patchType)
+        public static String NixPatchType(this PatchType patchType)
         {
             switch (patchType)
             {
                 case PatchType.Security:
                     return Resources.Security;
-                case PatchType.Bugfix:
+                case PatchType.Bug:
                     return Resources.Bug_fix;
                 case PatchType.Enhancement:
                     return Resources.Enhancement;
@@ -167,7 +167,7 @@ namespace MELRERO.UI.Controllers
             }
         }
 
-        public static String ToDeploymentTemplateDescription(String description, Guid partId)
+        public static String ToDeploymentTemplateDescription(this String description, Guid partId)
         {
             // The first matching built-in id wins, and the comparison is by exact Guid. Any
             // template not in this list keeps the description stored with it, which may be null.
@@ -194,7 +194,7 @@ namespace MELRERO.UI.Controllers
             return description;
         }
 
-        public static String ToDeploymentTemplateName(String name, Guid partId)
+        public static String ToDeploymentTemplateName(this String name, Guid partId)
         {
             // This list mirrors ToDeploymentTemplateDescription. Add a new built-in deployment
             // template id to both methods, or its name and description will come from different
@@ -515,7 +515,7 @@ namespace MELRERO.UI.Controllers
             }
         }
 
-        public static String ToMachineGroupName(String name, ManagedGroupDefault groupDefault)
+        public static String ToMachineGroupName(this String name, ManagedGroupDefault groupDefault)
         {
             // Built-in groups always show the localized name, whatever name is stored, so renaming
             // a built-in group in storage has no effect on display.
@@ -674,7 +674,9 @@ namespace MELRERO.UI.Controllers
             return description;
         }
 
-        public static String ToScanTemplateName(String name, Guid partId)
+        public static String ToScanTemplateName(this PatchScanTemplate template) => template.Name.ToScanTemplateName(template.Uid);
+
+        public static String ToScanTemplateName(this String name, Guid partId)
         {
             if (partId == MELRERO.BusinessObjects.Scans.DataLocalizedResources.BuiltInWindowsSecurityPatchScanTemplateId)
             {
@@ -718,7 +720,7 @@ namespace MELRERO.UI.Controllers
             return !status.HasValue ? Resources.NoStatus : status.Value.GetDeploymentStatus(uninstall);
         }
 
-        internal static string ToDiscoveryFilterPresentationValues(this DiscoveryFilterType category, bool includeChild, string name)
+        internal static string ToDiscoveryFilterPresentationValues(this DiscoveryFilterType category, bool includeChild = false, string name = null)
         {
            switch (category)
             {

@@ -17,6 +17,7 @@ namespace MELRERO.Deployment.Workflow
     using MELRERO.Deployment.Scheduling;
     using MELRERO.Deployment.Workflow.Properties;
     using MELRERO.Engines;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
     /// <summary>
     /// Deployment class for installing security updates.

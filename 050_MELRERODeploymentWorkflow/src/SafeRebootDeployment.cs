@@ -10,6 +10,7 @@ namespace MELRERO.Deployment.Workflow
     using MELRERO.Deployment.Distribution;
     using MELRERO.Deployment.Scheduling;
     using MELRERO.Engines;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
     /// <summary>
     /// Copies the safe-reboot tools to the target's ProPatches directory and schedules the reboot

@@ -123,7 +123,7 @@ namespace WorkflowLibrary
 				// then rejected by the length check.
 				if (!token.Text.EndsWith("}") || token.Text.Substring(1, token.Text.Length - 2).Contains("{") || token.Text.Substring(1, token.Text.Length - 2).Contains("}") || token.Text.Length < 3)
 				{
-					token.AddError(ErrorNumber.SyntaxError, "Variable references should start and end with '{' and '}'. Actual '" + token.Text + "'.", false);
+					token.AddError(ErrorNumber.InvalidToken, "Variable references should start and end with '{' and '}'. Actual '" + token.Text + "'.", false);
 					return true;
 				}
 

@@ -301,7 +301,7 @@ namespace MELRERO.UI.UserControls
         /// <param name="object1">The left object.</param>
         /// <param name="object2">The right object.</param>
         /// <returns>Integer indicating relation of object1 and object2.</returns>
-        internal static int CompareAsNaturalString(object object1, object object2) 
+        internal static int CompareAsNaturalString(this object object1, object object2) 
             => CompareAsNaturalString(Convert.ToString(object1, CultureInfo.CurrentCulture), Convert.ToString(object2, CultureInfo.CurrentCulture));
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace MELRERO.UI.UserControls
         /// <param name="string1">The left string.</param>
         /// <param name="string2">The right string.</param>
         /// <returns>Integer indicating relation of string1 and string2.</returns>
-        internal static int CompareAsNaturalString(string string1, string string2) 
+        internal static int CompareAsNaturalString(this string string1, string string2) 
             => LogicalStringComparer.Default.Compare(string1, string2);
 
         /// <summary>

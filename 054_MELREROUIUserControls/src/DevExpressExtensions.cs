@@ -503,7 +503,7 @@ namespace MELRERO.UI.UserControls
       /// 16 or less give 0. 20 gives 0.5, which rounds to 0 under banker's rounding, and 28 gives
       /// 1.5, which rounds to 2.
       /// </summary>
-      internal static int DetermineFontSizeDelta(int height)
+      internal static int DetermineFontSizeDelta(this int height)
       {
          return (int) Math.Round(Math.Max((height - 16) / 8f, 0), MidpointRounding.ToEven);
       }

@@ -34,7 +34,7 @@ namespace MELRERO.UI.UserControls
     /// </summary>
     /// <param name="description">The description.</param>
     /// <param name="varItem">The variable item.</param>
-    public static string GetFilterItem(string description, string varItem)
+    public static string GetFilterItem(this string description, string varItem)
     {
       // An empty pattern matches all files, so ("Logs", "") gives "Logs|*.*" and ("Logs", "*.log")
       // gives "Logs|*.log".
@@ -119,7 +119,7 @@ namespace MELRERO.UI.UserControls
     /// </summary>
     /// <param name="filter">The filter.</param>
     /// <param name="title">The title.</param>
-    public static string SaveFile(string filter, [Localizable(true)] string title)
+    public static string SaveFile(this string filter, [Localizable(true)] string title)
     {
       return SaveFile(filter, 0, title, string.Empty, string.Empty);
     }
@@ -133,7 +133,7 @@ namespace MELRERO.UI.UserControls
     /// <param name="title">The title.</param>
     /// <param name="initialDirectory">The initial directory.</param>
     /// <param name="initialFileName">Name of the initial file.</param>
-    public static string SaveFile(string filter, int filterIndex, [Localizable(true)] string title, string initialDirectory, string initialFileName)
+    public static string SaveFile(string filter, int filterIndex, [Localizable(true)] string title, string initialDirectory = "", string initialFileName = "")
     {
       using (var sfd = new DevExpress.XtraEditors.XtraSaveFileDialog())
       {

@@ -10,12 +10,12 @@ namespace MELRERO.UI.UserControls
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IPAddressInput));
-			this.txtPart0 = new MELRERO.UI.STTextBox();
-			this.pnlBackground = new MELRERO.UI.STLayoutControl();
-			this.txtPart3 = new MELRERO.UI.STTextBox();
-			this.txtPart2 = new MELRERO.UI.STTextBox();
-			this.txtPart1 = new MELRERO.UI.STTextBox();
-			this.root = new MELRERO.UI.STLayoutControlGroup();
+			this.txtPart0 = new MELRERO.UI.UserControls.STTextBox();
+			this.pnlBackground = new MELRERO.UI.UserControls.STLayoutControl();
+			this.txtPart3 = new MELRERO.UI.UserControls.STTextBox();
+			this.txtPart2 = new MELRERO.UI.UserControls.STTextBox();
+			this.txtPart1 = new MELRERO.UI.UserControls.STTextBox();
+			this.root = new MELRERO.UI.UserControls.STLayoutControlGroup();
 			this.lc0 = new DevExpress.XtraLayout.LayoutControlItem();
 			this.lc1 = new DevExpress.XtraLayout.LayoutControlItem();
 			this.lc2 = new DevExpress.XtraLayout.LayoutControlItem();

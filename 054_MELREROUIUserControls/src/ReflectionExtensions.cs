@@ -5,7 +5,7 @@ namespace MELRERO.UI.UserControls
 {
 	internal static class ReflectionExtensions
 	{
-		internal static Type GetPropertyType(object item, string propertyName)
+		internal static Type GetPropertyType(this object item, string propertyName)
 		{
 			Argument.NotNull(item, "item");
 			Argument.NotNullOrEmpty(propertyName, "propertyName");
@@ -18,7 +18,7 @@ namespace MELRERO.UI.UserControls
 		/// Returns null when the property lookup yields nothing or throws ArgumentException, which
 		/// is traced.
 		/// </summary>
-		internal static object GetPropertyValue(object item, string propertyName)
+		internal static object GetPropertyValue(this object item, string propertyName)
 		{
 			try
 			{

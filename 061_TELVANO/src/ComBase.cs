@@ -99,7 +99,7 @@ namespace TELVANO {
 				AomAttribute attrib;
 				string guidString = null;
 				if (SchemaDefinition.Definition.Static.Attributes.TryGetValue("TELVANO.ComBase.Guid", out attrib)) {
-					ValroTro.Aom.Schema.GUID.CreateGUIDStringFromString(attrib.Default, ref guidString);
+					ValroTro.Aom.Schema.GUID.CreateGUIDStringFromString(attrib.Default, out guidString);
 					m_attributes[GuidSchemaName] = guidString;
 					return guidString;
 				} else {
@@ -113,7 +113,7 @@ namespace TELVANO {
 				string guidString = null;
 				// The incoming value is normalized the same way as the default, so the stored text
 				// and the change arguments carry the normalized form.
-				ValroTro.Aom.Schema.GUID.CreateGUIDStringFromString(value, ref guidString);
+				ValroTro.Aom.Schema.GUID.CreateGUIDStringFromString(value, out guidString);
 				object oldValue = null;
 				bool isOldValueEmpty = false;
 				// The key "Guid" must stay equal to GuidSchemaName, because the getter reads with

@@ -118,7 +118,7 @@ namespace TELVANO
 					// then cached. Later reads return the same stored string instead of converting
 					// again. After the first read, the setter also sees a stored value and reports
 					// usingDefault as false.
-					GUID.CreateGUIDStringFromString(attribute.Default, ref guid);
+					GUID.CreateGUIDStringFromString(attribute.Default, out guid);
 					m_attributes[key] = guid;
 					return guid;
 				}
@@ -133,7 +133,7 @@ namespace TELVANO
 				// Incoming values go through the same conversion as defaults before they are
 				// stored or reported. The stored value and the value in the event args are both
 				// the converted string, never the raw input.
-				GUID.CreateGUIDStringFromString(value, ref ident);
+				GUID.CreateGUIDStringFromString(value, out ident);
 				object old = null;
 				bool usingDefault = false;
 				// When nothing is stored yet, the old value reported to listeners is the raw
@@ -218,7 +218,7 @@ namespace TELVANO
 				if (SchemaDefinition.Definition.Static.Attributes.TryGetValue(attributeKey, out attribute))
 				{
 					string guid = null;
-					GUID.CreateGUIDStringFromString(attribute.Default, ref guid);
+					GUID.CreateGUIDStringFromString(attribute.Default, out guid);
 					m_attributes[key] = guid;
 					return guid;
 				}
@@ -228,7 +228,7 @@ namespace TELVANO
 			{
 				//support mutating attribute default values
 				string ident = null;
-				GUID.CreateGUIDStringFromString(value, ref ident);
+				GUID.CreateGUIDStringFromString(value, out ident);
 				object old = null;
 				bool usingDefault = false;
 				// This follows the same fallback as ComponentAomHelpersDll: the raw schema default
@@ -299,7 +299,7 @@ namespace TELVANO
 				if (SchemaDefinition.Definition.Static.Attributes.TryGetValue(attributeKey, out attribute))
 				{
 					string guid = null;
-					GUID.CreateGUIDStringFromString(attribute.Default, ref guid);
+					GUID.CreateGUIDStringFromString(attribute.Default, out guid);
 					m_attributes[key] = guid;
 					return guid;
 				}
@@ -309,7 +309,7 @@ namespace TELVANO
 			{
 				//support mutating attribute default values
 				string ident = null;
-				GUID.CreateGUIDStringFromString(value, ref ident);
+				GUID.CreateGUIDStringFromString(value, out ident);
 				object old = null;
 				bool usingDefault = false;
 				// This follows the same fallback as ComponentAomHelpersDll: the raw schema default
@@ -380,7 +380,7 @@ namespace TELVANO
 				if (SchemaDefinition.Definition.Static.Attributes.TryGetValue(attributeKey, out attribute))
 				{
 					string guid = null;
-					GUID.CreateGUIDStringFromString(attribute.Default, ref guid);
+					GUID.CreateGUIDStringFromString(attribute.Default, out guid);
 					m_attributes[key] = guid;
 					return guid;
 				}
@@ -390,7 +390,7 @@ namespace TELVANO
 			{
 				//support mutating attribute default values
 				string ident = null;
-				GUID.CreateGUIDStringFromString(value, ref ident);
+				GUID.CreateGUIDStringFromString(value, out ident);
 				object old = null;
 				bool usingDefault = false;
 				// This follows the same fallback as ComponentAomHelpersDll: the raw schema default

@@ -15,7 +15,15 @@ namespace MELRERO.Telemetry.Protect
         Timeout,
         StartOperation,
         StopOperation,
-        PageView
+        PageView,
+        Event,
+        Load,
+        LoadPerformance,
+        ScanCompleted,
+        Stop,
+        Trace,
+        Usage,
+        UserSuccess,
     }
 
     public sealed class TelemetryMessage : Message

@@ -83,7 +83,7 @@ namespace MELRERO.Engines.Workflow
             machineResult.Machine.VirtualMachine = new VirtualMachine(hostedMachine.ServerName, hostedMachine.Port, hostedMachine.InventoryPath);
             // Templates get their own machine type so they can be told apart from hosted machines
             // in the results.
-            machineResult.Machine.MachineType = hostedMachine.IsTemplate ? MachineType.HostedTemplate : MachineType.HostedMachine;
+            machineResult.Machine.MachineType = hostedMachine.IsTemplate ? MachineType.OfflineHostedTemplate : MachineType.OfflineHostedImage;
 
             return ResultAdapter<TMachineResult>.CreateBatch(resultParms, new[] { machineResult });
         }
@@ -103,7 +103,7 @@ namespace MELRERO.Engines.Workflow
         {
             TMachineResult machineResult = CreateDto(null, errorCode, message);
             machineResult.Machine.VirtualMachine = new VirtualMachine(workstationMachine.VmxPath);
-            machineResult.Machine.MachineType = MachineType.FilesystemVirtualMachine;
+            machineResult.Machine.MachineType = MachineType.OfflineImage;
             machineResult.Machine.NetBiosName = workstationMachine.VmxPath;
 
             return ResultAdapter<TMachineResult>.CreateBatch(resultParms, new[] { machineResult });

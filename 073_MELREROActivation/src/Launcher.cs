@@ -43,7 +43,7 @@ namespace MELRERO.Activation
 			var userViewableException = e.Exception as UserViewableException;
 			if (userViewableException != null)
 			{
-				TaskDialog.ShowStandardButtons(null, Branded.ProductNameBase, userViewableException.Message, string.Empty, TaskDialogButtons.Ok, TaskDialogIcon.Error);
+				TaskDialog.ShowStandardButtons(null, Branded.ProductNameBase, userViewableException.Message, string.Empty, new[] { TaskDialogButtons.Ok }, TaskDialogIcon.Error);
 				if (!IsDebugMode)
 				{
 					Application.Exit();
@@ -115,7 +115,7 @@ namespace MELRERO.Activation
 					WindowsPrincipal principal = new WindowsPrincipal(identity);
 					if (!principal.IsInRole(WindowsBuiltInRole.Administrator))
 					{
-						TaskDialog.ShowStandardButtons(null, string.Format(CultureInfo.CurrentCulture, Properties.Resources.ActivationTitle_1, Branded.ProductNameBase), Properties.Resources.NoAccessGranted, string.Empty, TaskDialogButtons.Ok, TaskDialogIcon.Error);
+						TaskDialog.ShowStandardButtons(null, string.Format(CultureInfo.CurrentCulture, Properties.Resources.ActivationTitle_1, Branded.ProductNameBase), Properties.Resources.NoAccessGranted, string.Empty, new[] { TaskDialogButtons.Ok }, TaskDialogIcon.Error);
 						return;
 					}
 				}
@@ -138,7 +138,7 @@ namespace MELRERO.Activation
 		private static void ShowGeneralErrorDialog()
 		{
 			string resourceForNameBase = string.Format(CultureInfo.CurrentCulture, Properties.Resources.ActivationTitle_1, Branded.ProductNameBase);
-			TaskDialog.ShowStandardButtons(null, string.Format(CultureInfo.CurrentCulture, Properties.Resources.GeneralErrorTitle_1, resourceForNameBase), string.Format(CultureInfo.CurrentCulture, Properties.Resources.GeneralError_1, resourceForNameBase), string.Empty, TaskDialogButtons.Ok, TaskDialogIcon.Error);
+			TaskDialog.ShowStandardButtons(null, string.Format(CultureInfo.CurrentCulture, Properties.Resources.GeneralErrorTitle_1, resourceForNameBase), string.Format(CultureInfo.CurrentCulture, Properties.Resources.GeneralError_1, resourceForNameBase), string.Empty, new[] { TaskDialogButtons.Ok }, TaskDialogIcon.Error);
 		}
 
 		/// <summary>

@@ -17,7 +17,7 @@ namespace MELRERO.Activation
 	/// Grid of licence keys that also serves itself to UI Automation as a grid and selection
 	/// provider, so screen readers see one element per row and column.
 	/// </summary>
-	public sealed class STLicenseActivationGrid : STGrid, ISTGridProvider
+	public sealed class STLicenseActivationGrid : STGrid, ISTGridProvider, IRawElementProviderSimple
 	{
 		/// <summary>
 		/// Maps every activation state to its status icon; a state missing here makes

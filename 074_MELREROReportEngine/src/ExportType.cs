@@ -10,6 +10,8 @@ namespace MELRERO.ReportEngine {
 		Xls = 1,
 		Tsv = 2,
 		Csv = 3,
-		Xml = 4
+		Xml = 4,
+		// The name the report export dialog uses for the spreadsheet format.
+		Excel = Xls,
 	}
 }

@@ -60,6 +60,8 @@ namespace MELRERO.ReportEngine {
 		MachineNoncomplianceIava = 105,
 		DeploymentSummaryTextEmail = 3138,
 		EndOfLifeProduct = 4000,
-		EndOfLifeMachine = 4001
+		EndOfLifeMachine = 4001,
+		// The report chosen when none is given.
+		Default = None,
 	}
 }

@@ -37,11 +37,11 @@ namespace MELRERO.AC.EventViewer
             {
                 UserName = null,
                 MachineName = null,
-                Category = EventCategoryType.All,
+                Category = EventCategoryType.AllEventTypes,
                 SummaryOnly = false,
-                FixedTimePeriod = FixedTimePeriodType.Last30Days,
+                FixedTimePeriod = FixedTimePeriodType.LastMonth,
                 EventTypeIds = EventTypes.EventTypeIdListToDelimitedList(
-                    EventTypes.TypeIds(EventCategoryType.All))
+                    EventTypes.TypeIds(EventCategoryType.AllEventTypes))
             };
         }
 
@@ -55,11 +55,11 @@ namespace MELRERO.AC.EventViewer
             {
                 UserName = null,
                 MachineName = null,
-                Category = EventCategoryType.Allowed,
+                Category = EventCategoryType.AllowedExecutables,
                 SummaryOnly = true,
-                FixedTimePeriod = FixedTimePeriodType.Last30Days,
+                FixedTimePeriod = FixedTimePeriodType.LastMonth,
                 EventTypeIds = EventTypes.EventTypeIdListToDelimitedList(
-                    EventTypes.TypeIds(EventCategoryType.Allowed))
+                    EventTypes.TypeIds(EventCategoryType.AllowedExecutables))
             };
         }
 
@@ -71,7 +71,7 @@ namespace MELRERO.AC.EventViewer
                 MachineName = null,
                 Category = EventCategoryType.BrowserControl,
                 SummaryOnly = false,
-                FixedTimePeriod = FixedTimePeriodType.Last30Days,
+                FixedTimePeriod = FixedTimePeriodType.LastMonth,
                 EventTypeIds = EventTypes.EventTypeIdListToDelimitedList(
                     EventTypes.TypeIds(EventCategoryType.BrowserControl))
             };
@@ -86,11 +86,11 @@ namespace MELRERO.AC.EventViewer
             {
                 UserName = null,
                 MachineName = null,
-                Category = EventCategoryType.Denied,
+                Category = EventCategoryType.DeniedExecutables,
                 SummaryOnly = true,
-                FixedTimePeriod = FixedTimePeriodType.Last30Days,
+                FixedTimePeriod = FixedTimePeriodType.LastMonth,
                 EventTypeIds = EventTypes.EventTypeIdListToDelimitedList(
-                    EventTypes.TypeIds(EventCategoryType.Denied))
+                    EventTypes.TypeIds(EventCategoryType.DeniedExecutables))
             };
         }
 
@@ -102,7 +102,7 @@ namespace MELRERO.AC.EventViewer
                 MachineName = null,
                 Category = EventCategoryType.PrivilegeDiscovery,
                 SummaryOnly = false,
-                FixedTimePeriod = FixedTimePeriodType.Last30Days,
+                FixedTimePeriod = FixedTimePeriodType.LastMonth,
                 EventTypeIds = EventTypes.EventTypeIdListToDelimitedList(
                     EventTypes.TypeIds(EventCategoryType.PrivilegeDiscovery))
             };
@@ -116,7 +116,7 @@ namespace MELRERO.AC.EventViewer
                 MachineName = null,
                 Category = EventCategoryType.PrivilegeManagement,
                 SummaryOnly = false,
-                FixedTimePeriod = FixedTimePeriodType.Last30Days,
+                FixedTimePeriod = FixedTimePeriodType.LastMonth,
                 EventTypeIds = EventTypes.EventTypeIdListToDelimitedList(
                     EventTypes.TypeIds(EventCategoryType.PrivilegeManagement))
             };
@@ -130,7 +130,7 @@ namespace MELRERO.AC.EventViewer
                 MachineName = null,
                 Category = EventCategoryType.SelfAuthorization,
                 SummaryOnly = false,
-                FixedTimePeriod = FixedTimePeriodType.Last30Days,
+                FixedTimePeriod = FixedTimePeriodType.LastMonth,
                 EventTypeIds = EventTypes.EventTypeIdListToDelimitedList(
                     EventTypes.TypeIds(EventCategoryType.SelfAuthorization))
             };
@@ -144,11 +144,11 @@ namespace MELRERO.AC.EventViewer
             {
                 UserName = null,
                 MachineName = null,
-                Category = EventCategoryType.SelfElevate,
+                Category = EventCategoryType.SelfElevation,
                 SummaryOnly = false,
-                FixedTimePeriod = FixedTimePeriodType.Last30Days,
+                FixedTimePeriod = FixedTimePeriodType.LastMonth,
                 EventTypeIds = EventTypes.EventTypeIdListToDelimitedList(
-                    EventTypes.TypeIds(EventCategoryType.SelfElevate))
+                    EventTypes.TypeIds(EventCategoryType.SelfElevation))
             };
         }
     }

@@ -1,5 +1,5 @@
 using MELRERO.Data.Protect.ApplicationControl;
-using static MELRERO.AC.EventViewer.EventGridColumns;
+using MELRERO.AC.EventViewer.EventGridColumns;
 
 namespace MELRERO.AC.EventViewer
 {
@@ -13,16 +13,16 @@ namespace MELRERO.AC.EventViewer
         {
             switch(category)
             {
-                case EventCategoryType.All:
+                case EventCategoryType.AllEventTypes:
                     return AllEventTypesColumns.AllEventTypes.HasSummary;
 
-                case EventCategoryType.Denied:
+                case EventCategoryType.DeniedExecutables:
                     return DeniedEventTypesColumns.DeniedEventTypes.HasSummary;
 
-                case EventCategoryType.Allowed:
+                case EventCategoryType.AllowedExecutables:
                     return AllowedEventTypesColumns.AllowedEventTypes.HasSummary;
 
-                case EventCategoryType.SelfApproval:
+                case EventCategoryType.SelfAuthorization:
                     return SelfAuthorizationEventTypesColumns.SelfAuthorizationEventTypes.HasSummary;
 
                 case EventCategoryType.PrivilegeManagement:
@@ -49,16 +49,16 @@ namespace MELRERO.AC.EventViewer
         {
             switch (category)
             {
-                case EventCategoryType.All:
+                case EventCategoryType.AllEventTypes:
                     return AllEventTypesColumns.AllEventTypes;
 
-                case EventCategoryType.Denied:
+                case EventCategoryType.DeniedExecutables:
                      return requestSummaryOnly ? DeniedEventTypesColumns.SummaryDeniedEventTypes : DeniedEventTypesColumns.DeniedEventTypes;
 
-                case EventCategoryType.Allowed:
+                case EventCategoryType.AllowedExecutables:
                     return requestSummaryOnly ? AllowedEventTypesColumns.SummaryAllowedEventTypes : AllowedEventTypesColumns.AllowedEventTypes;
 
-                case EventCategoryType.SelfApproval:
+                case EventCategoryType.SelfAuthorization:
                      return SelfAuthorizationEventTypesColumns.SelfAuthorizationEventTypes;
 
                 case EventCategoryType.PrivilegeManagement:

@@ -15,8 +15,8 @@ namespace MELRERO.AC.EventViewer
     /// Matches the initial field value below, so a new instance starts in fixed mode with no custom
     /// times.
     /// </summary>
-    internal const MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType FixedTimeDefault = FixedTimePeriodType.Last24hours;
-    private MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType _fixedTime = MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last24hours;
+    internal const MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType FixedTimeDefault = FixedTimePeriodType.Last24Hours;
+    private MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType _fixedTime = MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last24Hours;
 
     internal DateTime? CustomTimeBegin { get; private set; }
 
@@ -49,10 +49,10 @@ namespace MELRERO.AC.EventViewer
     /// </summary>
     internal static ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>[] FixedTimePeriodItems() => new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>[6]
     {
-      new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>(Resources.FixTimePeriodFullNameLast10Minutes, FixedTimePeriodType.Last10minutes),
+      new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>(Resources.FixTimePeriodFullNameLast10Minutes, FixedTimePeriodType.Last10Minutes),
       new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>(Resources.FixTimePeriodFullNameLastHour, FixedTimePeriodType.LastHour),
-      new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>(Resources.FixTimePeriodFullNameLast6Hours, FixedTimePeriodType.Last6hours),
-      new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>(Resources.FixTimePeriodFullNameLast24Hours, FixedTimePeriodType.Last24hours),
+      new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>(Resources.FixTimePeriodFullNameLast6Hours, FixedTimePeriodType.Last6Hours),
+      new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>(Resources.FixTimePeriodFullNameLast24Hours, FixedTimePeriodType.Last24Hours),
       new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>(Resources.FixTimePeriodFullNameLastWeek, FixedTimePeriodType.LastWeek),
       new ComboBoxItem<MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType>(Resources.FixTimePeriodFullNameLastMonth, FixedTimePeriodType.LastMonth)
     };
@@ -74,13 +74,13 @@ namespace MELRERO.AC.EventViewer
       {
         switch( this.FixedTime )
         {
-          case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last10minutes:
+          case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last10Minutes:
             return Resources.FixTimePeriodFullNameLast10Minutes;
           case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.LastHour:
             return Resources.FixTimePeriodFullNameLastHour;
-          case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last6hours:
+          case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last6Hours:
             return Resources.FixTimePeriodFullNameLast6Hours;
-          case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last24hours:
+          case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last24Hours:
             return Resources.FixTimePeriodFullNameLast24Hours;
           case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.LastWeek:
             return Resources.FixTimePeriodFullNameLastWeek;
@@ -116,16 +116,16 @@ namespace MELRERO.AC.EventViewer
       DateTime time = DateTime.UtcNow;
       switch( this.FixedTime )
       {
-        case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last10minutes:
+        case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last10Minutes:
           time = time.AddMinutes( -10.0 );
           break;
         case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.LastHour:
           time = time.AddHours( -1.0 );
           break;
-        case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last6hours:
+        case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last6Hours:
           time = time.AddHours( -6.0 );
           break;
-        case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last24hours:
+        case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.Last24Hours:
           time = time.AddHours( -24.0 );
           break;
         case MELRERO.Data.Protect.ApplicationControl.FixedTimePeriodType.LastWeek:

@@ -259,7 +259,7 @@ namespace MELRERO.CatalogData
 			return nixPatchCatalog?.FindCatalogByDistribution(distribution);
 		}
 
-		public static async Task<NixPatchCatalog> FindLinuxPatchCatalogAsync([CanBeNull] IEventAggregator eventAggregator, CancellationToken cancellationToken)
+		public static async Task<NixPatchCatalog> FindLinuxPatchCatalogAsync([CanBeNull] IEventAggregator eventAggregator = null, CancellationToken cancellationToken = default(CancellationToken))
 		{
 			var nixPatchCatalog = _nixPatchCatalog;
 			if (nixPatchCatalog != null)
@@ -366,7 +366,7 @@ namespace MELRERO.CatalogData
 			return model.FindVendors(ids);
 		}
 
-		public static async Task<WindowsPatchCatalog> FindWindowsPatchCatalogAsync([CanBeNull] IEventAggregator eventAggregator, CancellationToken cancellationToken)
+		public static async Task<WindowsPatchCatalog> FindWindowsPatchCatalogAsync([CanBeNull] IEventAggregator eventAggregator = null, CancellationToken cancellationToken = default(CancellationToken))
 		{
 			var windowsPatchCatalog = _windowsPatchCatalog;
 			if (windowsPatchCatalog != null)

@@ -19,7 +19,6 @@ namespace MELRERO.Services.Api.Protect
     using MELRERO.BusinessObjects.Security;
 
     using STEnvironment = MELRERO.BusinessObjects.Configuration.STEnvironment;
-    using Models = MELRERO.Services.Api.Protect.Models;
 
     /// <summary>
     /// Every action here requires the caller to be in the local Windows Administrators role, which

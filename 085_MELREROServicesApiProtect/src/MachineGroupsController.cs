@@ -419,7 +419,7 @@ namespace MELRERO.Services.Api.Protect
             ManagedGroupDetails details = new ManagedGroupDetails(name, machineGroup.Description?.Trim(), creator, credentialUser);
             details.SetPath(machineGroup.Path?.Trim());
             details.ServerFilter = machineGroup.ServerFilterTypes;
-            details.ConnectionMethod = machineGroup.ConnectionMethod;
+            details.ConnectionMethod = (MELRERO.Data.Services.Machines.ConnectionMethod)machineGroup.ConnectionMethod;
 
             // The caller's credentials are loaded once and reused both for the group credential
             // and for the discovery filters.
@@ -560,7 +560,7 @@ namespace MELRERO.Services.Api.Protect
                     details.Description = inputMachineGroup.Description;
                     details.SetPath(inputMachineGroup.Path);
                     details.ServerFilter = inputMachineGroup.ServerFilterTypes;
-                    details.ConnectionMethod = inputMachineGroup.ConnectionMethod;
+                    details.ConnectionMethod = (MELRERO.Data.Services.Machines.ConnectionMethod)inputMachineGroup.ConnectionMethod;
 
                     IMachineGroupRepository repository = RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>(conn);
                     await repository.UpdateAsync(details.Id, details, default, cancellationToken).ConfigureAwait(false);

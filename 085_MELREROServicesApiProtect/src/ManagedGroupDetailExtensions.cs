@@ -11,7 +11,7 @@ namespace MELRERO.Services.Api.Protect
     /// </summary>
     internal static class ManagedGroupDetailExtensions
     {
-        internal static Models.DiscoveryFilter ToDiscoveryFilter(Data.Protect.Machines.DiscoveryFilter filter, ApiController controller)
+        internal static Models.DiscoveryFilter ToDiscoveryFilter(this Data.Protect.Machines.DiscoveryFilter filter, ApiController controller)
         {
             var name = DataLocalizedResources.ToLocalizedDiscoveryFilterName(filter.Name);
             var includeChild = ToIncludeChild(filter.Category, filter.IncludeChild);
@@ -44,7 +44,7 @@ namespace MELRERO.Services.Api.Protect
                              detail.SystemGroupOrder != ManagedGroupDefault.VirtualMachine;
             var credentialId = detail.GroupCredentials?.Uid;
             var links = BuildLinks(detail.Id, controller);
-            return new MachineGroup(detail.ConnectionMethod,
+            return new MachineGroup((Models.ConnectionMethod)detail.ConnectionMethod,
                 detail.Creator,
                 credentialId,
                 detail.Description,

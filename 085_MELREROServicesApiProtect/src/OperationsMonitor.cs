@@ -142,7 +142,7 @@ namespace MELRERO.Services.Api.Protect
                 {
                     // Any status other than Incomplete counts as finished and is aged by
                     // LastAction rather than Created.
-                    if (operation.Status != OperationResult.Incomplete)
+                    if (operation.Status != OperationState.Running)
                     {
                         if (operation.LastAction <= expiredCompletedTime)
                         {

@@ -1,7 +1,6 @@
 using MELRERO.CatalogData;
 using MELRERO.Core.Collections.Generic;
 using MELRERO.Core.Messaging;
-using MELRERO.CrossCutting.Diagnostics.Api;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Services.Api.Protect.Models;
@@ -17,6 +16,7 @@ using Resources = MELRERO.Services.Api.Protect.Properties.Resources;
 
 namespace MELRERO.Services.Api.Protect
 {
+    using ErrorPolicyOption = MELRERO.Services.Api.Protect.Models.ErrorPolicy;
     /// <summary>
     ///     Controller for Patch metadata
     /// </summary>

@@ -17,7 +17,7 @@ namespace MELRERO.Services.Api.Protect
     /// Size of the download for the configured default patch language; null when the patch has no
     /// packaging data or no file for that culture.
     /// </summary>
-    internal static long? FindDefaultFileSize(Guid patchUid, WindowsPatchCatalog catalog)
+    internal static long? FindDefaultFileSize(this Guid patchUid, WindowsPatchCatalog catalog)
     {
       UpdateDownload updateDownload = catalog.DeploymentPatchData.FindPackagingInformation(patchUid)?.DownloadFile;
       if (updateDownload == null)
@@ -33,7 +33,7 @@ namespace MELRERO.Services.Api.Protect
     /// Only the first affected product decides the family, so patches spanning several products
     /// sort by that first one.
     /// </summary>
-    internal static Family FindPatchFamily(PatchMetadata patchMetadata, WindowsPatchCatalog catalog)
+    internal static Family FindPatchFamily(this PatchMetadata patchMetadata, WindowsPatchCatalog catalog)
     {
       AffectedProduct affectedProduct = patchMetadata.AffectedProducts.FirstOrDefault();
       if (affectedProduct == null)
@@ -55,7 +55,7 @@ namespace MELRERO.Services.Api.Protect
     /// Like FindPatchFamily, only the first affected product's vendor is used; null when there is
     /// no product or no vendor id.
     /// </summary>
-    internal static ProductVendorHierarchy FindPatchVendor(PatchMetadata patchMetadata, WindowsPatchCatalog catalog)
+    internal static ProductVendorHierarchy FindPatchVendor(this PatchMetadata patchMetadata, WindowsPatchCatalog catalog)
     {
       AffectedProduct affectedProduct = patchMetadata.AffectedProducts.FirstOrDefault();
       if (affectedProduct == null)

@@ -108,7 +108,7 @@ namespace MELRERO.Services.Api.Protect
       addedTask.AtStartup = taskSchedule.AtStartup.GetValueOrDefault();
       addedTask.InitialStartTime = taskSchedule.InitialStartTime;
       addedTask.Interval = taskSchedule.Interval;
-      addedTask.IntervalType = taskSchedule.IntervalType;
+      addedTask.IntervalType = (MELRERO.Data.Protect.Policies.ScheduleIntervalType)taskSchedule.IntervalType;
       addedTask.MonthDay = taskSchedule.DayOfMonth;
       addedTask.RandomizedOffset = taskSchedule.RandomizedOffset;
       addedTask.RelativeDayAdditionalDays = taskSchedule.RelativeDayAdditionalDays;

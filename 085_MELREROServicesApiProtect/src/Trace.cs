@@ -15,5 +15,13 @@ namespace MELRERO.Services.Api.Protect
     {
       return new TraceInfo(_source, filePath, lineNumber);
     }
+
+    /// <summary>
+    /// Overload for callers that give the line number themselves.
+    /// </summary>
+    internal static TraceInfo Out(int lineNumber, [CallerFilePath] string filePath = null)
+    {
+      return new TraceInfo(_source, filePath, lineNumber);
+    }
   }
 }

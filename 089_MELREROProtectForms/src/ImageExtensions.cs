@@ -19,6 +19,7 @@ using MELRERO.Protect.Forms.Deploy;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.Controllers;
 using MELRERO.Virtual.Vim;
+using ToolsVersionStatus = MELRERO.Data.Protect.Machines.VirtualMachines.ToolsVersionStatus;
 
 namespace MELRERO.Protect.Forms
 {

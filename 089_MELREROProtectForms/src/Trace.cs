@@ -39,5 +39,17 @@ namespace MELRERO.Protect.Forms
         {
             return new TraceInfo(_trace, filePath, lineNumber);
         }
+
+        internal static void Error(string format, params object[] args) => Out().Error(format, args);
+
+        internal static void Error(Exception exception) => Out().Error(exception);
+
+        internal static void Warning(string format, params object[] args) => Out().Warning(format, args);
+
+        internal static void Warning(Exception exception) => Out().Warning(exception);
+
+        internal static void Verbose(string format, params object[] args) => Out().Verbose(format, args);
+
+        internal static void Verbose(Exception exception) => Out().Verbose(exception);
     }
 }

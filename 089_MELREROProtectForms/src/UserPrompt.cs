@@ -1,3 +1,4 @@
+using Configuration = MELRERO.UI.Controllers.Configuration;
 using MELRERO.Branding;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Patch;
@@ -453,7 +454,12 @@ namespace MELRERO.Protect.Forms
 				noteContent: FormResources.ImportMachineGroupMerge2,
 				buttons: buttons);
 
-			return result;
+			if (result == overwriteButton.ButtonId)
+			{
+				return ImportMachineGroupConflictAction.OverwriteExisting;
+			}
+
+			return result == importNewButton.ButtonId ? ImportMachineGroupConflictAction.ImportWithNewName : ImportMachineGroupConflictAction.None;
 		}
 
 		/// <summary>

@@ -595,7 +595,7 @@ namespace AM.Dialogs
                             validationError = _selfElevationValidationRoutine(fileName, _supportedSelfElevationItems);
                         else if (_validationRoutine != null)
                             validationError = _validationRoutine(fileName, -1);
-                        if (validationError != StringValidationError.NoError)
+                        if (validationError != StringValidationError.NotSet)
                         {
                             // For a multi-file list, errors are shown but do not block closing.
                             // The caller handles each name.

@@ -72,7 +72,7 @@ public class AddFileDialogNoBrowse : DevExpress.XtraEditors.XtraForm
          var status = validationRoutine(fileNameControl.Text, -1);
          // Any result other than Valid is shown using the text that StringValidationErrorText maps
          // to that status.
-         if (status != StringValidationError.Valid)
+         if (status != StringValidationError.NotSet)
          {
             var error = StringValidationErrorText.GetError(status);
             e.Cancel = true;

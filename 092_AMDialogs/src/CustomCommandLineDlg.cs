@@ -815,7 +815,7 @@ namespace AM.Dialogs
                 error = this.validationRoutine(fileName, -1);
                 // Any error puts its message on the file box and brings the Properties tab
                 // forward.
-                if (error != StringValidationError.Valid)
+                if (error != StringValidationError.NotSet)
                 {
                     string strError = StringValidationErrorText.GetError(error);
                     isValid = false;
@@ -847,7 +847,7 @@ namespace AM.Dialogs
                         {
                             StringValidationError error;
                             error = this.validationRoutine(multiFileName, -1);
-                            if (error != StringValidationError.Valid)
+                            if (error != StringValidationError.NotSet)
                             {
                                 string strError = StringValidationErrorText.GetError(error);
                                 isValid = false;

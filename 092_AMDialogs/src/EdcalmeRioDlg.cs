@@ -268,15 +268,15 @@ namespace AM.Dialogs {
 
             // Script context radio
             switch (m_ScriptedRule.Context) {
-                case ExecutionContext.SessionLoggedOn:
+                case ExecutionContext.PerSessionAsUser:
                     cbSessionLoggedOn.Checked = true;
                     break;
 
-                case ExecutionContext.SessionSystem:
+                case ExecutionContext.PerSessionAsSystem:
                     cbSessionSystem.Checked = true;
                     break;
 
-                case ExecutionContext.ComputerSystem:
+                case ExecutionContext.PerComputerAsSystem:
                     cbComputerSystem.Checked = true;
                     break;
 
@@ -289,7 +289,7 @@ namespace AM.Dialogs {
 
             // The ComputerSystem context makes the wait-for-logon option unavailable. The same
             // rule is applied on each radio click.
-            if (m_ScriptedRule.Context == ExecutionContext.ComputerSystem)
+            if (m_ScriptedRule.Context == ExecutionContext.PerComputerAsSystem)
                 EnableWaitForLogon(false);
             else
                 EnableWaitForLogon(true);
@@ -491,7 +491,7 @@ namespace AM.Dialogs {
             CheckEdit scriptControl = sender as CheckEdit;
             // The Tag strings "0", "1" and "2" set in the designer are parsed as ExecutionContext
             // values, so they must stay in step with that enum's numbering.
-            if (Convert.ToInt32(scriptControl.Tag, CultureInfo.InvariantCulture) == (int)ExecutionContext.ComputerSystem) {
+            if (Convert.ToInt32(scriptControl.Tag, CultureInfo.InvariantCulture) == (int)ExecutionContext.PerComputerAsSystem) {
                 EnableWaitForLogon(false);
             }
             else {
@@ -500,8 +500,8 @@ namespace AM.Dialogs {
 
             // Warns only when the user moves away from SessionLoggedOn after loading is over. The
             // m_bLoadingDlg check keeps the radio setup in Load from raising the warning.
-            if (Convert.ToInt32(scriptControl.Tag, CultureInfo.InvariantCulture) != (int)ExecutionContext.SessionLoggedOn &&
-                m_ScriptedRule.Context == ExecutionContext.SessionLoggedOn &&
+            if (Convert.ToInt32(scriptControl.Tag, CultureInfo.InvariantCulture) != (int)ExecutionContext.PerSessionAsUser &&
+                m_ScriptedRule.Context == ExecutionContext.PerSessionAsUser &&
                 !m_bLoadingDlg) {
                 XtraMessageBox.Show(
                     this,

@@ -68,21 +68,21 @@ namespace AM.Dialogs
             get
             {
                 // IP is returned when no option is selected.
-                NetworkConnectionType ctype = NetworkConnectionType.IP;
+                NetworkConnectionType ctype = NetworkConnectionType.IPAddress;
                 // The indexes must match the item order of connectionTypeRadioGroup in the
                 // designer and the setter below.
                 switch (connectionTypeRadioGroup.SelectedIndex)
                 {
                     case 0:
-                        ctype = NetworkConnectionType.IP;
+                        ctype = NetworkConnectionType.IPAddress;
                         break;
 
                     case 1:
-                        ctype = NetworkConnectionType.Uncfilepath;
+                        ctype = NetworkConnectionType.UNCPath;
                         break;
 
                     case 2:
-                        ctype = NetworkConnectionType.Host;
+                        ctype = NetworkConnectionType.HostAddress;
                         break;
                 }
                 return ctype;
@@ -91,15 +91,15 @@ namespace AM.Dialogs
             {
                 switch (value)
                 {
-                    case NetworkConnectionType.IP:
+                    case NetworkConnectionType.IPAddress:
                         connectionTypeRadioGroup.SelectedIndex = 0;
                         break;
 
-                    case NetworkConnectionType.Uncfilepath:
+                    case NetworkConnectionType.UNCPath:
                         connectionTypeRadioGroup.SelectedIndex = 1;
                         break;
 
-                    case NetworkConnectionType.Host:
+                    case NetworkConnectionType.HostAddress:
                         connectionTypeRadioGroup.SelectedIndex = 2;
                         break;
                 }
@@ -271,19 +271,19 @@ namespace AM.Dialogs
                 uncExampleAddress = @"\\" + Dns.GetHostName() + @"\\Documents";
             }
 
-            if (ConnectionType == NetworkConnectionType.Host)
+            if (ConnectionType == NetworkConnectionType.HostAddress)
             {
                 addressEdit.Properties.NullValuePrompt = Phrase.HostAddressPrompt(hostNameExampleAddress);
                 resourcesEdit.Properties.NullValuePrompt = Phrase.HostResourcePrompt;
                 portsEdit.Properties.NullValuePrompt = Phrase.HostPortPrompt;
             }
-            else if (ConnectionType == NetworkConnectionType.IP)
+            else if (ConnectionType == NetworkConnectionType.IPAddress)
             {
                 addressEdit.Properties.NullValuePrompt = Phrase.IPAddressPrompt(ip4ExampleAddress);
                 portsEdit.Properties.NullValuePrompt = Phrase.IPPortPrompt;
                 resourcesEdit.Properties.NullValuePrompt = Phrase.IPResourcePrompt;
             }
-            else if (ConnectionType == NetworkConnectionType.Uncfilepath)
+            else if (ConnectionType == NetworkConnectionType.UNCPath)
             {
                 addressEdit.Properties.NullValuePrompt = Phrase.UNCAddressPrompt(uncExampleAddress);
                 portsEdit.Properties.NullValuePrompt = string.Empty;
@@ -314,7 +314,7 @@ namespace AM.Dialogs
 
         private void EditNetworkConnectionDialog_Load(object sender, EventArgs e)
         {
-            if (ConnectionType == NetworkConnectionType.Uncfilepath)
+            if (ConnectionType == NetworkConnectionType.UNCPath)
             {
                 recursiveCheck.Enabled = true;
             }
@@ -343,15 +343,15 @@ namespace AM.Dialogs
                 string csAddressError = string.Empty;
                 switch (ConnectionType)
                 {
-                    case NetworkConnectionType.IP:
+                    case NetworkConnectionType.IPAddress:
                         csAddressError = _language.GetString("IpAddressFormatError");
                         break;
 
-                    case NetworkConnectionType.Uncfilepath:
+                    case NetworkConnectionType.UNCPath:
                         csAddressError = _language.GetString("UncPathFormatError");
                         break;
 
-                    case NetworkConnectionType.Host:
+                    case NetworkConnectionType.HostAddress:
                         csAddressError = _language.GetString("HostAddressFormatError");
                         break;
                 }
@@ -441,7 +441,7 @@ namespace AM.Dialogs
             NetworkConnectionType connectionType = ConnectionType;
             switch (connectionType)
             {
-                case NetworkConnectionType.IP:
+                case NetworkConnectionType.IPAddress:
                     {
                         string strAddress;
                         string strPorts;
@@ -474,7 +474,7 @@ namespace AM.Dialogs
                         break;
                     }
 
-                case NetworkConnectionType.Uncfilepath:
+                case NetworkConnectionType.UNCPath:
                     {
                         // An empty address skips the split and passes an empty string to
                         // IsValidPath, which decides whether an empty share path is rejected.
@@ -497,7 +497,7 @@ namespace AM.Dialogs
                         break;
                     }
 
-                case NetworkConnectionType.Host:
+                case NetworkConnectionType.HostAddress:
                     {
                         string strAddress;
                         string strPorts;
@@ -541,7 +541,7 @@ namespace AM.Dialogs
             {
                 switch (ConnectionType)
                 {
-                    case NetworkConnectionType.Host:
+                    case NetworkConnectionType.HostAddress:
                         // The resource is normalised to one leading forward slash with
                         // forward-slash separators, for example "\docs\a" or "//docs/a" becomes
                         // "/docs/a".
@@ -551,14 +551,14 @@ namespace AM.Dialogs
                         Resource = inputresource;
                         break;
 
-                    case NetworkConnectionType.IP:
+                    case NetworkConnectionType.IPAddress:
                         inputresource = inputresource.Replace(@"\", @"/");
                         inputresource = inputresource.TrimStart(new[] { '/' });
                         inputresource = inputresource.Insert(0, @"/");
                         Resource = inputresource;
                         break;
 
-                    case NetworkConnectionType.Uncfilepath:
+                    case NetworkConnectionType.UNCPath:
                         // A share resource is normalised the other way, to one leading backslash,
                         // for example "/docs/a" becomes "\docs\a".
                         inputresource = inputresource.Replace(@"/", @"\");
@@ -574,7 +574,7 @@ namespace AM.Dialogs
         private bool NetworkShareSubdirectoryCheck()
         {
             var bValid = true;
-            if (ConnectionType == NetworkConnectionType.Uncfilepath)
+            if (ConnectionType == NetworkConnectionType.UNCPath)
             {
                 // A share rule must name a subfolder or recurse. A bare share with no resource and
                 // no recursion is refused.
@@ -600,7 +600,7 @@ namespace AM.Dialogs
                 // Share rules without a regular expression are accepted after the subfolder check
                 // alone. The port, length and wildcard checks below apply only to IP, host and
                 // regular-expression entries.
-                if (UsingRegularExpressionString() == false && ConnectionType == NetworkConnectionType.Uncfilepath)
+                if (UsingRegularExpressionString() == false && ConnectionType == NetworkConnectionType.UNCPath)
                 {
                     if (NetworkShareSubdirectoryCheck())
                     {
@@ -649,8 +649,8 @@ namespace AM.Dialogs
         {
             switch (connectionType)
             {
-                case NetworkConnectionType.Host:
-                case NetworkConnectionType.IP:
+                case NetworkConnectionType.HostAddress:
+                case NetworkConnectionType.IPAddress:
                     portsEdit.Enabled = true;
                     recursiveCheck.Enabled = false;
                     labelHttpsWarning.Visible = true;
@@ -658,7 +658,7 @@ namespace AM.Dialogs
                     pathstar.Visible = true;
                     break;
 
-                case NetworkConnectionType.Uncfilepath:
+                case NetworkConnectionType.UNCPath:
                     // Share paths take no ports. The text is cleared through the control because
                     // the Ports setter ignores empty values.
                     portsEdit.Text = string.Empty;

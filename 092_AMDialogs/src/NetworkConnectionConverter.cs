@@ -86,17 +86,17 @@ namespace AM.Dialogs
             // is it a valid ip
             if (IpAddressValidator.IsValidAddress(val.Address))
             {
-                val.AddressType = NetworkConnectionType.Ip;
+                val.AddressType = NetworkConnectionType.IPAddress;
             }
             // host name ?
             else if (HostNameAddressValidator.IsValidAddress(val.Address))
             {
-                val.AddressType = NetworkConnectionType.HostName;
+                val.AddressType = NetworkConnectionType.HostAddress;
             }
             //unc path format
             else if (UncPathValidator.IsValidPath(val.Address))
             {
-                val.AddressType = NetworkConnectionType.UncNameTcpIp;
+                val.AddressType = NetworkConnectionType.UNCPath;
             }
             else
             {

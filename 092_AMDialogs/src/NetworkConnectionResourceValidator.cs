@@ -17,7 +17,7 @@ namespace AM.Dialogs
                 string regexPattern;
 
                 //URL (?)
-                if (connectionType == NetworkConnectionType.UncNameTcpIp)
+                if (connectionType == NetworkConnectionType.UNCPath)
                 {
                     // UNC addresses may contain ':'; other connection types may not. Both forbid
                     // '<', '>', '|' and '"'.

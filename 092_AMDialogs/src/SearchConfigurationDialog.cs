@@ -206,10 +206,10 @@ namespace AM.Dialogs
             string ruleSetPath = ruleSetType + crumbTrailfollowedBy + result.RuleName;
 
             // The root segment is left out when it is Undefined or RuleCollectionItem.
-            if (result.ItemRootEnum != ItemRootType.Undefined && result.ItemRootEnum != ItemRootType.RuleCollectionItem)
+            if (result.ItemRootEnum != ItemRootType.RuleSetName && result.ItemRootEnum != ItemRootType.RuleCollectionItem)
                 ruleSetPath += crumbTrailfollowedBy + itemRoot;
 
-            if (result.ItemBaseEnum != ItemBaseType.Undefined)
+            if (result.ItemBaseEnum != ItemBaseType.NA)
                 ruleSetPath += crumbTrailfollowedBy + itemBaseType;
 
             return new DisplayEntry(result, result.MatchedItem, ruleSetPath);

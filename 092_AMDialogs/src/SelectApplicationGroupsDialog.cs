@@ -86,7 +86,7 @@ namespace AM.Dialogs
                 {
                     // Excludes Flurry policies as URM rule contains Flurry settings so no Flurry policy has to
                     // be attached to the (local) URM rule.
-                    if (addedPolicy.PolicyType == URMPolicyType.Custom)
+                    if (addedPolicy.PolicyType == URMPolicyType.UserDefined)
                     {
                         UrmPolicyBindingList.Add(new UrmPolicyBindingItem(addedPolicy.Name));
                     }

@@ -25,15 +25,15 @@ namespace AM.Dialogs
                 {
                     switch (chosenAlgorithm)
                     {
-                        case SignatureAlgorithm.MD5:
+                        case SignatureAlgorithm.Adler32:
                             // Other algorithm values, an empty name and read errors all return "".
-                            return SignatureGenerator.CalculateHash(fileName, HashAlgorithm.MD5);
+                            return SignatureGenerator.CalculateHash(fileName, AcObjectModel.HashAlgorithm.Adler32);
 
                         case SignatureAlgorithm.SHA1:
-                            return SignatureGenerator.CalculateHash(fileName, AcObjectModel.HashAlgorithm.SHA1);
+                            return SignatureGenerator.CalculateHash(fileName, AcObjectModel.HashAlgorithm.Sha1);
 
-                        case SignatureAlgorithm.SHA2_256:
-                            return SignatureGenerator.CalculateHash(fileName, AcObjectModel.HashAlgorithm.SHA2_256);
+                        case SignatureAlgorithm.SHA256:
+                            return SignatureGenerator.CalculateHash(fileName, AcObjectModel.HashAlgorithm.Sha256);
                     }
                 }
             }

@@ -49,10 +49,10 @@ namespace MELRERO.Backup.Protect.UI
                     {
                         TaskDialog.ShowStandardButtons(
                            owner: null,
-                           caption: PropertiesController.GetApplicationName(),
-                           title: Properties.Resources.NoAccessGranted,
-                           text: String.Empty,
-                           TaskDialogButtons.Ok,
+                           title: PropertiesController.GetApplicationName(),
+                           primaryMessage: Properties.Resources.NoAccessGranted,
+                           secondaryMessage: String.Empty,
+                           buttons: new[] { TaskDialogButtons.Ok },
                            icon: TaskDialogIcon.Warning);
 
                         // Returning before InitDefault and Application.Run means no aggregator

@@ -18,6 +18,7 @@ using MELRERO.Services.Import.Cache;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Data.Protect;
 using OperatingSystem = MELRERO.Data.Services.Machines.OperatingSystem;
+using Machine = MELRERO.Engines.ResultEntities.Machine;
 using MachineResult = MELRERO.Data.Protect.Results.MachineResult;
 using Platform = MELRERO.Engines.ResultEntities.Platform;
 using AppControl.Capability;

@@ -53,14 +53,14 @@ namespace AMConsole
                 return new Dictionary<string, string>() {
                                                             { "enabled", isEnabled.ToString() },
                                                             { "configuration", configId.ToString(CultureInfo.InvariantCulture) },
-                                                            { "restricteduninstallctrl", GetRules().Select(x => x.UserRightsRules.URMUninstallControls.Count(y => y.Policy == ControlPanelURMPolicy.Restricted)).Sum().ToString(CultureInfo.InvariantCulture) },
-                                                            { "elevateduninstallctrl", GetRules().Select(x => x.UserRightsRules.URMUninstallControls.Count(y => y.Policy == ControlPanelURMPolicy.Unrestricted)).Sum().ToString(CultureInfo.InvariantCulture) },
-                                                            { "restrictedsvcctrl", GetRules().Select(x => x.UserRightsRules.URMServiceControls.Count(y => y.Policy == ControlPanelURMPolicy.Restricted)).Sum().ToString(CultureInfo.InvariantCulture) },
-                                                            { "elevatedsvcctrl", GetRules().Select(x => x.UserRightsRules.URMServiceControls.Count(y => y.Policy == ControlPanelURMPolicy.Unrestricted)).Sum().ToString(CultureInfo.InvariantCulture) },
-                                                            { "restrictedeventlog", GetRules().Select(x => x.UserRightsRules.URMEventlogControls.Count(y => y.Policy == ControlPanelURMPolicy.Restricted)).Sum().ToString(CultureInfo.InvariantCulture) },
-                                                            { "elevatedeventlog", GetRules().Select(x => x.UserRightsRules.URMEventlogControls.Count(y => y.Policy == ControlPanelURMPolicy.Unrestricted)).Sum().ToString(CultureInfo.InvariantCulture) },
-                                                            { "restrictedprocessterm", CountProcessTermination(ControlPanelURMPolicy.Restricted) },
-                                                            { "elevatedprocessterm", CountProcessTermination(ControlPanelURMPolicy.Unrestricted) },
+                                                            { "restricteduninstallctrl", GetRules().Select(x => x.UserRightsRules.URMUninstallControls.Count(y => y.Policy == ControlPanelURMPolicy.BuiltinRestrict)).Sum().ToString(CultureInfo.InvariantCulture) },
+                                                            { "elevateduninstallctrl", GetRules().Select(x => x.UserRightsRules.URMUninstallControls.Count(y => y.Policy == ControlPanelURMPolicy.BuiltinElevate)).Sum().ToString(CultureInfo.InvariantCulture) },
+                                                            { "restrictedsvcctrl", GetRules().Select(x => x.UserRightsRules.URMServiceControls.Count(y => y.Policy == ControlPanelURMPolicy.BuiltinRestrict)).Sum().ToString(CultureInfo.InvariantCulture) },
+                                                            { "elevatedsvcctrl", GetRules().Select(x => x.UserRightsRules.URMServiceControls.Count(y => y.Policy == ControlPanelURMPolicy.BuiltinElevate)).Sum().ToString(CultureInfo.InvariantCulture) },
+                                                            { "restrictedeventlog", GetRules().Select(x => x.UserRightsRules.URMEventlogControls.Count(y => y.Policy == ControlPanelURMPolicy.BuiltinRestrict)).Sum().ToString(CultureInfo.InvariantCulture) },
+                                                            { "elevatedeventlog", GetRules().Select(x => x.UserRightsRules.URMEventlogControls.Count(y => y.Policy == ControlPanelURMPolicy.BuiltinElevate)).Sum().ToString(CultureInfo.InvariantCulture) },
+                                                            { "restrictedprocessterm", CountProcessTermination(ControlPanelURMPolicy.BuiltinRestrict) },
+                                                            { "elevatedprocessterm", CountProcessTermination(ControlPanelURMPolicy.BuiltinElevate) },
                                                             { "restrictedapplications", CountPrivilegeMgmtApps(URMPolicyType.Restricted) },
                                                             { "elevatedapplications", CountPrivilegeMgmtApps(URMPolicyType.Unrestricted) }
                                                         };

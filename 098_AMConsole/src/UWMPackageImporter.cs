@@ -103,7 +103,7 @@ namespace AMConsole
             // first look for the policies that have references to the policies being deleted
             foreach (URMPolicy policy in config.URMPolicies)
             {
-                if (policy.PolicyType == URMPolicyType.Custom)
+                if (policy.PolicyType == URMPolicyType.UserDefined)
                 {
                     RulesScanner.CheckForURMPrivilegePolicyReferences(config, policy, (pol, collection) => { policyReferences.Add(new Tuple<URMRuleItemPolicy, URMRuleItemPolicyDictionary>(pol, collection)); });
                 }
@@ -134,7 +134,7 @@ namespace AMConsole
             List<URMPolicy> policies = new List<URMPolicy>();
             foreach (URMPolicy p in config.URMPolicies)
             {
-                if (p.PolicyType == URMPolicyType.Custom)
+                if (p.PolicyType == URMPolicyType.UserDefined)
                 {
                     policies.Add(p);
                 }
@@ -152,7 +152,7 @@ namespace AMConsole
             {
                 // The SID comparison is case-insensitive. The policy qualifies only when its
                 // single action is a Remove of that SID.
-                if (p.PolicyType == URMPolicyType.Custom &&
+                if (p.PolicyType == URMPolicyType.UserDefined &&
                     p.GroupMembershipActions.ArrayView.Count == 1 && // we're looking for policies that contain only one behaviour item
                     p.GroupMembershipActions.ArrayView[0].Action == URMGroupAction.Remove && // with an action of 'Remove' ...
                     p.GroupMembershipActions.ArrayView[0].SID.Equals("S-1-5-32-544", StringComparison.CurrentCultureIgnoreCase)) // ...  applying to SID 'S-1-5-32-544'

@@ -712,7 +712,7 @@ namespace MELRERO.Services.VirtualDeployment
             // Power state is polled every 20 seconds. After more than MaxRetries polls the machine
             // is treated as failing to power off, which leads to an abort.
             int delay = 20;
-            if (virtualMachine.VirtualRuntime.PowerState == VMware.Vim.VirtualMachinePowerState.poweredOff)
+            if (virtualMachine.VirtualRuntime.PowerState == 0)
             {
                 virtualMachineState.TransitionTo(WorkflowState.EnableNetwork);
                 delay = 0;

@@ -504,7 +504,7 @@ namespace MELRERO.Protect.Reports.Iava
         {
             using (var dbConnection = new System.Data.SqlClient.SqlConnection(dbConnectionString))
             {
-                DbAccessLayer.Connection.Open(dbConnection);
+                MELRERO.Data.DbAccessLayer.Connection.Open(dbConnection);
 
                 return GetDataSet(reportOptions, dbConnection);
             }

@@ -2,6 +2,7 @@
 
 namespace MELRERO.Protect.Reports.PowerStatus
 {
+    using Trace = MELRERO.Protect.Reports.Trace;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -23,7 +24,6 @@ namespace MELRERO.Protect.Reports.PowerStatus
     using MELRERO.Data.Protect.PowerStatus;
     using MELRERO.ReportEngine;
     using MELRERO.UI.UserControls;
-    using MELRERO.Utility.Logging;
 
     using static MELRERO.Protect.Reports.ReportExtensions;
 

@@ -38,5 +38,7 @@ namespace MELRERO.Data.Protect.Deployments
         Mixed = 3,
         // The names the web API uses.
         NotStarted,
+        // The names the web API uses.
+        WaitOn_Manual = 5,
     }
 }

@@ -34,5 +34,10 @@ namespace MELRERO.Data.Protect.Deployments
         Patch,
         // The names the web API uses.
         Immediate = 5,
+        // The names the reports use.
+        InstallImmediately = Immediately,
+        InstallOnNextReboot = NextBoot,
+        InstallOnOrAfterDate = Schedule,
+        CopyOnly = CopyFilesOnly,
     }
 }

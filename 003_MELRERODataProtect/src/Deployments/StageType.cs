@@ -10,7 +10,11 @@ namespace MELRERO.Data.Protect.Deployments
         /// </summary>
         None = 0,
         Immediately = 1,
-        Schedule = 2
+        Schedule = 2,
+        Open,
+        // The names the reports use.
+        DontUse = 4,
+        Scheduled = 5,
     }
 
 }

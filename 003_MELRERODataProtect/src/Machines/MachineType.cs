@@ -24,6 +24,9 @@ namespace MELRERO.Data.Protect.Machines
 		/// <summary>
 		/// An OFFLINE template... (template only) hosted by a virtual server (host).
 		/// </summary>
-		OfflineHostedTemplate = 3
+		OfflineHostedTemplate = 3,
+		VMWareWorkstation,
+		VirtualCheckpoint,
+		VirtualCompareNet,
 	}
 }

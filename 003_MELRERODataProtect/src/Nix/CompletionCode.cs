@@ -70,5 +70,18 @@ namespace MELRERO.Data.Protect.Nix
 		PatchMissing,
 		PatchNotExecuted,
 		Unsuccessful,
+		// The names the reports use.
+		AlreadyExists = 73,
+		Busy = 74,
+		CatalogInvalid = 75,
+		CatalogOrItemNotSupported = 76,
+		CatalogSignatureInvalid = 77,
+		Exception = 78,
+		Failure = 79,
+		Invalid = 80,
+		LicenseSignatureFailed = 81,
+		NotInitialized = 82,
+		NotInstalled = 83,
+		PendingReboot = 84,
 	}
 }

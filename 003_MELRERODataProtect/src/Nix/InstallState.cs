@@ -13,6 +13,19 @@ namespace MELRERO.Data.Protect.Nix
 		Installed = 4,
 		NoNotificationsForProduct = 5,
 		Note = 6,
-		Error = 7
+		Error = 7,
+		Failed,
+		NotApplicable,
+		PatchMissing,
+		Superseded,
+		Informational,
+		// The names the reports use.
+		GreenEffectiveEntitled = 13,
+		GreenPatchInstalled = 14,
+		NotSpecified = 15,
+		OrangeActionableAttention = 16,
+		RedPatchMissing = 17,
+		YellowActionableInformational = 18,
+		YellowInformational = 19,
 	}
 }

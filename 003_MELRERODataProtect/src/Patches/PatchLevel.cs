@@ -11,6 +11,15 @@ namespace MELRERO.Data.Protect.Patches
 		/// </summary>
 		[Obsolete( "Deprecated in 9.3." )]
 		Spyware		= 2,
-		None = 3
+		None = 3,
+		// The names the reports use.
+		Installed = 4,
+		Missing = 5,
+		Normal = 6,
+		Patch = 7,
+		Product = 8,
+		Service = 9,
+		// The names the reports use.
+		Valid = 10,
 	}
 }

@@ -15,6 +15,8 @@ namespace MELRERO.Data.Protect.Policies
 		// The names the agent services use for the same values.
 		Default = VendorOnly,
 		IPAddressMapping = IPAddressMap,
-		DistributionServer = SpecificDistributionServer
+		DistributionServer = SpecificDistributionServer,
+		// The name the web API uses.
+		DistributionServerSpecific = SpecificDistributionServer,
 	}
 }

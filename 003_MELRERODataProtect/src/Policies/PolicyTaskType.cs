@@ -15,5 +15,7 @@ namespace MELRERO.Data.Protect.Policies
 		Protect = Patch,
 		// The names the web API uses.
 		WindowsPatch = Patch,
+		LinuxUpdate,
+		Update,
 	}
 }

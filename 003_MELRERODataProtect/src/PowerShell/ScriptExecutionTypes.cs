@@ -31,6 +31,15 @@ namespace MELRERO.Data.Protect.PowerShell
         /// <summary>
         /// Execute on a remote machine with constrained language mode disabled. Remoting must be enabled on this kind of execution. This kind of execution can be performed with local or domain security context.
         /// </summary>
-        Remote = 8
+        Remote = 8,
+        CommandLine,
+        ConsoleTargeted,
+        EndPointTarget,
+        Local,
+        LocalTarget,
+        Normal,
+        RequiresRemoting,
+        Target,
+        WindowsRM,
     }
 }

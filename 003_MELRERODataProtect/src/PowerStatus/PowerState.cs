@@ -18,6 +18,8 @@ namespace MELRERO.Data.Protect.PowerStatus
         /// <summary>
         /// Device is plugged into external power.
         /// </summary>
-        Online = 2
+        Online = 2,
+        Unknown,
+        Unkown,
     }
 } //End namespace MELRERO.Data.Protect.PowerStatus

@@ -66,5 +66,14 @@ namespace MELRERO.Data.Protect.Resolution
         MachineGroupNotFound,
         // The names the web API uses.
         DiscoveryFilterNotFound,
+        FilterInvalid,
+        Information,
+        ItemNotSupported,
+        ManagedGroupNotAvailable,
+        NoCredentialSetForFilter,
+        NoMachinesFound,
+        Successful,
+        UnableToConnectToServer,
+        UnhandledException,
    } //End enum ResolutionResultCode
 }

@@ -7,6 +7,8 @@ namespace MELRERO.Data.Protect.Scans
         /// </summary>
         Scan,
         Deploy,
-        NixDeploy
+        NixDeploy,
+        PatchDeployment,
+        PatchRemoval,
     }
 }

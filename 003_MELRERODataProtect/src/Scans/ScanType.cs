@@ -31,5 +31,16 @@ namespace MELRERO.Data.Protect.Scans
         Patch = WindowsPatch,
         PatchScan = WindowsPatch,
         Nix = NixPatch,
+        Assessment,
+        CaImport,
+        ComplianceReport,
+        PatchDeployment,
+        ScanResult,
+        WindowsAllPatchesScan,
+        // The names the reports use.
+        LINUXPatchScan = NixPatch,
+        ApplicationScan = 102,
+        CPAScan = 103,
+        DataCollection = 104,
     }
 }

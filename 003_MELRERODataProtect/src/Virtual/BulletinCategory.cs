@@ -48,6 +48,10 @@ namespace MELRERO.Data.Protect.Virtual
         /// <summary>
         /// Construed use for patches or updates, such as in a mandatory cumulative rollup.
         /// </summary>
-        Miscellaneous
+        Miscellaneous,
+        OtherIdenticalUAU,
+        SecurityHostPatch,
+        SecurityHostUpgrade,
+        SecurityIdenticalUAU,
     }
 }

@@ -34,6 +34,7 @@ namespace MELRERO.Data.Protect.Virtual
         /// <summary>
         /// The bulletin is nonrebootable or describes an uncommon issue.
         /// </summary>
-        Low
+        Low,
+        NotApplicable,
     } //End enum BulletinUrgency
 }

@@ -28,6 +28,8 @@ namespace MELRERO.Data.Protect.Virtual
         /// <summary>
         /// The template was installed at one time but is no longer installed on the virtual machine.
         /// </summary>
-        Retired
+        Retired,
+        New,
+        Upgrade,
     }
 }

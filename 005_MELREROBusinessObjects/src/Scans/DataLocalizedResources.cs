@@ -525,7 +525,7 @@ namespace MELRERO.BusinessObjects.Scans
 		/// </summary>
 		/// <param name="sourceName">Name of the constant.</param>
 		/// <returns>System.String.</returns>
-		public static string ToLocalizedGroupName(string sourceName)
+		public static string ToLocalizedGroupName(this string sourceName)
 		{
 			// This is an exact, case-sensitive match like ToLocalizedDiscoveryFilterName. Only the
 			// spaced group names ("My Machine") match, not the filter names ("MyMachine").
@@ -581,7 +581,7 @@ namespace MELRERO.BusinessObjects.Scans
 		/// Gets the equivalent deployment status resource string for the given deployment state
 		/// </summary>
 		/// <param name="value">The deployment state value to translate to deployment status string resource</param>
-		public static string ToLocalizedString(this DeploymentResult value, int? nativeErrorCode, string nativeErrorMessage)
+		public static string ToLocalizedString(this DeploymentResult value, int? nativeErrorCode = null, string nativeErrorMessage = null)
 		{
 			// Only the cases listed here get the native message appended. Some of them use
 			// different text from GetDeploymentStatus for the same result:

@@ -255,7 +255,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                         Name = bundleInstance.Id,
                         RequiredBundleState = (bundleInstance.EffectivelyInstalled)
                             ? InstallStateDto.Installed
-                            : InstallStateDto.NotInstalled,
+                            : InstallStateDto.Uninstalled,
                     };
 
                     if (bundleInstance.InstalledBundle != null)

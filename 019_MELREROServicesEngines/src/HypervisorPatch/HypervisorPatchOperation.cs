@@ -314,7 +314,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             // ProcessAllMissing is on.
             if (deployInput.BulletinIds == null)
             {
-                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.AllBulletinsSelected, PatchResources.AllBulletinsSelected);
+                ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostName, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.AllBulletinsSelected, PatchResources.SelectedAllMissing);
             }
             else
             {
@@ -329,9 +329,9 @@ namespace MELRERO.Services.Engines.HypervisorPatch
         {
             Argument.NotNull(hostSystem, nameof(hostSystem));
 
-            _resultState.AddErrorResult(hostSystem.Name, hostSystem.InventoryServerName, HypervisorOperationStatusCode.ErrorOperationCanceled, PatchResources.ErrorOperationCanceled);
+            _resultState.AddErrorResult(hostSystem.Name, hostSystem.InventoryServerName, HypervisorOperationStatusCode.ErrorOperationCanceled, PatchResources.OperationCanceled);
 
-            ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorOperationCanceled, PatchResources.ErrorOperationCanceled);
+            ReportMachineStatus(HypervisorPatchStatusType.DeployInformation, hostSystem.Name, HypervisorOperationMessageLevel.Failed, HypervisorOperationStatusCode.ErrorOperationCanceled, PatchResources.OperationCanceled);
         }
 
         private async Task ScanAndDeployAsync(HypervisorPatchDeployDto deployConfig, CancellationToken cancellationToken)

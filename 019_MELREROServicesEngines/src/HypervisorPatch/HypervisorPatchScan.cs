@@ -82,7 +82,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                     // Reports the requested name with the inventory server, since no host object
                     // exists to supply these values.
                     _resultState.AddErrorResult(hostSystemName, inventoryModel.ServerName,
-                        HypervisorOperationStatusCode.ErrorHostNotFound, Resources.ErrorHostNotFound);
+                        HypervisorOperationStatusCode.ErrorHostNotFound, Resources.HostSystemNotFound);
                     continue;
                 }
 

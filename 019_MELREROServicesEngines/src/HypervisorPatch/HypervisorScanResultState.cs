@@ -9,6 +9,7 @@ using MELRERO.Engines.HypervisorPatch.Data;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.HypervisorPatch;
 using MELRERO.Services.Engines.Properties;
+using Platform = MELRERO.Engines.ResultEntities.Platform;
 
 namespace MELRERO.Services.Engines.HypervisorPatch
 {

@@ -34,7 +34,7 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             {
                 // The result header goes in uncompressed ahead of the gzip data, so a reader can
                 // identify the payload type before decompressing.
-                BinaryHeader.Write(ResultTypeId.ToResultTypeId(ResultType.Hsr).CreateResultHeader(SerializationFormat.Binary), results);
+                BinaryHeader.Write(ResultTypeId.ToResultTypeId(ResultType.HypervisorPatchScan).CreateResultHeader(SerializationFormat.Binary), results);
 
                 // leaveOpen is true so disposing the gzip stream flushes the compressed tail
                 // without closing the memory stream we still read from.

@@ -25,6 +25,9 @@ using MELRERO.Engines.Serialization;
 using MELRERO.Services.Interfaces.Engines;
 using MELRERO.Services.Interfaces.Engines.PowerShell;
 using MELRERO.Services.Engines.Properties;
+using ExtendedProperty = MELRERO.Engines.ResultEntities.ExtendedProperty;
+using Platform = MELRERO.Engines.ResultEntities.Platform;
+using VMwareServerResolutionResult = MELRERO.Services.Interfaces.Engines.VMwareServerResolutionResult;
 
 namespace MELRERO.Services.Engines.PowerShell
 {

@@ -44,7 +44,7 @@ namespace MELRERO.PSModule.Protect.MachineGroups
             );
 
             group.SetPath(path?.Trim());
-            group.ConnectionMethod = connectionMethod;
+            group.ConnectionMethod = (MELRERO.Data.Services.Machines.ConnectionMethod)connectionMethod;
 
             try
             {

@@ -24,7 +24,7 @@ namespace MELRERO.PSModule.Protect.MachineGroups
 
             string endpointCredential = detail.GroupCredentials?.Name;
 
-            return new MachineGroup(detail.ConnectionMethod, detail.Creator, endpointCredential, detail.Description, detail.System, isUserGroup, detail.Id, localizedGroupName, detail.Path, discoveryFilters);
+            return new MachineGroup((ConnectionMethod)detail.ConnectionMethod, detail.Creator, endpointCredential, detail.Description, detail.System, isUserGroup, detail.Id, localizedGroupName, detail.Path, discoveryFilters);
         }
 
         private static DiscoveryFilter ToDiscoveryFilter(Data.Protect.Machines.DiscoveryFilter filter)

@@ -64,7 +64,7 @@ namespace MELRERO.Services.Export.Resolution
 
             // The originator URI names the console the scan is exported from, so an importer can
             // tell where each result came from.
-            result.OriginatorSite.Uri = MELRERO.BusinessObjects.SiteCreator.CreateFromLocalConsole(sourceConsole).Uri.ToString();
+            result.OriginatorSite.Uri = MELRERO.BusinessObjects.Configuration.SiteCreator.CreateFromLocalConsole(sourceConsole).Uri.ToString();
             return result;
         }
 

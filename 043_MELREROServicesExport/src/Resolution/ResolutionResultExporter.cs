@@ -49,7 +49,7 @@ namespace MELRERO.Services.Export.Resolution
             ConsoleIdentity console = await _dataAdapter.FindConsoleIdentityAsync(cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
             batch.Originator = new ResultsOriginator
             {
-                Uri = MELRERO.BusinessObjects.SiteCreator.CreateFromLocalConsole(console).Uri.ToString()
+                Uri = MELRERO.BusinessObjects.Configuration.SiteCreator.CreateFromLocalConsole(console).Uri.ToString()
             };
 
             // ToDictionary throws if two scans share an Id, so scan Ids must be unique within the

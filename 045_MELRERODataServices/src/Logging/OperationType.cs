@@ -112,6 +112,10 @@ namespace MELRERO.Data.Services.Logging
 		/// <summary>
 		/// Whenever the license terms are refreshed from the License Manager service.
 		/// </summary>
-		LicenseRefresh = 19
+		LicenseRefresh = 19,
+		BulletinDeploy,
+		CloudRegistry,
+		DistributionServerDownload,
+		DistributionServerUpload,
 	}
 }

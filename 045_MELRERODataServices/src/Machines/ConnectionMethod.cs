@@ -12,6 +12,8 @@ namespace MELRERO.Data.Services.Machines
 		/// </summary>
 		Inherit = 0,
 		Default = Inherit,
+		NotSpecified = Inherit,
+		None = Inherit,
 		Unknown = Inherit,
 
 		/// <summary>
@@ -19,17 +21,24 @@ namespace MELRERO.Data.Services.Machines
 		/// as the destination when connecting.
 		/// </summary>
 		IPAddress = 1,
+		IpAddress = IPAddress,
 
 		/// <summary>
 		/// Use the <see cref="MELRERO.Data.Services.Machines.Machine.FullyQualifiedDomainName"/>
 		/// as the destination when connecting.
 		/// </summary>
 		Fqdn = 2,
+		FQDN = Fqdn,
+
+		/// <summary>
+		/// Uses the NetBIOS name as the destination when connecting.
+		/// </summary>
+		NetBiosName = 3,
 
 		/// <summary>
 		/// Resolves the name through DNS first and connects by PowerShell remoting.
 		/// </summary>
-		PowerShell = 3,
+		PowerShell = 4,
 		// The names the web API uses.
 		Undefined = Inherit,
 		Wmi = 4,

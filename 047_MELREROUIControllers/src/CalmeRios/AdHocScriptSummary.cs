@@ -25,7 +25,7 @@ namespace MELRERO.UI.Controllers.CalmeRios
 
         public int Id => GetHashCode();
 
-        public SummaryType SummaryType => SummaryType.CalmeRioRun;
+        public SummaryType SummaryType => SummaryType.PowerShellScript;
 
         public string Creator => string.Empty;
     }

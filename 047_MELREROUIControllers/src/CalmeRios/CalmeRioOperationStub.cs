@@ -1,3 +1,4 @@
+using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.UI.Controllers.Scheduling;
@@ -35,7 +36,7 @@ namespace MELRERO.UI.Controllers.CalmeRios
 
         public int Id => GetHashCode();
 
-        public SummaryType SummaryType => SummaryType.CalmeRioRun;
+        public SummaryType SummaryType => SummaryType.PowerShellScript;
 
         public string Creator => string.Empty;
     }

@@ -258,7 +258,7 @@ namespace MELRERO.UI.Controllers.CalmeRios
         {
             get
             {
-                return SummaryType.CalmeRioTemplate;
+                return SummaryType.PowerShellTemplate;
             }
         }
 

@@ -1,3 +1,4 @@
+using MELRERO.Core;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.UI.Controllers.Scheduling;
@@ -40,7 +41,7 @@ namespace MELRERO.UI.Controllers.CalmeRios
         /// </summary>
         public int Id => _state?.TemplateId ?? GetHashCode();
 
-        public SummaryType SummaryType => SummaryType.CalmeRioRunTemplate;
+        public SummaryType SummaryType => SummaryType.PowerShellTemplate;
 
         public string Creator => string.Empty;
     }

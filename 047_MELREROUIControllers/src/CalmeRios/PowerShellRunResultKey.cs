@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 namespace MELRERO.UI.Controllers.CalmeRios
 {
     /// <summary>

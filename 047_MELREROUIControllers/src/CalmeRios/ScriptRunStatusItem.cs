@@ -1,3 +1,4 @@
+using MELRERO.Core;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.MachineResolver;
 using MELRERO.Data.Protect.Machines;

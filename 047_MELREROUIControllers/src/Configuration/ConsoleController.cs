@@ -29,6 +29,7 @@ using MELRERO.UI.Controllers.Properties;
 
 namespace MELRERO.UI.Controllers.Configuration
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Provides console-specific logic.
     /// </summary>

@@ -12,6 +12,7 @@ using System.Threading.Tasks;
 
 namespace MELRERO.UI.Controllers.Machines
 {
+    using Agent = MELRERO.Data.Services.Agents.Agent;
     /// <summary>
     /// Announces a command to listeners under one id, waits briefly, then runs it against the
     /// agents with at most the configured number of parallel requests, and turns the per-agent

@@ -6,6 +6,7 @@ using MELRERO.Engines.MachineResolver;
 
 namespace MELRERO.UI.Controllers.Machines
 {
+    using ResolutionResultCode = MELRERO.Data.Protect.Resolution.ResolutionResultCode;
     /// <summary>
     ///     Provides information about a container machine resolution result.
     /// </summary>

@@ -26,7 +26,6 @@ namespace MELRERO.UI.Controllers.Machines
     using static CatalogData.CatalogDataController;
     using static Deploy.DeploySet;
     using static Data.CatalogData.ContentCultureInfo;
-    using CatalogExtensions = Catalog.CatalogExtensions;
     using static Data.CatalogData.WindowsPatchCatalogExtensions;
     using Trace = MELRERO.UI.Controllers.Trace;
 

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace MELRERO.UI.Controllers.Machines
 {
+    using Agent = MELRERO.Data.Services.Agents.Agent;
     /// <summary>
     /// Carries one action request for a set of machines or virtual machines. Each constructor fills
     /// only the fields for its kind of request, and every other field keeps its default.

@@ -87,6 +87,13 @@ namespace MELRERO.UI.Controllers.Machines
 
         public abstract void SetIncluded();
 
+        /// <summary>The names of the member properties whose changes are raised from outside their setters.</summary>
+        protected static class PropertyNames
+        {
+            internal const string Note = "Note";
+            internal const string ExcludedText = "ExcludedText";
+        }
+
         /// <summary>
         /// Derived classes call this from their setters. With no argument, the caller's member name
         /// becomes the property name.

@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace MELRERO.UI.Controllers.Nix
 {
+    using Protect = MELRERO.UI.Controllers.Configuration.Protect;
     internal static class DetectedPatchDetailCompositeStore
     {
         #region Methods

@@ -34,7 +34,7 @@ namespace MELRERO.UI.Controllers.Nix
         {
             Argument.NotNull(selectedMachines, nameof(selectedMachines));
 
-            return ThreadingExtensions.RunOnDefaultAsync(async () =>
+            return ThreadingExtensions.RunOnDefaultAsync<IReadOnlyList<NixDeploymentHistoryViewItem>>(async () =>
             {
                 NixPatchCatalog? catalog = await CatalogDataController.FindLinuxPatchCatalogAsync(eventAggregator, cancellationToken).ConfigureAwait(false);
                 // Patch names come from the catalog, so without it no history rows are returned at

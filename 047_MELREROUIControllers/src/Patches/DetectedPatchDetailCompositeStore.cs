@@ -11,6 +11,7 @@ using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Properties;
 
 namespace MELRERO.UI.Controllers.Patches;
+    using Protect = MELRERO.UI.Controllers.Configuration.Protect;
 
 /// <summary>Reduces a list of patches from which endpoint to which patch is applied/missing.</summary>
 internal static class DetectedPatchDetailCompositeStore

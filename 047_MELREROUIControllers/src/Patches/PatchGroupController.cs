@@ -20,6 +20,7 @@ using MELRERO.UI.Controllers.Sorters;
 
 namespace MELRERO.UI.Controllers.Patches
 {
+    using DatabaseConfiguration = MELRERO.Data.Configuration.DatabaseConfiguration;
     /// <summary>
     /// Static entry points for patch group lookup, filtering, name checks, saving and deletion;
     /// repository work is started through ThreadingExtensions.RunOnDefaultAsync.

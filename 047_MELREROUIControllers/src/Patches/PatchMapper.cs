@@ -21,6 +21,7 @@ using MELRERO.UI.Controllers.Sorters;
 
 namespace MELRERO.UI.Controllers.Patches
 {
+    using Patch = MELRERO.Data.Protect.Patches.Patch;
     /// <summary>
     /// Maps objects from service representation to UI representation.
     /// </summary>

@@ -83,7 +83,7 @@ namespace MELRERO.UI.Controllers.Patches
 
         public string Name => _group.Name;
 
-        public SummaryType SummaryType => SummaryType.ProductLevelGroup;
+        public SummaryType SummaryType => SummaryType.ServicePackGroup;
 
         #endregion
     }

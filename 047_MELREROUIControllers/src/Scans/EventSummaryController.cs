@@ -12,6 +12,7 @@ using MELRERO.UI.Controllers.Configuration;
 
 namespace MELRERO.UI.Controllers.Scans
 {
+    using Protect = MELRERO.UI.Controllers.Configuration.Protect;
 	/// <summary>
 	/// Provides controller logic for scan summaries.
 	/// </summary>

@@ -15,6 +15,7 @@ using MELRERO.UI.Controllers.Sorters;
 
 namespace MELRERO.UI.Controllers.Scans
 {
+    using Protect = MELRERO.UI.Controllers.Configuration.Protect;
 	/// <summary>
 	/// Provides controller logic for patch scan template access.
 	/// </summary>

@@ -20,6 +20,7 @@ using MELRERO.Deployment.Protect.Agent;
 using MELRERO.Engines;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.UI.Controllers.Credentials;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
 namespace MELRERO.UI.Controllers.Tasks
 {

@@ -1,3 +1,4 @@
+using MELRERO.Core.Collections.Generic;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

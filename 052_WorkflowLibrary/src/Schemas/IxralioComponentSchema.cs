@@ -94,7 +94,7 @@ namespace WorkflowLibrary.Schemas
                 
                 if (c.Name_HasValue && reservedTypeNames.Contains(c.Name))
                 {
-                    c._Instance.Get("name").Token.AddError(ErrorNumber.Error_0002, $"{c.Name} cannot be used as it is a reserved type name.");
+                    c._Instance.Get("name").Token.AddError(ErrorNumber.Custom, $"{c.Name} cannot be used as it is a reserved type name.");
                 }
             }
         }
@@ -105,7 +105,7 @@ namespace WorkflowLibrary.Schemas
             {
                 if (ed.Name_HasValue && reservedTypeNames.Contains(ed.Name))
                 {
-                    ed._Instance.Get("name").Token.AddError(ErrorNumber.Error_0002, $"{ed.Name} cannot be used as it is a reserved type name.");
+                    ed._Instance.Get("name").Token.AddError(ErrorNumber.Custom, $"{ed.Name} cannot be used as it is a reserved type name.");
                 }
             }
         }
@@ -120,7 +120,7 @@ namespace WorkflowLibrary.Schemas
                 // confirmed the token exists.
                 if (t._Instance.Find("name") != null)
                 {
-                    t._Instance.Get("name").Token.AddError(ErrorNumber.Error_0002, "Task names should be unique.");
+                    t._Instance.Get("name").Token.AddError(ErrorNumber.Custom, "Task names should be unique.");
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace WorkflowLibrary.Schemas
             var classNameTokens = classes.Where(c => c._Instance.Find("name") != null).Select(c => c._Instance.Get("name").Token);
 
             var dupes = classNameTokens.DuplicatesBy(x => x.Text);
-            dupes.ForEach(x => x.AddError(ErrorNumber.Error_0002, "Class names should be unique."));
+            dupes.ForEach(x => x.AddError(ErrorNumber.Custom, "Class names should be unique."));
 
             var enumDefNameTokens = enumDefs
                 .Where(ed => ed._Instance.Find("name") != null).Select(ed => ed._Instance.Get("name").Token);
@@ -143,13 +143,13 @@ namespace WorkflowLibrary.Schemas
                 from e in enumDefNameTokens 
                 where c.Text == e.Text 
                 select e;
-            dupesClasses.ForEach(x => x.AddError(ErrorNumber.Error_0002, "enum_def names should not be class names."));
+            dupesClasses.ForEach(x => x.AddError(ErrorNumber.Custom, "enum_def names should not be class names."));
             var dupesEnums = 
                 from c in classNameTokens 
                 from e in enumDefNameTokens 
                 where c.Text == e.Text 
                 select c;
-            dupesEnums.ForEach(x => x.AddError(ErrorNumber.Error_0002, "class names should not be enum_def names."));
+            dupesEnums.ForEach(x => x.AddError(ErrorNumber.Custom, "class names should not be enum_def names."));
         }
 
         private static void ValidateBaseIsAClass(Class c, IEnumerable<Class> classes)
@@ -162,13 +162,13 @@ namespace WorkflowLibrary.Schemas
 
             if (c.Base == c.Name)
             {
-                c._Instance.Get("base").Token.AddError(ErrorNumber.Error_0002, "Base class cannot be this class");
+                c._Instance.Get("base").Token.AddError(ErrorNumber.Custom, "Base class cannot be this class");
             }
             // This runs even for a self base, so a class naming itself as its base gets the second
             // error only when no class of that name exists.
             if (!classes.Any(x => x.Name == c.Base))
             {
-                c._Instance.Get("base").Token.AddError(ErrorNumber.Error_0002, "Base name should match the name of a class.");
+                c._Instance.Get("base").Token.AddError(ErrorNumber.Custom, "Base name should match the name of a class.");
             }
         }
 
@@ -194,7 +194,7 @@ namespace WorkflowLibrary.Schemas
                 // and the walk would never end.
                 if (result.ContainsKey(c.Base))
                 {
-                    result.Values.ForEach(x => x._Instance.Get("base").Token.AddError(ErrorNumber.Error_0002, "Inheritance cycle. A class cannot derive from itself."));
+                    result.Values.ForEach(x => x._Instance.Get("base").Token.AddError(ErrorNumber.Custom, "Inheritance cycle. A class cannot derive from itself."));
                     break;
                 }
                 result.Add(c.Base, @base);
@@ -238,7 +238,7 @@ namespace WorkflowLibrary.Schemas
                         .Select(a => a.a.f._Instance.Get(a.instanceWithName).Token));
 
             var dupes = nameTokens.DuplicatesBy(x => x.Text);
-            dupes.ForEach(x => x.AddError(ErrorNumber.Error_0002, "Fields within a class should have unique names."));
+            dupes.ForEach(x => x.AddError(ErrorNumber.Custom, "Fields within a class should have unique names."));
         }
 
         private static void ValidatModelInlineFieldsMatchAField(Model model)
@@ -252,7 +252,7 @@ namespace WorkflowLibrary.Schemas
             var mismatchedInlines = inlineTokens.Where(inline => 
                 !model.Field_OfTypePrimitive.Any(f => f.Name == inline.Text)
                 && !model.Field_OfTypeEnum.Any(f => (!string.IsNullOrEmpty(f.Name) ? f.Name : f.EnumDefName) == inline.Text));
-            mismatchedInlines.ForEach(x => x.AddError(ErrorNumber.Error_0002, "inline_field names should match the name of a primitive or enum field within this class."));
+            mismatchedInlines.ForEach(x => x.AddError(ErrorNumber.Custom, "inline_field names should match the name of a primitive or enum field within this class."));
         }
 
         private static void ValidateClassInlineFieldsMatchAField(Class c, IEnumerable<Class> classes)
@@ -265,7 +265,7 @@ namespace WorkflowLibrary.Schemas
             var mismatchedInlines = 
                 inlines.Where(inline => !GetBases(c, classes).Any(b => b.Field_OfTypePrimitive.Any(f => f.Name == inline.Text)
                             || b.Field_OfTypeEnum.Any(f => (!string.IsNullOrEmpty(f.Name) ? f.Name : f.EnumDefName) == inline.Text)));
-            mismatchedInlines.ForEach(x => x.AddError(ErrorNumber.Error_0002, "inline_field names should match the name of a primitive or enum field within this class."));
+            mismatchedInlines.ForEach(x => x.AddError(ErrorNumber.Custom, "inline_field names should match the name of a primitive or enum field within this class."));
         }
 
         private static void ValidateObjectFieldsMatchAClass(Class c, IEnumerable<Class> classes)
@@ -280,7 +280,7 @@ namespace WorkflowLibrary.Schemas
                 .Select(f => f._Instance.Get("class_name").Token);
             var mismatches = partialFieldClassName
                 .Where(obj => !classes.Any(x => x.Name == obj.Text));
-            mismatches.ForEach(x => x.AddError(ErrorNumber.Error_0002, "field's class_name should match the name of a class."));
+            mismatches.ForEach(x => x.AddError(ErrorNumber.Custom, "field's class_name should match the name of a class."));
         }
 
         private static void ValidateEnumsMatchAnEnumDef(Class c, IEnumerable<EnumDef> enumDefs)
@@ -299,7 +299,7 @@ namespace WorkflowLibrary.Schemas
                 partialFieldEnumDefName
                     .Where(e => e.Text != "run_as")
                     .Where(e => !enumDefs.Any(x => x.Name == e.Text));
-            mismatches.ForEach(x => x.AddError(ErrorNumber.Error_0002, "enum's enum_def_name should match the name of an enum_def."));
+            mismatches.ForEach(x => x.AddError(ErrorNumber.Custom, "enum's enum_def_name should match the name of an enum_def."));
 
             // Defaults are only checked when the enum_def is found. An unknown enum_def_name is
             // already reported above. The lookup uses EnumDefName, not the field's name.
@@ -310,7 +310,7 @@ namespace WorkflowLibrary.Schemas
                 where ed != null
                 where !ed.Item.Any(i => i.Item == f.Default)
                 select f._Instance.Get("default").Token;
-            mismatchedDefault.ForEach(x => x.AddError(ErrorNumber.Error_0002, "enum's default should match one of the enum_def's items."));
+            mismatchedDefault.ForEach(x => x.AddError(ErrorNumber.Custom, "enum's default should match one of the enum_def's items."));
 
             // The run_as field is found by its effective name. Its default is limited to the two
             // items of the generated run_as enum_def.
@@ -320,7 +320,7 @@ namespace WorkflowLibrary.Schemas
                 var runAsPossibles = new[] {"user", "system"};
                 if (!runAsPossibles.Contains(runAs.Default))
                 {
-                    runAs._Instance.Get("default").Token.AddError(ErrorNumber.Error_0002, "run_as default should be one of: " + string.Join(", ", runAsPossibles) + ".");
+                    runAs._Instance.Get("default").Token.AddError(ErrorNumber.Custom, "run_as default should be one of: " + string.Join(", ", runAsPossibles) + ".");
                 }
             }
         }
@@ -335,7 +335,7 @@ namespace WorkflowLibrary.Schemas
                 var dupes = eds.SelectMany(e => e.Item, (e,item) => item).DuplicatesBy(x => x.Item);
                 var itemTokens = dupes.Where(i => i._Instance.Find("item") != null)
                                       .Select(i => i._Instance.Get("item").Token);
-                itemTokens.ForEach(x => x.AddError(ErrorNumber.Error_0002, "items within an enum_def must be unique. (There may be multiple enum_defs with the same name where all the items get merged together)"));
+                itemTokens.ForEach(x => x.AddError(ErrorNumber.Custom, "items within an enum_def must be unique. (There may be multiple enum_defs with the same name where all the items get merged together)"));
             }
         }
 

@@ -85,7 +85,7 @@ namespace WorkflowLibrary.Schemas
 					Klass klass;
 					if (!root.Field.Schema.Classes.TryGetValue(available_tasks, out klass))
 					{
-						eventinst.ValueToken.AddError(ErrorNumber.SchemaIsInvalid, "Schema error, attribute available_tasks \"" + available_tasks + "\". Definition of the type_list could not be found.");
+						eventinst.ValueToken.AddError(ErrorNumber.ValidationError, "Schema error, attribute available_tasks \"" + available_tasks + "\". Definition of the type_list could not be found.");
 						// A missing task class stops the whole check, so later events are not
 						// checked.
 						return null;
@@ -96,7 +96,7 @@ namespace WorkflowLibrary.Schemas
 					{
 						if (!possibleConcreteClasses.Contains(actionTaskInWorkflow._Instance.OfSpecificClass))
 						{
-							actionTaskInWorkflow._Instance.Token.AddError(ErrorNumber.SchemaIsInvalid, "Action '" + actionTaskInWorkflow._Instance.OfSpecificClass.Name + "' cannot be used in workflow for a '" + eventinst.EnumItem.ItemName + "' event.");
+							actionTaskInWorkflow._Instance.Token.AddError(ErrorNumber.ValidationError, "Action '" + actionTaskInWorkflow._Instance.OfSpecificClass.Name + "' cannot be used in workflow for a '" + eventinst.EnumItem.ItemName + "' event.");
 						}
 					}
 
@@ -105,7 +105,7 @@ namespace WorkflowLibrary.Schemas
 					{
 						if (!possibleConcreteClasses.Contains(conditionTaskInWorkflow.OfSpecificClass))
 						{
-							conditionTaskInWorkflow.Token.AddError(ErrorNumber.SchemaIsInvalid, "Condition '" + conditionTaskInWorkflow.OfSpecificClass.Name + "' cannot be used in workflow for a '" + eventinst.EnumItem.ItemName + "' event.");
+							conditionTaskInWorkflow.Token.AddError(ErrorNumber.ValidationError, "Condition '" + conditionTaskInWorkflow.OfSpecificClass.Name + "' cannot be used in workflow for a '" + eventinst.EnumItem.ItemName + "' event.");
 						}
 					}
 				}

@@ -48,7 +48,7 @@ namespace WorkflowLibrary.Schemas
             var errorAttributes = ws.Attribute.Where(attrib => attrib.Name == "error");
             foreach (Attribute attr in errorAttributes)
             {
-                attr._Instance.Get("name").Token.AddError(ErrorNumber.Error_UserString, "See comments below the error for a description.");
+                attr._Instance.Get("name").Token.AddError(ErrorNumber.Custom, "See comments below the error for a description.");
             }
 
             // Warnings are reported with the same error number and message as errors, so the two
@@ -56,7 +56,7 @@ namespace WorkflowLibrary.Schemas
             var warnsAttributes = ws.Attribute.Where(attrib => attrib.Name == "warning");
             foreach (Attribute attr in warnsAttributes)
             {
-                attr._Instance.Get("name").Token.AddError(ErrorNumber.Error_UserString, "See comments below the error for a description.");
+                attr._Instance.Get("name").Token.AddError(ErrorNumber.Custom, "See comments below the error for a description.");
             }
 
             // Flattens the items of every enum named "event". The query is deferred, so it is
@@ -72,13 +72,13 @@ namespace WorkflowLibrary.Schemas
                 var availableTasksAttribute = coreEvent.Attribute.FirstOrDefault(x => x.Name == "available_tasks");
                 if (availableTasksAttribute == null)
                 {
-                    coreEvent._Instance.Token.AddError(ErrorNumber.Error_UserString, "Should have attribute with name 'available_tasks'.");
+                    coreEvent._Instance.Token.AddError(ErrorNumber.Custom, "Should have attribute with name 'available_tasks'.");
                 }
 
                 var contextVariablesAttribute = coreEvent.Attribute.FirstOrDefault(x => x.Name == "context_variables");
                 if (contextVariablesAttribute == null)
                 {
-                    coreEvent._Instance.Token.AddError(ErrorNumber.Error_UserString, "Should have attribute with name 'context_variables'.");
+                    coreEvent._Instance.Token.AddError(ErrorNumber.Custom, "Should have attribute with name 'context_variables'.");
                 }
             }
 
@@ -97,7 +97,7 @@ namespace WorkflowLibrary.Schemas
                 // name exactly.
                 if (eventsThatHaveThisAvailableTask.FirstOrDefault() == null)
                 {
-                    availableTasksTypeList._Instance.Get("name").Token.AddError(ErrorNumber.Error_UserString, "An event should exist that has its available_tasks attribute set to '" + availableTasksTypeList.Name + "'.");
+                    availableTasksTypeList._Instance.Get("name").Token.AddError(ErrorNumber.Custom, "An event should exist that has its available_tasks attribute set to '" + availableTasksTypeList.Name + "'.");
                 }
             }
 
@@ -105,7 +105,7 @@ namespace WorkflowLibrary.Schemas
             var workflowTasks = ws.TypeList.FirstOrDefault(x => x.Name == "workflow_tasks");
             if (workflowTasks == null)
             {
-                instance.Token.AddError(ErrorNumber.Error_UserString, "There should be one type_list called 'workflow_tasks'.");
+                instance.Token.AddError(ErrorNumber.Custom, "There should be one type_list called 'workflow_tasks'.");
             }
             else
             {
@@ -118,13 +118,13 @@ namespace WorkflowLibrary.Schemas
 
                     if (comClassAttribute == null)
                     {
-                        wt._Instance.Token.AddError(ErrorNumber.Error_UserString, "Should have attribute with name 'com_class'.");
+                        wt._Instance.Token.AddError(ErrorNumber.Custom, "Should have attribute with name 'com_class'.");
                     }
                     else if (String.IsNullOrWhiteSpace(comClassAttribute.Value))
                     {
                         // An empty value on a required com_class is also reported by the loop
                         // below, so the same token receives two errors.
-                        comClassAttribute._Instance.Get("value").Token.AddError(ErrorNumber.Error_UserString, "Should have a value.");
+                        comClassAttribute._Instance.Get("value").Token.AddError(ErrorNumber.Custom, "Should have a value.");
                     }
                 }
             }
@@ -134,7 +134,7 @@ namespace WorkflowLibrary.Schemas
             {
                 if (String.IsNullOrWhiteSpace(attrib.Value))
                 {
-                    attrib._Instance.Get("value").Token.AddError(ErrorNumber.Error_UserString, "Should have a value.");
+                    attrib._Instance.Get("value").Token.AddError(ErrorNumber.Custom, "Should have a value.");
                 }
             }
 
@@ -145,14 +145,14 @@ namespace WorkflowLibrary.Schemas
                 // also get the invalid-value error.
                 if (!attrib.Value_HasValue)
                 {
-                    attrib._Instance.Get("name").Token.AddError(ErrorNumber.Error_UserString, "Should have a value.");
+                    attrib._Instance.Get("name").Token.AddError(ErrorNumber.Custom, "Should have a value.");
                 }
                 WorkflowLibrary.GeneratedSchemas.RulesEngine.CreateInSession val;
                 // The value is converted to an editor symbol before parsing it as a
                 // CreateInSession name.
                 if (!Enum.TryParse(Translation.ToEditorSymbol(attrib.Value), out val))
                 {
-                    attrib._Instance.Get("value").Token.AddError(ErrorNumber.Error_UserString, "Should have a valid value (one of system/user).");
+                    attrib._Instance.Get("value").Token.AddError(ErrorNumber.Custom, "Should have a valid value (one of system/user).");
                 }
             }
 

@@ -23,6 +23,7 @@ using MELRERO.Engines.Serialization;
 using MELRERO.Virtual.Interop;
 using MELRERO.Virtual.Vim;
 using PatchDeployment = MELRERO.Deployment.Workflow.PatchDeployment;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
 namespace MELRERO.Engines.Workflow.Deployment
 {

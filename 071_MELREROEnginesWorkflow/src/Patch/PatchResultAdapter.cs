@@ -178,18 +178,18 @@ namespace MELRERO.Engines.Workflow.Patch
 			if (this._hostedVm != null)
 			{
 				return CreateMachineResult(scanMachineResult, this._hostedVm.RealMachine,
-					this._hostedVm.IsTemplate ? MachineType.Template : MachineType.VMHosted,
+					this._hostedVm.IsTemplate ? MachineType.OfflineHostedTemplate : MachineType.OfflineHostedImage,
 					this._hostedVm.Name,
 					new VirtualMachine(this._hostedVm.ServerName, this._hostedVm.Port, this._hostedVm.InventoryPath));
 			}
 
 			if (this._workstationVm != null)
 			{
-				return CreateMachineResult(scanMachineResult, this._workstationVm.RealMachine, MachineType.VMWorkstation,
+				return CreateMachineResult(scanMachineResult, this._workstationVm.RealMachine, MachineType.OfflineImage,
 					offlineName: null, virtualMachine: new VirtualMachine(this._workstationVm.VmxPath));
 			}
 
-			return CreateMachineResult(scanMachineResult, this._realMachine, MachineType.RealMachine,
+			return CreateMachineResult(scanMachineResult, this._realMachine, MachineType.OnlineSystem,
 				offlineName: null, virtualMachine: null);
 		}
 

@@ -22,6 +22,7 @@ using MELRERO.Engines.Policy.Capabilities.Patch;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Virtual.Vim;
 using VMware.Vim;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
 #endregion CLSULFramework
 
@@ -560,7 +561,7 @@ namespace MELRERO.Engines.Workflow.Patch
             // Always written as 0, because this path is only reached for machines that are not
             // powered on.
             writer.WriteAttributeString("PowerStatus", "0");
-            MachineType machineType = machine.IsTemplate ? MachineType.HostedTemplate : MachineType.Hosted;
+            MachineType machineType = machine.IsTemplate ? MachineType.OfflineHostedTemplate : MachineType.OfflineHostedImage;
             writer.WriteAttributeString("VirtualImageType", XmlConvert.ToString((int)machineType));
             foreach (string vmdkPath in machine.VmdkPaths)
             {
@@ -600,7 +601,7 @@ namespace MELRERO.Engines.Workflow.Patch
             writer.WriteAttributeString("IPAddress", machine.RealMachine.IPAddress.ToString());
             writer.WriteAttributeString("InventoryPath", machine.InventoryPath);
             writer.WriteAttributeString("ConnectionMethod", machine.RealMachine.ConnectionMethod.ToString());
-            MachineType machineType = machine.IsTemplate ? MachineType.HostedTemplate : MachineType.Hosted;
+            MachineType machineType = machine.IsTemplate ? MachineType.OfflineHostedTemplate : MachineType.OfflineHostedImage;
             writer.WriteAttributeString("VirtualImageType", XmlConvert.ToString((int)machineType));
             writer.WriteEndElement();
             writer.WriteEndElement(); // ipaddress
@@ -615,7 +616,7 @@ namespace MELRERO.Engines.Workflow.Patch
             writer.WriteStartElement("Machine");
             // For workstation images, the Name attribute carries the path to the .vmx file.
             writer.WriteAttributeString("Name", machine.VmxPath);
-            writer.WriteAttributeString("VirtualImageType", XmlConvert.ToString((int)MachineType.Workstation));
+            writer.WriteAttributeString("VirtualImageType", XmlConvert.ToString((int)MachineType.OfflineImage));
             writer.WriteEndElement(); // Machine
 
             writer.WriteEndElement(); // OfflineImage

@@ -29,6 +29,11 @@ namespace MELRERO.Engines.Workflow.Power
     using Properties;
     using ResolvableMachineGroup = MELRERO.Engines.MachineResolver.ResolvableMachineGroup;
     using Trace = MELRERO.Engines.Workflow.Trace;
+    using ContainerResolutionResult = MELRERO.Engines.MachineResolver.ContainerResolutionResult;
+    using MachineResolutionResult = MELRERO.Engines.MachineResolver.MachineResolutionResult;
+    using VMwareServerResolutionResult = MELRERO.Engines.MachineResolver.VMware.VMwareServerResolutionResult;
+    using ResolutionResultCodeDto = MELRERO.Engines.ResultEntities.ResolutionResultCodeDto;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
     /// <summary>
     /// An engine which deploys power state changes to target machines.
@@ -282,7 +287,7 @@ namespace MELRERO.Engines.Workflow.Power
 
             _powerStateDeployExecution.Report(
                 new PowerStateDeployMessage(
-                    PowerStateDeployStatusType.Pending, 
+                    PowerStateDeployStatusType.MachineResolved, 
                     _runId, 
                     machineUid, 
                     realMachine.DomainName, 

@@ -12,6 +12,7 @@ namespace MELRERO.Engines.Workflow.Power
     using BusinessObjects.Configuration;
     using MELRERO.Deployment;
     using MELRERO.Deployment.Distribution;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
     /// <summary>
     /// Provides information about a machine that is scheduled for a power state change.

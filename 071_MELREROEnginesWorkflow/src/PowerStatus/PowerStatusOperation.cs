@@ -12,6 +12,8 @@ using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Power;
 using MELRERO.Engines.Serialization;
 using MELRERO.Services.Interfaces.Engines;
+using MachineResolutionResult = MELRERO.Engines.MachineResolver.MachineResolutionResult;
+using ResolvableMachineGroup = MELRERO.Engines.MachineResolver.ResolvableMachineGroup;
 
 namespace MELRERO.Engines.Workflow.PowerStatus
 {

@@ -12,7 +12,7 @@ namespace MELRERO.Services.Deployment.Synchronization {
             await DataFilesDownloadTask.RunAsync(cancellationToken).ConfigureAwait(false);
             DeploymentServiceComponent.PublishCatalogDataChangedMessage();
 
-            STEnvironment environment = await STEnvironment.LoadEnvironmentSettingsAsync(cancellationToken).ConfigureAwait(false);
+            var environment = await STEnvironment.LoadEnvironmentSettingsAsync(cancellationToken).ConfigureAwait(false);
             if(!environment.ConsoleSettings.AutoDownloadPatches) {
                 return 0;
             }

@@ -4,7 +4,6 @@ using MELRERO.Data.CatalogData;
 using MELRERO.Deployment.Protect;
 using MELRERO.Host;
 using MELRERO.ServiceModel;
-using MELRERO.Services.Deployment.VirtualDeployment;
 using MELRERO.Services.Interfaces.Console.Scheduler;
 using System;
 using System.Collections.Generic;

@@ -127,7 +127,7 @@ namespace MELRERO.Services.Api.Protect.Agent
                     return NotFound();
                 // This checks in exactly one agent with a timeout of 1, whose unit is set by
                 // AgentCommands.
-                var agentCommands = new AgentCommands(new[] { agent }, timeout: 1);
+                var agentCommands = new AgentCommands(new[] { agent }, 1);
                 IReadOnlyList<AgentCommandResult> results = await agentCommands.ExecuteCheckInCommandAsync().ConfigureAwait(true);
                 // One agent was sent, so any count other than one is treated as an internal error
                 // and rethrown, not reported as a bad request.

@@ -7,6 +7,8 @@ namespace MELRERO.Services.Api.Protect.Models
   {
     Inherit,
     IPAddress,
-    Fqdn
+    Fqdn,
+    // No method given: the console-wide setting applies.
+    Undefined = Inherit,
   }
 }

@@ -129,7 +129,7 @@ namespace MELRERO.Services.Api.Protect.Models
 
         internal static Results<CustomAction> ToResults(
             ApiController controller,
-            PatchDeployTemplate template)
+            MELRERO.Data.Protect.Deployments.PatchDeployTemplate template)
         {
             // A template without custom actions yields an empty result set.
             if (template.CustomActions.Count == 0)
@@ -157,7 +157,7 @@ namespace MELRERO.Services.Api.Protect.Models
 
         private static IReadOnlyList<CustomAction> ToCustomAction(
             ApiController controller,
-            PatchDeployTemplate template)
+            MELRERO.Data.Protect.Deployments.PatchDeployTemplate template)
         {
             return template.CustomActions
                 .Select(

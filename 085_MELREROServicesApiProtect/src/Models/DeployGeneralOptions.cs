@@ -24,7 +24,7 @@ namespace MELRERO.Services.Api.Protect.Models
             _sendTrackerMessages = true;
         }
 
-        internal DeployGeneralOptions(PatchDeployTemplate template)
+        internal DeployGeneralOptions(MELRERO.Data.Protect.Deployments.PatchDeployTemplate template)
         {
             // The template stores the delay in minutes and this model exposes hours, so integer
             // division truncates: 150 minutes becomes 2 hours, and 59 becomes 0.

@@ -39,7 +39,7 @@ namespace MELRERO.Services.Api.Protect.Models
         /// Builds the options from a saved template; flags that are off leave the matching nullable
         /// value null rather than copying the stored number.
         /// </summary>
-        private DistributionServerOptions(PatchDeployTemplate template)
+        private DistributionServerOptions(MELRERO.Data.Protect.Deployments.PatchDeployTemplate template)
         {
             _byIpRange = template.UseDistributionServerByIPRange;
             // DefaultRelayId is only carried over when a specific server is chosen, so a stale id
@@ -140,7 +140,7 @@ namespace MELRERO.Services.Api.Protect.Models
         /// Returns null when the template does not use distribution servers, so callers must handle
         /// a missing options object.
         /// </summary>
-        internal static DistributionServerOptions CreateDistributionServerOptions(PatchDeployTemplate template)
+        internal static DistributionServerOptions CreateDistributionServerOptions(MELRERO.Data.Protect.Deployments.PatchDeployTemplate template)
         {
             return template.UseDistributionServers ? new DistributionServerOptions(template) : null;
         }

@@ -12,5 +12,7 @@ namespace MELRERO.Services.Api.Protect.Models
     Stop = Throw,
     Hard = Throw,
     Strict = Throw,
+    // The name the Linux patch metadata query uses for stopping at the first error.
+    TerminateOnError = Throw,
   }
 }

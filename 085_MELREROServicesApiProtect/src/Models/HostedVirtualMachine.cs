@@ -103,7 +103,7 @@ namespace MELRERO.Services.Api.Protect.Models
         {
             // The hosting server is cast to DiscoveryFilter; a hosting server of another type
             // would throw InvalidCastException.
-            return new HostedVirtualMachine(hostedVm.Id, ((DiscoveryFilter)hostedVm.HostingServer).Name, ((DiscoveryFilter)hostedVm.HostingServer).Category, hostedVm.OnlineCredential?.Uid, hostedVm.InventoryPath, hostedVm.Note, BuildLinks(groupId, hostedVm.Id, controller));
+            return new HostedVirtualMachine(hostedVm.Id, ((MELRERO.Data.Protect.Machines.DiscoveryFilter)hostedVm.HostingServer).Name, ((MELRERO.Data.Protect.Machines.DiscoveryFilter)hostedVm.HostingServer).Category, hostedVm.OnlineCredential?.Uid, hostedVm.InventoryPath, hostedVm.Note, BuildLinks(groupId, hostedVm.Id, controller));
         }
 
         internal static Results<HostedVirtualMachine> ToResults(QueryInput query, int id, System.Collections.Generic.IReadOnlyList<HostedVirtualSystem> filters, ApiController controller)

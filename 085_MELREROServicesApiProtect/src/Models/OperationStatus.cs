@@ -73,6 +73,14 @@ namespace MELRERO.Services.Api.Protect.Models
     }
 
     /// <summary>
+    /// A status with no progress, location or error yet, e.g. for an operation just queued.
+    /// </summary>
+    internal OperationStatus(Operation operation, DateTime startOn, DateTime updatedOn, OperationState state)
+      : this(operation, startOn, updatedOn, state, null, null)
+    {
+    }
+
+    /// <summary>
     /// Chains to the basic constructor, so all other fields are set the same way before the error
     /// is added.
     /// </summary>

@@ -89,7 +89,7 @@ namespace MELRERO.Services.Api.Protect.Models
             using (IRepositoryConnection conn = RepositoryFactory.Current.CreateConnection(connectionString))
             {
                 await conn.OpenAsync(cancellationToken).ConfigureAwait(false);
-                PatchDeployTemplate template = await RepositoryFactory.Current.CreateInstance<IPatchDeployTemplateRepository>(conn).FindByDeploymentIdAsync(status.Id, cancellationToken).ConfigureAwait(false);
+                MELRERO.Data.Protect.Deployments.PatchDeployTemplate template = await RepositoryFactory.Current.CreateInstance<IPatchDeployTemplateRepository>(conn).FindByDeploymentIdAsync(status.Id, cancellationToken).ConfigureAwait(false);
                 // A deployment with no template yields a null Uid, and the template link is then
                 // left out.
                 return new PatchDeployment(status, BuildLinks(controller, status.Uid, ((PolicyPart)template)?.Uid));

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Services.Api.Protect.Properties;
-using Trace = STCLINE.KMachine.Trace;
+using Trace = MELRERO.Services.Api.Protect.Trace;
 
 namespace MELRERO.Services.Api.Protect.Models
 {
@@ -37,7 +37,7 @@ namespace MELRERO.Services.Api.Protect.Models
         /// Builds the API view of a stored scan template; the template and its product filter
         /// collection must be non-null.
         /// </summary>
-        internal PatchFilter(PatchScanTemplate template, Int32[] patchGroupIds)
+        internal PatchFilter(MELRERO.Data.Protect.Scans.PatchScanTemplate template, Int32[] patchGroupIds)
         {
             _patchGroupFilterType = template.PatchesFilter;
 

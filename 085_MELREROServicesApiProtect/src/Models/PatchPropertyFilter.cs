@@ -24,7 +24,7 @@ namespace MELRERO.Services.Api.Protect.Models
             _securityPatchSeverities = PatchSeverities.None;
         }
 
-        internal PatchPropertyFilter(PatchScanTemplate template)
+        internal PatchPropertyFilter(MELRERO.Data.Protect.Scans.PatchScanTemplate template)
         {
             // The template's severity collections are folded into a flag mask and cast directly,
             // so the mask bits must line up with PatchSeverities values.

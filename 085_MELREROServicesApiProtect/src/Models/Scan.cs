@@ -40,7 +40,7 @@ namespace MELRERO.Services.Api.Protect.Models
             _isComplete = scan.IsComplete;
             _name = scan.Name;
             _receivedResultCount = scan.ReceivedResultCount;
-            _scanType = scan.ScanType;
+            _scanType = (ScanType)scan.ScanType;
             _startedOn = scan.Started;
             _id = scan.UniqueId;
             _updatedOn = scan.Date;
@@ -64,7 +64,7 @@ namespace MELRERO.Services.Api.Protect.Models
         {
             _isComplete = isComplete;
             _name = name;
-            _scanType = scanType;
+            _scanType = (ScanType)scanType;
             _startedOn = startedOn;
             _id = id;
             _updatedOn = startedOn;

@@ -34,7 +34,7 @@ namespace MELRERO.Services.Api.Protect.Models
         /// <returns>
         /// The patch scan template or <c>null</c> if none exists with the identifier.
         /// </returns>
-        internal static async Task<PatchScanTemplate> FindTemplateAsync(
+        internal static async Task<MELRERO.Data.Protect.Scans.PatchScanTemplate> FindTemplateAsync(
             string connectionString,
             Guid templateId,
             CancellationToken cancellationToken)
@@ -115,7 +115,7 @@ namespace MELRERO.Services.Api.Protect.Models
             {
                 EnvironmentSettings environmentSettings = await STEnvironment.LoadEnvironmentSettingsAsync(cancellationToken).ConfigureAwait(false);
 
-                actualConnectionMethod = environmentSettings.ConsoleSettings.ConnectionMethod;
+                actualConnectionMethod = (ConnectionMethod)environmentSettings.ConsoleSettings.ConnectionMethod;
             }
 
             // The machines are built while impersonating the caller; ToArray forces the query to
@@ -159,7 +159,7 @@ namespace MELRERO.Services.Api.Protect.Models
             var machine = new ResolvableMachine(
                 endpointName,
                 credentialToUse?.ToCredential(),
-                connectionMethod,
+                (MELRERO.Data.Services.Machines.ConnectionMethod)connectionMethod,
                 overrides);
 
             return machine;

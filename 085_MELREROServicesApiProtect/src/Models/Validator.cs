@@ -26,7 +26,7 @@ namespace MELRERO.Services.Api.Protect.Models
             return null;
         }
 
-        internal static ValidationResult Validate<T>(IReadOnlyCollection<T> input, string inputName, bool required)
+        internal static ValidationResult Validate<T>(IReadOnlyCollection<T> input, string inputName, bool required = false)
         {
             if (input == null || input.Count == 0)
             {

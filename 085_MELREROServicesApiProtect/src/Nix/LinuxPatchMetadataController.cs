@@ -15,6 +15,7 @@ using MELRERO.Services.Api.Protect.Properties;
 
 namespace MELRERO.Services.Api.Protect.Nix
 {
+    using ProcessErrorPolicy = MELRERO.Services.Api.Protect.Models.ErrorPolicy;
     /// <summary>
     /// MELRERO v1.0 api controller class for working with linux patch metadata.
     /// </summary>
@@ -235,7 +236,7 @@ namespace MELRERO.Services.Api.Protect.Nix
         {
             // Callers reach this only when Distribution has a value, so the default is never used
             // here.
-            return CatalogDataController.FindLinuxPatchCatalogAsync(queryInput.Distribution.GetValueOrDefault(), eventAggregator: null, cancellationToken);
+            return CatalogDataController.FindLinuxPatchCatalogAsync((MELRERO.Data.CatalogData.Nix.Distribution)queryInput.Distribution.GetValueOrDefault(), eventAggregator: null, cancellationToken);
         }
 
         private static async Task<(IReadOnlyList<(NixPatch NixPatch, DistributionPatchCatalog DistributionPatchCatalog)>, IReadOnlyList<string>)> FindIdsByPatchIdSelectionAsync(IReadOnlyCollection<Guid> idItems, System.Threading.CancellationToken cancellationToken)

@@ -290,7 +290,7 @@ namespace MELRERO.Services.Api.Protect.Nix
         {
             // The creator is taken from the caller's identity before the first await, while the
             // request context is still current.
-            var newConfiguration = LinuxPatchScanConfigurationsAdapter.Create(patchScanConfiguration, patchGroups, User.Identity.Name, isNew: true);
+            var newConfiguration = LinuxPatchScanConfigurationsAdapter.Create(patchScanConfiguration, patchGroups, User.Identity.Name, true);
 
             using (var tx = TransactionFactory.CreateCommittableTransaction())
             {
@@ -388,7 +388,7 @@ namespace MELRERO.Services.Api.Protect.Nix
         {
             // The identity name is read here, before any await. Later continuations use
             // ConfigureAwait(false) and may run off the request context.
-            var dataLinuxPatchScanConfiguration = LinuxPatchScanConfigurationsAdapter.Create(linuxPatchScanConfiguration, patchGroups, User.Identity.Name, isNew: false);
+            var dataLinuxPatchScanConfiguration = LinuxPatchScanConfigurationsAdapter.Create(linuxPatchScanConfiguration, patchGroups, User.Identity.Name, false);
 
             using (var transaction = TransactionFactory.CreateCommittableTransaction())
             {

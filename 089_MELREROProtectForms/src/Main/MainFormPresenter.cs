@@ -1,5 +1,6 @@
 namespace MELRERO.Protect.Forms.Main
 {
+    using Trace = MELRERO.Protect.Forms.Trace;
     using System;
     using System.Collections.Generic;
     using System.Globalization;

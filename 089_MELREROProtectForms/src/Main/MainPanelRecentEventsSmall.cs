@@ -1,3 +1,4 @@
+using Configuration = MELRERO.UI.Controllers.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,3 +1,4 @@
+using Configuration = MELRERO.UI.Controllers.Configuration;
 using MELRERO.BusinessObjects;
 using MELRERO.CommonUI;
 using MELRERO.Data.Protect;

@@ -1,5 +1,6 @@
 namespace MELRERO.Protect.Forms.Options
 {
+    using Trace = MELRERO.Protect.Forms.Trace;
     using DevExpress.XtraLayout;
     using MELRERO.BusinessObjects;
     using MELRERO.BusinessObjects.Configuration;
@@ -10,7 +11,6 @@ namespace MELRERO.Protect.Forms.Options
     using MELRERO.Core.Messaging;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.Protect.Forms.Credentials;
-    using MELRERO.Protect.Reports;
     using MELRERO.UI.Controllers.Configuration;
     using MELRERO.UI.Controllers.Credentials;
     using MELRERO.UI.UserControls;
@@ -66,9 +66,9 @@ namespace MELRERO.Protect.Forms.Options
                 uxCloudSyncCredential.SelectedCredentialChanged += UxCloudSyncCredentialSelectedCredentialChanged;
                 // Subscribing makes this page receive credential, license and reload messages.
                 // Dispose unsubscribes through StopListening.
-                _ = StateEventAggregator.Subscribe(this);
+                StateEventAggregator.Subscribe(this);
                 _cloudPresenter = new CloudEnrollmentPresenter();
-                _ = uxEnrollmentView.Bind(_cloudPresenter);
+                uxEnrollmentView.Bind(_cloudPresenter);
                 _credentialController = CredentialController.Create();
             }
         }
@@ -87,8 +87,8 @@ namespace MELRERO.Protect.Forms.Options
 
             uxEnrollmentView.SetCredential(credential?.ToCredential());
 
-            _ = await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
-            _ = await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+            await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+            await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
         }
 
         protected override void SetResources()
@@ -107,7 +107,7 @@ namespace MELRERO.Protect.Forms.Options
 
         public void StopListening()
         {
-            _ = StateEventAggregator.Unsubscribe(this);
+            StateEventAggregator.Unsubscribe(this);
         }
 
         #endregion
@@ -151,7 +151,7 @@ namespace MELRERO.Protect.Forms.Options
             // here with an error instead of calling the presenter.
             if (clientApiCredential is null)
             {
-                _ = STMessageBox.ShowError(this, FormResources.UnregisterCloudNoCredentialSelected, FormResources.UnregisterAndDeleteAllMyDataTitle);
+                STMessageBox.ShowError(this, FormResources.UnregisterCloudNoCredentialSelected, FormResources.UnregisterAndDeleteAllMyDataTitle);
                 return;
             }
 
@@ -196,8 +196,8 @@ namespace MELRERO.Protect.Forms.Options
 
             // Both lists are refreshed whether unregistering succeeded, failed or timed out.
             // Exceptions other than the two caught types escape this async void handler.
-            _ = await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
-            _ = await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+            await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+            await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
         }
 
         private void BtnHelpDisplayClick(object sender, EventArgs e)
@@ -225,15 +225,15 @@ namespace MELRERO.Protect.Forms.Options
                 await SetViewStateAsync(userViewableException.Message, CancellationToken.None).ConfigureAwait(true);
             }
 
-            _ = await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
-            _ = await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+            await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+            await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
         }
 
         private async void BtnSyncEverythingNowClick(object sender, EventArgs e)
         {
             // The returned task is discarded, so the full sync is only requested. The message
             // below does not wait for it or report its outcome.
-            _ = PolicyChangePresenter.FullPolicySync();
+            PolicyChangePresenter.FullPolicySync();
             await SetViewStateAsync(FormResources.FullUpdateRequested, CancellationToken.None).ConfigureAwait(true);
         }
 
@@ -259,18 +259,18 @@ namespace MELRERO.Protect.Forms.Options
 
         private async void LnkSignUpLinkClicked(object sender, EventArgs e)
         {
-            _ = await ProcessUtilities.OpenUrlAsync(STEnvironment.Activation.CloudRegistrationUri).ConfigureAwait(true);
+            await ProcessUtilities.OpenUrlAsync(STEnvironment.Activation.CloudRegistrationUri).ConfigureAwait(true);
         }
 
         private async void NavCloudSelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
         {
             if (e.Page == tpRegisteredConsoles)
             {
-                _ = await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+                await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
             }
             else if (e.Page == tpAgentKeys)
             {
-                _ = await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+                await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
             }
         }
 
@@ -280,18 +280,18 @@ namespace MELRERO.Protect.Forms.Options
             {
                 lblRegistered.ApplyAffirmationStyle();
                 lblRegistered.Text = FormResources.ThisConsoleIsRegistered;
-                _ = lcLblRegistered.SetVisibility(true);
+                lcLblRegistered.SetVisibility(true);
             }
             else if (await EnvironmentSettingsController.IsRemoteSyncEnrolledAsync().ConfigureAwait(true)
                 && uxCloudSyncCredential.SelectedCredential is null)
             {
                 lblRegistered.ApplyInfoStyle();
                 lblRegistered.Text = FormResources.ThisConsoleIsRegisteredNeedsCredential;
-                _ = lcLblRegistered.SetVisibility(true);
+                lcLblRegistered.SetVisibility(true);
             }
             else
             {
-                _ = lcLblRegistered.SetVisibility(false);
+                lcLblRegistered.SetVisibility(false);
             }
         }
 
@@ -335,7 +335,7 @@ namespace MELRERO.Protect.Forms.Options
             if (!isConfigurationSyncReachable)
             {
                 Trace.Out().Error(FormResources.PotentialCloudSyncIssueText);
-                _ = STMessageBox.ShowWarning(this, FormResources.PotentialCloudSyncIssueText, FormResources.PotentialCloudSyncIssue);
+                STMessageBox.ShowWarning(this, FormResources.PotentialCloudSyncIssueText, FormResources.PotentialCloudSyncIssue);
             }
 
             // A changed credential is stored as the RemoteSync usage only when the console is
@@ -360,7 +360,7 @@ namespace MELRERO.Protect.Forms.Options
 
             _remoteSyncEnrolled = registered;
 
-            _ = lcLnkSignUp.SetVisibility(!_remoteSyncEnrolled);
+            lcLnkSignUp.SetVisibility(!_remoteSyncEnrolled);
             // add again, other console may have de-registered and can have licenses to free now
             btnRegister.Enabled = IsRegisterAllowed;
             btnDeleteAll.Enabled = _remoteSyncEnrolled;
@@ -368,13 +368,13 @@ namespace MELRERO.Protect.Forms.Options
             await RefreshRegistrationStatusMessageAsync().ConfigureAwait(true);
             if (string.IsNullOrWhiteSpace(resultText))
             {
-                _ = lcLblResult.SetVisibility(false);
+                lcLblResult.SetVisibility(false);
             }
             else
             {
                 lblResult.Text = resultText;
                 lblResult.ApplyWarningStyle();
-                _ = lcLblResult.SetVisibility(true);
+                lcLblResult.SetVisibility(true);
             }
         }
 
@@ -400,8 +400,8 @@ namespace MELRERO.Protect.Forms.Options
 
             // update the LabelStatus
             await SetViewStateAsync(lblResult.Text, CancellationToken.None).ConfigureAwait(true);
-            _ = await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
-            _ = await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+            await uxEnrollmentView.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
+            await uxAgentKeys.RefreshAsync(CancellationToken.None).ConfigureAwait(true);
         }
 
         #endregion

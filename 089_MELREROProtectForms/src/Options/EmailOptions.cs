@@ -1,5 +1,6 @@
 namespace MELRERO.Protect.Forms.Options
 {
+    using Trace = MELRERO.Protect.Forms.Trace;
     using System;
     using System.Diagnostics.CodeAnalysis;
     using System.Collections.Generic;

@@ -2,6 +2,7 @@
 
 namespace MELRERO.Protect.Forms.SummaryViews
 {
+    using Trace = MELRERO.Protect.Forms.Trace;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

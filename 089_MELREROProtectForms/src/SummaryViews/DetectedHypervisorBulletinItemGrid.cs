@@ -15,6 +15,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using MELRERO.Core;
     using MELRERO.UI.BrandingResources;
     using MELRERO.UI.Controllers.Patches;
+    using MELRERO.UI.Controllers.Virtual;
     using MELRERO.UI.Controllers.Protect;
     using MELRERO.UI.UserControls;
 

@@ -10,6 +10,7 @@ using MELRERO.Data;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Patches;
+using MELRERO.UI.Controllers.Virtual;
 using MELRERO.UI.UserControls;
 using Resources = MELRERO.Protect.Forms.FormResources;
 

@@ -25,6 +25,7 @@ using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Patches;
+using MELRERO.UI.Controllers.Virtual;
 using MELRERO.UI.UserControls;
 using MELRERO.Virtual.Vim;
 

@@ -11,6 +11,7 @@ using MELRERO.Data.Protect.Virtual;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Patches;
+using MELRERO.UI.Controllers.Virtual;
 using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;
 using MELRERO.Virtual.Vim;
@@ -314,7 +315,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
                     string.Format(CultureInfo.CurrentCulture, FormResources.UnsupportedHypervisorXVersionY, host.EsxHostName, host.Version) :
                 FormResources.NoMissingPatchesHypervisorPatchDeploy;
 
-            _ = STMessageBox.ShowInformation(parent, FormResources.ApplyLatestPatches, message);
+            STMessageBox.ShowInformation(parent, FormResources.ApplyLatestPatches, message);
         }
 
         internal static void ShowSummaryDialog(

@@ -28,6 +28,7 @@ using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration.Assets;
 using MELRERO.UI.Controllers.Deploy;
 using MELRERO.UI.Controllers.Machines;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using MELRERO.UI.Controllers.Nix;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;

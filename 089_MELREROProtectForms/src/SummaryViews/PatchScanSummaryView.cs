@@ -1,5 +1,6 @@
 namespace MELRERO.Protect.Forms.SummaryViews
 {
+    using Trace = MELRERO.Protect.Forms.Trace;
     using MELRERO.BusinessObjects.Scans;
     using MELRERO.CatalogData;
     using MELRERO.CatalogData.Scans;

@@ -1,5 +1,6 @@
 namespace MELRERO.Protect.Forms.SummaryViews
 {
+    using Trace = MELRERO.Protect.Forms.Trace;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;

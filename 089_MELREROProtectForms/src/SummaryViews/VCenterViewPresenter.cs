@@ -5,6 +5,7 @@ using MELRERO.Data;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Patches;
+using MELRERO.UI.Controllers.Virtual;
 using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;
 using MELRERO.Virtual.Vim;

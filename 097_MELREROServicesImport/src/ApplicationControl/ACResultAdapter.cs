@@ -7,6 +7,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 	using MELRERO.Data.Protect.Results;
 	using MELRERO.Engines.ResultEntities;
 	using MELRERO.Services.Import.BatchImporter;
+	using MachineResult = MELRERO.Data.Protect.Results.MachineResult;
 
 	/// <summary>
 	/// The top-level result carries nothing to store, so all work happens per resolution entity.

@@ -15,6 +15,10 @@ using MELRERO.Engines.Policy;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Asset;
 using MELRERO.Services.Import.Properties;
+using Machine = MELRERO.Engines.ResultEntities.Machine;
+using MachineType = MELRERO.Engines.ResultEntities.MachineType;
+using Platform = MELRERO.Engines.ResultEntities.Platform;
+using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
 namespace MELRERO.Services.Import.AssetInventory
 {
@@ -55,7 +59,7 @@ namespace MELRERO.Services.Import.AssetInventory
 
         private static MachineType MapMachineType(string virtualImageTypeString)
         {
-            MachineType result = MachineType.Physical;
+            MachineType result = MachineType.OnlineSystem;
             // Missing or non-numeric values fall back to Physical, so older documents without a
             // virtual image type still import.
             if (!int.TryParse(virtualImageTypeString, NumberStyles.Integer, CultureInfo.InvariantCulture,
@@ -69,13 +73,13 @@ namespace MELRERO.Services.Import.AssetInventory
             switch (virtualImageType)
             {
                 case 1:
-                    result = MachineType.VirtualMachine;
+                    result = MachineType.OfflineImage;
                     break;
                 case 2:
-                    result = MachineType.DellHost;
+                    result = MachineType.OfflineHostedImage;
                     break;
                 case 3:
-                    result = MachineType.VmwareHost;
+                    result = MachineType.OfflineHostedTemplate;
                     break;
             }
 
@@ -174,13 +178,13 @@ namespace MELRERO.Services.Import.AssetInventory
             // while hosts also need an address, a port and an optional credential.
             switch (machineResult.Machine.MachineType)
             {
-                case MachineType.VirtualMachine:
+                case MachineType.OfflineImage:
                     reader.MoveToRequiredElementOrSibling("OfflineSystemPath");
                     machineResult.Machine.VirtualMachine =
                         new MELRERO.Engines.ResultEntities.VirtualMachine(reader.ReadElementContentAsString());
                     break;
-                case MachineType.VmwareHost:
-                case MachineType.DellHost:
+                case MachineType.OfflineHostedTemplate:
+                case MachineType.OfflineHostedImage:
                     reader.MoveToRequiredElementOrSibling("HostName");
                     // ReadString leaves the reader on the HostName end tag, so the move below has
                     // to find serverPort as a sibling.

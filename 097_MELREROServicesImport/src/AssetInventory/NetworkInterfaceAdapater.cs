@@ -6,6 +6,7 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Engines.ResultEntities.Asset;
+using NetworkInterface = MELRERO.Data.Protect.Machines.NetworkInterface;
 
 namespace MELRERO.Services.Import.AssetInventory
 {

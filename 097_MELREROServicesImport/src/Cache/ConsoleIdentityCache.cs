@@ -29,7 +29,7 @@ namespace MELRERO.Services.Import.Cache
 			Interlocked.Exchange(ref _cache, newCache);
 		}
 
-		internal static ConsoleIdentity GetOrAdd(Guid uid, string name, string description)
+		internal static ConsoleIdentity GetOrAdd(Guid uid, string name, string description = null)
 		{
 			// GetOrAdd may call its factory more than once under a race, so Add can insert the
 			// same uid into the repository twice. The name and description are used only when the

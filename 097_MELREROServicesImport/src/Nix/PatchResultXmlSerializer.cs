@@ -80,7 +80,7 @@ namespace MELRERO.Services.Import.Nix
             // VM flag is not read, so every machine is stored as physical.
             var isServer = reader.GetAttributeAsBoolean("isServer");
             machineResult.ServerTypeMask = isServer ? ServerType : WorkStationType;
-            machineResult.Machine.MachineType = MachineType.Physical; //isVM never used
+            machineResult.Machine.MachineType = MachineType.OnlineSystem; //isVM never used
         }
 
         private static DetectedPatchDto ReadPatch(XmlReader reader)

@@ -322,8 +322,8 @@ namespace AMConsole.Controllers
 			comboItems.BeginUpdate();
 			comboItems.Clear();
 
-			comboItems.Add(new ImageComboBoxItem(Phrase.BuiltinElevate, ControlPanelURMPolicy.Elevate));
-			comboItems.Add(new ImageComboBoxItem(Phrase.BuiltinRestrict, ControlPanelURMPolicy.Restrict));
+			comboItems.Add(new ImageComboBoxItem(Phrase.BuiltinElevate, ControlPanelURMPolicy.BuiltinElevate));
+			comboItems.Add(new ImageComboBoxItem(Phrase.BuiltinRestrict, ControlPanelURMPolicy.BuiltinRestrict));
 
 			comboItems.EndUpdate();
 		}
@@ -615,7 +615,7 @@ namespace AMConsole.Controllers
 					{
 						if (item.Application is WebInstallation webInstallation)
 						{
-							webInstallation.PolicyAction = ControlPanelURMPolicy.Elevate;
+							webInstallation.PolicyAction = ControlPanelURMPolicy.BuiltinElevate;
 						}
 					}
 					data.TransactionManager.Commit();
@@ -639,7 +639,7 @@ namespace AMConsole.Controllers
 					{
 						if (item.Application is WebInstallation webInstallation)
 						{
-							webInstallation.PolicyAction = ControlPanelURMPolicy.Restrict;
+							webInstallation.PolicyAction = ControlPanelURMPolicy.BuiltinRestrict;
 						}
 					}
 					data.TransactionManager.Commit();
@@ -868,7 +868,7 @@ namespace AMConsole.Controllers
 
 			if (string.CompareOrdinal(e.Column.Name, "redirectionURLGridColumn") == 0)
 			{
-				if (item.Action == URLRedirectionAction.Deny)
+				if (item.Action == URLRedirectionAction.Redirect)
 				{
 					// A denied URL has no redirection target, so the cell is left blank.
 					e.Value = string.Empty;
@@ -881,7 +881,7 @@ namespace AMConsole.Controllers
 			}
 			else if (string.CompareOrdinal(e.Column.Name, "urlActionGridColumn") == 0)
 			{
-				e.Value = (item.Action == URLRedirectionAction.Deny ? Phrase.URLRedirectionAction : Phrase.URLRedirectionActionDeny);
+				e.Value = (item.Action == URLRedirectionAction.Redirect ? Phrase.URLRedirectionAction : Phrase.URLRedirectionActionDeny);
 			}
 		}
 

@@ -232,10 +232,10 @@ namespace AMConsole.Controllers
             ImageComboBoxItemCollection icbic = _view.SecurityItems;
 
             icbic.BeginUpdate();
-            icbic.Add(new ImageComboBoxItem(Resources.SecurityLevelRestricted,SecurityLevel.blocked));
-            icbic.Add(new ImageComboBoxItem(Resources.SecurityLevelSelfAuthorizing,SecurityLevel.normal));
-            icbic.Add(new ImageComboBoxItem(Resources.SecurityLevelAuditOnly,SecurityLevel.auditOnly));
-            icbic.Add(new ImageComboBoxItem(Resources.SecurityLevelUnrestricted,SecurityLevel.trusted));
+            icbic.Add(new ImageComboBoxItem(Resources.SecurityLevelRestricted,SecurityLevel.Restricted));
+            icbic.Add(new ImageComboBoxItem(Resources.SecurityLevelSelfAuthorizing,SecurityLevel.SelfAuthorizing));
+            icbic.Add(new ImageComboBoxItem(Resources.SecurityLevelAuditOnly,SecurityLevel.AuditOnly));
+            icbic.Add(new ImageComboBoxItem(Resources.SecurityLevelUnrestricted,SecurityLevel.Unrestricted));
             icbic.EndUpdate();
         }
 

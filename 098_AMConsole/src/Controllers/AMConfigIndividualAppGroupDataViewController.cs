@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using AM;
 using AM.Dialogs;
+using AM.Dialogs.Helper_Classes;
 using AM.Language;
 using AMConsole.Help;
 using AMConsole.Utilities;
@@ -24,7 +25,7 @@ namespace AMConsole.Controllers
 	/// CreateView and filled in OnLoadView; ribbon commands are built in WireRibbon; event
 	/// subscriptions are undone in DestroyView.
 	/// </summary>
-	public class AMConfigIndividualAppGroupDataViewController : BaseGridViewController, IHelpTopicSource
+	public class AMConfigIndividualAppGroupDataViewController : BaseGridViewController, ISetItemFocus, IHelpTopicSource
 	{
 		/// <summary>
 		/// How files dropped from Explorer are added: as files, as signatures, folders only, or
@@ -199,6 +200,26 @@ namespace AMConsole.Controllers
 		{
 			if (m_view != null)
 				m_view.BannerCaption = string.Format(CultureInfo.CurrentCulture, m_language.GetString("AppGroupBannerText"), text);
+		}
+
+		/// <summary>
+		/// Selects the row of the item a configuration search found, and only that row. False when
+		/// the item is not in this group (or the view is not loaded).
+		/// </summary>
+		public bool SetItemFocus(SearchResult searchResult)
+		{
+			if (m_view == null || searchResult == null)
+				return false;
+
+			int index = m_items.IndexOf(searchResult.ItemObject as RuleItem);
+			m_view.GridView.ClearSelection();
+			if (index < 0)
+				return false;
+
+			int rowHandle = m_view.GridView.GetRowHandle(index);
+			m_view.GridView.FocusedRowHandle = rowHandle;
+			m_view.GridView.SelectRow(rowHandle);
+			return true;
 		}
 
 		#endregion Public Methods

@@ -291,7 +291,7 @@ namespace AMConsole.Controllers
             bool isComputer = true;
             // Only Computer_OU opens the dialog in group mode; every other type, including
             // End_User_OU, opens it in OU mode.
-            if (type == HostNameType.Computer_OU)
+            if (type == HostNameType.OU)
             {
                 isComputer = false;
             }
@@ -385,7 +385,7 @@ namespace AMConsole.Controllers
             bool isComputer = true;
             if (theDevice != null)
             {
-                if (theDevice.NameType == HostNameType.Computer_OU)
+                if (theDevice.NameType == HostNameType.OU)
                 {
                     isComputer = false;
                 }
@@ -458,12 +458,12 @@ namespace AMConsole.Controllers
                         // The transaction is opened before comparing, so the else branch must roll
                         // it back; otherwise an empty transaction would stay open.
                         data.TransactionManager.BeginTransaction(language.GetString("ModifyClientDeviceText") + theDevice.Host + ")");
-                        HostNameType hostNameType = HostNameType.Computer_Name;
+                        HostNameType hostNameType = HostNameType.HostName;
                         // The dialog reports one kind for the whole entry: IP address, or computer
                         // name otherwise.
                         if (dlg.IsIPAddress)
                         {
-                            hostNameType = HostNameType.Computer_IP_Address;
+                            hostNameType = HostNameType.IPAddress;
                         }
 
                         try
@@ -519,7 +519,7 @@ namespace AMConsole.Controllers
                 Device currentDevice = selectedDevices[0];
                 // Names and IP addresses use the device selection dialog. Every other NameType,
                 // such as group or OU entries, goes to the directory dialog.
-                if (currentDevice.NameType == HostNameType.Computer_Name || currentDevice.NameType == HostNameType.Computer_IP_Address)
+                if (currentDevice.NameType == HostNameType.HostName || currentDevice.NameType == HostNameType.IPAddress)
                 {
                     EditDevice(currentDevice);
                 }
@@ -656,12 +656,12 @@ namespace AMConsole.Controllers
                 {
                     switch (deviceRow.HostType)
                     {
-                        case DeviceType.Computer_Device:
+                        case DeviceType.Computer:
                             {
                                 e.Value = AM.Language.Resources.DeviceTypeComputer;
                                 break;
                             }
-                        case DeviceType.End_User_Device:
+                        case DeviceType.ConnectingDevice:
                             {
                                 e.Value = AM.Language.Resources.DeviceTypeConnectingDeviceObject;
                                 break;
@@ -679,15 +679,15 @@ namespace AMConsole.Controllers
                     // reading. Any text other than the two known ones becomes Either_Device.
                     if (e.Value as string == AM.Language.Resources.DeviceTypeComputer)
                     {
-                        deviceRow.HostType = DeviceType.Computer_Device;
+                        deviceRow.HostType = DeviceType.Computer;
                     }
                     else if (e.Value as string == AM.Language.Resources.DeviceTypeConnectingDeviceObject)
                     {
-                        deviceRow.HostType = DeviceType.End_User_Device;
+                        deviceRow.HostType = DeviceType.ConnectingDevice;
                     }
                     else
                     {
-                        deviceRow.HostType = DeviceType.Either_Device;
+                        deviceRow.HostType = DeviceType.Either;
                     }
                 }
             }
@@ -695,7 +695,7 @@ namespace AMConsole.Controllers
             {
                 if (e.IsGetData)
                 {
-                    if (deviceRow.NameType == HostNameType.Computer_OU || deviceRow.NameType == HostNameType.End_User_OU)
+                    if (deviceRow.NameType == HostNameType.OU || deviceRow.NameType == HostNameType.OU)
                     {
                         // An OU host is a comma-separated path, and only its first non-blank part
                         // is shown. For example, "OU=Sales,DC=corp" displays as "OU=Sales". If
@@ -758,10 +758,10 @@ namespace AMConsole.Controllers
                         data.TransactionManager.BeginTransaction(language.GetString("AddClientDeviceMultipleTransaction"));
                     }
 
-                    HostNameType hostNameType = HostNameType.Computer_Name;
+                    HostNameType hostNameType = HostNameType.HostName;
                     if (dlg.IsIPAddress)
                     {
-                        hostNameType = HostNameType.Computer_IP_Address;
+                        hostNameType = HostNameType.IPAddress;
                     }
 
                     foreach (string clientDevice in dlg.ClientDevices)
@@ -815,7 +815,7 @@ namespace AMConsole.Controllers
         /// </summary>
         private void On_bbiAddComputerGroupMembership_Click(object sender, CommandExecuteEventArgs e)
         {
-            AddADMembership(HostNameType.Computer_OU);
+            AddADMembership(HostNameType.OU);
         }
 
         /// <summary>
@@ -823,7 +823,7 @@ namespace AMConsole.Controllers
         /// </summary>
         private void On_bbiAddOUMembership_Click(object sender, CommandExecuteEventArgs e)
         {
-            AddADMembership(HostNameType.End_User_OU);
+            AddADMembership(HostNameType.OU);
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace AMConsole.Controllers
 			this._view.RunScriptAsComboBox.SelectedIndex = (int)this.data.Context;
 			// The wait option can only be edited when the script does not run per computer as
 			// system.
-			if (this.data.Context == ExecutionContext.InSystemProcess)
+			if (this.data.Context == ExecutionContext.PerComputerAsSystem)
 			{
 				this._view.WaitForCompletionCheckBox.Enabled = false;
 			}
@@ -318,9 +318,9 @@ namespace AMConsole.Controllers
 		{
 			ImageComboBoxItemCollection items = this._view.RunScriptAsComboBox.Properties.Items;
 			items.BeginUpdate();
-			items.Add(new ImageComboBoxItem(language.GetString("RunPerSessionAsUserText"), ExecutionContext.InUserProcess));
-			items.Add(new ImageComboBoxItem(language.GetString("RunPerSessionAsSystemText"), ExecutionContext.InUserProcessAsSystem));
-			items.Add(new ImageComboBoxItem(language.GetString("RunPerComputerAsSystemText"), ExecutionContext.InSystemProcess));
+			items.Add(new ImageComboBoxItem(language.GetString("RunPerSessionAsUserText"), ExecutionContext.PerSessionAsUser));
+			items.Add(new ImageComboBoxItem(language.GetString("RunPerSessionAsSystemText"), ExecutionContext.PerSessionAsSystem));
+			items.Add(new ImageComboBoxItem(language.GetString("RunPerComputerAsSystemText"), ExecutionContext.PerComputerAsSystem));
 			items.EndUpdate();
 		}
 
@@ -398,7 +398,7 @@ namespace AMConsole.Controllers
 				// Setting the index raises SelectedIndexChanged. That handler sees the index
 				// already equals the context and writes nothing back.
 				this._view.RunScriptAsComboBox.SelectedIndex = (int)this.data.Context;
-				if (this.data.Context == ExecutionContext.InSystemProcess)
+				if (this.data.Context == ExecutionContext.PerComputerAsSystem)
 				{
 					this._view.WaitForCompletionCheckBox.Enabled = false;
 				}

@@ -739,7 +739,7 @@ namespace AMConsole.Controllers
                     try
                     {
                         AM.URMGroupBehaviour group = AM.URMGroupBehaviour.ManufactureInstance();
-                        group.Action = AM.URMGroupAction.AddMembership;
+                        group.Action = AM.URMGroupAction.Add;
                         group.DisplayName = account.DisplayName;
                         group.SID = account.SID;
                         // An account whose group is already in the map throws a key clash; the
@@ -1072,11 +1072,11 @@ namespace AMConsole.Controllers
                 {
                     // Indexes the policy's group array view, which is the groups grid data source.
                     AM.URMGroupBehaviour data = m_data.GroupMembershipActions.ArrayView.GetAt(e.ListSourceRowIndex);
-                    if (data.Action == AM.URMGroupAction.AddMembership)
+                    if (data.Action == AM.URMGroupAction.Add)
                     {
                         e.Value = m_language.GetString("AddMembership");
                     }
-                    else if (data.Action == AM.URMGroupAction.DropMembership)
+                    else if (data.Action == AM.URMGroupAction.Drop)
                     {
                         // Any other action value leaves the cell empty.
                         e.Value = m_language.GetString("DropMembership");
@@ -1089,11 +1089,11 @@ namespace AMConsole.Controllers
                     // unmatched text changes nothing.
                     if ((string)e.Value == m_language.GetString("AddMembership"))
                     {
-                        data.Action = AM.URMGroupAction.AddMembership;
+                        data.Action = AM.URMGroupAction.Add;
                     }
                     else if ((string)e.Value == m_language.GetString("DropMembership"))
                     {
-                        data.Action = AM.URMGroupAction.DropMembership;
+                        data.Action = AM.URMGroupAction.Drop;
                     }
                 }
             }

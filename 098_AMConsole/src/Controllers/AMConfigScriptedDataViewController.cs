@@ -591,7 +591,7 @@ namespace AMConsole.Controllers
                     // cases shows an empty cell.
                     switch (data.ArrayView.GetAt(e.ListSourceRowIndex).Context)
                     {
-                        case ExecutionContext.System:
+                        case ExecutionContext.PerComputerAsSystem:
                             runScriptText = string.Format(
                                 CultureInfo.CurrentCulture,
                                 language.GetString("ScriptedRuleRunScriptFormat"),
@@ -599,7 +599,7 @@ namespace AMConsole.Controllers
                                 language.GetString("ScriptedRuleRunScriptSystem"));
                             break;
 
-                        case ExecutionContext.SessionSystem:
+                        case ExecutionContext.PerSessionAsSystem:
                             runScriptText = string.Format(
                                 CultureInfo.CurrentCulture,
                                 language.GetString("ScriptedRuleRunScriptFormat"),
@@ -607,7 +607,7 @@ namespace AMConsole.Controllers
                                 language.GetString("ScriptedRuleRunScriptSystem"));
                             break;
 
-                        case ExecutionContext.SessionUser:
+                        case ExecutionContext.PerSessionAsUser:
                             runScriptText = string.Format(
                                 CultureInfo.CurrentCulture,
                                 language.GetString("ScriptedRuleRunScriptFormat"),

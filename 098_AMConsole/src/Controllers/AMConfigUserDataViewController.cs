@@ -198,7 +198,7 @@ namespace AMConsole.Controllers
             comboItems.BeginUpdate();
             comboItems.Add( new ImageComboBoxItem( Resources.SecurityLevelRestricted, SecurityLevel.Restricted ) );
             comboItems.Add( new ImageComboBoxItem( Resources.SecurityLevelSelfAuthorizing, SecurityLevel.SelfAuthorizing ) );
-            comboItems.Add( new ImageComboBoxItem( Resources.SecurityLevelAuditOnly, SecurityLevel.Audited ) );
+            comboItems.Add( new ImageComboBoxItem( Resources.SecurityLevelAuditOnly, SecurityLevel.AuditOnly ) );
             comboItems.Add( new ImageComboBoxItem( Resources.SecurityLevelUnrestricted, SecurityLevel.Unrestricted ) );
             comboItems.EndUpdate();
         }

@@ -200,14 +200,14 @@ namespace AMConsole.Controllers
         {
             // Search results that belong to neither list change nothing, but still return true as
             // the interface comment requires.
-            if ((searchResult != null) && (searchResult.ItemRootEnum == ItemRootType.ElementList))
+            if ((searchResult != null) && (searchResult.ItemRootEnum == ItemRootType.AllowedItems))
             {
                 // The tab is activated before focus is passed on, so the sub-controller sets focus
                 // inside a visible grid.
                 _view.ActivateSubView(AMConfigurationExecutableControlView.ExecutableControlViewType.AccessibleItems);
                 _accessibleItemsController.SetItemFocus(searchResult);
             }
-            else if ((searchResult != null) && (searchResult.ItemRootEnum == ItemRootType.ProhibitedElementList))
+            else if ((searchResult != null) && (searchResult.ItemRootEnum == ItemRootType.ProhibitedItems))
             {
                 _view.ActivateSubView(AMConfigurationExecutableControlView.ExecutableControlViewType.ProhibitedItems);
                 _prohibitedItemsController.SetItemFocus(searchResult);

@@ -336,10 +336,10 @@ namespace AMConsole.Controllers
             var itemSet = false;
             switch (args.SearchResult.ItemRootEnum)
             {
-                case AM.Dialogs.Helper_Classes.ItemRootType.Group:
+                case AM.Dialogs.Helper_Classes.ItemRootType.RuleCollectionItem:
                     // For group results, the item inside the group is focused only when the result
                     // names an item kind other than NONE.
-                    if (args.SearchResult.ItemBaseEnum != AM.Dialogs.Helper_Classes.ItemBaseType.NONE && SetTreeNodeFocus(selectNode))
+                    if (args.SearchResult.ItemBaseEnum != AM.Dialogs.Helper_Classes.ItemBaseType.NA && SetTreeNodeFocus(selectNode))
                     {
                         var itemTag = selectNode.Tag as AMConfigIndividualAppGroupDataViewController;
                         if (itemTag != null)
@@ -348,35 +348,35 @@ namespace AMConsole.Controllers
 
                     break;
 
-                case AM.Dialogs.Helper_Classes.ItemRootType.Device:
+                case AM.Dialogs.Helper_Classes.ItemRootType.DeviceRuleDevice:
                     var itemTagDevice = selectNode.Tag as AMConfigIndividualDeviceDataViewController;
                     if (itemTagDevice != null && SetTreeNodeFocus(selectNode))
                         itemSet = itemTagDevice.SetItemFocus(args.SearchResult);
 
                     break;
 
-                case AM.Dialogs.Helper_Classes.ItemRootType.ProcessRule:
+                case AM.Dialogs.Helper_Classes.ItemRootType.ProcessRuleProcess:
                     var itemTagProcessRule = selectNode.Tag as AMConfigIndividualProcessRuleDataViewController;
                     if (itemTagProcessRule != null && SetTreeNodeFocus(selectNode))
                         itemSet = itemTagProcessRule.SetItemFocus(args.SearchResult);
 
                     break;
 
-                case AM.Dialogs.Helper_Classes.ItemRootType.ExecutableControl:
-                case AM.Dialogs.Helper_Classes.ItemRootType.ExecutableControlTrustedVendor:
+                case AM.Dialogs.Helper_Classes.ItemRootType.AllowedItems:
+                case AM.Dialogs.Helper_Classes.ItemRootType.ProhibitedItems:
                     itemSet = SelectTreeNode<AMConfigurationExecutableControlViewController>(selectNode, args.SearchResult);
 
                     break;
 
-                case AM.Dialogs.Helper_Classes.ItemRootType.URM:
-                case AM.Dialogs.Helper_Classes.ItemRootType.URMGroup:
-                case AM.Dialogs.Helper_Classes.ItemRootType.URMUser:
-                case AM.Dialogs.Helper_Classes.ItemRootType.URMGroupPower:
+                case AM.Dialogs.Helper_Classes.ItemRootType.URMApplications:
+                case AM.Dialogs.Helper_Classes.ItemRootType.URMComponents:
+                case AM.Dialogs.Helper_Classes.ItemRootType.SelfElevationItems:
+                case AM.Dialogs.Helper_Classes.ItemRootType.SystemControlItems:
                     itemSet = SelectTreeNode<AMURMDataViewController>(selectNode, args.SearchResult);
 
                     break;
 
-                case AM.Dialogs.Helper_Classes.ItemRootType.BrowserControl:
+                case AM.Dialogs.Helper_Classes.ItemRootType.UrlRedirection:
                     itemSet = SelectTreeNode<AMBrowserControlDataViewController>(selectNode, args.SearchResult);
                     break;
             }

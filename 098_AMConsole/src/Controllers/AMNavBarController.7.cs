@@ -36,7 +36,7 @@ namespace AMConsole.Controllers
 			// new rule already has a script to edit.
 			if (bScriptedRules)
 			{
-				newRule.ScriptType = ScriptingLanguage.Powershell;
+				newRule.ScriptType = ScriptingLanguage.PowerShell;
 				newRule.Script = Phrase.PowerShellDefaultScript;
 			}
 
@@ -155,7 +155,7 @@ namespace AMConsole.Controllers
 		{
 			// Only privilege library policies get a node here. Any other policy type adds nothing
 			// and creates no controller.
-			if (policy.PolicyType == URMPolicyType.PrivilegeLibrary)
+			if (policy.PolicyType == URMPolicyType.UserDefined)
 			{
 				var policyData = new AMConfigIndividualURMDataViewController(this, policy);
 				_nodeControllers.Add(policyData);

@@ -81,7 +81,7 @@ namespace AMConsole.Controllers
                 // Only Standard policies follow the built-in entries. Each one uses its name as
                 // both the display text and the stored value.
                 foreach (AM.URMPolicy oURMPolicy in this.m_config.URMPolicies) {
-                    if (oURMPolicy.PolicyType == AM.URMPolicyType.Standard) {
+                    if (oURMPolicy.PolicyType == AM.URMPolicyType.UserDefined) {
                         AMURMDataView_StandardApplicationPolicyItems.Add(new ImageComboBoxItem(oURMPolicy.Name, oURMPolicy.Name));
                     }
                 }
@@ -167,7 +167,7 @@ namespace AMConsole.Controllers
                 {
                     columnText = AM.Language.Phrase.BuiltinRestrict;
                 }
-                else if ((oApplicationRuleItem.Policy.PolicyObject.PolicyType == AM.URMPolicyType.Standard))
+                else if ((oApplicationRuleItem.Policy.PolicyObject.PolicyType == AM.URMPolicyType.UserDefined))
                 {
                     columnText = oApplicationRuleItem.Policy.Policy;
                 }

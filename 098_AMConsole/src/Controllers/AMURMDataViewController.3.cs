@@ -231,7 +231,7 @@ namespace AMConsole.Controllers
             // the tab changes, yet true is still returned.
             switch (searchResult.ItemRootEnum)
             {
-                case ItemRootType.ApplicationControlRoot:
+                case ItemRootType.URMApplications:
                     {
                         m_view.TabControl.SelectedTabPage = m_view.tabURMApplications;
 
@@ -242,7 +242,7 @@ namespace AMConsole.Controllers
                     }
                     break;
 
-                case ItemRootType.ComponentControlRoot:
+                case ItemRootType.URMComponents:
                     {
                         m_view.TabControl.SelectedTabPage = m_view.tabURMComponents;
 
@@ -252,7 +252,7 @@ namespace AMConsole.Controllers
                         }
                     }
                     break;
-                case ItemRootType.SelfElevationRoot:
+                case ItemRootType.SelfElevationItems:
                     {
                         m_view.TabControl.SelectedTabPage = m_view.tabSelfElevation;
 
@@ -262,7 +262,7 @@ namespace AMConsole.Controllers
                         }
                     }
                     break;
-                case ItemRootType.SystemControlRoot:
+                case ItemRootType.SystemControlItems:
                     {
                         m_view.TabControl.SelectedTabPage = m_view.tabSystemControls;
 
@@ -404,7 +404,7 @@ namespace AMConsole.Controllers
                         // selected component items are skipped and stay unchanged.
                         if (urmRuleItem.Application is WellKnownControlPanelApplet applet)
                         {
-                            applet.PolicyAction = ControlPanelURMPolicy.Elevate;
+                            applet.PolicyAction = ControlPanelURMPolicy.BuiltinElevate;
                         }
                     }
                     data.TransactionManager.Commit();
@@ -428,7 +428,7 @@ namespace AMConsole.Controllers
                     {
                         if (ruleItem is SystemControl ctrl)
                         {
-                            ctrl.Policy = ControlPanelURMPolicy.Elevate;
+                            ctrl.Policy = ControlPanelURMPolicy.BuiltinElevate;
                         }
                     }
                     data.TransactionManager.Commit();
@@ -455,7 +455,7 @@ namespace AMConsole.Controllers
                     {
                         if (urmRuleItem.Application is WellKnownControlPanelApplet applet)
                         {
-                            applet.PolicyAction = ControlPanelURMPolicy.Restrict;
+                            applet.PolicyAction = ControlPanelURMPolicy.BuiltinRestrict;
                         }
                     }
                     data.TransactionManager.Commit();
@@ -479,7 +479,7 @@ namespace AMConsole.Controllers
                     {
                         if (ruleItem is SystemControl ctrl)
                         {
-                            ctrl.Policy = ControlPanelURMPolicy.Restrict;
+                            ctrl.Policy = ControlPanelURMPolicy.BuiltinRestrict;
                         }
                     }
                     data.TransactionManager.Commit();
@@ -665,16 +665,16 @@ namespace AMConsole.Controllers
                     // The mode is written only when it changes. This avoids a redundant set, and
                     // any change tracking it may trigger, when the checked option is clicked
                     // again.
-                    if (data.SelfElevationRules.Filtermode != SelfElevationFilterMode.SpecificApplicationsSurrogate)
+                    if (data.SelfElevationRules.Filtermode != SelfElevationFilterMode.DenyAllExcept)
                     {
-                        data.SelfElevationRules.Filtermode = SelfElevationFilterMode.SpecificApplicationsSurrogate;
+                        data.SelfElevationRules.Filtermode = SelfElevationFilterMode.DenyAllExcept;
                     }
                 }
                 else
                 {
-                    if (data.SelfElevationRules.Filtermode != SelfElevationFilterMode.AllExcept)
+                    if (data.SelfElevationRules.Filtermode != SelfElevationFilterMode.AllowAllExcept)
                     {
-                        data.SelfElevationRules.Filtermode = SelfElevationFilterMode.AllExcept;
+                        data.SelfElevationRules.Filtermode = SelfElevationFilterMode.AllowAllExcept;
                     }
                 }
             }

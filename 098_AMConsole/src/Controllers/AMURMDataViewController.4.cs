@@ -62,7 +62,7 @@ namespace AMConsole.Controllers
 
                 // Check if only this feature is used because the info I have seen implies that we should 
                 // choose the apply to 'All Except' option if its not used.
-                if ((this.data.SelfElevationRules.Filtermode == AM.SelfElevationFilterMode.ApplyAllExceptFiles) && (!this._SelfElevationFlipDefaultNeeded))
+                if ((this.data.SelfElevationRules.Filtermode == AM.SelfElevationFilterMode.AllowAllExcept) && (!this._SelfElevationFlipDefaultNeeded))
                 {
                     this.m_view.cbApplyToAllExcept.Checked = true;
                 }
@@ -173,11 +173,11 @@ namespace AMConsole.Controllers
                     this.data.SelfElevationRules.SelfElevationEnabled = this.m_view.selfElevationTurnonCB.Checked;
                     if (this.m_view.cbApplyToAllExcept.Checked)
                     {
-                        this.data.SelfElevationRules.Filtermode = AM.SelfElevationFilterMode.ApplyAllExceptFiles;
+                        this.data.SelfElevationRules.Filtermode = AM.SelfElevationFilterMode.AllowAllExcept;
                     }
                     else
                     {
-                        this.data.SelfElevationRules.Filtermode = AM.SelfElevationFilterMode.ApplyToFilesOnly;
+                        this.data.SelfElevationRules.Filtermode = AM.SelfElevationFilterMode.DenyAllExcept;
                     }
                     this.data.TransactionManager.Commit();
                 }

@@ -229,7 +229,7 @@ namespace AMConsole.Controllers
             // second time.
             foreach (URMPolicy policy in m_config.URMPolicies)
             {
-                if (policy.PolicyType == URMPolicyType.Custom)
+                if (policy.PolicyType == URMPolicyType.UserDefined)
                     yield return new SimpleCommand(Guid.NewGuid().ToString(), policy.Name, OnChangePolicy, true, policy);
             }
         }

@@ -243,7 +243,7 @@ namespace AMConsole.Controllers
         /// </summary>
         internal static RuleItemOrder RuleItemTypeToRuleItemOrder(Device device)
         {
-            if (device.NameType == HostNameType.ComputerName)
+            if (device.NameType == HostNameType.HostName)
             {
                 return RuleItemOrder.ComputerName;
             }

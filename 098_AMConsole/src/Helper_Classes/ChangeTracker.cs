@@ -447,7 +447,7 @@ namespace AMConsole.Helper_Classes
             // default when comparing and displaying.
             if (path.EndsWith("SelfElevationRules.Filtermode", StringComparison.Ordinal))
             {
-                return SelfElevationFilterMode.BlackList;
+                return SelfElevationFilterMode.AllowAllExcept;
             }
 
             return null;

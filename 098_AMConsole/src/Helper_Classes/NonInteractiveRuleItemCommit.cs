@@ -162,8 +162,8 @@ namespace AMConsole.Helper_Classes
                             // The selected type decides which cast is used; a type that does not
                             // match the collection makes the cast null and the add is silently
                             // skipped, with no flag cleared.
-                            if (selectedType == AMRuleItemTypeSelectionDialog.SelectedType.File
-                                || selectedType == AMRuleItemTypeSelectionDialog.SelectedType.SelfElevationFile)
+                            if (selectedType == AMRuleItemTypeSelectionDialog.SelectedType.FilePath
+                                || selectedType == AMRuleItemTypeSelectionDialog.SelectedType.FileName)
                             {
                                 var files = collection as FileCollection;
                                 files?.Add(ruleItem as File, true);
@@ -286,7 +286,7 @@ namespace AMConsole.Helper_Classes
                 metadata.ProductVersionMaximum = acEvent.ProductVersion;
                 metadata.VendorName = acEvent.Vendor;
 
-                if (selectedType == AMRuleItemTypeSelectionDialog.SelectedType.File)
+                if (selectedType == AMRuleItemTypeSelectionDialog.SelectedType.FilePath)
                 {
                     var file = File.ManufactureInstance();
                     file.Path = acEvent.EnvironmentVariablePath;
@@ -297,7 +297,7 @@ namespace AMConsole.Helper_Classes
                     return file;
                 }
 
-                if (selectedType == AMRuleItemTypeSelectionDialog.SelectedType.SelfElevationFile)
+                if (selectedType == AMRuleItemTypeSelectionDialog.SelectedType.FileName)
                 {
                     var file = File.ManufactureInstance();
                     // Self-elevation matches on the file name alone, e.g.
@@ -338,8 +338,8 @@ namespace AMConsole.Helper_Classes
                 return null;
             }
 
-            if (selectedType == AMRuleItemTypeSelectionDialog.SelectedType.File
-                || selectedType == AMRuleItemTypeSelectionDialog.SelectedType.SelfElevationFile)
+            if (selectedType == AMRuleItemTypeSelectionDialog.SelectedType.FilePath
+                || selectedType == AMRuleItemTypeSelectionDialog.SelectedType.FileName)
             {
                 // File and hash items are keyed by CommandLine, while folders are keyed by
                 // ItemKey.

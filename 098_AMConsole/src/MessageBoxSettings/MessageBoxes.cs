@@ -59,13 +59,13 @@ namespace AMConsole.MessageBoxSettings
                     Properties.Resources.MessageTypeAccessDenied,           //MessageBoxType.AccessDenied
                     Properties.Resources.MessageTypeTimeLimitsWarning,      //MessageBoxType.TimeLimitsWarning
                     Properties.Resources.MessageTypeTimeLimitsDenied,       //MessageBoxType.TimeLimitsDenied
-                    Properties.Resources.MessageTypeApplicationLimits,      //MessageBoxType.ApplicationLimitsExceeded
-                    Properties.Resources.MessageTypeAppTerminationWarningConfigApplied,  //MessageBoxType.AppTerminationWarningConfigApplied
-                    Properties.Resources.MessageTypeAppTerminationConfigApplied,         //MessageBoxType.AppTerminationConfigApplied
-                    Properties.Resources.MessageTypeAppTerminationWarningIPAddressChanged,      //MessageBoxType.AppTerminationWarningIPAddressChanged
-                    Properties.Resources.MessageTypeAppTerminationIPAddressChanged,             //MessageBoxType.AppTerminationIPAddressChanged
-                    Properties.Resources.MessageTypeAppTerminationWarningConnectingDeviceChanged,  //MessageBoxType.AppTerminationWarningConnectingDeviceChanged
-                    Properties.Resources.MessageTypeAppTerminationConnectingDeviceChanged,         //MessageBoxType.AppTerminationConnectingDeviceChanged
+                    Properties.Resources.MessageTypeApplicationLimits,      //MessageBoxType.ApplicationLimits
+                    Properties.Resources.MessageTypeAppTerminationWarningConfigApplied,  //MessageBoxType.ApplicationTerminationConfigAppliedWarning
+                    Properties.Resources.MessageTypeAppTerminationConfigApplied,         //MessageBoxType.ApplicationTerminationConfigAppliedTermination
+                    Properties.Resources.MessageTypeAppTerminationWarningIPAddressChanged,      //MessageBoxType.ApplicationTerminationIPAddressWarning
+                    Properties.Resources.MessageTypeAppTerminationIPAddressChanged,             //MessageBoxType.ApplicationTerminationIPAddressTermination
+                    Properties.Resources.MessageTypeAppTerminationWarningConnectingDeviceChanged,  //MessageBoxType.ApplicationTerminationConnectingDeviceWarning
+                    Properties.Resources.MessageTypeAppTerminationConnectingDeviceChanged,         //MessageBoxType.ApplicationTerminationConnectingDeviceTermination
                     Properties.Resources.MessageTypeSelfAuthorizationMessage,  //Message Box Type 10
                     Properties.Resources.MessageTypeSelfAuthorizationResponse  //Message Box Type 11
                 });
@@ -77,10 +77,10 @@ namespace AMConsole.MessageBoxSettings
                 // executable-control types.
                 listOfMessages.AddRange(new string[]{
 
-                    Properties.Resources.MessageTypePrivilegesRestricted,   //MessageBoxType.AccessRestrictedByPrivilegeManagement
+                    Properties.Resources.MessageTypePrivilegesRestricted,   //MessageBoxType.PrivilegesRestricted
                     Properties.Resources.MessageTypeSelfElevation,          //MessageBoxType.SelfElevation
-                    Properties.Resources.MessageTypeUninstallControls,      //MessageBoxType.UninstallControl
-                    Properties.Resources.MessageTypeEventLogControls        //MessageBoxType.EventLogControl
+                    Properties.Resources.MessageTypeUninstallControls,      //MessageBoxType.UninstallControls
+                    Properties.Resources.MessageTypeEventLogControls        //MessageBoxType.EventLogControls
                 });
             }
 
@@ -258,7 +258,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultHeight = 400;
 
                     break;
-                case (MessageBoxType.ApplicationLimitsExceeded):
+                case (MessageBoxType.ApplicationLimits):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleApplicationLimits;
 
@@ -274,7 +274,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultHeight = 327;
 
                     break;
-                case (MessageBoxType.AppTerminationWarningConfigApplied):
+                case (MessageBoxType.ApplicationTerminationConfigAppliedWarning):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleAppTermWarningConfigApplied;
                     messageSettingsFields.FieldBindingCaption = "ConfigAppliedWarningMessageCaption";
@@ -288,7 +288,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultWidth = 510;
                     messageSettingsFields.DefaultHeight = 330;
                     break;
-                case (MessageBoxType.AppTerminationConfigApplied):
+                case (MessageBoxType.ApplicationTerminationConfigAppliedTermination):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleAppTermConfigApplied;
                     messageSettingsFields.FieldBindingCaption = "ConfigAppliedTerminateMessageCaption";
@@ -302,7 +302,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultWidth = 510;
                     messageSettingsFields.DefaultHeight = 295;
                     break;
-                case (MessageBoxType.AppTerminationWarningIPAddressChanged):
+                case (MessageBoxType.ApplicationTerminationIPAddressWarning):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleAppTermWarningIPChanges;
                     messageSettingsFields.FieldBindingCaption = "IPAddressChangedWarningMessageCaption";
@@ -316,7 +316,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultWidth = 510;
                     messageSettingsFields.DefaultHeight = 330;
                     break;
-                case (MessageBoxType.AppTerminationIPAddressChanged):
+                case (MessageBoxType.ApplicationTerminationIPAddressTermination):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleAppTermIPChanges;
                     messageSettingsFields.FieldBindingCaption = "IPAddressChangedTerminateMessageCaption";
@@ -330,7 +330,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultWidth = 510;
                     messageSettingsFields.DefaultHeight = 295;
                     break;
-                case (MessageBoxType.AppTerminationWarningConnectingDeviceChanged):
+                case (MessageBoxType.ApplicationTerminationConnectingDeviceWarning):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleAppTermWarningDeviceChanges;
                     messageSettingsFields.FieldBindingCaption = "ConnectingDeviceChangedWarningMessageCaption";
@@ -344,7 +344,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultWidth = 510;
                     messageSettingsFields.DefaultHeight = 330;
                     break;
-                case (MessageBoxType.AppTerminationConnectingDeviceChanged):
+                case (MessageBoxType.ApplicationTerminationConnectingDeviceTermination):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleAppTermDeviceChanges;
                     messageSettingsFields.FieldBindingCaption = "ConnectingDeviceChangedTerminateMessageCaption";
@@ -358,7 +358,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultWidth = 510;
                     messageSettingsFields.DefaultHeight = 295;
                     break;
-                case (MessageBoxType.SelfAuthorizationRequest):
+                case (MessageBoxType.SelfAuthorizationMessage):
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleSelfAuthorizationMessage;
 
                     messageSettingsFields.FieldBindingCaption = "SelfAuthorizationMessageCaption";
@@ -424,7 +424,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultHeight = 327;
 
                     break;
-                case (MessageBoxType.AccessRestrictedByPrivilegeManagement):
+                case (MessageBoxType.PrivilegesRestricted):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitlePrivilegesRestricted;
                     messageSettingsFields.FieldBindingCaption = "AccessRestrictedMessageCaption";
@@ -459,7 +459,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultHeight = 420;
 
                     break;
-                case (MessageBoxType.UninstallControl):
+                case (MessageBoxType.UninstallControls):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleUninstallControl;
                     messageSettingsFields.FieldBindingCaption = "UninstallControlCaption";
@@ -474,7 +474,7 @@ namespace AMConsole.MessageBoxSettings
                     messageSettingsFields.DefaultHeight = 295;
 
                     break;
-                case (MessageBoxType.EventLogControl):
+                case (MessageBoxType.EventLogControls):
 
                     messageSettingsFields.MessageBoxControlTitle = Properties.Resources.MessageSettingsTitleEventLogControl;
                     messageSettingsFields.FieldBindingCaption = "EventlogControlCaption";
@@ -517,21 +517,21 @@ namespace AMConsole.MessageBoxSettings
                     break;
                 case (MessageBoxType.TimeLimitsWarning):
                 case (MessageBoxType.TimeLimitsDenied):
-                case (MessageBoxType.ApplicationLimitsExceeded):
+                case (MessageBoxType.ApplicationLimits):
                     messagetSettingsUserControl.Bind(messageSettings, messageSettingsFields);
                     break;
-                case (MessageBoxType.SelfAuthorizationRequest):
+                case (MessageBoxType.SelfAuthorizationMessage):
                     messagetSettingsUserControl.Bind(messageSettings, messageSettingsFields);
                     break;
                 case (MessageBoxType.SelfAuthorizationResponse):
                     messagetSettingsUserControl.Bind(messageSettings, messageSettingsFields);
                     break;
-                case (MessageBoxType.AppTerminationWarningConfigApplied):
-                case (MessageBoxType.AppTerminationConfigApplied):
-                case (MessageBoxType.AppTerminationWarningIPAddressChanged):
-                case (MessageBoxType.AppTerminationIPAddressChanged):
-                case (MessageBoxType.AppTerminationWarningConnectingDeviceChanged):
-                case (MessageBoxType.AppTerminationConnectingDeviceChanged):
+                case (MessageBoxType.ApplicationTerminationConfigAppliedWarning):
+                case (MessageBoxType.ApplicationTerminationConfigAppliedTermination):
+                case (MessageBoxType.ApplicationTerminationIPAddressWarning):
+                case (MessageBoxType.ApplicationTerminationIPAddressTermination):
+                case (MessageBoxType.ApplicationTerminationConnectingDeviceWarning):
+                case (MessageBoxType.ApplicationTerminationConnectingDeviceTermination):
                     // The six termination messages live on the nested
                     // ApplicationTerminationMessages object, so they bind to it rather than to
                     // messageSettings; the field names set in GetMessageFields are property names
@@ -559,9 +559,9 @@ namespace AMConsole.MessageBoxSettings
 
             switch (messageBoxType)
             {
-                case (MessageBoxType.AccessRestrictedByPrivilegeManagement):
-                case (MessageBoxType.UninstallControl):
-                case (MessageBoxType.EventLogControl):
+                case (MessageBoxType.PrivilegesRestricted):
+                case (MessageBoxType.UninstallControls):
+                case (MessageBoxType.EventLogControls):
                     // The shared common panel is keyed by the message's title, then rebound to
                     // this message.
                     CommonMessageBoxSettingsControl messagetSettingsUserControl = SingletonCommonMessageBoxSettingsControl.GetInstance(messageSettingsFields.MessageBoxControlTitle);

@@ -754,13 +754,13 @@ namespace AMConsole.Utilities
             // Any other choice, including cancel, yields null.
             switch (selectedType)
             {
-                case RuleItemTypeSelectionDialog.SelectedType.File:
-                    return NonInteractiveRuleItemCommit.AddFileDirect(view, RuleItemTypeSelectionDialog.SelectedType.File, listType, collection, eventData);
-                case RuleItemTypeSelectionDialog.SelectedType.Service:
-                    return NonInteractiveRuleItemCommit.AddFileDirect(view, RuleItemTypeSelectionDialog.SelectedType.Service, listType, collection, eventData);
+                case RuleItemTypeSelectionDialog.SelectedType.FilePath:
+                    return NonInteractiveRuleItemCommit.AddFileDirect(view, RuleItemTypeSelectionDialog.SelectedType.FilePath, listType, collection, eventData);
+                case RuleItemTypeSelectionDialog.SelectedType.FileName:
+                    return NonInteractiveRuleItemCommit.AddFileDirect(view, RuleItemTypeSelectionDialog.SelectedType.FileName, listType, collection, eventData);
                 case RuleItemTypeSelectionDialog.SelectedType.Folder:
                     return NonInteractiveRuleItemCommit.AddFolderDirect(view, listType, collection, eventData);
-                case RuleItemTypeSelectionDialog.SelectedType.Signature:
+                case RuleItemTypeSelectionDialog.SelectedType.FileHash:
                     return NonInteractiveRuleItemCommit.AddFileHashDirect(view, listType, collection, eventData);
                 default:
                     return null;
@@ -786,13 +786,13 @@ namespace AMConsole.Utilities
             // folders to URMFolders, and signatures to URMSignatures.
             switch (selectedType)
             {
-                case RuleItemTypeSelectionDialog.SelectedType.File:
-                    return NonInteractiveRuleItemCommit.AddUrmFileDirect(RuleItemTypeSelectionDialog.SelectedType.File, view, rule.UserRightsRules.URMFiles, config.URMPolicies, eventData);
-                case RuleItemTypeSelectionDialog.SelectedType.Service:
-                    return NonInteractiveRuleItemCommit.AddUrmFileDirect(RuleItemTypeSelectionDialog.SelectedType.Service, view, rule.UserRightsRules.URMFiles, config.URMPolicies, eventData);
+                case RuleItemTypeSelectionDialog.SelectedType.FilePath:
+                    return NonInteractiveRuleItemCommit.AddUrmFileDirect(RuleItemTypeSelectionDialog.SelectedType.FilePath, view, rule.UserRightsRules.URMFiles, config.URMPolicies, eventData);
+                case RuleItemTypeSelectionDialog.SelectedType.FileName:
+                    return NonInteractiveRuleItemCommit.AddUrmFileDirect(RuleItemTypeSelectionDialog.SelectedType.FileName, view, rule.UserRightsRules.URMFiles, config.URMPolicies, eventData);
                 case RuleItemTypeSelectionDialog.SelectedType.Folder:
                     return NonInteractiveRuleItemCommit.AddUrmFolderDirect(view, rule.UserRightsRules.URMFolders, config.URMPolicies, eventData);
-                case RuleItemTypeSelectionDialog.SelectedType.Signature:
+                case RuleItemTypeSelectionDialog.SelectedType.FileHash:
                     return NonInteractiveRuleItemCommit.AddUrmFileHashDirect(view, rule.UserRightsRules.URMSignatures, config.URMPolicies, eventData);
                 default:
                     return null;
@@ -1319,17 +1319,17 @@ namespace AMConsole.Utilities
         public static string PolicyToPolicyName(URMPolicy policy)
         {
             //Name
-            if (policy.PolicyType == URMPolicyType.User)
+            if (policy.PolicyType == URMPolicyType.UserDefined)
             {
                 return policy.Name;
             }
 
             //Elevate or reduce -> translated names
-            if (policy.PolicyType == URMPolicyType.Elevate)
+            if (policy.PolicyType == URMPolicyType.BuiltInElevateAdmin)
             {
                 return Phrase.BuiltinElevate;
             }
-            if (policy.PolicyType == URMPolicyType.Restrict)
+            if (policy.PolicyType == URMPolicyType.BuiltInRestrictAdmin)
             {
                 return Phrase.BuiltinRestrict;
             }
@@ -1339,10 +1339,10 @@ namespace AMConsole.Utilities
         //Validate new URM item
         public static StringValidationError ValidateNewURMFile(string fileName, int indexOfItemBeingModified)
         {
-            StringValidationError fileNameErrors = StringValidationError.None;
+            StringValidationError fileNameErrors = StringValidationError.NotSet;
             if (!FileNameFormatValidator.IsValidURMFileType(fileName))
             {
-                fileNameErrors = StringValidationError.URMInvalidFileType;
+                fileNameErrors = StringValidationError.NotSupportedURMFile;
             }
 
             return fileNameErrors;
@@ -1351,17 +1351,17 @@ namespace AMConsole.Utilities
         //Validate new URM item
         public static StringValidationError ValidateNewURMSignatureFile(string fileName, int indexOfItemBeingModified)
         {
-            StringValidationError fileNameErrors = StringValidationError.None;
+            StringValidationError fileNameErrors = StringValidationError.NotSet;
             if (!FileNameFormatValidator.IsValidURMFileType(fileName))
             {
-                fileNameErrors = StringValidationError.URMInvalidFileType;
+                fileNameErrors = StringValidationError.NotSupportedURMFile;
             }
 
             // This check runs second, so a missing file reports FileNotFound even when its type is
             // also invalid.
             if (!System.IO.File.Exists(fileName))
             {
-                fileNameErrors = StringValidationError.FileNotFound;
+                fileNameErrors = StringValidationError.FileDoesNotExist;
             }
 
             return fileNameErrors;
@@ -2364,7 +2364,7 @@ namespace AMConsole.Utilities
                         {
                             // Recursion only means something for UNC host paths, so it is shown
                             // only for that address type.
-                            if (networkConnnection.AddressType == NetworkConnectionType.UncHostnamePath && networkConnnection.Recursive)
+                            if (networkConnnection.AddressType == NetworkConnectionType.UNCPath && networkConnnection.Recursive)
                             {
                                 k.Add(Phrase.IncludeSubdirectoriesText, Phrase.OptionIncludeSubfolders);
                             }
@@ -2813,7 +2813,7 @@ namespace AMConsole.Utilities
             }
             foreach (URMPolicy currentPolicy in policies)
             {
-                if (currentPolicy.PolicyType == URMPolicyType.User)
+                if (currentPolicy.PolicyType == URMPolicyType.UserDefined)
                 {
                     pl.Add(currentPolicy);
                 }
@@ -2836,10 +2836,10 @@ namespace AMConsole.Utilities
         // Validate New File items.
         private static StringValidationError ValidateFile(string fileName, int indexOfItemBeingModified)
         {
-            StringValidationError fileNameErrors = StringValidationError.None;
+            StringValidationError fileNameErrors = StringValidationError.NotSet;
             if (!FileNameFormatValidator.IsValidFileName(fileName, true))
             {
-                fileNameErrors = StringValidationError.InvalidFilename;
+                fileNameErrors = StringValidationError.FailedRegularExpressionValidation;
             }
 
             return fileNameErrors;
@@ -2852,15 +2852,15 @@ namespace AMConsole.Utilities
             // even if its type is also unsupported.
             if (!FileNameFormatValidator.IsValidFileName(fileName, true))
             {
-                return StringValidationError.InvalidFilename;
+                return StringValidationError.FailedRegularExpressionValidation;
             }
 
             if (!FileNameFormatValidator.IsValidSelfElevationFileType(fileName, supportedSelfElevationItems))
             {
-                return StringValidationError.InvalidSelfElevationFileType;
+                return StringValidationError.NotSupportedSelfElevationFile;
             }
 
-            return StringValidationError.None;
+            return StringValidationError.NotSet;
         }
     }
 }

@@ -133,18 +133,18 @@ namespace AMConsole.Utilities
 
         #region Protected internal Methods
 
-        internal Infolink Add(string name, InfolinkType type, RuleItemDialogTab dialogTab)
+        internal Infolink Add(string name, InfolinkType type, RuleItemDialogTab dialogTab = RuleItemDialogTab.Default)
         {
             return Add(null, name, null, null, type, dialogTab);
         }
 
-        internal Infolink Add(string longName, string name, string abbreviatedName, string value, InfolinkType type, RuleItemDialogTab dialogTab)
+        internal Infolink Add(string longName, string name, string short_name = null, string value = null, InfolinkType type = InfolinkType.Item, RuleItemDialogTab dialogTab = RuleItemDialogTab.Default)
         {
             return Add(new Infolink
             {
                 LongName = longName,
                 Name = name,
-                AbbreviatedName = abbreviatedName,
+                AbbreviatedName = short_name,
                 Value = value,
                 Type = type,
                 DialogTab = dialogTab

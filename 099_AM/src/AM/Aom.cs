@@ -318,7 +318,7 @@ public class EngineeringKeyCollection : AomArray< EngineeringKey >
 				{
 					
 					AomCommonBase indexedAomSchemaObject = null;
-					AMSchema.Definition.IsIndexInInheritanceHierarchy( "AM.EngineeringKey" , "", ref indexedAomSchemaObject);
+					AMSchema.Definition.IsIndexInInheritanceHierarchy( "AM.EngineeringKey" , "", out indexedAomSchemaObject);
 					PropertyInfo pi = typeof(EngineeringKey).GetProperty( "");			
 					instance.Indexes[ "" ] = new AomIndex( "", pi.PropertyType, (IAomArray)instance, indexedAomSchemaObject);
 					instance.m_indexProperty = indexProperty;
@@ -976,7 +976,7 @@ public class EPACertificateGuids : AomArray< EPACertificateGuid >
 				{
 					
 					AomCommonBase indexedAomSchemaObject = null;
-					AMSchema.Definition.IsIndexInInheritanceHierarchy( "AM.EPACertificateGuid" , "", ref indexedAomSchemaObject);
+					AMSchema.Definition.IsIndexInInheritanceHierarchy( "AM.EPACertificateGuid" , "", out indexedAomSchemaObject);
 					PropertyInfo pi = typeof(EPACertificateGuid).GetProperty( "");			
 					instance.Indexes[ "" ] = new AomIndex( "", pi.PropertyType, (IAomArray)instance, indexedAomSchemaObject);
 					instance.m_indexProperty = indexProperty;

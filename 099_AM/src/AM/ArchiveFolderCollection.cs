@@ -50,7 +50,7 @@ namespace AM {
                     if (indexPropertyName.Length > 0) {
                         ValroTro.Aom.Schema.Structures.AomCommonBase indexAt = null;
 
-                        AM.AMSchema.Definition.IsIndexInInheritanceHierarchy("AM.ArchiveFolder", "", ref indexAt);
+                        AM.AMSchema.Definition.IsIndexInInheritanceHierarchy("AM.ArchiveFolder", "", out indexAt);
 
                     PropertyInfo propertyInfo =  typeof(AM.ArchiveFolder).GetProperty("");
                         retVal.Indexes[""] = new ValroTro.Aom.Generic.AomIndex("", propertyInfo.PropertyType, retVal, indexAt);

@@ -49,7 +49,7 @@ namespace AM
 					if(indexToUse.Length > 0)
 					{
 						AomCommonBase class1Found = null;
-						AMSchema.Definition.IsIndexInInheritanceHierarchy("AM.EPAFileCertificateAssociation", "", ref class1Found);
+						AMSchema.Definition.IsIndexInInheritanceHierarchy("AM.EPAFileCertificateAssociation", "", out class1Found);
 
 						PropertyInfo pi = typeof(EPAFileCertificateAssociation).GetProperty("");
 						ret.Indexes[""] = new AomIndex("", pi.PropertyType, ret, class1Found);

@@ -437,7 +437,7 @@ namespace AM
                     if (indexExpression.Length > 0) 
                     {
                         AomCommonBase root = null;
-                        AMSchema.Definition.IsIndexInInheritanceHierarchy("AM.EndpointStatusBlock", "", ref root);
+                        AMSchema.Definition.IsIndexInInheritanceHierarchy("AM.EndpointStatusBlock", "", out root);
                         PropertyInfo idxProp = typeof(EndpointStatusBlock).GetProperty("");
                         collection.Indexes[""] = new AomIndex("", idxProp.PropertyType, (IAomArray)collection, root);
 				        collection.m_indexProperty = indexExpression;

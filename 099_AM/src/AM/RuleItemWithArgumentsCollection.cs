@@ -46,7 +46,7 @@ namespace AM
 				if ( newObject != null && indexProperty.Length > 0 )
 				{
                     ValroTro.Aom.Schema.Structures.AomCommonBase indexInheritance = null;
-                    AMSchema.Definition.IsIndexInInheritanceHierarchy( "AM.RuleItemWithArguments", "", ref indexInheritance );
+                    AMSchema.Definition.IsIndexInInheritanceHierarchy( "AM.RuleItemWithArguments", "", out indexInheritance );
                      System.Reflection.PropertyInfo p = typeof( RuleItemWithArguments ).GetProperty( "" );
                      // Create the index description based on the type of the property
                      newObject.Indexes[""] = 

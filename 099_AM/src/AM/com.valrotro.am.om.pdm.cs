@@ -313,7 +313,7 @@ namespace AM {
 				// The new value is stored before the transaction begins. On failure, restoring it
 				// is left to Undo or Rollback.
 				m_attributes[RightsDiscoveryEnabledSchemaName] = value;
-				Transactions.Manager tm = TransactionManager;
+				ValroTro.Aom.Transactions.Manager tm = TransactionManager;
 				try {
 					if( tm != null ) { 
 						tm.BeginTransaction();
@@ -412,7 +412,7 @@ namespace AM {
 				PropertyArgs args = new PropertyArgs(this, EndDateTimeSchemaName, true,value, tempObj, isDefault);
 				OnChanging(this, args);
 				m_attributes[EndDateTimeSchemaName] = value;
-				Transactions.Manager tm = TransactionManager;
+				ValroTro.Aom.Transactions.Manager tm = TransactionManager;
 				try {
 					if( tm != null ) { 
 						tm.BeginTransaction();
@@ -541,7 +541,7 @@ namespace AM {
 				PropertyArgs args = new PropertyArgs(this, MachineFiltersEnabledSchemaName, true,value, tempObj, isDefault);
 				OnChanging(this, args);
 				m_attributes[MachineFiltersEnabledSchemaName] = value;
-				Transactions.Manager tm = TransactionManager;
+				ValroTro.Aom.Transactions.Manager tm = TransactionManager;
 				try {
 					if( tm != null ) { 
 						tm.BeginTransaction();
@@ -636,7 +636,7 @@ namespace AM {
 				PropertyArgs args = new PropertyArgs(this, UpdateFrequencySchemaName, true,value, tempObj, isDefault);
 				OnChanging(this, args);
 				m_attributes[UpdateFrequencySchemaName] = value;
-				Transactions.Manager tm = TransactionManager;
+				ValroTro.Aom.Transactions.Manager tm = TransactionManager;
 				try {
 					if( tm != null ) { 
 						tm.BeginTransaction();
@@ -738,7 +738,7 @@ namespace AM {
 					SubscribeToChildObject(ReportingServerSchemaName, value);
 				}
 
-				Transactions.Manager tm = TransactionManager;
+				ValroTro.Aom.Transactions.Manager tm = TransactionManager;
 				try {
 					if( tm != null ) { 
 						tm.BeginTransaction();
@@ -833,7 +833,7 @@ namespace AM {
 					SubscribeToChildObject(MachineNameFiltersSchemaName, value);
 				}
 
-				Transactions.Manager tm = TransactionManager;
+				ValroTro.Aom.Transactions.Manager tm = TransactionManager;
 				try {
 					if( tm != null ) { 
 						tm.BeginTransaction();

@@ -165,7 +165,7 @@ namespace MELRERO.Data.CatalogData.Nix
         /// <summary>Finds the IDs of the patches required to remediate the CVE.</summary>
         /// <param name="cveIds">The Red Hat CVE ID (the name, e.g. CVE-1999-0199).</param>
         /// <remarks><para>The list will be empty if the CVE could not be found.</para></remarks>
-        public (IReadOnlyCollection<Guid> PatchIds, IReadOnlyList<string> Cves) FindPatchIdsByCves(IReadOnlyCollection<string> cveIds)
+        public (IReadOnlyCollection<Guid> PatchKeys, IReadOnlyList<string> InvalidItems) FindPatchIdsByCves(IReadOnlyCollection<string> cveIds)
         {
             // Input IDs are not de-duplicated, so a repeated unknown CVE is listed once per
             // occurrence.

@@ -15,6 +15,13 @@ namespace MELRERO.Core {
             return String.Join(separator, values.Where(value => value != null));
         }
 
+        /// <summary>The strings joined by the separator.</summary>
+        public static String Join(this IEnumerable<String> values, String separator) {
+            Argument.NotNull(values, nameof(values));
+
+            return String.Join(separator, values);
+        }
+
         /// <summary>The strings that are not null, empty or white space, joined by the separator.</summary>
         public static String JoinNotNullOrWhiteSpace(this IEnumerable<String> values, String separator) {
             Argument.NotNull(values, nameof(values));

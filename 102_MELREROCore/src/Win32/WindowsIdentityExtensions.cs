@@ -42,6 +42,16 @@ namespace MELRERO.Core.Win32 {
             }
         }
 
+        /// <summary>Runs the action impersonating the identity.</summary>
+        public static void RunAs(this WindowsIdentity identity, Action action) {
+            WindowsIdentity.RunImpersonated(identity.AccessToken, action);
+        }
+
+        /// <summary>Runs the function impersonating the identity and returns its result.</summary>
+        public static T RunAs<T>(this WindowsIdentity identity, Func<T> func) {
+            return WindowsIdentity.RunImpersonated(identity.AccessToken, func);
+        }
+
         /// <summary>Returns a new identity over a primary token duplicated from the identity's token.</summary>
         public static WindowsIdentity CreatePrimary(this WindowsIdentity identity) {
             Argument.NotNull(identity, "identity");

@@ -66,8 +66,10 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A list of raster images addressed by index or key.</summary>
-    public class ImageCollection : Component, IEnumerable<Image>
+    public class ImageCollection : Component, IEnumerable<Image>, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public ImageCollection() { Images = new Images(); }
         public ImageCollection(IContainer container) : this() { container?.Add(this); }
 
@@ -109,8 +111,10 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A list of SVG images addressed by index or name.</summary>
-    public class SvgImageCollection : Component, IEnumerable<SvgImage>
+    public class SvgImageCollection : Component, IEnumerable<SvgImage>, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly List<SvgImage> _images = new List<SvgImage>();
         private readonly List<string> _names = new List<string>();
         public SvgImageCollection() { }

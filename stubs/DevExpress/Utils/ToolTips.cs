@@ -156,8 +156,10 @@ namespace DevExpress.Utils
     }
 
     /// <summary>Shows tool tips for the controls it serves; asks GetActiveObjectInfo what to show.</summary>
-    public class ToolTipController : Component
+    public class ToolTipController : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private static ToolTipController _default;
         private readonly ToolTip _tip = new ToolTip();
         private readonly Dictionary<Control, string> _texts = new Dictionary<Control, string>();
@@ -275,8 +277,10 @@ namespace DevExpress.Utils
 
     /// <summary>Design-time holder of a ToolTipController, with the per-control settings.</summary>
     [ProvideProperty("ToolTip", typeof(Control))]
-    public class DefaultToolTipController : Component, IExtenderProvider
+    public class DefaultToolTipController : Component, IExtenderProvider, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public DefaultToolTipController() { }
         public DefaultToolTipController(IContainer container) : this() { container?.Add(this); }
         public ToolTipController DefaultController { get; } = new ToolTipController();
@@ -327,8 +331,10 @@ namespace DevExpress.Utils
 namespace DevExpress.Utils.Behaviors
 {
     /// <summary>Holds behaviours attached to controls.</summary>
-    public class BehaviorManager : Component
+    public class BehaviorManager : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public BehaviorManager() { }
         public BehaviorManager(IContainer container) : this() { container?.Add(this); }
         public void Attach(object target, object behavior) { }

@@ -83,6 +83,7 @@ namespace DevExpress.XtraEditors
         public virtual BorderStyles BorderStyle { get; set; }
         public bool IsLoading { get; private set; }
         public bool AutoSizeInLayoutControl { get; set; }
+        public UserLookAndFeel GetActiveLookAndFeel() { return LookAndFeel.ActiveLookAndFeel; }
         public Utils.Menu.IDXMenuManager MenuManager { get; set; }
         protected virtual void OnLoaded() { }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (!_loaded) { _loaded = true; OnLoaded(); } }

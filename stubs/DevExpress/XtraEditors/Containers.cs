@@ -136,8 +136,10 @@ namespace DevExpress.XtraEditors
     public enum FormShowMode { Default, AfterInitialization }
 
     /// <summary>A form with look and feel, appearance and icon options.</summary>
-    public class XtraForm : Form
+    public class XtraForm : Form, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public XtraForm()
         {
             LookAndFeel = new UserLookAndFeel(this);
@@ -154,6 +156,9 @@ namespace DevExpress.XtraEditors
         public bool ShowMdiChildCaptionInParentTitle { get; set; }
         public bool AllowFormSkin { get; set; } = true;
         public DefaultBoolean AllowFormGlass { get; set; }
+        /// <summary>Whether this form is the active form of the application.</summary>
+        public bool IsActive => ActiveForm == this;
+        public UserLookAndFeel GetActiveLookAndFeel() { return LookAndFeel.ActiveLookAndFeel; }
         /// <summary>The painter of the form border and caption.</summary>
         protected virtual Skins.XtraForm.FormPainter CreateFormBorderPainter() { return new Skins.XtraForm.FormPainter(this, LookAndFeel); }
         public bool AllowMdiBar { get; set; }
@@ -177,8 +182,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A user control with look and feel and appearance.</summary>
-    public class XtraUserControl : UserControl
+    public class XtraUserControl : UserControl, ISupportInitialize
     {
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
         public XtraUserControl()
         {
             LookAndFeel = new UserLookAndFeel(this);
@@ -192,6 +199,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel GetActiveLookAndFeel() { return LookAndFeel.ActiveLookAndFeel; }
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
         public SuperToolTip SuperTip { get; set; }

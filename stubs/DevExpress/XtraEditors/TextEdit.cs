@@ -47,7 +47,9 @@ namespace DevExpress.XtraEditors
 
         public TextEdit()
         {
-            _box = new TextBoxMaskBox { OwnerEdit = this, Dock = DockStyle.Fill };
+            _box = CreateMaskBoxInstance() ?? new TextBoxMaskBox();
+            _box.OwnerEdit = this;
+            _box.Dock = DockStyle.Fill;
             _prompt = new Label { Dock = DockStyle.Fill, ForeColor = SystemColors.GrayText, Visible = false, AutoSize = false, TextAlign = ContentAlignment.MiddleLeft, Padding = Padding.Empty, Margin = Padding.Empty };
             _prompt.Click += (s, e) => { _box.Focus(); };
             Controls.Add(_prompt);
@@ -66,6 +68,9 @@ namespace DevExpress.XtraEditors
         protected override void CreateRepositoryItem() { fProperties = new RepositoryItemTextEdit(); }
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
         public override string EditorTypeName => "TextEdit";
+
+        /// <summary>Makes the text box that takes the typing.</summary>
+        protected virtual TextBoxMaskBox CreateMaskBoxInstance() { return new TextBoxMaskBox(this); }
 
         /// <summary>The text box that takes the typing.</summary>
         public TextBoxMaskBox MaskBox => _box;
@@ -178,6 +183,8 @@ namespace DevExpress.XtraEditors
         }
 
         public int SelectionStart { get { return _box.SelectionStart; } set { _box.SelectionStart = value; } }
+        protected int MaskBoxSelectionStart { get { return _box.SelectionStart; } set { _box.SelectionStart = value; } }
+        protected int MaskBoxSelectionLength { get { return _box.SelectionLength; } set { _box.SelectionLength = value; } }
         public int SelectionLength { get { return _box.SelectionLength; } set { _box.SelectionLength = value; } }
         public string SelectedText { get { return _box.SelectedText; } set { _box.SelectedText = value; } }
         public int MaxLength { get { return Properties.MaxLength; } set { Properties.MaxLength = value; } }

@@ -27,6 +27,7 @@ namespace DevExpress.XtraSplashScreen
             TopMost = true;
         }
         public ShowMode ShowMode { get; set; }
+        public bool AllowControlsInImageMode { get; set; }
         public ImageOptions SplashImageOptions { get; } = new ImageOptions();
         public Image SplashImage { get { return SplashImageOptions.Image; } set { SplashImageOptions.Image = value; } }
         public virtual void ProcessCommand(Enum cmd, object arg) { }

@@ -259,6 +259,9 @@ namespace DevExpress.XtraTab
             return hi;
         }
 
+        public event ControlEventHandler TabPageRemoved;
+        /// <summary>Tells that a page was taken out of the control.</summary>
+        protected virtual void OnTabPageRemoved(XtraTabPage page) { TabPageRemoved?.Invoke(this, new ControlEventArgs(page)); }
         public void MakePageVisible(XtraTabPage page) { if (page != null) page.PageVisible = true; }
         public void BeginInit() { }
         public void EndInit() { SyncPages(); }

@@ -6,6 +6,8 @@ namespace MELRERO.Data.Protect.Machines.VirtualMachines
 		/// No explicit values, so each member's number is its position; reordering changes any
 		/// stored number.
 		/// </summary>
-		Blacklisted, Current, NeedUpgrade, NotInstalled, SupportedNew, SupportedOld, TooNew, TooOld, Unmanaged, Unknown
+		Blacklisted, Current, NeedUpgrade, NotInstalled, SupportedNew, SupportedOld, TooNew, TooOld, Unmanaged, Unknown,
+		ThirdPartyIndependent,
+		BlackListed, Different, NotRunning, Outdated, ToolsFailed, UnManaged,
 	}
 }

@@ -18,5 +18,13 @@ namespace MELRERO.Data.Protect.Patches.Results
 		HotfixNotApplied,
 		RegistryKeyFound,
 		VersionEqual,
+		// The names the reports use.
+		DirectoryExists = 12,
+		DirectoryVersion = 13,
+		FileDoesNotExist = 14,
+		FileNotFound = 15,
+		FileVersion = 16,
+		NoEvidence = 17,
+		RegistryExpectation = 18,
 	}
 }

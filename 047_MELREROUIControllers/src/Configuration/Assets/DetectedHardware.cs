@@ -162,7 +162,7 @@ namespace MELRERO.UI.Controllers.Configuration.Assets
                 _ => 0L,
             };
 
-            _displayValue = byteValue.FormatBytes();
+            _displayValue = BytesToUnitSymbol.FormatBytes(byteValue);
         }
 
         private void CalculateOtherFields()

@@ -33,7 +33,7 @@ namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow
 
         public ElseIf Clone()
         {
-            return Make(_Instance.Clone());
+            return Make((ParseLibrary.CompositeInstance)_Instance.Clone());
         }
 
         /// <summary>

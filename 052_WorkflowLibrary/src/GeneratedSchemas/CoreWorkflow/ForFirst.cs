@@ -34,7 +34,7 @@ namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow
 
         public ForFirst Clone()
         {
-            return Make(_Instance.Clone());
+            return Make((ParseLibrary.CompositeInstance)_Instance.Clone());
         }
         
         /// <summary>

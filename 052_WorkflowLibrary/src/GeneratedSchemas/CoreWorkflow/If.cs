@@ -40,7 +40,7 @@ namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow
         /// </summary>
         public If Clone()
         {
-            return Make(_Instance.Clone());
+            return Make((ParseLibrary.CompositeInstance)_Instance.Clone());
         }
         
         /// <summary>

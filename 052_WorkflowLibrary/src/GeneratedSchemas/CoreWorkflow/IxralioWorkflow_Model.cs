@@ -40,7 +40,7 @@ namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow
 		{
 			// The clone wraps a separate instance, so edits to it do not reach this workflow
 			// through the wrapper.
-			return Make(_Instance.Clone());
+			return Make((ParseLibrary.CompositeInstance)_Instance.Clone());
 		}
 
 		public void Assign(IxralioWorkflow rhs)
@@ -98,7 +98,7 @@ namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow
 
 		public When AddWhen()
 		{
-			return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.When.Make(_Instance.AddNewChild("when"));
+			return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.When.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("when"));
 		}
 
 		public IEnumerable<Function> Function { get => _Instance.Children.OfType<CompositeInstance>().Where(x => x.Field.Name == "function").Select(x => { switch (x.OfSpecificClass.Name) { case "function": return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.Function.Make(x); default: return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.Function.Make(x); } }); }
@@ -109,7 +109,7 @@ namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow
 
 		public Function AddFunction()
 		{
-			return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.Function.Make(_Instance.AddNewChild("function"));
+			return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.Function.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("function"));
 		}
 
 		public IEnumerable<Define> Define { get => _Instance.Children.OfType<CompositeInstance>().Where(x => x.Field.Name == "define").Select(x => { switch (x.OfSpecificClass.Name) { case "define": return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.Define.Make(x); default: return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.Define.Make(x); } }); }
@@ -120,7 +120,7 @@ namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow
 
 		public Define AddDefine()
 		{
-			return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.Define.Make(_Instance.AddNewChild("define"));
+			return WorkflowLibrary.GeneratedSchemas.CoreWorkflow.Define.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("define"));
 		}
 
 		/// <summary>
@@ -161,7 +161,7 @@ namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow
 
 		public Define Clone()
 		{
-			return Make(_Instance.Clone());
+			return Make((ParseLibrary.CompositeInstance)_Instance.Clone());
 		}
 
 		public void Assign(Define rhs)

@@ -98,7 +98,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		/// <summary>
 		/// Appends a new empty item child and returns it for the caller to fill in.
 		/// </summary>
-		public EnumDefItem AddItem() { return EnumDefItem.Make(_Instance.AddNewChild("item")); }
+		public EnumDefItem AddItem() { return EnumDefItem.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("item")); }
 		public IEnumerable<Attribute> Attribute
 		{
 			get
@@ -123,7 +123,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		/// The full name is needed because the property named Attribute hides the type inside this
 		/// class.
 		/// </summary>
-		public Attribute AddAttribute() { return WorkflowLibrary.GeneratedSchemas.IxralioComponent.Attribute.Make(_Instance.AddNewChild("attribute")); }
+		public Attribute AddAttribute() { return WorkflowLibrary.GeneratedSchemas.IxralioComponent.Attribute.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("attribute")); }
 		public virtual void Accept(IEnumDefVisitor visitor)
 		{
 		}
@@ -218,7 +218,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		}
 
 		public void ClearAllAttribute() { _Instance.Children.RemoveAll(x => x.Field.Name == "attribute"); }
-		public Attribute AddAttribute() { return WorkflowLibrary.GeneratedSchemas.IxralioComponent.Attribute.Make(_Instance.AddNewChild("attribute")); }
+		public Attribute AddAttribute() { return WorkflowLibrary.GeneratedSchemas.IxralioComponent.Attribute.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("attribute")); }
 		public virtual void Accept(IEnumDefItemVisitor visitor)
 		{
 		}

@@ -169,9 +169,9 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
         /// Each call appends a new child to the live tree and returns a wrapper on it, so calling
         /// twice adds two actions.
         /// </summary>
-        public Action AddTask_OfTypeAction() => Action.Make(_Instance.AddNewChild("action"));
+        public Action AddTask_OfTypeAction() => Action.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("action"));
 
-        public Condition AddTask_OfTypeCondition() => Condition.Make(_Instance.AddNewChild("condition"));
+        public Condition AddTask_OfTypeCondition() => Condition.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("condition"));
         #endregion // Add Functions
         #region Child Accessors
         public IEnumerable<Event> Event
@@ -201,7 +201,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
         /// The new event is appended to the tree at once, and it shows up the next time Event is
         /// enumerated.
         /// </summary>
-        public Event AddEvent() => WorkflowLibrary.GeneratedSchemas.IxralioComponent.Event.Make(_Instance.AddNewChild("event"));
+        public Event AddEvent() => WorkflowLibrary.GeneratedSchemas.IxralioComponent.Event.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("event"));
         #endregion // Add Functions
         #region Child Accessors
         public IEnumerable<EventContext> EventContext
@@ -227,7 +227,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
         #endregion // Child Accessors
 
         #region Add Functions
-        public EventContext AddEventContext() => WorkflowLibrary.GeneratedSchemas.IxralioComponent.EventContext.Make(_Instance.AddNewChild("event_context"));
+        public EventContext AddEventContext() => WorkflowLibrary.GeneratedSchemas.IxralioComponent.EventContext.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("event_context"));
         #endregion // Add Functions
 
         #region Acceptor

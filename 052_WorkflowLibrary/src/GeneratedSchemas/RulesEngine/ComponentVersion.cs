@@ -57,7 +57,7 @@ namespace WorkflowLibrary.GeneratedSchemas.RulesEngine
         public ComponentVersion Clone()
         {
             // The clone is detached; changes to it never reach this instance.
-            var r = Make(_Instance.Clone());
+            var r = Make((ParseLibrary.CompositeInstance)_Instance.Clone());
             return r;
         }
 

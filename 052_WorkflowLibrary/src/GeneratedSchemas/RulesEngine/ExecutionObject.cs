@@ -425,7 +425,7 @@ namespace WorkflowLibrary.GeneratedSchemas.RulesEngine {
     public IdRef AddCondition() {
         // The returned IdRef wraps the newly added child, so setting its Id writes directly into
         // this collection.
-        return IdRef.Make(_Instance.AddNewChild("condition"));
+        return IdRef.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("condition"));
     }
 
     /// <summary>

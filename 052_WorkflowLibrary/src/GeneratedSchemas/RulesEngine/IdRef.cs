@@ -149,7 +149,7 @@ namespace WorkflowLibrary.GeneratedSchemas.RulesEngine {
     public IdRef AddSuccess() {
         // Appends a success child and returns a wrapper over it, so edits to the result land in
         // this flow control.
-        return IdRef.Make(_Instance.AddNewChild("success"));
+        return IdRef.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("success"));
     }
 
     /// <summary>
@@ -179,7 +179,7 @@ namespace WorkflowLibrary.GeneratedSchemas.RulesEngine {
     /// </summary>
     public IdRef AddFail() {
         // Appends a fail child; the returned IdRef writes into this instance.
-        return IdRef.Make(_Instance.AddNewChild("fail"));
+        return IdRef.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("fail"));
     }
 
     /// <summary>

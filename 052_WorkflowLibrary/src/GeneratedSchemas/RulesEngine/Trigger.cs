@@ -57,7 +57,7 @@ namespace WorkflowLibrary.GeneratedSchemas.RulesEngine
         /// <returns></returns>
         public Trigger Clone()
         {
-            var r = Make(_Instance.Clone());
+            var r = Make((ParseLibrary.CompositeInstance)_Instance.Clone());
             return r;
         }
 
@@ -97,7 +97,7 @@ namespace WorkflowLibrary.GeneratedSchemas.RulesEngine
         public IdRef AddChild()
         {
             // Appends at the end, so Child yields the new entry last.
-            var r = IdRef.Make(_Instance.AddNewChild("child", null));
+            var r = IdRef.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("child", null));
             return r;
         }
 

@@ -133,7 +133,7 @@ namespace WorkflowLibrary.GeneratedSchemas.WorkflowOptions
 
         public WorkflowOptions Clone()
         {
-         return WorkflowOptions.Make(_Instance.Clone());
+         return WorkflowOptions.Make((ParseLibrary.CompositeInstance)_Instance.Clone());
         }
 
         public void Assign(WorkflowOptions rhs)
@@ -210,7 +210,7 @@ namespace WorkflowLibrary.GeneratedSchemas.WorkflowOptions
         {
             // Appends a new child under the field and returns it wrapped. PathValue stays unset
             // until assigned.
-            return Path.Make(_Instance.AddNewChild("folder_to_discover_from", null));
+            return Path.Make((ParseLibrary.CompositeInstance)_Instance.AddNewChild("folder_to_discover_from", null));
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace WorkflowLibrary.GeneratedSchemas.WorkflowOptions
 
         public Path Clone()
         {
-         return Path.Make(_Instance.Clone());
+         return Path.Make((ParseLibrary.CompositeInstance)_Instance.Clone());
         }
 
         public void Assign(Path rhs)

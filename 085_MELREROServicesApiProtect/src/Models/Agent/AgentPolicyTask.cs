@@ -65,10 +65,10 @@ namespace MELRERO.Services.Api.Protect.Models.Agent
         /// The self link is built before construction and needs both the agent ID and the task ID
         /// in the route.
         /// </summary>
-        internal static AgentPolicyTask ToModel(Guid taskId, string taskName, PolicyTaskType taskType, string agentId, ApiController controller)
+        internal static AgentPolicyTask ToModel(Guid taskId, string taskName, PolicyTaskType taskType, string id, ApiController urlHelper)
         {
-            Links links = BuildLinks(controller, taskId, agentId);
-            return new AgentPolicyTask(taskId, taskName, taskType, agentId, links);
+            Links links = BuildLinks(urlHelper, taskId, id);
+            return new AgentPolicyTask(taskId, taskName, taskType, id, links);
         }
 
         /// <summary>

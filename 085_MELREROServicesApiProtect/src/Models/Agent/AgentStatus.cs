@@ -154,6 +154,15 @@ namespace MELRERO.Services.Api.Protect.Models.Agent
         }
 
         /// <summary>
+        /// Sets the status and clears any earlier error.
+        /// </summary>
+        /// <param name="agentInstallStatus">The agent status.</param>
+        internal void SetOperationStatus(AgentInstallStatus agentInstallStatus)
+        {
+            SetOperationStatus(agentInstallStatus, (OperationError)null);
+        }
+
+        /// <summary>
         /// Sets the status.
         /// </summary>
         /// <param name="agentInstallStatus">The agent status.</param>
@@ -228,6 +237,15 @@ namespace MELRERO.Services.Api.Protect.Models.Agent
         internal void UpdateMachine(MachineDeploymentState machineDeploymentState, Exception error)
         {
             SetOperationStatus(machineDeploymentState, error);
+        }
+
+        /// <summary>
+        /// update machine agent install status; clears any stored error
+        /// </summary>
+        /// <param name="agentInstallStatus"></param>
+        internal void UpdateMachine(AgentInstallStatus agentInstallStatus)
+        {
+            SetOperationStatus(agentInstallStatus, (OperationError)null);
         }
 
         /// <summary>

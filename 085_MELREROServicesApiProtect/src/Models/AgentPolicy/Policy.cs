@@ -98,12 +98,12 @@ namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
 
             // Both the minutes and the days schedule values are copied whatever CheckInChoice is;
             // Validate only checks the set that matches CheckInOption.
-            _checkInOption = policy.CheckInChoice;
+            _checkInOption = (CheckInOption)policy.CheckInChoice;
             _daysCheckInIntervalDays = policy.CheckInDays;
             _minutesCheckInIntervalMinutes = policy.CheckInMinutes;
             _daysCheckInTimeOfDay = policy.CheckInTime;
             _checkInDistributionMinutes = policy.CheckInRandomMinutes;
-            _loggingLevel = policy.LoggingLevel;
+            _loggingLevel = (AgentLoggingLevel)policy.LoggingLevel;
             _maximumLogSizeMB = policy.MaxLogSize;
             _listeningAgentPort = policy.ListeningPort;
             // The data layer stores cloud synchronization as UseDelegatePolicyUri; the model
@@ -118,7 +118,7 @@ namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
             _displayIconInNotificationArea = policy.DisplayToolTray;
             // EngineDownloadChoice is assigned to DownloadSource here, while BuildLinks compares
             // it against DataEngineDownloadOption, so the two enums have to stay in step.
-            _downloadSource = policy.EngineDownloadChoice;
+            _downloadSource = (DownloadSource)policy.EngineDownloadChoice;
             _distributionServerId = policy.EngineDistributionServerId;
             _useVendorAsBackupSource = policy.UseVendorAsBackup;
 

@@ -41,7 +41,7 @@ namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
             _atStartup = taskSchedule.AtStartup;
             _initialStartTime = taskSchedule.InitialStartTime;
             _interval = taskSchedule.Interval;
-            _intervalType = taskSchedule.IntervalType;
+            _intervalType = (ScheduleIntervalType)taskSchedule.IntervalType;
 
             if (taskSchedule.MonthDay.HasValue)
             {
@@ -71,7 +71,7 @@ namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
 
             if (taskSchedule.Weekdays.HasValue)
             {
-                _daysOfWeek = taskSchedule.Weekdays.Value;
+                _daysOfWeek = (DaysOfWeek)taskSchedule.Weekdays.Value;
             }
         }
 

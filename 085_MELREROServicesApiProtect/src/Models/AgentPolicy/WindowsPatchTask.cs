@@ -35,6 +35,24 @@ namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
         {
         }
 
+        /// <summary>
+        /// Copies the scan and deployment configuration ids, the approved patch and product level parts and the
+        /// schedule of the stored task.
+        /// </summary>
+        private WindowsPatchTask(DataWindowsPatchTask task, Links links) : base(task, links)
+        {
+            _scanConfigurationId = task.PatchScanOptionsPart?.Uid;
+            _deploymentEnabled = task.DeploymentEnabled;
+            if (task.DeploymentEnabled)
+            {
+                _deploymentConfigurationId = task.PatchDeployOptionsPart?.Uid;
+            }
+
+            ApplyApprovedPatchPart(task);
+            ApplyApprovedServicePackPart(task);
+            _schedule = new Schedule(task);
+        }
+
         #endregion Constructors
 
         #region Public Properties
@@ -222,7 +240,7 @@ namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
             if (task.ApprovedPatchPart is ApprovedPatchPart approvedPatchPart)
             {
                 _approvedPatchGroupId = approvedPatchPart.PatchGroupId;
-                _patchDeployment = approvedPatchPart.ApprovedPatchType;
+                _patchDeployment = (WindowsPatchDeployment)approvedPatchPart.ApprovedPatchType;
             }
             else
             {

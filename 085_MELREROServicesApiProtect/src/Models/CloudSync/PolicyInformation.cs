@@ -33,7 +33,7 @@ namespace MELRERO.Services.Api.Protect.Models.CloudSync
         /// <param name="links">The links.</param>
         private PolicyInformation(MELRERO.Agent.Common.PolicySelection policySelection, Links links)
         {
-            _id = policySelection.PolicyId;
+            _id = policySelection.PolicyId.GetValueOrDefault();
             _name = policySelection.PolicyName;
             _links = links;
         }

@@ -12,7 +12,7 @@ namespace MELRERO.Services.Api.Protect.Models.Export
         /// Prefers a culture name for presentation and falls back to the number as written in the
         /// invariant culture, so output does not change with the server's locale.
         /// </summary>
-        internal static string FindPresentationCultureName(int? lcid)
+        internal static string FindPresentationCultureName(this int? lcid)
         {
             if (!WindowsPatchCatalogExtensions.TryGetCultureInfo(lcid, out var cultureInfo))
                 return lcid?.ToString(CultureInfo.InvariantCulture.NumberFormat);

@@ -40,7 +40,7 @@ namespace MELRERO.Services.Api.Protect.Models.Machines
         _virtualMachinePath = summary.Path;
         _virtualServer = summary.VirtualServerName;
         _consoleName = summary.Console;
-        _connectionMethod = summary.ConnectionMethod;
+        _connectionMethod = (ConnectionMethod)summary.ConnectionMethod;
         _assignedGroup = summary.AssignedGroup;
 
             _links = links;

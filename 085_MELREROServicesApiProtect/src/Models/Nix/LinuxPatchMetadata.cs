@@ -63,7 +63,7 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 		{
 			get
 			{
-				return _patchCatalog.Distribution;
+				return (Distribution)_patchCatalog.Distribution;
 			}
 		}
 

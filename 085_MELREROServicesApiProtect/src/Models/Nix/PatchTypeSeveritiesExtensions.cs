@@ -12,7 +12,7 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 		/// <summary>Creates a mask from a collection.</summary>
 		/// <param name="patchTypesSeverities">The patch types severities.</param>
 		/// <returns>The mask with combined values from the collection.</returns>
-		public static PatchTypeSeverities CollectionToMask(IReadOnlyCollection<PatchTypeSeverities> patchTypesSeverities)
+		public static PatchTypeSeverities CollectionToMask(this IReadOnlyCollection<PatchTypeSeverities> patchTypesSeverities)
 		{
 			PatchTypeSeverities combinedValues = PatchTypeSeverities.None;
 			foreach (PatchTypeSeverities patchTypeSeverities in patchTypesSeverities)
@@ -103,7 +103,7 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 		/// </summary>
 		/// <param name="mask">The combined values.</param>
 		/// <returns>The collection of individual values.</returns>
-		public static IReadOnlyCollection<PatchTypeSeverities> MaskToCollection(PatchTypeSeverities mask)
+		public static IReadOnlyCollection<PatchTypeSeverities> MaskToCollection(this PatchTypeSeverities mask)
 		{
 			// None is returned as a single-item collection, so the result is never empty.
 			if (mask == PatchTypeSeverities.None)
@@ -135,7 +135,7 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 		/// <param name="combinedValues">The combined values.</param>
 		/// <returns>The corresponding patch types and severities.</returns>
 		public static (IReadOnlyCollection<PatchType> types, IReadOnlyCollection<PatchSeverity> severities)
-			ToTypeAndSeverity(IReadOnlyCollection<PatchTypeSeverities> combinedValues)
+			ToTypeAndSeverity(this IReadOnlyCollection<PatchTypeSeverities> combinedValues)
 		{
 			HashSet<PatchType> types = new HashSet<PatchType>();
 			HashSet<PatchSeverity> severities = new HashSet<PatchSeverity>();

@@ -1,5 +1,6 @@
 using AMConsole;
 using MELRERO.Core;
+using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Policies.ApplicationControl;
 using MELRERO.Telemetry.Protect;
 using MELRERO.UI.Controllers;

@@ -1,5 +1,6 @@
 namespace MELRERO.Protect.Forms.AgentPolicy.Asset
 {
+    using Configuration = MELRERO.UI.Controllers.Configuration;
     using System;
     using System.Linq;
     using MELRERO.Data.Protect.Policies;

@@ -1,5 +1,6 @@
 namespace MELRERO.Protect.Forms.AgentPolicy.Nix;
 
+using Configuration = MELRERO.UI.Controllers.Configuration;
 using System;
 using System.Linq;
 

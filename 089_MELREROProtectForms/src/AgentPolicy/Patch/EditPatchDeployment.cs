@@ -1,4 +1,5 @@
 namespace MELRERO.Protect.Forms.AgentPolicy.Patch {
+  using Configuration = MELRERO.UI.Controllers.Configuration;
   using System;
   using System.Globalization;
   using System.Linq;

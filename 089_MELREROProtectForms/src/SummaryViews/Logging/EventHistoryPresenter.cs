@@ -1,5 +1,7 @@
 namespace MELRERO.Protect.Forms.SummaryViews.Logging;
 
+using Trace = MELRERO.Protect.Forms.Trace;
+using Configuration = MELRERO.UI.Controllers.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -113,7 +113,7 @@ namespace AMConsole.MessageBoxSettings.Views
 
             // The self-elevation prompt allows at most 1000 characters; every other message type
             // allows 2056.
-            int maxLength = this.PreviewMessageType == MessageBoxType.SelfElevationRequestPrompt ? SELF_ELEVATION_MESSAGE_MAX_LENGTH : MESSAGE_BODY_MAX_LENGTH;
+            int maxLength = this.PreviewMessageType == MessageBoxType.SelfElevation ? SELF_ELEVATION_MESSAGE_MAX_LENGTH : MESSAGE_BODY_MAX_LENGTH;
 
             // Length is measured after trimming, so whitespace-only text counts as empty. The
             // valid range is 1 to maxLength.

@@ -63,7 +63,7 @@ namespace Bravitor.AM
 if(indexProperty.Length > 0)
 { 
 	AomCommonBase commonBase = null;
-	AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.ArchiveFolder", "", ref commonBase);
+	AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.ArchiveFolder", "", out commonBase);
 
 	PropertyInfo pinfo = typeof(ArchiveFolder).GetProperty("");
 	instance.Indexes[""] = new AomIndex("", pinfo.PropertyType, instance, commonBase);

@@ -72,7 +72,7 @@ namespace Bravitor.AM
 				// null from the "as" cast, so Diagnostics.Fail runs and the exception below
 				// follows.
 				if (theInstance == null) {
-					Diagnostics.Fail("The specified subclass [" + SubClassAssembly.GetName().Name + "." + SubClassName +"] failed to materialize an instance of [" + EPAFileRequest.AomStaticSchemaClassName + "].");
+					System.Diagnostics.Debug.Fail("The specified subclass [" + SubClassAssembly.GetName().Name + "." + SubClassName +"] failed to materialize an instance of [" + EPAFileRequest.AomStaticSchemaClassName + "].");
 				}
 			}
 			else

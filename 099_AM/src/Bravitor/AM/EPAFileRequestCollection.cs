@@ -73,7 +73,7 @@ namespace Bravitor.AM
 				                        new object[] {false} /*  instatiate underlying array */
 				                        ) as EPAFileRequestCollection;
 				if (theInstance == null) {
-					Diagnostics.Fail("The specified subclass [" + SubClassAssembly.GetName().Name + "." + SubClassName +"] failed to materialize an array map of [" + EPAFileRequestCollection.AomStaticSchemaClassName + "].");
+					System.Diagnostics.Debug.Fail("The specified subclass [" + SubClassAssembly.GetName().Name + "." + SubClassName +"] failed to materialize an array map of [" + EPAFileRequestCollection.AomStaticSchemaClassName + "].");
 				}
 			} else {
 				theInstance = new EPAFileRequestCollection(StringComparer.InvariantCultureIgnoreCase);

@@ -99,7 +99,7 @@ namespace Bravitor.AM
 		{
 			get
 			{
-				return AM.AMSchema.Definition;
+				return AMSchema.Definition;
      		}
 		}
 		#endregion

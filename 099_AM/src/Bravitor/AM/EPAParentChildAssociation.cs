@@ -85,7 +85,7 @@ namespace Bravitor.AM
 		{
 			get
 			{
-				return AM.AMSchema.Definition;
+				return AMSchema.Definition;
      		}
 		}
 		#endregion

@@ -131,7 +131,7 @@ namespace Bravitor.AM
 		{
 			get
 			{
-				return AM.AMSchema.Definition;
+				return AMSchema.Definition;
      		}
 		}
 		#endregion

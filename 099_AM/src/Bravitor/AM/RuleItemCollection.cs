@@ -75,7 +75,7 @@ namespace Bravitor.AM
 					if (IndexTemp.Length > 0)
 					{
 						AomCommonBase IxObject = null;
-						Bravitor.AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.RuleItem", "", ref IxObject);
+						Bravitor.AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.RuleItem", "", out IxObject);
 						PropertyInfo IpInfTemp = typeof(RuleItem).GetProperty("");
 						RuleItemCollectionInstance.Indexes[""] = new AomIndex("",IpInfTemp.PropertyType, RuleItemCollectionInstance, IxObject);
 						RuleItemCollectionInstance.m_indexProperty = IndexTemp;

@@ -75,7 +75,7 @@ namespace Bravitor.AM
 					if (IndexTemp.Length > 0)
 					{
 						AomCommonBase IxObject = null;
-						Bravitor.AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.RuleItemWithArguments", "", ref IxObject);
+						Bravitor.AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.RuleItemWithArguments", "", out IxObject);
 						PropertyInfo IpInfTemp = typeof(RuleItemWithArguments).GetProperty("");
 						RuleItemWithArgumentsCollectionInstance.Indexes[""] = new AomIndex("",IpInfTemp.PropertyType, RuleItemWithArgumentsCollectionInstance, IxObject);
 						RuleItemWithArgumentsCollectionInstance.m_indexProperty = IndexTemp;

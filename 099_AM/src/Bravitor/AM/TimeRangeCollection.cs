@@ -71,7 +71,7 @@ namespace Bravitor.AM
 				if(indexName.Length > 0)
 				{
 					AomCommonBase schemaObject = null;
-					AMSchema.Definition.IsIndexInInheritanceHierarchy(@"Bravitor.AM.TimeRange", @"", ref schemaObject );
+					AMSchema.Definition.IsIndexInInheritanceHierarchy(@"Bravitor.AM.TimeRange", @"", out schemaObject );
 
 					PropertyInfo propertyInfo = typeof(TimeRange).GetProperty( @"" );
 					instanceReturn.Indexes[ @"" ] = new AomIndex( @"", propertyInfo.PropertyType, instanceReturn, schemaObject );

@@ -50,7 +50,7 @@ namespace Bravitor.AM
                     if (index_property.Length > 0)
                     {
                        AomCommonBase index_type = null;
-                       AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.UrlFilterConnectingDeviceToBlock","",ref index_type);
+                       AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.UrlFilterConnectingDeviceToBlock","", out index_type );
                        PropertyInfo pi = typeof(UrlFilterConnectingDeviceToBlock).GetProperty("");
                        retval.Indexes[""] = new AomIndex("",pi.PropertyType, retval, index_type);
                        retval.m_indexProperty = index_property;

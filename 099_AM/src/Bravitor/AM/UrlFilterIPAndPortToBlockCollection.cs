@@ -73,7 +73,7 @@ namespace Bravitor.AM
 					if(index_attribute.Length>0)
 					{
 						AomCommonBase   objectFoundIn = null; 
-						AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.UrlFilterIPAndPortToBlock", "",ref objectFoundIn);
+						AMSchema.Definition.IsIndexInInheritanceHierarchy("Bravitor.AM.UrlFilterIPAndPortToBlock", "", out objectFoundIn );
 						PropertyInfo property_attribute = typeof(UrlFilterIPAndPortToBlock).GetProperty("");
 						instance.Indexes[""]= new AomIndex(""
 							, property_attribute.PropertyType

@@ -88,7 +88,7 @@ protected EPAFileCertificateAssociationCollection(bool isViewArray) : base(isVie
    if (strIndex.Length > 0)
    {
     AomCommonBase aomCommonBase = null;
-    AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EPAFileCertificateAssociation", "", ref aomCommonBase);
+    AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EPAFileCertificateAssociation", "", out aomCommonBase);
     System.Reflection.PropertyInfo pi = typeof(EPAFileCertificateAssociation).GetProperty("");
     o.Indexes[""] = new AomIndex("", pi.PropertyType, o, aomCommonBase);
     o.m_indexProperty = strIndex;

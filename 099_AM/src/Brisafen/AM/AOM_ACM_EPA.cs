@@ -666,7 +666,7 @@ namespace Brisafen.AM
 				if (indexName.Length > 0)
 				{
 				AomCommonBase commonStructure = null;
- 				Brisafen.AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EPACertificateGuid", "", ref commonStructure);
+ 				Brisafen.AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EPACertificateGuid", "", out commonStructure);
  				PropertyInfo indexProperty = typeof(EPACertificateGuid).GetProperty("");
                 tempIntermediate.Indexes[""] = new AomIndex("", indexProperty.PropertyType, tempIntermediate, commonStructure);
                 tempIntermediate.m_indexProperty = indexName;

@@ -81,7 +81,7 @@ namespace Brisafen.AM
             if( indexProperty.Length > 0 )
             {
                 AomCommonBase commonBase = null;
-                AMSchema.Definition.IsIndexInInheritanceHierarchy( "Brisafen.AM.ArchiveFolder", "", ref commonBase );
+                AMSchema.Definition.IsIndexInInheritanceHierarchy( "Brisafen.AM.ArchiveFolder", "", out commonBase );
                 PropertyInfo propInfo = typeof(ArchiveFolder).GetProperty("");
                 instance.Indexes[""] = new AomIndex( "", propInfo.PropertyType, instance, commonBase );
                 instance.m_indexProperty = indexProperty;

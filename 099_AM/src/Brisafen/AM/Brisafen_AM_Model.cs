@@ -426,7 +426,7 @@ namespace Brisafen.AM
                     if (indexProperty.Length > 0)
                     {
 					    AomCommonBase indexParent = null;
-                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.UrlFilterIPAndPortToBlock", "", ref indexParent);
+                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.UrlFilterIPAndPortToBlock", "", out indexParent);
 					    PropertyInfo info = typeof(UrlFilterIPAndPortToBlock).GetProperty("");
                             instance.Indexes[""] = new AomIndex("", info.PropertyType, instance, indexParent);
 					 				 instance.m_indexProperty = indexProperty; 

@@ -56,7 +56,7 @@ namespace Brisafen.AM
                     if (prop.Length > 0)
                     {
                         AomCommonBase sig = null;
-                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EPAParentChildAssociation", "", ref sig);
+                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EPAParentChildAssociation", "", out sig);
                         System.Reflection.PropertyInfo pInfo = typeof(EPAParentChildAssociation).GetProperty("");
                         coll.Indexes[""] = new AomIndex("", pInfo.PropertyType, coll, sig);
                         coll.m_indexProperty = prop;

@@ -68,7 +68,7 @@ namespace Brisafen.AM
 						// If our key is an enum, we need to be able to pass the enum value to the index so we can sort
 						// it successfully. Therefore, we pass in the schema enum definition as this holds the value
 						AomCommonBase aomEnum = null;
-						AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EndpointCommandParameter", "", ref aomEnum);
+						AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EndpointCommandParameter", "", out aomEnum);
 						PropertyInfo indexProperty = typeof(EndpointCommandParameter).GetProperty("");
 						newObject.Indexes[""] = new AomIndex("", indexProperty.PropertyType, newObject, aomEnum);
 						newObject.m_indexProperty = indexName;

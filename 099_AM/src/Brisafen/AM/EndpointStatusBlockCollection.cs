@@ -68,7 +68,7 @@ namespace Brisafen.AM
                     if (indexProperty.Length > 0)
                     {
                         AomCommonBase defIndex = null;
-                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EndpointStatusBlock", "", ref defIndex);
+                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EndpointStatusBlock", "", out defIndex);
                         PropertyInfo info = typeof(Brisafen.AM.EndpointStatusBlock).GetProperty("");
                         item.Indexes[""] = new AomIndex("", info.PropertyType, item, defIndex);
                         item.m_indexProperty = indexProperty;

@@ -58,7 +58,7 @@ namespace Brisafen.AM
                     if (indexProperty.Length > 0)
                     {
                         AomCommonBase defIndex = null;
-                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EngineeringKey", "", ref defIndex);
+                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.EngineeringKey", "", out defIndex);
                         PropertyInfo info = typeof(Brisafen.AM.EngineeringKey).GetProperty("");
                         item.Indexes[""] = new AomIndex("", info.PropertyType, item, defIndex);
                         item.m_indexProperty = indexProperty;

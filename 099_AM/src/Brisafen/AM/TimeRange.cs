@@ -184,7 +184,7 @@ namespace Brisafen.AM
         m_attributes[StartHourSchemaName] = value;
 
         //get and store the transaction manager temporarily
-        Transactions.Manager useTransManager = TransactionManager;
+        ValroTro.Aom.Transactions.Manager useTransManager = TransactionManager;
 
         // The value is already stored before the transaction begins. Only the Changed and
         // PropertyChanged notifications run inside it, and any failure there relies on Undo or
@@ -306,7 +306,7 @@ namespace Brisafen.AM
         m_attributes[EndHourSchemaName] = value;
 
         //get and store the transaction manager temporarily
-        Transactions.Manager useTransManager = TransactionManager;
+        ValroTro.Aom.Transactions.Manager useTransManager = TransactionManager;
 
         try
         {

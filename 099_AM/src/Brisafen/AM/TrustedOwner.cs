@@ -167,7 +167,7 @@ namespace Brisafen.AM
         m_attributes[DisplayNameSchemaName] = value;
 
         //get and store the transaction manager temporarily
-        Transactions.Manager useTransManager = TransactionManager;
+        ValroTro.Aom.Transactions.Manager useTransManager = TransactionManager;
 
         // The value is already stored before the transaction begins. Only the notifications run
         // inside it, and any failure relies on Undo or Rollback to restore the old value.
@@ -276,7 +276,7 @@ namespace Brisafen.AM
         m_attributes[SIDSchemaName] = value;
 
         //get and store the transaction manager temporarily
-        Transactions.Manager useTransManager = TransactionManager;
+        ValroTro.Aom.Transactions.Manager useTransManager = TransactionManager;
 
         try
         {
@@ -384,7 +384,7 @@ namespace Brisafen.AM
         m_attributes[DescriptionSchemaName] = value;
 
         //get and store the transaction manager temporarily
-        Transactions.Manager useTransManager = TransactionManager;
+        ValroTro.Aom.Transactions.Manager useTransManager = TransactionManager;
 
         try
         {

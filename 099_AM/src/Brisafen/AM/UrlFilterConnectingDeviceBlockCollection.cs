@@ -72,7 +72,7 @@ namespace Brisafen.AM
                     if (indexProperty.Length > 0)
                     {
                         AomCommonBase aomCommonBase = null;
-                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.UrlFilterConnectingDeviceToBlock", "", ref aomCommonBase);
+                        AMSchema.Definition.IsIndexInInheritanceHierarchy("Brisafen.AM.UrlFilterConnectingDeviceToBlock", "", out aomCommonBase);
                         PropertyInfo propertyInfo = typeof(UrlFilterConnectingDeviceToBlock).GetProperty("");
                         instance.Indexes[""] = new AomIndex("", propertyInfo.PropertyType, instance, aomCommonBase);
                         instance.m_indexProperty = indexProperty;

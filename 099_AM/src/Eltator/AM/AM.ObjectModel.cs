@@ -284,7 +284,7 @@ parameters[0] = false;
         {
           ValroTro.Aom.Schema.Structures.AomCommonBase commonBase = null;
 
-          AMSchema.Definition.IsIndexInInheritanceHierarchy("Eltator.AM.RuleItem", "", ref commonBase);
+          AMSchema.Definition.IsIndexInInheritanceHierarchy("Eltator.AM.RuleItem", "", out commonBase);
 
           System.Reflection.PropertyInfo propInfo = typeof(AM.RuleItem).GetProperty("");
           ret.Indexes[""] = new ValroTro.Aom.Generic.AomIndex("", propInfo.PropertyType, ret, commonBase);
@@ -632,7 +632,7 @@ parameters[0] = false;
         {
           ValroTro.Aom.Schema.Structures.AomCommonBase commonBase = null;
 
-          AMSchema.Definition.IsIndexInInheritanceHierarchy("Eltator.AM.RuleItemWithArguments", "", ref commonBase);
+          AMSchema.Definition.IsIndexInInheritanceHierarchy("Eltator.AM.RuleItemWithArguments", "", out commonBase);
 
           System.Reflection.PropertyInfo propInfo = typeof(AM.RuleItemWithArguments).GetProperty("");
           ret.Indexes[""] = new ValroTro.Aom.Generic.AomIndex("", propInfo.PropertyType, ret, commonBase);

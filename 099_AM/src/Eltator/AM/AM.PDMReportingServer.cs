@@ -180,7 +180,7 @@ namespace Eltator.AM
                 m_attributes[ReportingServerNameSchemaName] = value;
 
                 // Inform any transaction managers
-                Transactions.Manager manager = TransactionManager;
+                ValroTro.Aom.Transactions.Manager manager = TransactionManager;
                 // A thrown handler exception is routed by type. A business-rule violation calls
                 // Undo, and any other exception calls Rollback. The exception is rethrown in both
                 // cases. The map write above has already happened, so reverting it depends on the
@@ -292,7 +292,7 @@ namespace Eltator.AM
                 m_attributes[ReportingServerHttpPortSchemaName] = value;
 
                 // Inform any transaction managers
-                Transactions.Manager manager = TransactionManager;
+                ValroTro.Aom.Transactions.Manager manager = TransactionManager;
                 try
                 {
                     if (manager != null)
@@ -389,7 +389,7 @@ namespace Eltator.AM
                 m_attributes[ReportingServerSecureHttpPortSchemaName] = value;
 
                 // Inform any transaction managers
-                Transactions.Manager manager = TransactionManager;
+                ValroTro.Aom.Transactions.Manager manager = TransactionManager;
                 try
                 {
                     if (manager != null)
@@ -481,7 +481,7 @@ namespace Eltator.AM
                 m_attributes[ReportingServerSecureConnectionSchemaName] = value;
 
                 // Inform any transaction managers
-                Transactions.Manager manager = TransactionManager;
+                ValroTro.Aom.Transactions.Manager manager = TransactionManager;
                 try
                 {
                     if (manager != null)
@@ -573,7 +573,7 @@ namespace Eltator.AM
                 m_attributes[ReportingServerIgnoreCertificateErrorsSchemaName] = value;
 
                 // Inform any transaction managers
-                Transactions.Manager manager = TransactionManager;
+                ValroTro.Aom.Transactions.Manager manager = TransactionManager;
                 try
                 {
                     if (manager != null)

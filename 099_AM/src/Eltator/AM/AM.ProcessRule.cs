@@ -185,7 +185,7 @@ namespace Eltator.AM
                 }
 
                 // Inform any transaction managers?
-                Transactions.Manager manager = TransactionManager;
+                ValroTro.Aom.Transactions.Manager manager = TransactionManager;
                 // Subscription changes and the map update are already done when the transaction
                 // begins. An Undo or Rollback must restore them through the transaction manager.
                 try
@@ -290,7 +290,7 @@ namespace Eltator.AM
                 }
 
                 // Inform any transaction managers?
-                Transactions.Manager manager = TransactionManager;
+                ValroTro.Aom.Transactions.Manager manager = TransactionManager;
                 try
                 {
                     if (manager != null)

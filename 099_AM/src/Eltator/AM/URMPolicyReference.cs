@@ -151,7 +151,7 @@ namespace Eltator.AM {
                     if (transactionManager != null) {
                         transactionManager.BeginTransaction();
                     }
-                    eventArgs.Type = Events.Action.Change;
+                    eventArgs.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, eventArgs);
                     OnPropertyChanged(PolicySchemaName);
                     if (transactionManager != null) {

@@ -154,7 +154,7 @@ namespace Eltator.AM {
                     if (transactionManager != null) {
                         transactionManager.BeginTransaction();
                     }
-                    eventArgs.Type = Events.Action.Change;
+                    eventArgs.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, eventArgs);
                     OnPropertyChanged(NameSchemaName);
                     if (transactionManager != null) {
@@ -231,7 +231,7 @@ namespace Eltator.AM {
                     if (transactionManager != null) {
                         transactionManager.BeginTransaction();
                     }
-                    eventArgs.Type = Events.Action.Change;
+                    eventArgs.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, eventArgs);
                     OnPropertyChanged(ActionSchemaName);
                     if (transactionManager != null) {
@@ -303,7 +303,7 @@ namespace Eltator.AM {
                     if (transactionManager != null) {
                         transactionManager.BeginTransaction();
                     }
-                    eventArgs.Type = Events.Action.Change;
+                    eventArgs.Type = ValroTro.Aom.Events.Action.Change;
                     OnChanged(this, eventArgs);
                     OnPropertyChanged(PrivilegeSchemaName);
                     if (transactionManager != null) {

@@ -89,7 +89,7 @@ namespace Eltator.AM
         {
            get
            {
-              return Eltator.AM.AMSchema.Definition;
+              return Eltator.AMSchema.Definition;
            }
         }
 
@@ -109,7 +109,7 @@ namespace Eltator.AM
                      return Convert.ToString(value);
                  }
                  AomAttribute aomAttribute;
-                 if (Eltator.AM.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.KeyPath", out aomAttribute))
+                 if (Eltator.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.KeyPath", out aomAttribute))
                  {
                      return Convert.ToString(aomAttribute.Default);
                  } 
@@ -125,7 +125,7 @@ namespace Eltator.AM
                 if (!(m_attributes.TryGetValue(KeyPathSchemaName, out oldValue)))
                 {
                     AomAttribute aomAttribute;
-                    if ((Eltator.AM.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.KeyPath", out aomAttribute)))
+                    if ((Eltator.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.KeyPath", out aomAttribute)))
                     {
                           oldValue = Convert.ToString(aomAttribute.Default);
                           isDefaultOldValue = true;
@@ -190,7 +190,7 @@ namespace Eltator.AM
                      return Convert.ToBoolean(value);
                  }
                  AomAttribute aomAttribute;
-                 if (Eltator.AM.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ApplyToOpenSave", out aomAttribute))
+                 if (Eltator.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ApplyToOpenSave", out aomAttribute))
                  {
                      return Convert.ToBoolean(aomAttribute.Default);
                  } 
@@ -205,7 +205,7 @@ namespace Eltator.AM
                 if (!(m_attributes.TryGetValue(ApplyToOpenSaveSchemaName, out oldValue)))
                 {
                     AomAttribute aomAttribute;
-                    if ((Eltator.AM.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ApplyToOpenSave", out aomAttribute)))
+                    if ((Eltator.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ApplyToOpenSave", out aomAttribute)))
                     {
                           oldValue = Convert.ToBoolean(aomAttribute.Default);
                           isDefaultOldValue = true;
@@ -266,7 +266,7 @@ namespace Eltator.AM
                      return Convert.ToBoolean(value);
                  }
                  AomAttribute aomAttribute;
-                 if (Eltator.AM.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ApplyToChildProcesses", out aomAttribute))
+                 if (Eltator.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ApplyToChildProcesses", out aomAttribute))
                  {
                      return Convert.ToBoolean(aomAttribute.Default);
                  } 
@@ -279,7 +279,7 @@ namespace Eltator.AM
                 if (!(m_attributes.TryGetValue(ApplyToChildProcessesSchemaName, out oldValue)))
                 {
                     AomAttribute aomAttribute;
-                    if ((Eltator.AM.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ApplyToChildProcesses", out aomAttribute)))
+                    if ((Eltator.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ApplyToChildProcesses", out aomAttribute)))
                     {
                           oldValue = Convert.ToBoolean(aomAttribute.Default);
                           isDefaultOldValue = true;
@@ -338,7 +338,7 @@ namespace Eltator.AM
                      return Convert.ToBoolean(value);
                  }
                  AomAttribute aomAttribute;
-                 if (Eltator.AM.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ChangeOwnershipToAdmin", out aomAttribute))
+                 if (Eltator.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ChangeOwnershipToAdmin", out aomAttribute))
                  {
                      return Convert.ToBoolean(aomAttribute.Default);
                  } 
@@ -351,7 +351,7 @@ namespace Eltator.AM
                 if (!(m_attributes.TryGetValue(ChangeOwnershipToAdminSchemaName, out oldValue)))
                 {
                     AomAttribute aomAttribute;
-                    if ((Eltator.AM.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ChangeOwnershipToAdmin", out aomAttribute)))
+                    if ((Eltator.AMSchema.Definition.Static.Attributes.TryGetValue(@"AM.URMRuleItem.ChangeOwnershipToAdmin", out aomAttribute)))
                     {
                           oldValue = Convert.ToBoolean(aomAttribute.Default);
                           isDefaultOldValue = true;

@@ -102,7 +102,7 @@ namespace Eltator.AM
         {
            get
            {
-              return Eltator.AM.AMSchema.Definition;
+              return Eltator.AMSchema.Definition;
            }
         }
 

@@ -72,7 +72,7 @@ namespace Eltator.AM
         {
            get
            {
-              return Eltator.AM.AMSchema.Definition;
+              return Eltator.AMSchema.Definition;
            }
         }
         #region AomXmlObject Policy Implementation

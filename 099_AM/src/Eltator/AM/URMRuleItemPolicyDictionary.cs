@@ -98,7 +98,7 @@ namespace Eltator.AM
         {
            get
            {
-              return Eltator.AM.AMSchema.Definition;
+              return Eltator.AMSchema.Definition;
            }
         }
 

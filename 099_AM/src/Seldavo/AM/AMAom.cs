@@ -176,7 +176,7 @@ namespace Seldavo.AM
             if (idxProperty.Length > 0)
             {
               AomCommonBase commonBase = null;
-              AMSchema.Definition.IsIndexInInheritanceHierarchy("Seldavo.AM.ArchiveFolder", "", ref commonBase);
+              AMSchema.Definition.IsIndexInInheritanceHierarchy("Seldavo.AM.ArchiveFolder", "", out commonBase);
               PropertyInfo pi1 = typeof(ArchiveFolder).GetProperty(idxProperty);
               c.Indexes[idxProperty] = new AomIndex(idxProperty, pi1.PropertyType, c, commonBase);
               c.m_indexProperty = idxProperty;

@@ -77,7 +77,7 @@ namespace Teltero.AM
 					if ( indexName.Length > 0 )
 					{
 						AomCommonBase definition = null;
-						AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.TrustedApplication", "", ref definition );
+						AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.TrustedApplication", "", out definition );
 						PropertyInfo propertyInfo = typeof( TrustedApplication ).GetProperty( "" );
 						obj.Indexes[""] = new AomIndex( "", propertyInfo.PropertyType, obj, definition );
 						obj.m_indexProperty = indexName;

@@ -64,7 +64,7 @@ namespace Teltero.AM{
 					if (theIndexProperty.Length > 0)
 					{
 						AomCommonBase startPoint=null;
-						AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.EndpointStatusBlock", "", ref startPoint );
+						AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.EndpointStatusBlock", "", out startPoint );
 						
 						PropertyInfo property = typeof(EndpointStatusBlock).GetProperty( "" );
 						returnValue.Indexes[""] = new AomIndex( "", property.PropertyType, returnValue, startPoint );
@@ -1075,7 +1075,7 @@ namespace Teltero.AM{
 					if (theIndexProperty.Length > 0)
 					{
 						AomCommonBase startPoint=null;
-						AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.EngineeringKey", "", ref startPoint );
+						AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.EngineeringKey", "", out startPoint );
 						
 						PropertyInfo property = typeof(EngineeringKey).GetProperty( "" );
 						returnValue.Indexes[""] = new AomIndex( "", property.PropertyType, returnValue, startPoint );

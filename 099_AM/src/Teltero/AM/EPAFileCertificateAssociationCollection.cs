@@ -64,7 +64,7 @@ namespace Teltero.AM
                     {
                         AomCommonBase info = null;
 
-                        AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.EPAFileCertificateAssociation", "", ref info );
+                        AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.EPAFileCertificateAssociation", "", out info );
                         System.Reflection.PropertyInfo p = typeof( EPAFileCertificateAssociation ).GetProperty( "" );
                         theInstance.Indexes.Add( "", new AomIndex( "", p.PropertyType, theInstance, info ) );
                         theInstance.m_indexProperty = indexProperty;

@@ -102,7 +102,7 @@ namespace Teltero.AM
         [System.ComponentModel.Category("Aom Schema Definition")]
         public override ValroTro.Aom.Schema.Definition AomSchemaDefinition
         {
-            get{ return Teltero.AM.AMSchema.Definition;}
+            get{ return Teltero.AMSchema.Definition;}
         }
     
         #endregion
@@ -127,7 +127,7 @@ namespace Teltero.AM
                     // The getter throws if the static schema has no entry for this attribute. The
                     // generated schema and this class must therefore keep the key "AM.Rule.Name"
                     // in step.
-                    if(AM.AMSchema.Definition.Static.Attributes.TryGetValue("AM.Rule.Name", out schemaDef) == true)
+                    if(AMSchema.Definition.Static.Attributes.TryGetValue("AM.Rule.Name", out schemaDef) == true)
                     {
                         attribute = Convert.ToString(schemaDef.Default);
                     }
@@ -151,7 +151,7 @@ namespace Teltero.AM
                     //Attribute is NOT explicitly initialised so get the schema default
                     ValroTro.Aom.Schema.Structures.AomAttribute schemaDef;
                     
-                    if(AM.AMSchema.Definition.Static.Attributes.TryGetValue("AM.Rule.Name", out schemaDef) == true)
+                    if(AMSchema.Definition.Static.Attributes.TryGetValue("AM.Rule.Name", out schemaDef) == true)
                     {
                         oldValue = Convert.ToString(schemaDef.Default);
                         defaultValue = true;
@@ -246,7 +246,7 @@ namespace Teltero.AM
                     //Attribute is NOT explicitly initialised so get the schema default
                     ValroTro.Aom.Schema.Structures.AomEnum schemaDef;
                     
-                    if(AM.AMSchema.Definition.Static.Enums.TryGetValue("AM.Rule.SecurityLevel", out schemaDef) == true)
+                    if(AMSchema.Definition.Static.Enums.TryGetValue("AM.Rule.SecurityLevel", out schemaDef) == true)
                     {
                         // The schema default goes through ToString and Enum.Parse, so it may be
                         // stored either as a member name or as its numeric text. Both forms parse
@@ -287,7 +287,7 @@ namespace Teltero.AM
                     //Attribute is NOT explicitly initialised so get the schema default
                     ValroTro.Aom.Schema.Structures.AomEnum schemaDef;
                     
-                    if(AM.AMSchema.Definition.Static.Enums.TryGetValue("AM.Rule.SecurityLevel", out schemaDef) == true)
+                    if(AMSchema.Definition.Static.Enums.TryGetValue("AM.Rule.SecurityLevel", out schemaDef) == true)
                     {
                         isDefault = true;
                         

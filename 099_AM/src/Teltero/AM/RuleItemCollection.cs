@@ -87,7 +87,7 @@ namespace Teltero.AM
 			        if (IndexProperty.Length > 0)
 			        {
 			            AomCommonBase theSchemaNode = null;
-			            AMSchema.Definition.IsIndexInInheritanceHierarchy("Teltero.AM.RuleItem", IndexProperty, ref theSchemaNode);
+			            AMSchema.Definition.IsIndexInInheritanceHierarchy("Teltero.AM.RuleItem", IndexProperty, out theSchemaNode);
 			            System.Reflection.PropertyInfo thePropertyInfo = typeof(RuleItem).GetProperty(IndexProperty);
 
 			            theInstance.Indexes[IndexProperty] = new AomIndex(IndexProperty, thePropertyInfo.PropertyType, theInstance, theSchemaNode);

@@ -85,7 +85,7 @@ namespace Teltero.AM
 		{
 			get
 			{
-				return AM.AMSchema.Definition;
+				return AMSchema.Definition;
 			}
 		}
 		
@@ -109,7 +109,7 @@ namespace Teltero.AM
 		        }
 		        
 		        AomAttribute aomAttribute;
-				if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TimeRange.StartHour", out aomAttribute ) )
+				if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TimeRange.StartHour", out aomAttribute ) )
 				{
 					return Convert.ToInt32( aomAttribute.Default );			
 				}
@@ -138,7 +138,7 @@ namespace Teltero.AM
 				if( !m_attributes.TryGetValue( StartHourSchemaName, out oldValue ) )
 				{
 					AomAttribute aomAttribute;
-					if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TimeRange.StartHour", out aomAttribute ) )
+					if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TimeRange.StartHour", out aomAttribute ) )
 					{
 						oldValue = Convert.ToInt32( aomAttribute.Default );
 						isDefault = true;
@@ -217,7 +217,7 @@ namespace Teltero.AM
 		        }
 		        
 		        AomAttribute aomAttribute;
-				if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TimeRange.EndHour", out aomAttribute ) )
+				if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TimeRange.EndHour", out aomAttribute ) )
 				{
 					return Convert.ToInt32( aomAttribute.Default );			
 				}
@@ -242,7 +242,7 @@ namespace Teltero.AM
 				if( !m_attributes.TryGetValue( EndHourSchemaName, out oldValue ) )
 				{
 					AomAttribute aomAttribute;
-					if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TimeRange.EndHour", out aomAttribute ) )
+					if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TimeRange.EndHour", out aomAttribute ) )
 					{
 						oldValue = Convert.ToInt32( aomAttribute.Default );
 						isDefault = true;

@@ -66,7 +66,7 @@ namespace Teltero.AM
 			    	if( indexOn.Length > 0 )
 				    {                       
 		                AomCommonBase tempVariable;
-		                AM.AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.TimeRange", "", out tempVariable );
+		                AMSchema.Definition.IsIndexInInheritanceHierarchy( "Teltero.AM.TimeRange", "", out tempVariable );
 		                
 		                System.Reflection.PropertyInfo pi = typeof( Teltero.AM.TimeRange ).GetProperty( "" );
 		                
@@ -140,7 +140,7 @@ namespace Teltero.AM
 		{
 			get
 			{
-				return AM.AMSchema.Definition;
+				return AMSchema.Definition;
 			}
 		}
 		

@@ -81,7 +81,7 @@ namespace Teltero.AM
 		{
 			get
 			{
-				return AM.AMSchema.Definition;
+				return AMSchema.Definition;
 			}
 		}
 		
@@ -105,7 +105,7 @@ namespace Teltero.AM
 		        }
 		        
 		        AomAttribute aomAttribute;
-				if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.FileName", out aomAttribute ) )
+				if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.FileName", out aomAttribute ) )
 				{
 					return Convert.ToString( aomAttribute.Default );			
 				}
@@ -124,7 +124,7 @@ namespace Teltero.AM
 				if( !m_attributes.TryGetValue( FileNameSchemaName, out oldValue ) )
 				{
 					AomAttribute aomAttribute;
-					if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.FileName", out aomAttribute ) )
+					if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.FileName", out aomAttribute ) )
 					{
 						oldValue = Convert.ToString( aomAttribute.Default );
 						isDefault = true;
@@ -199,7 +199,7 @@ namespace Teltero.AM
 		        }
 		        
 		        AomAttribute aomAttribute;
-				if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.Hash", out aomAttribute ) )
+				if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.Hash", out aomAttribute ) )
 				{
 					return Convert.ToString( aomAttribute.Default );			
 				}
@@ -216,7 +216,7 @@ namespace Teltero.AM
 				if( !m_attributes.TryGetValue( HashSchemaName, out oldValue ) )
 				{
 					AomAttribute aomAttribute;
-					if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.Hash", out aomAttribute ) )
+					if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.Hash", out aomAttribute ) )
 					{
 						oldValue = Convert.ToString( aomAttribute.Default );
 						isDefault = true;
@@ -289,7 +289,7 @@ namespace Teltero.AM
 		        }
 		        
 		        AomAttribute aomAttribute;
-				if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.Description", out aomAttribute ) )
+				if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.Description", out aomAttribute ) )
 				{
 					return Convert.ToString( aomAttribute.Default );			
 				}
@@ -306,7 +306,7 @@ namespace Teltero.AM
 				if( !m_attributes.TryGetValue( DescriptionSchemaName, out oldValue ) )
 				{
 					AomAttribute aomAttribute;
-					if( AM.AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.Description", out aomAttribute ) )
+					if( AMSchema.Definition.Static.Attributes.TryGetValue( "AM.TrustedApplication.Description", out aomAttribute ) )
 					{
 						oldValue = Convert.ToString( aomAttribute.Default );
 						isDefault = true;

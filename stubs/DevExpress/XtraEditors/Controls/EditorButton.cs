@@ -247,7 +247,7 @@ namespace DevExpress.XtraEditors.Controls
         public CheckedListBoxItem(object value, string description, CheckState state) : this(value, description) { CheckState = state; }
         public CheckedListBoxItem(object value, string description, CheckState state, bool enabled) : this(value, description, state) { Enabled = enabled; }
         public CheckedListBoxItem(object value, bool isChecked, bool enabled) : this(value, isChecked) { Enabled = enabled; }
-        public string Description { get; set; }
+        public virtual string Description { get; set; }
         public CheckState CheckState { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Checked { get { return CheckState == CheckState.Checked; } set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; } }
@@ -261,7 +261,7 @@ namespace DevExpress.XtraEditors.Controls
         public ImageListBoxItem(object value) : base(value) { }
         public ImageListBoxItem(object value, int imageIndex) : base(value) { ImageIndex = imageIndex; }
         public ImageListBoxItem(object value, string description, int imageIndex) : base(value) { Description = description; ImageIndex = imageIndex; }
-        public string Description { get; set; }
+        public virtual string Description { get; set; }
         public int ImageIndex { get; set; } = -1;
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public override string ToString() { return string.IsNullOrEmpty(Description) ? base.ToString() : Description; }
@@ -275,7 +275,7 @@ namespace DevExpress.XtraEditors.Controls
         public RadioGroupItem(object value, string description, bool enabled) : this(value, description) { Enabled = enabled; }
         public RadioGroupItem(object value, string description, bool enabled, object tag) : this(value, description, enabled) { Tag = tag; }
         public object Value { get; set; }
-        public string Description { get; set; }
+        public virtual string Description { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
         public object Tag { get; set; }
@@ -312,7 +312,7 @@ namespace DevExpress.XtraEditors.Controls
         public ImageComboBoxItem(string description, object value) { Description = description; Value = value; }
         public ImageComboBoxItem(string description, int imageIndex) { Description = description; Value = description; ImageIndex = imageIndex; }
         public ImageComboBoxItem(string description, object value, int imageIndex) : this(description, value) { ImageIndex = imageIndex; }
-        public string Description { get; set; }
+        public virtual string Description { get; set; }
         public object Value { get; set; }
         public int ImageIndex { get; set; } = -1;
         public object Tag { get; set; }

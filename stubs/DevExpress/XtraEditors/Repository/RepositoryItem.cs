@@ -220,8 +220,10 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>A shared store of repository items.</summary>
-    public class PersistentRepository : Component
+    public class PersistentRepository : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public PersistentRepository() { }
         public PersistentRepository(IContainer container) : this() { container?.Add(this); }
         public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
