@@ -581,7 +581,7 @@ namespace MELRERO.Protect.Reports
 		/// Replaces the passed node with a root captioned for the report category. For any other
 		/// category the node passed in is returned unchanged and may be null.
 		/// </summary>
-		private TreeNode CreateRootTreeNode(TreeNode node)
+		private TreeNode CreateRootTreeNode(TreeNode node = null)
 		{
 			switch (this._reportType)
 			{

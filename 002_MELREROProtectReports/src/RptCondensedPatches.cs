@@ -127,7 +127,7 @@ namespace MELRERO.Protect.Reports
 			}
 			catch (ApplicationException ex)
 			{
-				Curiosity.Diagnostics.Trace.Out().Error(ex);
+				Trace.Out().Error(ex);
 			}
 		}
 

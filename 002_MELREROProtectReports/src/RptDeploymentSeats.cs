@@ -22,6 +22,7 @@ using GrapeCity.ActiveReports.Document;
 
 namespace MELRERO.Protect.Reports
 {
+    using Licensing = MELRERO.Licensing.Protect.Licensing;
 	public sealed class RptDeploymentSeats : SectionReport, IReport
 	{
 		private Detail Detail;

@@ -22,7 +22,7 @@ namespace MELRERO.BusinessObjects
         /// Returns a unique, timestamped file name and creates an empty placeholder file so that
         /// the name stays taken. Throws after maxCount attempts that all collide.
         /// </summary>
-        public static async Task<string> CreateFileNameAsync(string directory, string baseFileName, string fileExtension, int maxCount)
+        public static async Task<string> CreateFileNameAsync(string directory, string baseFileName, string fileExtension, int maxCount = 100)
         {
             Argument.NotNullOrEmpty(baseFileName, "baseFileName");
             Argument.Positive(maxCount, "maxCount");

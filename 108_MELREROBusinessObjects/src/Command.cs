@@ -32,6 +32,17 @@ namespace MELRERO.BusinessObjects
         CalmeRio,
         RunCalmeRio,
         ITAutomation,
-        RunPowerShellScript
+        RunPowerShellScript,
+        // The names the console's forms use.
+        CalmeRios = 1,
+        CreateDeploymentSchedule = 2,
+        CreateEscRemediationTask = 3,
+        ExportDataToCatalog = 4,
+        Import = 5,
+        Patch = 6,
+        RevertEscRemediationTask = 7,
+        VulnerabilityScanNetwork = 8,
+        WakeOnLanRequest = 9,
+        ZtlsOnlyScanNetwork = 10,
     }
 }

@@ -15,6 +15,12 @@ namespace MELRERO.Data.Protect.Console
         CalvavexWebsite = 0,
         CustomShare = 1,
         SpecificDistributionServer = 3,
-        Vendor = 4
+        Vendor = 4,
+        // The names the console's forms use.
+        CalvavexHostedContent = 5,
+        Custom = 6,
+        CustomSource = 7,
+        DistributionServer = 8,
+        VendorSite = 9,
     }
 }

@@ -17,5 +17,18 @@ namespace MELRERO.Data.Protect.Deployments
         /// </summary>
         Reboot = 5,
         PreInstall,
+        // The names the console's forms use.
+        AfterAllPatches = 6,
+        AfterEachPatch = 7,
+        AfterReboot = 8,
+        BeforeAllPatches = 9,
+        BeforeEachPatch = 10,
+        CopyOn = 11,
+        PostDeployment = 12,
+        PostInstall = 13,
+        PostInstallReboot = 14,
+        PostScan = 15,
+        PreScan = 16,
+        PushFile = 17,
     }
 }

@@ -681,5 +681,9 @@ namespace MELRERO.Data.Protect.Deployments
         VmwareMachineMismatch = 898,
         VmwareToolsNotRunning = 899,
         VmwareVmxCouldNotBeOpened = 900,
+        // The names the console's forms use.
+        ChildParent = 901,
+        ScheduledForLater = 902,
+        Superseded = 903,
     }
 }

@@ -40,5 +40,13 @@ namespace MELRERO.Data.Protect.Deployments
         NotStarted,
         // The names the web API uses.
         WaitOn_Manual = 5,
+        // The names the console's forms use.
+        Aborted = 6,
+        NotFinished = 7,
+        NotSelected = 8,
+        Pending = 9,
+        Schedule = 10,
+        Success = 11,
+        Unknown = 12,
     }
 }

@@ -39,5 +39,12 @@ namespace MELRERO.Data.Protect.Deployments
         InstallOnNextReboot = NextBoot,
         InstallOnOrAfterDate = Schedule,
         CopyOnly = CopyFilesOnly,
+        // The names the console's forms use.
+        AtNextReboot = 6,
+        AtReboot = 7,
+        DoNotExecute = 8,
+        None = 9,
+        ScheduleAt = 10,
+        Scheduled = 11,
     }
 }

@@ -52,5 +52,18 @@ namespace MELRERO.Data.Protect.Deployments
         RebootDoneWithNoDialog = 0x40,
         RebootHiddenWithoutUserSetting = 0x80,
         RebootVisibleWithoutUserSetting = 0x100,
+        // The names the console's forms use.
+        AllowCancel = 512,
+        AllowCancelAppliesToLogoff = 1024,
+        AllowExtend = 2048,
+        Cancel = 4096,
+        CancelReboot = 8192,
+        CancelTimeout = 16384,
+        Extend = 32768,
+        ExtendReboot = 65536,
+        IndefiniteCountdown = 131072,
+        NoTimeout = 262144,
+        Simulate = 524288,
+        Timeout = 1048576,
     }
 }

@@ -153,7 +153,7 @@ namespace MELRERO.UI.Controllers.Tasks
         protected override void Cancel()
         {
             base.Cancel();
-            ThreadingExtensions.Run(InternalCancel);
+            ThreadingExtensions.Run(InternalCancel, CancellationToken.None);
         }
 
         /// <summary>

@@ -23,5 +23,8 @@ namespace MELRERO.Data.CatalogData.Assessment
         ServicePack = 106,
         SoftwareDiagnostic = 107,
         Update = 108,
+        // The names the console's forms use.
+        Security = 109,
+        Software = 110,
     }
 }

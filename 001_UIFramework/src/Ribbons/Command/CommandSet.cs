@@ -28,7 +28,7 @@ namespace UIFramework.Ribbons.Command
 		{
 		}
 
-		public virtual void AddRange(CommandNode[] nodes)
+		public virtual void AddRange(params CommandNode[] nodes)
 		{
 		}
 

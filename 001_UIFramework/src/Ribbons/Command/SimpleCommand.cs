@@ -13,6 +13,8 @@ namespace UIFramework.Ribbons.Command
         /// <summary>
         /// The caption defaults to empty, which makes context menus show the command name.
         /// </summary>
+        public SimpleCommand(string commandName) : this(commandName, string.Empty, null, true, null) { }
+
         public SimpleCommand(string commandName, EventHandler<CommandExecuteEventArgs> handler) : this(commandName, string.Empty, handler, true, null)
         {
         }
