@@ -23,7 +23,6 @@ using MELRERO.ReportEngine;
 using MELRERO.Telemetry.Protect;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.UserControls;
-using DisplayLocalizedResourceExtensions = MELRERO.Data.Protect.DisplayLocalizedResourceExtensions;
 using DataLocalizedResourceExtensions = MELRERO.UI.Controllers.DataLocalizedResourceExtensions;
 using GrapeCity.ActiveReports.Data;
 using GrapeCity.ActiveReports.Document;

@@ -359,7 +359,7 @@ namespace MELRERO.Protect.Reports
         public DataSet GetDataSet(SqlConnection dbConnection)
         {
             string reportQuery = QueryResourceManager.GetQueryResource(@"Queries.DeploymentStatusByDeployment.sql");
-            string orderByClause = SelectAvailableCriteriaFields().GetSqlOrderByClause(prependLineBreakInClause: false);
+            string orderByClause = SelectAvailableCriteriaFields().GetSqlOrderByClause(false);
             string whereClause;
             if (_reportOptions != null)
             {

@@ -25,7 +25,6 @@ using DateTime = System.DateTime;
 using DateTimeFormatInfo = System.Globalization.DateTimeFormatInfo;
 using NumberFormatInfo = System.Globalization.NumberFormatInfo;
 
-using LaunchIdentity = MELRERO.UI.Controllers.LaunchIdentity;
 using Trace = MELRERO.Core.Trace;
 using StringBuilder = System.Text.StringBuilder;
 #region Namespace

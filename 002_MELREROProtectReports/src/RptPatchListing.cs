@@ -12,7 +12,7 @@ namespace MELRERO.Protect.Reports
     using GrapeCity.ActiveReports.Document;
     using GrapeCity.ActiveReports.SectionReportModel;
     using MELRERO.Data.DbAccessLayer;
-    using MELRERO.Data.DbAccessLayer.Extensions;
+    using GrapeCity.ActiveReports.Document.Section;
     using MELRERO.Engines.Policy.Capabilities;
     using MELRERO.Protect.Reports.Properties;
     using MELRERO.ReportEngine;
@@ -399,7 +399,7 @@ namespace MELRERO.Protect.Reports
 
             imgType.Image = Fields["itemType"].Value.ToEnum(MELRERO.Data.Protect.Patches.ItemType.Unknown).GetPatchStatusImage(Fields["patchLevel"].GetFieldPatchLevelType());
 
-            if (Convert.ToInt32(Fields["patchlevel"].Value, System.Globalization.NumberFormatInfo.InvariantInfo) == (int)MELRERO.Data.Protect.Patches.PatchLevelType.Normal)
+            if (Convert.ToInt32(Fields["patchlevel"].Value, System.Globalization.NumberFormatInfo.InvariantInfo) == (int)MELRERO.Data.Protect.Patches.PatchLevel.Normal)
             {
                 string nonQNumber = string.IsNullOrEmpty(txtQNumbers.Text) ? string.Empty : txtQNumbers.Text.Substring(1);
 

@@ -562,7 +562,7 @@ namespace MELRERO.Protect.Reports
                 _reportTemplate = new ReportTemplate(this, _reportOptions);
 
                 var criteriaConditions = string.Empty;
-                var criteriaResource = _reportOptions.CriteriaGroup.GetSqlWhereClause();
+                var criteriaResource = _reportOptions.CriteriaGroup.GetSqlWhereClause(false);
 
                 if (!string.IsNullOrEmpty(criteriaResource))
                     criteriaConditions = string.Format(CultureInfo.InvariantCulture, " AND\n{0}", criteriaResource);

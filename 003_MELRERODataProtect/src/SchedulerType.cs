@@ -7,6 +7,9 @@ namespace MELRERO.Data.Protect
         /// Value 1 is skipped, so code must not assume the values are contiguous.
         /// </summary>
         Microsoft = 0,
-        Calvavex = 2
+        Calvavex = 2,
+        // The names the console's forms use.
+        MicrosoftOnly = 3,
+        Protect = 4,
     }
 }

@@ -78,5 +78,21 @@ namespace MELRERO.Data.Protect
         Discovery = 21,
         FavoriteLink = 22,
         PublisherGroup = 23,
+        // The names the console's forms use.
+        Asset = 24,
+        CalmeRio = 25,
+        CalmeRioTemplate = 26,
+        Deployment = 27,
+        DeploymentEvent = 28,
+        Inventory = 29,
+        Patch = 30,
+        PatchScan = 31,
+        PowerRebootOptions = 32,
+        PowerStateTemplate = 33,
+        PowerStatus = 34,
+        ScanResult = 35,
+        StateChange = 36,
+        Undefined = 37,
+        Scan = 38,
     }
 }

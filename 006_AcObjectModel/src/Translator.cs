@@ -192,7 +192,7 @@ namespace AcObjectModel
             amUrlRedirection.Description = x.Notes;
             amUrlRedirection.UseRegularExpression = x.UrlUseRegularExpression;
             // A redirect is written as a deny that sends the user to a custom URL.
-            amUrlRedirection.Action = AM.URLRedirectionAction.Deny;
+            amUrlRedirection.Action = AM.URLRedirectionAction.Redirect;
             amUrlRedirection.RedirectToCustomUrl = true;
             amUrlRedirection.CustomRedirectionUrl = x.RedirectionUrl;
             amRule.Add(amUrlRedirection);
@@ -204,7 +204,7 @@ namespace AcObjectModel
             amUrlRedirection.Path = x.Url;
             amUrlRedirection.Description = x.Notes;
             amUrlRedirection.UseRegularExpression = x.UrlUseRegularExpression;
-            amUrlRedirection.Action = AM.URLRedirectionAction.Deny;
+            amUrlRedirection.Action = AM.URLRedirectionAction.Redirect;
             // A plain deny has no custom redirect, so the URL field is set to an empty string.
             amUrlRedirection.RedirectToCustomUrl = false;
             amUrlRedirection.CustomRedirectionUrl = String.Empty;
@@ -381,12 +381,12 @@ namespace AcObjectModel
         {
             if (privilege == Privilege.Elevate)
             {
-                return AM.ControlPanelURMPolicy.Elevate;
+                return AM.ControlPanelURMPolicy.BuiltinElevate;
             }
 
             if (privilege == Privilege.Restrict)
             {
-                return AM.ControlPanelURMPolicy.Restrict;
+                return AM.ControlPanelURMPolicy.BuiltinRestrict;
             }
 
             throw new ApplicationException($"Unexpected privilege {privilege}");
@@ -987,12 +987,12 @@ namespace AcObjectModel
             switch (ruleSet.Script)
             {
                 case VisualBasicScript vbs:
-                    rule.ScriptType = AM.ScriptingLanguage.VbScript;
+                    rule.ScriptType = AM.ScriptingLanguage.VBScript;
                     rule.EntryFunction = vbs.EntryFunction;
                     rule.Script = vbs.SourceCode;
                     break;
                 case PowerShellScript vbs:
-                    rule.ScriptType = AM.ScriptingLanguage.Powershell;
+                    rule.ScriptType = AM.ScriptingLanguage.PowerShell;
                     // PowerShell has no entry function. A fixed placeholder is stored here because
                     // the engine field is still filled in.
                     rule.EntryFunction = "NotNeededForPowershell";
@@ -1008,15 +1008,15 @@ namespace AcObjectModel
             // throws.
             if (ruleSet.ExecutionOption == ExecutionOption.ExecuteOnceAtComputerStartupAsSystem)
             {
-                rule.Context = AM.ExecutionContext.System;
+                rule.Context = AM.ExecutionContext.PerComputerAsSystem;
             }
             else if (ruleSet.ExecutionOption == ExecutionOption.ExecuteOncePerLogonAsSystem)
             {
-                rule.Context = AM.ExecutionContext.UserSystem;
+                rule.Context = AM.ExecutionContext.PerSessionAsSystem;
             }
             else if (ruleSet.ExecutionOption == ExecutionOption.ExecuteOncePerLogonAsUser)
             {
-                rule.Context = AM.ExecutionContext.User;
+                rule.Context = AM.ExecutionContext.PerSessionAsUser;
             }
             else
             {
@@ -1060,7 +1060,7 @@ namespace AcObjectModel
                     case IpDevice ipD:
                         amDevice.UseRegularExpression = ipD.UseRegularExpression;
                         amDevice.Host = ipD.IpAddress;
-                        amDevice.NameType = AM.HostNameType.IPaddress;
+                        amDevice.NameType = AM.HostNameType.IPAddress;
                         amDevice.MatchIPRegularExpression = ipD.UseRegularExpression;
                         // An IP device matches by IP regex only, so the host regex flag is
                         // cleared.
@@ -1076,7 +1076,7 @@ namespace AcObjectModel
                     case OuMembershipDevice lad:
                         amDevice.Host = lad.OrganizationalUnit;
                         amDevice.IncludeSubGroups = lad.IncludeSubOus;
-                        amDevice.NameType = AM.HostNameType.OrganizationalUnit;
+                        amDevice.NameType = AM.HostNameType.OU;
                         break;
 
                     default:
@@ -1090,10 +1090,10 @@ namespace AcObjectModel
                         amDevice.HostType = AM.DeviceType.Computer;
                         break;
                     case DeviceType.ConnectingDevice:
-                        amDevice.HostType = AM.DeviceType.ConnectedDevice;
+                        amDevice.HostType = AM.DeviceType.ConnectingDevice;
                         break;
                     case DeviceType.ComputerOrConnectingDevice:
-                        amDevice.HostType = AM.DeviceType.ComputerOrConnectedDevice;
+                        amDevice.HostType = AM.DeviceType.Either;
                         break;
                     default:
                         throw new ApplicationException($"Unexpected device type enum '{device.DeviceType}'");
@@ -1514,10 +1514,10 @@ namespace AcObjectModel
             switch (hashAlgorithm)
             {
                 case HashAlgorithm.Sha1:
-                    return AM.SignatureAlgorithm.Sha1;
+                    return AM.SignatureAlgorithm.SHA1;
 
                 case HashAlgorithm.Sha256:
-                    return AM.SignatureAlgorithm.Sha256;
+                    return AM.SignatureAlgorithm.SHA256;
 
                 case HashAlgorithm.Adler32:
                     return AM.SignatureAlgorithm.Adler32;

@@ -430,7 +430,7 @@ namespace ValroTro.Aom
 			}
 			// Only VerbRebuild clears existing values first. Other verbs apply the element on top
 			// of what the object already holds.
-			if (directives.Verb == AomParseVerb.VerbRebuild)
+			if (directives.Verb == AomParseVerb.Destroy)
 			{
 				this.Reset();
 			}

@@ -84,7 +84,7 @@ namespace Common.Deployment
                 //hashing can't be disabled.
                 if (unit.Hash.Length > 0)
                 {
-                    ci.HashBehaviourType = HashBehaviorType.HashIncludingValidationErrors;
+                    ci.HashBehaviourType = HashBehaviorType.NoViolations;
                 }
 
                 // Add on a duplicate name in the manifest is expected to throw.

@@ -148,7 +148,7 @@ namespace Common.Deployment
                     //Hash pr Serialization policy determiation
                     switch (xmlValue.HashBehaviourType)
                     {
-                        case HashBehaviorType.HashForNoValidationError:
+                        case HashBehaviorType.Always:
                             includeInManifest = true;
                             fieldVersionMatch = true;
                             break;
@@ -179,11 +179,11 @@ namespace Common.Deployment
                             includeInManifest = toSerialize;
                             break;
 
-                        case HashBehaviorType.AlwaysSerialize:
+                        case HashBehaviorType.None:
                             fieldVersionMatch = false;
                             includeInManifest = true;
                             break;
-                        case HashBehaviorType.HashIncludingValidationErrors:
+                        case HashBehaviorType.NoViolations:
                             includeInManifest = true;
                             // A hash is recorded only when the object's transaction manager
                             // reports no business rule violations; the item is written either way.

@@ -31,7 +31,7 @@ namespace WorkflowLibrary
                 if (results != null) return results;
                 results = new List<DiscoveredSchema>();
 
-                var x = WorkspaceDirectories.GetWorkspaceDirectories(Platform.X86);
+                var x = WorkspaceDirectories.GetWorkspaceDirectories(Platform.Win32);
                 // All directories are copied before any is scanned, so components from one
                 // directory can load dependencies copied from another.
                 foreach (var d in x)

@@ -37,7 +37,7 @@ namespace WorkflowLibrary
 			// Workspace directories are searched only when Constants.IsInstalled is false.
 			if (!Constants.IsInstalled)
 			{
-				this.directoriesToDiscoverFrom.AddRange(WorkspaceDirectories.GetWorkspaceDirectories(WorkspaceDirectories.Platform.That));
+				this.directoriesToDiscoverFrom.AddRange(WorkspaceDirectories.GetWorkspaceDirectories(WorkspaceDirectories.Platform.SameAsCurrentProcess));
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace WorkflowLibrary
 			this.directoriesToDiscoverFrom = new List<DirectoryInfo>();
 			if (!Constants.IsInstalled)
 			{
-				this.directoriesToDiscoverFrom.AddRange(WorkspaceDirectories.GetWorkspaceDirectories(WorkspaceDirectories.Platform.That));
+				this.directoriesToDiscoverFrom.AddRange(WorkspaceDirectories.GetWorkspaceDirectories(WorkspaceDirectories.Platform.SameAsCurrentProcess));
 			}
 
 			foreach(var p in o.FolderToDiscoverFrom.Select(x => x.PathValue))

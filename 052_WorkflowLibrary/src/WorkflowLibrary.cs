@@ -601,7 +601,7 @@ namespace WorkflowLibrary {
     public WorkflowPlugins() {
       var catalog = new AggregateCatalog();
 
-      foreach (var dir in WorkspaceDirectories.GetWorkspaceDirectories(WorkspaceDirectories.Platform.DLL)) {
+      foreach (var dir in WorkspaceDirectories.GetWorkspaceDirectories(WorkspaceDirectories.Platform.AnyCpu)) {
         // Only assemblies whose path contains "WorkflowLibrary" are cataloged for plug-in
         // discovery.
         catalog.Catalogs.Add(new SafeDirectoryCatalog(dir.FullName, x => x.Contains("WorkflowLibrary")));

@@ -390,7 +390,7 @@ namespace AM.Controls
                 if (returnValue && field.UseRegEx != null && field.UseRegEx.Checked)
                 {
                     var validationMsg = string.Empty;
-                    if (!RegularExpressionInterop.ValidateRegularExpressionString(field.Value.Text, ref validationMsg))
+                    if (!RegularExpressionInterop.ValidateRegularExpressionString(field.Value.Text, out validationMsg))
                     {
                         errorProvider.SetError(field.Value, validationMsg);
                         returnValue = false;

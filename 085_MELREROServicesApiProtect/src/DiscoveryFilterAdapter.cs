@@ -288,7 +288,9 @@ namespace MELRERO.Services.Api.Protect {
                                     null,
                                     null,
                                     null,
-                                    normalizedMachineGroupName
+                                    normalizedMachineGroupName,
+                                    null,
+                                    CancellationToken.None
                                 ).ConfigureAwait(false);
 #pragma warning restore CA2016
 
@@ -366,7 +368,7 @@ namespace MELRERO.Services.Api.Protect {
 
                 // vCenter servers are stored as VirtualServer; any other hypervisor is stored as
                 // VirtualSystem.
-                var virtualServer = _managedGroupDetails.AddVirtualServer(hypervisorFacade.Name, hypervisorFacade.ServerType == VirtualManagementServerType.VCenter ? DiscoveryFilterType.VirtualServer : DiscoveryFilterType.VirtualSystem);
+                var virtualServer = _managedGroupDetails.AddVirtualServer(hypervisorFacade.Name, hypervisorFacade.ServerType == VirtualManagementServerType.VCenter ? DiscoveryFilterType.VirtualServer : DiscoveryFilterType.VirtualSystem, null, false);
                 discoveryFilters.Add(virtualServer);
 
                 foreach (var candidateVm in grouping) {

@@ -90,8 +90,7 @@ namespace MELRERO.Services.Api.Protect
                 // repository signature changes order.
                 return await RepositoryFactory.Current
                     .CreateInstance<IVirtualInfrastructureRepository>(conn)
-                    .FindAsync(credentialUser: credentialUser, owner: owner,
-                        cancellationToken: cancellationToken)
+                    .FindAsync(null, null, null, credentialUser, owner, cancellationToken)
                     .ConfigureAwait(continueOnCapturedContext: false);
             }
         }

@@ -11,7 +11,6 @@ using System.Web.Http;
 using JetBrains.Annotations;
 
 using MELRERO.BusinessObjects.Scans;
-using MELRERO.BusinessObjects.Settings;
 using MELRERO.CA;
 using MELRERO.Core;
 using MELRERO.Data;
@@ -21,7 +20,6 @@ using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.DistributionServers;
 using MELRERO.Data.Protect.Policies;
-using MELRERO.Host.Implementation;
 using MELRERO.Services.Api.Protect.Models;
 
 using CustomAction = MELRERO.Services.Api.Protect.Models.CustomAction;

@@ -2,7 +2,7 @@ using MELRERO.Services.Api.Protect.Models;
 
 namespace MELRERO.Services.Api.Protect
 {
-  using Data.ScanTemplate;
+  using PatchType = MELRERO.Data.Protect.Patches.PatchCategory;
   using MELRERO.Engines.Policy.Capabilities.Patch;
 
   /// <summary>

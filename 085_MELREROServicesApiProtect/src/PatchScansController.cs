@@ -522,7 +522,7 @@ namespace MELRERO.Services.Api.Protect
                     return Results.Create(Array.Empty<Scan>());
 
                 consoles = await RepositoryFactory.Current.CreateInstance<IConsoleIdentityRepository>(conn).FindAsync(cancellationToken).ConfigureAwait(false);
-                templates = await RepositoryFactory.Current.CreateInstance<IPatchScanTemplateRepository>(conn).FindAllAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
+                templates = await RepositoryFactory.Current.CreateInstance<IPatchScanTemplateRepository>(conn).FindAllAsync(null, cancellationToken).ConfigureAwait(false);
 
                 var models = scans.Select(scan =>
                                                  {
@@ -622,9 +622,9 @@ namespace MELRERO.Services.Api.Protect
             if (string.IsNullOrEmpty(scanName))
                 scanName = CreateScanName(scanInput);
 
-            var licenseInfo = new PatchScannerLicenseInfo(expireflag: Licensing.Protect.Licensing.IsContentSubscriptionExpired,
-                                                          maxHost: Licensing.Protect.Licensing.ScanMaximumHosts,
-                                                          maximumServers: Licensing.Protect.Licensing.MaxServers);
+            var licenseInfo = new PatchScannerLicenseInfo(Licensing.Protect.Licensing.IsContentSubscriptionExpired,
+                                                          Licensing.Protect.Licensing.ScanMaximumHosts,
+                                                          Licensing.Protect.Licensing.MaxServers);
 
             var command = await PatchScanCommandAdapter.CreateCommandAsync(scanInput.DiagnosticTraceEnabled,
                                                                            machinesToAssess,

@@ -806,7 +806,7 @@ namespace MELRERO.Services.Api.Protect
 		/// </summary>
 		private static Task<EnvelopedCmsUserCredential> FindCredentialAsync(Guid id, CancellationToken cancellationToken)
 		{
-			CredentialFacade credentialFacade = CredentialFacade.Create();
+			ICredentialFacade credentialFacade = CredentialFacade.Create();
 
 			return credentialFacade.FindAsync(id, cancellationToken);
 		}

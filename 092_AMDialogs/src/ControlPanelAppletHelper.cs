@@ -24,255 +24,255 @@ namespace AM.Dialogs
             OSType = "All2008,W7,W8,2012,W10,2016,2019";
             switch (enumApplet)
             {
-                case URMControlPanelConstant.CP_COMPUTERMANAGEMENT:
+                case URMControlPanelConstant.mmcComputerManagement:
                     Description = ControlPanelApplets.ComputerManagement;
                     // MMC-based entries override the CPL default; every case that omits this line
                     // is reported as CPL.
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_ADDHARDWARE:
+                case URMControlPanelConstant.cplAddHardware:
                     Description = ControlPanelApplets.AddHardware;
                     break;
-                case URMControlPanelConstant.CP_ADDREMOVE_PROGRAMS:
+                case URMControlPanelConstant.cplAddRemovePrograms:
                     Description = ControlPanelApplets.AddRemovePrograms;
                     break;
-                case URMControlPanelConstant.CP_AUTOMATICUPDATES:
+                case URMControlPanelConstant.cplAutomaticUpdatesSettings:
                     Description = ControlPanelApplets.AutomaticUpdatesSettings;
                     // Narrower version list than the default; only the cases that assign OSType
                     // differ from it.
                     OSType = "2008W7W82012";
                     break;
-                case URMControlPanelConstant.CP_CLOCK:
+                case URMControlPanelConstant.cplClock:
                     Description = ControlPanelApplets.Clock;
                     break;
-                case URMControlPanelConstant.CP_DESKTOPDPI:
+                case URMControlPanelConstant.cplDesktopDPI:
                     Description = ControlPanelApplets.DesktopDPI;
                     OSType = "20082012";
                     break;
-                case URMControlPanelConstant.CP_DISPLAY:
+                case URMControlPanelConstant.cplDisplay:
                     Description = ControlPanelApplets.Display;
                     break;
-                case URMControlPanelConstant.CP_INTERNETOPTIONS:
+                case URMControlPanelConstant.cplInternetOptions:
                     Description = ControlPanelApplets.InternetOptions;
                     break;
-                case URMControlPanelConstant.CP_POWEROPTIONS:
+                case URMControlPanelConstant.cplPowerOptions:
                     Description = ControlPanelApplets.PowerOptions;
                     break;
-                case URMControlPanelConstant.CP_REGIONAL:
+                case URMControlPanelConstant.cplRegional:
                     Description = ControlPanelApplets.Regional;
                     break;
-                case URMControlPanelConstant.CP_SYSTEM:
+                case URMControlPanelConstant.cplSystem:
                     Description = ControlPanelApplets.System;
                     break;
-                case URMControlPanelConstant.CP_FIREWALL_SETTINGS:
+                case URMControlPanelConstant.cplFirewallSettings:
                     Description = ControlPanelApplets.FirewallSettings;
                     break;
-                case URMControlPanelConstant.CP_FIREWALLADVANCED:
+                case URMControlPanelConstant.mmcFirewallAdvanced:
                     Description = ControlPanelApplets.FirewallAdvanced;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_DEVICEMANAGEMENT:
+                case URMControlPanelConstant.mmcDeviceManager:
                     Description = ControlPanelApplets.DeviceManager;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_DISKMANAGEMENT:
+                case URMControlPanelConstant.mmcDiskManagement:
                     Description = ControlPanelApplets.DiskManagement;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_INDEXINGOPTIONS:
+                case URMControlPanelConstant.cplIndexingOptions:
                     Description = ControlPanelApplets.IndexingOptions;
                     break;
-                case URMControlPanelConstant.CP_WINDOWSFEATURES:
+                case URMControlPanelConstant.cplWindowsFeatures:
                     Description = ControlPanelApplets.WindowsFeatures;
                     OSType = "W7W8W10";
                     break;
-                case URMControlPanelConstant.CP_LOCALSECURITYPOLICY:
+                case URMControlPanelConstant.mmcLocalSecurityPolicy:
                     Description = ControlPanelApplets.LocalSecurityPolicy;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_PERFORMANCEMONITOR:
+                case URMControlPanelConstant.mmcPerformanceMonitor:
                     Description = ControlPanelApplets.PerformanceMonitor;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_LANGUAGES:
+                case URMControlPanelConstant.cplLanguages:
                     Description = ControlPanelApplets.Languages;
                     AppletType = ControlPanelApplets.MMCType;
                     // This and the other ordered lists keep the versions as one concatenated
                     // string, so they have to be matched by substring rather than split.
                     OSType = "W72008W82012W102016";
                     break;
-                case URMControlPanelConstant.CP_SERVICES:
+                case URMControlPanelConstant.mmcServices:
                     Description = ControlPanelApplets.Services;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_DEFRAG:
+                case URMControlPanelConstant.mmcDefrag:
                     Description = ControlPanelApplets.Defrag;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_BACKUPRESTORE:
+                case URMControlPanelConstant.cplBackupRestore:
                     Description = ControlPanelApplets.BackupRestore;
                     OSType = "W7W8W10";
                     break;
-                case URMControlPanelConstant.CP_ISCSI_INITIATOR:
+                case URMControlPanelConstant.cpliScsiInitiator:
                     Description = ControlPanelApplets.iSCSIInitiator;
                     break;
-                case URMControlPanelConstant.CP_OFFLINEFILES:
+                case URMControlPanelConstant.cplOfflineFiles:
                     Description = ControlPanelApplets.OfflineFiles;
                     break;
-                case URMControlPanelConstant.CP_NETWORKCONNECTIONS:
+                case URMControlPanelConstant.cpladaptors:
                     // The network connections entry reads its text from the Adaptors resource, so
                     // renaming that resource changes this entry.
                     Description = ControlPanelApplets.Adaptors;
                     break;
-                case URMControlPanelConstant.CP_PRINTERS:
+                case URMControlPanelConstant.cplprinters:
                     Description = ControlPanelApplets.Printers;
                     break;
-                case URMControlPanelConstant.CP_SERVERMANAGER:
+                case URMControlPanelConstant.mmcServerManager:
                     Description = ControlPanelApplets.ServerManager;
                     OSType = "200820122016";
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_SYSTEMCONFIG:
+                case URMControlPanelConstant.cplSystemConfig:
                     Description = ControlPanelApplets.SystemConfig;
                     break;
-                case URMControlPanelConstant.CP_CLEARTYPETUNING:
+                case URMControlPanelConstant.cplClearTypeText:
                     Description = ControlPanelApplets.ClearTypeText;
                     break;
-                case URMControlPanelConstant.CP_COLORCALIBRATION:
+                case URMControlPanelConstant.cplCalibrateColor:
                     Description = ControlPanelApplets.CalibrateColor;
                     break;
-                case URMControlPanelConstant.CP_COMPONENTSERVICES:
+                case URMControlPanelConstant.mmcCompServices:
                     Description = ControlPanelApplets.CompServices;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_CREATERESTOREPOINT:
+                case URMControlPanelConstant.cplRecoveryDisc:
                     // The restore point entry uses the RecoveryDisc resource text, not a restore
                     // point specific one.
                     Description = ControlPanelApplets.RecoveryDisc;
                     OSType = "W7W8W10";
                     break;
-                case URMControlPanelConstant.CP_CERTIFICATEMANAGER:
+                case URMControlPanelConstant.mmcCertManager:
                     Description = ControlPanelApplets.CertManager;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_DATASOURCES:
+                case URMControlPanelConstant.cplDataSources:
                     Description = ControlPanelApplets.DataSources;
                     break;
-                case URMControlPanelConstant.CP_RECOVERY_RESTORE:
+                case URMControlPanelConstant.cplRecoveryRestore:
                     Description = ControlPanelApplets.RecoveryRestore;
                     OSType = "W7W8W10";
                     break;
-                case URMControlPanelConstant.CP_TASK_SCHEDULE:
+                case URMControlPanelConstant.mmcTasksSchedule:
                     Description = ControlPanelApplets.TasksSchedule;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_TRUSTEDPLATFORM:
+                case URMControlPanelConstant.mmcTrustedPlatform:
                     Description = ControlPanelApplets.TrustedPlatform;
                     AppletType = ControlPanelApplets.MMCType;
                     OSType = "W7W8W10";
                     break;
-                case URMControlPanelConstant.CP_TROUBLESHOOTING:
+                case URMControlPanelConstant.cplTroubleShoot:
                     Description = ControlPanelApplets.Troubleshoot;
                     break;
-                case URMControlPanelConstant.CP_BITLOCKERDRIVEENCRYPTION:
+                case URMControlPanelConstant.cplBitLockerEnable:
                     Description = ControlPanelApplets.BitLockerEnable;
                     OSType = "W7W8W10";
                     break;
-                case URMControlPanelConstant.CP_BITENCRYPTDISABLESUSPEND:
+                case URMControlPanelConstant.cplBitLockerSuspendDisable:
                     Description = ControlPanelApplets.BitLockerSuspendDisable;
                     OSType = "W7W8W10";
                     break;
-                case URMControlPanelConstant.CP_EVENTVIEWER:
+                case URMControlPanelConstant.mmcEventViewer:
                     Description = ControlPanelApplets.EventViewer;
                     AppletType = ControlPanelApplets.MMCType;
                     break;
-                case URMControlPanelConstant.CP_EASYTRANSFER:
+                case URMControlPanelConstant.cplEasyTransfer:
                     Description = ControlPanelApplets.EasyTransfer;
                     OSType = "W7W8";
                     break;
-                case URMControlPanelConstant.CP_ADAPTERS_ADVANCEDSHRING:
+                case URMControlPanelConstant.cpladaptorsAdvancedSharing:
                     Description = ControlPanelApplets.AdaptorsAdvancedSharing;
                     break;
-                case URMControlPanelConstant.CP_ADAPTERS_WIRELESSPROFILE:
+                case URMControlPanelConstant.cpladaptorsWirelessProfile:
                     Description = ControlPanelApplets.AdaptorsWirelessProfile;
                     OSType = "W72008W82012W102016";
                     break;
-                case URMControlPanelConstant.CP_ADAPTERS_WIRELESSPROPCHARS:
+                case URMControlPanelConstant.cpladaptorsWirelessPropertiesChars:
                     Description = ControlPanelApplets.AdaptorsWirelessPropertiesChars;
                     OSType = "W72008W82012W102016";
                     break;
-                case URMControlPanelConstant.CP_ADAPTSRS_WIRELESS_PROPCOPYTOUSB:
+                case URMControlPanelConstant.cpladaptorsWirelessPropertiesCopyUSB:
                     Description = ControlPanelApplets.AdaptorsWirelessPropertiesCopyUSB;
                     OSType = "W72008W82012W102016";
                     break;
-                case URMControlPanelConstant.CP_NETADAPTERS_DISABLENETCONNECTION:
+                case URMControlPanelConstant.cpladaptorsNetworkDisableConnection:
                     Description = ControlPanelApplets.AdaptersNetworkDisableConnection;
                     break;
-                case URMControlPanelConstant.CP_NETADAPTERS_NETCONNECTIONPROPERTIES:
+                case URMControlPanelConstant.cpladaptorsNetworkConnectionProperties:
                     Description = ControlPanelApplets.AdaptorsNetworkConnectionProperties;
                     break;
-                case URMControlPanelConstant.CP_FIREWALLSETTINGS_CONTROLPANEL:
+                case URMControlPanelConstant.cplFirewallSettingsControlPanel:
                     Description = ControlPanelApplets.FirewallSettingsControlPanel;
                     break;
-                case URMControlPanelConstant.CP_FIREWALLSETTINGS_ACTIONCENTER:
+                case URMControlPanelConstant.cplFirewallSettingsActionCenter:
                     Description = ControlPanelApplets.FirewallSettingsActionCenter;
                     OSType = "W72008W82012W102016";
                     break;
-                case URMControlPanelConstant.CP_PROBLEMREPORTING:
+                case URMControlPanelConstant.cplProblemReporting:
                     Description = ControlPanelApplets.ProblemReporting;
                     OSType = "W72008W82012W102016";
                     break;
-                case URMControlPanelConstant.CP_ADDREMOVEPROGRAMS_CHANGE:
+                case URMControlPanelConstant.cplAddRemoveProgramsChange:
                     Description = ControlPanelApplets.AddRemoveProgramsChange;
                     break;
-                case URMControlPanelConstant.CP_ADDREMOVEPRG_UNINSTALLUPDATES:
+                case URMControlPanelConstant.cplAddRemoveProgramsUninstallUpdate:
                     Description = ControlPanelApplets.AddRemoveProgramsUninstallUpdate;
                     break;
-                case URMControlPanelConstant.CP_WINDOWSDEFENDER:
+                case URMControlPanelConstant.cplWindowsDefender:
                     Description = ControlPanelApplets.WindowsDefender;
                     OSType = "W72008W82012W102016";
                     break;
-                case URMControlPanelConstant.CP_RECYCLE_BIN_LOCATION:
+                case URMControlPanelConstant.cplDefaultLocation:
                     Description = ControlPanelApplets.DefaultLocation;
                     OSType = "2008W7W82012";
                     break;
-                case URMControlPanelConstant.CP_ACCESSCENTER:
+                case URMControlPanelConstant.cplAccessCenter:
                     Description = ControlPanelApplets.AccessCenter;
                     break;
-                case URMControlPanelConstant.CP_EXPLORER_PROPERTIES:
+                case URMControlPanelConstant.cplExplorer:
                     Description = ControlPanelApplets.Explorer;
                     break;
-                case URMControlPanelConstant.CP_EXPLORER_CHECKDISK:
+                case URMControlPanelConstant.cplExplorerCheckDisk:
                     Description = ControlPanelApplets.ExplorerCheckDisk;
                     break;
-                case URMControlPanelConstant.CP_EXPLORER_EDITGROUPUSER:
+                case URMControlPanelConstant.cplExplorerEditGroupUser:
                     Description = ControlPanelApplets.ExplorerEditGroupUser;
                     break;
-                case URMControlPanelConstant.CP_EXPLORER_PERMISSION:
+                case URMControlPanelConstant.cplExplorerPermissions:
                     Description = ControlPanelApplets.ExplorerPermissions;
                     break;
-                case URMControlPanelConstant.CP_EXPLORER_QUOTA:
+                case URMControlPanelConstant.cplExplorerQuota:
                     Description = ControlPanelApplets.ExplorerQuota;
                     break;
-                case URMControlPanelConstant.CP_EXPLORER_CHECKADVSHARING:
+                case URMControlPanelConstant.cplExplorerAdvancedSharing:
                     Description = ControlPanelApplets.ExplorerAdvancedSharing;
                     break;
-                case URMControlPanelConstant.CP_INDEXINGOPTIONS_ADVANCED:
+                case URMControlPanelConstant.cplIndexingOptionsAdvanced:
                     Description = ControlPanelApplets.IndexingOptionsAdvanced;
                     break;
-                case URMControlPanelConstant.CP_INDEXINGOPTIONS_SHOWALLLOCATIONS:
+                case URMControlPanelConstant.cplIndexingOptionsShowAllLocations:
                     Description = ControlPanelApplets.IndexingOptionsShowAllLocations;
                     break;
-                case URMControlPanelConstant.CP_INDEXINGOPTIONS_PAUSE:
+                case URMControlPanelConstant.cplIndexingOptionsPause:
                     Description = ControlPanelApplets.IndexingOptionsPause;
                     break;
-                case URMControlPanelConstant.CP_USERACCOUNTS:
+                case URMControlPanelConstant.cplUserAccounts:
                     Description = ControlPanelApplets.UserAccounts;
                     break;
-                case URMControlPanelConstant.CP_USERACCOUNTSMAINPAGE:
+                case URMControlPanelConstant.cplUserAccountsManageUserAccounts:
                     Description = ControlPanelApplets.UserAccountsUserAccountControl;
                     break;
-                case URMControlPanelConstant.CP_USERACCOUNTSCONTROL:
+                case URMControlPanelConstant.cplUserAccountsUserAccountControl:
                     Description = ControlPanelApplets.UserAccountsManageUserAccounts;
                     break;
                 // Any enum value added without a matching case ends up here and is reported as
@@ -308,7 +308,7 @@ namespace AM.Dialogs
             bool boolReturn = false;
             // The out value has to be assigned on every path; callers must check the return value
             // before trusting it.
-            enumApplet = URMControlPanelConstant.CP_COMPUTERMANAGEMENT;
+            enumApplet = URMControlPanelConstant.mmcComputerManagement;
             if (string.IsNullOrEmpty(strDBfilepath))
             {
                 return false;

@@ -18,6 +18,7 @@ namespace AM.Dialogs
     using DevExpress.XtraTab.ViewInfo;
 
     using AM;
+    using AM.Utilities;
     using AM.Controls;
     using AM.Dialogs.Helper_Classes;
     using AM.Utilities;

@@ -189,7 +189,7 @@ namespace AM.Dialogs
             {
                 // The Join verb adds the template content into the current configuration rather
                 // than replacing it.
-                currentConfig.ParseXml(templateConfig.Xml, true, AomParseVerb.Join, true);
+                currentConfig.ParseXml(templateConfig.Xml, true, AomParseVerb.Merge, true);
             }
             catch (Exception ex)
             {
@@ -238,7 +238,7 @@ namespace AM.Dialogs
                         tempControlGroupRuleDictionary.Add(tempControlGroupRule);
                         // Wrapping the single rule in a dictionary lets its XML be joined into the
                         // configuration's collection of the same kind.
-                        newConfiguration.GroupRules.ParseXml(tempControlGroupRuleDictionary.Xml, AomParseVerb.Join);                      
+                        newConfiguration.GroupRules.ParseXml(tempControlGroupRuleDictionary.Xml, AomParseVerb.Merge);                      
                     }
                     else if (currentRuleType == typeof(UserRule))
                     {
@@ -247,7 +247,7 @@ namespace AM.Dialogs
                         tempControlUserRule.Name = currentRuleKeyPath;
                         UserRuleDictionary tempControlUserRuleDictionary = UserRuleDictionary.ManufactureInstance();
                         tempControlUserRuleDictionary.Add(tempControlUserRule);
-                        newConfiguration.UserRules.ParseXml(tempControlUserRuleDictionary.Xml, AomParseVerb.Join);                       
+                        newConfiguration.UserRules.ParseXml(tempControlUserRuleDictionary.Xml, AomParseVerb.Merge);                       
                     }
                     else if (currentRuleType == typeof(DeviceRule))
                     {
@@ -256,7 +256,7 @@ namespace AM.Dialogs
                         tempControlDeviceRule.Name = currentRuleKeyPath;
                         DeviceRuleDictionary tempControlDeviceRuleDictionary = DeviceRuleDictionary.ManufactureInstance();
                         tempControlDeviceRuleDictionary.Add(tempControlDeviceRule);
-                        newConfiguration.DeviceRules.ParseXml(tempControlDeviceRuleDictionary.Xml, AomParseVerb.Join);                       
+                        newConfiguration.DeviceRules.ParseXml(tempControlDeviceRuleDictionary.Xml, AomParseVerb.Merge);                       
                     }
                     else if (currentRuleType == typeof(CustomRule))
                     {
@@ -265,7 +265,7 @@ namespace AM.Dialogs
                         tempControlCustomRule.Name = currentRuleKeyPath;
                         CustomRuleDictionary tempControlCustomRuleDictionary = CustomRuleDictionary.ManufactureInstance();
                         tempControlCustomRuleDictionary.Add(tempControlCustomRule);
-                        newConfiguration.CustomRules.ParseXml(tempControlCustomRuleDictionary.Xml, AomParseVerb.Join);                        
+                        newConfiguration.CustomRules.ParseXml(tempControlCustomRuleDictionary.Xml, AomParseVerb.Merge);                        
                     }
                     else if (currentRuleType == typeof(ScriptedRule))
                     {
@@ -274,7 +274,7 @@ namespace AM.Dialogs
                         tempControlScriptedRule.Name = currentRuleKeyPath;
                         ScriptedRuleDictionary tempControlScriptedRuleDictionary = ScriptedRuleDictionary.ManufactureInstance();
                         tempControlScriptedRuleDictionary.Add(tempControlScriptedRule);
-                        newConfiguration.ScriptedRules.ParseXml(tempControlScriptedRuleDictionary.Xml, AomParseVerb.Join);        
+                        newConfiguration.ScriptedRules.ParseXml(tempControlScriptedRuleDictionary.Xml, AomParseVerb.Merge);        
                     }
                     else if (currentRuleType == typeof(ProcessRule))
                     {
@@ -283,7 +283,7 @@ namespace AM.Dialogs
                         tempControlProcessRule.Name = currentRuleKeyPath;
                         ProcessRuleDictionary tempControlProcessRuleDictionary = ProcessRuleDictionary.ManufactureInstance();
                         tempControlProcessRuleDictionary.Add(tempControlProcessRule);
-                        newConfiguration.ProcessRules.ParseXml(tempControlProcessRuleDictionary.Xml, AomParseVerb.Join);        
+                        newConfiguration.ProcessRules.ParseXml(tempControlProcessRuleDictionary.Xml, AomParseVerb.Merge);        
                     }
                 }
             }

@@ -378,11 +378,11 @@ namespace AM.Dialogs
 
                 // errorMessage is passed by ref and shown as ValidatePattern leaves it. The same
                 // variable then carries into the maximum check.
-                if (!VersionUtilities.ValidatePattern(MinimumVersion, ref errorMessage))
+                if (!VersionUtilities.ValidatePattern(MinimumVersion, out errorMessage))
                     bAllDataValid = false;
                 dxErrorProvider.SetError(textEditMinimumVersion, errorMessage);
 
-                if (!VersionUtilities.ValidatePattern(MaximumVersion, ref errorMessage))
+                if (!VersionUtilities.ValidatePattern(MaximumVersion, out errorMessage))
                     bAllDataValid = false;
                 dxErrorProvider.SetError(textEditMaximumVersion, errorMessage);
 

@@ -293,6 +293,9 @@ namespace TaskSchd.Interop
         ITaskDefinition Definition { get; }
 
         string Xml { get; }
+
+        /// <summary>The times, at most <paramref name="count"/> of them, from <paramref name="start"/> to <paramref name="end"/> at which the task runs.</summary>
+        DateTime[] GetRunTimes(DateTime start, DateTime end, int count);
     }
 
     public interface IRegisteredTaskCollection : IEnumerable

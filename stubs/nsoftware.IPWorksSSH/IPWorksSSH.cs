@@ -157,6 +157,8 @@ namespace nsoftware.IPWorksSSH
 
         public string LocalFile { get; set; }
 
+        public bool Overwrite { get; set; }
+
         public void SetDownloadStream(Stream downloadStream)
         {
         }

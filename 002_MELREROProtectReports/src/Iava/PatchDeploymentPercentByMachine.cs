@@ -20,13 +20,7 @@ using MELRERO.Data.DbAccessLayer;
 using MELRERO.Engines.Policy.Capabilities;
 using MELRERO.Protect.Reports.Properties;
 using MELRERO.ReportEngine;
-using MELRERO.UI.BrandingResources.Chart;
-using MELRERO.UI.Shared;
 using Chart = System.Windows.Forms.DataVisualization.Charting.Chart;
-using ChartConfig = MELRERO.UI.Shared.ChartConfig;
-using MELRERO.UI.Shared.Trend;
-using StDataReportingUIBranding;
-using static MELRERO.Core.StLinq;
 
 namespace MELRERO.Protect.Reports.Iava
 {

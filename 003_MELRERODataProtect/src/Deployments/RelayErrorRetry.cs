@@ -13,5 +13,8 @@ namespace MELRERO.Data.Protect.Deployments
         Periodic = 2,
         // The names the web API uses.
         AltRelayVendorsite,
+        // The names the console's forms use.
+        AfterReboot = 4,
+        AfterRebootAndMinutesElapsed = 5,
     }
 }

@@ -15,6 +15,8 @@ namespace MELRERO.Data.Protect.Deployments
         // The names the reports use.
         DontUse = 4,
         Scheduled = 5,
+        // The names the console's forms use.
+        Now = 6,
     }
 
 }

@@ -30,6 +30,10 @@ namespace MELRERO.Data.Protect.DistributionServers
 
         // The names the agent services use for the authenticated (credential carrying) client.
         HttpsAuth = AuthenticatedHttp,
-        Console = AuthenticatedHttp
+        Console = AuthenticatedHttp,
+        // The names the console's forms use.
+        AuthenticatedHTTP = AuthenticatedHttp,
+        UNC = FileShare,
+        HTTP = AnonymousHttp,
     }
 }

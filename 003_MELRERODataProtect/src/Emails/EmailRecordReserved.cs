@@ -18,5 +18,8 @@ namespace MELRERO.Data.Protect.Emails
         Administrator = 3,
         // The names the data layer's callers use for the same values.
         None = StandardUser,
+        // The names the console's forms use.
+        AdhocAdmin = 4,
+        SendToAll = 5,
     }
 }

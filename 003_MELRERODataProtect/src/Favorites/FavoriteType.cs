@@ -31,5 +31,7 @@ namespace MELRERO.Data.Protect.Favorites
         // The names the data layer's callers use for the same values.
         Template = PatchScan,
         PowerStateTemplate = PowerAction,
+        // The names the console's forms use.
+        Group = 10,
     }
 }

@@ -11,6 +11,8 @@ namespace MELRERO.Data.Protect.Machines
 		High = 1,
 		Medium = 2,
 		Low = 3,
-		Ignore = 4
+		Ignore = 4,
+		// The names the console's forms use.
+		Unknown = 5,
 	}
 }

@@ -28,5 +28,12 @@ namespace MELRERO.Data.Protect.Machines
 		VMWareWorkstation,
 		VirtualCheckpoint,
 		VirtualCompareNet,
+		// The names the console's forms use.
+		Container = 7,
+		Folder = 8,
+		FolderView = 9,
+		VMTemplate = 10,
+		VirtualMachine = 11,
+		VirtualServerHost = 12,
 	}
 }

@@ -39,5 +39,8 @@ namespace MELRERO.Data.Protect.Machines
 		Servers = 10,
 		DevicesWithMatchingDiscoveryFilter = 11,
 		VirtualMachine = 12,
+		// The names the console's forms use.
+		AllMachines = 13,
+		TestingGroup = 14,
 	}
 }

@@ -22,6 +22,15 @@ namespace MELRERO.Data.Protect.Machines
 		/// 0x10000000 is bit 28.
 		/// </summary>
 		IisServer = 0x10000000,
-		All = -1
+		All = -1,
+		// The names the console's forms use.
+		None = 0,
+		Workstations = Workstation,
+		Servers = Server,
+		SQL = SqlServer,
+		SQLServers = SqlServer,
+		DomainControllers = DomainController,
+		Printer = PrintServer,
+		PrintServers = PrintServer,
 	}
 }

@@ -52,5 +52,9 @@ namespace MELRERO.Data.Protect.Patches
 		Installed = InstalledPatch,
 		// The names the reports use.
 		ApplicationConflict = 38,
+		// The names the console's forms use.
+		ProductLevel = 39,
+		ServicePack = 40,
+		Uninstalled = 41,
 	}
 }

@@ -22,5 +22,16 @@ namespace MELRERO.Data.Protect.Patches
 		Misc,
 		RolledUpSecurity,
 		ServicePack,
+		// The names the console's forms use.
+		DeploymentAgentOnly = 38,
+		Driver = 39,
+		DriverUpdates = 40,
+		NonSecurity = NonSecurityPatches,
+		Security = SecurityPatches,
+		None = 41,
+		ServiceRelease = 42,
+		SoftwarePackages = 43,
+		// The name the web API's scan templates use for certified custom actions.
+		UserAction = CustomActions,
 	}
 }

@@ -27,6 +27,10 @@ namespace MELRERO.Data.Protect.Policies
 		/// KBzzz is vendor supported (but not acceptable to the user for deployment) -- ignore this <br />
 		/// But the patch group that has been assigned to the policy contains KBzzz<br />
 		/// Then bot KBxxx and KBzzz will be deployed <br /></summary>
-		PatchGroupPlusVendorCritical = 3
+		PatchGroupPlusVendorCritical = 3,
+		// The names the console's forms use.
+		AllMissing = 4,
+		PatchGroup = 5,
+		PatchGroupAndAllCritical = 6,
 	}
 }

@@ -7,6 +7,10 @@ namespace MELRERO.Data.Protect.Policies
 		/// </summary>
 		Unknown = 0,
 		Minutes = 1,
-		Days
+		Days,
+		// The names the console's forms use.
+		Default = 3,
+		Interval = 4,
+		Schedule = 5,
 	}
 }

@@ -18,5 +18,10 @@ namespace MELRERO.Data.Protect.Policies
 		DistributionServer = SpecificDistributionServer,
 		// The name the web API uses.
 		DistributionServerSpecific = SpecificDistributionServer,
+		// The names the console's forms use.
+		DistributionServerCidr = 3,
+		DistributionServerIPRange = 4,
+		DistributionServerList = 5,
+		Vendor = 6,
 	}
 }

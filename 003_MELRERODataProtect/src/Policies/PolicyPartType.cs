@@ -52,5 +52,11 @@ namespace MELRERO.Data.Protect.Policies
 		PatchScanOptions = PatchAssessmentOptions,
 		UnixPatchScanOptions = NixPatchAssessmentConfiguration,
 		UnixPatchDeployOptions = NixPatchDeploymentConfiguration,
+		// The names the console's forms use.
+		AssetScanTemplate = 25,
+		PatchDeploymentConfiguration = 26,
+		PatchDeploymentTemplate = 27,
+		PatchScanConfiguration = 28,
+		PatchScanTemplate = 29,
 	}
 }

@@ -15,7 +15,14 @@ namespace MELRERO.Data.Protect.Policies
 		Protect = Patch,
 		// The names the web API uses.
 		WindowsPatch = Patch,
-		LinuxUpdate,
-		Update,
+		LinuxUpdate = LinuxPatch,
+		Update = Patch,
+		// The names the console's forms use.
+		CalmeRios = 6,
+		NixPatchTask = 7,
+		PatchTask = 8,
+		PowerState = 9,
+		WindowsAsset = 10,
+		WindowsPower = 11,
 	}
 }

@@ -7,6 +7,17 @@ namespace MELRERO.Data.Protect.Policies
 		/// </summary>
 		Never = 0,
 		WhenRequired = 1,
-		Always = 2
+		Always = 2,
+		// The names the console's forms use.
+		AlwaysReboot = 3,
+		DontReboot = 4,
+		No = 5,
+		PowerPolicy = 6,
+		RebootAlways = 7,
+		RebootNever = 8,
+		RebootNoMessage = 9,
+		RebootWarnUser = 10,
+		RebootWhenRequired = 11,
+		Yes = 12,
 	}
 }

@@ -14,6 +14,12 @@ namespace MELRERO.Data.Protect.Policies
 		HoursFromSpecifiedTime = 2,		// Time from specified time
 		DailyOnSpecifiedDays = 3,
 		MonthlyOnSpecificDayOfMonth = 4,
-		MonthlyOnRelativeDayOfMonth = 5
+		MonthlyOnRelativeDayOfMonth = 5,
+		// The names the console's forms use.
+		Hours = 6,
+		Minutes = 7,
+		MonthlyDay = 8,
+		MonthlyRelative = 9,
+		Weekly = 10,
 	}
 }

@@ -7,6 +7,15 @@ namespace MELRERO.Data.Protect.Policies
         /// </summary>
         Immediately = 0,
         SpecifiedTime = 1,
-        SpecifiedDateAndTime = 2
+        SpecifiedDateAndTime = 2,
+        // The names the console's forms use.
+        AtDateTime = 3,
+        AtTime = 4,
+        Daily = 5,
+        FromTime = 6,
+        OneTime = 7,
+        RelativeDateTime = 8,
+        Weekly = 9,
+        WithinTimeSpan = 10,
     }
 }

@@ -19,5 +19,16 @@ namespace MELRERO.Data.Protect.Policies
         ShutDown = 10,
         SuspendToRam = 11,
         SuspendToDisk = 12,
+        // The names the console's forms use.
+        AlwaysOnShutdownAfterPatching = 13,
+        Halt = 14,
+        OffSuspendToDiskAfterPatching = 15,
+        PowerOffNow = 16,
+        PoweredOff = 17,
+        RebootNow = 18,
+        RestartThenShutDown = 19,
+        ShutdownAndPowerDown = 20,
+        StandBy = 21,
+        Stopped = 22,
     }
 }

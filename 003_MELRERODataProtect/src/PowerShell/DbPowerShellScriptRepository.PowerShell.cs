@@ -109,6 +109,20 @@ namespace MELRERO.Data.Protect.PowerShell
             }
         }
 
+        public async Task DecrementUsageCountAsync(Guid uid, CancellationToken cancellationToken)
+        {
+            using (var tx = TransactionFactory.CreateCommittableTransaction())
+            {
+                using (var conn = _conn.AcquireConnection())
+                {
+                    await conn.OpenAsync(tx, cancellationToken).ConfigureAwait(false);
+                    var manager = new PowerShellScriptPersistManager(conn);
+                    await manager.DecrementUsageCountAsync(uid, cancellationToken).ConfigureAwait(false);
+                    await tx.CommitAsync().ConfigureAwait(false);
+                }
+            }
+        }
+
         public async Task RemoveAsync(PowerShellScript script, CancellationToken cancellationToken)
         {
             Argument.NotNull(script, nameof(script));

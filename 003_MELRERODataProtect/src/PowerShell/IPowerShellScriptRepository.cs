@@ -27,6 +27,8 @@ namespace MELRERO.Data.Protect.PowerShell
         /// </summary>
         Task IncrementUsageCountAsync(Guid uid, CancellationToken cancellationToken);
 
+        Task DecrementUsageCountAsync(Guid uid, CancellationToken cancellationToken);
+
         Task RemoveAsync(PowerShellScript script,
                          CancellationToken cancellationToken);
 

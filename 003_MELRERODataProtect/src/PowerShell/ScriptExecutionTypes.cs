@@ -41,5 +41,7 @@ namespace MELRERO.Data.Protect.PowerShell
         RequiresRemoting,
         Target,
         WindowsRM,
+        // The names the console's forms use.
+        Invalid = None,
     }
 }

@@ -21,5 +21,8 @@ namespace MELRERO.Data.Protect.PowerStatus
         Online = 2,
         Unknown,
         Unkown,
+        // The names the console's forms use.
+        TurnedOff = 5,
+        TurnedOn = 6,
     }
 } //End namespace MELRERO.Data.Protect.PowerStatus

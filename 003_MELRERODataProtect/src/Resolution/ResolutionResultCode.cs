@@ -75,5 +75,6 @@ namespace MELRERO.Data.Protect.Resolution
         Successful,
         UnableToConnectToServer,
         UnhandledException,
+        AccessDenied,
    } //End enum ResolutionResultCode
 }

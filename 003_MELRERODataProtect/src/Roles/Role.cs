@@ -55,5 +55,13 @@ namespace MELRERO.Data.Protect.Roles
         /// </summary>
         ApplicationControlAndPatchReportOnly = 9,
         Auditor,
+        // The names the console's forms use.
+        AppControlPatchDeploy = 11,
+        None = 12,
+        PatchDeployment = 13,
+        ReportAppControl = 14,
+        ReportPatch = 15,
+        ReportPatchAppControl = 16,
+        ScanAndReport = 17,
     }
 }

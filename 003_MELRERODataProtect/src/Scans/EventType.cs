@@ -10,5 +10,10 @@ namespace MELRERO.Data.Protect.Scans
         NixDeploy,
         PatchDeployment,
         PatchRemoval,
+        // The names the console's forms use.
+        Deployment,
+        EmergencyDeployment,
+        Error,
+        RegularDeployment,
     }
 }

@@ -11,5 +11,9 @@ namespace MELRERO.Data.Protect.Scans
         Inclusive,
         // The names the web API uses.
         All,
+        // The names the console's forms use.
+        Default,
+        SpecifiedBaselinePatches,
+        SpecifiedPatchesOnly,
     }
 }

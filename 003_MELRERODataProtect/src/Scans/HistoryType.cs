@@ -14,5 +14,10 @@ namespace MELRERO.Data.Protect.Scans
         NecessaryExplicitlyAndEffectivelyInstalled = 6,
         // The names the web API uses.
         All,
+        // The names the console's forms use.
+        HideBulletins = 8,
+        ShowAllInstalledAndMissingBulletins = 9,
+        ShowBulletinsThatAreMissing = 10,
+        ShowBulletinsThatAreMissingAndInstalled = 11,
     }
 }

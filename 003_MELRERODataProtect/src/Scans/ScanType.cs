@@ -42,5 +42,11 @@ namespace MELRERO.Data.Protect.Scans
         ApplicationScan = 102,
         CPAScan = 103,
         DataCollection = 104,
+        // The names the console's forms use.
+        AssetScan = 105,
+        Configuration = 106,
+        PatchIncremental = 107,
+        Patches = 108,
+        PowerState = 109,
     }
 }

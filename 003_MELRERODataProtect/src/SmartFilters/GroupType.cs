@@ -16,6 +16,10 @@ namespace MELRERO.Data.Protect.SmartFilters
         [Obsolete("Deprecated in 9.3.")]
         Threat = 3,
         Scripts = 4,
-        EventHistory = 5
+        EventHistory = 5,
+        // The names the console's forms use.
+        CalmeRioResult = 6,
+        DiscoveredPatches = 7,
+        PatchDetectionResults = 8,
     }
 }

@@ -7,6 +7,9 @@ namespace MELRERO.Data.Protect.SmartFilters
         /// </summary>
         None,
         Any,
-        All
+        All,
+        // The names the console's forms use.
+        AllLower,
+        AnyLower,
     }
 }

@@ -53,5 +53,11 @@ namespace MELRERO.Data.Protect.Virtual
         SecurityHostPatch,
         SecurityHostUpgrade,
         SecurityIdenticalUAU,
+        // The names the console's forms use.
+        Driver = 13,
+        Firmware = 14,
+        Optional = 15,
+        SecurityAndBugFix = 16,
+        Update = 17,
     }
 }

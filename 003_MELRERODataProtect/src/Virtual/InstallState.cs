@@ -31,5 +31,7 @@ namespace MELRERO.Data.Protect.Virtual
         Retired,
         New,
         Upgrade,
+        // The names the console's forms use.
+        Missing = 7,
     }
 }

@@ -16,5 +16,7 @@ namespace MELRERO.Data.Protect.Virtual
         Qumulo,
         // The names the web API uses.
         VirtualCenter = VCenter,
+        // The names the console's forms use.
+        VCenterServer = 5,
     }
 }

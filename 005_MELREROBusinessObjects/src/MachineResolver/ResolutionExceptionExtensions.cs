@@ -16,7 +16,7 @@ namespace MELRERO.BusinessObjects.MachineResolver
 		{
 			Argument.NotNull(resolutionResult, nameof(resolutionResult));
 
-			return ToLocalizedMessage(resolutionResult.Error);
+			return resolutionResult.Error is ResolutionException resolutionException ? ToLocalizedMessage(resolutionException) : resolutionResult.Error?.Message;
 		}
 
 		public static string ToLocalizedMessage(this ResolutionException exception)

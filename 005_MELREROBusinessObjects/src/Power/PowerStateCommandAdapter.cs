@@ -30,7 +30,7 @@ namespace MELRERO.BusinessObjects.Power {
 						var dto = new ResolutionResultDto();
 						dto.Id = Guid.NewGuid();
 						dto.ExtendedProperties = ExtendedProperty.FromPropertyBag(cr.ExtendedProperties);
-						dto.Code = cr.Code;
+						dto.Code = (MELRERO.Engines.ResultEntities.ResolutionResultCodeDto)cr.Code;
 						dto.Ended = DateTime.UtcNow;
 						return dto;
 					});

@@ -48,7 +48,7 @@ namespace MELRERO.BusinessObjects.Scans
                               {
                                   Id = Guid.NewGuid(),
                                   ExtendedProperties = ExtendedProperty.FromPropertyBag(cr.ExtendedProperties),
-                                  Code = cr.Code,
+                                  Code = (MELRERO.Engines.ResultEntities.ResolutionResultCodeDto)cr.Code,
                                   Ended = DateTime.UtcNow
                               };
 

@@ -108,7 +108,7 @@ namespace MELRERO.BusinessObjects.Scans
             {
                 Id = Guid.NewGuid(),
                 ExtendedProperties = ExtendedProperty.FromPropertyBag(containerResolutionResult.ExtendedProperties),
-                Code = containerResolutionResult.Code,
+                Code = (ResolutionResultCodeDto)containerResolutionResult.Code,
                 Ended = DateTime.UtcNow
             };
         }

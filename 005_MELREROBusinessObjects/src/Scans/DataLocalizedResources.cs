@@ -132,7 +132,7 @@ namespace MELRERO.BusinessObjects.Scans
 		/// </summary>
 		/// <param name="localizedName">The localized name.</param>
 		/// <returns>System.String.</returns>
-		public static string FromLocalizedAssetScanTemplateName(string localizedName)
+		public static string FromLocalizedAssetScanTemplateName(this string localizedName)
 		{
 			// A localized name equal to this culture's asset scan template name maps back to the
 			// fixed catalog name. Any other value, including null, is returned unchanged, so
@@ -563,7 +563,7 @@ namespace MELRERO.BusinessObjects.Scans
 		/// </summary>
 		/// <param name="constantTemplateName">Name of the constant template.</param>
 		/// <returns>System.String.</returns>
-		public static string ToLocalizedLinuxPatchScanTemplateName(string constantTemplateName)
+		public static string ToLocalizedLinuxPatchScanTemplateName(this string constantTemplateName)
 		{
 			// This matches the same "All Patches" text as the Windows scan mapper. Which localized
 			// name comes back depends only on which method is called.

@@ -440,7 +440,7 @@ namespace Common.Auditing.Schema
       enumeration1.FullyQualifiedName = "Common.Auditing.LogFileFormatType";
       // AllowNoDefault is set on every enumeration here. The defaults come from the AomEnum
       // entries on each class instead.
-      enumeration1.Type = ValroTro.Aom.Schema.Structures.AomEnumerationType.AllowNoDefault;
+      enumeration1.Type = ValroTro.Aom.Schema.Structures.AomEnumerationType.Integer;
       // Each identifier gives its name, its numeric value as a string, and a display text. The
       // numbers must match the compiled enum that the casts above rely on.
       enumeration1.Identifiers.Add("Csv", new ValroTro.Aom.Schema.Structures.AomEnumerationIdentifier("Csv", "0", "Csv"));
@@ -453,7 +453,7 @@ namespace Common.Auditing.Schema
       enumeration1 = new ValroTro.Aom.Schema.Structures.AomEnumeration();
       enumeration1.Name = "LocalEventLogTarget";
       enumeration1.FullyQualifiedName = "Common.Auditing.LocalEventLogTarget";
-      enumeration1.Type = ValroTro.Aom.Schema.Structures.AomEnumerationType.AllowNoDefault;
+      enumeration1.Type = ValroTro.Aom.Schema.Structures.AomEnumerationType.Integer;
       enumeration1.Identifiers.Add("Application", new ValroTro.Aom.Schema.Structures.AomEnumerationIdentifier("Application", "0", "Application"));
       enumeration1.Identifiers.Add("Product", new ValroTro.Aom.Schema.Structures.AomEnumerationIdentifier("Product", "1", "Product"));
       enumeration1.Sanitize(", ");
@@ -462,7 +462,7 @@ namespace Common.Auditing.Schema
       enumeration1 = new ValroTro.Aom.Schema.Structures.AomEnumeration();
       enumeration1.Name = "Severity";
       enumeration1.FullyQualifiedName = "Common.Auditing.Severity";
-      enumeration1.Type = ValroTro.Aom.Schema.Structures.AomEnumerationType.AllowNoDefault;
+      enumeration1.Type = ValroTro.Aom.Schema.Structures.AomEnumerationType.Integer;
       enumeration1.Identifiers.Add("Error", new ValroTro.Aom.Schema.Structures.AomEnumerationIdentifier("Error", "1", "Error"));
       enumeration1.Identifiers.Add("Warning", new ValroTro.Aom.Schema.Structures.AomEnumerationIdentifier("Warning", "2", "Warning"));
       enumeration1.Identifiers.Add("Information", new ValroTro.Aom.Schema.Structures.AomEnumerationIdentifier("Information", "4", "Information"));
@@ -472,7 +472,7 @@ namespace Common.Auditing.Schema
       enumeration1 = new ValroTro.Aom.Schema.Structures.AomEnumeration();
       enumeration1.Name = "DataType";
       enumeration1.FullyQualifiedName = "Common.Auditing.DataType";
-      enumeration1.Type = ValroTro.Aom.Schema.Structures.AomEnumerationType.AllowNoDefault;
+      enumeration1.Type = ValroTro.Aom.Schema.Structures.AomEnumerationType.Integer;
       enumeration1.Identifiers.Add("String", new ValroTro.Aom.Schema.Structures.AomEnumerationIdentifier("String", "0", "String"));
       enumeration1.Identifiers.Add("Integer", new ValroTro.Aom.Schema.Structures.AomEnumerationIdentifier("Integer", "1", "Integer"));
       enumeration1.Identifiers.Add("DateTime", new ValroTro.Aom.Schema.Structures.AomEnumerationIdentifier("DateTime", "2", "DateTime"));

@@ -166,7 +166,7 @@ namespace EMActionManager.EM
         /// </summary>
         public EventType CurrentEvent
         {
-            get { return EventType.UserLogoff; }
+            get { return EventType.UserLogOff; }
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace EMActionManager.EM
         private Branch GenerateTemporaryBranchCollection()
         {
             var newBranch = Branch.ManufactureInstance();
-            newBranch.EventType = EventType.UserLogoff;
+            newBranch.EventType = EventType.UserLogOff;
             _App = new Application();
 
             switch ( newBranch.EventType )
@@ -371,19 +371,19 @@ namespace EMActionManager.EM
                 case EventType.ComputerStartup:
                     _App.Configuration.Computer.Events.Startup.Branches.Add( newBranch );
                     break;
-                case EventType.NetworkAvailable:
+                case EventType.ComputerNetworkAvailable:
                     _App.Configuration.Computer.Events.NetworkAvailable.Branches.Add( newBranch );
                     break;
-                case EventType.UserLogoff:
+                case EventType.UserLogOff:
                     _App.Configuration.User.Events.Logoff.Branches.Add( newBranch );
                     break;
-                case EventType.UserPreLogon:
+                case EventType.UserEarlyLogOn:
                     _App.Configuration.User.Events.UserPreLogon.Branches.Add( newBranch );
                     break;
-                case EventType.UserLogon:
+                case EventType.UserLogOn:
                     _App.Configuration.User.Events.Logon.Branches.Add( newBranch );
                     break;
-                case EventType.UserPostLogon:
+                case EventType.UserPostLogOn:
                     _App.Configuration.User.Events.PostLogon.Branches.Add( newBranch );
                     break;
                 case EventType.UserProcessStarted:
@@ -392,7 +392,7 @@ namespace EMActionManager.EM
                 case EventType.UserProcessStopped:
                     _App.Configuration.User.Events.ProcessStopped.Branches.Add( newBranch );
                     break;
-                case EventType.UserNetworkReconnected:
+                case EventType.UserNetworkConnected:
                     _App.Configuration.User.Events.NetworkReconnected.Branches.Add( newBranch );
                     break;
                 case EventType.UserNetworkDisconnected:
@@ -410,7 +410,7 @@ namespace EMActionManager.EM
                 case EventType.UserSessionUnlocked:
                     _App.Configuration.User.Events.SessionUnlocked.Branches.Add( newBranch );
                     break;
-                case EventType.ReusableObjectCondition:
+                case EventType.ReusableNodes:
                     _App.Configuration.Library.ReusableNodes.Branches.Add( newBranch );
                     break;
                 default:

@@ -299,7 +299,7 @@ namespace Common.Deployment.Schema
 			// The identifier values 0, 1 and 2 match the order of the C# enum
 			// ConfigurationChangeType. Immediate is 0, so it is the value with no flag set.
 			// UserLogon and ComputerStart together give 3.
-			theEnumeration.Type = AomEnumerationType.Flags;
+			theEnumeration.Type = AomEnumerationType.Integer;
 			theEnumeration.Identifiers.Add("Immediate", new AomEnumerationIdentifier("Immediate", "0", "Immediate"));
 			theEnumeration.Identifiers.Add("UserLogon", new AomEnumerationIdentifier("UserLogon", "1", "UserLogon"));
 			theEnumeration.Identifiers.Add("ComputerStart", new AomEnumerationIdentifier("ComputerStart", "2", "ComputerStart"));

@@ -49,5 +49,12 @@ namespace MELRERO.Data.Services.Agents
         UpdatedBySuite,
         // The names the web API uses.
         CompleteRequestingContact = 47,
+        // The names the console's forms use.
+        PendingInstall = 48,
+        PendingReconfigure = 49,
+        PendingUpgrade = 50,
+        ProtectAgentInstalled = 51,
+        Unknown = 52,
+        UnknownAgentInstalled = 53,
     }
 }

@@ -41,6 +41,10 @@ namespace MELRERO.Data.Services.Logging
 		// The names the cloud synchronization task uses for the same values.
 		Successful = Success,
 		WarningsPresent = CompletedWithInfo,
-		Cancelled = Canceled
+		Cancelled = Canceled,
+		// The names the console's forms use.
+		Error = 6,
+		Fail = 7,
+		Pending = 8,
 	}
 }

@@ -117,5 +117,23 @@ namespace MELRERO.Data.Services.Logging
 		CloudRegistry,
 		DistributionServerDownload,
 		DistributionServerUpload,
+		// The names the console's forms use.
+		CheckOperationalStatus = 24,
+		CheckPrerequisites = 25,
+		CredentialsExpirationCheck = 26,
+		DeploymentSchedule = 27,
+		DownloadFile = 28,
+		DownloadMetadata = 29,
+		GetPolicy = 30,
+		Operation = 31,
+		PatchHypervisor = 32,
+		Policy = 33,
+		ProtectAgentCertificateRefresh = 34,
+		Report = 35,
+		ReportEmail = 36,
+		RequestFile = 37,
+		Scan = 38,
+		SpaceUsage = 39,
+		TenableScan = 40,
 	}
 }

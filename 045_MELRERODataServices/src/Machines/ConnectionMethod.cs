@@ -42,5 +42,11 @@ namespace MELRERO.Data.Services.Machines
 		// The names the web API uses.
 		Undefined = Inherit,
 		Wmi = 4,
+		// The names the console's forms use.
+		FullQualifiedDomainName = Fqdn,
+		FullyQualifiedDomainName = Fqdn,
+		Unassigned = Inherit,
+		SSH = 20,
+		Node = 21,
 	}
 }

@@ -49,7 +49,7 @@ namespace ParseLibrary.Utilities
         /// Source/Output/{platform}/Release folders come first, then EcaTasks, then the app base
         /// directory.
         /// </summary>
-        public static IEnumerable<DirectoryInfo> GetWorkspaceDirectories(Platform platform)
+        public static IEnumerable<DirectoryInfo> GetWorkspaceDirectories(Platform platform = Platform.SameAsCurrentProcess)
         {
             if (_runtimeWorkspaceDirectories != null)
             {

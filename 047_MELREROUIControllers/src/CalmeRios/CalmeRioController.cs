@@ -366,6 +366,12 @@ namespace MELRERO.UI.Controllers.CalmeRios
             return ScriptFile.GetScriptFromString(script.PowerShellScript.RawScript).Body;
         }
 
+        internal static Task DecrementUsageCountAsync(Guid scriptUid, CancellationToken cancellationToken)
+        {
+            var repo = RepositoryFactory.Current.CreateInstance<IPowerShellScriptRepository>();
+            return repo.DecrementUsageCountAsync(scriptUid, cancellationToken);
+        }
+
         internal static Task IncrementUsageCountAsync(Guid scriptUid, CancellationToken cancellationToken)
         {
             var repo = RepositoryFactory.Current.CreateInstance<IPowerShellScriptRepository>();

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-using Quamenia.Loggger.V1;
-using Quamenia.Traceability;
 
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;

@@ -141,7 +141,7 @@ namespace MELRERO.UI.Controllers.Scheduling
                 foreach (LinkFavoriteGroups groupLink in associatedGroupList)
                 {
                     ManagedGroupDetails group = await
-                        MachineGroupController.FindDetailsByIdAsync(groupLink.MachineGroupKey).ConfigureAwait(false);
+                        MachineGroupController.FindDetailsByIdAsync(groupLink.MachineGroupKey, System.Threading.CancellationToken.None).ConfigureAwait(false);
                     // Only groups flagged as temporary are removed; shared groups linked to the
                     // favorite stay. A group that is no longer found is skipped.
                     if (group != null && group.Temp)

@@ -224,12 +224,12 @@ namespace MELRERO.UI.Controllers.Tasks
 
             if (_currentStep != null)
             {
-                _currentStep.SetSuccess();
+                _currentStep.SetSuccess(null);
                 await _logTracker.UpdateAsync(_currentStep).ConfigureAwait(false);
                 _currentStep = null;
             }
 
-            _topLevelServer.SetSuccess();
+            _topLevelServer.SetSuccess(null);
             await _logTracker.UpdateAsync(_topLevelServer).ConfigureAwait(false);
             await _logTracker.CompleteAsync().ConfigureAwait(false);
         }

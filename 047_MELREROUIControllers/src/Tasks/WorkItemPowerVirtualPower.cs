@@ -1,3 +1,4 @@
+using MELRERO.ServiceModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -20,6 +20,9 @@ namespace MELRERO.Engines.Policy.SafeReboot
         /// <summary>
         /// Always perform the reboot.
         /// </summary>
-        Always
+        Always,
+
+        /// <summary>The name the console's adapters use for <see cref="Never"/>.</summary>
+        None = Never
     }
 }

@@ -20,6 +20,9 @@ namespace MELRERO.Engines.Policy.SafeReboot
         /// The Agent should run this operation at a specific time.
         /// </summary>
         /// <remarks>Based on the Machine DateTime.</remarks>
-        SpecifiedDateAndTime
+        SpecifiedDateAndTime,
+
+        /// <summary>The name the console's adapters use for <see cref="Immediately"/>.</summary>
+        Immediate = Immediately
     }
 }

@@ -37,7 +37,7 @@ namespace ChangeTracking.HistoryLogging
                                 new ChangeSet {Name = "UserName", NewValue = affectedObject.Username}
                             };
 
-            return LogStatementManager.GetStatement("RunAsUser", operation == Operation.ValueDeleted ? HistoryStatement.RemoveUser : HistoryStatement.AddUser, changeSet);
+            return LogStatementManager.GetStatement("RunAsUser", operation == Operation.ValueDeleted ? HistoryStatement.Delete : HistoryStatement.Add, changeSet);
         }
 
         public IEnumerable<string> CreateAffectedObjectChangeSet(RunAsUserItem oldObject, RunAsUserItem newObject)

@@ -42,7 +42,7 @@ namespace MELRERO.Services.Api.Protect.Agent
     /// Tracks one agent push operation from machine resolution through install and registration,
     /// and serves its overall and per-machine status. All shared state is guarded by _lock.
     /// </summary>
-    internal sealed class AgentDeploymentManager : IOperation, IDeploymentProgress
+    internal sealed class AgentDeploymentManager : IOperation, IDeploymentProgress, IProgress<IReadOnlyCollection<MonitoredAgentInstallStatus>>
     {
         private static readonly IUserCertificateManagerAdapter _userCertificateManager = UserCertificateManagerAdapter.Create();
         private readonly Dictionary<Guid, AgentStatus> _agentOperationStatus;

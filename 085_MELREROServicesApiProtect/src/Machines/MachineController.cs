@@ -204,7 +204,7 @@ namespace MELRERO.Services.Api.Protect.Machines
 
             // If an exception occurs before the commit, disposing the transaction undoes the
             // removal.
-            await CommittableTransactionExtensions.CommitAsync(tx).ConfigureAwait(false);
+            await MELRERO.Data.TransactionExtensions.CommitAsync(tx).ConfigureAwait(false);
         }
     }
 }

@@ -381,7 +381,7 @@ namespace MELRERO.Services.Api.Protect.Models
 
             // Calling .Result blocks the request thread until the catalog loads; any exception
             // from the lookup surfaces wrapped in an AggregateException.
-            WindowsPatch startPatch = CatalogDataController.FindWindowsPatchCatalogAsync(null, default).Result.FindPatchInformation(_start.Value);
+            var startPatch = CatalogDataController.FindWindowsPatchCatalogAsync(null, default).Result.FindPatchInformation(_start.Value);
             if (startPatch == null)
             {
                 return new ValidationResult

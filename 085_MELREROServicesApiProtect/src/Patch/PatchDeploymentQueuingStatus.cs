@@ -12,5 +12,7 @@ namespace MELRERO.Services.Api.Protect.Patch
     Failed,
     Canceled,
     NothingToDeploy,
+    // The name the download error handler uses.
+    DownloadFailed = DownloadError,
   }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace MELRERO.Engines.Catalog
@@ -109,6 +110,7 @@ namespace MELRERO.Engines.Catalog
         private readonly Dictionary<string, CorePackage> _packages;
         private readonly Dictionary<string, CoreResource> _resources;
         private readonly Dictionary<string, XElement> _sections;
+        private readonly Dictionary<string, object> _readSections = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
         private CoreFilesModel(IEnumerable<CoreFile> files, IEnumerable<CorePackage> packages, IEnumerable<CoreResource> resources, IEnumerable<XElement> sections)
         {
@@ -159,6 +161,44 @@ namespace MELRERO.Engines.Catalog
             return new CoreFilesModel(files.Where(f => f.Key != null), packages.Where(p => p.Key != null), resources.Where(r => r.Key != null), root.Descendants("Section"));
         }
 
+        /// <summary>
+        /// Reads the manifest, and each section that a reader is given for (the first element of
+        /// that name) with its reader; <see cref="TryGetSectionAs{T}(string, out T)"/> gives what it read.
+        /// </summary>
+        public static CoreFilesModel Create(Stream stream, string dataDirectory, IEnumerable<ManifestSectionReader> sectionReaders)
+        {
+            XDocument document = XDocument.Load(stream ?? throw new ArgumentNullException(nameof(stream)));
+            CoreFilesModel model = Create(document);
+            if (model == Empty)
+                model = new CoreFilesModel(Enumerable.Empty<CoreFile>(), Enumerable.Empty<CorePackage>(), Enumerable.Empty<CoreResource>(), Enumerable.Empty<XElement>());
+            model.DataDirectory = dataDirectory;
+            foreach (ManifestSectionReader sectionReader in sectionReaders ?? Enumerable.Empty<ManifestSectionReader>())
+            {
+                XElement section = document.Root?.DescendantsAndSelf().FirstOrDefault(e => string.Equals(e.Name.LocalName, sectionReader.SectionName, StringComparison.Ordinal));
+                if (section == null)
+                    continue;
+                using (XmlReader reader = section.CreateReader())
+                {
+                    reader.MoveToContent();
+                    model._readSections[sectionReader.SectionName] = sectionReader.Read(reader);
+                }
+            }
+            return model;
+        }
+
+        /// <summary>The folder the catalog's data files are kept in, as given to Create.</summary>
+        public string DataDirectory { get; private set; }
+
+        /// <summary>What the reader given to Create read from the section; false when the manifest has no such section.</summary>
+        public bool TryGetSectionAs<T>(string name, out T value)
+        {
+            value = default(T);
+            if (name == null || !_readSections.TryGetValue(name, out object read) || !(read is T))
+                return false;
+            value = (T)read;
+            return true;
+        }
+
         /// <summary>The core file with the key; throws <see cref="KeyNotFoundException"/> when the manifest has none.</summary>
         public CoreFile GetCoreFile(string key)
         {
@@ -192,5 +232,24 @@ namespace MELRERO.Engines.Catalog
         private static Uri ToUri(string text) => Uri.TryCreate(text, UriKind.RelativeOrAbsolute, out Uri uri) ? uri : null;
 
         private static long ParseLong(string text) => long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out long value) ? value : 0;
+    }
+
+    /// <summary>Reads one named section of the catalog manifest into the caller's own model.</summary>
+    public sealed class ManifestSectionReader
+    {
+        private readonly Func<XmlReader, object> _read;
+
+        public ManifestSectionReader(string sectionName, Func<XmlReader, object> read)
+        {
+            if (string.IsNullOrEmpty(sectionName))
+                throw new ArgumentNullException(nameof(sectionName));
+            SectionName = sectionName;
+            _read = read ?? throw new ArgumentNullException(nameof(read));
+        }
+
+        public string SectionName { get; }
+
+        /// <summary>Reads the section; the reader is on its element.</summary>
+        internal object Read(XmlReader reader) => _read(reader);
     }
 }

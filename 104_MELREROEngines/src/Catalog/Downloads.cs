@@ -37,6 +37,11 @@ namespace MELRERO.Engines.Catalog
             IntegrityCheck = integrityCheck;
         }
 
+        public DownloadableFile(FileSet owner, string fileName, long fileSize, Uri downloadUri, Func<string, bool> validator, FileType fileType, Version version)
+            : this(owner, fileName, fileSize, downloadUri, validator, fileType, version?.ToString())
+        {
+        }
+
         public DownloadableFile(FileSet owner, string fileName, long fileSize, Uri downloadUri, Func<string, bool> validator, FileType fileType, string version = null)
         {
             if (string.IsNullOrWhiteSpace(fileName))

@@ -46,6 +46,12 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 			get { return _task.Path; }
 		}
 
+		/// <summary>Gets the times, at most <paramref name="count"/>, from <paramref name="start"/> to <paramref name="end"/> at which the task runs.</summary>
+		public DateTime[] GetRunTimes(DateTime start, DateTime end, int count)
+		{
+			return _task.GetRunTimes(start, end, count);
+		}
+
 		/// <summary>Runs the task now.</summary>
 		public RunningTask Run()
 		{

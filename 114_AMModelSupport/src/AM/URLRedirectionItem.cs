@@ -185,6 +185,73 @@ namespace AM
 		/// </summary>
 		public const string RedirectToCustomUrlSchemaName = "RedirectToCustomUrl";
 #endregion
+#region Action
+		/// <summary>
+		/// What the agent does with a matching URL: redirect it (the default) or allow it. Stored
+		/// with the enums, as an integer, like the other enum members of the model.
+		/// </summary>
+		[AomXmlEnumAttribute(Type = "Integer")]
+		public URLRedirectionAction Action
+		{
+			get
+			{
+				object value = null;
+				if (m_enums.TryGetValue(ActionSchemaName, out value))
+				{
+					return (URLRedirectionAction)Enum.Parse(typeof(URLRedirectionAction), value.ToString());
+				}
+
+				AomEnum schemaEnum = null;
+				if (AMSchema.Definition.Static.Enums.TryGetValue("AM.URLRedirectionItem.Action", out schemaEnum))
+				{
+					return (URLRedirectionAction)Enum.Parse(typeof(URLRedirectionAction), schemaEnum.Value.ToString());
+				}
+				return URLRedirectionAction.Redirect;
+			}
+			set
+			{
+				object old = null;
+				bool isDefault = false;
+				if (!m_enums.TryGetValue(ActionSchemaName, out old))
+				{
+					isDefault = true;
+					old = URLRedirectionAction.Redirect;
+				}
+
+				PropertyArgs args = new PropertyArgs(this, ActionSchemaName, true, value, old, isDefault);
+				OnChanging(this, args);
+
+				m_enums[ActionSchemaName] = value;
+
+				ValroTro.Aom.Transactions.Manager transactionManager = TransactionManager;
+				try
+				{
+					if( transactionManager != null ) transactionManager.BeginTransaction();
+					args.Type = ValroTro.Aom.Events.Action.SetProp;
+					OnChanged(this, args);
+					OnPropertyChanged(ActionSchemaName);
+					if( transactionManager != null ) transactionManager.Commit();
+				}
+				catch(Exception e)
+				{
+					if( e is AomBusinessRuleViolationException )
+					{
+						if( transactionManager != null ) transactionManager.Undo();
+					}
+					else
+					{
+						if( transactionManager != null ) transactionManager.Rollback();
+					}
+					throw;
+				}
+			}
+		}
+
+		/// <summary>
+		/// This public constant is the name of the schema definition for the Action enum
+		/// </summary>
+		public const string ActionSchemaName = "Action";
+#endregion
 #region CustomRedirectionUrl
 		/// <summary>
 		/// This public member corresponds to the Aom static schema attribute called

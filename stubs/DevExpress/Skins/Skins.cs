@@ -231,6 +231,35 @@ namespace DevExpress.Skins
     }
     public enum SkinProductId { Common, Editors, Grid, Bars, Ribbon, Tab }
 
+    /// <summary>Icons of the built-in skins.</summary>
+    public static class SkinCollectionHelper
+    {
+        public static SvgImage GetSvgSkinIcon(string skinName) { return null; }
+    }
+
+    /// <summary>Draws a skin element.</summary>
+    public class SkinElementInfo : Utils.Drawing.ObjectInfoArgs
+    {
+        public SkinElementInfo(SkinElement element) { Element = element; }
+        public SkinElementInfo(SkinElement element, Rectangle bounds) { Element = element; Bounds = bounds; }
+        public SkinElement Element { get; set; }
+        public int ImageIndex { get; set; }
+    }
+    public class SkinElementPainter : Utils.Drawing.ObjectPainter
+    {
+        public static SkinElementPainter Default { get; } = new SkinElementPainter();
+        public override void DrawObject(Utils.Drawing.ObjectInfoArgs e)
+        {
+            if (e.Cache == null || !(e is SkinElementInfo info)) return;
+            var c = info.Element?.Color.BorderColor ?? SystemColors.ControlDark;
+            var b = info.Bounds;
+            e.Cache.Graphics.DrawLine(e.Cache.GetPen(c), b.Left, b.Top + b.Height / 2, b.Right, b.Top + b.Height / 2);
+        }
+    }
+}
+
+namespace DevExpress.LookAndFeel
+{
     /// <summary>The fixed palette colours of skins (fills and texts of states).</summary>
     public static class DXSkinColors
     {
@@ -262,29 +291,4 @@ namespace DevExpress.Skins
         }
     }
 
-    /// <summary>Icons of the built-in skins.</summary>
-    public static class SkinCollectionHelper
-    {
-        public static SvgImage GetSvgSkinIcon(string skinName) { return null; }
-    }
-
-    /// <summary>Draws a skin element.</summary>
-    public class SkinElementInfo : Utils.Drawing.ObjectInfoArgs
-    {
-        public SkinElementInfo(SkinElement element) { Element = element; }
-        public SkinElementInfo(SkinElement element, Rectangle bounds) { Element = element; Bounds = bounds; }
-        public SkinElement Element { get; set; }
-        public int ImageIndex { get; set; }
-    }
-    public class SkinElementPainter : Utils.Drawing.ObjectPainter
-    {
-        public static SkinElementPainter Default { get; } = new SkinElementPainter();
-        public override void DrawObject(Utils.Drawing.ObjectInfoArgs e)
-        {
-            if (e.Cache == null || !(e is SkinElementInfo info)) return;
-            var c = info.Element?.Color.BorderColor ?? SystemColors.ControlDark;
-            var b = info.Bounds;
-            e.Cache.Graphics.DrawLine(e.Cache.GetPen(c), b.Left, b.Top + b.Height / 2, b.Right, b.Top + b.Height / 2);
-        }
-    }
 }

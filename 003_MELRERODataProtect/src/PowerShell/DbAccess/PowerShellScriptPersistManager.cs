@@ -34,6 +34,10 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
             "UPDATE [dbo].[PowerShellScript] " +
             "SET [usageCount] = [usageCount] + 1 " +
             "WHERE [uid] = @puid";
+        private const string DecrementUsageCountQuery =
+            "UPDATE [dbo].[PowerShellScript] " +
+            "SET [usageCount] = [usageCount] - 1 " +
+            "WHERE [uid] = @puid AND [usageCount] > 0";
         private const string DeleteByIdQuery =
             "DELETE FROM [dbo].[PowerShellTemplate] WHERE [scriptId] = @pid; " +
             "DELETE FROM [dbo].[PowerShellScript] WHERE [id] = @pid";
@@ -273,6 +277,16 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
         {
             using (SqlCommand cmd = CreateIncrementUsageCountCommand(uid))
             {
+                await ExecuteNonQueryAsync(cmd, true, cancellationToken).ConfigureAwait(false);
+            }
+        }
+
+        internal async Task DecrementUsageCountAsync(Guid uid, CancellationToken cancellationToken)
+        {
+            using (SqlCommand cmd = DbCommandFactory.Create(DecrementUsageCountQuery))
+            {
+                cmd.CommandType = CommandType.Text;
+                cmd.Parameters.Add("@puid", SqlDbType.UniqueIdentifier).Value = uid;
                 await ExecuteNonQueryAsync(cmd, true, cancellationToken).ConfigureAwait(false);
             }
         }

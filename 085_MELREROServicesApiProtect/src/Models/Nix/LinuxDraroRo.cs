@@ -41,7 +41,7 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 			}
 		}
 
-		internal static Results<LinuxDraroRo> ToResults(PatchGroup patchGroup, ApiController controller)
+		internal static Results<LinuxDraroRo> ToResults(MELRERO.Data.Protect.Nix.PatchGroup patchGroup, ApiController controller)
 		{
 			// Each patch in the group gets its own link pair; an empty group gives an empty
 			// result.
