@@ -56,7 +56,7 @@ namespace AcObjectModel
         {
             // ReadAllText detects the encoding from the byte order mark, so UTF-16 files written
             // by WriteConfiguration are read correctly.
-            string txtDoc = File.ReadAllText(filePath);
+            string txtDoc = System.IO.File.ReadAllText(filePath);
 
             return Configuration.CreateFromText(txtDoc, filePath);
         }

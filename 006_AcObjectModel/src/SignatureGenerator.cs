@@ -19,7 +19,7 @@ namespace AcObjectModel
         public static string CalculateHash(string fileName, HashAlgorithm chosenAlgorithm)
         {
             // ensure that we are able to access the file.
-            using (File.Open(fileName,
+            using (System.IO.File.Open(fileName,
                 FileMode.Open, FileAccess.Read, FileShare.Read))
             {
             }

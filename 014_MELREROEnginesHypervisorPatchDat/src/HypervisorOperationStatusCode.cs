@@ -446,6 +446,21 @@ namespace MELRERO.Engines.HypervisorPatch.Data
         /// <summary>
         /// Patch status code is the Machine operation end.
         /// </summary>
-        MachineOperationEnd
+        MachineOperationEnd,
+
+        /// <summary>
+        /// Patch status code is information from a Host scan.
+        /// </summary>
+        ScanInformation,
+
+        /// <summary>
+        /// Patch status code is information from a Host remediation.
+        /// </summary>
+        DeployInformation,
+
+        /// <summary>
+        /// Patch status code is the progress of an operation.
+        /// </summary>
+        ProgressStatus
     }
 }

@@ -129,7 +129,7 @@ namespace MELRERO.PSModule.Protect {
             // group names.
             var nonLocalizedNames = input.MachineGroupNames.Select(DataLocalizedResources.FromLocalizedMachineGroupName).ToArray();
             var allMachineGroups = await RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>()
-				.FindSummariesAsync(cancellationToken: cancellationToken)
+				.FindSummariesAsync(count: null, start: null, currentUser: null, name: null, path: null, cancellationToken: cancellationToken)
 				.ConfigureAwait(false);
 
 			// Left outer join: every requested name is kept, and a name with no stored group pairs

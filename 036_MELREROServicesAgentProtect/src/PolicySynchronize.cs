@@ -215,7 +215,7 @@ namespace MELRERO.Services.Agent.Protect
 
             // ToDictionary throws if the response holds two endpoints with the same Id, and then
             // no settings are changed or saved.
-            IDictionary<Guid, Uri> endpoints = (await client.UpdateConsoleAsync( consoleIdentity.Uid,
+            var endpoints = (await client.UpdateConsoleAsync( consoleIdentity.Uid,
                                                               info,
                                                               cancellationToken )
                                          .ConfigureAwait( false ))

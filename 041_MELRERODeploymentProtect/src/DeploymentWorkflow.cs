@@ -319,7 +319,7 @@ namespace MELRERO.Deployment.Protect
             }
 
             //sort patches from oldest bulletin to newest bulletin
-            PatchDeploymentInformation[] orderedDeploymentsOldestFirst = deploymentInformation.OrderBy(f => f, new BulletinComparer(descending: false)).ToArray();
+            PatchDeploymentInformation[] orderedDeploymentsOldestFirst = deploymentInformation.OrderBy(f => f, new BulletinComparer(newestFirst: false)).ToArray();
 
             WindowsPatchCatalog windowsPatchData = await CatalogImportOperation.BuildWindowsPatchCatalogAsync().ConfigureAwait(false);
             return await FindPatchDeploymentEntriesAsync(orderedDeploymentsOldestFirst, windowsPatchData, cancellationToken).ConfigureAwait(false);
@@ -420,7 +420,7 @@ namespace MELRERO.Deployment.Protect
                     input.StageSpecification,
                     input.ExecutionSpecification,
                     input.DeployTemplate.Id,
-                    deployOnly: DeployMode.Standard == input.DeployMode,
+                    install: DeployMode.Standard == input.DeployMode,
                     eventAggregator,
                     cancellationToken
                 ).ConfigureAwait(continueOnCapturedContext: false);
@@ -516,7 +516,7 @@ namespace MELRERO.Deployment.Protect
                     // One seat check runs per machine name, not per package. A machine whose check
                     // throws LicensingException is treated as having no seat and is dropped along
                     // with all its entries.
-                    seatAvailable = await DeploymentSeats.DeployPatchAsync(machineName, now: DateTime.UtcNow, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+                    seatAvailable = await DeploymentSeats.DeployPatchAsync(machineName, grantedOn: DateTime.UtcNow, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
                 }
                 catch (LicensingException ex)
                 {

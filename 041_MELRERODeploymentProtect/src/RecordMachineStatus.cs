@@ -8,12 +8,10 @@ using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Deployments;
-using MELRERO.Data.Protect.Patches.Scanning;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.BusinessObjects.MachineResolver;
-using MELRERO.BusinessObjects.Patches;
 using MELRERO.BusinessObjects.Security;
 
 namespace MELRERO.Deployment.Protect

@@ -330,6 +330,21 @@ namespace MELRERO.Services.Export
                     cancellationToken );
 
         /// <summary>
+        ///     The result types the export sends, in order: resolution results first, then patch
+        ///     scans (in the full legacy form or the compact form), asset inventory and power status.
+        /// </summary>
+        private static IEnumerable<ResultDocumentType> BuildExportTypes(bool legacyContent)
+        {
+            return new[]
+            {
+                ResultDocumentType.ResolutionResult,
+                legacyContent ? ResultDocumentType.PatchScan : ResultDocumentType.CompactPatchScan,
+                ResultDocumentType.AssetInventoryScan,
+                ResultDocumentType.PowerStatusScan
+            };
+        }
+
+        /// <summary>
         ///     Identifies the batch size for a given document type.
         /// </summary>
         /// <param name="importerSettings">

@@ -297,7 +297,7 @@ namespace MELRERO.Services.Export
 
             return Task.FromResult(new Engines.ResultEntities.Power.PowerStatusResultDto
             {
-                PowerStatus = scanMachineModel.PowerState
+                PowerStatus = (Engines.ResultEntities.Power.PowerStateDto)scanMachineModel.PowerState
             });
         }
 

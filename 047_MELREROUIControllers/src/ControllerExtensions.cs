@@ -29,7 +29,7 @@ namespace MELRERO.UI.Controllers
             return items.Any();
         }
 
-        public static string FindPresentationCultureName(int? lcid)
+        public static string FindPresentationCultureName(this int? lcid)
         {
             try
             {

@@ -273,7 +273,7 @@ namespace MELRERO.UI.Controllers
             return Resources.NotRecorded;
         }
 
-        public static String ToLocalizedString(Architecture architecture)
+        public static String ToLocalizedString(this Architecture architecture)
         {
             switch (architecture)
             {

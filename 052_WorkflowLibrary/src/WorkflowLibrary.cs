@@ -559,7 +559,7 @@ namespace WorkflowLibrary {
 
       // Texts starting with '{' are left out of the joined text; the rest are separated by blank
       // lines.
-      var originalSchemaText = String.Join(Environment.NewLine + Environment.NewLine, schemas.Where(x => !IsJsonFormatSchema(x)));
+      var originalSchemaText = string.Join(Environment.NewLine + Environment.NewLine, schemas.Where(x => !IsJsonFormatSchema(x)));
       var sourceInfo = new Dictionary<string, string> {
         { "file", dllName },
         { "fileNoPath", dllNameNoPath },

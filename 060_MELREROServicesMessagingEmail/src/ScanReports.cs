@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Scans;
-using MELRERO.Data.Services.DataProviders;
 using MELRERO.Data.Services.Events;
 using MELRERO.ReportEngine;
 

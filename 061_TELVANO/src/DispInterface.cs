@@ -4,13 +4,10 @@ using System.Xml;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
-using ValroTro.Aom.Schema.Definitions;
 using ValroTro.Aom.Events;
 using ValroTro.Aom.Schema.Structures;
-using ValroTro.Aom.Schema.YukonReferenceSchema;
 using ValroTro.Aom.Transactions;
 using ValroTro.Aom.Serialization.Attributes;
-using ValroTro.Aom.Serialization.Xml;
 
 namespace TELVANO {
 

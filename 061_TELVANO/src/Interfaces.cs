@@ -7,9 +7,7 @@ namespace TELVANO
     using ValroTro.Aom.Generic;
     using ValroTro.Aom.Schema;
     using ValroTro.Aom;
-    using ValroTro.Aom.LifetimeManagement;
     using ValroTro.Aom.Serialization.Attributes;
-    using ValroTro.Aom.Serialization.Management;
     using ValroTro.Aom.Events;
     using ValroTro.Aom.Transactions;
     

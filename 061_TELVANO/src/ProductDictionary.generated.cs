@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ValroTro.Aom.Business;
 using ValroTro.Aom.Schema.Structures;
 using ValroTro.Aom;
 using ValroTro.Aom.Attributes;

@@ -634,7 +634,7 @@ namespace MELRERO.AC.EventViewer
 			SyncDisplayToView(view);
 			string viewName = view.Name.Trim().Chop(255);
 
-			if (await TrySaveAsync(this, () => ACEventViewerViewController.SaveAsync(view), Resources.View, viewName).ConfigureAwait(true))
+			if (await TrySaveAsync(this, () => ACEventViewerViewController.SaveAsync(view, System.Threading.CancellationToken.None), Resources.View, viewName).ConfigureAwait(true))
 			{
 				// The identifier is read before the list is refreshed, so listeners receive the
 				// pre-save identifier; after a Save As it is the previously selected view, not the
@@ -747,7 +747,7 @@ namespace MELRERO.AC.EventViewer
 				cmbView.Items.Add(new ViewComboItem(view, false));
 			}
 
-			var customViews = await ACEventViewerViewController.FindAsync().ConfigureAwait(true);
+			var customViews = await ACEventViewerViewController.FindAsync(System.Threading.CancellationToken.None).ConfigureAwait(true);
 
 			if (customViews.Count > 0)
 			{
@@ -803,7 +803,7 @@ namespace MELRERO.AC.EventViewer
 			if (confirmResult == DialogResult.Yes)
 			{
 				// Delete the view
-				await ACEventViewerViewController.DeleteAsync(view).ConfigureAwait(true);
+				await ACEventViewerViewController.DeleteAsync(view, System.Threading.CancellationToken.None).ConfigureAwait(true);
 
 				// Update the UI again. In the current layout the manage views dialog covers the parent
 				// so we might not see the updated list, but better safe than sorry is what I always say.
@@ -825,7 +825,7 @@ namespace MELRERO.AC.EventViewer
 
 		private static async Task<bool> ViewNameAlreadyExistsAsync(string newName)
 		{
-			return await ACEventViewerViewController.FindByNameAsync(newName).ConfigureAwait(true) != null;
+			return await ACEventViewerViewController.FindByNameAsync(newName, System.Threading.CancellationToken.None).ConfigureAwait(true) != null;
 		}
 
 		private async Task<bool> ViewRenameAsync(IWin32Window owner, ApplicationControl.EventViewerView view)
@@ -839,7 +839,7 @@ namespace MELRERO.AC.EventViewer
 
 			// Update the view name
 			view.Name = newViewName.Trim().Chop(255);
-			if (await TrySaveAsync(this, () => ACEventViewerViewController.SaveAsync(view), Resources.View, view.Name).ConfigureAwait(true))
+			if (await TrySaveAsync(this, () => ACEventViewerViewController.SaveAsync(view, System.Threading.CancellationToken.None), Resources.View, view.Name).ConfigureAwait(true))
 			{
 				await UpdateViewListNoChangeEventAsync(SelectedViewId).ConfigureAwait(true);
 				return true;

@@ -56,7 +56,7 @@ namespace MELRERO.AC.EventViewer
     /// </summary>
     private static void ExecuteInMutex()
     {
-      using( Mutex createdNew = new Mutex( false, $"Global\\ST.AC.EventViewer.exe-{ST.Core.EnvironmentExtensions.GetUserSid().Value}" ) )
+      using( Mutex createdNew = new Mutex( false, $"Global\\ST.AC.EventViewer.exe-{MELRERO.Core.EnvironmentExtensions.GetUserSid().Value}" ) )
       {
         try
         {

@@ -11,6 +11,8 @@ using MELRERO.UI.UserControls;
 
 namespace MELRERO.Protect.Forms
 {
+    using Agent = MELRERO.Data.Services.Agents.Agent;
+
     internal static class AgentPresenter
     {
         internal static async Task BackgroundSendCheckInAsync(IReadOnlyCollection<Policy> checkinRequests, CancellationToken cancellationToken)

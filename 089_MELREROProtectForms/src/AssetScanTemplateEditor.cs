@@ -1,5 +1,4 @@
 using MELRERO.Data.Protect;
-using MELRERO.Data.Protect.StyledText;
 using MELRERO.Protect.Forms.SummaryViews;
 using System;
 using System.Collections.Generic;
@@ -17,17 +16,12 @@ namespace MELRERO.Protect.Forms
     using MELRERO.Data.CatalogData.AssetInventory;
     using MELRERO.Data.DbAccessLayer;
     using MELRERO.Data.Protect.Emails;
-    using MELRERO.Data.Protect.Files;
     using MELRERO.Data.Protect.Policies;
-    using MELRERO.Data.Protect.Recipients;
     using MELRERO.Data.Protect.Scans;
     using MELRERO.Protect.Forms.Email;
-    using MELRERO.Protect.Forms.Files;
     using MELRERO.Protect.Forms.Reports;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.Controllers.Configuration;
-    using MELRERO.UI.Controllers.Files;
-    using MELRERO.UI.Controllers.Policies;
     using MELRERO.UI.Controllers.Scans;
     using MELRERO.UI.UserControls;
 

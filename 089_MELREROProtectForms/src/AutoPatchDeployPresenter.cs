@@ -7,8 +7,6 @@ using MELRERO.Core;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Scheduling;
-using MELRERO.UI.Controllers.Scheduling.Results;
-using MELRERO.UI.Controllers.Scheduling.Results.DataTransfer;
 using MELRERO.UI.UserControls;
  
 namespace MELRERO.Protect.Forms

@@ -1,6 +1,5 @@
 using MELRERO.Core;
 using MELRERO.Data.Services.Maintenance;
-using MELRERO.Protect.Forms.Properties;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.UserControls;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using MELRERO.Core;
 using MELRERO.UI.Controllers.Deploy;
 using MELRERO.UI.UserControls;
+using System.Windows.Automation;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace MELRERO.Protect.Forms

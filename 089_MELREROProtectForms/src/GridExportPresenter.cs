@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using MELRERO.UI.Controllers.Operations;
 using MELRERO.UI.UserControls;
 using MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment;
 

@@ -13,7 +13,7 @@ namespace MELRERO.Protect.Forms
 {
     internal static class IOExtensions
     {
-        internal static void ApplyActionToFileLines(string fullPath, Action<string> actionForEachLine)
+        internal static void ApplyActionToFileLines(this string fullPath, Action<string> actionForEachLine)
         {
             Argument.NotNullOrEmpty(fullPath, nameof(fullPath));
             Argument.NotNull(actionForEachLine, nameof(actionForEachLine));
@@ -110,7 +110,7 @@ namespace MELRERO.Protect.Forms
             return true;
         }
 
-        internal static void TryOpenFile(IWin32Window owner, string name)
+        internal static void TryOpenFile(this IWin32Window owner, string name)
         {
             try
             {

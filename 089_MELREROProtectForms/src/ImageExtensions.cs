@@ -7,7 +7,6 @@ using MELRERO.BusinessObjects.Scans;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
-using MELRERO.Data.Protect.PatchFile.PatchScans;
 using MELRERO.Data.Protect.PowerStatus;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Data.Services.Agents;
@@ -30,7 +29,7 @@ namespace MELRERO.Protect.Forms
         /// takes precedence over the OS icon. These three cases duplicate _machineNameImage, so a
         /// change to one should be made to both.
         /// </summary>
-        internal static SvgImage GetMachineNameImage(UI.Controllers.Machines.Machine machine)
+        internal static SvgImage GetMachineNameImage(this UI.Controllers.Machines.Machine machine)
         {
             switch (machine.MachineType)
             {
@@ -55,7 +54,7 @@ namespace MELRERO.Protect.Forms
         /// null. A null status is only reached for operations that are not scheduled. The
         /// ChildParent result forces the aborted icon whatever the operation state is.
         /// </summary>
-        internal static SvgImage GetStatusImage(MachineDeploymentStatus currentStatus, DeploymentState operationState, IReadOnlyList<DeploymentTrackingInfo> patches)
+        internal static SvgImage GetStatusImage(this MachineDeploymentStatus currentStatus, DeploymentState operationState, IReadOnlyList<DeploymentTrackingInfo> patches)
         {
             if (operationState == DeploymentState.Schedule)
             {
@@ -310,7 +309,7 @@ namespace MELRERO.Protect.Forms
         /// an entry for it. Any category missing from the cache also falls back to typeImage, so
         /// typeImage is the only way a caller controls the icon for those.
         /// </summary>
-        internal static SvgImage ToImage(this DiscoveryFilterType category, SvgImage typeImage)
+        internal static SvgImage ToImage(this DiscoveryFilterType category, SvgImage typeImage = null)
         {
             if (!_discoveryFilterImageCache.TryGetValue(category, out var image))
             {

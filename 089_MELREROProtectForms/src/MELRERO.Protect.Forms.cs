@@ -329,7 +329,7 @@ public static class StringFormatExtensions {
 			? value
 			: value.Replace("&", "&&");
 	}
-	internal static string FormatAsBulletedList(IEnumerable<string> items, int maxItemsToList)
+	internal static string FormatAsBulletedList(this IEnumerable<string> items, int maxItemsToList = int.MaxValue)
 	{
 		Argument.NotNull(items, nameof(items));
 

@@ -97,7 +97,7 @@ namespace MELRERO.Protect.Forms
 			return result;
 		}
 
-		internal static string GetEmailRecipientName(EmailRecipient recipient)
+		internal static string GetEmailRecipientName(this EmailRecipient recipient)
 		{
 			// Reserved recipients get localized role names; any other recipient shows its own
 			// stored name.

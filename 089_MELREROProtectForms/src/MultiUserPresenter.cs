@@ -171,7 +171,7 @@ namespace MELRERO.Protect.Forms {
     /// This is the asynchronous form of TrySave, with the extra rule that entityName must not be
     /// null or whitespace.
     /// </summary>
-    internal static async Task<bool> TrySaveAsync(IWin32Window owner, Func<Task> saveMethod,
+    internal static async Task<bool> TrySaveAsync(this IWin32Window owner, Func<Task> saveMethod,
       [Localizable(true)] string entityTypeSingular, [Localizable(true)] string entityName) {
       if (string.IsNullOrWhiteSpace(entityTypeSingular)) {
         throw new ArgumentException(string.Format(CultureInfo.CurrentCulture,

@@ -6,7 +6,6 @@ namespace MELRERO.Protect.Forms
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows.Forms;
-    using MELRERO.BusinessObjects.Engines.Patch;
     using MELRERO.Core;
     using MELRERO.Core.Collections.Generic;
     using MELRERO.Core.Messaging;
@@ -21,6 +20,7 @@ namespace MELRERO.Protect.Forms
     using MELRERO.UI.UserControls;
     using MELRERO.CatalogData;
     using MELRERO.Engines.Policy.Capabilities.Patch;
+    using ProductFilterType = MELRERO.Data.Protect.Scans.ProductFilterType;
     using MELRERO.BusinessObjects;
 
     /// <summary>

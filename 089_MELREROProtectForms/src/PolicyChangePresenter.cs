@@ -4,7 +4,6 @@ using MELRERO.Core;
 using MELRERO.Core.Messaging;
 
 using MELRERO.Data.Protect.Policies;
-using MELRERO.Data.Protect.Scripts;
 using MELRERO.Data.Services.Credentials;
 
 using MELRERO.UI.Controllers.Credentials;

@@ -5,8 +5,6 @@ using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
 using MELRERO.Core.Messaging;
 
-using MELRERO.Data.Protect.Credentials;
-using MELRERO.Data.Protect.Scripts;
 using MELRERO.Data.Services.Credentials;
 
 using MELRERO.UI.Controllers.Credentials;

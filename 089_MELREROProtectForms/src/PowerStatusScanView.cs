@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MELRERO.Protect.Forms.OperationsMonitor;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.UserControls.CellControls;
 
 namespace MELRERO.Protect.Forms
 {

@@ -9,7 +9,6 @@ using MELRERO.Data.Protect.Scans;
 using MELRERO.Protect.Forms.SummaryViews;
 using MELRERO.UI.UserControls;
 using MELRERO.UI.Controllers.Patches;
-using MELRERO.UI.UserControls.Extensions;
 
 namespace MELRERO.Protect.Forms
 {

@@ -16,6 +16,7 @@ namespace MELRERO.Protect.Forms {
     using MELRERO.Data.CatalogData.Assessment;
     using MELRERO.Data.Protect.Scans;
     using MELRERO.Engines.Policy.Capabilities.Patch;
+    using ProductFilterType = MELRERO.Data.Protect.Scans.ProductFilterType;
     using MELRERO.UI.Controllers.Patches;
     using MELRERO.UI.UserControls;
 

@@ -12,7 +12,6 @@ using MELRERO.Protect.Forms.OperationsMonitor;
 
 using MELRERO.UI.Controllers;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.Utility;
 
 namespace MELRERO.Protect.Forms
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.UserControls;
+using System.Windows.Automation;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;

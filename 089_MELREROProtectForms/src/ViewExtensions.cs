@@ -109,7 +109,7 @@ namespace MELRERO.Protect.Forms
         /// <param name="address">The supplied text, which may or may not look like an email address.</param>
         /// <returns>True when the supplied string contains both an at sign and at least one character
         /// either side.</returns>
-        public static bool IsValidEmailAddress(string address)
+        public static bool IsValidEmailAddress(this string address)
         {
             if (string.IsNullOrWhiteSpace(address))
             {
@@ -197,7 +197,7 @@ namespace MELRERO.Protect.Forms
         /// Configures a patch breakdown column in the grid (not important where).
         /// </summary>
         /// <param name="column">The column to style.</param>
-        internal static void ConfigurePatchBreakdownColumn(STGridColumn column)
+        internal static void ConfigurePatchBreakdownColumn(this STGridColumn column)
         {
             column.MinWidth = 100;
             column.Tag = STGrid.UseChildCustomColumnSort;
@@ -502,7 +502,7 @@ namespace MELRERO.Protect.Forms
         /// <param name="outputPath">The output path the result is attached to.</param>
         /// <returns>True when valid. False when illegal characters are present or the name is too long.</returns>
         internal static bool ValidateOperationName(
-            string operationName,
+            this string operationName,
             DXErrorProvider ep,
             Control nameControl,
             string outputPath)

@@ -2,14 +2,9 @@ using System.Collections.Generic;
 
 using MELRERO.Core;
 using MELRERO.Data.Protect;
-using MELRERO.Data.Protect.Deployment;
-using MELRERO.Data.Protect.CalmeRios;
-using MELRERO.Data.Protect.Linux;
 using MELRERO.UI.Controllers;
-using MELRERO.UI.Controllers.Configurations;
 using MELRERO.Licensing.Protect;
 using MELRERO.UI.BrandingResources;
-using MELRERO.UI.Controllers.Workloads;
 
 using DevExpress.XtraBars;
 

@@ -524,7 +524,7 @@ namespace AM.Dialogs
             Hash = string.Empty;
             Version = string.Empty;
 
-            if (!File.Exists(Path)) return;
+            if (!System.IO.File.Exists(Path)) return;
 
             var version = FileVersionInfo.GetVersionInfo(Path).FileVersion;
 

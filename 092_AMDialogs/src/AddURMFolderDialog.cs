@@ -344,7 +344,7 @@ namespace AM.Dialogs
          // empty policy list skips the check. SelectedPolicyIndex must be a valid index into
          // URMPolicies, so PolicyNames and URMPolicies have to be set in the same order; a combo
          // index of -1 with policies present would throw.
-         if (_urmPolicies.Count > 0 && ChangeOwnership && _urmPolicies[SelectedPolicyIndex].PolicyType == URMPolicyType.APP_RULE)
+         if (_urmPolicies.Count > 0 && ChangeOwnership && _urmPolicies[SelectedPolicyIndex].PolicyType == URMPolicyType.UserDefined)
          {
             // Check administrators SID is registered in the AOM map
             // If not then we should inform the operator to add it using the displayed text.
@@ -356,7 +356,7 @@ namespace AM.Dialogs
                   // The warning stays hidden only when the selected policy has an entry that
                   // removes the built-in Administrators SID from a group. An entry for that SID
                   // with any other action still shows the notice.
-                  if (entry.SID.Equals(BuiltinAdminsSID.Value, StringComparison.CurrentCultureIgnoreCase) && URMGroupAction.REMOVE_FROM_GROUP == entry.Action)
+                  if (entry.SID.Equals(BuiltinAdminsSID.Value, StringComparison.CurrentCultureIgnoreCase) && URMGroupAction.Drop == entry.Action)
                   {
                      msgNeeded = false;
                      break;

@@ -634,7 +634,7 @@ namespace AM.Dialogs
                 if (this._ChangeOwnership)
                 {
                     // Group behaviour behaves on a policy type specific basis
-                    if (URMPolicyType.Application == this._urmPolicies[this.SelectedPolicyIndex].PolicyType)
+                    if (URMPolicyType.UserDefined == this._urmPolicies[this.SelectedPolicyIndex].PolicyType)
                     {
                         // Starts as true and is cleared only by an Add action for Administrators;
                         // a Remove or any other action for that SID still leaves the hint visible.

@@ -572,7 +572,7 @@ namespace AM.Dialogs
                         {
                             // File.WriteAllText writes UTF-8 without a byte-order mark and
                             // overwrites any existing file.
-                            File.WriteAllText(saveFileDialog.FileName, sb.ToString());
+                            System.IO.File.WriteAllText(saveFileDialog.FileName, sb.ToString());
                         }
                         catch (Exception ioex)
                         {

@@ -152,7 +152,7 @@ namespace AM.Dialogs
                                 // File.Copy does not overwrite, so a file already present throws;
                                 // any failure is ignored and the dialog still closes with the
                                 // original path.
-                                File.Copy(dialog.FileName, templatePath);
+                                System.IO.File.Copy(dialog.FileName, templatePath);
                             }
                             catch (Exception)
                             {

@@ -61,8 +61,8 @@ namespace AMConsole
                                                             { "elevatedeventlog", GetRules().Select(x => x.UserRightsRules.URMEventlogControls.Count(y => y.Policy == ControlPanelURMPolicy.BuiltinElevate)).Sum().ToString(CultureInfo.InvariantCulture) },
                                                             { "restrictedprocessterm", CountProcessTermination(ControlPanelURMPolicy.BuiltinRestrict) },
                                                             { "elevatedprocessterm", CountProcessTermination(ControlPanelURMPolicy.BuiltinElevate) },
-                                                            { "restrictedapplications", CountPrivilegeMgmtApps(URMPolicyType.Restricted) },
-                                                            { "elevatedapplications", CountPrivilegeMgmtApps(URMPolicyType.Unrestricted) }
+                                                            { "restrictedapplications", CountPrivilegeMgmtApps(URMPolicyType.BuiltInRestrictAdmin) },
+                                                            { "elevatedapplications", CountPrivilegeMgmtApps(URMPolicyType.BuiltInElevateAdmin) }
                                                         };
             }
 

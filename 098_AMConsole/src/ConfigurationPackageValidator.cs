@@ -21,7 +21,7 @@ namespace AMConsole
                 // straight away; only the manifest held by the package manager is used afterwards.
                 using (var application = new Application())
                 {
-                    packageManager.ReadPackage(configurationDataStream, application, null);
+                    packageManager.ReadPackage(configurationDataStream, application);
                 }
                 return ConfigurationPackageManifest.ValidateManifest(packageManager.Manifest);
             }

@@ -84,7 +84,7 @@ namespace AMConsole
                 return;
             }
 
-            if (sourceList == AMClipboardObject.DraggingFromSourceList.FileCollection)
+            if (sourceList == AMClipboardObject.DraggingFromSourceList.AccessibleCollection)
             {
                 sourceRule.AccessibleFiles.Remove(file.CommandLine);
             }
@@ -122,7 +122,7 @@ namespace AMConsole
                 return;
             }
 
-            if (sourceList == AMClipboardObject.DraggingFromSourceList.FolderCollection)
+            if (sourceList == AMClipboardObject.DraggingFromSourceList.AccessibleCollection)
             {
                 sourceRule.AccessibleFolders.Remove(folder.ItemKey);
             }
@@ -151,7 +151,7 @@ namespace AMConsole
                 return;
             }
 
-            if (sourceList == AMClipboardObject.DraggingFromSourceList.SignatureCollection)
+            if (sourceList == AMClipboardObject.DraggingFromSourceList.AccessibleCollection)
             {
                 sourceRule.AccessibleSignatures.Remove(signatureFile.CommandLine);
             }
@@ -184,7 +184,7 @@ namespace AMConsole
                 return;
             }
 
-            if (sourceList == AMClipboardObject.DraggingFromSourceList.ApplicationGroupCollection)
+            if (sourceList == AMClipboardObject.DraggingFromSourceList.AccessibleCollection)
             {
                 sourceRule.AccessibleApplicationGroups.Remove(groupRef.Path);
             }

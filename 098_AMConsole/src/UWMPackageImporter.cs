@@ -29,7 +29,7 @@ namespace AMConsole
                     using (AM.ObjectModel.Application importedObjectModel = new AM.ObjectModel.Application())
                     {
                         // unpackage it to an empty object model 
-                        configUWMPackageMgr.ReadPackage(configMs, importedObjectModel, null);
+                        configUWMPackageMgr.ReadPackage(configMs, importedObjectModel);
 
                         // The transform always returns true in the code shown, so the XML is read
                         // whenever unpacking succeeds.
@@ -154,7 +154,7 @@ namespace AMConsole
                 // single action is a Remove of that SID.
                 if (p.PolicyType == URMPolicyType.UserDefined &&
                     p.GroupMembershipActions.ArrayView.Count == 1 && // we're looking for policies that contain only one behaviour item
-                    p.GroupMembershipActions.ArrayView[0].Action == URMGroupAction.Remove && // with an action of 'Remove' ...
+                    p.GroupMembershipActions.ArrayView[0].Action == URMGroupAction.Drop && // with an action of 'Remove' ...
                     p.GroupMembershipActions.ArrayView[0].SID.Equals("S-1-5-32-544", StringComparison.CurrentCultureIgnoreCase)) // ...  applying to SID 'S-1-5-32-544'
                 {
                     dropAdminPolicies.Add(p.Name);

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace MELRERO.Agent.Common
 {
@@ -15,16 +14,5 @@ namespace MELRERO.Agent.Common
         public static readonly Guid AgentSupportSts = new Guid("6a1b7f3e-2c44-4d0b-9a51-0c1e5d8f2a04");
         public static readonly Guid ConsoleCloudSynchronization = new Guid("6a1b7f3e-2c44-4d0b-9a51-0c1e5d8f2a05");
         public static readonly Guid ConsoleCloudSynchronizationSts = new Guid("6a1b7f3e-2c44-4d0b-9a51-0c1e5d8f2a06");
-
-        /// <summary>The endpoint listed under the id, or null when the answer has none.</summary>
-        public static Uri GetValueOrDefault(this IDictionary<Guid, Uri> endpoints, Guid id)
-        {
-            if (endpoints == null)
-            {
-                throw new ArgumentNullException(nameof(endpoints));
-            }
-
-            return endpoints.TryGetValue(id, out Uri uri) ? uri : null;
-        }
     }
 }

@@ -46,5 +46,7 @@ namespace MELRERO.Data.Protect.Deployments
         None = 9,
         ScheduleAt = 10,
         Scheduled = 11,
+        // The name the deployment input uses: run now, at the current time.
+        Force = 12,
     }
 }

@@ -72,7 +72,7 @@ namespace MELRERO.PSModule.Protect.Patches
             // GetPatchGroupsAsync reloads both for every group.
             var catalog =
                 await CatalogDataController.FindWindowsPatchCatalogAsync(
-                        catalogEventAggregator: null,
+                        eventAggregator: null,
                         cancellationToken: cancellationToken)
                     .ConfigureAwait(false);
             var revisedList =
@@ -133,11 +133,11 @@ namespace MELRERO.PSModule.Protect.Patches
             var patchGroups =
                 await RepositoryFactory.Current.CreateInstance<IPatchGroupRepository>()
                     .FindDetailsAsync(
+                        count: null,
                         start: null,
-                        size: null,
-                        sortField: null,
-                        sortDirection: null,
-                        searchCriteria: null,
+                        currentUser: null,
+                        name: null,
+                        path: null,
                         cancellationToken: cancellationToken)
                     .ConfigureAwait(false);
             var groups = new List<PatchGroup>();

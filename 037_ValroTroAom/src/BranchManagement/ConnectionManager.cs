@@ -565,7 +565,7 @@ namespace ValroTro.Aom.BranchManagement
         {
             // NotSet is rejected here and again by the UpdateMode setter, so a connection never
             // runs without a concrete mode.
-            if (updateMode == ConnectionUpdateMode.NotSet)
+            if (updateMode == ConnectionUpdateMode.None)
                 throw new AomApplicationException("ERROR: The UpdateMode was not valid. ");
 
             // Automatic mode needs the application to support propagation; otherwise branch
@@ -1605,7 +1605,7 @@ namespace ValroTro.Aom.BranchManagement
                 // In Manual mode, changes stay local until Upload or Download is called
                 // explicitly.
                 if (UpdateMode == ConnectionUpdateMode.Manual ||
-                    UpdateMode == ConnectionUpdateMode.NotSet)
+                    UpdateMode == ConnectionUpdateMode.None)
                     return;
 
                 string strValue = "";
@@ -1947,7 +1947,7 @@ namespace ValroTro.Aom.BranchManagement
             }
             set
             {
-                if (value == ConnectionUpdateMode.NotSet)
+                if (value == ConnectionUpdateMode.None)
                     throw new AomApplicationException("ERROR: The UpdateMode was not valid. ");
                 Monitor.Enter(this);
                 m_updateMode = value;

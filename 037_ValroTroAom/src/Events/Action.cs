@@ -85,6 +85,7 @@ namespace ValroTro.Aom.Events
 		CommittedChangeProcessing = OnAfterPropertyChanged,
 		Core = OnAfterPropertyChanged,
 		DataSet = OnAfterPropertyChanged,
+		EPropertyChanged = OnAfterPropertyChanged,
 		Exit = OnAfterPropertyChanged,
 		Modified = OnAfterPropertyChanged,
 		ModifiedAttribute = OnAfterPropertyChanged,

@@ -259,7 +259,7 @@ namespace MELRERO.Deployment.Protect.Agent
             // the uploaded certificate path. Every value except the numeric port is shell-quoted.
             var installCommand = string.Format(CultureInfo.InvariantCulture, "cd {0} && /bin/tar -xf {0}/{1} && {2} /bin/sh {0}/install.sh --host {3} --port {4} --cookie {5} --issuer-certificate {6}",
                     QuoteShellArgument(temporaryPath), QuoteShellArgument(this.AgentDeploymentContext.InstallMediaFileName), isRunningAsRoot ? string.Empty : "/usr/bin/sudo",
-                    QuoteShellArgument(EnvironmentExtensions.GetComputerName()), STEnvironment.ConsoleServicesPort, QuoteShellArgument(this.AgentDeploymentContext.InstallActivationKey),
+                    QuoteShellArgument(EnvironmentExtensions.GetComputerName()), STEnvironment.ConsoleServicesPort, QuoteShellArgument(this.AgentDeploymentContext.InstallActivationKey.ToString()),
                     QuoteShellArgument(issuerCertificate));
 
             var exitCode = sexec.ExecuteCommand(installCommand, this.AgentDeploymentContext.DeploymentContext.StatusWatchTimeout,

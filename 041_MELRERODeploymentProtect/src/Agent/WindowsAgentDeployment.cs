@@ -171,7 +171,7 @@ namespace MELRERO.Deployment.Protect.Agent
             {
                 // If the architecture query fails, the 64-bit installer is chosen instead of
                 // failing the deployment.
-                return this.AgentDeploymentContext.TargetMachine.Is64Bit()
+                return this.AgentDeploymentContext.TargetMachine.Is64Bit
                         ? ProtectCatalog.WindowsX64AgentPlatformFile.Name
                         : ProtectCatalog.WindowsAgentPlatformFile.Name;
             }

@@ -94,7 +94,7 @@ namespace MELRERO.Deployment.Protect.Power {
 
             // ConfigureAwait(false) lets the rest of the method resume on any thread, which holds
             // because nothing after the await needs the caller's context.
-            ScanOptions commonOptions =
+            MELRERO.Engines.Client.CommonScanOptions commonOptions =
                 await CommonScanOptionsAdapter.CreateCommonOptionsAsync(
                     name: specification.Name,
                     source: source,

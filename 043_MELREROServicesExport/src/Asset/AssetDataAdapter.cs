@@ -7,7 +7,6 @@ using MELRERO.Core;
 using MELRERO.Data;
 using MELRERO.Data.Protect.AssetInventory.Device;
 using MELRERO.Data.Protect.AssetInventory.Software;
-using MELRERO.Data.RepositoryMethods;
 using MELRERO.Data.Services.ImportExport;
 using MELRERO.Engines.ResultEntities.Asset;
 

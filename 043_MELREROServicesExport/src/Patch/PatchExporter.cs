@@ -9,8 +9,6 @@ using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Scans;
-using MELRERO.Data.Protect.Scans.Definitions;
-using MELRERO.Data.RepositoryMethods;
 using MELRERO.Data.Services.ImportExport;
 using MELRERO.Engines;
 using MELRERO.Engines.Policy;

@@ -9,7 +9,6 @@ using MELRERO.Data;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Protect.Patches.Results;
 using MELRERO.Data.Protect.Scans;
-using MELRERO.Data.RepositoryMethods;
 using MELRERO.Data.Services.ImportExport;
 using MELRERO.Engines.ResultEntities.Patch;
 

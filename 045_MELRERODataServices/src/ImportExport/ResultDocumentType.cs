@@ -113,5 +113,7 @@ namespace MELRERO.Data.Services.ImportExport
 		// The names the web API uses.
 		WindowsScanResult = PatchScan,
 		WindowsCustomizationResult = 18,
+		// The patch scan sent in its compact form by the export.
+		CompactPatchScan = 19,
 	}
 }

@@ -1,5 +1,4 @@
 namespace MELRERO.UI.Controllers.Credentials {
-    using MELRERO.Backup.Protect;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;

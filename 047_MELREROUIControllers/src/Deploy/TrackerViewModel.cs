@@ -69,7 +69,7 @@ namespace MELRERO.UI.Controllers.Deploy
                 {
                     // If several machines share a deployment id, the last one visited sets the
                     // uid.
-                    _deploymentIdToUid[deployId] = status.Uid.Value;
+                    _deploymentIdToUid[deployId] = status.Uid;
                 }
             }
         }

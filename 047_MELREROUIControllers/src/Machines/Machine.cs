@@ -25,6 +25,7 @@ using MELRERO.CatalogData;
 
 namespace MELRERO.UI.Controllers.Machines
 {
+    using Agent = MELRERO.Data.Services.Agents.Agent;
     /// <summary>
     /// Represents a single machine.
     /// Provides managed computers from an organization or devices found in server scans.

@@ -172,7 +172,7 @@ namespace MELRERO.UI.Controllers.Machines
         public static Task<bool> DoesGroupExistAsync(string groupName)
             => RunOnDefaultAsync(async () =>
                {
-                   IReadOnlyList<ManagedGroupSummary> list = await MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>().FindSummariesAsync(lastModifiedDays: null, createdDays: null, createdById: null, groupName: groupName, path: null, System.Threading.CancellationToken.None).ConfigureAwait(false);
+                   IReadOnlyList<ManagedGroupSummary> list = await MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>().FindSummariesAsync(count: null, start: null, currentUser: null, name: groupName, path: null, System.Threading.CancellationToken.None).ConfigureAwait(false);
                    // The group counts as existing only when exactly one summary matches; zero
                    // matches or several matches both give false.
                    return (list.Count == 1);
@@ -187,13 +187,13 @@ namespace MELRERO.UI.Controllers.Machines
                  // "Group 10".
                  return (await MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>()
                                 .FindDetailsAsync(
-                                      lastModifiedDays: null,
-                                      createdDays: null,
-                                      createdById: Controllers.Configuration.Protect.UserNameForCreatedItems, // show only groups created by the configured user
-                                      groupName: null,
+                                      count: null,
+                                      start: null,
+                                      currentUser: Controllers.Configuration.Protect.UserNameForCreatedItems, // show only groups created by the configured user
+                                      name: null,
                                       path: null,
-                                      credential: credentialController.UserCertificateManagerAdapter.GetCurrent(),
-                                      sid: EnvironmentExtensions.GetUserSid(),
+                                      credentialUser: credentialController.UserCertificateManagerAdapter.GetCurrent(),
+                                      virtualInventoryOwner: EnvironmentExtensions.GetUserSid(),
                                       cancellationToken).ConfigureAwait(false))
                               .Select(s => new MachineGroupDetailsItem(s))
                               .OrderByDescending(s => s.System)
@@ -205,10 +205,10 @@ namespace MELRERO.UI.Controllers.Machines
         public static Task<IReadOnlyList<MachineGroupSummaryItem>> FindAllSummariesAsync(System.Threading.CancellationToken cancellationToken)
              => RunOnDefaultAsync(async () => (await MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>()
                  .FindSummariesAsync(
-                       lastModifiedDays: null,
-                       createdDays: null,
-                       createdById: Controllers.Configuration.Protect.UserNameForCreatedItems, // show only groups created by the configured user
-                       groupName: null,
+                       count: null,
+                       start: null,
+                       currentUser: Controllers.Configuration.Protect.UserNameForCreatedItems, // show only groups created by the configured user
+                       name: null,
                        path: null,
                        cancellationToken).ConfigureAwait(false))
                  .Select(s => new MachineGroupSummaryItem(s))
@@ -230,7 +230,7 @@ namespace MELRERO.UI.Controllers.Machines
         {
             ICredentialController credentialController = CredentialController.Create();
 
-            return (await RunOnDefaultAsync(() => MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>().FindDetailsAsync(lastModifiedDays: null, createdDays: null, createdById: null, groupName: groupName, path: null, credential: credentialController.UserCertificateManagerAdapter.GetCurrent(), sid: EnvironmentExtensions.GetUserSid(), cancellationToken), cancellationToken)
+            return (await RunOnDefaultAsync(() => MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>().FindDetailsAsync(count: null, start: null, currentUser: null, name: groupName, path: null, credentialUser: credentialController.UserCertificateManagerAdapter.GetCurrent(), virtualInventoryOwner: EnvironmentExtensions.GetUserSid(), cancellationToken), cancellationToken)
                   .ConfigureAwait(false))
                   .FirstOrDefault();
         }
@@ -239,7 +239,7 @@ namespace MELRERO.UI.Controllers.Machines
             => RunOnDefaultAsync(() => MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>().FindEntitiesAffectedByDeleteAsync(groupId, cancellationToken), cancellationToken);
 
         public static async Task<ManagedGroupSummary> FindSummariesByNameAsync(string groupName, System.Threading.CancellationToken cancellationToken)
-            => (await RunOnDefaultAsync(() => MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>().FindSummariesAsync(lastModifiedDays: null, createdDays: null, createdById: null, groupName: groupName, path: null, cancellationToken), cancellationToken).ConfigureAwait(false)).FirstOrDefault();
+            => (await RunOnDefaultAsync(() => MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>().FindSummariesAsync(count: null, start: null, currentUser: null, name: groupName, path: null, cancellationToken), cancellationToken).ConfigureAwait(false)).FirstOrDefault();
 
         public static Task<ManagedGroupDetails> FindSystemGroupDetailsAsync(ManagedGroupDefault systemGroup)
         {
@@ -448,11 +448,11 @@ namespace MELRERO.UI.Controllers.Machines
                 // machine name as a network filter.
                 if (machine.IPAddress != null && string.Equals(machine.Machine, machine.IPAddress.ToString(), StringComparison.OrdinalIgnoreCase))
                 {
-                    existingGroup.AddDiscoveryFilter(machine.Machine, DiscoveryFilterType.AddClient, false);
+                    existingGroup.AddDiscoveryFilter(machine.Machine, DiscoveryFilterType.AddClient, false, null);
                 }
                 else
                 {
-                    existingGroup.AddDiscoveryFilter(machine.MachineName, DiscoveryFilterType.EntireNetwork, false);
+                    existingGroup.AddDiscoveryFilter(machine.MachineName, DiscoveryFilterType.EntireNetwork, false, null);
                 }
             }
         }

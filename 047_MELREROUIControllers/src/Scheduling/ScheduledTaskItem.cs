@@ -99,7 +99,7 @@ public sealed class ScheduledTaskItem : IKeyedType<string>
     /// <summary>
     /// Gets the type of deployment this task will execute.
     /// </summary>
-    public DeploymentType DeploymentType => _commandLineState?.DeploymentType ?? DeploymentType.Unknown;
+    public DeploymentType DeploymentType => _commandLineState?.DeploymentType ?? DeploymentType.Invalid;
 
     /// <summary>
     /// Gets or sets a value representing the description of the scheduled task.

@@ -38,6 +38,7 @@ using ResolvableMachineGroup = MELRERO.Services.Interfaces.Engines.ResolvableMac
 
 namespace MELRERO.UI.Controllers.Tasks
 {
+    using Licensing = MELRERO.Licensing.Protect.Licensing;
     [ServiceBehavior(
         Namespace = "http://schemas.calvavex.com/Services/Engines/PowerShell",
         InstanceContextMode = InstanceContextMode.Single)]

@@ -2,6 +2,7 @@
 
 namespace MELRERO.UI.Controllers.Tasks
 {
+    using PatchDeployment = MELRERO.Data.Protect.Deployments.PatchDeployment;
     using MELRERO.Engines.Workflow.Deployment;
     using System;
     using System.Collections.Generic;
@@ -30,7 +31,7 @@ namespace MELRERO.UI.Controllers.Tasks
     using CancelDeploymentItems = System.Collections.Generic.IReadOnlyList<MELRERO.UI.Controllers.Deploy.CancelDeploymentMachineItem>;
     using ConsoleConfigurationStore = MELRERO.UI.Controllers.Configuration.ConsoleController;
     using Credentials = MELRERO.UI.Controllers.Credentials.CredentialController;
-    using Diagnostics = MELRERO.Diagnostics.Diagnostics;
+    using Diagnostics = MELRERO.UI.Controllers;
     using Resources = MELRERO.UI.Controllers.Properties.Resources;
 
     internal sealed class WorkItemCancelPatchDeployment : WorkItem

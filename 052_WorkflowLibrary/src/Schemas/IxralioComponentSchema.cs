@@ -12,6 +12,7 @@ using Object = WorkflowLibrary.GeneratedSchemas.IxralioComponent.Object;
 using Class = WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class;
 using EnumDef = WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef;
 using Field = WorkflowLibrary.GeneratedSchemas.IxralioComponent.Field;
+using Primitive = WorkflowLibrary.GeneratedSchemas.IxralioComponent.Primitive;
 using Schema = ParseLibrary.Schema;
 
 namespace WorkflowLibrary.Schemas

@@ -15,6 +15,7 @@ using ForEach = WorkflowLibrary.GeneratedSchemas.CoreWorkflow.ForEach;
 using Xml = System.Xml;
 using Action = WorkflowLibrary.GeneratedSchemas.RulesEngine.Action;
 using Task = WorkflowLibrary.GeneratedSchemas.CoreWorkflow.Task;
+using Child = WorkflowLibrary.GeneratedSchemas.RulesEngine.IdRef;
 
 namespace WorkflowLibrary.Schemas
 {
@@ -312,7 +313,7 @@ namespace WorkflowLibrary.Schemas
                 AssignNextId(nodeList, parent);
                 foreach (ExecutionObject executionObject in executionObjects)
                 {
-                    Node node = rec.AddNode();
+                    WorkflowLibrary.GeneratedSchemas.RulesEngine.Node node = rec.AddNode();
                     AssignNextId(node, null);
 
                     IdRef child2 = nodeList.AddNode();

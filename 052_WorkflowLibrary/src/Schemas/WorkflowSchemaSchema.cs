@@ -120,7 +120,7 @@ namespace WorkflowLibrary.Schemas
                     {
                         wt._Instance.Token.AddError(ErrorNumber.Custom, "Should have attribute with name 'com_class'.");
                     }
-                    else if (String.IsNullOrWhiteSpace(comClassAttribute.Value))
+                    else if (string.IsNullOrWhiteSpace(comClassAttribute.Value))
                     {
                         // An empty value on a required com_class is also reported by the loop
                         // below, so the same token receives two errors.
@@ -132,7 +132,7 @@ namespace WorkflowLibrary.Schemas
             var allComClassAttribs = ws.Class.SelectMany(c => c.Attribute, (c, a) => new { c, a }).Where(a => a.a.Name == "com_class").Select(a => a.a);
             foreach (var attrib in allComClassAttribs)
             {
-                if (String.IsNullOrWhiteSpace(attrib.Value))
+                if (string.IsNullOrWhiteSpace(attrib.Value))
                 {
                     attrib._Instance.Get("value").Token.AddError(ErrorNumber.Custom, "Should have a value.");
                 }
@@ -150,7 +150,7 @@ namespace WorkflowLibrary.Schemas
                 WorkflowLibrary.GeneratedSchemas.RulesEngine.CreateInSession val;
                 // The value is converted to an editor symbol before parsing it as a
                 // CreateInSession name.
-                if (!Enum.TryParse(Translation.ToEditorSymbol(attrib.Value), out val))
+                if (!System.Enum.TryParse(Translation.ToEditorSymbol(attrib.Value), out val))
                 {
                     attrib._Instance.Get("value").Token.AddError(ErrorNumber.Custom, "Should have a valid value (one of system/user).");
                 }

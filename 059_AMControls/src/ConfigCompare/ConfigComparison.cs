@@ -114,7 +114,7 @@ namespace AM.Controls.ConfigCompare
 				PackageManager packageManager = new PackageManager();
 				using (Application application = new Application())
 				{
-					packageManager.ReadPackage(stream, application, null);
+					packageManager.ReadPackage(stream, application);
 					byte[] item = GetLogo(packageManager, stream);
 					return new Tuple<Application, byte[]>(application, item);
 				}

@@ -7,7 +7,6 @@ using System.Security.Principal;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Messaging;
 using MELRERO.Core.Win32;
 using MELRERO.Data.Services.Logging;
 using MELRERO.Deployment.Distribution;

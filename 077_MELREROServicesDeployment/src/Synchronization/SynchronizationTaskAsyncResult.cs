@@ -5,6 +5,8 @@ namespace MELRERO.Services.Deployment.Synchronization
 {
 	enum OperationState
 	{
+		// A download that has just started; the state of a new operation.
+		Start,
 		DownloadInProgress,
 		DownloadWaiting,
 		SyncInProgress,

@@ -5,7 +5,6 @@ using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.BusinessObjects.Configuration;
-using MELRERO.BusinessObjects.Messaging;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.Console.Client.Engines;
 using MELRERO.Core;

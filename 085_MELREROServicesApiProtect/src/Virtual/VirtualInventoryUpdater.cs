@@ -76,11 +76,11 @@ namespace MELRERO.Services.Api.Protect.Virtual
                 
                 // A server type other than Esx or VCenter saves no management server and leaves
                 // the id null.
-                if (this.VirtualServerType == VirtualServerType.Esx)
+                if (this.VirtualServerType == VirtualServerType.VMwareEsx)
                 {
                     _virtualManagementServerId = await SaveHypervisorAsync(conn, hypervisorRepository, hypervisors, ownerIdentity.User, credentialUser, cancellationToken).ConfigureAwait(false);
                 }
-                else if (this.VirtualServerType == VirtualServerType.VCenter)
+                else if (this.VirtualServerType == VirtualServerType.VMwareVirtualCenter)
                 {
                     // The earlier snapshot is read before anything is written, so hypervisors that
                     // vanished since the last run can be found.

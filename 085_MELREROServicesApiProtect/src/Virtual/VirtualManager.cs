@@ -212,8 +212,8 @@ namespace MELRERO.Services.Api.Protect.Virtual
         {
             switch (serverType)
             {
-                case VirtualServerType.VCenter: return VirtualManagementServerType.VirtualCenter;
-                case VirtualServerType.Esx: return VirtualManagementServerType.Hypervisor;
+                case VirtualServerType.VMwareVirtualCenter: return VirtualManagementServerType.VirtualCenter;
+                case VirtualServerType.VMwareEsx: return VirtualManagementServerType.Hypervisor;
             }
 
             // Any other server type maps to Unknown, and then no location link is produced.

@@ -11,12 +11,10 @@ using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Protect.Forms.Credentials;
 using MELRERO.Protect.Forms.DistributionServers;
-using MELRERO.Protect.Reports.Runtime;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Credentials;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.UserControls.Credentials;
 
 namespace MELRERO.Protect.Forms.AgentPolicy
 {

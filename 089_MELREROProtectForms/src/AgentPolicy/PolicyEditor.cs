@@ -31,7 +31,6 @@ using MELRERO.Protect.Forms.AgentPolicy.Nix;
 using MELRERO.Protect.Forms.AgentPolicy.Patch;
 using MELRERO.Protect.Forms.AgentPolicy.Power;
 using MELRERO.Protect.Forms.Deploy;
-using MELRERO.Protect.Forms.Properties;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Credentials;
@@ -42,7 +41,6 @@ using MELRERO.UI.UserControls;
 
 using MELRERO.BusinessObjects.Security;
 using MELRERO.Telemetry.Protect;
-using MELRERO.UI.UserControls.Extensibility;
 
 
 

@@ -41,7 +41,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
             this.btnHelp = new DevExpress.XtraBars.BarButtonItem();
             this.txtSearchValue0 = new DevExpress.XtraBars.BarEditItem();
             this.txtSearchValue = new DevExpress.XtraEditors.Repository.RepositoryItemSearchControl();
-            this.gdScripts = new MELRERO.Protect.Forms.CalmeRios.CalmeRioItemGrid();
+            this.gdScripts = new CalmeRioItemGrid();
             this.gvScripts = new MELRERO.UI.UserControls.STGridView();
             this.colCategory = new MELRERO.UI.UserControls.STGridColumn();
             this.colName = new MELRERO.UI.UserControls.STGridColumn();
@@ -401,7 +401,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
         private MELRERO.UI.UserControls.STLayoutControl pnlScriptsCatalog;
         private MELRERO.UI.UserControls.STLayoutControlGroup root;
         private MELRERO.UI.UserControls.STLayoutControlGroup grpDetails;
-        private Forms.CalmeRios.CalmeRioItemGrid gdScripts;
+        private CalmeRioItemGrid gdScripts;
         private MELRERO.UI.UserControls.STGridView gvScripts;
         private MELRERO.UI.UserControls.STGridColumn colCategory;
         private MELRERO.UI.UserControls.STGridColumn colName;

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
@@ -142,7 +143,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
 
                 LayoutControlItem lci = grpDetails.AddItem(property, label);
                 lci.AppearanceItemCaption.FontStyleDelta = System.Drawing.FontStyle.Bold;
-                lci.Padding = new Padding(2, 2, 2, 2);
+                lci.Padding = new DevExpress.XtraLayout.Utils.Padding(2, 2, 2, 2);
                 lci.Name = property;
             }
             catch (Exception)

@@ -31,7 +31,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
         {
             Argument.NotNull(owner, nameof(owner));
 
-            CloudConsole defaultConsole = await ConsoleOptionsController.LoadDownloadLocationsAsync();
+            var defaultConsole = await ConsoleOptionsController.LoadDownloadLocationsAsync();
             await LocalDataFilePresenter.ImportInitialCalmeRioDataModalAsync(defaultConsole);
 
             if (updateUi != null)

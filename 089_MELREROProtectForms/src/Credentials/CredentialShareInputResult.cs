@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using MELRERO.Data.Protect.Security;
 
 namespace MELRERO.Protect.Forms.Credentials
 {

@@ -19,7 +19,6 @@ namespace MELRERO.Protect.Forms.Credentials
     using MELRERO.UI.Controllers;
     using MELRERO.UI.Controllers.Configuration;
     using MELRERO.UI.Controllers.Credentials;
-    using MELRERO.UI.Controllers.Policy;
     using MELRERO.UI.UserControls;
 
     /// <summary>

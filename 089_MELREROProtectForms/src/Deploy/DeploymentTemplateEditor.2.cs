@@ -13,17 +13,14 @@ namespace MELRERO.Protect.Forms.Deploy
     using DevExpress.XtraTab;
     using MELRERO.Core;
     using MELRERO.Data.Protect;
-    using MELRERO.Data.Protect.CatalogData;
     using MELRERO.Data.Protect.Deployments;
     using MELRERO.Data.Protect.DistributionServers;
     using MELRERO.Data.Protect.Emails;
     using MELRERO.Data.Protect.Patches;
     using MELRERO.Data.Protect.Policies;
     using MELRERO.Engines.Catalog;
-    using MELRERO.Protect.Forms.Deploy.Steps;
     using MELRERO.Protect.Forms.DistributionServers;
     using MELRERO.Protect.Forms.Email;
-    using MELRERO.Protect.Forms.Policies.Components;
     using MELRERO.Protect.Forms.Reports;
     using MELRERO.Services.Interfaces;
     using MELRERO.UI.Controllers;
@@ -316,9 +313,9 @@ namespace MELRERO.Protect.Forms.Deploy
             // A missing maximum becomes 0 minutes, and a missing extend value becomes 0 before it
             // is cast to int.
             this._postInstallRebootOptions.InteractionOptions.AfterMaximumMinutes = _deploymentTemplate.RebootAfterMaxMinutes.GetValueOrDefault();
-            this._postInstallRebootOptions.InteractionOptions.AllowCancelReboot = (_deploymentTemplate.RebootAfterSafeOptions & SafeDialogOption.Cancel) != 0;
-            this._postInstallRebootOptions.InteractionOptions.AllowCancelTimeout = (_deploymentTemplate.RebootAfterSafeOptions & SafeDialogOption.CancelUntilTimeout) != 0;
-            this._postInstallRebootOptions.InteractionOptions.AllowExtension = (_deploymentTemplate.RebootAfterSafeOptions & SafeDialogOption.Extend) != 0;
+            this._postInstallRebootOptions.InteractionOptions.AllowCancelReboot = (_deploymentTemplate.RebootAfterSafeOptions & RebootInteractionOptions.CancelReboot) != 0;
+            this._postInstallRebootOptions.InteractionOptions.AllowCancelTimeout = (_deploymentTemplate.RebootAfterSafeOptions & RebootInteractionOptions.CancelTimeout) != 0;
+            this._postInstallRebootOptions.InteractionOptions.AllowExtension = (_deploymentTemplate.RebootAfterSafeOptions & RebootInteractionOptions.ExtendReboot) != 0;
             this._postInstallRebootOptions.InteractionOptions.CountdownTimerStartMinutes = _deploymentTemplate.RebootAfterInitialMinutes;
             this._postInstallRebootOptions.InteractionOptions.ExtensionIncrementMinutes = (int)_deploymentTemplate.RebootAfterExtendMinutes.GetValueOrDefault();
             // With no saved latest time, the interaction time defaults to ten minutes after the
@@ -395,9 +392,9 @@ namespace MELRERO.Protect.Forms.Deploy
             }
 
             this._preInstallRebootOptions.InteractionOptions.AfterMaximumMinutes = _deploymentTemplate.RebootBeforeMaxMinutes.GetValueOrDefault();
-            this._preInstallRebootOptions.InteractionOptions.AllowCancelReboot = (_deploymentTemplate.RebootBeforeSafeOptions & SafeDialogOption.Cancel) != 0;
-            this._preInstallRebootOptions.InteractionOptions.AllowCancelTimeout = (_deploymentTemplate.RebootBeforeSafeOptions & SafeDialogOption.CancelUntilTimeout) != 0;
-            this._preInstallRebootOptions.InteractionOptions.AllowExtension = (_deploymentTemplate.RebootBeforeSafeOptions & SafeDialogOption.Extend) != 0;
+            this._preInstallRebootOptions.InteractionOptions.AllowCancelReboot = (_deploymentTemplate.RebootBeforeSafeOptions & RebootInteractionOptions.CancelReboot) != 0;
+            this._preInstallRebootOptions.InteractionOptions.AllowCancelTimeout = (_deploymentTemplate.RebootBeforeSafeOptions & RebootInteractionOptions.CancelTimeout) != 0;
+            this._preInstallRebootOptions.InteractionOptions.AllowExtension = (_deploymentTemplate.RebootBeforeSafeOptions & RebootInteractionOptions.ExtendReboot) != 0;
             // Unlike the post-deployment value, a missing initial countdown here becomes 0.
             this._preInstallRebootOptions.InteractionOptions.CountdownTimerStartMinutes = _deploymentTemplate.RebootBeforeInitialMinutes.GetValueOrDefault();
             this._preInstallRebootOptions.InteractionOptions.ExtensionIncrementMinutes = (int)_deploymentTemplate.RebootBeforeExtendMinutes.GetValueOrDefault();

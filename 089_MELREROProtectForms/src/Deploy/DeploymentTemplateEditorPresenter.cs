@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using MELRERO.CatalogData.Entities;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Deploy;

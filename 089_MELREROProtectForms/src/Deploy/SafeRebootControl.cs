@@ -9,7 +9,6 @@ using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Deployment.Packaging;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.UserControls.Common;
 using DevExpress.XtraLayout;
 using MELRERO.UI.Controllers.Configuration;
 using FileDownload = MELRERO.BusinessObjects.FileDownload;

@@ -21,24 +21,10 @@ namespace MELRERO.Protect.Forms.Deploy
   using DevExpress.XtraTreeList.Nodes;
 
   using MELRERO.BusinessObjects;
-  using MELRERO.BusinessObjects.Deployment;
-  using MELRERO.BusinessObjects.DistributionServer;
-  using MELRERO.BusinessObjects.Policy;
-  using MELRERO.BusinessObjects.Protect;
-  using MELRERO.Console.Client.Forms;
-  using MELRERO.Data.Cache;
-  using MELRERO.Data.Distro;
   using MELRERO.Data.Protect;
-  using MELRERO.Data.Vendor.Protect;
-  using MELRERO.Forms;
-  using MELRERO.Forms.Email;
-  using MELRERO.Policy;
-  using MELRERO.Protect.Forms.Protect.Patch;
   using MELRERO.Services.Interfaces;
   using MELRERO.Services.Interfaces.Console;
   using MELRERO.UI.UserControls;
-  using MELRERO.UI.UserControls.Controls;
-  using MELRERO.UI.UserControls.Controls.Version;
 
   public sealed partial class DeploymentTemplateEditor : STForm
   {
@@ -92,14 +78,14 @@ namespace MELRERO.Protect.Forms.Deploy
         this.lcChkIIS = new DevExpress.XtraLayout.LayoutControlItem();
         this.lcChkSQL = new DevExpress.XtraLayout.LayoutControlItem();
         this.tpPreDeployReboot = new DevExpress.XtraTab.XtraTabPage();
-        this.preRebootControl = new MELRERO.Protect.Forms.Protect.Patch.SafeRebootControl();
+        this.preRebootControl = new SafeRebootControl();
         this.tpPostDeployReboot = new DevExpress.XtraTab.XtraTabPage();
-        this.postRebootControl = new MELRERO.Protect.Forms.Protect.Patch.SafeRebootControl();
+        this.postRebootControl = new SafeRebootControl();
         this.tpEmail = new DevExpress.XtraTab.XtraTabPage();
         this.emailOptions = new MELRERO.Protect.Forms.Email.ReportConfiguration();
         this.tpCustomActions = new DevExpress.XtraTab.XtraTabPage();
         this.pnlCustomActions = new MELRERO.UI.UserControls.STPanel();
-        this.gdCustomActions = new MELRERO.Console.Client.Forms.Deploy.CustomActionGrid();
+        this.gdCustomActions = new CustomActionGrid();
         this.gvCustomActions = new MELRERO.UI.UserControls.STGridView();
         this.colCustomInstall = new MELRERO.UI.UserControls.STGridColumn();
         this.colCustomAction = new MELRERO.UI.UserControls.STGridColumn();

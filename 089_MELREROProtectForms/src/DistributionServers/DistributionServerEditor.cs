@@ -21,6 +21,7 @@ namespace MELRERO.Protect.Forms.DistributionServers
     using UI.Controllers.Configuration;
     using UI.Controllers.Credentials;
     using UI.UserControls;
+    using Trace = MELRERO.Protect.Forms.Trace;
 
     /// <summary>
     /// Main dialog for editing distribution servers.

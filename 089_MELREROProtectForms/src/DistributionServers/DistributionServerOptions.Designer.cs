@@ -16,7 +16,6 @@ using MELRERO.Services.Interfaces.Console.Scheduler;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Scheduling;
-using MELRERO.UI.Controllers.Services;
 using MELRERO.UI.UserControls;
 using DevExpress.Data;
 using DevExpress.XtraBars;

@@ -8,7 +8,6 @@ using MELRERO.Core.Security;
 using MELRERO.Core.Win32;
 using MELRERO.Data;
 using MELRERO.Data.DbAccessLayer;
-using MELRERO.Data.Dto.Policies;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Protect.DistributionServers;

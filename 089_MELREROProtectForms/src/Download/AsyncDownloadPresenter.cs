@@ -6,7 +6,6 @@ using MELRERO.Engines.Catalog;
 using MELRERO.Protect.Forms.OperationsMonitor;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.Controllers;
-using MELRERO.UI.Controllers.Downloads;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;
 using MELRERO.Data.CatalogData;

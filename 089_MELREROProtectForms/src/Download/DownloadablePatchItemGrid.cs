@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using MELRERO.Core;
 using MELRERO.UI.BrandingResources;
-using MELRERO.UI.Controllers.Downloads;
 using MELRERO.UI.UserControls;
 
 namespace MELRERO.Protect.Forms.Download

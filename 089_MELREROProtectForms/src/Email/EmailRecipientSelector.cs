@@ -14,6 +14,7 @@ namespace MELRERO.Protect.Forms.Email
     using MELRERO.ReportEngine;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.UserControls;
+    using Trace = MELRERO.Protect.Forms.Trace;
 
     public sealed partial class EmailRecipientSelector : STForm, ISendEmailWithFile
     {

@@ -18,16 +18,13 @@ using MELRERO.Core;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
-using MELRERO.Data.Protect.Reporting.ComplianceCategories;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Data.Services.Machines;
 using MELRERO.Licensing.Protect;
 using MELRERO.Protect.Forms.MachineGroup.InputPanels;
-using MELRERO.Protect.Forms.MachineGroup.Popups;
 using MELRERO.Protect.Forms.Main;
 using MELRERO.Telemetry.Protect;
 using MELRERO.UI.Controllers;
-using MELRERO.UI.Controllers.Customizations;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
 

@@ -27,6 +27,7 @@ using MELRERO.UI.Controllers.Main;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
 using DefaultBoolean = DevExpress.Utils.DefaultBoolean;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 
 namespace MELRERO.Protect.Forms.MachineProperties
 {

@@ -15,6 +15,7 @@ using MELRERO.Data.Protect.Machines;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
 using MELRERO.UI.Controllers;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 
 
 namespace MELRERO.Protect.Forms.MachineProperties

@@ -20,7 +20,6 @@ using MELRERO.CatalogData;
 using MELRERO.Core;
 using MELRERO.Data.CatalogData.Nix;
 using MELRERO.Licensing.Protect;
-using MELRERO.Licensing.Protect.MessageParameters;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.UserControls;

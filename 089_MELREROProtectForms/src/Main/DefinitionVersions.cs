@@ -10,7 +10,6 @@ using MELRERO.CatalogData;
 using MELRERO.BusinessObjects.AutoUpdate;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Core;
-using MELRERO.UI.Controllers.Common;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.UserControls;
 using System.Collections.Generic;

@@ -1,5 +1,6 @@
 using Configuration = MELRERO.UI.Controllers.Configuration;
 using System;
+using FileDownload = MELRERO.BusinessObjects.FileDownload;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
@@ -13,7 +14,6 @@ using MELRERO.Branding;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.CatalogData;
-using MELRERO.CatalogData.Message;
 using MELRERO.Core;
 using MELRERO.Core.Configuration;
 using MELRERO.Core.Messaging;
@@ -28,18 +28,13 @@ using MELRERO.Licensing.Protect;
 using MELRERO.Protect.Forms.AgentPolicy;
 using MELRERO.Protect.Forms.AgentPolicy.ApplicationControl;
 using MELRERO.Protect.Forms.Email;
-using MELRERO.Protect.Forms.Import.Patches;
 using MELRERO.Protect.Forms.Main.Charts;
 using MELRERO.Protect.Forms.MachineGroup;
 using MELRERO.Protect.Forms.Notifier;
 using MELRERO.Protect.Forms.Options;
-using MELRERO.Protect.Forms.Properties;
-using MELRERO.Protect.Forms.Reports.Operations;
 using MELRERO.Protect.Forms.SummaryViews;
 using MELRERO.Protect.Forms.SummaryViews.Logging;
 using MELRERO.Protect.Forms.Workflow;
-using MELRERO.ReportEngine.Data;
-using MELRERO.Services.Interfaces.Catalog;
 using MELRERO.Telemetry.Protect;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.Controllers;
@@ -258,7 +253,7 @@ namespace MELRERO.Protect.Forms.Main
         /// The base handler runs first, so the results set below replace whatever it wrote into
         /// msg.Result.
         /// </summary>
-        protected override void WndProc(ref Message msg)
+        protected override void WndProc(ref System.Windows.Forms.Message msg)
         {
             base.WndProc(ref msg);
 

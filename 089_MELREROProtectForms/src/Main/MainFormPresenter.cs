@@ -34,27 +34,22 @@ namespace MELRERO.Protect.Forms.Main
     using MELRERO.Data.Protect.Scans;
     using MELRERO.Data.Protect.ServicePacks;
     using MELRERO.Data.Protect.Deployments;
-    using MELRERO.Data.Replication;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.Deployment.Protect;
     using MELRERO.Licensing.Protect;
-    using MELRERO.Protect.Forms.ApplicationControl;
     using MELRERO.Protect.Forms.Credentials;
     using MELRERO.Protect.Forms.CalmeRios;
     using MELRERO.Protect.Forms.AgentPolicy.ApplicationControl;
     using MELRERO.Protect.Forms.MachineGroup;
-    using MELRERO.Protect.Forms.MachineGroup.SpecifiedHypervisor;
     using MELRERO.Protect.Forms.Notifier;
     using MELRERO.Protect.Forms.OperationsMonitor;
     using MELRERO.Protect.Forms.Options;
     using MELRERO.Protect.Forms.PatchGroups;
-    using MELRERO.Protect.Forms.Patches;
     using MELRERO.Protect.Forms.Reports;
     using MELRERO.Protect.Forms.Roles;
     using MELRERO.Protect.Forms.ScheduleViewer;
     using MELRERO.Protect.Forms.Workflow;
     using MELRERO.Protect.Reports;
-    using MELRERO.Protect.Reports.ConfigurationManager;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.Controllers.Configuration;
     using MELRERO.UI.Controllers.Credentials;
@@ -62,8 +57,9 @@ namespace MELRERO.Protect.Forms.Main
     using MELRERO.UI.Controllers.Machines;
     using MELRERO.UI.Controllers.Scheduling;
     using MELRERO.UI.UserControls;
-    using MELRERO.UI.UserControls.Dialogs;
     using MELRERO.Services.Interfaces.Console.Messaging;
+    using MELRERO.ReportEngine;
+    using MELRERO.Branding;
     using Machine = MELRERO.UI.Controllers.Machines.Machine;
     using MachineGroup = MELRERO.Protect.Forms.MachineGroup.MachineGroupPresenter;
     using Scheduler = MELRERO.UI.Controllers.Scheduling.Scheduler;
@@ -101,7 +97,7 @@ namespace MELRERO.Protect.Forms.Main
         private BackgroundCatalogImport _catalogImport;
         private RunDatabaseMaintenancePresenter _databaseMaintenancePresenter;
         private EditorPresenter _editorPresenter;
-        private Email.EmailRecipientSelector _emailRecipientSelector;
+        private Forms.Email.EmailRecipientSelector _emailRecipientSelector;
         private string _lastErrorMessage;
         private IReadOnlyList<NewsfeedItem> _newsItems;
         private OperationsMonitorPresenter _operationsMonitorPresenter;
@@ -1086,7 +1082,7 @@ namespace MELRERO.Protect.Forms.Main
             {
                 LazyInitializer.EnsureInitialized(
                     ref _emailRecipientSelector,
-                    () => new Email.EmailRecipientSelector());
+                    () => new Forms.Email.EmailRecipientSelector());
                 var viewer = new ViewerParent(_emailRecipientSelector, report);
                 // The viewer is modeless, so it closes and disposes itself on its own.
                 viewer.Show(_mainForm);

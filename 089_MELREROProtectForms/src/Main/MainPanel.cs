@@ -17,7 +17,6 @@ using MELRERO.Licensing.Protect;
 using MELRERO.Telemetry.Protect;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Machines;
-using MELRERO.UI.Reports;
 using MELRERO.UI.UserControls;
 using DefaultBoolean = DevExpress.Utils.DefaultBoolean;
 

@@ -1,6 +1,5 @@
 using Configuration = MELRERO.UI.Controllers.Configuration;
 using MELRERO.BusinessObjects;
-using MELRERO.CommonUI;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Scans;

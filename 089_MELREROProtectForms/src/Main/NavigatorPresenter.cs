@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using MELRERO.UI.Controllers;
-using MELRERO.UI.Controllers.Licensing;
 using MELRERO.UI.UserControls;
 using Trace = MELRERO.Core.Trace;
 

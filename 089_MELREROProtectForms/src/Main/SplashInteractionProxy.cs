@@ -10,7 +10,6 @@ using MELRERO.Protect.Forms.Credentials;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Credentials;
-using MELRERO.UI.Controllers.FileDataDownload;
 using MELRERO.UI.UserControls;
 
 namespace MELRERO.Protect.Forms.Main

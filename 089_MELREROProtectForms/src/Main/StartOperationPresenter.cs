@@ -8,8 +8,8 @@ using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Scheduling;
 using MELRERO.UI.Controllers.Tasks;
-using MELRERO.UI.Controllers.Workflows;
 using MELRERO.UI.UserControls;
+using MELRERO.UI.Controllers;
 
 namespace MELRERO.Protect.Forms.Main
 {

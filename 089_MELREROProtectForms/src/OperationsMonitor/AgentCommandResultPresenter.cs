@@ -12,6 +12,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
     using MELRERO.UI.Controllers.Configuration;
     using MELRERO.UI.Controllers.Machines;
     using MELRERO.UI.UserControls;
+    using Trace = MELRERO.Protect.Forms.Trace;
     /// <summary>
     /// Turns agent commands into result items and, on each poll, compares them with freshly loaded
     /// machine and agent state. Items that are neither done nor past their cutoff queue their

@@ -380,6 +380,27 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             }
         }
 
+        /// <summary>
+        /// One poll: reloads the state of the machines with incomplete commands, settles the rows
+        /// whose result has arrived, asks the remaining agents to check in again, then redraws and
+        /// adjusts the poll interval on the UI thread.
+        /// </summary>
+        private async Task RefreshInternalAsync(CancellationToken cancellationToken)
+        {
+            AgentCommandResultItem[] incompleteItems = _commandResults.Where(i => !i.Complete).ToArray();
+            if (incompleteItems.Length != 0)
+            {
+                MonitoredMachineInformation latest = await AgentCommandResultPresenter.FindMachineStatusAsync(incompleteItems).ConfigureAwait(false);
+                cancellationToken.ThrowIfCancellationRequested();
+
+                _presenter.CompareAndUpdate(incompleteItems, latest);
+                await _presenter.RequestUpdatedStatusAsync().ConfigureAwait(false);
+            }
+
+            Post(RefreshView);
+            Post(UpdatePollerIfNecessary);
+        }
+
         private void RefreshView()
         {
             if (Canceled)

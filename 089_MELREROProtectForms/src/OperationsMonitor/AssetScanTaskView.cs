@@ -23,6 +23,7 @@ using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 
 namespace MELRERO.Protect.Forms.OperationsMonitor
 {

@@ -257,7 +257,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
         private void UpdateStatus(HypervisorPatchOperationStatusMessage message)
         {
             // ScanWorkItemHypervisorPatch.StatusCode - 9999 (Start Remediation)
-            if (message.StatusCode == HypervisorPatchMessageStatusCode.StartingDeployment)
+            if (message.StatusCode == MELRERO.Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.CodeDisableCancel)
             {
                 // Cancel stays unavailable from the start of deployment until the
                 // completing-deployment code arrives. These control messages return early, so they
@@ -267,7 +267,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             }
 
             // ScanWorkItemHypervisorPatch.StatusCode - 9998 (Stop Remediation)
-            if (message.StatusCode == HypervisorPatchMessageStatusCode.CompletingDeployment)
+            if (message.StatusCode == MELRERO.Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.CodeEnableCancel)
             {
                 btnCancel.Enabled = true;
                 return;

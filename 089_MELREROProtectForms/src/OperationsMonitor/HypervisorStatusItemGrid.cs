@@ -9,9 +9,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using MELRERO.BusinessObjects.Misc;
-using MELRERO.Console.Client.AutomationProviders;
-using MELRERO.Data.Services.Operations;
 using MELRERO.UI.UserControls;
 
 /// <summary>

@@ -21,6 +21,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor {
     using System.Linq;
     using System.Threading.Tasks;
     using System.Windows.Forms;
+    using Trace = MELRERO.Protect.Forms.Trace;
 
 
     public sealed partial class OperationsMonitorControl : STUserControl {
@@ -668,6 +669,15 @@ namespace MELRERO.Protect.Forms.OperationsMonitor {
         /// <summary>
         /// Shared by all per-operation lists; the caller chooses which list is searched.
         /// </summary>
+        private void ChangeImageToDone(IEnumerable<XtraTabPage> pages, IWorkItemController controller, DevExpress.Utils.Svg.SvgImage image) {
+            // The finished task's page is found by its controller in Tag, as RemoveAndDisposeView
+            // does; a page already removed is left alone.
+            lock (_pageLock) {
+                var page = pages.FirstOrDefault(p => p.Tag == controller);
+                page?.SetImage(image);
+            }
+        }
+
         private void RemoveAndDisposeView(IEnumerable<XtraTabPage> pages, IWorkItemController controller, Control view) {
             // Pages are matched by reference on Tag, which every Create*Page method sets to its
             // controller. If one list holds two pages with the same controller, SingleOrDefault

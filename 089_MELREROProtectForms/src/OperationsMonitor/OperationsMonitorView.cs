@@ -14,6 +14,7 @@ using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;
 using MELRERO.Virtual.Vim;
 using MELRERO.Branding;
+using Dbg = MELRERO.Protect.Forms.Trace;
 
 
 namespace MELRERO.Protect.Forms.OperationsMonitor

@@ -16,11 +16,11 @@ using MELRERO.Core;
 using MELRERO.Core.Messaging;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Scans;
-using MELRERO.Data.Protect.Scans.Filters;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;
+using DbAccessLayer = MELRERO.Data.DbAccessLayer;
 
 namespace MELRERO.Protect.Forms.OperationsMonitor
 {

@@ -158,7 +158,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
 
         private void BtnErrorsClicked(object sender, EventArgs e)
         {
-            var page = FindParentOfType<XtraTabPage>(this);
+            var page = this.FindParentOfType<XtraTabPage>();
             var title = page?.Text ?? FormResources.Error;
 
             MELRERO.UI.UserControls.Errors.Display(FindForm(), _errors.FormatByNewLines(), title);

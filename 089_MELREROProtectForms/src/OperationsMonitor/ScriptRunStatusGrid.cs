@@ -6,7 +6,6 @@ using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
 
-using MELRERO.Console.Client.AutomationProviders;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.UserControls;
 

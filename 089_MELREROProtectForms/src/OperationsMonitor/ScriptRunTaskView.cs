@@ -28,7 +28,8 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
     using MELRERO.UI.Controllers.Machines;
     using MELRERO.UI.Controllers.Scans;
     using MELRERO.UI.Controllers.Tasks;
-    using UserControls;
+    using MELRERO.UI.UserControls;
+    using Trace = MELRERO.Protect.Forms.Trace;
 
     internal sealed partial class ScriptRunTaskView : STUserControl, IDone,
         IListener<ScriptTaskStatusMessage>, IListener<OperationIdMessage>, IListener<ResolutionResultMessage>

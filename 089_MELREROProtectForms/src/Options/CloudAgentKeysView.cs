@@ -18,7 +18,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using MELRERO.Data.Protect.Credentials;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.UserControls;

@@ -4,8 +4,6 @@ namespace MELRERO.Protect.Forms.Options
     using DevExpress.XtraLayout;
     using MELRERO.BusinessObjects;
     using MELRERO.BusinessObjects.Configuration;
-    using MELRERO.BusinessObjects.Logging;
-    using MELRERO.BusinessObjects.Products;
     using MELRERO.BusinessObjects.Security;
     using MELRERO.Core;
     using MELRERO.Core.Messaging;

@@ -21,7 +21,6 @@ using MELRERO.UI.Controllers.Scheduling;
 using MELRERO.UI.UserControls;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.FileDownload;
-using MELRERO.UI.Controllers.Console;
 using WF = MELRERO.Protect.Forms.Workflow;
 
 namespace MELRERO.Protect.Forms.Options

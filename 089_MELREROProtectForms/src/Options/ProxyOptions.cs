@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using MELRERO.BusinessObjects.Security;
-using MELRERO.Client.Resources;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;
 using MELRERO.Core.Net;
@@ -14,10 +13,9 @@ using MELRERO.Data.Services.Credentials;
 using MELRERO.Protect.Forms.Credentials;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Credentials;
-using MELRERO.UI.Controllers.Security;
 using MELRERO.UI.UserControls;
 using MELRERO.BusinessObjects.FileDownload;
-using MELRERO.UI.Controllers.Patching;
+using MELRERO.BusinessObjects;
 
 namespace MELRERO.Protect.Forms.Options
 {

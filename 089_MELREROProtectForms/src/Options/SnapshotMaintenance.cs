@@ -8,7 +8,6 @@ using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.UserControls.Model;
 namespace MELRERO.Protect.Forms.Options
 {
    public sealed partial class SnapshotMaintenance : OptionsPageBase

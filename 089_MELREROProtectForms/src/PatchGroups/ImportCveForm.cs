@@ -18,7 +18,6 @@ using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;
 using MELRERO.Data.CatalogData.Assessment;
 using MELRERO.Core.IO;
-using MELRERO.UI.UserControls.Supportability;
 using KnownPatchType = MELRERO.Data.CatalogData.Assessment.KnownPatchType;
 using LinuxPatchType = MELRERO.Engines.Policy.Capabilities.LinuxPatch.PatchType;
 using static MELRERO.CatalogData.CatalogDataController;

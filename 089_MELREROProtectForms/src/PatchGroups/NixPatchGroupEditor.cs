@@ -23,6 +23,7 @@ using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Nix;
 using MELRERO.UI.UserControls;
 using CatalogDataController = MELRERO.CatalogData.CatalogDataController;
+using PatchGroup = MELRERO.Data.Protect.Nix.PatchGroup;
 
 namespace MELRERO.Protect.Forms.PatchGroups {
     public sealed class NixPatchGroupEditor : STForm {
@@ -381,7 +382,7 @@ namespace MELRERO.Protect.Forms.PatchGroups {
             List<PatchSeverity> validSelectedPatchSeverities = new List<PatchSeverity>();
             NixPatchTypePatchSecurityItem[] selectedPatchTypePatchSecurities =
                 clbPatchTypeFilter
-                .SelectCheckedValues<NixPatchTypePatchSecurityItem>();
+                .SelectCheckedValues<NixPatchTypePatchSecurityItem>().ToArray();
 
             // Each checked entry pairs one type with one severity, and the pair is split into two
             // independent lists. A patch passes when its type is in one list and its severity is

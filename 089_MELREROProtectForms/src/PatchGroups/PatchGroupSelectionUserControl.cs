@@ -48,6 +48,15 @@ namespace MELRERO.Protect.Forms.PatchGroups
             clbWhitelist.Fill(availablePatchGroups);
         }
 
+        /// <summary>
+        /// The patch groups the list offers; each kind of control loads its own, so the plain
+        /// control offers none.
+        /// </summary>
+        protected virtual Task<IReadOnlyList<PatchGroupSummaryItemBase>> LoadPatchGroupItemsAsync()
+        {
+            return Task.FromResult<IReadOnlyList<PatchGroupSummaryItemBase>>(Array.Empty<PatchGroupSummaryItemBase>());
+        }
+
         private async Task<IReadOnlyList<PatchGroupSummaryItemBase>> LoadItemsAsync()
         {
             var patchGroups = await LoadPatchGroupItemsAsync().ConfigureAwait(true);

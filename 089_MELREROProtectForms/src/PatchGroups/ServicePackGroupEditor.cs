@@ -5,7 +5,6 @@ using MELRERO.Core;
 using MELRERO.Data.Protect.ServicePacks;
 using MELRERO.Protect.Forms.Main;
 using MELRERO.Protect.Forms.Properties;
-using MELRERO.UI.BrandingResources.WinForms;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;

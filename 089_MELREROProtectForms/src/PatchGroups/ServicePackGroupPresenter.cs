@@ -14,6 +14,7 @@ using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;
+using ServicePackGroup = MELRERO.Data.Protect.ServicePacks.ServicePackGroup;
 
 namespace MELRERO.Protect.Forms.PatchGroups
 {
@@ -96,7 +97,7 @@ namespace MELRERO.Protect.Forms.PatchGroups
                 {
                     builder.AppendFormat(CultureInfo.CurrentCulture, "    {0}", product.ProductName).AppendLine();
                 }
-                Errors.Display(owner, builder, FormResources.ProductLevelGroup);
+                Errors.Display(owner, builder.ToString(), FormResources.ProductLevelGroup);
                 return false;
             }
 

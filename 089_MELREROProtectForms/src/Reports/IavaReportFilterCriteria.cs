@@ -11,14 +11,10 @@ using MELRERO.CatalogData;
 using MELRERO.Core;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.Protect;
-using MELRERO.Data.Services.Client.Transport;
-using MELRERO.Licensing.Protect.Capabilities;
 using MELRERO.ReportEngine;
 using MELRERO.Services.Interfaces.Console;
 using MELRERO.UI.BrandingResources;
-using MELRERO.UI.BrandingResources.Protect;
 using MELRERO.UI.Controllers;
-using MELRERO.UI.Controllers.HelpLinks;
 using MELRERO.UI.UserControls;
 
 namespace MELRERO.Protect.Forms.Reports

@@ -13,7 +13,6 @@ using MELRERO.Core;
 using MELRERO.Data.Protect.Emails;
 using MELRERO.Protect.Forms.Credentials;
 using MELRERO.Protect.Forms.Email;
-using MELRERO.Protect.Forms.Patches;
 using MELRERO.ReportEngine;
 using MELRERO.Services.Interfaces.Console.Scheduler;
 using MELRERO.UI.Controllers;

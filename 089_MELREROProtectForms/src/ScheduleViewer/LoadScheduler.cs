@@ -48,13 +48,13 @@ namespace MELRERO.Protect.Forms.ScheduleViewer
             // and button text.
             if (_method == SchedulerAction.Uninstall)
             {
-                Text = ScheduleViewer.FormResources.UninstallScheduler;
-                btnInstall.Text = ScheduleViewer.FormResources.Uninstall;
+                Text = FormResources.UninstallScheduler;
+                btnInstall.Text = FormResources.Uninstall;
             }
             else if (_method == SchedulerAction.Upgrade)
             {
-                Text = ScheduleViewer.FormResources.UpgradeScheduler;
-                btnInstall.Text = ScheduleViewer.FormResources.Upgrade;
+                Text = FormResources.UpgradeScheduler;
+                btnInstall.Text = FormResources.Upgrade;
             }
         }
 
@@ -70,7 +70,7 @@ namespace MELRERO.Protect.Forms.ScheduleViewer
         {
             // The button stays disabled with a wait caption until the action finishes, which
             // blocks a second click while one call is in flight.
-            using (new Disable(btnInstall, ScheduleViewer.FormResources.PleaseWaitDots))
+            using (new Disable(btnInstall, FormResources.PleaseWaitDots))
             {    
                 await DoActionAsync().ConfigureAwait(true);
             }

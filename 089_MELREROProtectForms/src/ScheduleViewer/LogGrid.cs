@@ -1,6 +1,3 @@
-using MELRERO.BusinessObjects.Connections.Plugins;
-using MELRERO.BusinessObjects.Plugins;
-using MELRERO.BusinessObjects.Utils;
 using MELRERO.Core.Diagnostics;
 using MELRERO.UI.BrandingResources;
 using MELRERO.UI.UserControls;

@@ -10,7 +10,6 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraTab;
 using MELRERO.BusinessObjects;
-using MELRERO.Data.Services.Agent;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Deployment.Protect;
 using MELRERO.Licensing.Protect;

@@ -32,7 +32,6 @@ using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Services.Credentials;
 using MELRERO.Deployment.Protect.Scheduling;
 using MELRERO.Deployment.Scheduling;
-using MELRERO.Protect.Forms.ConsoleQuery;
 using MELRERO.Protect.Forms.Properties;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
@@ -41,6 +40,7 @@ using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Scheduling;
 using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;
+using Machine = MELRERO.UI.Controllers.Machines.Machine;
 
 #endregion
 

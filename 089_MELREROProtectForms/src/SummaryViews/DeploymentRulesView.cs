@@ -12,7 +12,6 @@ using MELRERO.Data.Protect.Policies;
 using MELRERO.ReportEngine;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Deploy;
-using MELRERO.UI.Controllers.Forms;
 using MELRERO.UI.UserControls;
 
 namespace MELRERO.Protect.Forms.SummaryViews
@@ -127,12 +126,12 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
         private void AddControlToLeft(Control control)
         {
-            pnlStackLeft.AddControlToLayoutGroup(control);
+            pnlStackLeft.AddControlToLayoutGroup(control, string.Empty);
         }
 
         private void AddControlToRight(Control control)
         {
-            pnlStackRight.AddControlToLayoutGroup(control);
+            pnlStackRight.AddControlToLayoutGroup(control, string.Empty);
         }
 
         private void AddEmailReportNameToRight(string text)

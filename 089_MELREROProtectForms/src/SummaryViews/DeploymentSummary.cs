@@ -19,7 +19,6 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using MELRERO.Data.Protect.Deployments;
     using MELRERO.Engines.Client;
     using MELRERO.Licensing.Common;
-    using MELRERO.Licensing.Protect.EditionManagement;
     using MELRERO.Protect.Forms.Deploy;
     using MELRERO.ReportEngine;
     using MELRERO.UI.Controllers;

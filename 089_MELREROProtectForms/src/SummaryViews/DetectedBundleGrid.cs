@@ -13,8 +13,8 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using MELRERO.Core;
     using MELRERO.UI.BrandingResources;
     using MELRERO.UI.Controllers.Patches;
-    using MELRERO.UI.Controllers.Protect;
     using MELRERO.UI.UserControls;
+    using MELRERO.UI.Controllers.Virtual;
 
     /// <summary>
     /// Represents the Entire grid control.

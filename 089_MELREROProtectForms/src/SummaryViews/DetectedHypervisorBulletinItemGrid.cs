@@ -16,7 +16,6 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using MELRERO.UI.BrandingResources;
     using MELRERO.UI.Controllers.Patches;
     using MELRERO.UI.Controllers.Virtual;
-    using MELRERO.UI.Controllers.Protect;
     using MELRERO.UI.UserControls;
 
     /// <summary>

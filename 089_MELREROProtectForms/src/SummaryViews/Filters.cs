@@ -1,7 +1,6 @@
 using MELRERO.UI.Controllers.Logging;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Patches;
-using MELRERO.UI.Controllers.Vault;
 using System;
 using System.Collections.Generic;
 

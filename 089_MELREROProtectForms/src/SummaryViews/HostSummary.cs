@@ -8,7 +8,6 @@ using MELRERO.Engines.HypervisorPatch;
 using MELRERO.Licensing.Protect;
 using MELRERO.Protect.Forms.Main;
 using MELRERO.UI.Controllers;
-using MELRERO.UI.Controllers.Data;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.UserControls;
 using MELRERO.Virtual.Vim;

@@ -19,10 +19,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using MELRERO.UI.Controllers.Machines;
     using MELRERO.UI.Controllers;
     using MELRERO.UI.Controllers.Patches;
-    using MELRERO.UI.Controllers.Protect;
     using MELRERO.UI.UserControls;
-    using MELRERO.UI.Controllers.Progression;
-    using MELRERO.UI.UserControls.Compare;
 
     /// <summary>
     /// Represents the control used to display a problem set.

@@ -20,7 +20,6 @@ using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
 using MELRERO.Engines.Catalog;
 using MELRERO.Licensing.Protect;
-using MELRERO.ReportEngine.Protect;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Machines;
@@ -28,6 +27,7 @@ using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.Controllers.Virtual;
 using MELRERO.UI.UserControls;
 using MELRERO.Virtual.Vim;
+using MELRERO.Protect.Forms.MachineGroup;
 
 namespace MELRERO.Protect.Forms.SummaryViews
 {

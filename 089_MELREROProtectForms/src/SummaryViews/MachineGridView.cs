@@ -17,6 +17,7 @@ using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Power;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.UserControls;
+using MELRERO.Data.Services.Agents;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,7 +4,6 @@ using MELRERO.Data.Protect.Patches;
 using MELRERO.Engines.Policy.Capabilities.Patch;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Patches;
-using MELRERO.UI.Controllers.Patches.SummaryGrid;
 using MELRERO.UI.UserControls;
 using System;
 using System.Collections.Generic;

@@ -26,7 +26,6 @@ using MELRERO.Protect.Forms.SmartFilter;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.UserControls.Extensions;
 
 // ReSharper disable AsyncVoidLambda
 namespace MELRERO.Protect.Forms.SummaryViews;

@@ -6,7 +6,6 @@ using DevExpress.XtraBars;
 using MELRERO.Data.Protect.SmartFilters;
 using MELRERO.Protect.Forms.SmartFilter;
 using MELRERO.UI.Controllers.Machines;
-using MELRERO.UI.UserControls.EventsProcessing;
 
 namespace MELRERO.Protect.Forms.SummaryViews
 {

@@ -18,21 +18,12 @@ using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
 using MELRERO.Data.CatalogData;
 using MELRERO.Data.Protect;
-using MELRERO.Data.Protect.Loaders;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Protect.Forms.Download;
-using MELRERO.Protect.Forms.HelpTour;
-using MELRERO.Protect.Forms.MachinesManaged.SmartFilter;
-using MELRERO.Protect.Forms.Protect;
-using MELRERO.Protect.Forms.Protect.Managed;
-using MELRERO.Protect.Forms.Protect.Patches;
-using MELRERO.Protect.Forms.Protect.Services;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.UserControls.Databinding;
-using MELRERO.UI.UserControls.EventsProcessing;
 
 namespace MELRERO.Protect.Forms.SummaryViews
 {

@@ -11,7 +11,6 @@ using DevExpress.XtraBars;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Console;
 using MELRERO.Data.Protect.SmartFilters;
-using MELRERO.Protect.Forms.Properties;
 using MELRERO.Protect.Forms.SmartFilter;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.CalmeRios;

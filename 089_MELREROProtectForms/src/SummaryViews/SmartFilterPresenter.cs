@@ -29,7 +29,6 @@ namespace MELRERO.Protect.Forms.SummaryViews
     using MELRERO.UI.Controllers;
     using MELRERO.UI.UserControls;
     using MELRERO.UI.BrandingResources;
-    using MELRERO.UI.Controllers.Accelerators;
     using AM.Controls;
 
     /// <summary>

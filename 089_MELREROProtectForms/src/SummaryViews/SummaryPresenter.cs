@@ -1,4 +1,5 @@
 using JetBrains.Annotations;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;
 using MELRERO.UI.Controllers;
@@ -693,7 +694,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             return MELRERO.UI.Controllers.PolicyController.FindPolicyItemsAsync();
         }
 
-        internal static Task<IReadOnlyList<MachineGroupSummaryItem>> FindUserCreatedMachineGroupsAsync(System.Threading.CancellationToken cancellationToken)
+        internal static Task<IReadOnlyList<MachineGroupSummaryItem>> FindUserCreatedMachineGroupsAsync(System.Threading.CancellationToken cancellationToken = default)
         {
             return MachineGroupController.FindUserCreatedMachineGroupsAsync(cancellationToken);
         }

@@ -4,6 +4,7 @@ using MELRERO.Data.Protect.SmartFilters;
 using MELRERO.Protect.Forms.Main;
 using MELRERO.UI.UserControls;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -55,6 +56,13 @@ namespace MELRERO.Protect.Forms.SummaryViews
         }
 
         public virtual void Receive(RefreshOptionsMessage receivedEvent)
+        {
+        }
+
+        /// <summary>
+        /// Rebinds the view's saved smart filters; views without a search bar keep this empty handler.
+        /// </summary>
+        internal virtual void RefreshSmartFilters(IReadOnlyCollection<SmartFilterGroup> savedFilters, SmartFilterGroup groupToSelect)
         {
         }
 

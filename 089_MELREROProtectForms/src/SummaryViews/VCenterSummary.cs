@@ -9,7 +9,6 @@ using MELRERO.Core;
 using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Patches;
 using MELRERO.Data.Services;
-using MELRERO.Data.Services.Enums;
 using MELRERO.Licensing.Protect;
 using MELRERO.Protect.Forms.Main;
 using MELRERO.UI.Controllers.Machines;

@@ -219,7 +219,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         }
 
         internal static Task<IReadOnlyList<VirtualServer>> FindOwningVirtualServersAsync(
-            IReadOnlyCollection<HostSystemItem> hosts, CancellationToken cancellationToken)
+            IReadOnlyCollection<HostSystemItem> hosts, CancellationToken cancellationToken = default)
             => VirtualServerController.FindOwningVirtualServersAsync(hosts, StateEventAggregator.Default, cancellationToken);
 
         internal void PowerOff(IReadOnlyCollection<CachedVirtualMachine> virtualMachines)

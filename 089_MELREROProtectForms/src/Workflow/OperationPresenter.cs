@@ -17,6 +17,7 @@ using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Scheduling;
 using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;
+using ScheduleType = MELRERO.UI.Controllers.Scheduling.ScheduleType;
 
 namespace MELRERO.Protect.Forms.Workflow
 {

@@ -16,6 +16,7 @@ namespace MELRERO.Protect.Forms.Workflow
     using MELRERO.UI.Controllers.Scheduling;
     using MELRERO.UI.Controllers.Tasks;
     using MELRERO.UI.UserControls;
+    using ScheduleType = MELRERO.UI.Controllers.Scheduling.ScheduleType;
 
     #endregion
 

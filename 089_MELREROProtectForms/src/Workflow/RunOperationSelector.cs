@@ -23,11 +23,10 @@ namespace MELRERO.Protect.Forms.Workflow
     using MELRERO.UI.UserControls;
     using MELRERO.Deployment.Protect;
     using MELRERO.Licensing.Protect;
-    using AutomationProvider.ElementProperty;
     using DevExpress.XtraEditors;
     using DevExpress.XtraTab;
-    using Tasks;
-    using UiRoles;
+    using Trace = MELRERO.Protect.Forms.Trace;
+    using ScheduleType = MELRERO.UI.Controllers.Scheduling.ScheduleType;
 
     /// <summary>
     /// Agentless operation selection and scheduling interface.

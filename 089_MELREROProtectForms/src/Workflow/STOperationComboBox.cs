@@ -61,6 +61,15 @@ namespace MELRERO.Protect.Forms.Workflow
         }
 
         /// <summary>
+        /// Fills the box with the operations of the picker's kind; each picker loads its own, so
+        /// the plain box has none.
+        /// </summary>
+        protected internal virtual Task PopulateOperationsAsync(AgentlessOperation operation, bool preserveSelection, CancellationToken cancellationToken)
+        {
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
         /// Convenience overload that always passes true and never cancels.
         /// </summary>
         protected internal Task PopulateOperationsAsync(AgentlessOperation operation)

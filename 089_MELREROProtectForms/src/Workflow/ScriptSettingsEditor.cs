@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Views.Base;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect;
-using MELRERO.Data.Protect.Operations;
 using MELRERO.Data.Protect.PowerShell;
 using MELRERO.Engines.PowerShell;
 using MELRERO.Protect.Forms.CalmeRios;

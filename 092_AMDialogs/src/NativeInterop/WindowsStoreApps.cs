@@ -206,7 +206,7 @@ namespace AM.Dialogs.NativeInterop
                 return;
             }
 
-            if( File.Exists(logoPath.ToString()) == false )
+            if( System.IO.File.Exists(logoPath.ToString()) == false )
             {
                 PopulateNoLogo(app);
                 return;

@@ -151,7 +151,7 @@ namespace AMConsole.Controllers
         {
             // With the self-elevation tab selected this gives help id 605, otherwise 600. It reads
             // the view, so help must only be asked for while a view exists.
-            return _view.SelectedView == AMConsole.Views.AMConfigurationSettingsUserRightsView.TabIndex.SelfElevation ? HelpIdSelfElevation : HelpIdDefault;
+            return _view.SelectedView == AMConsole.Views.AMConfigurationSettingsUserRightsView.ViewType.SelfElevation ? HelpIdSelfElevation : HelpIdDefault;
         }
     }
 }

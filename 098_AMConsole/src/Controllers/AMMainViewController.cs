@@ -197,7 +197,7 @@ namespace AMConsole.Controllers
 
             // An import is treated as a new, unnamed document. A following save therefore has no
             // file path to reuse.
-            m_documentManager.SetDocument(string.Empty, DocumentOrigin.New);
+            m_documentManager.SetDocument(string.Empty, DocumentOrigin.None);
 
             // Change tracking is reset before the package's own change-tracking file is read
             // below. That file, if present, then replaces the fresh state.
@@ -254,13 +254,13 @@ namespace AMConsole.Controllers
             // AMReadPackage for the extra files. GetNonAOMFiles must therefore be able to read
             // from this stream after ReadPackage has consumed it.
             var package = new PackageManager();
-            package.ReadPackage(configurationDataStream, m_application, null);
+            package.ReadPackage(configurationDataStream, m_application);
 
             AMReadPackage(package, configurationDataStream);
 
             // The document is marked as loaded only after the model and the extra files are in
             // place.
-            m_documentManager.SetDocument(string.Empty, DocumentOrigin.Load);
+            m_documentManager.SetDocument(string.Empty, DocumentOrigin.Memory);
             // This runs after the load, so it can show a dialog and add entries to the
             // configuration just loaded. If the admin accepts, those additions follow the document
             // state set above.
@@ -539,7 +539,7 @@ namespace AMConsole.Controllers
 
             // The document exists before the model is created. Its PropertyChanged handler sets
             // the window titles.
-            this.m_documentManager.SetDocument(string.Empty, DocumentOrigin.New);
+            this.m_documentManager.SetDocument(string.Empty, DocumentOrigin.None);
 
             this.m_application = new Application();
             this.AddSite(this.m_application.GetType(), this.m_application);
@@ -918,7 +918,7 @@ namespace AMConsole.Controllers
                 m_application.Auditing.ParseXml(auditingConfig.Xml);
             }
 
-            m_documentManager.SetDocument(string.Empty, DocumentOrigin.New);
+            m_documentManager.SetDocument(string.Empty, DocumentOrigin.None);
 
             this.changeTrackingController.NewConfiguration();
 

@@ -512,7 +512,7 @@ namespace AMConsole.Controllers
                         // Set after every successful item, so the tree stays on the drop target.
                         m_view.TreeList.FocusedNode = m_dropNode;
                     }
-                    catch (AomMapClashingKeyException exception)
+                    catch (ValroTro.Aom.AomMapClashingKeyException exception)
                     {
                         // The clash may come from a plain list or from a URM policy list. For a
                         // policy, the wrapped application is reported.

@@ -159,11 +159,11 @@ namespace AMConsole.Controllers
                 string columnText;
                 // Built-in policies show their localized phrase, and Standard policies show the
                 // stored policy name. Any other policy type shows an empty string.
-                if (oApplicationRuleItem.Policy.PolicyObject.PolicyType == AM.URMPolicyType.BuiltInElevate)
+                if (oApplicationRuleItem.Policy.PolicyObject.PolicyType == AM.URMPolicyType.BuiltInElevateAdmin)
                 {
                     columnText = AM.Language.Phrase.BuiltinElevate;
                 }
-                else if (oApplicationRuleItem.Policy.PolicyObject.PolicyType == AM.URMPolicyType.BuiltInRestrict)
+                else if (oApplicationRuleItem.Policy.PolicyObject.PolicyType == AM.URMPolicyType.BuiltInRestrictAdmin)
                 {
                     columnText = AM.Language.Phrase.BuiltinRestrict;
                 }

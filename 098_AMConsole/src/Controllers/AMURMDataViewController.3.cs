@@ -375,7 +375,7 @@ namespace AMConsole.Controllers
                             // The "builtin default" command stores ShutDown on system controls.
                             // Components are not handled here, so on the Components tab this
                             // command changes nothing.
-                            ctrl.Policy = ControlPanelURMPolicy.ShutDown;
+                            ctrl.Policy = ControlPanelURMPolicy.BuiltinDefault;
                         }
                     }
                     data.TransactionManager.Commit();

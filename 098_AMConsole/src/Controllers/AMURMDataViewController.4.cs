@@ -78,7 +78,7 @@ namespace AMConsole.Controllers
             mainView.Columns.Clear();
 
             AMConsole.Utilities.APItemColumnDefinitionCollection definitionCollection = new AMConsole.Utilities.APItemColumnDefinitionCollection();
-            definitionCollection.Add(this.CreateRuleItemTypeColumn());
+            definitionCollection.Add(CreateRuleItemTypeColumn());
             definitionCollection.Add(new Utilities.APItemColumnDefinition("CustomPath", (string)AM.Language.Phrase.ItemText, 300));
             definitionCollection.Add(new Utilities.APItemColumnDefinition("CustomDescription", (string)AM.Language.Phrase.DescriptionText, 100));
 
@@ -205,7 +205,7 @@ namespace AMConsole.Controllers
         private void ShowSelfElevationContextMenu(int xPos, int yPos)
         {
             GridHitInfo hitInfo = m_view.selfElevationGrid.CalcHitInfo(xPos, yPos);
-            pasteCommand.Enabled = this.ClipboardHasData();
+            pasteCommand.Enabled = ClipboardHasData();
 
             // Group rows and other non-data rows have negative handles. The check for a handle
             // above -1 sends them to the add menu, as if empty space had been clicked.
@@ -242,7 +242,7 @@ namespace AMConsole.Controllers
 
                 // When the selection mixes item types, a separate multi-select menu is shown.
                 // Otherwise the out flags pick the menu that matches the single type.
-                if (this.AreMultipleTypesSelected(selectedItems, out isFile, out isSignature, out isFolder, out isGroup, out SupportsEnvVars))
+                if (AreMultipleTypesSelected(selectedItems, out isFile, out isSignature, out isFolder, out isGroup, out SupportsEnvVars))
                 {
                     this.selfElevationMultiSelectContextMenu.Show(this.m_view.selfElevationGridControl, new Point(xPos, yPos));
                 }

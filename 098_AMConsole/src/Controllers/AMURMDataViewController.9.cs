@@ -715,7 +715,7 @@ namespace AMConsole.Controllers
 
             // The key is looked up from the rule type and the serialised rule. A type that matches
             // none of the branches returns null.
-            string sourceRuleKey = this.FindSourceRuleKey(clipboardObj.SourceRuleType, clipboardObj.SourceRule);
+            string sourceRuleKey = FindSourceRuleKey(clipboardObj.SourceRuleType, clipboardObj.SourceRule);
 
             if (clipboardObj.SourceRuleType == typeof(AM.UserRule)) {
                 sourceRule = this.m_config.UserRules.Item(sourceRuleKey);

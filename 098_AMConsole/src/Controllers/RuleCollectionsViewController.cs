@@ -24,6 +24,7 @@ using UIFramework.Ribbons.Command;
 using AMConsole.Helper_Classes;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using UIFramework.Controllers;
+using Rule = AM.Rule;
 
 namespace AMConsole.Controllers
 {

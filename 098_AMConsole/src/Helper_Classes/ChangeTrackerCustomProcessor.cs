@@ -335,12 +335,12 @@ namespace AMConsole.Helper_Classes
                 // types fall through unhandled.
                 if (Element != null && String.Compare(Element, "IncludeSubGroups", StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    if (device.NameType == HostNameType.NetBIOS)
+                    if (device.NameType == HostNameType.HostName)
                     {
                         ProcessedPath = Path + ".Include subgroups";
                         handled = true;
                     }
-                    else if (device.NameType == HostNameType.DistinguishedName)
+                    else if (device.NameType == HostNameType.OU)
                     {
                         ProcessedPath = Path + ".Include sub-OUs";
                         handled = true;
@@ -550,7 +550,7 @@ namespace AMConsole.Helper_Classes
                 {
                     // Ignored privileges are hidden entirely; for other privileges only the
                     // Privilege attribute itself is hidden.
-                    if (urmPrivilege.Action == URMPrivilegeAction.Ignore)
+                    if (urmPrivilege.Action == URMPrivilegeAction.NoChange)
                     {
                         handled = true;
                         return true;

@@ -244,7 +244,7 @@ namespace AMConsole.Helper_Classes
                     URMPrivilege newPrivilege = URMPrivilege.ManufactureInstance();
                     newPrivilege.Name = name;
                     newPrivilege.Privilege = privilegeAction;
-                    newPrivilege.Action = URMPrivilegeAction.Grant;
+                    newPrivilege.Action = URMPrivilegeAction.Enable;
                     // Each privilege is stored under its enum name as the key.
                     policy.PrivilegeActions.Add(newPrivilege, true);
                 }

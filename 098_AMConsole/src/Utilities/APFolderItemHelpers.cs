@@ -101,7 +101,7 @@ namespace AMConsole.Utilities
                     {
                         // The key must be refreshed from the final path and settings before Add,
                         // because the collection detects duplicates by key.
-                        tempFolder.UpdateItemKey();
+                        ((AM.ObjectModel.FolderCustom)tempFolder).UpdateItemKey();
                         // A clashing key throws here and the handler below reports it; returning
                         // false from Commit keeps the dialog open so the user can change the path.
                         folderCollection.Add(tempFolder, true);
@@ -159,7 +159,7 @@ namespace AMConsole.Utilities
                     tempFolder.Description = dialog.Description;
                     tempFolder.UseRegularExpression = dialog.UseRegularExpression;
 
-                    tempFolder.UpdateItemKey();
+                    ((AM.ObjectModel.FolderCustom)tempFolder).UpdateItemKey();
                     returnValue = tempFolder;
                     return true;
                 } ;
@@ -261,7 +261,7 @@ namespace AMConsole.Utilities
                                 // Key updates are held off while several properties change, so the
                                 // key is not rebuilt after each single assignment; the finally
                                 // block always turns them back on, even if an assignment throws.
-                                folder.SuspendItemKeyUpdate = true;
+                                ((AM.ObjectModel.FolderCustom)folder).SuspendItemKeyUpdate = true;
 
                                 folder.Path = rawPath;
                                 folder.Description = dialog.Description;
@@ -288,7 +288,7 @@ namespace AMConsole.Utilities
                                 // Turning key updates back on is where the new key can collide
                                 // with another folder, so a clashing key exception can surface
                                 // here and is caught by the outer handler.
-                                folder.SuspendItemKeyUpdate = false;
+                                ((AM.ObjectModel.FolderCustom)folder).SuspendItemKeyUpdate = false;
                             }
 
                             // The dialog is bound to a monitored transaction, so only a real
@@ -379,7 +379,7 @@ namespace AMConsole.Utilities
 
                     // Unlike the list edit, no try/finally wraps this block, so if an assignment
                     // throws, key updates stay suspended on this folder.
-                    folder.SuspendItemKeyUpdate = true;
+                    ((AM.ObjectModel.FolderCustom)folder).SuspendItemKeyUpdate = true;
 
                     folder.Path = rawPath;
                     folder.Description = dialog.Description;
@@ -387,7 +387,7 @@ namespace AMConsole.Utilities
                     folder.Metadata = (AM.FileMetadata)dialog.FileMetadata.Clone();
                     folder.UseRegularExpression = dialog.UseRegularExpression;
 
-                    folder.SuspendItemKeyUpdate = false;
+                    ((AM.ObjectModel.FolderCustom)folder).SuspendItemKeyUpdate = false;
 
                     return true;
                 };

@@ -1,3 +1,4 @@
+using ValroTro.Aom;
 using System;
 using System.ComponentModel;
 using System.Xml;

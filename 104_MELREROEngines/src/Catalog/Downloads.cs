@@ -32,7 +32,7 @@ namespace MELRERO.Engines.Catalog
         private readonly Func<string, bool> _validator;
 
         public DownloadableFile(FileSet owner, string fileName, long? fileSize, Uri downloadUri, FileIntegrityCheck integrityCheck, FileType fileType = FileType.Unknown)
-            : this(owner, fileName, fileSize ?? 0, downloadUri, ToValidator(integrityCheck), fileType, null)
+            : this(owner, fileName, fileSize ?? 0, downloadUri, ToValidator(integrityCheck), fileType, (string)null)
         {
             IntegrityCheck = integrityCheck;
         }

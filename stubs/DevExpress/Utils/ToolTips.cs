@@ -220,10 +220,11 @@ namespace DevExpress.Utils
         /// <summary>Lets the controller ask GetActiveObjectInfo as the mouse moves over the control.</summary>
         public void AttachControl(Control control)
         {
-            if (control == null || !_attached.Add(control)) return;
-            control.MouseMove += (s, e) => OnMouseMove(control, e.Location);
-            control.MouseLeave += (s, e) => HideHint();
+            if (control == null || !_attached.Add(control) || !_hooked.Add(control)) return;
+            control.MouseMove += (s, e) => { if (_attached.Contains(control)) OnMouseMove(control, e.Location); };
+            control.MouseLeave += (s, e) => { if (_attached.Contains(control)) HideHint(); };
         }
+        private readonly HashSet<Control> _hooked = new HashSet<Control>();
         public void DetachControl(Control control) { _attached.Remove(control); }
 
         private void OnMouseMove(Control control, Point pos)

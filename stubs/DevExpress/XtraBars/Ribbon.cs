@@ -876,7 +876,6 @@ namespace DevExpress.XtraBars.Ribbon
 
         public RibbonControl Ribbon { get; set; }
         public RibbonStatusBar StatusBar { get; set; }
-        public bool AllowFormGlass { get; set; }
     }
 }
 

@@ -331,8 +331,8 @@ namespace DevExpress.XtraEditors
         }
         public void SaveLayoutToXml(string path) { using (var f = File.Create(path)) SaveLayoutToStream(f); }
         public void RestoreLayoutFromXml(string path) { if (File.Exists(path)) using (var f = File.OpenRead(path)) RestoreLayoutFromStream(f); }
-        public void SaveLayoutToRegistry(string path) { }
-        public void RestoreLayoutFromRegistry(string path) { }
+        public void SaveLayoutToRegistry(string path) { XtraSerializerRegistry.Save(path, SaveLayoutToStream); }
+        public void RestoreLayoutFromRegistry(string path) { XtraSerializerRegistry.Restore(path, RestoreLayoutFromStream); }
         public void BeginInit() { }
         public void EndInit() { }
     }

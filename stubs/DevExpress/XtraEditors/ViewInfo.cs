@@ -97,7 +97,13 @@ namespace DevExpress.XtraEditors.Container
         public Utils.Menu.IDXMenuManager MenuManager { get; set; }
         public Repository.RepositoryItemCollection RepositoryItems { get; } = new Repository.RepositoryItemCollection();
         public Repository.PersistentRepository ExternalRepository { get; set; }
-        public Utils.ToolTipController ToolTipController { get; set; }
+        private Utils.ToolTipController _toolTipController;
+        /// <summary>The controller that shows this control's tool tips; it is attached to the control when set.</summary>
+        public Utils.ToolTipController ToolTipController
+        {
+            get { return _toolTipController; }
+            set { if (_toolTipController == value) return; _toolTipController?.DetachControl(this); _toolTipController = value; value?.AttachControl(this); }
+        }
     }
 }
 

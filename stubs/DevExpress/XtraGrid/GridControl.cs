@@ -17,7 +17,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid
 {
-	public class GridControl : Control, ISupportInitialize, ISearchControlClient
+	public class GridControl : DevExpress.XtraEditors.Container.EditorContainer, ISupportInitialize, ISearchControlClient
 	{
 		public const int InvalidRowHandle = int.MinValue;
 		public const int NewItemRowHandle = int.MinValue + 1;
@@ -36,7 +36,6 @@ namespace DevExpress.XtraGrid
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw |
 			         ControlStyles.UserPaint | ControlStyles.Selectable, true);
 			ViewCollection = new ViewRepositoryCollection(this);
-			RepositoryItems = new RepositoryItemCollection();
 			LevelTree = new GridLevelTree(this);
 			EmbeddedNavigator = new ControlNavigator();
 			LookAndFeel = new UserLookAndFeel(this);
@@ -114,8 +113,6 @@ namespace DevExpress.XtraGrid
 
 		public ViewRepositoryCollection ViewCollection { get; }
 
-		public RepositoryItemCollection RepositoryItems { get; }
-
 		public GridLevelTree LevelTree { get; }
 
 		public ControlNavigator EmbeddedNavigator { get; }
@@ -125,15 +122,8 @@ namespace DevExpress.XtraGrid
 
 		public UserLookAndFeel LookAndFeel { get; }
 
-		[DefaultValue(null)]
-		public ToolTipController ToolTipController { get; set; }
-
 		[DefaultValue(true)]
 		public bool ShowOnlyPredefinedDetails { get; set; }
-
-		/// <summary>The menu manager that shows the editors' context menus.</summary>
-		[DefaultValue(null)]
-		public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 
 		/// <summary>Raised once, when the control is first created with its data.</summary>
 		public event EventHandler Load;

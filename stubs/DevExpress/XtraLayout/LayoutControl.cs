@@ -96,7 +96,7 @@ namespace DevExpress.XtraLayout
     }
 
     /// <summary>Container that places its controls by layout items.</summary>
-    public class LayoutControl : ContainerControl, ISupportInitialize, DevExpress.XtraEditors.IStyleController, ILayoutControlOwner
+    public class LayoutControl : ContainerControl, ISupportInitialize, DevExpress.XtraEditors.IStyleController, ILayoutControlOwner, DevExpress.Utils.ISupportXtraSerializer
     {
         private LayoutControlImplementor _implementor;
         private LayoutControlGroup _root;
@@ -183,6 +183,10 @@ namespace DevExpress.XtraLayout
         }
 
         public void RestoreLayoutFromXml(string path) => LoadLayoutFromFile(path);
+
+        public void SaveLayoutToRegistry(string path) => DevExpress.Utils.XtraSerializerRegistry.Save(path, SaveLayoutToStream);
+
+        public void RestoreLayoutFromRegistry(string path) => DevExpress.Utils.XtraSerializerRegistry.Restore(path, RestoreLayoutFromStream);
 
         public void RestoreLayoutFromStream(System.IO.Stream stream)
         {

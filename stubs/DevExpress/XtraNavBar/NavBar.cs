@@ -85,7 +85,10 @@ namespace DevExpress.XtraNavBar
 
         public NavBarGroupStyle GroupStyle { get; set; }
 
-        public bool GroupCaptionUseImage { get; set; }
+        /// <summary>Which of the group's images its caption shows.</summary>
+        public NavBarImage GroupCaptionUseImage { get; set; }
+
+        internal Image CaptionImage => GroupCaptionUseImage == NavBarImage.Large ? LargeImage ?? SmallImage : SmallImage ?? LargeImage;
 
         public Image SmallImage { get; set; }
 
@@ -348,7 +351,7 @@ namespace DevExpress.XtraNavBar
                 foreach (NavBarGroup group in shown)
                 {
                     NavBarGroup target = group;
-                    var button = new Button { Text = group.Caption, Image = group.SmallImage, TextImageRelation = TextImageRelation.ImageBeforeText, FlatStyle = FlatStyle.Flat, Height = 28, Width = Math.Max(Width - 4, 60) };
+                    var button = new Button { Text = group.Caption, Image = group.CaptionImage, TextImageRelation = TextImageRelation.ImageBeforeText, FlatStyle = FlatStyle.Flat, Height = 28, Width = Math.Max(Width - 4, 60) };
                     button.Font = group == _activeGroup ? new Font(Font, FontStyle.Bold) : Font;
                     button.Click += (s, e) => ActiveGroup = target;
                     _buttons.Controls.Add(button);
@@ -395,6 +398,8 @@ namespace DevExpress.XtraNavBar.ViewInfo
 
         protected override NavigationPaneHeaderPainter CreateNavPaneHeaderPainter() => new SkinNavigationPaneHeaderPainter(this);
     }
+
+    public enum NavBarImage { Default, Small, Large }
 
     /// <summary>Measures and draws the header above the active group.</summary>
     public class NavigationPaneHeaderPainter

@@ -107,8 +107,21 @@ namespace DevExpress.XtraTreeList
 		[DefaultValue(BorderStyles.Default)]
 		public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
 
+		private ToolTipController _toolTipController;
+
+		/// <summary>The controller that shows the tree list's tool tips; it is attached to the control when set.</summary>
 		[DefaultValue(null)]
-		public ToolTipController ToolTipController { get; set; }
+		public ToolTipController ToolTipController
+		{
+			get => _toolTipController;
+			set
+			{
+				if (_toolTipController == value) return;
+				_toolTipController?.DetachControl(this);
+				_toolTipController = value;
+				value?.AttachControl(this);
+			}
+		}
 
 		[DefaultValue(null)]
 		public object StateImageList { get; set; }

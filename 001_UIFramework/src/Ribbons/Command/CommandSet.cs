@@ -6,7 +6,7 @@ namespace UIFramework.Ribbons.Command
 	/// <summary>
 	/// The Add methods do nothing by default. Sets whose children come from a callback ignore them.
 	/// </summary>
-	public abstract class CommandSet : CommandNode
+	public abstract class CommandSet : CommandNode, IEnumerable
 	{
 		protected CommandSet(string commandName) : base(commandName)
 		{

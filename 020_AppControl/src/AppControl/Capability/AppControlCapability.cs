@@ -58,7 +58,7 @@ namespace AppControl.Capability
                     var packageManager = new PackageManager();
                     // Reading fills the Application in place; only its Auditing settings are used
                     // after that.
-                    packageManager.ReadPackage(stream, application, null);
+                    packageManager.ReadPackage(stream, application);
 
                     var auditingConfiguration = application.Auditing;
 

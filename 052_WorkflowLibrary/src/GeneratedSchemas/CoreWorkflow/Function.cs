@@ -32,7 +32,7 @@ namespace WorkflowLibrary.GeneratedSchemas.CoreWorkflow
 
 		public void Assign( Function rhs ) { _Instance.Assign( rhs._Instance ); }
 
-		protected static string N(string s) { return Utilities.Translation.ToPascal(s); }
+		protected static string N(string s) { return ParseLibrary.Utilities.Translation.ToPascal(s); }
 
 
 		// Field 'name'

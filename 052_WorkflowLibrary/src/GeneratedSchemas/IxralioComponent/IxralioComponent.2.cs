@@ -471,7 +471,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent {
         /// <summary>
         /// Converts a schema name to Pascal case through the shared translation utility.
         /// </summary>
-        protected static string N(string s) { return Utilities.Translation.ToPascal(s); }
+        protected static string N(string s) { return ParseLibrary.Utilities.Translation.ToPascal(s); }
         
         public string EcaName { get { return _Instance.GetString("eca_name"); } set { _Instance.SetString("eca_name", value, false); } }
 
@@ -503,7 +503,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent {
         public void Assign(SuSwitchBase rhs) {
             _Instance.Assign(rhs._Instance);
         }
-        protected static string N(string s) { return Utilities.Translation.ToPascal(s); }
+        protected static string N(string s) { return ParseLibrary.Utilities.Translation.ToPascal(s); }
         
         public string PropName { get { return _Instance.GetString("prop_name"); } set { _Instance.SetString("prop_name", value, false); } }
 

@@ -75,7 +75,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
         public static IxralioComponent Create()
         {
             var parser = new Parser(IxralioComponentModel.TheSchema);
-            var e = parser.Parse(String.Empty, String.Empty);
+            var e = parser.Parse(string.Empty, string.Empty);
             // Parse returns its error instead of throwing, so it is rethrown here rather than
             // handing back a half-built root.
             if (e != null) throw e;

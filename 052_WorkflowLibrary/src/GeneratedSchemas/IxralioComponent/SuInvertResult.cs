@@ -40,7 +40,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
 		#region Utilities
 		protected static string N(string s)
 		{
-			return Utilities.Translation.ToPascal(s);
+			return ParseLibrary.Utilities.Translation.ToPascal(s);
 		}
 		#endregion
 

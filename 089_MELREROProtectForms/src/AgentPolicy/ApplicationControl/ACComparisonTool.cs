@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using MELRERO.Data.Protect.Policies.ApplicationControl;
 using MELRERO.UI.Controllers.Configuration;
-using MELRERO.UI.ControlHelpers;
 using MELRERO.UI.UserControls;
 
 namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl

@@ -4,10 +4,8 @@ using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Properties;
-using MELRERO.Tools.BusinessObjects;
 using MELRERO.UI.UserControls;
 
-using MELRERO.UI.UserControls.CustomControls;
 
 namespace MELRERO.Protect.Forms.MachineGroup.InputPanels
 {

@@ -10,7 +10,6 @@ namespace MELRERO.Protect.Forms.MachineGroup.InputPanels
     using DevExpress.XtraLayout.Utils;
     using MELRERO.Data.Protect.Machines;
     using MELRERO.UI.UserControls;
-    using MELRERO.UI.UserControls.Resources;
 
     internal sealed class AddOfflineImages : STUserControl
     {

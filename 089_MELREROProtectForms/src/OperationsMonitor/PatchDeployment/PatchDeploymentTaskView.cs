@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using PS.Calvavex.Data.Interfaces.Manage.Deployment;
-using PS.Calvavex.Data.License.Common;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.Core;
@@ -16,17 +14,15 @@ using MELRERO.Data;
 using MELRERO.Data.Protect;
 using MELRERO.Data.Protect.Deployments;
 using MELRERO.Data.Protect.Patches;
-using MELRERO.Data.Protect.Products;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Deployment.Protect;
 using MELRERO.Protect.Forms.SummaryViews;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Deploy;
-using MELRERO.UI.Controllers.Protect;
 using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;
-using MELRERO.UI.UserControls.DataSources;
 using BytesToUnitSymbol = MELRERO.BusinessObjects.BytesToUnitSymbol;
+using DbAccessLayer = MELRERO.Data.DbAccessLayer;
 
 namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
 {

@@ -11,6 +11,7 @@ using MELRERO.Data.Protect.Machines;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Deploy;
 using MELRERO.UI.UserControls;
+using Configuration = MELRERO.UI.Controllers.Configuration;
 
 namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
 {
@@ -170,7 +171,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
 		/// Returns true only when the selected id actually changed. Until LoadDeploymentsAsync has
 		/// filled the map, nothing changes and false is returned.
 		/// </summary>
-		internal bool SetDeploymentId(int deploymentId, int? fallbackDeploymentId)
+		internal bool SetDeploymentId(int deploymentId, int? fallbackDeploymentId = null)
 		{
 			lock (_assignState)
 			{

@@ -12,7 +12,6 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
     using BusinessObjects;
     using Core;
     using Core.Diagnostics;
-    using Core.Extensions;
     using Core.Messaging;
     using DevExpress.Utils.Frames;
     using DevExpress.XtraBars;
@@ -29,6 +28,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
     using UI.Controllers.Configuration;
     using UI.Controllers.Deploy;
     using UI.UserControls;
+    using Trace = MELRERO.Protect.Forms.Trace;
     /// <summary>
     /// Displays a list of launched deployment job(s).
     /// </summary>

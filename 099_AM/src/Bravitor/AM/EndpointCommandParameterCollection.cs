@@ -23,6 +23,9 @@ namespace Bravitor.AM
 	[Serializable()]
 	public class EndpointCommandParameterCollection : AomArray<EndpointCommandParameter>
 	{
+		public static System.Reflection.Assembly SubClassAssembly = null;
+		public static string SubClassName = null;
+
 		protected EndpointCommandParameterCollection(bool isViewArray) : base(isViewArray)
 		{
 			// Every instance starts with its own empty list, whether or not it is a view array.

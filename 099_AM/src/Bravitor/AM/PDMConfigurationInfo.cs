@@ -159,16 +159,16 @@ namespace Bravitor.AM
                 }
 
                 ValroTro.Aom.Events.PropertyArgs args = new ValroTro.Aom.Events.PropertyArgs(
-                    sender: this,
-                    propertyName: "RightsDiscoveryEnabled",
-                    bubbleUp: true,
-                    newValue: value,
-                    oldValue: oldValue,
-                    oldValueIsEmpty: oldValueIsEmpty);
+                    this,
+                    "RightsDiscoveryEnabled",
+                    true,
+                    value,
+                    oldValue,
+                    oldValueIsEmpty);
 
                 // Handlers can veto the change here, before the value is stored and before any
                 // transaction begins.
-                OnChanging(sender: this, e: args);
+                OnChanging(this, args);
                 m_attributes["RightsDiscoveryEnabled"] = value;
 
            
@@ -180,7 +180,7 @@ namespace Bravitor.AM
 
                     args.Type = ValroTro.Aom.Events.Action.Modified;
 
-                    OnChanged(sender: this, e: args);
+                    OnChanged(this, args);
                     this.OnPropertyChanged("RightsDiscoveryEnabled");
 
 
@@ -258,17 +258,17 @@ namespace Bravitor.AM
                 }
 
                 ValroTro.Aom.Events.PropertyArgs args = new ValroTro.Aom.Events.PropertyArgs(
-                    sender: this,
-                    propertyName: "EndDateTime",
-                    bubbleUp: true,
-                    newValue: value,
-                    oldValue: oldValue,
-                    oldValueIsEmpty: oldValueIsEmpty);
+                    this,
+                    "EndDateTime",
+                    true,
+                    value,
+                    oldValue,
+                    oldValueIsEmpty);
 
                 // OnChanging runs before the value is stored and before any transaction begins. If
                 // a handler throws here, the stored value is left unchanged and nothing is rolled
                 // back.
-                OnChanging(sender: this, e: args);
+                OnChanging(this, args);
                 // The value is stored before the transaction starts. If OnChanged fails, restoring
                 // the old value depends on Rollback or Undo below.
                 m_attributes["EndDateTime"] = value;
@@ -284,7 +284,7 @@ namespace Bravitor.AM
 
                     // The two derived properties read from this stored value, so their change
                     // notifications are raised as well.
-                    OnChanged(sender: this, e: args);
+                    OnChanged(this, args);
                     this.OnPropertyChanged("EndDateTime");
                     this.OnPropertyChanged("EndDateTimeAsString");
                     this.OnPropertyChanged("EndDateTimeAsLocalTime");
@@ -392,14 +392,14 @@ namespace Bravitor.AM
                 }
 
                 ValroTro.Aom.Events.PropertyArgs args = new ValroTro.Aom.Events.PropertyArgs(
-                    sender: this,
-                    propertyName: "MachineFiltersEnabled",
-                    bubbleUp: true,
-                    newValue: value,
-                    oldValue: oldValue,
-                    oldValueIsEmpty: oldValueIsEmpty);
+                    this,
+                    "MachineFiltersEnabled",
+                    true,
+                    value,
+                    oldValue,
+                    oldValueIsEmpty);
 
-                OnChanging(sender: this, e: args);
+                OnChanging(this, args);
                 m_attributes["MachineFiltersEnabled"] = value;
 
            
@@ -411,7 +411,7 @@ namespace Bravitor.AM
 
                     args.Type = ValroTro.Aom.Events.Action.Modified;
 
-                    OnChanged(sender: this, e: args);
+                    OnChanged(this, args);
                     this.OnPropertyChanged("MachineFiltersEnabled");
 
 
@@ -484,14 +484,14 @@ namespace Bravitor.AM
                 }
 
                 ValroTro.Aom.Events.PropertyArgs args = new ValroTro.Aom.Events.PropertyArgs(
-                    sender: this,
-                    propertyName: "UpdateFrequency",
-                    bubbleUp: true,
-                    newValue: value,
-                    oldValue: oldValue,
-                    oldValueIsEmpty: oldValueIsEmpty);
+                    this,
+                    "UpdateFrequency",
+                    true,
+                    value,
+                    oldValue,
+                    oldValueIsEmpty);
 
-                OnChanging(sender: this, e: args);
+                OnChanging(this, args);
                 m_attributes["UpdateFrequency"] = value;
 
            
@@ -503,7 +503,7 @@ namespace Bravitor.AM
 
                     args.Type = ValroTro.Aom.Events.Action.Modified;
 
-                    OnChanged(sender: this, e: args);
+                    OnChanged(this, args);
                     this.OnPropertyChanged("UpdateFrequency");
 
 
@@ -576,14 +576,14 @@ namespace Bravitor.AM
                 oldValueIsEmpty = IsObjectNull("ReportingServer");
 
                 ValroTro.Aom.Events.PropertyArgs args = new ValroTro.Aom.Events.PropertyArgs(
-                    sender: this,
-                    propertyName: "ReportingServer",
-                    bubbleUp: true,
-                    newValue: value,
-                    oldValue: oldValue,
-                    oldValueIsEmpty: oldValueIsEmpty);
+                    this,
+                    "ReportingServer",
+                    true,
+                    value,
+                    oldValue,
+                    oldValueIsEmpty);
 
-                OnChanging(sender: this, e: args);
+                OnChanging(this, args);
 
                 // The old child is unsubscribed before it is replaced, so its events no longer
                 // bubble up through this object.
@@ -620,7 +620,7 @@ namespace Bravitor.AM
 
                     args.Type = ValroTro.Aom.Events.Action.Modified;
 
-                    OnChanged(sender: this, e: args);
+                    OnChanged(this, args);
                     this.OnPropertyChanged("ReportingServer");
 
 
@@ -691,14 +691,14 @@ namespace Bravitor.AM
                 oldValueIsEmpty = IsObjectNull("MachineNameFilters");
 
                 ValroTro.Aom.Events.PropertyArgs args = new ValroTro.Aom.Events.PropertyArgs(
-                    sender: this,
-                    propertyName: "MachineNameFilters",
-                    bubbleUp: true,
-                    newValue: value,
-                    oldValue: oldValue,
-                    oldValueIsEmpty: oldValueIsEmpty);
+                    this,
+                    "MachineNameFilters",
+                    true,
+                    value,
+                    oldValue,
+                    oldValueIsEmpty);
 
-                OnChanging(sender: this, e: args);
+                OnChanging(this, args);
 
                 // The previous collection is detached first, so its changes stop bubbling up
                 // through this object.
@@ -731,7 +731,7 @@ namespace Bravitor.AM
 
                     args.Type = ValroTro.Aom.Events.Action.Modified;
 
-                    OnChanged(sender: this, e: args);
+                    OnChanged(this, args);
                     this.OnPropertyChanged("MachineNameFilters");
 
 

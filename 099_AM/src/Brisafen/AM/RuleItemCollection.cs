@@ -69,7 +69,7 @@ namespace Brisafen.AM
 				if (rtnValue != null && indexProperty.Length > 0)
 				{
 					AomCommonBase definingSchemaTypeDefinition = null;
-					AMSchema.Definition.IsIndexInInheritanceHierarchy ("Brisafen.AM.RuleItem", "", ref definingSchemaTypeDefinition);
+					AMSchema.Definition.IsIndexInInheritanceHierarchy ("Brisafen.AM.RuleItem", "", out definingSchemaTypeDefinition);
 					System.Reflection.PropertyInfo propInfo = typeof(RuleItem).GetProperty("");
 					rtnValue.Indexes[""] = new AomIndex ("", propInfo.PropertyType, rtnValue, definingSchemaTypeDefinition); 
 					rtnValue.m_indexProperty = indexProperty;

@@ -64,7 +64,7 @@ namespace Brisafen.AM
 				if (rtnValue != null && indexProperty.Length > 0)
 				{
 					AomCommonBase definingSchemaTypeDefinition = null;
-					AMSchema.Definition.IsIndexInInheritanceHierarchy ("Brisafen.AM.RuleItemWithArguments", "", ref definingSchemaTypeDefinition);
+					AMSchema.Definition.IsIndexInInheritanceHierarchy ("Brisafen.AM.RuleItemWithArguments", "", out definingSchemaTypeDefinition);
 					System.Reflection.PropertyInfo propInfo = typeof(RuleItemWithArguments).GetProperty("");
 					rtnValue.Indexes[""] = new AomIndex ("", propInfo.PropertyType, rtnValue, definingSchemaTypeDefinition); 
 					rtnValue.m_indexProperty = indexProperty;

@@ -1,6 +1,7 @@
 namespace Brisafen.AM
 {
     using System;
+    using ValroTro.Aom;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Reflection;

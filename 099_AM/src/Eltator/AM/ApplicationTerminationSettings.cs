@@ -160,7 +160,7 @@ namespace Eltator.AM
 
 	    AomAttribute Attribute;
 	    Definition SchemaDefinition    = AMSchema.Definition;
-	    if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.Enabled", out Attribute) == true )
+	    if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.Enabled", out Attribute) == true )
 	    {
 		    return Convert.ToBoolean(Attribute.Default);
 	    }
@@ -179,7 +179,7 @@ namespace Eltator.AM
 		 	Definition SchemaDefinition    = AMSchema.Definition;
 			AomAttribute Attribute;
 
-			if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.Enabled", out Attribute) == true )
+			if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.Enabled", out Attribute) == true )
 			{
 			    Current = Convert.ToBoolean(Attribute.Default);
 			    // Virtual records that the previous value came from the schema default rather than
@@ -269,7 +269,7 @@ namespace Eltator.AM
 
 	    AomAttribute Attribute;
 	    Definition SchemaDefinition    = AMSchema.Definition;
-	    if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.DisplayInitialWarningMessage", out Attribute) == true )
+	    if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.DisplayInitialWarningMessage", out Attribute) == true )
 	    {
 		    return Convert.ToBoolean(Attribute.Default);
 	    }
@@ -288,7 +288,7 @@ namespace Eltator.AM
 		 	Definition SchemaDefinition    = AMSchema.Definition;
 			AomAttribute Attribute;
 
-			if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.DisplayInitialWarningMessage", out Attribute) == true )
+			if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.DisplayInitialWarningMessage", out Attribute) == true )
 			{
 			    Current = Convert.ToBoolean(Attribute.Default);
 			    Virtual = true;
@@ -368,7 +368,7 @@ namespace Eltator.AM
 
 	    AomAttribute Attribute;
 	    Definition SchemaDefinition    = AMSchema.Definition;
-	    if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.CloseApplication", out Attribute) == true )
+	    if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.CloseApplication", out Attribute) == true )
 	    {
 		    return Convert.ToBoolean(Attribute.Default);
 	    }
@@ -387,7 +387,7 @@ namespace Eltator.AM
 		 	Definition SchemaDefinition    = AMSchema.Definition;
 			AomAttribute Attribute;
 
-			if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.CloseApplication", out Attribute) == true )
+			if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.CloseApplication", out Attribute) == true )
 			{
 			    Current = Convert.ToBoolean(Attribute.Default);
 			    Virtual = true;
@@ -467,7 +467,7 @@ namespace Eltator.AM
 
 	    AomAttribute Attribute;
 	    Definition SchemaDefinition    = AMSchema.Definition;
-	    if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.TerminateApplication", out Attribute) == true )
+	    if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.TerminateApplication", out Attribute) == true )
 	    {
 		    return Convert.ToBoolean(Attribute.Default);
 	    }
@@ -486,7 +486,7 @@ namespace Eltator.AM
 		 	Definition SchemaDefinition    = AMSchema.Definition;
 			AomAttribute Attribute;
 
-			if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.TerminateApplication", out Attribute) == true )
+			if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.TerminateApplication", out Attribute) == true )
 			{
 			    Current = Convert.ToBoolean(Attribute.Default);
 			    Virtual = true;
@@ -568,7 +568,7 @@ namespace Eltator.AM
 
 	    AomAttribute Attribute;
 	    Definition SchemaDefinition    = AMSchema.Definition;
-	    if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.WaitTime", out Attribute) == true )
+	    if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.WaitTime", out Attribute) == true )
 	    {
 		    return Convert.ToInt32(Attribute.Default);
 	    }
@@ -597,7 +597,7 @@ namespace Eltator.AM
 		 	Definition SchemaDefinition    = AMSchema.Definition;
 			AomAttribute Attribute;
 
-			if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationSettings.WaitTime", out Attribute) == true )
+			if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationSettings.WaitTime", out Attribute) == true )
 			{
 			    // The schema default is used as the previous value without a range check. Only new
 			    // values pass through the 2 to 9999 check.

@@ -144,7 +144,7 @@ namespace Eltator.AM
 
 	    AomAttribute Attribute;
 	    Definition SchemaDefinition    = AMSchema.Definition;
-	    if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnConfigurationChange", out Attribute) == true )
+	    if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnConfigurationChange", out Attribute) == true )
 	    {
 		    return Convert.ToBoolean(Attribute.Default);
 	    }
@@ -163,7 +163,7 @@ namespace Eltator.AM
 		 	Definition SchemaDefinition    = AMSchema.Definition;
 			AomAttribute Attribute;
 
-			if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnConfigurationChange", out Attribute) == true )
+			if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnConfigurationChange", out Attribute) == true )
 			{
 			    Current = Convert.ToBoolean(Attribute.Default);
 			    // Virtual marks that the previous value is the schema default and not a stored
@@ -251,7 +251,7 @@ namespace Eltator.AM
 
 	    AomAttribute Attribute;
 	    Definition SchemaDefinition    = AMSchema.Definition;
-	    if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnComputerIPAddressChanged", out Attribute) == true )
+	    if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnComputerIPAddressChanged", out Attribute) == true )
 	    {
 		    return Convert.ToBoolean(Attribute.Default);
 	    }
@@ -272,7 +272,7 @@ namespace Eltator.AM
 		 	Definition SchemaDefinition    = AMSchema.Definition;
 			AomAttribute Attribute;
 
-			if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnComputerIPAddressChanged", out Attribute) == true )
+			if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnComputerIPAddressChanged", out Attribute) == true )
 			{
 			    Current = Convert.ToBoolean(Attribute.Default);
 			    Virtual = true;
@@ -352,7 +352,7 @@ namespace Eltator.AM
 
 	    AomAttribute Attribute;
 	    Definition SchemaDefinition    = AMSchema.Definition;
-	    if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnConnectingDeviceChanged", out Attribute) == true )
+	    if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnConnectingDeviceChanged", out Attribute) == true )
 	    {
 		    return Convert.ToBoolean(Attribute.Default);
 	    }
@@ -373,7 +373,7 @@ namespace Eltator.AM
 		 	Definition SchemaDefinition    = AMSchema.Definition;
 			AomAttribute Attribute;
 
-			if( SchemaDefinition.Static.Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnConnectingDeviceChanged", out Attribute) == true )
+			if( SchemaDefinition.GetStaticSchema().Attributes.TryGetValue("AM.ApplicationTerminationTriggers.TerminateOnConnectingDeviceChanged", out Attribute) == true )
 			{
 			    Current = Convert.ToBoolean(Attribute.Default);
 			    Virtual = true;

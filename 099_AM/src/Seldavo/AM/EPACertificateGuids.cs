@@ -74,7 +74,7 @@ namespace Seldavo.AM
                         AMSchema.Definition.IsIndexInInheritanceHierarchy(
                             "Seldavo.AM.EPACertificateGuid",
                             "",
-                            ref indexDefinition);
+                            out indexDefinition);
                         PropertyInfo indexproperty = typeof(EPACertificateGuid).GetProperty("");
                         result.Indexes[""] = new AomIndex("", indexproperty.PropertyType, result, indexDefinition);
                         result.m_indexProperty = indexname;

@@ -77,7 +77,7 @@ namespace Seldavo.AM
                         AMSchema.Definition.IsIndexInInheritanceHierarchy(
                             "Seldavo.AM.EngineeringKey",
                             "",
-                            ref indexDefinition);
+                            out indexDefinition);
                         PropertyInfo indexproperty = typeof(EngineeringKey).GetProperty("");
                         result.Indexes[""] = new AomIndex("", indexproperty.PropertyType, result, indexDefinition);
                         result.m_indexProperty = indexname;

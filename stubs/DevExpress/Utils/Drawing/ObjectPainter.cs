@@ -20,7 +20,7 @@ namespace DevExpress.Utils.Drawing
     {
         public virtual void DrawObject(ObjectInfoArgs e) { }
         public virtual Rectangle GetObjectClientRectangle(ObjectInfoArgs e) { return e.Bounds; }
-        public virtual Size CalcObjectMinBounds(ObjectInfoArgs e) { return Size.Empty; }
+        public virtual Rectangle CalcObjectMinBounds(ObjectInfoArgs e) { return Rectangle.Empty; }
         public static void DrawObject(GraphicsCache cache, ObjectPainter painter, ObjectInfoArgs e)
         {
             var old = e.Cache;

@@ -103,6 +103,9 @@ namespace DevExpress.XtraTreeList.Columns
 		[DefaultValue(20)]
 		public int MinWidth { get; set; } = 20;
 
+		/// <summary>How the column's values are compared; Custom sends each comparison through CompareNodeValues.</summary>
+		public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
+
 		public System.Windows.Forms.SortOrder SortOrder
 		{
 			get => _sortOrder;

@@ -116,7 +116,7 @@ namespace AM.ObjectModel.DataStructureManagers
 
             // Set Defaults
 
-            theConfiguration.LocalFileLogName = Path.ChangeExtension("%SYSTEMDRIVE%\\QuameniaLogs\\Auditing\\ApplicationControlEvents_%COMPUTERNAME%.csv", theConfiguration.LocalFileLogFormat == LogFileFormatType.Standard ? ".csv" : ".xml");
+            theConfiguration.LocalFileLogName = Path.ChangeExtension("%SYSTEMDRIVE%\\QuameniaLogs\\Auditing\\ApplicationControlEvents_%COMPUTERNAME%.csv", theConfiguration.LocalFileLogFormat == LogFileFormatType.Csv ? ".csv" : ".xml");
 
             // Set Default Events Selected..
 

@@ -234,7 +234,7 @@ namespace AM.ObjectModel.Extensions
             foreach (Device device in inputDeviceList)
             {
                 string deviceCondition = string.Empty;
-                if (device.NameType == HostNameType.ComputerIdentifier)
+                if (device.NameType == HostNameType.HostName)
                 {
                     deviceCondition = GetHostNameCondition(device);
                 }
@@ -279,7 +279,7 @@ namespace AM.ObjectModel.Extensions
 
             // Either emits two consecutive actions, one for the local computer and one for the
             // connecting client, each with its own GUID.
-            if (device.HostType == DeviceType.LocalDevice || device.HostType == DeviceType.Either)
+            if (device.HostType == DeviceType.Computer || device.HostType == DeviceType.Either)
             {
                 if (deviceHostNameCheckType == MatchType.MatchQuery)
                 {
@@ -329,7 +329,7 @@ namespace AM.ObjectModel.Extensions
             // ignored in that case.
             string between = string.Format("{0} and {1}", fromRange, toRange);
 
-            if (device.HostType == DeviceType.LocalDevice || device.HostType == DeviceType.Either)
+            if (device.HostType == DeviceType.Computer || device.HostType == DeviceType.Either)
             {
                 if (isRange)
                 {
@@ -374,7 +374,7 @@ namespace AM.ObjectModel.Extensions
                 includeSubs = True;
             }
 
-            if (device.HostType == DeviceType.LocalDevice || device.HostType == DeviceType.Either)
+            if (device.HostType == DeviceType.Computer || device.HostType == DeviceType.Either)
             {
                 if (hasWildcard)
                 {
@@ -417,7 +417,7 @@ namespace AM.ObjectModel.Extensions
                 includeSubs = True;
             }
 
-            if (device.HostType == DeviceType.LocalDevice || device.HostType == DeviceType.Either)
+            if (device.HostType == DeviceType.Computer || device.HostType == DeviceType.Either)
             {
                 if (hasWildcard)
                 {
