@@ -112,7 +112,7 @@ namespace ParseLibrary
             return Parse(doc, optionalFileName);
         }
 
-        public Exception? Parse(string doc, string? optionalFileName)
+        public Exception? Parse(string doc, string? optionalFileName = "")
         {
             // Reset comes first so that a fresh root instance and include list are used for each
             // parse.

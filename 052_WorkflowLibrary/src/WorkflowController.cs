@@ -102,7 +102,7 @@ namespace WorkflowLibrary
 		{
 			var items = this.GetCustomDataItems(instance);
 
-			if (token.Type == TokenType.Symbol || token.Type == TokenType.Enum)
+			if (token.Type == TokenType.Token)
 			{
 				if (!token.RawText.StartsWith("{"))
 					return false;
@@ -114,7 +114,7 @@ namespace WorkflowLibrary
 
 				if (items.Any(x => x.CurlyName == token.Text))
 				{
-					token.Highlight = Highlight.BuiltInValue;
+					token.Highlight = Highlight.Keyword;
 					return true;
 				}
 

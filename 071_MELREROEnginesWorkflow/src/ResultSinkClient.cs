@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
 
-using MELRERO.BusinessObjects.Engines.ResultEntities;
 
 using MELRERO.Console.Client.Results;
 

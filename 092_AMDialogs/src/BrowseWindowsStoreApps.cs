@@ -264,7 +264,7 @@ namespace AM.Dialogs
                 var currow = gridViewAvailableApps.GetRow(e.RowHandle) as LogoWindowsStoreApp;
                 if (currow != null)
                 {
-                    var dispValue = Phrase.VersionMatchingAllVersions;                                    
+                    string dispValue = Phrase.VersionMatchingAllVersions;                                    
                     switch (currow.VersionMatch)
                     {
                         case VersionMatchingCriteria.AndAbove:
@@ -485,7 +485,7 @@ namespace AM.Dialogs
             repositoryItemImageComboBoxVersionMatch.Items.Add(new ImageComboBoxItem(Phrase.VersionMatchingAndAbove, VersionMatchingCriteria.AndAbove));
             repositoryItemImageComboBoxVersionMatch.Items.Add(new ImageComboBoxItem(Phrase.VersionMatchingAndBelow, VersionMatchingCriteria.AndBelow));
             repositoryItemImageComboBoxVersionMatch.Items.Add(new ImageComboBoxItem(Phrase.VersionMatchingExactly, VersionMatchingCriteria.Exactly));            
-            repositoryItemImageComboBoxVersionMatch.Items.Add(new ImageComboBoxItem(Phrase.VersionMatchingAllVersions, VersionMatchingCriteria.IgnoreVersion));            
+            repositoryItemImageComboBoxVersionMatch.Items.Add(new ImageComboBoxItem(Phrase.VersionMatchingAllVersions, VersionMatchingCriteria.AllVersions));            
             repositoryItemImageComboBoxVersionMatch.EndUpdate();
         }
 

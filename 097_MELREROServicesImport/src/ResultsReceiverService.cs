@@ -40,7 +40,7 @@ namespace MELRERO.Services.Import
 				// Access is checked before the stream is read, so nothing is stored when receiving
 				// is disabled.
 				await ValidateConnectionAsync(OperationContext.Current).ConfigureAwait(true);
-				await ResultSink.AddLocalAsync(results).ConfigureAwait(true);
+				await ResultSink.AddLocalAsync(results, System.Threading.CancellationToken.None).ConfigureAwait(true);
 
 				// The queue monitor is signalled only after the result has been stored.
 				_signalResultAvailable.NewResultAvailable();
@@ -58,7 +58,7 @@ namespace MELRERO.Services.Import
 		private static async Task<bool> IsRollupReceiveAllowedAsync()
 		{
 			EnvironmentSettings environmentSettings = await RepositoryFactory.Current.CreateInstance<IServiceConfigurationRepository>()
-				.FindEnvironmentSettingsAsync(STEnvironment.ConsoleId).ConfigureAwait(false);
+				.FindEnvironmentSettingsAsync(STEnvironment.ConsoleId, System.Threading.CancellationToken.None).ConfigureAwait(false);
 
 			// Missing environment settings count as receiving disabled.
 			return environmentSettings != null && environmentSettings.DataRollupSettings.ReceiveEnabled;

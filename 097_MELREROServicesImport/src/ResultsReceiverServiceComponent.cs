@@ -55,7 +55,7 @@ namespace MELRERO.Services.Import
 		{
 			if (_serviceHost != null)
 			{
-				_serviceHost.Dispose();
+				((IDisposable)_serviceHost).Dispose();
 				_serviceHost = null;
 			}
 		}

@@ -6,6 +6,7 @@ using MELRERO.Agent.Common;
 using MELRERO.Engines;
 using MELRERO.Engines.Policy;
 using MELRERO.Engines.ResultEntities;
+using Platform = MELRERO.Engines.ResultEntities.Platform;
 
 namespace MELRERO.Services.Import
 {

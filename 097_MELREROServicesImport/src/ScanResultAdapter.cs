@@ -11,6 +11,7 @@ using MELRERO.Data.Services.Credentials;
 using MELRERO.Data.Services.ImportExport;
 using MELRERO.Engines;
 using MELRERO.Engines.ResultEntities;
+using MachineResult = MELRERO.Engines.ResultEntities.MachineResult;
 
 namespace MELRERO.Services.Import
 {

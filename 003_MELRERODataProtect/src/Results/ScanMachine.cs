@@ -232,7 +232,7 @@ namespace MELRERO.Data.Protect.Results {
         /// Iteration 1 gives the base name plus the indicator; iteration 3 gives the base name, the
         /// indicator and " (3)".
         /// </summary>
-        public static string CreateDuplicateIndicatorName(string baseName, int iteration) {
+        public static string CreateDuplicateIndicatorName(string baseName, int iteration = 1) {
             Argument.NotNullOrEmpty(baseName, nameof(baseName));
             
             if (baseName.Contains(Resources.DuplicateIndicator)) {

@@ -178,7 +178,7 @@ namespace MELRERO.Data.Protect.Virtual
             _accessor.CertificateThumbprint = virtualCenterServer.GetCertificateThumbprint();
         }
 
-        public Hypervisor(string name, string hostSystemName, byte[] certificateThumbprint)
+        public Hypervisor(string name, string hostSystemName, byte[] certificateThumbprint = null)
         {
             Argument.NotNullOrEmpty(name, "name");
             Argument.NotNullOrEmpty(hostSystemName, "hostSystemName");

@@ -135,7 +135,7 @@ namespace MELRERO.Data.Protect.Virtual
         /// <param name="certificateThumbprint">
         /// The certificate thumbprint of the server.
         /// </param>
-        public VCenterServer(string name, int port, byte[] certificateThumbprint)
+        public VCenterServer(string name, int port, byte[] certificateThumbprint = null)
         {
             Argument.NotNullOrEmpty(name, nameof(name));
 

@@ -48,5 +48,11 @@ namespace MELRERO.Data.Services.Machines
 		Unassigned = Inherit,
 		SSH = 20,
 		Node = 21,
+		// The names the engines use: by address, or by name.
+		Ip = IPAddress,
+		Name = Fqdn,
+		DNS = Fqdn,
+		StName = Fqdn,
+		Push = Fqdn,
 	}
 }

@@ -23,7 +23,7 @@ namespace MELRERO.Data.Services.Machines
         /// Id -1 marks an entry that has not been merged yet; BulkMergeAsync later replaces it with
         /// the stored ID.
         /// </summary>
-        public OperatingSystem(string name, string servicePack, int? ordinal)
+        public OperatingSystem(string name, string servicePack, int? ordinal = null)
         {
             _accessor = new()
             {

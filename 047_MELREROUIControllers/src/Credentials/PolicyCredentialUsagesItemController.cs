@@ -137,7 +137,7 @@ namespace MELRERO.UI.Controllers.Credentials
                 return null;
             }
 
-            return method.Run(usage, cancellationToken);
+            return ThreadingExtensions.Run(method, usage, cancellationToken);
         }
 
         private bool RequiresAgentPolicies(UserCredentialUsageType usageType)

@@ -179,7 +179,7 @@ namespace MELRERO.UI.Controllers.Machines
                });
 
         public static Task<IReadOnlyList<MachineGroupDetailsItem>> FindAllMachineGroupsAsync(System.Threading.CancellationToken cancellationToken)
-             => RunOnDefaultAsync(async () =>
+             => RunOnDefaultAsync<IReadOnlyList<MachineGroupDetailsItem>>(async () =>
              {
                  ICredentialController credentialController = CredentialController.Create();
                  // The sort puts system groups first (true before false), then orders by system
@@ -203,7 +203,7 @@ namespace MELRERO.UI.Controllers.Machines
              });
 
         public static Task<IReadOnlyList<MachineGroupSummaryItem>> FindAllSummariesAsync(System.Threading.CancellationToken cancellationToken)
-             => RunOnDefaultAsync(async () => (await MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>()
+             => RunOnDefaultAsync<IReadOnlyList<MachineGroupSummaryItem>>(async () => (await MELRERO.Data.RepositoryFactory.Current.CreateInstance<IMachineGroupRepository>()
                  .FindSummariesAsync(
                        count: null,
                        start: null,

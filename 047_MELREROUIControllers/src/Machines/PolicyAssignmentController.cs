@@ -34,7 +34,7 @@ namespace MELRERO.UI.Controllers.Machines
 
             var agent = await ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current
                 .CreateInstance<IAgentRepository>()
-                .FindAsync(machine.MachineName, machine.Domain)).ConfigureAwait(false);
+                .FindAsync(machine.MachineName, machine.Domain, System.Threading.CancellationToken.None)).ConfigureAwait(false);
             // A machine without an agent is logged and reported as false rather than thrown, so
             // callers can treat it as a skipped machine.
             if (agent is null)
@@ -49,7 +49,7 @@ namespace MELRERO.UI.Controllers.Machines
             var originalPolicy = await FindAgentAssignedPolicyAsync(agent).ConfigureAwait(false);
 
             await RepositoryFactory.Current.CreateInstance<IAgentRepository>()
-                .AssignPolicyAsync(agent, policy.Uid)
+                .AssignPolicyAsync(agent, policy.Uid, System.Threading.CancellationToken.None)
                 .ConfigureAwait(false);
             Trace.Out().Information("'{0}' assigned to '{1}\\{2}'.", policy.Name, machine.Domain, machine.MachineName);
 
@@ -80,7 +80,7 @@ namespace MELRERO.UI.Controllers.Machines
         {
             var count = await ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current
                 .CreateInstance<IAgentRepository>()
-                .FindSynchronizedAgentCountAsync(STEnvironment.ConsoleId))
+                .FindSynchronizedAgentCountAsync(STEnvironment.ConsoleId, System.Threading.CancellationToken.None))
                 .ConfigureAwait(false);
             return count > 0;
         }
@@ -94,7 +94,7 @@ namespace MELRERO.UI.Controllers.Machines
 
             var machineIds = machines.Select(m => m.ManagedMachineId).ToArray();
             var agentRepository = RepositoryFactory.Current.CreateInstance<IAgentRepository>();
-            var agents = await agentRepository.FindAsync(machineIds).ConfigureAwait(false);
+            var agents = await agentRepository.FindAsync(machineIds, System.Threading.CancellationToken.None).ConfigureAwait(false);
             // An empty result returns early, so no check-in or sync is sent when none of the
             // machines has an agent.
             if (agents.IsEmpty())
@@ -109,7 +109,7 @@ namespace MELRERO.UI.Controllers.Machines
                 // As with assignment, the policy is read before uninstalling, since uninstalling
                 // may clear the agent's assignment.
                 var originalPolicy = await FindAgentAssignedPolicyAsync(agent).ConfigureAwait(false);
-                await agentRepository.UninstallAsync(agent)
+                await agentRepository.UninstallAsync(agent, System.Threading.CancellationToken.None)
                     .ConfigureAwait(false);
 
                 // The flag only ever turns on, so any number of delegated agents yields a single
@@ -158,7 +158,7 @@ namespace MELRERO.UI.Controllers.Machines
             {
                 originalPolicy = await RepositoryFactory.Current
                     .CreateInstance<IPolicyRepository>()
-                    .FindAsync(agent.AssignedPolicyId.Value)
+                    .FindAsync(agent.AssignedPolicyId.Value, System.Threading.CancellationToken.None)
                     .ConfigureAwait(false);
             }
             return originalPolicy;

@@ -40,7 +40,7 @@ namespace MELRERO.UI.Controllers.Scheduling
                 Trace.Out().Verbose("Task name: {0}, Author: {1}", st.Description, st.Author);
             }
 
-            var currentAuthor = SchedulingUser.FindDefaultUserName();
+            var currentAuthor = SchedulingUser.FindDefaultUserName(true);
             Trace.Out().Verbose("Current author: {0}", currentAuthor);
 
             // The author match ignores case, the same rule FindAllCurrentUserTasksAsync uses.
@@ -140,7 +140,7 @@ namespace MELRERO.UI.Controllers.Scheduling
 
             // The same author and credential are applied to every task before the single update
             // call.
-            var author = SchedulingUser.FindDefaultUserName();
+            var author = SchedulingUser.FindDefaultUserName(true);
             var credentialOwner = CredentialOwnerContext.GetCurrent();
             foreach (var updateTask in tasks)
             {
@@ -159,7 +159,7 @@ namespace MELRERO.UI.Controllers.Scheduling
         {
             Argument.NotNull(eventAggregator, nameof(eventAggregator));
 
-            var author = SchedulingUser.FindDefaultUserName();
+            var author = SchedulingUser.FindDefaultUserName(true);
             var tasks = await FindAllCurrentUserTasksAsync(author, eventAggregator, cancellationToken).ConfigureAwait(false);
             // Returning early is required: TakeOwnershipAsync rejects an empty collection.
             if (tasks.Count == 0)

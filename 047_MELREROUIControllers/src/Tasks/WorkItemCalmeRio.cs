@@ -97,7 +97,7 @@ namespace MELRERO.UI.Controllers.Tasks
             runInformationData.RunName = _runName;
             runInformationData.BaseOutputDirectory = STEnvironment.CalmeRiosOutputDirectory;
             runInformationData.MaxThreads = _runState.MaxThreads;
-            runInformationData.ExecutionType = _runState.ExecutionType;
+            runInformationData.ExecutionType = (MELRERO.Services.Interfaces.Engines.PowerShell.ScriptExecutionTypes)_runState.ExecutionType;
             runInformationData.RunOutputFile = "runoutput.txt";
             runInformationData.RunErrorFile = "runerror.txt";
             runInformationData.GlobalFunctions = await CalmeRioController.FindGlobalFunctionsAsync(cancellationToken)

@@ -85,7 +85,7 @@ namespace MELRERO.UI.Controllers.Tasks
                 // Steps count up from 1 while the index counts down: with 3 machines, index 2
                 // reports step 1 of 3 and index 0 reports step 3 of 3.
                 var progressSteps = (long)_machines.Count - i;
-                _progressChanged.Report(new StepProgress(progressSteps, _machines.Count, progressText));
+                _progressChanged.Report(new StepProgress((int)progressSteps, _machines.Count, progressText));
 
                 // UninstallSchedulerAsync handles only a single machine at a time.
                 await UninstallSchedulerAsync(machine, defaultConsoleConfig, cancellationToken).ConfigureAwait(false);

@@ -61,12 +61,12 @@ namespace WorkflowLibrary.GeneratedSchemas
         {
           // Children are matched by field name; the class name check below returns the same
           // wrapper on both branches.
-          foreach (CompositeInstance field in _Instance.Children.OfType<CompositeInstance>().Where(x => x.Field.Name == "enum_def"))
+          foreach (CompositeInstance @field in _Instance.Children.OfType<CompositeInstance>().Where(x => x.Field.Name == "enum_def"))
           {
-            if (field.OfSpecificClass.Name == "enum_def")
-              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef.Make(field);
+            if (@field.OfSpecificClass.Name == "enum_def")
+              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef.Make(@field);
             else
-              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef.Make(field);
+              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.EnumDef.Make(@field);
           }
         }
       }
@@ -91,12 +91,12 @@ namespace WorkflowLibrary.GeneratedSchemas
       {
         get
         {
-          foreach (CompositeInstance field in _Instance.Children.OfType<CompositeInstance>().Where(x => x.Field.Name == "class"))
+          foreach (CompositeInstance @field in _Instance.Children.OfType<CompositeInstance>().Where(x => x.Field.Name == "class"))
           {
-            if (field.OfSpecificClass.Name == "class")
-              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class.Make(field);
+            if (@field.OfSpecificClass.Name == "class")
+              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class.Make(@field);
             else
-              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class.Make(field);
+              yield return global::WorkflowLibrary.GeneratedSchemas.IxralioComponent.Class.Make(@field);
           }
         }
       }

@@ -278,6 +278,6 @@ namespace MELRERO.Engines.Workflow.Patch
         /// <summary>
         /// True only when the Server flag is set, whatever other ServerTypes bits are present.
         /// </summary>
-        internal static bool IsServer( this RealMachine machine ) => ( machine.ServerTypes & ServerTypes.Server ) == ServerTypes.Server;
+        internal static bool IsServer( this RealMachine machine ) => ( machine.ServerTypes & MELRERO.Data.Protect.Machines.ServerFilterTypes.Server ) == MELRERO.Data.Protect.Machines.ServerFilterTypes.Server;
     }
 }

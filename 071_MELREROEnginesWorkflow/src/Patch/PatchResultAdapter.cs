@@ -307,7 +307,7 @@ namespace MELRERO.Engines.Workflow.Patch
 					NetBiosDomain = scanMachineResult?.DomainName ?? realMachine.DomainName,
 					NetBiosName = scanMachineResult?.Name ??
 								  realMachine.MachineName ?? realMachine.NameOrAddress ?? offlineName,
-					Platform = new Platform
+					Platform = new MELRERO.Engines.ResultEntities.Platform
 					{
 						Architecture = (byte)(realMachine.Platform?.Architecture ?? default(Architecture)),
 						OSType = (byte)(realMachine.Platform?.OSType ?? default(OSType)),

@@ -11,7 +11,6 @@ using System.Text;
 using System.Xml;
 
 using MELRERO.BusinessObjects;
-using MELRERO.BusinessObjects.Foundation;
 using MELRERO.Core;
 using MELRERO.Core.Security;
 using MELRERO.Deployment;

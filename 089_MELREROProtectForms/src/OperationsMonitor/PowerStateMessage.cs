@@ -90,7 +90,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             SetStatus(FormResources.StartingDots);
         }
 
-        public PowerStateItem(Guid controllerId, Guid machineId, string machineName, IPAddress ipAddress, string message, PowerStateDeployStatusType status, bool isVirtual, PowerStateAction requestedAction)
+        public PowerStateItem(Guid controllerId, Guid machineId, string machineName, IPAddress ipAddress, string message, PowerStateDeployStatusType status, bool isVirtual = false, PowerStateAction requestedAction = default)
         {
             _controllerId = controllerId;
             _resolvableName = machineName;

@@ -41,11 +41,11 @@ namespace MELRERO.Protect.Forms.ScheduleViewer
         /// Scheduler 2.0. A known OS version decides; otherwise the machine's operating system
         /// name does.
         /// </summary>
-        internal static bool IsOldSchedulerPlatform(Machine machine, Version version)
+        internal static bool IsOldSchedulerPlatform(Machine machine, string version)
         {
-            if (version != null)
+            if (Version.TryParse(version, out Version platformVersion))
             {
-                return version.Major < 6;
+                return platformVersion.Major < 6;
             }
 
             string operatingSystem = machine?.OperatingSystem;

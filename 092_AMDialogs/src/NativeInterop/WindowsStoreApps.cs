@@ -128,7 +128,7 @@ namespace AM.Dialogs.NativeInterop
                         {
                             var app = new LogoWindowsStoreApp
                             {
-                                AppType = (AppType) appType[0],
+                                AppType = (AM.AppType) appType[0],
                                 DisplayName = displayName.ToString(),
                                 PackageName = packageName.ToString(),
                                 PublisherID = publisherID.ToString(),

@@ -51,14 +51,14 @@ namespace MELRERO.Services.Import.ApplicationControl
 			// text. FileOwner "<Unknown>" is stored as null, and ClientName is dropped when it
 			// equals MachineName ignoring case.
 			return new ACEvent(
-				time: acEvent.Time,
+				raisedOn: acEvent.Time,
 				userName: acEvent.UserName,
-				eventKey: Convert.ToInt16( acEvent.EventId ),
+				eventId: Convert.ToInt16( acEvent.EventId ),
 				machineName: string.Equals( acEvent.MachineName, "Anonymous", StringComparison.Ordinal ) ? acEvent.MachineName : null,
 				processId: acEvent.ProcessId,
-				fullFilePath: fullPath,
+				commonPath: fullPath,
 				environmentVariablePath: environmentVariablePath,
-				relativePath: relativePath,
+				resolvedBasePath: relativePath,
 				fileHash: string.IsNullOrEmpty( acEvent.FileHash ) ? null : acEvent.FileHash.FromHexString(),
 				size: string.IsNullOrEmpty( acEvent.Size ) ? default(long?) : Convert.ToInt64( acEvent.Size, System.Globalization.CultureInfo.CurrentCulture ),
 				productVersion: acEvent.ProductVersion,

@@ -16,6 +16,7 @@ using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Patch;
 using MELRERO.Services.Import.Properties;
 using OperatingSystem = MELRERO.Data.Services.Machines.OperatingSystem;
+using PatchResultBatch = MELRERO.Data.Protect.Patches.Results.PatchResultBatch;
 
 namespace MELRERO.Services.Import.Patch
 {

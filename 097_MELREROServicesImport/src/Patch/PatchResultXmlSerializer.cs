@@ -9,6 +9,7 @@ using MELRERO.Core.Xml;
 using MELRERO.Engines;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Patch;
+using Platform = MELRERO.Engines.ResultEntities.Platform;
 using MELRERO.Services.Import.Properties;
 using MELRERO.Services.Import.Serializers;
 using AgentResultHeader = MELRERO.Agent.Common.AgentResultHeader;

@@ -1,7 +1,6 @@
 using System;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Deployments.StatusUpdates;
-using MELRERO.Data.StatusUpdates;
 using DeploymentState = MELRERO.Data.Protect.Deployments.DeploymentState;
 using DeploymentResult = MELRERO.Data.Protect.Deployments.DeploymentResult;
 using MachineDeploymentStatusUpdate = MELRERO.Data.Protect.Deployments.StatusUpdates.MachineDeploymentStatusUpdate;

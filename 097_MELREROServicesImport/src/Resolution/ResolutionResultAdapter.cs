@@ -4,14 +4,11 @@ using System.Linq;
 using System.Security.Principal;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Console;
-using MELRERO.Data.Protect.Exclusions;
 using MELRERO.Data.Protect.Machines;
 using MELRERO.Data.Protect.Resolution;
-using MELRERO.Data.Protect.ResultDocument;
 using MELRERO.Data.Protect.Results;
 using MELRERO.Engines;
 using MELRERO.Engines.ResultEntities;
-using MELRERO.Engines.ResultEntities.Resolution;
 using MELRERO.Services.Import.BatchImporter;
 
 namespace MELRERO.Services.Import.Resolution

@@ -4,17 +4,14 @@ using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Xml;
-using MELRERO.BusinessObjects.Asset;
 using MELRERO.BusinessObjects.Patch;
 using MELRERO.Core;
 using MELRERO.Core.Xml;
-using MELRERO.Data.Protect.Patch;
 using MELRERO.Data.Protect.Results;
 using MELRERO.Engines;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Asset;
 using MELRERO.Engines.ResultEntities.Patch;
-using MELRERO.Engines.ResultEntities.Products;
 using MELRERO.Services.Import.Properties;
 
 namespace MELRERO.Services.Import.Serializers

@@ -157,7 +157,7 @@ namespace AMConsole.Controllers
                     _ribbonController = new AMRibbonController();
                 }
 
-                return _ribbonController;
+                return (RibbonController)_ribbonController;
             }
         }
 
@@ -546,7 +546,7 @@ namespace AMConsole.Controllers
 
             this.SetConfiguration(this.m_application.Configuration);
             this.SetConfiguration(this.m_application.EPAInfo);
-            this.changeTrackingController.Initialize(this.m_application, this._ribbonController);
+            this.changeTrackingController.Initialize(this.m_application, (RibbonController)this._ribbonController);
             // The document dirty state is recalculated from three sources: configuration
             // transactions, auditing transactions, and change tracking.
             this.changeTrackingController.DirtyChanged += () => this.UpdateDocumentDirtyStatus();
@@ -895,7 +895,7 @@ namespace AMConsole.Controllers
         /// </summary>
         private void LoadDefaultConfiguration()
         {
-            var configurationManager = new ConfigurationManager();
+            var configurationManager = new AM.ObjectModel.DataStructureManagers.ConfigurationManager();
 
             m_application.UpgradedConfig = false;
             
@@ -912,7 +912,7 @@ namespace AMConsole.Controllers
             }
 
             var auditingManager = new AuditingConfigurationManager();
-            var auditingConfig = auditingManager.ManufactureInstance() as Common.Auditing.Configuration;
+            var auditingConfig = ((ValroTro.Aom.BranchManagement.IBranchManager)auditingManager).ManufactureInstance() as Common.Auditing.Configuration;
             if (auditingConfig != null)
             {
                 m_application.Auditing.ParseXml(auditingConfig.Xml);

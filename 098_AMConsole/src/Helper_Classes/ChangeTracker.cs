@@ -224,7 +224,7 @@ namespace AMConsole.Helper_Classes
 
             if (defn.IsCollection || defn.IsKeyedCollection)
             {
-                foreach (AomObjectBase obj in from)
+                foreach (AomObjectBase obj in (System.Collections.IEnumerable)from)
                 {
                     var searchResult = GetObjectWithId(obj, id);
 

@@ -105,6 +105,7 @@ namespace DevExpress.LookAndFeel
             if (this == Default) DefaultStyleChanged?.Invoke(this, EventArgs.Empty);
         }
         internal static event EventHandler DefaultStyleChanged;
+        internal void RaiseStyleChanged() { OnStyleChanged(); }
         public void Dispose() { }
     }
 

@@ -74,6 +74,22 @@ namespace DevExpress.XtraBars.ToolbarForm
     public class ToolbarForm : DevExpress.XtraEditors.XtraForm
     {
         private ToolbarFormControl _control;
+        private bool _showText = true;
+        private string _text = string.Empty;
+
+        /// <summary>Whether the title bar shows the form's text; Text keeps its value either way.</summary>
+        [DefaultValue(true)]
+        public bool ShowText
+        {
+            get { return _showText; }
+            set { _showText = value; base.Text = value ? _text : string.Empty; }
+        }
+
+        public override string Text
+        {
+            get { return _text; }
+            set { _text = value ?? string.Empty; base.Text = _showText ? _text : string.Empty; }
+        }
 
         /// <summary>When the form shows itself; derived forms may choose after their initialization.</summary>
         protected virtual DevExpress.XtraEditors.FormShowMode ShowMode => DevExpress.XtraEditors.FormShowMode.Default;

@@ -21,6 +21,8 @@ namespace DevExpress.XtraEditors
         public TextBoxMaskBox(BaseEdit owner) : this() { OwnerEdit = owner; }
         public BaseEdit OwnerEdit { get; internal set; }
         public string MaskBoxText { get { return Text; } set { Text = value; } }
+        public int MaskBoxSelectionStart { get { return SelectionStart; } set { SelectionStart = value; } }
+        public int MaskBoxSelectionLength { get { return SelectionLength; } set { SelectionLength = value; } }
         public object EditValue { get { return OwnerEdit?.EditValue; } set { if (OwnerEdit != null) OwnerEdit.EditValue = value; } }
     }
 

@@ -505,6 +505,12 @@ namespace DevExpress.XtraLayout
                 return;
             }
 
+            if (group.LayoutMode == LayoutMode.Flow)
+            {
+                LayoutFlow(group, children, inner, shown, enabled);
+                return;
+            }
+
             var xs = new AxisMap(children.Select(c => new Span(c.X, c.X + c.Width, c.Visible, GrowsHorizontally(c))), extent.Width, inner.Width, true);
             var ys = new AxisMap(children.Select(c => new Span(c.Y, c.Y + c.Height, c.Visible, GrowsVertically(c))), extent.Height, inner.Height, false);
             foreach (BaseLayoutItem child in children)
@@ -513,6 +519,44 @@ namespace DevExpress.XtraLayout
                 int t = ys.Map(child.Y), b = ys.Map(child.Y + child.Height);
                 var childRect = new Rectangle(inner.Left + l, inner.Top + t, Math.Max(0, r - l), Math.Max(0, b - t));
                 LayoutItem(child, childRect, shown && child.Visible, enabled);
+            }
+        }
+
+        /// <summary>Places the visible children at their own sizes one after another in the group's FlowDirection, wrapping at the edge.</summary>
+        private void LayoutFlow(LayoutControlGroup group, List<BaseLayoutItem> children, Rectangle inner, bool shown, bool enabled)
+        {
+            System.Windows.Forms.FlowDirection direction = group.FlowDirection;
+            bool vertical = direction == System.Windows.Forms.FlowDirection.TopDown || direction == System.Windows.Forms.FlowDirection.BottomUp;
+            int along = 0, across = 0, line = 0;
+            foreach (BaseLayoutItem child in children)
+            {
+                if (!child.Visible)
+                {
+                    LayoutItem(child, Rectangle.Empty, false, enabled);
+                    continue;
+                }
+
+                int len = vertical ? child.Height : child.Width, thick = vertical ? child.Width : child.Height;
+                int limit = vertical ? inner.Height : inner.Width;
+                if (along > 0 && along + len > limit)
+                {
+                    across += line;
+                    along = 0;
+                    line = 0;
+                }
+
+                Rectangle r;
+                switch (direction)
+                {
+                    case System.Windows.Forms.FlowDirection.TopDown: r = new Rectangle(inner.Left + across, inner.Top + along, thick, len); break;
+                    case System.Windows.Forms.FlowDirection.BottomUp: r = new Rectangle(inner.Left + across, inner.Bottom - along - len, thick, len); break;
+                    case System.Windows.Forms.FlowDirection.RightToLeft: r = new Rectangle(inner.Right - along - len, inner.Top + across, len, thick); break;
+                    default: r = new Rectangle(inner.Left + along, inner.Top + across, len, thick); break;
+                }
+
+                LayoutItem(child, r, shown, enabled);
+                along += len;
+                line = Math.Max(line, thick);
             }
         }
 

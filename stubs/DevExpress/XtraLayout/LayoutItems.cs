@@ -432,6 +432,12 @@ namespace DevExpress.XtraLayout
 
         public LayoutMode LayoutMode { get; set; }
 
+        /// <summary>The order children are placed in when LayoutMode is Flow.</summary>
+        public System.Windows.Forms.FlowDirection FlowDirection { get; set; }
+
+        /// <summary>Where the header buttons are drawn, relative to the caption.</summary>
+        public DevExpress.Utils.GroupElementLocation HeaderButtonsLocation { get; set; }
+
         public LayoutType DefaultLayoutType { get; set; }
 
         public OptionsTableLayoutGroup OptionsTableLayoutGroup { get; } = new OptionsTableLayoutGroup();

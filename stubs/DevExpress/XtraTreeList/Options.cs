@@ -57,6 +57,14 @@ namespace DevExpress.XtraTreeList
 		Never
 	}
 
+	/// <summary>The check box every node shows unless the node sets its own: none (Default), a check box or a radio button.</summary>
+	public enum DefaultNodeCheckBoxStyle
+	{
+		Default,
+		Check,
+		Radio
+	}
+
 	public enum NodeCheckBoxStyle
 	{
 		Default,
@@ -121,7 +129,10 @@ namespace DevExpress.XtraTreeList
 		public int BestFitMaxNodeCount { get; set; } = -1;
 		public RowImagesShowMode RowImagesShowMode { get; set; }
 		public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
-		public NodeCheckBoxStyle CheckBoxStyle { get; set; }
+		public DefaultNodeCheckBoxStyle CheckBoxStyle { get; set; }
+
+		/// <summary>Whether nodes show check boxes: ShowCheckBoxes or a CheckBoxStyle other than Default.</summary>
+		internal bool ShowsCheckBoxes => ShowCheckBoxes || CheckBoxStyle != DefaultNodeCheckBoxStyle.Default;
 		public NodeCheckBoxStyle RootCheckBoxStyle { get; set; }
 	}
 

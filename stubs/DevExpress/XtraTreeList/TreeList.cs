@@ -855,7 +855,7 @@ namespace DevExpress.XtraTreeList
 			foreach (var node in AllNodes())
 			{
 				var w = TextRenderer.MeasureText(node.GetDisplayText(column) ?? string.Empty, font).Width + 10;
-				if (isFirst) w += (node.Level + 1) * TreeLevelWidth + (OptionsView.ShowCheckBoxes ? 18 : 0) + (SelectImageList != null ? 18 : 0);
+				if (isFirst) w += (node.Level + 1) * TreeLevelWidth + (OptionsView.ShowsCheckBoxes ? 18 : 0) + (SelectImageList != null ? 18 : 0);
 				width = Math.Max(width, w);
 			}
 
@@ -1147,7 +1147,7 @@ namespace DevExpress.XtraTreeList
 					if (node != null) node.Expanded = false;
 					break;
 				case Keys.Space:
-					if (node != null && OptionsView.ShowCheckBoxes) ToggleCheck(node);
+					if (node != null && OptionsView.ShowsCheckBoxes) ToggleCheck(node);
 					break;
 				case Keys.F2:
 					ShowEditor();

@@ -17,7 +17,7 @@ public class Schema : IxralioComponentBaseObject {
 	  // schema must define a class with this name.
 	  instance.OfSpecificClass = obj.Schema.Classes["schema"];
         instance.Name = "schema";
-        return Schema.Make(instance);
+        return Make(instance);
 	}
 
     protected Schema(CompositeInstance instance) : base(instance) { }

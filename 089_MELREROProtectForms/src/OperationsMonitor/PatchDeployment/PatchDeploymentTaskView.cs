@@ -434,6 +434,26 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
         }
 
         /// <summary>
+        /// Adds each machine's failed statuses to the overall error list, as "machine - message",
+        /// and shows the errors button when there are any; the machines are handed back unchanged.
+        /// </summary>
+        private IReadOnlyCollection<MachineDeploymentStatusItem> AddMachineErrorsToOverallErrors(IReadOnlyCollection<MachineDeploymentStatusItem> items)
+        {
+            foreach (MachineDeploymentStatusItem item in items)
+            {
+                foreach (var status in item.FindErrorStatuses())
+                {
+                    if (!string.IsNullOrEmpty(status.Message))
+                    {
+                        this.AddErrorAndShow(string.Format(CultureInfo.CurrentCulture, "{0} - {1}", item.Name, status.Message));
+                    }
+                }
+            }
+
+            return items;
+        }
+
+        /// <summary>
         /// Adds the error to the list and show the button.
         /// </summary>
         /// <param name="error">The error.</param>

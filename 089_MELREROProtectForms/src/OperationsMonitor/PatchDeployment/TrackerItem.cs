@@ -138,6 +138,15 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
 			}
 		}
 
+		/// <summary>
+		/// Orders two rows by their operational state, in the order the states are declared; a
+		/// missing row sorts first.
+		/// </summary>
+		internal int CompareOperationalStates(TrackerItem? other)
+		{
+			return other == null ? 1 : _operationState.CompareTo(other._operationState);
+		}
+
 		public override bool Equals(object? obj)
 		{
 			return Equals(obj as TrackerItem);

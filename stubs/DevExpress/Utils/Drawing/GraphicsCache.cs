@@ -52,6 +52,9 @@ namespace DevExpress.Utils.Drawing
         public void DrawString(string text, Font font, Brush brush, RectangleF r, StringFormat format) { Graphics.DrawString(text ?? string.Empty, font, brush, r, format); }
         public void DrawString(string text, Font font, Brush brush, Point p) { Graphics.DrawString(text ?? string.Empty, font, brush, p); }
         public void DrawString(string text, Font font, Brush brush, PointF p) { Graphics.DrawString(text ?? string.Empty, font, brush, p); }
+        public void DrawString(string text, Font font, Brush brush, Point p, StringFormat format) { Graphics.DrawString(text ?? string.Empty, font, brush, p, format); }
+        public void DrawString(string text, Font font, Color color, Rectangle r, StringFormat format) { Graphics.DrawString(text ?? string.Empty, font, GetSolidBrush(color), r, format); }
+        public void DrawString(string text, Font font, Color color, RectangleF r, StringFormat format) { Graphics.DrawString(text ?? string.Empty, font, GetSolidBrush(color), r, format); }
         public void DrawText(string text, Font font, Color color, Rectangle r) { Graphics.DrawString(text ?? string.Empty, font, GetSolidBrush(color), r); }
         public void DrawText(string text, Font font, Color color, Rectangle r, StringFormat format) { Graphics.DrawString(text ?? string.Empty, font, GetSolidBrush(color), r, format); }
         public void DrawSvgImage(Svg.SvgImage image, Point location, Design.ISvgPaletteProvider palette)

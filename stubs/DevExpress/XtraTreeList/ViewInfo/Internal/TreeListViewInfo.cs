@@ -171,7 +171,7 @@ namespace DevExpress.XtraTreeList.ViewInfo.Internal
 				if (rootOffset > 0 || node.Level > 0)
 					row.ButtonBounds = new Rectangle(indentRight - levelWidth + (levelWidth - 9) / 2, top + (RowHeight - 9) / 2, 9, 9);
 				var cursor = indentRight;
-				if (tree.OptionsView.ShowCheckBoxes)
+				if (tree.OptionsView.ShowsCheckBoxes)
 				{
 					row.CheckBounds = new Rectangle(cursor + 2, top + (RowHeight - 13) / 2, 13, 13);
 					cursor += 18;
