@@ -13,14 +13,14 @@ namespace MELRERO.Protect.Forms
     internal sealed class ManageItemsViewState
     {
         private readonly IReadOnlyList<ScanItem> _assetScanItems;
-        private readonly IReadOnlyList<Deploy.DeploymentItem> _deploymentItems;
+        private readonly IReadOnlyList<MELRERO.UI.Controllers.Deploy.DeploymentItem> _deploymentItems;
         private readonly IReadOnlyList<ScanItem> _patchScanItems;
         private readonly IReadOnlyList<ScanItem> _powerStatusItems;
         private readonly IReadOnlyList<PowerShellResultItem> _scriptRunItems;
 
         internal ManageItemsViewState(
             IReadOnlyList<ScanItem> patchScanItems,
-            IReadOnlyList<Deploy.DeploymentItem> deploymentItems,
+            IReadOnlyList<MELRERO.UI.Controllers.Deploy.DeploymentItem> deploymentItems,
             IReadOnlyList<ScanItem> assetScanItems,
             IReadOnlyList<ScanItem> powerStatusItems,
             IReadOnlyList<PowerShellResultItem> scriptRunItems)
@@ -43,7 +43,7 @@ namespace MELRERO.Protect.Forms
         }
 
         internal IReadOnlyList<ScanItem> AssetScanItems => _assetScanItems;
-        internal IReadOnlyList<Deploy.DeploymentItem> DeploymentItems => _deploymentItems;
+        internal IReadOnlyList<MELRERO.UI.Controllers.Deploy.DeploymentItem> DeploymentItems => _deploymentItems;
         internal IReadOnlyList<ScanItem> PatchScanItems => _patchScanItems;
         internal IReadOnlyList<ScanItem> PowerStatusItems => _powerStatusItems;
         internal IReadOnlyList<PowerShellResultItem> ScriptRunItems => _scriptRunItems;

@@ -20,7 +20,7 @@ namespace MELRERO.Protect.Forms
             return DeleteScans(owner, scans, FormResources.DeleteAllAssetScans);
         }
 
-        internal static bool DeleteAllDeployments(IWin32Window owner, IReadOnlyList<Deploy.DeploymentItem> deployments)
+        internal static bool DeleteAllDeployments(IWin32Window owner, IReadOnlyList<MELRERO.UI.Controllers.Deploy.DeploymentItem> deployments)
         {
             return DeleteDeployments(owner, deployments, FormResources.DeleteAllPatchDeployments);
         }
@@ -53,7 +53,7 @@ namespace MELRERO.Protect.Forms
             return DeleteScans(owner, scans, FormResources.DeleteSelectedAssetScans);
         }
 
-        internal static bool DeleteDeployments(IWin32Window owner, IReadOnlyCollection<Deploy.DeploymentItem> deployments)
+        internal static bool DeleteDeployments(IWin32Window owner, IReadOnlyCollection<MELRERO.UI.Controllers.Deploy.DeploymentItem> deployments)
         {
             return DeleteDeployments(owner, deployments, FormResources.DeleteSelectedPatchDeployments);
         }
@@ -85,7 +85,7 @@ namespace MELRERO.Protect.Forms
         /// </summary>
         private static bool DeleteDeployments(
             IWin32Window owner,
-            IReadOnlyCollection<Deploy.DeploymentItem> deployments,
+            IReadOnlyCollection<MELRERO.UI.Controllers.Deploy.DeploymentItem> deployments,
             string message)
         {
             // Any answer other than Yes, including closing the dialog, cancels before any work

@@ -17,7 +17,7 @@ namespace MELRERO.Protect.Forms
             "CA2109:ReviewVisibleEventHandlers",
             Justification = "This is an async method, the parameters are not exposed publically")]
         [SuppressMessage("StyleCop.CSharp.DocumentationRules", "SA1613:ElementParameterDocumentationMustMatchElementParameters", Justification = "Reviewed.")]
-        internal static async Task<PatchScanConfiguration> EditConfigurationAsync([NotNull] IWin32Window owner, [NotNull] PatchScanConfiguration configuration, string[] paths, CancellationToken cancellationToken)
+        internal static async Task<PatchScanConfiguration> EditConfigurationAsync([NotNull] IWin32Window owner, [NotNull] PatchScanConfiguration configuration, string[] paths, CancellationToken cancellationToken = default)
         {
             // The editor is disposed on every path, including the read-only view of a system
             // configuration.

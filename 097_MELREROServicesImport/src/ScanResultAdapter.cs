@@ -162,7 +162,7 @@ namespace MELRERO.Services.Import
 
 			var machineModel = ResultAdapter<ScanResult, TMachineResult, TPersistModel>.MapMachine(machine, isPreExcludedOrDuplicate);
 			var scanMachineModel = _persistModel.AddScanMachine(resultDocument, scan, machineModel, machineResult.Ended, isAgent, errorCode, errorMessage);
-			scanMachineModel.MachineType = machine.MachineType;
+			scanMachineModel.MachineType = (MELRERO.Data.Protect.Machines.MachineType)machine.MachineType;
 			scanMachineModel.ServerType = machineResult.ServerTypeMask;
 
 			var extendedProperties = machineResult.ExtendedProperties;

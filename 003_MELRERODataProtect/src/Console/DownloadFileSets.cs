@@ -17,5 +17,8 @@ namespace MELRERO.Data.Protect.Console
         None = 0,
         Standard = 0x1,
         PatchesAndServicePacks = 0x4,
+        // The names the business objects use.
+        Definitions = 0x2,
+        Patches = PatchesAndServicePacks,
     }
 }

@@ -22,5 +22,9 @@ namespace MELRERO.Data.Protect.Console
         CustomSource = 7,
         DistributionServer = 8,
         VendorSite = 9,
+        // The names the business objects use.
+        CustomLocation = CustomShare,
+        Other = 10,
+        Update = 11,
     }
 }

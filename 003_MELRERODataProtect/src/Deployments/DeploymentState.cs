@@ -48,5 +48,7 @@ namespace MELRERO.Data.Protect.Deployments
         Schedule = 10,
         Success = 11,
         Unknown = 12,
+        // The name the business objects use.
+        Completed = Complete,
     }
 }

@@ -35,5 +35,8 @@ namespace MELRERO.Data.Protect.DistributionServers
         AuthenticatedHTTP = AuthenticatedHttp,
         UNC = FileShare,
         HTTP = AnonymousHttp,
+        // The names the business objects use.
+        Http = AnonymousHttp,
+        Https = AuthenticatedHttp,
     }
 }

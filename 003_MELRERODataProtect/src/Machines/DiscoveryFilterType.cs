@@ -133,5 +133,17 @@ namespace MELRERO.Data.Protect.Machines
 		VirtualizationTargetRedHatEnterpriseManager = 120,
 		VmmManagedServer = 121,
 		Workgroup = 122,
+		// The names the data layer and the business objects use.
+		DomainListFile = 123,
+		EsxCluster = 124,
+		FileAssetInformation = 125,
+		IPAddressListFile = 126,
+		IPAddressRangeListFile = 127,
+		MachineListFile = 128,
+		Model = 129,
+		VMwareWorkstation = 130,
+		VMwareWorkstationDirectory = 131,
+		VMwareWorkstationDirectoryListFile = 132,
+		VMwareWorkstationListFile = 133,
 	}
 }

@@ -42,5 +42,9 @@ namespace MELRERO.Data.Protect.Machines
 		// The names the console's forms use.
 		AllMachines = 13,
 		TestingGroup = 14,
+		// The names the business objects use.
+		DirectConnect = 15,
+		LocalDomain = 16,
+		Network = 17,
 	}
 }

@@ -117,8 +117,8 @@ namespace MELRERO.Data.Protect.Nix
         /// </summary>
         public IReadOnlyCollection<PatchType> PatchTypes
         {
-            get => _accessor.PatchTypes.MaskToCollection();
-            set => _accessor.PatchTypes = value.CollectionToMask();
+            get => PatchTypeExtensions.MaskToCollection(_accessor.PatchTypes);
+            set => _accessor.PatchTypes = PatchTypeExtensions.CollectionToMask(value);
         }
 
         /// <summary>
@@ -131,8 +131,8 @@ namespace MELRERO.Data.Protect.Nix
         /// </summary>
         public IReadOnlyCollection<PatchSeverity> SecuritySeverities
         {
-            get => _accessor.SecurityPatchSeverities.MaskToCollection();
-            set => _accessor.SecurityPatchSeverities = value.CollectionToMask();
+            get => PatchSeverityExtensions.MaskToCollection(_accessor.SecurityPatchSeverities);
+            set => _accessor.SecurityPatchSeverities = PatchSeverityExtensions.CollectionToMask(value);
         }
         #endregion
 

@@ -56,5 +56,7 @@ namespace MELRERO.Data.Protect.Patches
 		ProductLevel = 39,
 		ServicePack = 40,
 		Uninstalled = 41,
+		// The name the detected patch details use.
+		PrivateXpToSp = 42,
 	}
 }

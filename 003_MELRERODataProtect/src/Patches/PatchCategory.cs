@@ -33,5 +33,8 @@ namespace MELRERO.Data.Protect.Patches
 		SoftwarePackages = 43,
 		// The name the web API's scan templates use for certified custom actions.
 		UserAction = CustomActions,
+		// The names the business objects use.
+		Domino = 44,
+		Java = 45,
 	}
 }

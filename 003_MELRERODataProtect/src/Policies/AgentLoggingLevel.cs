@@ -9,5 +9,8 @@ namespace MELRERO.Data.Protect.Policies
 		Errors		= 1,
 		Normal		= 2,
 		Verbose		= 3,
+		// The names the agent policy adapter uses.
+		Disabled	= None,
+		Warnings	= Normal,
 	}
 }

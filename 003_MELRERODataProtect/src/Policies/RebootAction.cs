@@ -19,5 +19,7 @@ namespace MELRERO.Data.Protect.Policies
 		RebootWarnUser = 10,
 		RebootWhenRequired = 11,
 		Yes = 12,
+		// The name the business objects use.
+		None = Never,
 	}
 }

@@ -17,5 +17,9 @@ namespace MELRERO.Data.Protect.Policies
         RelativeDateTime = 8,
         Weekly = 9,
         WithinTimeSpan = 10,
+        // The names the business objects use.
+        Immediate = Immediately,
+        AtSpecifiedTime = SpecifiedTime,
+        AtDeviceSpecifiedTime = SpecifiedDateAndTime,
     }
 }

@@ -30,5 +30,7 @@ namespace MELRERO.Data.Protect.Policies
         ShutdownAndPowerDown = 20,
         StandBy = 21,
         Stopped = 22,
+        // The name the deployment templates use: leave the power state as it is.
+        DoNotModify = StayOnline,
     }
 }

@@ -76,5 +76,7 @@ namespace MELRERO.Data.Protect.Resolution
         UnableToConnectToServer,
         UnhandledException,
         AccessDenied,
+        // The name the data layer uses for a result equal to the one already stored.
+        Equivalent,
    } //End enum ResolutionResultCode
 }

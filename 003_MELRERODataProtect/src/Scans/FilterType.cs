@@ -15,5 +15,8 @@ namespace MELRERO.Data.Protect.Scans
         Default,
         SpecifiedBaselinePatches,
         SpecifiedPatchesOnly,
+        // The names the business objects use: scan for, or skip, the listed patches.
+        UsePatch = Scan,
+        DontUsePatch = Skip,
     }
 }

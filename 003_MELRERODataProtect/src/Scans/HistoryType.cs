@@ -19,5 +19,10 @@ namespace MELRERO.Data.Protect.Scans
         ShowAllInstalledAndMissingBulletins = 9,
         ShowBulletinsThatAreMissing = 10,
         ShowBulletinsThatAreMissingAndInstalled = 11,
+        // The names the business objects use.
+        Include = Necessary,
+        Exclude = NecessaryExplicitlyInstalled,
+        IncludeAllMaster = NecessaryExplicitlyAndEffectivelyInstalled,
+        IncludeAllMasterExcludeMicrosoftSecurity = 12,
     }
 }

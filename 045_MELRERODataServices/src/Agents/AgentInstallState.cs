@@ -56,5 +56,8 @@ namespace MELRERO.Data.Services.Agents
         ProtectAgentInstalled = 51,
         Unknown = 52,
         UnknownAgentInstalled = 53,
+        // The names the data layer uses.
+        NotInstalled = 54,
+        PING = 55,
     }
 }

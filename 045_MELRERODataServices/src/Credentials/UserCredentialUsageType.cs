@@ -170,5 +170,17 @@ namespace MELRERO.Data.Services.Credentials
 		VmwareVCenter = 73,
 		WinRM = 74,
 		WsMan = 75,
+		// The names the data layer and the business objects use.
+		Asset = 76,
+		DefaultCredential = 77,
+		DiscoverFilter_VMwareVDC = 78,
+		DiscoveryScan = 79,
+		HttpProxy = 80,
+		HypervisorClientAccount = 81,
+		ManagedMachineGroup = 82,
+		OfflineMachine = 83,
+		ReferenceHost = 84,
+		Test = 85,
+		VirtualSystem_Connection = 86,
 	}
 }

@@ -115,5 +115,8 @@ namespace MELRERO.Data.Services.ImportExport
 		WindowsCustomizationResult = 18,
 		// The patch scan sent in its compact form by the export.
 		CompactPatchScan = 19,
+		// The names the data layer uses.
+		StatePatch = 20,
+		NixDeploymentLog = 21,
 	}
 }

@@ -41,7 +41,7 @@ namespace MELRERO.Data.Services.Machines
 		PowerShell = 4,
 		// The names the web API uses.
 		Undefined = Inherit,
-		Wmi = 4,
+		Wmi = 5,
 		// The names the console's forms use.
 		FullQualifiedDomainName = Fqdn,
 		FullyQualifiedDomainName = Fqdn,
@@ -54,5 +54,8 @@ namespace MELRERO.Data.Services.Machines
 		DNS = Fqdn,
 		StName = Fqdn,
 		Push = Fqdn,
+		// The names the data layer uses: the group's own (model) setting, and the value stored for a result with none.
+		Model = Inherit,
+		RDP = 22,
 	}
 }

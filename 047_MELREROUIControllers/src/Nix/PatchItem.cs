@@ -71,6 +71,29 @@ namespace MELRERO.UI.Controllers.Nix
             return new PatchItem(patch, replacedBy?.Name ?? string.Empty, platformNames, distributionCatalog, platformEditions);
         }
 
+        /// <summary>
+        /// The CVE and notification columns are worked out once here from the patch's catalog: CVE
+        /// ids and notification names in logical order, the highest CVSS score (v3 before v2), the
+        /// earliest notification post date and the newest revision date.
+        /// </summary>
+        private PatchItem(NixPatch patch, string replacedBy, IReadOnlyCollection<string> platformNames, DistributionPatchCatalog sourceCatalog, string formattedPlatformEditions)
+        {
+            _patch = patch;
+            _replacedBy = replacedBy;
+            _platformNames = platformNames;
+            _sourceCatalog = sourceCatalog;
+            _formattedPlatformEditions = formattedPlatformEditions;
+
+            var cves = sourceCatalog.FindCvesByPatchId(patch.Id);
+            _cvesFormatted = cves.Select(cve => cve.CveId).OrderBy(id => id, LogicalStringComparer.Default).JoinNotNullOrWhiteSpace(", ");
+            _cvssHighest = cves.Select(cve => cve.CvssV3 ?? cve.CvssV2).Max();
+
+            var notifications = sourceCatalog.FindNotificationsIdsByPatchId(patch.Id);
+            _notificationsFormatted = notifications.Select(notification => notification.Name).OrderBy(name => name, LogicalStringComparer.Default).JoinNotNullOrWhiteSpace(", ");
+            _earliestIssuedDate = notifications.Count == 0 ? DateTime.MinValue : notifications.Min(notification => notification.Posted);
+            _newestRevisedDate = notifications.Max(notification => notification.Revised);
+        }
+
         #endregion Constructors
 
         #region Properties

@@ -7,5 +7,10 @@ namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch {
         Security = 1,
         Bug = 2,
         Enhancement = 3,
+        // The names the data layer and the catalog use.
+        OperatingSystemPatches = 4,
+        ApplicationPatches = 5,
+        Unknown = None,
+        Bugfix = Bug,
     }
 }

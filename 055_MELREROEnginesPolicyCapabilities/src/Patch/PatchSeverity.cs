@@ -8,5 +8,8 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
         Important = 2,
         Moderate = 3,
         Low = 4,
+        // The names the data layer uses for no severity given.
+        NoneNotSpecified = None,
+        NotSet = None,
     }
 }

@@ -33,7 +33,7 @@ namespace AM.Controls.ConfigCompare
                 // duplicate paths in the second configuration only the first is compared.
                 if (ConfigComparison._config2.ApplicationGroups.Any(a => a.Path.Equals(group.Path)))
                 {
-                    ValroTro.Aom.ApplicationGroup config2Group = ConfigComparison._config2.ApplicationGroups.First(a => a.Path.Equals(group.Path));
+                    AM.ApplicationGroup config2Group = ConfigComparison._config2.ApplicationGroups.First(a => a.Path.Equals(group.Path));
                     ConfigCompareRuleSets.CompareFileCollections(group.Files, config2Group.Files, groupNode);
                     ConfigCompareRuleSets.CompareFolderCollections(group.Folders, config2Group.Folders, groupNode);
                     ConfigCompareRuleSets.CompareDriveCollections(group.Drives, config2Group.Drives, groupNode);

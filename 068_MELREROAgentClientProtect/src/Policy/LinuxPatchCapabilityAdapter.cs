@@ -27,7 +27,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
             // The package identifiers come from the catalog, not from the tasks, so they are built
             // once and shared by every operation.
             InstallPackageIdentifier[] packageIdentifierTasks = ProtectCatalog.BuildLinuxPatchEngineKeys()
-                                                                              .Select(platformKey => new InstallPackageIdentifier(platformKey.platform, platformKey.version))
+                                                                              .Select(platformKey => new InstallPackageIdentifier(platformKey.Item1, platformKey.Item2))
                                                                               .ToArray();
 
             foreach (LinuxPatchTask nixPatchTask in nixPatchTasks)

@@ -18,7 +18,6 @@ using MELRERO.Engines.Packaging;
 using MELRERO.Engines.Policy;
 using MELRERO.Engines.Policy.Agent;
 using MELRERO.Engines.Policy.Capabilities.Asset;
-using MELRERO.Engines.Policy.Capabilities.RemoteRollout;
 using MELRERO.Engines.Policy.SafeReboot;
 using MELRERO.Licensing.Protect;
 
@@ -117,7 +116,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
 
             // One install package identifier is made for each agent platform the catalog lists.
             List<InstallPackageIdentifier> platformKeys = ProtectCatalog.BuildAgentPlatformKeys()
-                .Select(platformKey => new InstallPackageIdentifier(platformKey.Platform, platformKey.FileName))
+                .Select(platformKey => new InstallPackageIdentifier(platformKey.Item1, platformKey.Item2))
                 .ToList();
 
             if (QAOverride.AddMacPatchToAllPolicies())

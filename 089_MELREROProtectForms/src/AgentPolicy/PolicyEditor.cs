@@ -704,6 +704,30 @@ namespace MELRERO.Protect.Forms.AgentPolicy
             return SavePatchTasks() && SaveAssetTasks() && SavePowerTasks() && SaveAgentRebootOptions();
         }
 
+        /// <summary>
+        /// Saves each task of a group. A task whose schedule fails validation has already shown its
+        /// message; its tab is selected and the task expanded, and the later tasks are not saved.
+        /// </summary>
+        private bool SaveTasks<TTaskControl>(IEnumerable<TTaskControl> taskControls, XtraTabPage tabPage)
+            where TTaskControl : TaskControl
+        {
+            foreach (TTaskControl taskControl in taskControls)
+            {
+                try
+                {
+                    taskControl.Save();
+                }
+                catch (ControlValidationException)
+                {
+                    navTopLevel.SelectedTabPage = tabPage;
+                    ShowTask(taskControl.Parent as ScrollableControl ?? tabPage, taskControl);
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
         private async Task SetCurrentPolicyAsync(Policy policy, CancellationToken cancellationToken)
         {
             _currentPolicy = policy;

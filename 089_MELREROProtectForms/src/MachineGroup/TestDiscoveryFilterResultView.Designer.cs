@@ -26,7 +26,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TestDiscoveryFilterResultView));
             this.pnlBackground = new MELRERO.UI.UserControls.STLayoutControl();
             this.btnExport = new MELRERO.UI.UserControls.STSimpleButton();
-            this.uxResults = new MELRERO.Protect.Forms.MachineGroup.ResolutionResultView();
+            this.uxResults = new MELRERO.Protect.Forms.ResolutionResultView();
             this.btnCancel = new MELRERO.UI.UserControls.STSimpleButton();
             this.root = new MELRERO.UI.UserControls.STLayoutControlGroup();
             this.lcCancel = new DevExpress.XtraLayout.LayoutControlItem();

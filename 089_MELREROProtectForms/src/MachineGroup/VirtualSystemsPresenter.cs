@@ -36,7 +36,7 @@ internal sealed class VirtualSystemsPresenter
 
     internal static async Task<VirtualServer?> AddServerAsync(IWin32Window owner,
         IReadOnlyCollection<VirtualServer> existingServers, Action<bool>? showServerConnecting,
-        CancellationToken cancellationToken)
+        CancellationToken cancellationToken = default)
     {
         var settings = new VirtualServerSettings(string.Empty);
         // Each pass shows the dialog again with the same settings object, so after a duplicate
@@ -261,7 +261,7 @@ internal sealed class VirtualSystemsPresenter
     }
 
     internal Task<IReadOnlyList<VirtualServer>> RefreshVirtualInventoryAsync(
-        IWin32Window owner, CancellationToken cancellationToken) =>
+        IWin32Window owner, CancellationToken cancellationToken = default) =>
         RefreshVirtualInventoryAsync(owner, _servers.ToArray(), cancellationToken);
 
     internal void RemoveServer(VirtualServer server) => _servers.Remove(server);

@@ -114,7 +114,7 @@ namespace MELRERO.Protect.Forms.Main
         /// </summary>
         /// <param name="mainForm"> Parent form of the presenter. </param>
         internal MainFormPresenter(MainForm mainForm)
-            : base(mainForm)
+            : base(mainForm, null)
         {
             _mainForm = mainForm;
             _operationsMonitorPresenter = new OperationsMonitorPresenter(_mainForm);

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
-using FormResources = MELRERO.Protect.Forms.Resources.FormResources;
+using FormResources = MELRERO.Protect.Forms.FormResources;
 using MELRERO.BusinessObjects;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Policies.ApplicationControl;

@@ -15,6 +15,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using MELRERO.BusinessObjects;
 using MELRERO.BusinessObjects.Configuration;
+using MELRERO.Core;
 using MELRERO.Core.Win32;
 using MELRERO.Data.Protect.Roles;
 using MELRERO.Licensing.Protect;

@@ -211,7 +211,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             this.pnlDeploymentSummary = new MELRERO.UI.UserControls.STLayoutControl();
             this.lblDeployNameValue = new MELRERO.UI.UserControls.STLabel();
             this.lnkSend = new MELRERO.UI.UserControls.STSimpleButton();
-            this.deploymentRulesView = new MELRERO.Protect.Forms.Deploy.DeploymentRulesView();
+            this.deploymentRulesView = new MELRERO.Protect.Forms.SummaryViews.DeploymentRulesView();
             this.lblDeployTypeValue = new MELRERO.UI.UserControls.STLabel();
             this.lblDeployDateValue = new MELRERO.UI.UserControls.STLabel();
             this.lblDeployStatusValue = new MELRERO.UI.UserControls.STLabel();

@@ -246,7 +246,7 @@ namespace MELRERO.Protect.Forms.SummaryViews {
             this.pnlBulletinDetail = new MELRERO.UI.UserControls.STLayoutControl();
             this.lnkDescription = new MELRERO.UI.UserControls.STLinkLabel();
             this.txtDescription = new MELRERO.UI.UserControls.STMemoEdit();
-            this.gdBundleDetails = new MELRERO.Protect.Forms.DetectedBundleGrid();
+            this.gdBundleDetails = new MELRERO.Protect.Forms.SummaryViews.DetectedBundleGrid();
             this.gvBundleDetails = new MELRERO.UI.UserControls.STGridView();
             this.colBundleName = new MELRERO.UI.UserControls.STGridColumn();
             this.colBundleState = new MELRERO.UI.UserControls.STGridColumn();

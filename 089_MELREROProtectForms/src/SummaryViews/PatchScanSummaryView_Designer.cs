@@ -10,7 +10,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PatchScanSummaryView));
             pnlMachines = new MELRERO.UI.UserControls.STSplitContainer();
-            uxScanSummary = new MELRERO.Protect.Forms.ScanSummaryControl();
+            uxScanSummary = new MELRERO.Protect.Forms.SummaryViews.ScanSummaryControl();
             gdMachines = new MELRERO.Protect.Forms.MachineGrid();
             gvMachines = new MELRERO.UI.UserControls.STGridView();
             colLastScannedGroup = new MELRERO.UI.UserControls.STGridColumn();
@@ -39,7 +39,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             ttc = new DevExpress.Utils.DefaultToolTipController(components);
             patchesSpinner = new MELRERO.UI.UserControls.WhiteoutSpinner();
             pnlDetectedPatches = new MELRERO.Protect.Forms.DetectedPatchesView();
-            patchInformation = new MELRERO.Protect.Forms.ScanResultPatchInformationDetails();
+            patchInformation = new MELRERO.Protect.Forms.SummaryViews.ScanResultPatchInformationDetails();
             spinner = new MELRERO.UI.UserControls.WhiteoutSpinner();
             topSC = new MELRERO.UI.UserControls.STSplitContainer();
             pnlBottom = new MELRERO.UI.UserControls.STLayoutControl();

@@ -16,11 +16,10 @@ using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Patch;
 using MELRERO.Services.Import.Properties;
 using OperatingSystem = MELRERO.Data.Services.Machines.OperatingSystem;
-using PatchResultBatch = MELRERO.Data.Protect.Patches.Results.PatchResultBatch;
 
 namespace MELRERO.Services.Import.Patch
 {
-    internal sealed class PatchResultAdapter : ScanResultAdapter<PatchResultDto, PatchResultBatch>
+    internal sealed class PatchResultAdapter : ScanResultAdapter<PatchResultDto, Data.Protect.Patches.Results.PatchResultBatch>
     {
         /// <summary>
         /// Keyed by deployment id; the first PatchDeployment built for an id is kept for the life
@@ -34,7 +33,7 @@ namespace MELRERO.Services.Import.Patch
         /// </summary>
         private readonly HashSet<Guid> _deployResults;
 
-        internal PatchResultAdapter(PatchResultBatch model)
+        internal PatchResultAdapter(Data.Protect.Patches.Results.PatchResultBatch model)
             : base(model)
         {
             _deployments = new Dictionary<Guid, PatchDeployment>();

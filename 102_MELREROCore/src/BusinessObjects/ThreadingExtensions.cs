@@ -153,7 +153,7 @@ namespace MELRERO.BusinessObjects {
         /// a cancelled token stops starting new ones. The task ends when all started ones have,
         /// failing with their exceptions if any failed.
         /// </summary>
-        public static async Task LimitRunAsync(IReadOnlyCollection<Func<Task>> functions, Int32 maxConcurrency, CancellationToken cancellationToken) {
+        public static async Task LimitRunAsync(this IReadOnlyCollection<Func<Task>> functions, Int32 maxConcurrency, CancellationToken cancellationToken) {
             Argument.NotNull(functions, nameof(functions));
             Argument.Positive(maxConcurrency, nameof(maxConcurrency));
 

@@ -96,8 +96,8 @@ namespace AppControl.Capability
             {
                 new EngineInfo(ApplicationManagerEngineGuid, ApplicationManagerEngineDescription, ApplicationManagerEngineName, ExecutionType.Service, new[]
                 {
-                    new InstallPackageIdentifier(new PlatformDescription(OSType.Windows,Architecture.x86), ApplicationManagerPackageId, InstallBehavior.MustInstall),
-                    new InstallPackageIdentifier(new PlatformDescription(OSType.Windows,Architecture.x64), ApplicationManagerPackageId64, InstallBehavior.MustInstall)
+                    new InstallPackageIdentifier(new PlatformDescription(OSType.Windows,Architecture.x86), ApplicationManagerPackageId, InstallBehavior.Normal),
+                    new InstallPackageIdentifier(new PlatformDescription(OSType.Windows,Architecture.x64), ApplicationManagerPackageId64, InstallBehavior.Normal)
                 }, ValroTroSignerInfo, new[] { new OperationInfo(CollectEventsOperation.OperationGuid, "Collect events operation") })
             };
         }

@@ -45,8 +45,8 @@ namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl
 
         internal async Task<Guid?> EditConfigurationAsync(IWin32Window owner, 
                                                           ACConfiguration acConfiguration, 
-                                                          int? versionId,
-                                                          CancellationToken cancellationToken)
+                                                          int? versionId = null,
+                                                          CancellationToken cancellationToken = default)
         {
             // Clear state from any earlier dialog session first, so HandleOnShown cannot load or
             // import stale bytes or a previous configuration.

@@ -29,7 +29,7 @@ internal sealed partial class EditNixPatchTask : MELRERO.UI.UserControls.STUserC
         var resources = new global::System.ComponentModel.ComponentResourceManager(typeof(global::MELRERO.Protect.Forms.AgentPolicy.Nix.EditNixPatchTask));
         this.deploymentConfiguration = new global::MELRERO.Protect.Forms.AgentPolicy.Nix.EditNixPatchDeploymentConfiguration();
         this.scanConfiguration = new global::MELRERO.Protect.Forms.AgentPolicy.Nix.EditNixPatchScanConfiguration();
-        this.schedule = new global::MELRERO.Protect.Forms.TaskSchedule();
+        this.schedule = new global::MELRERO.Protect.Forms.AgentPolicy.TaskSchedule();
         this.navEditPatchTask = new global::MELRERO.UI.UserControls.STTabControl();
         this.tpPatchSchedule = new global::DevExpress.XtraTab.XtraTabPage();
         this.tpPatchOperations = new global::DevExpress.XtraTab.XtraTabPage();

@@ -304,7 +304,16 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>An item of an image combo box: value, caption and image index.</summary>
-    public class ImageComboBoxItem
+    /// <summary>An item of a combo box: the value it stands for.</summary>
+    public class ComboBoxItem
+    {
+        public ComboBoxItem() { }
+        public ComboBoxItem(object value) { Value = value; }
+        public object Value { get; set; }
+        public override string ToString() { return Convert.ToString(Value); }
+    }
+
+    public class ImageComboBoxItem : ComboBoxItem
     {
         public ImageComboBoxItem() { }
         public ImageComboBoxItem(object value) { Value = value; Description = Convert.ToString(value); }
@@ -313,7 +322,6 @@ namespace DevExpress.XtraEditors.Controls
         public ImageComboBoxItem(string description, int imageIndex) { Description = description; Value = description; ImageIndex = imageIndex; }
         public ImageComboBoxItem(string description, object value, int imageIndex) : this(description, value) { ImageIndex = imageIndex; }
         public virtual string Description { get; set; }
-        public object Value { get; set; }
         public int ImageIndex { get; set; } = -1;
         public object Tag { get; set; }
         public override string ToString() { return Description; }
