@@ -53,7 +53,7 @@ namespace MELRERO.Services.Messaging.Email
         {
             IServiceConfigurationRepository repository = RepositoryFactory.Current.CreateInstance<IServiceConfigurationRepository>();
             EmailSettings settings = await repository.FindEmailSettingsAsync(STEnvironment.ConsoleId, CancellationToken.None).ConfigureAwait(false);
-            if (settings == null || settings.Enabled == false || string.IsNullOrEmpty(settings.Host))
+            if (settings == null || settings.Enabled == false || string.IsNullOrEmpty(settings.Host) || string.IsNullOrEmpty(settings.Sender))
             {
                 Trace.Out().Verbose("Email is not enabled; not sending email");
                 return null;

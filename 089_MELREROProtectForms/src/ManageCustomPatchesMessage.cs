@@ -14,6 +14,14 @@ namespace MELRERO.Protect.Forms
         private readonly IWin32Window _owner;
 
         /// <summary>
+        /// For a request that names no changed files.
+        /// </summary>
+        internal ManageCustomPatchesMessage(IWin32Window owner)
+            : this(owner, new string[0])
+        {
+        }
+
+        /// <summary>
         /// Both arguments must be non-null. The list of files is kept as given, and an empty list
         /// is accepted.
         /// </summary>

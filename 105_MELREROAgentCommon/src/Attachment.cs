@@ -29,6 +29,9 @@ namespace MELRERO.Agent.Common
 
         public byte[] Data => _data;
 
+        /// <summary>The attachment's bytes, as stored.</summary>
+        public byte[] GetData() => _data;
+
         public DateTime Created { get; }
     }
 }

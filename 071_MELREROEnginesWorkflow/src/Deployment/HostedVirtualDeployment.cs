@@ -338,7 +338,7 @@ namespace MELRERO.Engines.Workflow.Deployment
             scheduledTask.EntityId = string.Format(
                 CultureInfo.InvariantCulture,
                 "{0}_{1:B}",
-                BusinessObjects.Command.HostedVirtualDeployment,
+                BusinessObjects.Command.HostedVmDeployment,
                 deploymentUid);
             scheduledTask.CredentialEntityId = EnvironmentExtensions.GetUserSid()!.Value;
 

@@ -17,7 +17,6 @@ using MELRERO.Data.Services;
 using MELRERO.Engines.Catalog;
 using MELRERO.Licensing.Lea;
 using MELRERO.Licensing.Protect;
-using AgentExceptionDetection = MELRERO.UI.Controllers.Configuration.AgentExceptionDetection;
 using DistributionServerController = MELRERO.UI.Controllers.Configuration.DistributionServerController;
 using PropertiesController = MELRERO.UI.Controllers.Configuration.PropertiesController;
 using MELRERO.UI.Controllers;

@@ -248,7 +248,7 @@ namespace MELRERO.Protect.Forms.Options
       return true;
     }
 
-    internal async Task ReloadAsync(CancellationToken cancellationToken)
+    internal async Task ReloadAsync(CancellationToken cancellationToken = default)
     {
       cmbDistributionServer.SelectedIndexChanged -= CmbDistributionServerSelectedIndexChanged;
       cmbPatchSourceDistro.SelectedIndexChanged -= CmbPatchSourceDistroSelectedIndexChanged;

@@ -899,7 +899,7 @@ namespace AMConsole.Controllers
 
             m_application.UpgradedConfig = false;
             
-            var configuration = configurationManager.ManufactureInstance() as AM.Configuration;
+            var configuration = ((ValroTro.Aom.BranchManagement.IBranchManager)configurationManager).ManufactureInstance() as AM.Configuration;
             if (configuration != null)
             {
                 // The factory-made configuration is adjusted before its XML is parsed into the

@@ -232,7 +232,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl
         internal async Task<Guid?> ViewConfigurationAsync(IWin32Window owner, 
                                                           ACConfiguration acConfiguration,
                                                           int versionId,
-                                                          CancellationToken cancellationToken)
+                                                          CancellationToken cancellationToken = default)
         {
             _acConfigurationType = ACConfigurationType.Default;
             _acConfigurationBytes = null;

@@ -67,9 +67,53 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             foreach (var kv in _errors) if (kv.Value.Value == type) list.Add(kv.Key);
             return list;
         }
-        public void UpdateBinding() { }
+        private object _dataSource;
+        private readonly HashSet<Binding> _hooked = new HashSet<Binding>();
+
+        /// <summary>The data object the container's controls are bound to; an IDXDataErrorInfo object tells the error of each bound property.</summary>
+        public new object DataSource
+        {
+            get { return _dataSource; }
+            set
+            {
+                if (ReferenceEquals(_dataSource, value)) return;
+                if (_dataSource is INotifyPropertyChanged old) old.PropertyChanged -= OnDataPropertyChanged;
+                foreach (var c in new List<Control>(_errors.Keys)) SetError(c, string.Empty, ErrorType.None);
+                _dataSource = value;
+                if (value is INotifyPropertyChanged now) now.PropertyChanged += OnDataPropertyChanged;
+                UpdateBinding();
+            }
+        }
+
+        private void OnDataPropertyChanged(object sender, PropertyChangedEventArgs e) { UpdateBinding(); }
+
+        /// <summary>Asks the data source for the error of every property a control of the container is bound to, and shows it.</summary>
+        public void UpdateBinding()
+        {
+            if (ContainerControl == null || _dataSource == null) return;
+            UpdateBinding(ContainerControl);
+        }
+
+        private void UpdateBinding(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                foreach (Binding b in c.DataBindings)
+                {
+                    if (!ReferenceEquals(b.DataSource, _dataSource)) continue;
+                    if (_hooked.Add(b)) b.BindingComplete += (s, e) => UpdateBinding();
+                    var info = new ErrorInfo(string.Empty, ErrorType.None);
+                    var dx = _dataSource as IDXDataErrorInfo;
+                    if (dx != null) dx.GetPropertyError(b.BindingMemberInfo.BindingField, info);
+                    else if (_dataSource is IDataErrorInfo de) { info.ErrorText = de[b.BindingMemberInfo.BindingField]; info.ErrorType = ErrorType.Default; }
+                    SetError(c, info.ErrorText, string.IsNullOrEmpty(info.ErrorText) ? ErrorType.None : info.ErrorType);
+                }
+                UpdateBinding(c);
+            }
+        }
+
         public void BeginInit() { }
-        public void EndInit() { }
+        public void EndInit() { UpdateBinding(); }
     }
 
     /// <summary>A check of a control's value.</summary>
