@@ -60,14 +60,14 @@ namespace MELRERO.BusinessObjects
             {
                 ExtendIncrementMinutes = rebootOptions.ExtendIncrementMinutes ?? 0,
                 InitialCountdown = rebootOptions.InitialCountdown ?? TimeSpan.Zero,
-                InteractionType = rebootOptions.InteractionType,
+                InteractionType = (MELRERO.Engines.Policy.SafeReboot.InteractionType)rebootOptions.InteractionType,
                 InteractiveCutoff = rebootOptions.InteractiveCutoff,
                 IsCancelRebootAllowed = rebootOptions.IsCancelRebootAllowed,
                 IsCancelTimeoutAllowed = rebootOptions.IsCancelTimeoutAllowed,
                 IsExtendAllowed = rebootOptions.IsExtendAllowed,
-                RebootAction = rebootOptions.RebootAction,
+                RebootAction = MapRebootAction(rebootOptions.RebootAction),
                 ShutdownDialogSeconds = rebootOptions.ShutdownDialogSeconds,
-                TargetPowerState = rebootOptions.TargetPowerState,
+                TargetPowerState = (MELRERO.Engines.Policy.SafeReboot.TargetPowerState)rebootOptions.TargetPowerState,
                 Timeout = rebootOptions.Timeout ?? TimeSpan.Zero
             };
 

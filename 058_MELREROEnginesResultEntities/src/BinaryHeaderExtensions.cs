@@ -18,7 +18,7 @@ namespace MELRERO.Engines.ResultEntities
         /// <param name="payloadType">The payload type.</param>
         /// <param name="serializationFormat">The serialization format of the payload.</param>
         /// <returns>The header holding the payload type and serialization format.</returns>
-        public static BinaryHeader CreateResultHeader(Guid payloadType, SerializationFormat serializationFormat)
+        public static BinaryHeader CreateResultHeader(this Guid payloadType, SerializationFormat serializationFormat)
         {
             // Both tags are written on every header, so GetSerializationFormat and GetPayloadType
             // succeed on any header built here.

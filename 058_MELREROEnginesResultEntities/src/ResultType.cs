@@ -55,5 +55,8 @@ namespace MELRERO.Engines.ResultEntities
         PatchDeploymentStatusResult = 15,
         [EnumMember]
         RescanStatusResult = 16,
+        /// <summary>Resolution results the console itself sends to the result engine.</summary>
+        [EnumMember]
+        Console = 17,
     }
 }

@@ -62,6 +62,7 @@ namespace MELRERO.Engines.ResultEntities
                 case ResultType.HypervisorPatchDeploy:
                     return HypervisorPatchDeploy;
                 case ResultType.ResolutionResult:
+                case ResultType.Console:
                     return ResolutionResult;
                 case ResultType.MachineDeploymentStatusResult:
                     return MachineDeploymentStatus;

@@ -451,7 +451,7 @@ namespace MELRERO.CatalogData
 				return null;
 			}
 
-			return _patchInformationCache.GetOrAdd(patch.PatchUid, _ => model.FindPatchByIdentifier(patch.PatchIdentifier).ToPatchInformation(patch.Bulletins.FirstOrDefault()?.BulletinKB, patch));
+			return _patchInformationCache.GetOrAdd(patch.PatchUid, _ => model.FindPatchInformation(patch.PatchUid));
 		}
 
 		/// <summary>

@@ -6,7 +6,9 @@ namespace MELRERO.Protect.Forms {
   internal enum CancelSaveAction {
     Cancel = 0,
     Save,
-    DoNotSave
+    DoNotSave,
+    // The policy editor's name for leaving without saving.
+    Abort = DoNotSave
   }
 
   internal enum AgentDeleteAction {
@@ -43,6 +45,8 @@ namespace MELRERO.Protect.Forms {
   internal enum BackgroundTasksAction {
     Exit = 0,
     ContinueWorking,
-    ViewBackgroundTasks
+    ViewBackgroundTasks,
+    // The main form's name for closing while background tasks run.
+    Shutdown = Exit
   }
 }

@@ -344,6 +344,11 @@ namespace MELRERO.Protect.Forms
         }
 
         /// <summary>
+        /// The same check for a control, whatever control it is.
+        /// </summary>
+        internal static bool IsActuallyDesignMode(this Control control) => IsActuallyDesignMode();
+
+        /// <summary>
         /// Determines whether the code is running inside the Visual Studio designer.
         /// </summary>
         /// <returns><c>true</c> when in design mode, <c>false</c> otherwise.</returns>

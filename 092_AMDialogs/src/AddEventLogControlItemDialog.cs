@@ -4,6 +4,7 @@ namespace AM.Dialogs
     using System.Collections.Generic;
     using System.Data;
     using System.Windows.Forms;
+    using AM.Utilities;
 
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;

@@ -892,7 +892,7 @@ using System.Diagnostics; namespace AM.Dialogs {
             this.CancelButton = this.bnCancel;
             this.Controls.Add(this.layoutControlEdcalmeRioDlg);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Icon = global::AM.Dialogs.Properties.DialogResources.Active_scripted_rules_16;
+            this.Icon = global::AM.Dialogs.DialogResources.Active_scripted_rules_16;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "EdcalmeRioDlg";

@@ -28,6 +28,12 @@ namespace MELRERO.Data.CatalogData
             _version = version;
         }
 
+        /// <summary>Takes the version as the manifest writes it (e.g. "9.4.1234.0").</summary>
+        public CandidateCatalogImport(Func<Task<TCatalog>> createCatalogAsync, string version)
+            : this(createCatalogAsync, Version.Parse(version))
+        {
+        }
+
         /// <summary>
         ///     The delegate for creating a strongly typed catalog.
         /// </summary>

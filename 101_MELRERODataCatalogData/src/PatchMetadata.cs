@@ -45,7 +45,7 @@ namespace MELRERO.Data.CatalogData
         /// Computed once from the patch UID and cached. A UID that is not a catalog ID marks a
         /// custom patch.
         /// </summary>
-        public bool IsCustom => (_isCustom ??= !PatchIdentifierExtensions.IsCatalogId(_patchUid)).Value;
+        public bool IsCustom => _isCustom ??= !PatchIdentifierExtensions.IsCatalogId(_patchUid);
         public string KB => _kb;
         public string Name => _name;
         public KnownPatchType PatchType => _patchType;

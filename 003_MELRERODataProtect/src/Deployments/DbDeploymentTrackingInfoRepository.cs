@@ -106,10 +106,10 @@ namespace MELRERO.Data.Protect.Deployments
             // the query alongside the age and count filters.
             var excutingMachineStates = new IdCollection(new[]
                         {
-                            (int)MELRERO.Data.Protect.Resources.MachineState.AgentCommunicating,
-                            (int)MELRERO.Data.Protect.Resources.MachineState.GuestCommunicating,
-                            (int)MELRERO.Data.Protect.Resources.MachineState.GuestRunning,
-                            (int)MELRERO.Data.Protect.Resources.MachineState.GuestPendingReboot
+                            (int)MELRERO.Data.Protect.Deployments.MachineState.AgentCommunicating,
+                            (int)MELRERO.Data.Protect.Deployments.MachineState.GuestCommunicating,
+                            (int)MELRERO.Data.Protect.Deployments.MachineState.GuestRunning,
+                            (int)MELRERO.Data.Protect.Deployments.MachineState.GuestPendingReboot
                         });
 
             System.Tuple<System.Collections.Generic.IList<MELRERO.Data.Protect.Deployments.DbAccess.MachineDeploymentKeyAccessor>, System.Collections.Generic.IList<MELRERO.Data.Protect.Deployments.DbAccess.MachineDeploymentStatusAccessor>, System.Collections.Generic.IList<MELRERO.Data.Protect.Deployments.DbAccess.DeploymentTrackingInfoAccessor>, System.Collections.Generic.IList<MELRERO.Data.Protect.Machines.DbAccess.DeploymentTargetAccessor>> tuple;

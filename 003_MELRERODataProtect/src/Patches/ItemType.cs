@@ -58,5 +58,7 @@ namespace MELRERO.Data.Protect.Patches
 		Uninstalled = 41,
 		// The name the detected patch details use.
 		PrivateXpToSp = 42,
+		// The spelling the result import uses.
+		Superseded = Superceded,
 	}
 }

@@ -21,5 +21,11 @@ namespace MELRERO.Data.Protect.Policies
 		MonthlyDay = 8,
 		MonthlyRelative = 9,
 		Weekly = 10,
+		// The names the agent policy adapters use.
+		ImmediateExecution = 11,
+		Immediate = ImmediateExecution,
+		Once = 12,
+		Monthly = MonthlyDay,
+		MonthlyDOW = MonthlyRelative,
 	}
 }

@@ -23,6 +23,8 @@ namespace MELRERO.Data.Protect.PowerShell
         /// Indicates that a licensed powershell script will run for
         /// core feature
         /// </summary>
-        Premium = 3
+        Premium = 3,
+        // The level the business objects give scripts a user imports.
+        ServerTools = 4
     } //End enum ScriptLicenseLevel
 } //End namespace PowerShell

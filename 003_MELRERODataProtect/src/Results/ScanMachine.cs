@@ -330,7 +330,7 @@ namespace MELRERO.Data.Protect.Results {
             // Each duplicate is written under a marked name, counting the attempt up on every key
             // clash; the first insert that succeeds ends the loop for that machine.
             foreach (var scanMachine in duplicateScanMachines) {
-                Trace.Warning("A duplicate machine name was reported in a scan result. Skipping document. Scan id: {0}, machine: {1}\\{2}.", scanMachine.Scan.Id, scanMachine.Machine.Domain, scanMachine.Machine.Name);
+                Trace.Out().Warning("A duplicate machine name was reported in a scan result. Skipping document. Scan id: {0}, machine: {1}\\{2}.", scanMachine.Scan.Id, scanMachine.Machine.Domain, scanMachine.Machine.Name);
                 for (int index = 1; index <= MaxDuplicateRetries; index++) {
                     var accessor = scanMachine.PrepareForDuplicateInsert(index);
                     try {

@@ -14,5 +14,11 @@ namespace MELRERO.Data.Protect.Scans
         VendorName = Vendor,
         FamilyName = Family,
         ProductName = Product,
+        // The names the business objects use, in the order the scan engine takes the lists
+        // (families, products, vendors, versions).
+        NATIVE_WUA = Family,
+        THIRD_PARTY = Product,
+        FEATURED = Vendor,
+        MICROSOFT_OTHER = Version,
     }
 }

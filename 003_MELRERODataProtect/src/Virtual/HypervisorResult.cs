@@ -54,7 +54,7 @@ namespace MELRERO.Data.Protect.Virtual
             _accessor.MetadataDate = metadataDate;
             // A new result starts out successful; callers record failures by overwriting
             // ResultStatus and ErrorMessage.
-            _accessor.ResultStatus = (int)HypervisorOperationStatus.Success;
+            _accessor.ResultStatus = (int)MELRERO.Engines.HypervisorPatch.Data.HypervisorOperationStatusCode.Complete;
             _hypervisor = hypervisor;
         }
 

@@ -46,7 +46,7 @@ namespace MELRERO.BusinessObjects.FileDownload
         /// <returns>The delta file set.</returns>
         /// <exception cref="ArgumentNullException"><paramref name="baseDownloadPath" /> is <see langword="null" />.</exception>
         /// <exception cref="ArgumentException"><paramref name="baseDownloadPath" /> is <see cref="String.Empty" />.</exception>
-        public static DeltaFileSet CreateDeltaFileSet(string baseDownloadPath, string subdirectory, IEnumerable<DeltaEntity> toDownload, bool alwaysDownload)
+        public static DeltaFileSet CreateDeltaFileSet(string baseDownloadPath, string subdirectory, IEnumerable<DeltaEntity> toDownload, bool alwaysDownload = false)
         {
             // The download path is the base path joined with the subdirectory, so the existence
             // check looks inside that subfolder.

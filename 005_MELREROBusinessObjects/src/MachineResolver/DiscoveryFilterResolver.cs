@@ -229,7 +229,7 @@ public sealed class DiscoveryFilterResolver
          }
 
       var excludedEntities = new List<IExcluder>();
-      if (details.ServerFilter != ServerFilter.UnList)
+      if (details.ServerFilter != ServerFilterTypes.All)
          {
          excludedEntities.Add(new ServerFilterExcluder(details.ServerFilter));
          }

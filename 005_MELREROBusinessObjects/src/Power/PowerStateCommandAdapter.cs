@@ -29,7 +29,7 @@ namespace MELRERO.BusinessObjects.Power {
 					cr => {
 						var dto = new ResolutionResultDto();
 						dto.Id = Guid.NewGuid();
-						dto.ExtendedProperties = ExtendedProperty.FromPropertyBag(cr.ExtendedProperties);
+						dto.ExtendedProperties = MELRERO.Engines.ResultEntities.ExtendedProperty.FromPropertyBag(cr.ExtendedProperties);
 						dto.Code = (MELRERO.Engines.ResultEntities.ResolutionResultCodeDto)cr.Code;
 						dto.Ended = DateTime.UtcNow;
 						return dto;

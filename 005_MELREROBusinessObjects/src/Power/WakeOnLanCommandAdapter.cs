@@ -128,7 +128,7 @@ namespace MELRERO.BusinessObjects.Power {
 			return new WakeOnLanMachine(
 				machineSummary.ManagedMachineId,
 				machineSummary.MachineName,
-				machineSummary.MachineType,
+				(MELRERO.Engines.ResultEntities.MachineType)machineSummary.MachineType,
 				machineSummary.IPAddress,
 				machineOctetsList);
 		}

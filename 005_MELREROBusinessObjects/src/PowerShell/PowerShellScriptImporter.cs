@@ -14,6 +14,7 @@ using MELRERO.Data.Protect.PowerShell;
 using MELRERO.Engines.Catalog;
 using MELRERO.Engines.PowerShell;
 using PowerShellModule = MELRERO.Data.Protect.PowerShell.PowerShellModule;
+using ScriptLicenseLevel = MELRERO.Data.Protect.PowerShell.ScriptLicenseLevel;
 
 namespace MELRERO.BusinessObjects.PowerShell
 {
@@ -343,12 +344,12 @@ namespace MELRERO.BusinessObjects.PowerShell
                 target.Author = source.Author;
                 target.Category = source.Category;
                 target.DisplayVersion = source.Version;
-                target.ExecutionTypes = source.SupportedExecutionTypes;
+                target.ExecutionTypes = (MELRERO.Data.Protect.PowerShell.ScriptExecutionTypes)source.SupportedExecutionTypes;
                 target.Inputs = source.InputDescription;
                 target.IsDeleted = source.IsDeleted;
                 target.IsInteractive = source.IsInteractive;
                 target.IsUserScript = false;
-                target.LicenseLevel = source.LicenseLevel;
+                target.LicenseLevel = (ScriptLicenseLevel)source.LicenseLevel;
                 target.MinimumEngineVersion = source.MinimumEngineVersion;
                 target.ModifiesTarget = source.ModifiesTarget;
                 target.Name = source.Name;

@@ -47,7 +47,7 @@ namespace MELRERO.BusinessObjects.Scans
                     var dto = new ResolutionResultDto
                               {
                                   Id = Guid.NewGuid(),
-                                  ExtendedProperties = ExtendedProperty.FromPropertyBag(cr.ExtendedProperties),
+                                  ExtendedProperties = MELRERO.Engines.ResultEntities.ExtendedProperty.FromPropertyBag(cr.ExtendedProperties),
                                   Code = (MELRERO.Engines.ResultEntities.ResolutionResultCodeDto)cr.Code,
                                   Ended = DateTime.UtcNow
                               };

@@ -118,7 +118,7 @@ namespace MELRERO.BusinessObjects.Scans
             {
                 // The header is written uncompressed ahead of the gzip data, so the reader can
                 // find the format before decompressing.
-                ResultHeader resultHeader = ResultTypeId.ToResultTypeId(ResultType.Console).CreateResultHeader(SerializationFormat.Gzip);
+                BinaryHeader resultHeader = ResultTypeId.ToResultTypeId(ResultType.Console).CreateResultHeader(SerializationFormat.Gzip);
                 BinaryHeader.Write(resultHeader, buffer);
                 // leaveOpen is true so that disposing the gzip stream flushes the gzip trailer
                 // without closing the buffer. The writer and gzip stream must be disposed before

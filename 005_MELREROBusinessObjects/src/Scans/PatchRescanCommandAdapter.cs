@@ -16,6 +16,9 @@ using MELRERO.Engines.MachineResolver;
 using MELRERO.Engines.MachineResolver.VMware;
 using MELRERO.Services.Interfaces.Engines;
 using ResolvableEntity = MELRERO.Services.Interfaces.Engines.ResolvableEntity;
+using ResolvableMachine = MELRERO.Engines.MachineResolver.ResolvableMachine;
+using ResolvableVMwareServer = MELRERO.Engines.MachineResolver.VMware.ResolvableVMwareServer;
+using ResolvableVMwareHostedImage = MELRERO.Engines.MachineResolver.VMware.ResolvableVMwareHostedImage;
 
 namespace MELRERO.BusinessObjects.Scans
 {

@@ -25,6 +25,7 @@ using MELRERO.Engines.ResultEntities;
 using MELRERO.Services.Interfaces.Engines;
 using Patch = MELRERO.BusinessObjects.Properties.Resources;
 using ScanForVendorSeverity = MELRERO.Engines.Client.Patch.ScanForVendorSeverity;
+using ProductFilterType = MELRERO.Data.Protect.Scans.ProductFilterType;
 using MELRERO.BusinessObjects.Properties;
 
 namespace MELRERO.BusinessObjects.Scans

@@ -10,6 +10,8 @@ using MELRERO.Core.Security;
 using MELRERO.Data.Protect.Machines.VirtualMachines;
 using MELRERO.Data.Protect.Virtual;
 using MELRERO.Virtual.Vim;
+using ToolsVersionStatus = MELRERO.Data.Protect.Machines.VirtualMachines.ToolsVersionStatus;
+using ToolsRunningStatus = MELRERO.Data.Protect.Machines.VirtualMachines.ToolsRunningStatus;
 
 namespace MELRERO.BusinessObjects.Virtual
 {
@@ -218,8 +220,8 @@ namespace MELRERO.BusinessObjects.Virtual
 			string hostname = vm.Guest?.DnsHostName;
 
 			int? toolsVersion = vm.Tools?.Version;
-			ToolsVersionStatus? toolsVersionStatus = vm.Tools?.VersionStatus;
-			ToolsRunningStatus? toolsRunningStatus = vm.Tools?.ToolsRunningStatus();
+			ToolsVersionStatus? toolsVersionStatus = (ToolsVersionStatus?)vm.Tools?.VersionStatus;
+			ToolsRunningStatus? toolsRunningStatus = (ToolsRunningStatus?)vm.Tools?.ToolsRunningStatus();
 
 			return new VirtualImage(hostName, vm.Name.Trim(), uuid, vm.InventoryPath, vm.Config.VmxPath, vm.Config.CpuCount,
 				vm.Config.MemoryAllocated, vm.Config.TotalDiskSpaceKB, vm.Config.ReportedOS, hostname, ipAddress,

@@ -21,5 +21,9 @@ namespace ValroTro.Aom.BranchManagement
 		/// the ConnectionManager updates every 5 seconds even if nothing on the client or server has changed.
 		/// </summary>
 		BruteForce,
+		/// <summary>
+		/// Asks a connection context to return to its default mode (Manual); it is never kept as a mode.
+		/// </summary>
+		Default,
 	}
 }

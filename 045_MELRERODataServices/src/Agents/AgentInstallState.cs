@@ -59,5 +59,6 @@ namespace MELRERO.Data.Services.Agents
         // The names the data layer uses.
         NotInstalled = 54,
         PING = 55,
+        NeedsService = 56,
     }
 }

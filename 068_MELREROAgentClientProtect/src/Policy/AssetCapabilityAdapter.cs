@@ -4,6 +4,7 @@ using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Scans;
 using MELRERO.Engines.Policy;
 using MELRERO.Engines.Policy.Capabilities.Asset;
+using ScheduleIntervalType = MELRERO.Data.Protect.Policies.ScheduleIntervalType;
 
 namespace MELRERO.Agent.Client.Protect.Policy
 {

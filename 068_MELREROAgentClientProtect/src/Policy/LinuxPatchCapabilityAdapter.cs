@@ -8,6 +8,7 @@ using MELRERO.Engines.Policy.Capabilities.LinuxPatch;
 using MELRERO.Engines.Policy.Capabilities.Patch;
 using MELRERO.BusinessObjects.FileDownload;
 using PatchGroup = MELRERO.Engines.Policy.Capabilities.LinuxPatch.PatchGroup;
+using ScheduleIntervalType = MELRERO.Data.Protect.Policies.ScheduleIntervalType;
 
 namespace MELRERO.Agent.Client.Protect.Policy
 {
@@ -35,8 +36,8 @@ namespace MELRERO.Agent.Client.Protect.Policy
                 LinuxPatchTaskOp patchTask = new LinuxPatchTaskOp(
                     nixPatchTask.Name,
                     true,
-                    CreateScanConfiguration(nixPatchTask.PatchScanConfigurationPart),
-                    CreateDeploymentConfiguration(nixPatchTask.DeploymentEnabled ? nixPatchTask.PatchDeploymentConfigurationPart : null));
+                    CreateScanConfiguration((MELRERO.Data.Protect.Nix.PatchScanConfiguration)nixPatchTask.PatchScanConfigurationPart),
+                    CreateDeploymentConfiguration(nixPatchTask.DeploymentEnabled ? (PatchDeploymentConfiguration)nixPatchTask.PatchDeploymentConfigurationPart : null));
 
                 // Tasks marked for immediate execution run ad hoc and get no triggers; every other
                 // interval type becomes a scheduled operation.

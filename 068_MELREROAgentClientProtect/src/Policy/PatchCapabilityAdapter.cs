@@ -21,6 +21,7 @@ using MELRERO.Engines.ResultEntities.Patch;
 using ProductServicePack = MELRERO.Engines.Policy.Capabilities.Patch.ProductServicePack;
 using BulletinQNumber = MELRERO.Engines.Policy.Capabilities.Patch.BulletinQNumber;
 using FilterOperation = MELRERO.Engines.Policy.Capabilities.Patch.FilterOperation;
+using ScheduleIntervalType = MELRERO.Data.Protect.Policies.ScheduleIntervalType;
 
 
 namespace MELRERO.Agent.Client.Protect.Policy

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Engines.Policy;
+using ScheduleIntervalType = MELRERO.Data.Protect.Policies.ScheduleIntervalType;
 
 namespace MELRERO.Agent.Client.Protect.Policy
 {

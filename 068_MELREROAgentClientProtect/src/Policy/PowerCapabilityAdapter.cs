@@ -4,6 +4,7 @@ using MELRERO.BusinessObjects;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Engines.Policy;
 using MELRERO.Engines.Policy.Power;
+using ScheduleIntervalType = MELRERO.Data.Protect.Policies.ScheduleIntervalType;
 
 namespace MELRERO.Agent.Client.Protect.Policy
 {

@@ -159,7 +159,7 @@ public sealed class Migrator : IMigrator
                         // The service certificate is looked up only when the first shared
                         // credential is met, and then reused.
                         encryptedPassword = DpapiToCms(windowsIdentity, credential.Password, userCert, credential.SharedWithService ? consoleCert ??= ConsoleCertificateManager.FindConsoleCertificate() : null);
-                        username = new string(credential.UserName.FromProtectedByteArray());
+                        username = new string(credential.UserName.FromProtectedByteArray().ToClearTextCharArray());
                     }
                     catch (CryptographicException cex)
                     {

@@ -147,7 +147,7 @@ internal sealed class VirtualSystemsPresenter
 
     internal static async Task<VirtualServer?> EditServerAsync(IWin32Window owner,
         IReadOnlyCollection<VirtualServer> existingServers, VirtualServer server,
-        Action<bool>? showServerConnecting, CancellationToken cancellationToken)
+        Action<bool>? showServerConnecting, CancellationToken cancellationToken = default)
     {
         Argument.NotNull(owner, nameof(owner));
         Argument.NotNull(server, nameof(server));
@@ -244,7 +244,7 @@ internal sealed class VirtualSystemsPresenter
 
     internal static Task<IReadOnlyList<VirtualServer>> RefreshVirtualInventoryAsync(
         IWin32Window owner, IReadOnlyCollection<VirtualServer> servers,
-        CancellationToken cancellationToken)
+        CancellationToken cancellationToken = default)
     {
         // With no servers, no progress dialog is shown and the persisted list is not read; an
         // empty list is returned.

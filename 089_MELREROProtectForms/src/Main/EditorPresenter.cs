@@ -37,6 +37,7 @@ using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Nix;
 using MELRERO.UI.Controllers.Patches;
+using PatchGroupController = MELRERO.UI.Controllers.Patches.PatchGroupController;
 using MELRERO.UI.Controllers.Power;
 using MELRERO.UI.Controllers.Scans;
 using MELRERO.UI.Controllers.Scheduling;

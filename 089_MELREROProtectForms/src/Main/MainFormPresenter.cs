@@ -33,6 +33,7 @@ namespace MELRERO.Protect.Forms.Main
     using MELRERO.Data.Protect.Policies.ApplicationControl;
     using MELRERO.Data.Protect.Scans;
     using MELRERO.Data.Protect.ServicePacks;
+    using ServicePackGroup = MELRERO.Data.Protect.ServicePacks.ServicePackGroup;
     using MELRERO.Data.Protect.Deployments;
     using MELRERO.Data.Services.Credentials;
     using MELRERO.Deployment.Protect;
@@ -888,7 +889,7 @@ namespace MELRERO.Protect.Forms.Main
 
         internal static void PublishEventIfVirtualInventoryNeedsRefresh()
         {
-            StateEventAggregator.Publish(new Controllers.Machines.BackgroundRefreshVirtualInventoryMessage());
+            StateEventAggregator.Publish(new UI.Controllers.Machines.BackgroundRefreshVirtualInventoryMessage());
         }
 
         internal async Task RefreshAllFilesAsync()

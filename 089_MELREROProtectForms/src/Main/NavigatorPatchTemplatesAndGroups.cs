@@ -1511,7 +1511,7 @@ namespace MELRERO.Protect.Forms.Main
       {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(NavigatorPatchTemplatesAndGroups));
          this.treeImages = new System.Windows.Forms.ImageList();
-         this.tvPatchScanTemplates = new MELRERO.UI.UserControls.STTreeView();
+         this.tvPatchScanTemplates = new MELRERO.Protect.Forms.STTreeView();
          this.cmPatchGroups = new DevExpress.XtraBars.PopupMenu();
          this.miPatchGroupCopy = new DevExpress.XtraBars.BarButtonItem();
          this.miPatchGroupDelete = new DevExpress.XtraBars.BarButtonItem();
@@ -1547,8 +1547,8 @@ namespace MELRERO.Protect.Forms.Main
          this.miDeploymentTemplatesEdit = new DevExpress.XtraBars.BarButtonItem();
          this.cmPatchScanTemplates = new DevExpress.XtraBars.PopupMenu();
          this.cmDeploymentTemplates = new DevExpress.XtraBars.PopupMenu();
-         this.tvPatchGroups = new MELRERO.UI.UserControls.STTreeView();
-         this.tvDeploymentTemplates = new MELRERO.UI.UserControls.STTreeView();
+         this.tvPatchGroups = new MELRERO.Protect.Forms.STTreeView();
+         this.tvDeploymentTemplates = new MELRERO.Protect.Forms.STTreeView();
          this.pnlPatchTemplatesAndGroups = new MELRERO.UI.UserControls.STLayoutControl();
          this.root = new MELRERO.UI.UserControls.STLayoutControlGroup();
          this.splitterPatchAndScan = new DevExpress.XtraLayout.SplitterItem();

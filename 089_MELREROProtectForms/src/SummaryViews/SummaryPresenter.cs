@@ -157,7 +157,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         /// Opens the group with the default credential and appends the machines to it. Because of
         /// ConfigureAwait(false), this must not touch UI after an await.
         /// </summary>
-        internal static async Task AddToExistingMachineGroupAsync(IReadOnlyCollection<Machine> selectedMachines, MachineGroupSummaryItem group, System.Threading.CancellationToken cancellationToken)
+        internal static async Task AddToExistingMachineGroupAsync(IReadOnlyCollection<Machine> selectedMachines, MachineGroupSummaryItem group, System.Threading.CancellationToken cancellationToken = default)
         {
             // connect to the group and add the machines
             var groupController = await CreateMachineGroupControllerAsync(group, cancellationToken)
@@ -171,7 +171,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         /// Passes no credential here, unlike the Machine and virtual overloads, which load the
         /// default credential first.
         /// </summary>
-        internal static async Task AddToExistingMachineGroupAsync(IReadOnlyCollection<UnscannedMachine> selectedMachines, MachineGroupSummaryItem group, System.Threading.CancellationToken cancellationToken)
+        internal static async Task AddToExistingMachineGroupAsync(IReadOnlyCollection<UnscannedMachine> selectedMachines, MachineGroupSummaryItem group, System.Threading.CancellationToken cancellationToken = default)
         {
             // connect to the grouop and add the machines, credentials null since they should already be in our db
             var groupController = await MachineGroupController.CreateAsync(group.Name, null, cancellationToken)
@@ -185,7 +185,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         /// selectedServers is passed on as a task that has not been awaited, so the controller
         /// decides when it is awaited.
         /// </summary>
-        internal static async Task AddToExistingMachineGroupAsync(Task<IReadOnlyList<VirtualServer>> selectedServers, IReadOnlyCollection<CachedVirtualMachine> selectedImages, MachineGroupSummaryItem group, System.Threading.CancellationToken cancellationToken)
+        internal static async Task AddToExistingMachineGroupAsync(Task<IReadOnlyList<VirtualServer>> selectedServers, IReadOnlyCollection<CachedVirtualMachine> selectedImages, MachineGroupSummaryItem group, System.Threading.CancellationToken cancellationToken = default)
         {
             // connect to the grouop and add the machines
             var groupController = await CreateMachineGroupControllerAsync(group, cancellationToken)
@@ -227,7 +227,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         /// Adds a machine to the test machine group.
         /// </summary>
         /// <param name="selectedMachines">Machines to add into the test machine group.</param>
-        internal static async Task AddToTestMachinesAsync(IReadOnlyCollection<Machine> selectedMachines, System.Threading.CancellationToken cancellationToken)
+        internal static async Task AddToTestMachinesAsync(IReadOnlyCollection<Machine> selectedMachines, System.Threading.CancellationToken cancellationToken = default)
         {
             // The built-in testing group is opened by its default identifier instead of a name,
             // and no credential is passed.
@@ -239,7 +239,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
                                  .ConfigureAwait(true);
         }
 
-        internal static async Task AddToTestMachinesAsync(IReadOnlyCollection<UnscannedMachine> selectedMachines, System.Threading.CancellationToken cancellationToken)
+        internal static async Task AddToTestMachinesAsync(IReadOnlyCollection<UnscannedMachine> selectedMachines, System.Threading.CancellationToken cancellationToken = default)
         {
             var groupController = await MELRERO.UI.Controllers.Machines.MachineGroupController
                                           .CreateAsync(MELRERO.Data.Protect.Machines.ManagedGroupDefault.TestingGroup)
@@ -249,7 +249,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
                                  .ConfigureAwait(true);
         }
 
-        internal static async Task AddToTestMachinesAsync(Task<IReadOnlyList<VirtualServer>> selectedServers, IReadOnlyCollection<CachedVirtualMachine> selectedImages, System.Threading.CancellationToken cancellationToken)
+        internal static async Task AddToTestMachinesAsync(Task<IReadOnlyList<VirtualServer>> selectedServers, IReadOnlyCollection<CachedVirtualMachine> selectedImages, System.Threading.CancellationToken cancellationToken = default)
         {
             var groupController = await MELRERO.UI.Controllers.Machines.MachineGroupController
                                           .CreateAsync(MELRERO.Data.Protect.Machines.ManagedGroupDefault.TestingGroup)

@@ -125,6 +125,10 @@ namespace MELRERO.Engines.Packaging
 
         public void ExtractPartContentTo(string partName, string path) => throw new NotSupportedException("Protected catalog containers cannot be opened by this build.");
 
+        public void ExtractPartContentTo(string partName, Stream destination) => throw new NotSupportedException("Protected catalog containers cannot be opened by this build.");
+
+        public Version Version => throw new NotSupportedException("Protected catalog containers cannot be opened by this build.");
+
         public void Dispose()
         {
         }

@@ -1065,7 +1065,7 @@ namespace ValroTro.Aom.UI.QuickUI
         /// <param name="record">The <see cref="ValroTro.Aom.Transactions.Debugging.AomObjectRegistrationRecord"/> instance containing the event data.</param>
         void mgr_RegistrationNotification(object sender, AomObjectRegistrationRecord record)
         {
-            if(record.RegistrationType == RegistryAction.Register)
+            if(record.RegistrationType == RegistrationType.Register)
             {
                 // Register and unregister events are traced with identifier and time. Only
                 // registrations include the path.
