@@ -94,5 +94,6 @@ namespace MELRERO.Data.Protect
         StateChange = 36,
         Undefined = 37,
         Scan = 38,
+        None = Unknown,
     }
 }

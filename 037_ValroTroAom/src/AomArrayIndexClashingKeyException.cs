@@ -34,11 +34,5 @@ namespace ValroTro.Aom
 			ObjectsToAddDictionary = objectsToAddDictionary;
 			ClashingObjects = clashingObjects;
 		}
-
-		/// <summary>Constructor for callers holding the owning array as its object base; the object must be an array.</summary>
-		public AomArrayIndexClashingKeyException(string str, AomObjectBase theArray, System.Collections.IList objectsToAdd, System.Collections.IDictionary objectsToAddDictionary, System.Collections.IList clashingObjects, System.Exception innerException)
-			: this(str, theArray as Aom.Generic.IAomArray, objectsToAdd, objectsToAddDictionary, clashingObjects, innerException)
-		{
-		}
 	};
 }

@@ -38,7 +38,7 @@ public static class PasswordAdapter
     /// base length of <paramref name="recipients"/> less than or equal to 0
     /// </exception>
     public static byte[] ToEnvelopedCms(
-        SecureData secureData,
+        this SecureData secureData,
         params X509Certificate2[] recipients)
     {
         MELRERO.Core.Argument.NotNull<SecureData>(secureData, nameof (secureData));
@@ -75,7 +75,7 @@ public static class PasswordAdapter
     /// <exception cref="ArgumentOutOfRangeException">
     /// <paramref name="envelopedCms"/> has base length of <paramref name="envelopedCms"/> less than or equal to 0
     /// </exception>
-    public static SecureData ToSecureData(byte[] envelopedCms, X509Certificate2 recipient)
+    public static SecureData ToSecureData(this byte[] envelopedCms, X509Certificate2 recipient)
     {
         MELRERO.Core.Argument.NotNullOrEmpty<byte[]>(envelopedCms, nameof (envelopedCms));
         MELRERO.Core.Argument.NotNull<X509Certificate2>(recipient, nameof (recipient));

@@ -82,7 +82,7 @@ namespace AMConsole.Views
 
         IRawElementProviderSimple[] ISelectionProvider.GetSelection()
         {
-            return GetSelectionForAutomation<object>(nameof(AM.Controls.STTreeList.STNode.CustomPath));
+            return GetSelectionForAutomation<object>(Controllers.RuleItemGridController.FieldNamePath);
         }
 
         bool ISelectionProvider.IsSelectionRequired => AM.Controls.STGridProviderPeer.IsSelectionRequired;

@@ -243,7 +243,7 @@ namespace AMConsole
             if (!FeatureVisibility.PrivilegeDiscoveryModeEnabled)
             {
                 // ensure the value is defaulted to its default
-                config.PDMConfiguration.ClearAttribute(nameof(PDMConfiguration.RightsDiscoveryEnabled));
+                config.PDMConfiguration.ClearAttribute(nameof(PDMConfigurationInfo.RightsDiscoveryEnabled));
                 // The attribute is cleared first and the property then set to false, so the stored
                 // value ends up false.
                 config.PDMConfiguration.RightsDiscoveryEnabled = false;

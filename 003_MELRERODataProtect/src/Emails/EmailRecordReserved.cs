@@ -21,5 +21,6 @@ namespace MELRERO.Data.Protect.Emails
         // The names the console's forms use.
         AdhocAdmin = 4,
         SendToAll = 5,
+        SystemAdministrator = Administrator,
     }
 }

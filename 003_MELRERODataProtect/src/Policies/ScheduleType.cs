@@ -21,5 +21,6 @@ namespace MELRERO.Data.Protect.Policies
         Immediate = Immediately,
         AtSpecifiedTime = SpecifiedTime,
         AtDeviceSpecifiedTime = SpecifiedDateAndTime,
+        ExactDateTime = SpecifiedDateAndTime,
     }
 }

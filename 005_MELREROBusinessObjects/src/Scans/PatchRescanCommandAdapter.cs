@@ -93,7 +93,8 @@ namespace MELRERO.BusinessObjects.Scans
 				                                                                    deploymentTarget.Domain,
 				                                                                    deploymentTarget.DnsName,
 				                                                                    credential,
-				                                                                    deploymentTarget.ConnectionMethod));
+				                                                                    deploymentTarget.ConnectionMethod,
+				                                                                    null));
 			}
 
 			// The server name is passed as both the name and the address, and its certificate
@@ -106,14 +107,15 @@ namespace MELRERO.BusinessObjects.Scans
 				                           deploymentTarget.VirtualMachine.VirtualServer.Port,
 				                           null,
 				                           EncryptedCredentialAdapter.DecryptToCredential(deploymentRescanModel.VirtualInfrastructureCredential, consoleCertificate),
-				                           deploymentTarget.ConnectionMethod);
+				                           deploymentTarget.ConnectionMethod,
+				                           null);
 
 			//The path includes the vm's name on the end
 			string path = deploymentTarget.VirtualMachine.Path;
 			// The path serves as both the identifier and the location of the image. The image uses
 			// the machine's admin credential, while the server uses the virtual infrastructure
 			// credential.
-			var resolvableHostedImage = new ResolvableVMwareHostedImage(path, null, path, deploymentTarget.ConnectionMethod, credential);
+			var resolvableHostedImage = new ResolvableVMwareHostedImage(path, null, path, deploymentTarget.ConnectionMethod, credential, null);
 			vSphere.AddVirtualMachineToResolve(resolvableHostedImage);
 			
 			return ResolvableEntity.ToSerializationEntity(vSphere);

@@ -2903,7 +2903,7 @@ namespace ValroTro.Aom.Generic
             // Can the objects be added
             if ((clashingKeyValues.Count > 0) & throwOnClashingKey)
             {
-                throw new AomArrayIndexClashingKeyException("The elements being added contain clashing keys. ", this as AomObjectBase, objects, keyValues, clashingKeyValues, null);
+                throw new AomArrayIndexClashingKeyException("The elements being added contain clashing keys. ", this, objects, keyValues, clashingKeyValues, null);
             }
             if (clashingKeyValues.Count > 0)
             {
@@ -2920,7 +2920,7 @@ namespace ValroTro.Aom.Generic
 
             if ((clashingKeyValues.Count > 0) & throwOnClashingKey)
             {
-                throw new AomArrayIndexClashingKeyException("The elements being added clash with existing Index entries. ", this as AomObjectBase, objects, keyValues, clashingKeyValues, null);
+                throw new AomArrayIndexClashingKeyException("The elements being added clash with existing Index entries. ", this, objects, keyValues, clashingKeyValues, null);
             }
             if (clashingKeyValues.Count > 0)
             {
@@ -3035,7 +3035,7 @@ namespace ValroTro.Aom.Generic
             // Can the objects be added
             if (clashingKeyValues.Count > 0)
             {
-                throw new AomArrayIndexClashingKeyException("The elements being added contain clashing keys. ", this as AomObjectBase, objects, keyValues, clashingKeyValues, null);
+                throw new AomArrayIndexClashingKeyException("The elements being added contain clashing keys. ", this, objects, keyValues, clashingKeyValues, null);
             }
 
             foreach (KeyValuePair<string, AomObjectBase> currentInsertValue in keyValues)

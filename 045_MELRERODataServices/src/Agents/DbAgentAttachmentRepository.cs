@@ -146,6 +146,19 @@ public sealed class DbAgentAttachmentRepository : IAgentAttachmentRepository
         return new(result.Item1, result.Item2);
     }
 
+    public async Task<AgentAttachmentModel> GetAsync(CancellationToken cancellationToken)
+    {
+        Tuple<IList<AgentAttachmentAccessor>, IList<AttachmentAccessor>> result;
+        using (var conn = _conn.AcquireConnection())
+        {
+            await conn.OpenAsync(cancellationToken).ConfigureAwait(false);
+            var x = new AgentAttachmentPersistManager(conn);
+            result = await x.SelectAllByAcknowledgedAsync(false, cancellationToken).ConfigureAwait(false);
+        }
+
+        return new(result.Item1, result.Item2);
+    }
+
     /// <summary>
     /// Returns the attachments of one agent, filtered by whether they have been acknowledged.
     /// </summary>

@@ -27,5 +27,8 @@ namespace MELRERO.Data.Services.Agents
         Task<AgentAttachmentModel> FindAsync(Guid consoleUid, IReadOnlyCollection<AttachmentType> attachmentTypes, bool acknowledged, CancellationToken cancellationToken);
 
         Task<IReadOnlyList<Attachment>> FindAsync(AgentIdentity agentId, bool acknowledged, CancellationToken cancellationToken);
+
+        /// <summary>The attachment links no agent has acknowledged yet, of every console and type, with their attachments.</summary>
+        Task<AgentAttachmentModel> GetAsync(CancellationToken cancellationToken);
     }
 }

@@ -241,6 +241,10 @@ namespace AM
 		SeTrustedCredManAccessPrivilege,
 		SeUndockPrivilege,
 		SeUnsolicitedInputPrivilege,
+		/// <summary>Kept in a policy but never shown in the privilege grid (35).</summary>
+		SeUidRead,
+		/// <summary>The terminal (remote display) privilege; never given to a new policy (36).</summary>
+		REMOTEDISPLAY,
 	}
 
 	public enum VersionMatchingCriteria

@@ -147,7 +147,7 @@ namespace MELRERO.Engines.Catalog
 
         public int TotalFiles => Files.Count;
 
-        public int FilesInSet => Files.Count;
+        public IList<DownloadableFile> FilesInSet => Files;
 
         public long TotalBytes => Files.Sum(f => f.FileSize);
 

@@ -41,6 +41,16 @@ namespace MELRERO.Engines.Catalog
             _client.DownloadFileCompleted += OnCompleted;
         }
 
+        /// <summary>Downloads from a named source (custom folder or distribution server), with its credential when it has one.</summary>
+        public SingleFileDownload(DownloadableFile fileInfo, string destinationDirectory, DownloadSource source)
+            : this(fileInfo, destinationDirectory, source?.Location)
+        {
+            if (source?.Credential != null)
+            {
+                Credentials = new NetworkCredential(source.Credential.UserName, source.Credential.Password.FromSecureData());
+            }
+        }
+
         public DownloadableFile FileInfo { get; }
 
         public string DestinationDirectory { get; }

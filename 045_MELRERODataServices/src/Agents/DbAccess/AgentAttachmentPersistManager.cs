@@ -68,6 +68,17 @@ namespace MELRERO.Data.Services.Agents.DbAccess
         "INNER JOIN @ptypes AS attachmentTypes ON attachmentTypes.[Id] = attachment.[type] " +
         "WHERE agent.[consoleUID] = @pconsoleUid AND agentAttachment.[acknowledged] = @packnowledged;";
 
+    private const string SelectAllByAcknowledgedQuery = "" +
+        "SELECT DISTINCT agentAttachment.[id], agent.[agentId], agentAttachment.[attachmentUid], agentAttachment.[acknowledged] " +
+        "FROM [dbo].[AgentAttachment] AS agentAttachment " +
+        "INNER JOIN [dbo].[Agent] AS agent ON agentAttachment.[agentId] = agent.[id] " +
+        "WHERE agentAttachment.[acknowledged] = @packnowledged; " +
+
+        "SELECT DISTINCT attachment.[id], attachment.[uid], attachment.[type], attachment.[attachmentBlob], attachment.[created] " +
+        "FROM [dbo].[Attachment] AS attachment " +
+        "INNER JOIN [dbo].[AgentAttachment] AS agentAttachment ON attachment.[uid] = agentAttachment.[attachmentUid] " +
+        "WHERE agentAttachment.[acknowledged] = @packnowledged;";
+
     internal AgentAttachmentPersistManager(Connection connection)
       : base(connection)
     {
@@ -204,6 +215,16 @@ namespace MELRERO.Data.Services.Agents.DbAccess
         }
 
         throw;
+      }
+    }
+
+    internal async Task<Tuple<IList<AgentAttachmentAccessor>, IList<AttachmentAccessor>>> SelectAllByAcknowledgedAsync(bool acknowledged, CancellationToken cancellationToken)
+    {
+      using (var cmd = DbCommandFactory.Create(SelectAllByAcknowledgedQuery))
+      {
+        cmd.CommandType = CommandType.Text;
+        cmd.Parameters.Add("@packnowledged", SqlDbType.Bit).Value = acknowledged;
+        return await this.PopulateMultipleResultListAsync<AgentAttachmentAccessor, AttachmentAccessor>(cmd, cancellationToken).ConfigureAwait(false);
       }
     }
 
