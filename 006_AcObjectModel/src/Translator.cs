@@ -281,13 +281,13 @@ namespace AcObjectModel
 
             // Any filter mode other than ElevatedProcesses maps to SignPath, including any value
             // added to the enum later.
-            if (se.FilterMode == SupportedProcessTypes.ElevatedProcesses)
+            if (se.FilterMode == SelfElevationAppliesTo.ElevatedProcesses)
             {
-                amSelfElevation.Filtermode = AM.SelfElevationFilterMode.ElevatedProcesses;
+                amSelfElevation.Filtermode = AM.SelfElevationFilterMode.AllowAllExcept;
             }
             else
             {
-                amSelfElevation.Filtermode = AM.SelfElevationFilterMode.SignPath;
+                amSelfElevation.Filtermode = AM.SelfElevationFilterMode.DenyAllExcept;
             }
         }
 

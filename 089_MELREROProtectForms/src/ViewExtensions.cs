@@ -214,7 +214,7 @@ namespace MELRERO.Protect.Forms
         /// <param name="e">Event argument.</param>
         /// <param name="breakdown">The breakdown fetched from column data.</param>
         /// <param name="machine">The machine for some fields.</param>
-        internal static void DrawPatchBreakdown(RowCellCustomDrawEventArgs e, PatchBreakdown breakdown, Machine machine)
+        internal static void DrawPatchBreakdown(this RowCellCustomDrawEventArgs e, PatchBreakdown breakdown, Machine machine)
         {
             var missing = breakdown.InstalledPatchCount;
             var installed = breakdown.MissingPatchCount;
@@ -231,7 +231,7 @@ namespace MELRERO.Protect.Forms
         /// <param name="breakdown">The breakdown fetched from column data.</param>
         /// <param name="machine">The machine for some fields.</param>
         internal static void DrawPatchBreakdown(
-            RowCellCustomDrawEventArgs e,
+            this RowCellCustomDrawEventArgs e,
             PatchBreakdown breakdown,
             PatchScanMachineSummaryItem machine)
         {

@@ -21,7 +21,7 @@ namespace MELRERO.Engines.Catalog
         private string _temporaryPath;
 
         public SingleFileDownload(DownloadableFile fileInfo, string destinationDirectory)
-            : this(fileInfo, destinationDirectory, null)
+            : this(fileInfo, destinationDirectory, (Uri)null)
         {
         }
 

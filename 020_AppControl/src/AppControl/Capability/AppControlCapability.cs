@@ -87,6 +87,39 @@ namespace AppControl.Capability
         }
 
         /// <summary>
+        /// A capability holding the given package as its policy part. With a trigger, events are
+        /// also collected (uploaded) on that schedule without being asked; with null they are
+        /// collected only on demand.
+        /// </summary>
+        public AppControlCapability(byte[] aampBuffer, TimeTrigger eventUploadTimeTrigger)
+            : base(
+                "ApplicationManager",
+                new PolicyDataItemWriter[] { new ByteArrayAsPolicyDataItemWriterAdaptor("AcConfig.aamp", aampBuffer) },
+                CreateEngineMetadata(),
+                Enumerable.Empty<Operation>(),
+                CreateEventUploadSchedules(eventUploadTimeTrigger),
+                Enumerable.Empty<ScheduleItem>(),
+                new[] { new CollectEventsOperation() })
+        {
+        }
+
+        /// <summary>
+        /// The scheduled event collection for the trigger, or none when there is no trigger.
+        /// </summary>
+        private static IEnumerable<ScheduleItem> CreateEventUploadSchedules(TimeTrigger eventUploadTimeTrigger)
+        {
+            if (eventUploadTimeTrigger == null)
+            {
+                return Enumerable.Empty<ScheduleItem>();
+            }
+
+            return new ScheduleItem[]
+            {
+                new ScheduledCollectEventsOperation("Collect events", new CollectEventsOperation(), new Trigger[] { eventUploadTimeTrigger }, false)
+            };
+        }
+
+        /// <summary>
         /// Creates the engine metadata.
         /// </summary>
         /// <returns>Eng info.</returns>

@@ -6,7 +6,7 @@ public enum OperatorType { AndOperator, OrOperator }
 /// This has the same name as IxralioComponent.CreateInSession but is a separate type; code that
 /// uses both namespaces must qualify the name.
 /// </summary>
-public enum CreateInSession { System, User }
+public enum CreateInSession { System, User, Session }
 public enum DataSource { Fixed, Ui, Reference, Extension, Variable, Custom }
 
 public interface IForVisitor { void Visit(For x); }
