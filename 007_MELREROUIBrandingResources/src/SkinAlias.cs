@@ -19,5 +19,6 @@ namespace MELRERO.UI.BrandingResources
         Office2019White = 27,
         HighContrastDark,
         HighContrastLight,
+        DevExpressDark,
     }
 }

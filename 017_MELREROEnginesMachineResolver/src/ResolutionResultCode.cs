@@ -60,5 +60,7 @@ namespace MELRERO.Engines.MachineResolver
         VmInvalidCertificate = 8,
         VmOfflineOperationNotSupported = 9,
         VmwareUnableToOpenVmxFile = 0x331,
+        // A machine group's discovery filter that no longer exists.
+        DiscoveryFilterNotFound = 21,
     }
 }

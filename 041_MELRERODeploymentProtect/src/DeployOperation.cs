@@ -39,6 +39,47 @@ namespace MELRERO.Deployment.Protect
         /// <summary>
         /// Download Complete - Errors Occurred
         /// </summary>
-        DownloadPatchCompleteErrorsOccurred
+        DownloadPatchCompleteErrorsOccurred,
+
+        // The names the console, the service API and the PowerShell module use for the same kinds.
+        DownloadSuccess = DownloadPatchesComplete,
+        WorkComplete = DownloadPatchCompleteErrorsOccurred,
+        WorkflowComplete = DownloadPatchCompleteErrorsOccurred,
+        DeployError = Error,
+
+        /// <summary>
+        /// Status text
+        /// </summary>
+        Status = 7,
+
+        /// <summary>
+        /// Exception
+        /// </summary>
+        Exception = 8,
+
+        /// <summary>
+        /// Download skipped
+        /// </summary>
+        DownloadSkipped = 9,
+
+        /// <summary>
+        /// Failed
+        /// </summary>
+        Failed = 10,
+
+        /// <summary>
+        /// Halted
+        /// </summary>
+        Halted = 11,
+
+        /// <summary>
+        /// Reboot failed
+        /// </summary>
+        RebootFailed = 12,
+
+        /// <summary>
+        /// Authentication error
+        /// </summary>
+        AuthenticationError = 13
     }
 }

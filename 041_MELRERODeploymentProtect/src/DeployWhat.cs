@@ -23,6 +23,11 @@ namespace MELRERO.Deployment.Protect
         /// <summary>
         /// Service pack to be distributed within organization
         /// </summary>
-        ServicePack
+        ServicePack,
+
+        // The names the console and the service API use: every missing patch of the scan.
+        Missing = AllMissingPatchesForScan,
+
+        Patches = AllMissingPatchesForScan
     }
 }

@@ -35,7 +35,7 @@ namespace MELRERO.UI.Controllers
         {
         }
 
-        public void Run(Action action, CancellationToken cancellationToken)
+        public void Run(Action action, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(action, nameof(action));
 

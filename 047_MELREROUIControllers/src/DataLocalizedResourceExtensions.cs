@@ -599,7 +599,7 @@ namespace MELRERO.UI.Controllers
             return string.Empty;
         }
 
-        public static String ToPolicyPartName(PolicyPartType partType, String name, Guid id)
+        public static String ToPolicyPartName(this PolicyPartType partType, String name, Guid id)
         {
             // The part type picks which set of built-in ids is checked. An id is only localized
             // when it belongs to the family matching its part type. Any other part type returns
@@ -625,7 +625,7 @@ namespace MELRERO.UI.Controllers
             }
         }
 
-        public static String ToPowerTemplateDescription(String description, Guid id)
+        public static String ToPowerTemplateDescription(this String description, Guid id)
         {
             // Only the standard power policy is localized. All other power templates keep their
             // stored description.
@@ -636,7 +636,7 @@ namespace MELRERO.UI.Controllers
             return description;
         }
 
-        public static String ToPowerTemplateName(String name, Guid id)
+        public static String ToPowerTemplateName(this String name, Guid id)
         {
             // Other power templates keep their stored name.
             if (id == BuiltInStandardPowerPolicyId)
@@ -646,7 +646,7 @@ namespace MELRERO.UI.Controllers
             return name;
         }
 
-        public static String ToScanTemplateDescription(String description, Guid partId)
+        public static String ToScanTemplateDescription(this String description, Guid partId)
         {
             // This list mirrors ToScanTemplateName, except that the power policy id has no
             // description case here. Its description comes from ToPowerTemplateDescription

@@ -20,16 +20,6 @@ namespace MELRERO.UI.Controllers
             return new DateTime(value.Year, value.Month, value.Day, 0, 0, 0).ToUniversalTime();
         }
 
-        internal static string ToGeneralDateString(this DateTime value)
-        {
-            return value.ToString("G", DateTimeFormatInfo.CurrentInfo);
-        }
-
-        internal static string ToGeneralShortDateString(this DateTime value)
-        {
-            return value.ToString("g", DateTimeFormatInfo.CurrentInfo);
-        }
-
         internal static string ToShortDatePattern(this DateTime value)
         {
             return value.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern, CultureInfo.CurrentCulture);

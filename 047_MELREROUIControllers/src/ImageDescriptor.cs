@@ -132,6 +132,31 @@ namespace MELRERO.UI.Controllers
         /// <summary>
         /// An image descriptor to indicate a power status scan.
         /// </summary>
-        PowerStatusScan
+        PowerStatusScan,
+        Blank,
+        CheckBlue,
+        CheckGreen,
+        CheckGreenArrowRight,
+        Deploy,
+        Edit,
+        EmailNotSent,
+        EmailSent,
+        Empty,
+        Error16X16,
+        Fail,
+        Failed,
+        Info,
+        Information,
+        Missing,
+        OperationDown16X16,
+        OperationMissing16X16,
+        OperationSuccess16X16,
+        PatchBandageGreen,
+        PatchScan,
+        PowerGreenCheck,
+        Process,
+        Security,
+        Succeeded,
+        XRed
     }
 }

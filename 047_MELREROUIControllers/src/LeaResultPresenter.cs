@@ -4,6 +4,7 @@ using System.Text;
 using MELRERO.Licensing.Lea;
 using MELRERO.Licensing.Protect;
 using MELRERO.UI.Controllers.Properties;
+using static MELRERO.UI.UserControls.ControlExtensions;
 using PlatformArgument = MELRERO.Core.Argument;
 
 namespace MELRERO.UI.Controllers

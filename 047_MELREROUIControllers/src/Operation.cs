@@ -27,6 +27,34 @@ namespace MELRERO.UI.Controllers
         /// <summary>
         /// Warning is last; append new members after it.
         /// </summary>
-        Warning
+        Warning,
+        Add,
+        AddEdit,
+        Added,
+        AlreadyExists,
+        BlockOperation,
+        Cancel,
+        ConsoleScheduled,
+        DeleteFailed,
+        DiscardAndClose,
+        DoOperation,
+        Execute,
+        Invalid,
+        LastScanPatchDeployResult,
+        New,
+        NoChange,
+        NoOp,
+        Refresh,
+        Remove,
+        RenameComplete,
+        Run,
+        Save,
+        SaveAndClose,
+        SaveSmartFilter,
+        Scan,
+        ScanPowerStatus,
+        Valid,
+        View,
+        Succeeded = Success
     }
 }

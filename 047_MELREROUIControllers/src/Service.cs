@@ -7,6 +7,10 @@ namespace MELRERO.UI.Controllers
         /// </summary>
         None,
         ConsoleServiceHost,
-        AgentDeployment
+        AgentDeployment,
+        ConsoleService,
+        Coordinator,
+        Manager,
+        ProtectService
     }
 }

@@ -226,6 +226,20 @@ namespace MELRERO.UI.UserControls
 		/// <summary>
 		/// Refresh button.
 		/// </summary>
-		Refresh = 54
+		Refresh = 54,
+		AddNewCredential = 55,
+		CloseTaskDialog = 56,
+		ConfirmOperation = 57,
+		CreateNew = 58,
+		DeleteLogs = 59,
+		DontShareCredential = 60,
+		OverwriteConflicts = 61,
+		SaveUpdatePolicies = 62,
+		SaveUpdatePoliciesAndAgents = 63,
+		SendEmail = 64,
+		Shutdown = 65,
+		Update = 66,
+		Yes = 67,
+		OK = Ok
 	}
 }

@@ -8,7 +8,7 @@ namespace MELRERO.UI.UserControls
     /// </summary>
     /// <typeparam name="T">The value type of the item.</typeparam>
     [DebuggerDisplay("{Value}", Name = "{VisibleText}")]
-    public sealed class ComboBoxItem<T> where T : struct
+    public sealed class ComboBoxItem<T>
     {
         /// <summary>
         /// The value is fixed, but the text can be changed later, for example after localisation.

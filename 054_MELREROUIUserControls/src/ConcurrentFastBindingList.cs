@@ -181,7 +181,7 @@ namespace MELRERO.UI.UserControls
         /// <param name="items">The items to replace the collection with.</param>
         /// <param name="resetBindingsAfterUpdate">If true resets the bindings after update occurs.</param>
         /// <exception cref="ArgumentNullException">Thrown when items is null.</exception>
-        public void Replace(IEnumerable<TValue> items, bool resetBindingsAfterUpdate) {
+        public void Replace(IEnumerable<TValue> items, bool resetBindingsAfterUpdate = true) {
             Argument.NotNull(items, nameof(items));
 
             var itemListCountWasZero = RaiseListChangedEvents;
@@ -293,6 +293,15 @@ namespace MELRERO.UI.UserControls
     /// </summary>
     public static class ConcurrentFastBindingListExtensions
     {
+        /// <summary>
+        /// Converts items keyed by a <see cref="Guid"/> UniqueId into a new binding list, so the
+        /// key type need not be written.
+        /// </summary>
+        public static ConcurrentFastBindingList<Guid, TData> ToBindingList<TData>(this IEnumerable<TData> items)
+            where TData : IKeyedType<Guid> {
+            return items.ToBindingList<Guid, TData>();
+        }
+
         /// <summary>
         /// Converts <see cref="IEnumerable{TData}"/> into a new <see cref="ConcurrentFastBindingList{TKey,TValue}"/>.
         /// </summary>

@@ -20,6 +20,8 @@ namespace MELRERO.UI.UserControls
 		/// <summary>
 		/// The password confirmation is required and missing.
 		/// </summary>
-		PasswordVerify
+		PasswordVerify,
+		Username = UserName,
+		ConfirmPassword = PasswordVerify
 	}
 }

@@ -8,12 +8,21 @@ namespace MELRERO.UI.UserControls
   public static class FileDialogExtensions
   {
     /// <summary>
+    /// One-based filter indexes of the file dialogs, for a filter of a single item.
+    /// </summary>
+    public static class FilterType
+    {
+      /// <summary>PowerShell scripts (*.ps1).</summary>
+      public const int Psh = 1;
+    }
+
+    /// <summary>
     /// Creates a new Browse For Folder Dialog.
     /// </summary>
     /// <param name="dialogTitle">The dialog title.</param>
     /// <param name="showNewFolderButton">if set to <c>true</c> shows the new folder button.</param>
     /// <param name="selectedFolder">The selected folder.</param>
-    public static string BrowseForFolder(string dialogTitle, bool showNewFolderButton, string selectedFolder)
+    public static string BrowseForFolder(this string dialogTitle, bool showNewFolderButton, string selectedFolder)
     {
       using (var dialog = new DevExpress.XtraEditors.XtraFolderBrowserDialog())
       {

@@ -7,6 +7,15 @@ namespace MELRERO.UI.UserControls
         /// </summary>
         None,
         Selected,
-        Visible
+        Visible,
+        All,
+        Csv,
+        Excel,
+        FilteredAuditMachines,
+        Operation,
+        SelectedRow,
+        Step,
+        SelectedRows = Selected,
+        ViewableRows = Visible
     }
 }

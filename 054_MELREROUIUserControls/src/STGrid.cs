@@ -195,6 +195,20 @@ namespace MELRERO.UI.UserControls {
             MainView.SaveLayoutToFile(_layoutFilePath);
         }
 
+        /// <summary>
+        /// Selects the row of an item keyed by a <see cref="Guid"/>.
+        /// </summary>
+        public void Select<TData>(TData viewItem) where TData : class, IKeyedType<Guid> {
+            Select<Guid, TData>(viewItem, false);
+        }
+
+        /// <summary>
+        /// Selects the rows of items keyed by a <see cref="Guid"/>.
+        /// </summary>
+        public void Select<TData>(IReadOnlyCollection<TData> viewItems, bool makeRowsVisible) where TData : class, IKeyedType<Guid> {
+            Select<Guid, TData>(viewItems, makeRowsVisible);
+        }
+
         public void Select<TKey, TData>(TData viewItem) where TData : class, IKeyedType<TKey> {
             Select<TKey, TData>(viewItem, false);
         }

@@ -135,20 +135,20 @@ namespace MELRERO.UI.UserControls
         }
 
         /// <exception cref="ArgumentNullException"> Argument <paramref name="owner"/> is null. </exception>
-        public static void ShowInformation(IWin32Window owner, [Localizable(true)] string caption, [Localizable(true)] string secondaryMessage)
+        public static DialogResult ShowInformation(IWin32Window owner, [Localizable(true)] string caption, [Localizable(true)] string secondaryMessage)
         {
             Argument.NotNull(owner, "owner");
 
             // Caption becomes the title and secondaryMessage the body, with no primary message.
-            ShowOkDialog(owner, secondaryMessage, caption, MessageBoxIcon.Information);
+            return ShowOkDialog(owner, secondaryMessage, caption, MessageBoxIcon.Information);
         }
 
         /// <exception cref="ArgumentNullException"> Argument <paramref name="owner"/> is null. </exception>
-        public static void ShowInformation(IWin32Window owner, [Localizable(true)] string caption, [Localizable(true)] string primaryMessage, [Localizable(true)] string secondaryMessage)
+        public static DialogResult ShowInformation(IWin32Window owner, [Localizable(true)] string caption, [Localizable(true)] string primaryMessage, [Localizable(true)] string secondaryMessage)
         {
             Argument.NotNull(owner, "owner");
 
-            ShowOkDialog(owner, caption, primaryMessage, secondaryMessage, MessageBoxIcon.Information);
+            return ShowOkDialog(owner, caption, primaryMessage, secondaryMessage, MessageBoxIcon.Information);
         }
 
         /// <exception cref="ArgumentNullException"> Argument <paramref name="owner"/> is null. </exception>

@@ -17,14 +17,14 @@ public static class TaskDialog
     /// <summary>
     /// Shows a task dialog whose buttons are displayed as command links.
     /// </summary>
-    public static ButtonId ShowCommandButtons(IWin32Window? owner, [Localizable(true)] string title, [Localizable(true)] string primaryMessage, [Localizable(true)] string? secondaryMessage, TaskDialogButton[] buttons) =>
-        ShowCommandLinkCore(owner, title, primaryMessage, secondaryMessage, buttons, TaskDialogIcon.None);
+    public static ButtonId ShowCommandButtons(IWin32Window? owner, [Localizable(true)] string title, [Localizable(true)] string mainInstruction, [Localizable(true)] string? noteContent, params TaskDialogButton[] buttons) =>
+        ShowCommandLinkCore(owner, title, mainInstruction, noteContent, buttons, TaskDialogIcon.None);
 
     /// <summary>
     /// Shows a task dialog with an icon whose buttons are displayed as command links.
     /// </summary>
-    public static ButtonId ShowCommandButtons(IWin32Window? owner, [Localizable(true)] string title, [Localizable(true)] string primaryMessage, [Localizable(true)] string? secondaryMessage, TaskDialogButton[] buttons, TaskDialogIcon icon) =>
-        ShowCommandLinkCore(owner, title, primaryMessage, secondaryMessage, buttons, icon);
+    public static ButtonId ShowCommandButtons(IWin32Window? owner, [Localizable(true)] string title, [Localizable(true)] string mainInstruction, [Localizable(true)] string? noteContent, TaskDialogButton[] buttons, TaskDialogIcon icon) =>
+        ShowCommandLinkCore(owner, title, mainInstruction, noteContent, buttons, icon);
 
     /// <summary>
     /// Shows a task dialog with command links and a footer checkbox taken from <paramref name="state"/>.
@@ -42,8 +42,14 @@ public static class TaskDialog
     /// <summary>
     /// Shows a task dialog with standard push buttons.
     /// </summary>
-    public static ButtonId ShowStandardButtons(IWin32Window? owner, [Localizable(true)] string title, [Localizable(true)] string primaryMessage, [Localizable(true)] string? secondaryMessage, TaskDialogButton[] buttons) =>
-        ShowStandardButtons(owner, title, primaryMessage, secondaryMessage, buttons, TaskDialogIcon.None);
+    public static ButtonId ShowStandardButtons(IWin32Window? owner, [Localizable(true)] string title, [Localizable(true)] string mainInstruction, [Localizable(true)] string? noteContent, params TaskDialogButton[] buttons) =>
+        ShowStandardButtons(owner, title, mainInstruction, noteContent, buttons, TaskDialogIcon.None);
+
+    /// <summary>
+    /// Shows a task dialog with an icon and two standard push buttons, in the order given.
+    /// </summary>
+    public static ButtonId ShowStandardButtons(IWin32Window? owner, [Localizable(true)] string title, [Localizable(true)] string primaryMessage, [Localizable(true)] string? secondaryMessage, TaskDialogButton firstButton, TaskDialogButton secondButton, TaskDialogIcon icon) =>
+        ShowStandardButtons(owner, title, primaryMessage, secondaryMessage, new[] { firstButton, secondButton }, icon);
 
     /// <summary>
     /// Shows a task dialog with standard push buttons and texts taken from <paramref name="state"/>.

@@ -48,10 +48,10 @@ namespace MELRERO.UI.UserControls
     /// <summary>
     /// Initializes a new instance of the <see cref="TaskDialogButton" /> struct with the specified values.
     /// </summary>
-    /// <param name="buttonId">The identifier.</param>
-    /// <param name="primaryText">The primary text.</param>
-    public TaskDialogButton(ButtonId buttonId, [Localizable(true)] string primaryText)
-      : this(buttonId, primaryText, string.Empty)
+    /// <param name="customButtonId">The identifier.</param>
+    /// <param name="buttonText">The primary text.</param>
+    public TaskDialogButton(ButtonId customButtonId, [Localizable(true)] string buttonText)
+      : this(customButtonId, buttonText, string.Empty)
     {
     }
 
@@ -99,6 +99,14 @@ namespace MELRERO.UI.UserControls
 
 
     #region Methods - Operators
+
+    /// <summary>
+    /// A dialog's answer as the button it names, with no text; compare its ButtonId.
+    /// </summary>
+    public static implicit operator TaskDialogButton(ButtonId buttonId)
+    {
+      return new TaskDialogButton(buttonId, string.Empty);
+    }
 
     /// <summary>
     /// Implements the operator ==.

@@ -33,5 +33,10 @@ namespace MELRERO.Engines.ResultEntities {
         UnableToConnectToVirtualServer = 9,
         [EnumMember]
         MachineGroupNotFound = 10,
+        // The credential checks the engines report.
+        [EnumMember]
+        RealMachineCredentialsNotSet = 21,
+        [EnumMember]
+        VirtualServerCredentialNotSet = 22,
     }
 } 

@@ -58,5 +58,12 @@ namespace MELRERO.Engines.ResultEntities
         /// <summary>Resolution results the console itself sends to the result engine.</summary>
         [EnumMember]
         Console = 17,
+        // The result kinds the engines and the result import name.
+        [EnumMember]
+        ActiveResolutionErrors = 18,
+        [EnumMember]
+        Deployment = 19,
+        [EnumMember]
+        PatchDeployment = 20,
     }
 }

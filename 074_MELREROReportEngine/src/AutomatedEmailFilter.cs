@@ -7,6 +7,10 @@ namespace MELRERO.ReportEngine {
 		Scan,
 		ScanAndScanMachineId,
 		Deployment,
-		DeploymentAndScanMachineId
+		DeploymentAndScanMachineId,
+		AssetScan,
+		SoftwareLicenseScan,
+		OperatingSystemDeployment,
+		ComponentInstall
 	}
 }

@@ -13,6 +13,13 @@ namespace MELRERO.ReportEngine {
 		NotLicensedForReport = 7,
 		FileNotFound = 8,
 		InvalidOptions = 9,
-		UserCanceled = 10
+		UserCanceled = 10,
+		// The names the console forms use for the same codes.
+		Success = None,
+		Successfull = None,
+		Canceled = UserCanceled,
+		UserCancelled = UserCanceled,
+		LicenseFailed = NotLicensedForReport,
+		UnexpectedError = UndefinedError
 	}
 }

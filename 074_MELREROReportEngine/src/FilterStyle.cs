@@ -8,6 +8,8 @@ namespace MELRERO.ReportEngine {
 		/// </summary>
 		None = 0,
 		Include = 1,
-		Exclude = 2
+		Exclude = 2,
+		Includes = Include,
+		Excludes = Exclude
 	}
 }

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using MELRERO.AC.EventViewer.Properties;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Core;
-using MELRERO.Data.Presentation;
 using MELRERO.UI.UserControls;
 namespace MELRERO.AC.EventViewer
 {

@@ -75,7 +75,7 @@ namespace MELRERO.Protect.Forms
         {
             navDatabaseMaintenance.CustomHeaderButtons[0].ImageOptions.SvgImageSize = STUserLookAndFeel.DefaultGlyphSize;
             navDatabaseMaintenance.CustomHeaderButtons[0].ImageOptions.SvgImage = SvgImages.Help;
-            GetHelpProvider().Register(this, HelpPages.DBMaintenance);
+            GetHelpProvider().Register(this, HelpTopicIds.DBMaintenance);
         }
 
         protected override void SetWindowSizeAndLocation()
@@ -125,7 +125,7 @@ namespace MELRERO.Protect.Forms
 
         private void NavDatabaseMaintenanceCustomHeaderButtonClick(object sender, DevExpress.XtraTab.ViewInfo.CustomHeaderButtonEventArgs e)
         {
-            HelpController.ShowHelp(HelpPages.DBMaintenance);
+            HelpController.ShowHelp(HelpTopicIds.DBMaintenance);
         }
 
         protected override void Dispose(bool disposing)

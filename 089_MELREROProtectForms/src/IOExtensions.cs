@@ -83,7 +83,7 @@ namespace MELRERO.Protect.Forms
         /// </summary>
         /// <param name="owner">Control to parent the dialog boxes.</param>
         /// <param name="path">Supplied directory path.</param>
-        internal static bool TestDirectory(IWin32Window owner, string path)
+        internal static bool TestDirectory(this IWin32Window owner, string path)
         {
             DirectoryInfo assembly = new DirectoryInfo(MELRERO.UI.Controllers.Configuration.PropertiesController.ApplicationPath);
 

@@ -64,6 +64,15 @@ namespace MELRERO.Protect.Forms
     }
 
     /// <summary>
+    ///   Initializes a new instance of the <see cref="SummaryItem" /> class whose identity is the
+    ///   summary's hash code.
+    /// </summary>
+    internal SummaryItem(ISummary summary, SvgImage image)
+      : this(summary, image, null)
+    {
+    }
+
+    /// <summary>
     ///   Initializes a new instance of the <see cref="SummaryItem" /> class.
     /// </summary>
     /// <param name="summary">

@@ -169,8 +169,15 @@ namespace System.Management.Automation
                     pos++;
                     while (pos < text.Length && (IsWordChar(text[pos]) || text[pos] == ':'))
                         pos++;
-                    Add(start, expectCommand ? PSTokenType.Command : PSTokenType.CommandParameter);
+                    Add(start, expectCommand ? PSTokenType.Command : AfterValue() ? PSTokenType.Operator : PSTokenType.CommandParameter);
                     expectCommand = false;
+                }
+                else if (c == '.' && IsWordChar(Peek(1)) && AfterValue() && pos > 0 && !char.IsWhiteSpace(text[pos - 1]))
+                {
+                    pos++;
+                    while (pos < text.Length && IsWordChar(text[pos]))
+                        pos++;
+                    Add(start, PSTokenType.Member);
                 }
                 else if (IsWordChar(c) || c == '.' || c == '\\' || c == '/' || c == ':')
                 {
@@ -289,6 +296,16 @@ namespace System.Management.Automation
             PSToken open = groups.Pop();
             if (Closer(open.Content) != closer)
                 Error(token, string.Format("Missing closing '{0}' for the '{1}' opened at line {2}, column {3}.", Closer(open.Content), open.Content, open.StartLine, open.StartColumn));
+        }
+
+        /// <summary>True when the last token ends a value, so a following -name is an operator.</summary>
+        private bool AfterValue()
+        {
+            if (tokens.Count == 0)
+                return false;
+            PSTokenType last = tokens[tokens.Count - 1].Type;
+            return last == PSTokenType.Variable || last == PSTokenType.Number || last == PSTokenType.String
+                || last == PSTokenType.GroupEnd || last == PSTokenType.Member;
         }
 
         private static char Closer(string opener)

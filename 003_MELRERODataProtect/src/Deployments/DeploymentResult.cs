@@ -724,5 +724,7 @@ namespace MELRERO.Data.Protect.Deployments
         PreDeployPreCheck = 909,
         ExecutionError = 910,
         SSUpdateWindowsFailure = 911,
+        // The name the result import uses.
+        Auditing = 912,
     }
 }

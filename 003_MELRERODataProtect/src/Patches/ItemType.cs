@@ -60,5 +60,11 @@ namespace MELRERO.Data.Protect.Patches
 		PrivateXpToSp = 42,
 		// The spelling the result import uses.
 		Superseded = Superceded,
+		// The names the result import uses.
+		Patch = 43,
+		UnknownPatch = 44,
+		ObsoleteServicePack = 45,
+		ValidServicePack = 46,
+		UnmanagedPatch = 47,
 	}
 }

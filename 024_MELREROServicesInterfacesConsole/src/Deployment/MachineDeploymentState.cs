@@ -25,6 +25,22 @@ namespace MELRERO.Services.Interfaces.Console.Deployment
 		Succeeded,
 
 		[EnumMember]
-		Failed
+		Failed,
+
+		// The names the service API and the agent controllers use for the same states.
+		NotStarted = Starting,
+		Initializing = CheckingConfiguration,
+		Upload = CopyingFiles,
+		Install = Installing,
+		VerifyingInstallationState = Installing,
+		Complete = Succeeded,
+		CompleteSuccess = Succeeded,
+		Errored = Failed,
+
+		[EnumMember]
+		Delay = 6,
+
+		[EnumMember]
+		Installed = 7
 	}
 }

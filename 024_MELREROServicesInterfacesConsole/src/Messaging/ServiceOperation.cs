@@ -8,6 +8,12 @@ namespace MELRERO.Services.Interfaces.Console.Messaging
 	    None,		
 		FailedStart,
 		FailedWrite,
-		FailedRead
+		FailedRead,
+		Get,
+		Save,
+		SnapshotMaintenanceGet,
+		NotFound,
+		Exited,
+		Disabled
 	}
 }

@@ -22,6 +22,27 @@ namespace MELRERO.Services.Interfaces.Console.Power
 		Success,
 
 		[EnumMember]
-		Failed
+		Failed,
+
+		[EnumMember]
+		Abort,
+
+		[EnumMember]
+		Info,
+
+		[EnumMember]
+		ApplicationRequestSending,
+
+		[EnumMember]
+		ApplicationRequestSent,
+
+		[EnumMember]
+		ApplicationRequestComplete,
+
+		[EnumMember]
+		ApplicationRequestFailed,
+
+		[EnumMember]
+		GlobalError
 	}
 }

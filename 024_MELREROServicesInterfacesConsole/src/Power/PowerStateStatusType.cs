@@ -18,6 +18,18 @@ namespace MELRERO.Services.Interfaces.Console.Power
 		Success,
 
 		[EnumMember]
-		Failed
+		Failed,
+
+		// The request was accepted.
+		Completed = Success,
+
+		[EnumMember]
+		Info = 4,
+
+		[EnumMember]
+		Active = 5,
+
+		[EnumMember]
+		GlobalError = 6
 	}
 }

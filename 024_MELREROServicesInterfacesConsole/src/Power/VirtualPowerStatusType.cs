@@ -18,6 +18,13 @@ namespace MELRERO.Services.Interfaces.Console.Power
 		Failed,
 
 		[EnumMember]
-		Canceled
+		Canceled,
+
+		Cancelled = Canceled,
+
+		Error = Failed,
+
+		[EnumMember]
+		GlobalError = 4
 	}
 }

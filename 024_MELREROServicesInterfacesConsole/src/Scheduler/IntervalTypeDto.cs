@@ -36,5 +36,13 @@ namespace MELRERO.Services.Interfaces.Console.Scheduler
 
 		[EnumMember]
 		AtBoot,
+
+		// The names the console schedule picker uses for the same kinds.
+		Once = RunOnce,
+		NoRecurrence = RunOnce,
+		Daily = DailyOnSpecifiedDays,
+		Monthly = MonthlyOnSpecificDaysOfMonth,
+		ScheduleWeekOfMonth = MonthlyOnRelativeDaysOfMonth,
+		ScheduleWeekOfMonthPlusXDays = MonthlyDayOfWeekPlusX,
 	}
 }

@@ -30,5 +30,24 @@ namespace MELRERO.Services.Interfaces.Console.Scheduler
 		[EnumMember] Report,
 		[EnumMember] StagedDeployment,
 		[EnumMember] SnapshotMaintenance,
+		// The names the console and deployment service use.
+		ReportTask = Report,
+		VirtualSnapshotRetentionManager = SnapshotMaintenance,
+		Deploy = Deployment,
+		DeployVmware = VirtualDeployment,
+		[EnumMember] PatchScanOnDemand = 17,
+		[EnumMember] PatchDeployOnDemand = 18,
+		[EnumMember] ReportRunOnDemand = 19,
+		[EnumMember] CalmeRioRun = 20,
+		[EnumMember] Download = 21,
+		[EnumMember] Synchronize = 22,
+		[EnumMember] VerifyDeployment = 23,
+		[EnumMember] ExportReport = 24,
+		[EnumMember] DistributedCatalogUpdate = 25,
+		[EnumMember] SynchronizeDistributionServer = 26,
+		/// <summary>
+		/// Matches every operation when finding scheduled tasks.
+		/// </summary>
+		[EnumMember] All = 27,
 	}
 }

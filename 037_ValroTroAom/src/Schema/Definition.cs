@@ -187,6 +187,28 @@ namespace ValroTro.Aom.Schema
         }
 
 
+        /// <summary>
+        /// A property with a schema definition is an attribute or an enum; attributes are checked
+        /// first and the first definition found is returned.
+        /// </summary>
+        public bool IsPropertyInInheritanceHierarchy(string className, string propertyName, out AomCommonBase thePropertyObject)
+        {
+            thePropertyObject = null;
+            AomAttribute attributeDefinition;
+            if (IsAttributeInInheritanceHierarchy(className, propertyName, out attributeDefinition))
+            {
+                thePropertyObject = attributeDefinition;
+                return true;
+            }
+            AomEnum enumDefinition;
+            if (IsEnumInInheritanceHierarchy(className, propertyName, out enumDefinition))
+            {
+                thePropertyObject = enumDefinition;
+                return true;
+            }
+            return false;
+        }
+
         public bool IsAttributeInInheritanceHierarchy(string className, string attributeName)
         {
             AomAttribute attributeDefinition;

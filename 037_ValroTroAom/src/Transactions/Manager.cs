@@ -130,6 +130,14 @@ namespace ValroTro.Aom.Transactions
 		#region Public Transaction Wrappers
 
 		/// <summary>
+		/// Initializes the Manager object with no pre-committing handlers and no semi-pinned array items.
+		/// </summary>
+		public void Initialize(string rootObjectName, AomObjectBase rootObject, Dictionary<string, onExecuteBusinessLogic> businessLogicHandlers, ReferenceResolvers referenceResolvers)
+		{
+			Initialize(rootObjectName, rootObject, businessLogicHandlers, referenceResolvers, null, null);
+		}
+
+		/// <summary>
 		/// Initializes the Manager object and pre-fill it with initial data. 
 		/// </summary>
 		/// <param name="rootObjectName">The name to assign to the root object</param>

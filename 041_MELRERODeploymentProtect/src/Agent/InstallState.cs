@@ -32,5 +32,11 @@ namespace MELRERO.Deployment.Protect.Agent
         AmbiguousName = InvalidAmbiguousName,
         MachineResolveAmbiguous = InvalidAmbiguousName,
         MachineResolveFailed = ResolutionError,
+        AmbiguousMachineName = InvalidAmbiguousName,
+        Failed = DeployFailed,
+        // Not yet known: below every real state.
+        Unknown = Invalid,
+        // The deployment wrapper succeeded and the agent has still to register.
+        AwaitingAgentContact = WaitingRegistration,
     }
 }

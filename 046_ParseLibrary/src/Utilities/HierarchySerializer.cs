@@ -24,18 +24,13 @@ namespace ParseLibrary.Utilities
         /// </summary>
         public HierarchySerializerResult GetResult()
         {
-            return GetResult(true);
-        }
-
-        HierarchySerializerResult GetResult(bool beautify)
-        {
             var text = _instance.ToString();
             var parser = new Parser(_schema);
             // An empty file name is passed because the text is generated in memory, not read from
             // a file.
             parser.Parse(text, string.Empty);
             var jsonizer = new Jsonizer {
-                Beautify = beautify
+                Beautify = true
             };
             var json = jsonizer.Jsonize(parser.RootInstance);
             // The full document form needs a schema name for its header line, so an unnamed schema
@@ -91,26 +86,6 @@ namespace ParseLibrary.Utilities
             return result;
         }
 
-        /// <summary>
-        /// Serializes a root using the schema text it carries, errors thrown as CompileException;
-        /// <paramref name="beautify"/> chooses indented or compact JSON. Whitespace-preserving
-        /// output and a nub symbol are not supported (pass false and null).
-        /// </summary>
-        public static HierarchySerializerResult Serialize(ISerializableHierarchyRoot root, bool beautify, bool preserveWhitespace, string nubSymbol)
-        {
-            if (preserveWhitespace || nubSymbol != null)
-            {
-                throw new NotSupportedException("Serialization with preserved whitespace or a nub symbol is not supported.");
-            }
-            var s = HierarchySerializer.CreateWithSchemaText(root.SchemaText);
-            root.Serialize(s);
-            var result = s.GetResult(beautify);
-            if (result.Errors.Any())
-            {
-                throw new CompileException(result.Errors, null);
-            }
-            return result;
-        }
         public bool IncludeNotRequiredFieldsWithDefaultValues { get; set; }
 
         /// <summary>

@@ -126,7 +126,7 @@ namespace MELRERO.UI.Controllers.CalmeRios
         /// <returns>
         ///     A <see cref="Task" /> that can be used to track the progress of the asynchronous operation.
         /// </returns>
-        public static Task<IReadOnlyList<CalmeRioItem>> FindAllApprovedAsync(CancellationToken cancellationToken)
+        public static Task<IReadOnlyList<CalmeRioItem>> FindAllApprovedAsync(CancellationToken cancellationToken = default)
         {
             // The query runs through ThreadingExtensions.RunOnDefaultAsync, so callers on the UI
             // thread do not run the repository work on their own context.

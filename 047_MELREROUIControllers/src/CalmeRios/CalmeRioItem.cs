@@ -10,6 +10,7 @@ using MELRERO.Data;
 using MELRERO.Data.Protect.PowerShell;
 using MELRERO.Engines.PowerShell;
 using MELRERO.UI.Controllers.Properties;
+using static MELRERO.UI.UserControls.ControlExtensions;
 using ScriptExecutionTypes = MELRERO.Data.Protect.PowerShell.ScriptExecutionTypes;
 using ScriptLicenseLevel = MELRERO.Data.Protect.PowerShell.ScriptLicenseLevel;
 

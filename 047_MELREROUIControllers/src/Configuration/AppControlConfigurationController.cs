@@ -24,7 +24,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for asynchronous delete operation.</returns>
         /// <exception cref="ArgumentNullException"><paramref name="acConfig"/> is <see langword="null" />.</exception>
-        public static Task DeleteConfigurationAsync(ACConfiguration acConfig, CancellationToken cancellationToken)
+        public static Task DeleteConfigurationAsync(ACConfiguration acConfig, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(acConfig, nameof(acConfig));
             // The configuration is deleted by its Uid, so only acConfig.Uid matters to the
@@ -37,7 +37,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for asynchronous delete operation.</returns>
         /// <exception cref="ArgumentNullException"><paramref name="acConfigVersions"/> is <see langword="null" />.</exception>
-        public static Task DeleteConfigurationVersionsAsync(IReadOnlyList<ACConfigurationVersion> acConfigVersions, CancellationToken cancellationToken)
+        public static Task DeleteConfigurationVersionsAsync(IReadOnlyList<ACConfigurationVersion> acConfigVersions, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(acConfigVersions, nameof(acConfigVersions));
             // Ids are copied into a list before the deferred work runs, so later changes to the
@@ -75,7 +75,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <param name="acUid">configuration ID used to find application control versions.</param>
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for the asynchronous load operation that provides the list of Application Control version list items.</returns>
-        public static async Task<IReadOnlyList<ACConfigurationVersionListItem>> FindAllVersionsByConfigurationIdAsync(Guid acUid, CancellationToken cancellationToken) => (await ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IACConfigurationVersionRepository>().FindAllVersionsByACConfigurationIdAsync(acUid, cancellationToken)).ConfigureAwait(false))
+        public static async Task<IReadOnlyList<ACConfigurationVersionListItem>> FindAllVersionsByConfigurationIdAsync(Guid acUid, CancellationToken cancellationToken = default) => (await ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IACConfigurationVersionRepository>().FindAllVersionsByACConfigurationIdAsync(acUid, cancellationToken)).ConfigureAwait(false))
             .Select(ver => new ACConfigurationVersionListItem(ver))
             .OrderByDescending(ver => ver.ConfigurationVersion)
             .ToArray();
@@ -86,7 +86,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// policies act on configuration as whole and not the versions.</param>
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for the asynchronous load configuration operation that provides the configuration with the specified ID.</returns>
-        public static Task<ACConfiguration> FindConfigurationByIdAsync(Guid uid, int? versionId, CancellationToken cancellationToken)
+        public static Task<ACConfiguration> FindConfigurationByIdAsync(Guid uid, int? versionId = null, CancellationToken cancellationToken = default)
         {
              // A null versionId asks the repository for the latest version, because policies act
              // on the configuration as a whole.
@@ -98,7 +98,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <param name="name">Name of the Application Control Configuration.</param>
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for the asynchronous load configuration operation that provides the configuration with the specified name.</returns>
-        public static Task<ACConfiguration> FindConfigurationByNameAsync(string name, CancellationToken cancellationToken)
+        public static Task<ACConfiguration> FindConfigurationByNameAsync(string name, CancellationToken cancellationToken = default)
         {
              // The name is passed through unchecked, so any name matching rules belong to the
              // repository.
@@ -109,7 +109,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <summary>Asynchronously loads all available Application Control Configurations.</summary>
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for the asynchronous load operation that provides the list of configuration list items.</returns>
-        public static async Task<IReadOnlyList<ConfigurationListItem>> FindConfigurationsAsync(CancellationToken cancellationToken) => (await ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IACConfigurationRepository>().FindAsync(cancellationToken)).ConfigureAwait(false))
+        public static async Task<IReadOnlyList<ConfigurationListItem>> FindConfigurationsAsync(CancellationToken cancellationToken = default) => (await ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IACConfigurationRepository>().FindAsync(cancellationToken)).ConfigureAwait(false))
                 .Select(acc => new ConfigurationListItem(acc))
                 .OrderBy(acc => acc.Name, LogicalStringComparer.Default)
                 .ToArray();
@@ -118,7 +118,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <param name="versionId">ID for the Application Control version.</param>
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for the asynchronous load operation that fetches the specific configuration version.</returns>
-        public static Task<ACConfigurationVersion> FindConfigurationVersionByIdAsync(int versionId, CancellationToken cancellationToken)
+        public static Task<ACConfigurationVersion> FindConfigurationVersionByIdAsync(int versionId, CancellationToken cancellationToken = default)
         {
             // Version ids are unique across configurations, so no configuration id is needed.
             return ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IACConfigurationVersionRepository>().FindAsync(versionId, cancellationToken));
@@ -150,7 +150,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for the asynchronous save operation.</returns>
         /// <exception cref="ArgumentNullException"><paramref name="acConfig"/> is <see langword="null" />.</exception>
-        public static Task SaveConfigurationAsync(ACConfiguration acConfig, CancellationToken cancellationToken)
+        public static Task SaveConfigurationAsync(ACConfiguration acConfig, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(acConfig, nameof(acConfig));
             // SpecificVersion is the version saved along with the configuration; it gets the audit
@@ -172,7 +172,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for the asynchronous save operation.</returns>
         /// <exception cref="ArgumentNullException"><paramref name="acConfigVersion"/> is <see langword="null" />.</exception>
-        public static Task SaveConfigurationVersionAsync(ACConfigurationVersion acConfigVersion, CancellationToken cancellationToken)
+        public static Task SaveConfigurationVersionAsync(ACConfigurationVersion acConfigVersion, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(acConfigVersion, nameof(acConfigVersion));
             // Unlike SaveConfigurationAsync, no time or user stamp is set here, so the version is

@@ -10,6 +10,13 @@ namespace MELRERO.UI.Controllers.Configuration
         IPAddress = 2,
         PromptCredential = 3,
         MachineCredential = 4,
-        Credential = 5
+        Credential = 5,
+        PowerShellCredentialAssigned = 6,
+        PowerShellCredentialFromMachine = 7,
+        UseManaged = 8,
+        ByHostname = MachineName,
+        ByIpAddress = IPAddress,
+        UseMachine = MachineCredential,
+        UsePrompt = PromptCredential
     }
 }

@@ -374,7 +374,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// The <see cref="Task"/> that manages the asynchronous requests.
         /// It returns an <see cref="IReadOnlyList{T}"/> containing all registered <see cref="ConsoleIdentity"/>s.
         /// </returns>
-        public static Task<IReadOnlyList<ConsoleIdentity>> SelectConsoleIdentitiesAsync(CancellationToken cancellationToken)
+        public static Task<IReadOnlyList<ConsoleIdentity>> SelectConsoleIdentitiesAsync(CancellationToken cancellationToken = default)
         {
             return
                 ThreadingExtensions.RunOnDefaultAsync(

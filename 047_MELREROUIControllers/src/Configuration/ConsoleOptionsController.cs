@@ -130,7 +130,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <returns>
         /// The <see cref="ConsoleDownloadLocations"/>.
         /// </returns>
-        public static Task<ConsoleDownloadLocations> LoadDownloadLocationsAsync(CancellationToken cancellationToken)
+        public static Task<ConsoleDownloadLocations> LoadDownloadLocationsAsync(CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(() => ConsoleDownloadLocations.CreateAsync(cancellationToken));
         }

@@ -94,7 +94,7 @@ namespace MELRERO.UI.Controllers.Configuration
             }, cancellationToken);
         }
 
-        public static Task<DistributionServerModel> SelectAllServerDataAsync(CancellationToken cancellationToken)
+        public static Task<DistributionServerModel> SelectAllServerDataAsync(CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IDistributionServerRepository>().FindModelAsync(cancellationToken), cancellationToken);
         }

@@ -167,7 +167,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// Loads settings on the default scheduler so the caller's UI thread is not blocked by the
         /// load.
         /// </summary>
-        public static Task<EnvironmentSettingsController> CreateAsync(CancellationToken cancellationToken)
+        public static Task<EnvironmentSettingsController> CreateAsync(CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(() => CreateInternalAsync(cancellationToken));
         }

@@ -10,7 +10,11 @@ namespace MELRERO.UI.Controllers.Configuration
         public static bool LicenseValidForStartup { get { return !MELRERO.Licensing.Protect.Licensing.IsUnregistered; } }
         static bool ShowActivationOnStartup { get { return !LicenseValidForStartup; } }
 
-        public static int RunActivation()
+        /// <summary>
+        /// Runs the activation program and hands back its exit code as a DialogResult: 0 (None)
+        /// is a completed activation, any other code (1, OK, when nothing was activated) is not.
+        /// </summary>
+        public static System.Windows.Forms.DialogResult RunActivation()
         {
             // Executing the Activation udpate is done in a separate process because the control is a ModernControl 
             // that wasn't getting correct look and feel if it was being shown in the same process as the MainForm.
@@ -35,7 +39,7 @@ namespace MELRERO.UI.Controllers.Configuration
                 MELRERO.Licensing.Protect.Licensing.Refresh();
             }
 
-            return exitCode;
+            return (System.Windows.Forms.DialogResult)exitCode;
         }
 
         public static bool ShowInitialLicensePromptIfRequired()

@@ -95,10 +95,13 @@ namespace MELRERO.UI.Controllers.Configuration
             set { _uiSection.Value.Console.RestoreBounds = value; }
         }
 
-        public static FormWindowViewState MainFormWindowState
+        /// <summary>
+        /// Stored as FormWindowViewState, whose values match FormWindowState.
+        /// </summary>
+        public static System.Windows.Forms.FormWindowState MainFormWindowState
         {
-            get { return _uiSection.Value.Console.WindowState; }
-            set { _uiSection.Value.Console.WindowState = value; }
+            get { return (System.Windows.Forms.FormWindowState)_uiSection.Value.Console.WindowState; }
+            set { _uiSection.Value.Console.WindowState = (FormWindowViewState)value; }
         }
 
         public static bool MultipleConsolePolicySyncWarning

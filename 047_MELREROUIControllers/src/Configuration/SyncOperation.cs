@@ -14,6 +14,9 @@ namespace MELRERO.UI.Controllers.Configuration
         [Obsolete("Deprecated in 9.3.")]
         ThreatDefinitions,
         PatchDefinitionsAndDownloads,
-        All
+        All,
+        AutoDownload,
+        SyncPatches,
+        PatchDefinitionsAndPatches = PatchDefinitionsAndDownloads
     }
 }

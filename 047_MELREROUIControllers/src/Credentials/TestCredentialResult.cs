@@ -18,6 +18,9 @@ namespace MELRERO.UI.Controllers.Credentials
         /// <summary>
         /// The credential could not be used to log on the local host.
         /// </summary>
-        LogOnFailed
+        LogOnFailed,
+        Ok = ValidCredential,
+        NotValidCredential = InvalidCredential,
+        FailedLogOn = LogOnFailed
     }
 }

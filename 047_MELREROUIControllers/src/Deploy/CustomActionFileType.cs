@@ -7,6 +7,8 @@ namespace MELRERO.UI.Controllers.Deploy
     {
         All,
         Patch,
-        ServicePack
+        ServicePack,
+        None,
+        Patches = Patch
     }
 }

@@ -421,7 +421,7 @@ namespace MELRERO.UI.Controllers.Deploy
         /// <param name="deploymentId">The ID for the patch deployment whose information is being searched.</param>
         /// <param name="cancellationToken">The cancellation token.</param>
         /// <returns>The <see cref="DeployDetail"/> object found associated with the specified patch deployment ID.</returns>
-        public static Task<DeployDetail> FindDeploymentAsync(int deploymentId, CancellationToken cancellationToken)
+        public static Task<DeployDetail> FindDeploymentAsync(int deploymentId, CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IDeployDetailRepository>().FindAsync(deploymentId, cancellationToken));
         }

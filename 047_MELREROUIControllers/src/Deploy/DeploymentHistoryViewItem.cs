@@ -6,6 +6,7 @@ using JetBrains.Annotations;
 using MELRERO.BusinessObjects;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Deployments;
+using static MELRERO.UI.UserControls.ControlExtensions;
 
 namespace MELRERO.UI.Controllers.Deploy
 {

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using MELRERO.Core;
 using MELRERO.Data.Protect.Scans;
+using static MELRERO.UI.UserControls.ControlExtensions;
 
 namespace MELRERO.UI.Controllers.Deploy
 {

@@ -29,7 +29,7 @@ namespace MELRERO.UI.Controllers.Deploy
         /// <param name="cancellationToken">The cancellation token.</param>
         /// <returns>The deployment templates.</returns>
         public static Task<IReadOnlyList<PatchDeploymentTemplateItem>> FindAllPatchDeploymentTemplateItemsAsync(
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             // The result is the same as FindPatchDeploymentTemplateItemsAsync; both list only
             // templates whose creator matches the configured name for created items.
@@ -45,7 +45,7 @@ namespace MELRERO.UI.Controllers.Deploy
         /// <returns>
         /// The deploy template.
         /// </returns>
-        public static Task<PatchDeployTemplate> FindDeployTemplateAsync(int deploymentTemplateId, CancellationToken cancellationToken)
+        public static Task<PatchDeployTemplate> FindDeployTemplateAsync(int deploymentTemplateId, CancellationToken cancellationToken = default)
         {
             // Runs the repository lookup on the default scheduler so the caller's context is not
             // blocked; a missing id yields whatever the repository returns, which
@@ -77,7 +77,7 @@ namespace MELRERO.UI.Controllers.Deploy
         /// <returns>Related policies.</returns>
         public static Task<IReadOnlyList<Policy>> FindRelatedPoliciesAsync(
             int templateId,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             // Policies come from the repository as-is; no ordering or filtering is applied here.
             return ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current

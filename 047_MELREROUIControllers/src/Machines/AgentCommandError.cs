@@ -23,6 +23,8 @@ namespace MELRERO.UI.Controllers.Machines
         /// <summary>
         /// Excepion caught.
         /// </summary>
-        Exception
+        Exception,
+        CommandNotSupported,
+        TooBusyToRespond
     }
 }

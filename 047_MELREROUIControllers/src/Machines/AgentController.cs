@@ -143,7 +143,7 @@ namespace MELRERO.UI.Controllers.Machines
 			return ThreadingExtensions.RunOnDefaultAsync(() => FindNumberOfWindowsAgentsOlderThanVersionInternalAsync(maximumAgentVersion, cancellationToken), cancellationToken);
 		}
 
-		public Task InstallOrReinstallAgentsAsync(IProgress<AgentInstallRequestState> progress, CancellationToken cancellationToken)
+		public Task InstallOrReinstallAgentsAsync(IProgress<AgentInstallRequestState> progress, CancellationToken cancellationToken = default)
 		{
 			return InstallAsync(_policyToApply.Uid, progress, cancellationToken);
 		}

@@ -21,7 +21,7 @@ namespace MELRERO.UI.Controllers.Machines
         /// <summary>
         ///     Initializes a new instance of the <see cref="HostSystemItem"/> class.
         /// </summary>
-        public HostSystemItem(Hypervisor hypervisor, DateTime? lastScan)
+        public HostSystemItem(Hypervisor hypervisor, DateTime? lastScan = null)
         {
             // Sizes are formatted once at construction, so later changes to the hypervisor object
             // are not reflected in Memory or TotalDiskSpace.

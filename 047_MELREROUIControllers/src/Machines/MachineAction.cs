@@ -17,6 +17,21 @@ namespace MELRERO.UI.Controllers.Machines
         RunScript,
         PowerOn,
         UpgradeTools,
-        UninstallSTScheduler
+        UninstallSTScheduler,
+        Battery,
+        CalmeRio,
+        ChangePowerState,
+        Deploy,
+        PowerOff,
+        PowerOnVM,
+        PowerShell,
+        Reboot,
+        Restart,
+        Script,
+        Shutdown,
+        UninstallSchedulers,
+        TestPatchDeploy = TestPatchDeployment,
+        UninstallScheduler = UninstallSTScheduler,
+        WakeOnLanNow = WakeOnLan
     }
 }

@@ -117,7 +117,7 @@ namespace MELRERO.UI.Controllers.Machines
         }
 
         public static Task<ManagedMachineDetails> FindDetailsAsync(
-            int managedMachineId, CancellationToken cancellationToken)
+            int managedMachineId, CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(
                 () => RepositoryFactory.Current.CreateInstance<IMachineDetailsRepository>()

@@ -21,6 +21,7 @@ using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Credentials;
 using MELRERO.UI.Controllers.Deploy;
 using MELRERO.UI.Controllers.Properties;
+using static MELRERO.UI.UserControls.ControlExtensions;
 
 namespace MELRERO.UI.Controllers.Machines
 {

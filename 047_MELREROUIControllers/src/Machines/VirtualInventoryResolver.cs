@@ -161,7 +161,7 @@ namespace MELRERO.UI.Controllers.Machines
             return new VirtualInventoryResolver(hypervisor, serverCredential, hypervisor.GetCertificateThumbprint());
         }
 
-        public async Task<IReadOnlyList<CachedVirtualMachine>> FindHostedImagesAsync(CancellationToken cancellationToken)
+        public async Task<IReadOnlyList<CachedVirtualMachine>> FindHostedImagesAsync(CancellationToken cancellationToken = default)
         {
             // The first result is cached for the lifetime of this instance and is never refreshed,
             // even if the inventory changes.

@@ -15,6 +15,7 @@ using MELRERO.UI.Controllers.Machines;
 using Machine = MELRERO.UI.Controllers.Machines.Machine;
 using MELRERO.UI.Controllers.Properties;
 using MELRERO.UI.Controllers.Sorters;
+using static MELRERO.UI.UserControls.ControlExtensions;
 
 namespace MELRERO.UI.Controllers.Main
 {

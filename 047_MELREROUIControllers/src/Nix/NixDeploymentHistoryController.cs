@@ -14,6 +14,7 @@ using MELRERO.Data.Protect.Nix;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Properties;
 using MELRERO.UI.Controllers.Sorters;
+using static MELRERO.UI.UserControls.ControlExtensions;
 using DeploymentHistoryItem = MELRERO.Data.Protect.Nix.DeploymentHistoryItem;
 using IDeploymentHistoryRepository = MELRERO.Data.Protect.Nix.IDeploymentHistoryRepository;
 

@@ -36,7 +36,7 @@ namespace MELRERO.UI.Controllers.Nix
             return ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IPatchDeploymentConfigurationRepository>().FindRelatedPoliciesAsync(configurationId, cancellationToken));
         }
 
-        public static Task<IReadOnlyList<Policy>> FindRelatedPoliciesAsync(int configurationId, CancellationToken cancellationToken)
+        public static Task<IReadOnlyList<Policy>> FindRelatedPoliciesAsync(int configurationId, CancellationToken cancellationToken = default)
         {
             // Ids below 1 have never been saved, so no policy can refer to them; an empty list
             // comes back and the repository is not called.

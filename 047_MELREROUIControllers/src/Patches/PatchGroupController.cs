@@ -45,7 +45,7 @@ namespace MELRERO.UI.Controllers.Patches
                 });
         }
 
-        public static Task DeleteAsync(PatchGroupSummary patchGroup, CancellationToken cancellationToken)
+        public static Task DeleteAsync(PatchGroupSummary patchGroup, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(patchGroup, nameof(patchGroup));
 
@@ -158,7 +158,7 @@ namespace MELRERO.UI.Controllers.Patches
         /// confirmed.
         /// </summary>
         public static Task<IReadOnlyList<INamedEntity>> FindEntitiesAffectedByDeleteAsync(int patchGroupId,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(
                 () => RepositoryFactory.Current.CreateInstance<IPatchGroupRepository>()
@@ -184,7 +184,7 @@ namespace MELRERO.UI.Controllers.Patches
         /// <returns>
         ///   Task, which returns collection of policies assigned to the specified patch group.
         /// </returns>
-        public static Task<IReadOnlyList<Policy>> FindRelatedPoliciesAsync(int patchGroupId, CancellationToken cancellationToken)
+        public static Task<IReadOnlyList<Policy>> FindRelatedPoliciesAsync(int patchGroupId, CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(() =>
                 RepositoryFactory.Current.CreateInstance<IPolicyRepository>().FindByPatchGroupAsync(patchGroupId, cancellationToken));

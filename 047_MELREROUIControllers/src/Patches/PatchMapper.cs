@@ -45,7 +45,7 @@ namespace MELRERO.UI.Controllers.Patches
         /// </summary>
         /// <param name="patches">The source patch list.</param>
         /// <returns>An <see cref="ILookup{TKey, TElement}"/> keyed with the patch's KB number and with a collection of related patches for each key.</returns>
-        public static ILookup<string,PatchComposite> CreateKbLookup(IReadOnlyCollection<PatchComposite> patches)
+        public static ILookup<string,PatchComposite> CreateKbLookup(this IReadOnlyCollection<PatchComposite> patches)
         {
             Argument.NotNull(patches, nameof(patches));
 

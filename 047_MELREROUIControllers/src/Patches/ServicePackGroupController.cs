@@ -58,7 +58,7 @@ namespace MELRERO.UI.Controllers.Patches
         /// <param name="servicePackGroupId">The service pack group identifier.</param>
         /// <returns>The related policies.</returns>
         public static Task<IReadOnlyList<Policy>> FindRelatedPoliciesAsync(int servicePackGroupId,
-                                                                           CancellationToken cancellationToken)
+                                                                           CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(
                 () => RepositoryFactory.Current.CreateInstance<IServicePackGroupRepository>()

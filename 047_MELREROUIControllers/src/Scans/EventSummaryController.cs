@@ -38,7 +38,7 @@ namespace MELRERO.UI.Controllers.Scans
 		/// The navigator only shows agentless events from the recent window, so this delegates to
 		/// the date-limited query rather than the full list.
 		/// </summary>
-		public static Task<IReadOnlyList<EventSummary>> FindAllScansAndDeploymentsForTheNavigatorAsync(CancellationToken cancellationToken)
+		public static Task<IReadOnlyList<EventSummary>> FindAllScansAndDeploymentsForTheNavigatorAsync(CancellationToken cancellationToken = default)
 		{
 			return ThreadingExtensions.RunOnDefaultAsync(() => FindRecentAgentlessEventsAsync(cancellationToken));
 		}

@@ -25,7 +25,7 @@ namespace MELRERO.UI.Controllers.Scans
 		/// Finds all patch scan templates.
 		/// </summary>
 		/// <returns>List of all patch scan templates.</returns>
-		public static Task<IReadOnlyList<PatchScanTemplateItem>> FindAllAsync(CancellationToken cancellationToken)
+		public static Task<IReadOnlyList<PatchScanTemplateItem>> FindAllAsync(CancellationToken cancellationToken = default)
 		{
 			return ThreadingExtensions.RunOnDefaultAsync(() => FindAllnternalAsync(cancellationToken));
 		}
@@ -95,7 +95,7 @@ namespace MELRERO.UI.Controllers.Scans
 		/// </summary>
 		/// <param name="templateId">Id of template to find related policies for.</param>
 		/// <returns>Policies associated with the template.</returns>
-		public static Task<IReadOnlyList<Policy>> FindRelatedPoliciesAsync(int templateId, CancellationToken cancellationToken)
+		public static Task<IReadOnlyList<Policy>> FindRelatedPoliciesAsync(int templateId, CancellationToken cancellationToken = default)
 		{
 			return ThreadingExtensions.RunOnDefaultAsync(() =>
 				RepositoryFactory.Current

@@ -312,7 +312,7 @@ namespace MELRERO.UI.Controllers.Scans
             IReadOnlyCollection<Machine> candidateMachines,
             string downloadPath,
             IEventAggregator eventAggregator,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             Argument.NotNull(targetServicePack, "targetServicePack");
             Argument.NotNull(candidateMachines, "candidateMachines");
@@ -342,7 +342,7 @@ namespace MELRERO.UI.Controllers.Scans
             IKeyedType<DetectedPatchKey> patch,
             Func<DetectedPatchDetail, bool> selector,
             IEventAggregator eventAggregator,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             Argument.NotNull(machines, "machines");
             Argument.NotNull(patch, "patch");
@@ -359,7 +359,7 @@ namespace MELRERO.UI.Controllers.Scans
             IReadOnlyCollection<Machine> machines,
             string downloadPath,
             IEventAggregator eventAggregator,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(
                 () => SelectDetectedPatchesForMachinesAsync(machines, downloadPath, dpdc => true, eventAggregator, cancellationToken));
@@ -370,7 +370,7 @@ namespace MELRERO.UI.Controllers.Scans
             string productName,
             string downloadPath,
             IEventAggregator eventAggregator,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             var patches = await SelectDetectedPatchesForMachinesAsync(machines, downloadPath, eventAggregator, cancellationToken).ConfigureAwait(false);
             return patches.Where(patch => string.Equals(patch.ProductName, productName, StringComparison.OrdinalIgnoreCase)).AsReadOnlyList();

@@ -9,6 +9,9 @@ namespace MELRERO.UI.Controllers.Tasks
         Failed,
         Canceled,
         Completed,
-        NotLicensed
+        NotLicensed,
+        Error,
+        Cancelled = Canceled,
+        Success = Completed
     }
 }

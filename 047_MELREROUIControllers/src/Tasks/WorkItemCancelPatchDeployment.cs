@@ -28,6 +28,7 @@ namespace MELRERO.UI.Controllers.Tasks
     using MELRERO.UI.Controllers.Deploy;
     using MELRERO.UI.Controllers.Machines;
     using MELRERO.UI.Controllers.Scheduling;
+    using static MELRERO.UI.UserControls.ControlExtensions;
     using CancelDeploymentItems = System.Collections.Generic.IReadOnlyList<MELRERO.UI.Controllers.Deploy.CancelDeploymentMachineItem>;
     using ConsoleConfigurationStore = MELRERO.UI.Controllers.Configuration.ConsoleController;
     using Credentials = MELRERO.UI.Controllers.Credentials.CredentialController;

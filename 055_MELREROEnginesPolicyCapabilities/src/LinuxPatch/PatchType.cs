@@ -12,5 +12,8 @@ namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch {
         ApplicationPatches = 5,
         Unknown = None,
         Bugfix = Bug,
+        // The names the web API uses.
+        NotSpecified = None,
+        BugFix = Bug,
     }
 }

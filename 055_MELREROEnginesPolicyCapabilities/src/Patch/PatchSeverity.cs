@@ -11,5 +11,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
         // The names the data layer uses for no severity given.
         NoneNotSpecified = None,
         NotSet = None,
+        // The name the web API uses.
+        NotSpecified = None,
     }
 }

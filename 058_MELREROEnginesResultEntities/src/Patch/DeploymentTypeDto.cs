@@ -20,5 +20,8 @@ namespace MELRERO.Engines.ResultEntities.Patch
         CopyFilesOnly = 2,
         [EnumMember]
         NextBoot = 3,
+        // A patch deployment (the number the data layer stores for it).
+        [EnumMember]
+        Patch = 4,
     }
 }

@@ -25,6 +25,7 @@ namespace MELRERO.Engines.ResultEntities.Patch
         private string _registryValue;
         private InstallStateDto _state;
         private PatchStatusMessageDto _statusMessage;
+        private PatchDeploymentDto[] _patchDeployments;
 
         [DataMember]
         public string ActualVersion
@@ -136,6 +137,13 @@ namespace MELRERO.Engines.ResultEntities.Patch
         {
             get { return this._statusMessage; }
             set { this._statusMessage = value; }
+        }
+
+        [DataMember]
+        public PatchDeploymentDto[] PatchDeployments
+        {
+            get { return this._patchDeployments; }
+            set { this._patchDeployments = value; }
         }
     }
 }

@@ -24,5 +24,24 @@ namespace MELRERO.Engines.ResultEntities.Patch
         InvalidRegistryValue = 4,
         [EnumMember]
         CheckOnlyIfExists = 5,
+        // The rules the patch engine and the result import use.
+        [EnumMember]
+        Equal = 6,
+        [EnumMember]
+        Exists = 7,
+        [EnumMember]
+        GreaterThanOrEqualTo = 8,
+        [EnumMember]
+        LessThanOrEqualTo = 9,
+        [EnumMember]
+        NotEqual = 10,
+        [EnumMember]
+        NotEvaluated = 11,
+        [EnumMember]
+        NotSpecified = 12,
+        [EnumMember]
+        RegistryKeyMissing = 13,
+        [EnumMember]
+        Unknown = 14,
     }
 }

@@ -27,5 +27,28 @@ namespace MELRERO.Engines.ResultEntities.Patch
         Warning = 5,
         [EnumMember]
         MissingServicePack = 6,
+        // The states the patch engine and the result import use.
+        [EnumMember]
+        Undetermined = 7,
+        [EnumMember]
+        NotApplicable = 8,
+        [EnumMember]
+        Unknown = 9,
+        [EnumMember]
+        Superseded = 10,
+        [EnumMember]
+        UnknownPatch = 11,
+        [EnumMember]
+        ObsoletedServicePack = 12,
+        [EnumMember]
+        ValidServicePack = 13,
+        [EnumMember]
+        UnmanagedPatch = 14,
+        [EnumMember]
+        Information = 15,
+        [EnumMember]
+        EffectivelyInstalled = 16,
+        [EnumMember]
+        Properties = 17,
     }
 }

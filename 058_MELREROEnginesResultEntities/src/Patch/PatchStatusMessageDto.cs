@@ -18,5 +18,10 @@ namespace MELRERO.Engines.ResultEntities.Patch
         NoSecurityFixesAvailable = 2,
         [EnumMember]
         UnableToDetermineStatus = 3,
+        // The messages the patch engine uses.
+        [EnumMember]
+        Missing = 4,
+        [EnumMember]
+        Normal = 5,
     }
 }

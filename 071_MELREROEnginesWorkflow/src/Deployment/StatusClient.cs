@@ -14,6 +14,7 @@ namespace MELRERO.Engines.Workflow.Deployment
     using MELRERO.Engines.ResultEntities;
     using MELRERO.Engines.ResultEntities.Patch;
     using MELRERO.Services.Interfaces.Deployment.Tracker.V92;
+    using MachineDeploymentStatusDto = MELRERO.Services.Interfaces.Deployment.Tracker.V92.MachineDeploymentStatusDto;
 
     /// <summary>
     /// Represents a client used to send status updates to the tracker.

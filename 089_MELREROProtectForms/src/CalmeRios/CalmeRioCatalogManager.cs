@@ -114,7 +114,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
 
             SetLicenseStates();
 
-            GetHelpProvider().Register(this, HelpCatalog.CalmeRios);
+            GetHelpProvider().Register(this, HelpTopicIds.CalmeRios);
 
             SetColumnFieldNames();
         }
@@ -161,7 +161,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
 
         private void BtnHelpItemClick(object sender, ItemClickEventArgs e)
         {
-            HelpController.ShowHelp(HelpCatalog.CalmeRios);
+            HelpController.ShowHelp(HelpTopicIds.CalmeRios);
         }
 
         private async void BtnImportScriptsClick(object sender, ItemClickEventArgs e)

@@ -41,7 +41,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
 			var helpProvider = this.GetHelpProvider();
 			helpProvider.Register(
 				this,
-				HelpTopic.CalmeRios_ConnectTo);
+				HelpTopicIds.CalmeRios_ConnectTo);
 		}
 		#region Private
 

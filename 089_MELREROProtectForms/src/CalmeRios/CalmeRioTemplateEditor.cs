@@ -69,7 +69,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
     protected override void SetResources()
     {
       btnHelp.SetImage(SvgImages.Help);
-      GetHelpProvider().Register(this, (int)HelpTopic.ConfigureCALMERIOsTemplate);
+      GetHelpProvider().Register(this, (int)HelpTopicIds.ConfigureCALMERIOsTemplate);
     }
 
     /// <summary>
@@ -183,7 +183,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
     /// <param name="e">Event arguments.</param>
     private void BtnHelpClick(object sender, EventArgs e)
     {
-      HelpController.ShowHelp((int)HelpTopic.ConfigureCALMERIOsTemplate);
+      HelpController.ShowHelp((int)HelpTopicIds.ConfigureCALMERIOsTemplate);
     }
 
     /// <summary>

@@ -93,7 +93,7 @@ namespace MELRERO.Protect.Forms.Credentials
 
             btnHelp.SetImage(SvgImages.Help);
 
-            GetHelpProvider().Register(this, AdminHelp.Id.CredentialsCopyCredential);
+            GetHelpProvider().Register(this, HelpTopicIds.CredentialsCopyCredential);
         }
         #endregion
 
@@ -129,7 +129,7 @@ namespace MELRERO.Protect.Forms.Credentials
 
         private void BtnHelpClick(object sender, System.EventArgs e)
         {
-            HelpController.ShowHelp(AdminHelp.Id.CredentialsCopyCredential);
+            HelpController.ShowHelp(HelpTopicIds.CredentialsCopyCredential);
         }
 
         #endregion

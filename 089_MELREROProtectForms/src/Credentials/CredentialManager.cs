@@ -56,7 +56,7 @@ namespace MELRERO.Protect.Forms.Credentials
             btnCopyCredentialUsages.ItemClick += BtnCopyCredentialUsagesClick;
 
             // Bind update
-            fpCredentialUpdate.SetMoreInfoLinkAction(() => HelpController.ShowHelp(HelpPageId.EnvelopedCmsCertificateOverview));
+            fpCredentialUpdate.SetMoreInfoLinkAction(() => HelpController.ShowHelp(HelpTopicIds.EnvelopedCmsCertificateOverview));
 
             // ConfigureAwait(true) resumes on the UI thread. BuildCredentialView writes to
             // controls, and doing that from a pool thread would fail.
@@ -80,7 +80,7 @@ namespace MELRERO.Protect.Forms.Credentials
             btnSecurityDetails.SetImage(SvgImages.Lock);
             btnHelp.SetImage(SvgImages.Help);
 
-            GetHelpProvider().Register(this, HelpPageId.CredentialManager);
+            GetHelpProvider().Register(this, HelpTopicIds.CredentialManager);
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace MELRERO.Protect.Forms.Credentials
 
         private void BtnHelpClick(object sender, ItemClickEventArgs e)
         {
-            HelpController.ShowHelp(HelpPageId.CredentialManager);
+            HelpController.ShowHelp(HelpTopicIds.CredentialManager);
         }
 
         private async void BtnMergeClick(object sender, EventArgs e)

@@ -58,7 +58,7 @@ namespace MELRERO.Protect.Forms.Credentials {
 			colUserName.FieldName = nameof(CredentialShareItem.UserName);
 
 			btnHelp.SetImage(SvgImages.Help);
-			GetHelpProvider().Register(this, HelpId.ShareCredentialsEditor);
+			GetHelpProvider().Register(this, HelpTopicIds.ShareCredentialsEditor);
 		}
 
 		protected override void ToggleUIWhileLoading(Boolean enabled) {
@@ -79,7 +79,7 @@ namespace MELRERO.Protect.Forms.Credentials {
 		}
 
 		private void BtnHelpClick(Object sender, EventArgs e) {
-			HelpController.ShowHelp(HelpId.ShareCredentialsEditor);
+			HelpController.ShowHelp(HelpTopicIds.ShareCredentialsEditor);
 		}
 
 		private void BtnSaveClick(Object sender, EventArgs e) {
@@ -132,7 +132,7 @@ namespace MELRERO.Protect.Forms.Credentials {
 		}
 
 		private void LnkSecurityImplicationsClick(Object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e) {
-			HelpController.ShowHelp(HelpId.Credentials);
+			HelpController.ShowHelp(HelpTopicIds.Credentials);
 		}
 
 		private void OnCredentialSharesListChanged(Object sender, ListChangedEventArgs e) {

@@ -85,7 +85,7 @@ namespace MELRERO.Protect.Forms.Credentials
             miExportSelected.SetImage(SvgImages.Export);
             miExportSelected.Caption = string.Format(CultureInfo.CurrentCulture, HotKeys.ExportSelectedXtoCsv_1, FormResources.CredentialUsagesLower);
 
-            GetHelpProvider().Register(this, HelpObject.CredentialUsaged);
+            GetHelpProvider().Register(this, HelpTopicIds.CredentialUsaged);
         }
         protected override void SetWindowSizeAndLocation()
         {

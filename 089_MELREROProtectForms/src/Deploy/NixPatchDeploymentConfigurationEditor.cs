@@ -93,7 +93,7 @@ namespace MELRERO.Protect.Forms.Deploy
         protected override void SetResources()
         {
             btnHelp.SetImage(SvgImages.Help);
-            GetHelpProvider().Register(this, HelpPage.DeploymentTemplateEditor);
+            GetHelpProvider().Register(this, HelpTopicIds.DeploymentTemplateEditor);
         }
 
         protected override void ToggleUIWhileLoading(bool enabled)
@@ -178,7 +178,7 @@ namespace MELRERO.Protect.Forms.Deploy
 
         private void BtnHelpClick(object sender, EventArgs e)
         {
-            HelpController.ShowHelp(HelpPage.DeploymentTemplateEditor);
+            HelpController.ShowHelp(HelpTopicIds.DeploymentTemplateEditor);
         }
 
         private async void BtnSaveClick(object sender, EventArgs e)
@@ -352,7 +352,7 @@ namespace MELRERO.Protect.Forms.Deploy
             switch (e.KeyCode)
             {
                 case Keys.F1:
-                    HelpController.ShowHelp(HelpPage.DeploymentTemplateEditor);
+                    HelpController.ShowHelp(HelpTopicIds.DeploymentTemplateEditor);
                     break;
             }
         }

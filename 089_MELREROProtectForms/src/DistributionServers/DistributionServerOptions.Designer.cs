@@ -194,7 +194,7 @@ namespace MELRERO.Protect.Forms.DistributionServers
 
 			btnHelp.SetImage(SvgImages.Help);
 			helpProvider.ConfigureSource();
-			helpProvider.Bind(this, HelpTopic.DistributionServerOptions);
+			helpProvider.Bind(this, HelpTopicIds.DistributionServerOptions);
 
 			SetColumnFieldNames();
 		}
@@ -300,7 +300,7 @@ namespace MELRERO.Protect.Forms.DistributionServers
 
 		private void BtnHelpClick(object sender, ItemClickEventArgs e)
 		{
-			HelpController.ShowHelp(HelpTopic.DistributionServerOptions);
+			HelpController.ShowHelp(HelpTopicIds.DistributionServerOptions);
 		}
 
 		private async void BtnIPRangeDeleteClick(object sender, ItemClickEventArgs e)

@@ -167,10 +167,10 @@ namespace MELRERO.Protect.Forms.MachineGroup
 
             SetColumnFieldNames();
 
-            GetHelpProvider().Register(this, HelpDocument.DefaultMachineGroupsEditor);
+            GetHelpProvider().Register(this, HelpTopicIds.DefaultMachineGroupsEditor);
             fpHelpMeChooseConnectionMethod.SetMoreInfoLinkAction(() =>
             {
-                HelpController.ShowHelp(HelpDocument.UnderstandingAgent);
+                HelpController.ShowHelp(HelpTopicIds.UnderstandingAgent);
             });
 
             ApplyLicenseRules();
@@ -1259,8 +1259,8 @@ namespace MELRERO.Protect.Forms.MachineGroup
         private void SetHelpId()
         {
             GetHelpProvider().Bind(this, MachineGroupPresenter.IsMyTestMachines(_presenter.MachineGroup) 
-                ? HelpDocument.DefaultMyTestMachines : 
-                HelpDocument.DefaultMachineGroupsEditor);
+                ? HelpTopicIds.DefaultMyTestMachines : 
+                HelpTopicIds.DefaultMachineGroupsEditor);
         }
 
         /// <summary>

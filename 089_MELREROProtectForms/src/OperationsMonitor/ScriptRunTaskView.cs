@@ -562,6 +562,34 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             this.Send(this.SetProgress, this._accumulatedResults.Values);
         }
 
+        /// <summary>
+        /// Reads the run's container resolution errors (machine groups or containers that could not
+        /// be resolved), adds them to the error list and shows the errors link when there are any.
+        /// </summary>
+        private async Task FindContainerErrorsAndReportAsync()
+        {
+            if (this._runId == Guid.Empty)
+            {
+                return;
+            }
+
+            ScanDetail detail = await ScanItemsController.FindScanDetailAsync(this._runId, CancellationToken.None).ConfigureAwait(true);
+            var errors = detail?.ResolutionResults?.Select(result => new ContainerResolutionResultItem(result).ErrorMessage)
+                               .Where(message => !string.IsNullOrEmpty(message))
+                               .ToArray();
+            if (errors == null || errors.Length == 0)
+            {
+                return;
+            }
+
+            foreach (string error in errors)
+            {
+                this._errors.Add(error);
+            }
+
+            this.Send(() => this.lcLnkErrors.SetVisibility(true));
+        }
+
         private void SetErrorImage(object sender)
         {
             this.Send(this.SetErrorImageInternal, sender);

@@ -135,7 +135,7 @@ namespace MELRERO.Protect.Forms.Options
 
         private void BtnHelpAgentsClick(object sender, EventArgs e)
         {
-            HelpController.ShowHelp(HelpFile.Agents);
+            HelpController.ShowHelp(HelpTopicIds.Agents);
         }
 
         private void BtnOpenDataDirectoryClick(object sender, EventArgs e)

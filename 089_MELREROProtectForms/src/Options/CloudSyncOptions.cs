@@ -200,7 +200,7 @@ namespace MELRERO.Protect.Forms.Options
 
         private void BtnHelpDisplayClick(object sender, EventArgs e)
         {
-            HelpController.ShowHelp(HelpTopic.CloudSyncOptions);
+            HelpController.ShowHelp(HelpTopicIds.CloudSyncOptions);
         }
 
         private async void BtnRegisterClick(object sender, EventArgs e)

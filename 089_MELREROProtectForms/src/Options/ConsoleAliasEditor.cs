@@ -113,7 +113,7 @@ namespace MELRERO.Protect.Forms.Options
 
         protected override void SetResources( )
         {
-            GetHelpProvider().Register(this, ReferenceGuides.Console);
+            GetHelpProvider().Register(this, HelpTopicIds.Console);
         }
 
         protected override void ToggleUIWhileLoading(bool enabled)

@@ -215,7 +215,7 @@ namespace MELRERO.Protect.Forms.Options
         /// </summary>
         private void BtnHelpDataRollupClick(object sender, EventArgs e)
         {
-            HelpController.ShowHelp(HelpTopics.DataRollup);
+            HelpController.ShowHelp(HelpTopicIds.DataRollup);
         }
 
         /// <summary>

@@ -237,7 +237,7 @@ namespace MELRERO.Protect.Forms.Options
 
         private void BtnHelpEmailClick(object sender, EventArgs e)
         {
-            HelpController.ShowHelp(HelpTopics.HelpEmail);
+            HelpController.ShowHelp(HelpTopicIds.HelpEmail);
         }
 
         private async void BtnTestEmailClick(object sender, EventArgs e)

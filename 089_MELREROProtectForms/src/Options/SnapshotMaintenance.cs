@@ -80,7 +80,7 @@ namespace MELRERO.Protect.Forms.Options
       {
          // Credentials are checked before the editor opens. A null result means the administrator
          // declined or no credential exists, and nothing is scheduled.
-         var credential = await this._credentialPresenter.CheckConsoleSchedulerCredentialAndScheduleAsync(this, false, FormResources.ScheduledSnapshotMaintenanceNeedsCredential).ConfigureAwait(true);
+         var credential = await this._credentialPresenter.CheckConsoleSchedulerCredentialAndScheduleAsync(this, false, FormResources.ScheduledSnapshotMaintenanceNeedsCredential, false, System.Threading.CancellationToken.None).ConfigureAwait(true);
          if (credential is null)
          {
             return;
@@ -143,7 +143,7 @@ namespace MELRERO.Protect.Forms.Options
          var selected = this.gdSnapshotMaintenance.GetSelectedEntities<string, MELRERO.UI.Controllers.Configuration.SnapshotMaintenanceTaskItem>().FirstOrDefault();
          if (selected != null)
          {
-            var credential = await this._credentialPresenter.CheckConsoleSchedulerCredentialAndScheduleAsync(this, false, FormResources.ScheduledSnapshotMaintenanceNeedsCredential).ConfigureAwait(true);
+            var credential = await this._credentialPresenter.CheckConsoleSchedulerCredentialAndScheduleAsync(this, false, FormResources.ScheduledSnapshotMaintenanceNeedsCredential, false, System.Threading.CancellationToken.None).ConfigureAwait(true);
             if (credential is null)
             {
                return;

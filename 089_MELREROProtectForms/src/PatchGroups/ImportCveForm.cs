@@ -257,7 +257,7 @@ namespace MELRERO.Protect.Forms.PatchGroups
 
         private void BtnHelpClick(object sender, EventArgs e)
         {
-            HelpController.ShowHelp(HelpTopicId.ImportCvesPatchGroup);
+            HelpController.ShowHelp(HelpTopicIds.ImportCvesPatchGroup);
         }
 
         private void BtnNixCheckAllClick(object sender, EventArgs e)
@@ -426,7 +426,7 @@ namespace MELRERO.Protect.Forms.PatchGroups
 
         private void ImportCveFormHelpRequested(object sender, HelpEventArgs e)
         {
-            HelpController.ShowHelp(HelpTopicId.ImportCvesPatchGroup);
+            HelpController.ShowHelp(HelpTopicIds.ImportCvesPatchGroup);
         }
 
         private void MiLinuxExportItemClick(object sender, ItemClickEventArgs e)

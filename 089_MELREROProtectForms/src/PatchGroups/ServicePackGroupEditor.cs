@@ -76,7 +76,7 @@ namespace MELRERO.Protect.Forms.PatchGroups
         protected override void SetResources()
         {
             btnHelp.SetImage(SvgImages.Help);
-            GetHelpProvider().Register(this, HelpLinks.ServicePackGroupEditor);
+            GetHelpProvider().Register(this, HelpTopicIds.ServicePackGroupEditor);
         }
 
         protected override void SetWindowSizeAndLocation()
@@ -115,7 +115,7 @@ namespace MELRERO.Protect.Forms.PatchGroups
                 StateEventAggregator.Publish(new CopyItemMessage(new ServicePackGroupItem(Group), NamedItem.ServicePackGroup));
         }
 
-        private void BtnHelpClick(object sender, EventArgs e) => HelpController.ShowHelp(HelpLinks.ServicePackGroupEditor);
+        private void BtnHelpClick(object sender, EventArgs e) => HelpController.ShowHelp(HelpTopicIds.ServicePackGroupEditor);
 
         private async void BtnSaveClick(object sender, EventArgs e)
         {

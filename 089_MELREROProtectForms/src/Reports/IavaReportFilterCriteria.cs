@@ -137,7 +137,7 @@ namespace MELRERO.Protect.Forms.Reports
 
         private void BtnHelpItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            HelpController.ShowHelp(HelpLinkId.FiltersPatch);
+            HelpController.ShowHelp(HelpTopicIds.FiltersPatch);
         }
 
         private void BtnSelectAllItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

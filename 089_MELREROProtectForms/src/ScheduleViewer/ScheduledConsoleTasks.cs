@@ -359,7 +359,7 @@ namespace MELRERO.Protect.Forms.ScheduleViewer
             StartBusyIndicator();
             try
             {
-                await _credentialPresenter.CheckConsoleSchedulerCredentialAndScheduleAsync(this, displayNoCredentialPrompt: true, showHelp: true).ConfigureAwait(true);
+                await _credentialPresenter.CheckConsoleSchedulerCredentialAndScheduleAsync(this, true, true, CancellationToken.None).ConfigureAwait(true);
             }
             finally
             {
@@ -376,8 +376,8 @@ namespace MELRERO.Protect.Forms.ScheduleViewer
         {
             // The credential is checked without prompting. If none is configured, ownership cannot
             // be taken and the handler returns silently.
-            CredentialModel consoleSchedulerCredential = await _credentialPresenter
-                .CheckConsoleSchedulerCredentialAndScheduleAsync(this, displayNoCredentialPrompt: false, showHelp: false)
+            var consoleSchedulerCredential = await _credentialPresenter
+                .CheckConsoleSchedulerCredentialAndScheduleAsync(this, false, false, CancellationToken.None)
                 .ConfigureAwait(true);
 
             if (consoleSchedulerCredential == null)

@@ -58,7 +58,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
         protected override void SetResources()
         {
-            this.GetHelpProvider().Bind(this, HelpTopics.DeploySummaryViewFilesPlugins);
+            this.GetHelpProvider().Bind(this, HelpTopicIds.DeploySummaryViewFilesPlugins);
             this.lnkSend.SetImage(SvgImages.MailYellow);
         }
 

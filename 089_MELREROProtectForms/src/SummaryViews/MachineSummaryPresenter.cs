@@ -448,7 +448,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
         internal static void ShowHelp()
         {
-            HelpController.ShowHelp(KnowledgebaseId.ViewingManagedMachines);
+            HelpController.ShowHelp(HelpTopicIds.ViewingManagedMachines);
         }
 
         internal Task ShowPatchesForSelectedLinuxMachinesAsync(IReadOnlyCollection<Machine> selectedMachines)

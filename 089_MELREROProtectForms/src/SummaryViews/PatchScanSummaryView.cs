@@ -193,7 +193,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
         protected override void SetResources()
         {
-            HelpProviderExtensions.Bind(GetHelpProvider(), this, HelpTopics.CurrentScan);
+            HelpProviderExtensions.Bind(GetHelpProvider(), this, HelpTopicIds.CurrentScan);
             SetColumnFieldNames();
             SetResourcesImages();
             SetColumnImages();

@@ -220,7 +220,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
         internal static void ShowHelp()
         {
-            HelpController.ShowHelp(HelpTopic.calmerios_results);
+            HelpController.ShowHelp(HelpTopicIds.calmerios_results);
         }
 
         internal Task UpdateViewByCutoffAsync(DateTime cutoff)

@@ -72,7 +72,7 @@ namespace MELRERO.Protect.Forms.Workflow
 
             // Returns null when no valid credential is obtained; nothing is saved and false is
             // returned.
-            var validCred = await CredentialPresenter.Create().CheckConsoleSchedulerCredentialAndScheduleAsync(owner, save: false, saveEncrypted: false, cancellationToken: cancellationToken).ConfigureAwait(true);
+            var validCred = await CredentialPresenter.Create().CheckConsoleSchedulerCredentialAndScheduleAsync(owner, false, false, cancellationToken).ConfigureAwait(true);
 
             if (validCred != null)
             {

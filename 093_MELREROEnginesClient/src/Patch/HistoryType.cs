@@ -9,6 +9,9 @@ namespace MELRERO.Engines.Client.Patch
 		None,
 		Missing = 4,
 		MissingExplicitlyInstalled,
-		MissingExplicitlyAndEffectivelyInstalled
+		MissingExplicitlyAndEffectivelyInstalled,
+		// The names the scan instructions use (written as their numbers).
+		AscendingAndDecending = None,
+		OnlyAscending = MissingExplicitlyInstalled,
 	}
 }

@@ -117,6 +117,9 @@ public class RuleItemCollection : ValroTro.Aom.Generic.AomArray<RuleItem>
 
 
 	public new static String AomStaticSchemaClassName = "AM.RuleItemCollection";
+
+	/// <summary>The schema definition the class is declared in, for static lookups.</summary>
+	public static ValroTro.Aom.Schema.Definition AomStaticSchemaClassDefinition { get { return AMSchema.Definition; } }
 }
 
 }//AM

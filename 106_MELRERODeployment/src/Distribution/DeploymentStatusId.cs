@@ -34,7 +34,6 @@ namespace MELRERO.Deployment.Distribution
         DeploySuccess,
         Success = DeploySuccess,
         DeployComplete,
-        DeploymentCompleted = DeployComplete,
         DeployFailure,
         DeploymentFailed = DeployFailure,
         DeploymentFailure = DeployFailure,
@@ -47,6 +46,8 @@ namespace MELRERO.Deployment.Distribution
         PowerStateChangeSuccess = PowerStateChangeSucceeded,
         PowerStateChangeFinishedWithErrors,
         PowerStateChangeFailed = PowerStateChangeFinishedWithErrors,
+        // The whole deployment to the machine is over (after its install step, DeployComplete).
+        DeploymentCompleted,
     }
 
     /// <summary>Where a target path is rooted.</summary>

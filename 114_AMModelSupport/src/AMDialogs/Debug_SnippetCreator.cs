@@ -14,7 +14,6 @@ namespace AM.Dialogs
     public class Debug_SnippetCreator : Form
     {
         private readonly AM.ObjectModel.Application application;
-        private readonly DocumentManager documentManager;
         private readonly List<Rule> rules = new List<Rule>();
         private ListBox rulesList;
         private TextBox nameText;
@@ -30,7 +29,6 @@ namespace AM.Dialogs
             }
 
             this.application = application;
-            this.documentManager = documentManager;
             this.InitializeComponent();
             this.LoadRules();
         }

@@ -48,7 +48,7 @@ namespace AppControl.Capability
         {
             // The hierarchy is serialized again on every write, so later changes to it show up in
             // the output.
-            HierarchySerializerResult result = HierarchySerializer.Serialize(_hierarchy, beautify: true, preserveWhitespace: false, nubSymbol: null);
+            HierarchySerializerResult result = HierarchySerializer.Serialize(_hierarchy);
             string doc = result.Json;
 
             // UTF-8 without a byte order mark, the same as the other JSON parts.

@@ -14,6 +14,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using static MELRERO.UI.UserControls.ControlExtensions;
 
 namespace MELRERO.UI.Controllers.Configuration.Assets
 {

@@ -140,7 +140,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl
 
         private void BtnHelpClick(object sender, EventArgs e)
         {
-            HelpController.ShowHelp(HelpTags.ACConfigurationComparisonTool);
+            HelpController.ShowHelp(HelpTopicIds.ACConfigurationComparisonTool);
         }
 
         private void PopulateSelectedVersions(IReadOnlyList<ConfigurationListItem> configurationList)

@@ -97,7 +97,7 @@ internal sealed class EventHistoryPresenter : SummaryPresenter
         this._view.UpdateViewAfterFilter();
     }
 
-    internal static void ShowHelp() => HelpController.ShowHelp(HelpTopic.EventHistoriesView);
+    internal static void ShowHelp() => HelpController.ShowHelp(HelpTopicIds.EventHistoriesView);
 
     internal Task ShowOnlyHypervisorDeploymentsAsync()
     {

@@ -83,7 +83,7 @@ namespace MELRERO.Protect.Forms.SummaryViews.Logging
         protected override void SetResources()
         {
             GetHelpProvider().ConfigureSource();
-            GetHelpProvider().Bind(this, HelpTopics.Activities_Events);
+            GetHelpProvider().Bind(this, HelpTopicIds.Activities_Events);
             pnlNoneSelected.Text = FormResources.PleaseSelectSingleEvent;
             miOpsExportAll.Caption = string.Format(CultureInfo.CurrentCulture, HotKeys.ExportSelectedXtoCsv_1, FormResources.EventHistoryLowercase);
             miOpsExportAll.SetImage(SvgImages.Export);

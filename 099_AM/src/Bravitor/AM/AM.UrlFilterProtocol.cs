@@ -502,7 +502,7 @@ namespace Bravitor.AM
 				{
 					// The new collection is subscribed before OnChanged, so handlers already see
 					// it as owned by this entry.
-					SubscribeToChildObject(BlockedUrlsSchemaName, (AomObject)value);
+					SubscribeToChildObject(BlockedUrlsSchemaName, (AomObjectBase)value);
 				} 
         
                                 // Raise event OnChanged. 
@@ -620,7 +620,7 @@ namespace Bravitor.AM
 				// subscribe to new object
 				if(value != null)
 				{
-					SubscribeToChildObject(IPsAndPortsToBlockSchemaName, (AomObject)value);
+					SubscribeToChildObject(IPsAndPortsToBlockSchemaName, (AomObjectBase)value);
 				} 
         
                                 // Raise event OnChanged. 
@@ -733,7 +733,7 @@ namespace Bravitor.AM
 				// subscribe to new object
 				if(value != null)
 				{
-					SubscribeToChildObject(ConnectingDevicesToBlockSchemaName, (AomObject)value);
+					SubscribeToChildObject(ConnectingDevicesToBlockSchemaName, (AomObjectBase)value);
 				} 
         
                                 // Raise event OnChanged. 

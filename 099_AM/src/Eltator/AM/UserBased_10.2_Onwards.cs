@@ -60,7 +60,7 @@ namespace Eltator.AM
 						System.String indexProperty = "";
 						if (indexProperty.Length > 0)
 						{
-							ValroTro.Aom.Schema.Structures.AomClass classDefinition = null;
+							ValroTro.Aom.Schema.Structures.AomCommonBase classDefinition = null;
 							AMSchema.Definition.IsIndexInInheritanceHierarchy("Eltator.AM.UrlFilterIPAndPortToBlock", "", out classDefinition);
 							System.Reflection.PropertyInfo propertyDetail = typeof(UrlFilterIPAndPortToBlock).GetProperty("");
 							theInstance.Indexes[""] = new ValroTro.Aom.Generic.AomIndex("", propertyDetail.PropertyType, theInstance, classDefinition);

@@ -136,7 +136,7 @@ namespace ValroTro.EcaEngine.EcaConfiguration
         public override string ToString()
         {
             // Serialized with the schema, so the output is the h-doc text form, not JSON.
-            var result = HierarchySerializer.Serialize(this, beautify: true, preserveWhitespace: false, nubSymbol: null);
+            var result = HierarchySerializer.Serialize(this);
             return result.Text;
         }
 

@@ -13,6 +13,15 @@ using Teltero.AM;
 
 namespace AM.ObjectModel.DataStructureManagers
 {
+	// Revision 800 objects are the Teltero model's; these names would otherwise find the AM ones first.
+	using ArchiveFolder = Teltero.AM.ArchiveFolder;
+	using AuditEventFilter = Teltero.AM.AuditEventFilter;
+	using Configuration = Teltero.AM.Configuration;
+	using File = Teltero.AM.File;
+	using Folder = Teltero.AM.Folder;
+	using GroupRule = Teltero.AM.GroupRule;
+	using TrustedOwner = Teltero.AM.TrustedOwner;
+
 	/// <summary>
 	/// Builds configuration objects for revision level 800 and always fills them with the built-in
 	/// defaults before returning.

@@ -2,7 +2,6 @@ namespace AM.Dialogs.Wizards
 {
     using System;
     using System.Collections.Generic;
-    using System.ComponentModel;
     using System.Runtime.InteropServices;
     using System.Security.Principal;
 
