@@ -17,7 +17,7 @@ namespace MELRERO.Deployment.Protect
 
         private readonly IProgress<StepProgress> _progressChanged;
 
-        public DeployProgress(IEventAggregator eventAggregator, IProgress<StepProgress> progressChanged, IProgress<FileSetProgressEventArgs> processComplete)
+        public DeployProgress(IEventAggregator eventAggregator, IProgress<StepProgress> progressChanged = null, IProgress<FileSetProgressEventArgs> processComplete = null)
         {
             _eventAggregator = eventAggregator;
             _progressChanged = progressChanged;

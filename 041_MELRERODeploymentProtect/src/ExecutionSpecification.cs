@@ -35,7 +35,7 @@ namespace MELRERO.Deployment.Protect
         public ExecutionSpecification(
           DeploymentType executionType,
           DateTime? executionDate,
-          TimeSpan? executionOffset)
+          TimeSpan? executionOffset = null)
         {
             this._executionType = executionType;
             this._executionDate = executionDate?.ToLocalTime();

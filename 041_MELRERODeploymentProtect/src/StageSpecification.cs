@@ -55,7 +55,7 @@ namespace MELRERO.Deployment.Protect
         /// <param name="stageOffset">A <see cref="TimeSpan"/> indicating when the deployment should be
         /// staged from the invocation time of the deployment - i.e., 15 minutes after the user clicks
         /// deploy.</param>
-        public StageSpecification(StageType stageType, DateTime? stageDate, TimeSpan? stageOffset)
+        public StageSpecification(StageType stageType, DateTime? stageDate = null, TimeSpan? stageOffset = null)
         {
             _stageType = stageType;
             // ToLocalTime treats an Unspecified kind as UTC, so callers should pass a Local or Utc

@@ -203,6 +203,13 @@ namespace MELRERO.UI.UserControls {
         }
 
         /// <summary>
+        /// Selects the row of an item keyed by a <see cref="Guid"/>, scrolling to it if asked.
+        /// </summary>
+        public void Select<TData>(TData viewItem, bool makeRowVisible) where TData : class, IKeyedType<Guid> {
+            Select<Guid, TData>(viewItem, makeRowVisible);
+        }
+
+        /// <summary>
         /// Selects the rows of items keyed by a <see cref="Guid"/>.
         /// </summary>
         public void Select<TData>(IReadOnlyCollection<TData> viewItems, bool makeRowsVisible) where TData : class, IKeyedType<Guid> {

@@ -11,6 +11,7 @@ namespace MELRERO.Engines.Workflow.Patch
     using MELRERO.Engines.Interop.Patch;
     using MELRERO.Engines.Workflow.Deployment;
     using MELRERO.Engines.ResultEntities.Patch;
+    using PatchDeploymentStatus = MELRERO.Engines.ResultEntities.Patch.PatchDeploymentStatus;
 
     /// <summary>
     /// Turns a follow-up scan into per-item deployment statuses for one machine and submits them as

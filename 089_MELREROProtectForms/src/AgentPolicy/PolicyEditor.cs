@@ -1855,7 +1855,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy
 
         private async Task<PatchDeployTemplate> DisplayWindowsDeployTemplateDialogAsync(PatchDeployTemplate part)
         {
-            PatchDeployTemplateResult result = await DeploymentTemplateEditorPresenter.EditDeployTemplateAsync(this, part).ConfigureAwait(true);
+            MELRERO.UI.Controllers.Deploy.DeploymentTemplate result = await DeploymentTemplateEditorPresenter.EditDeployTemplateAsync(this, part).ConfigureAwait(true);
             return result?.Details;
         }
 

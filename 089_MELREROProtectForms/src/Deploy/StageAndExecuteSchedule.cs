@@ -70,13 +70,13 @@ namespace MELRERO.Protect.Forms.Deploy
     /// wall-clock time. The date is passed even when the type is not Scheduled, so receivers must
     /// check the type first.
     /// </summary>
-    public ExecutionSpecification CreateExecutionSchedule() => new ExecutionSpecification(this.GetExecuteType(), new DateTime?(DateTime.SpecifyKind(this.dtpInstallSchedule.DateTime, DateTimeKind.Local)));
+    public ExecutionSpecification CreateExecutionSchedule() => new ExecutionSpecification(this.GetExecuteType(), new DateTime?(DateTime.SpecifyKind(this.dtpInstallSchedule.DateTime, DateTimeKind.Local)), new TimeSpan?());
 
     /// <summary>
     /// As with execution, the date is always passed and is meaningful only when the stage type is
     /// Scheduled.
     /// </summary>
-    public StageSpecification CreateStageSchedule() => new StageSpecification(this.GetStagingType(), new DateTime?(DateTime.SpecifyKind(this.dtpStageScheduleAt.DateTime, DateTimeKind.Local)));
+    public StageSpecification CreateStageSchedule() => new StageSpecification(this.GetStagingType(), new DateTime?(DateTime.SpecifyKind(this.dtpStageScheduleAt.DateTime, DateTimeKind.Local)), new TimeSpan?());
 
     /// <summary>
     /// Shows an error or prompt and returns false when a scheduled choice has no date, or when the
