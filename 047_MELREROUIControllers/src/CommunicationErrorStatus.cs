@@ -22,5 +22,7 @@ namespace MELRERO.UI.Controllers
         /// </summary>
         CommunicationsError,
         TruncatedData,
+        Exception = LimitReached,
+        Error = CommunicationsError
     }
 }

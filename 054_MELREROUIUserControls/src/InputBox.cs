@@ -54,9 +54,9 @@ public sealed class InputBox : STForm
         return ShowDialogCore(owner, message, title, defaultText, inputValidator, -1, validationErrorMessage);
 	}
 
-    public static InputBoxResult ShowDialog(IWin32Window owner, [Localizable(true)] string message, [Localizable(true)] string title, [Localizable(true)] string defaultText, Func<string, bool> inputValidator, int maxLength, [Localizable(true)] string validationErrorMessage)
+    public static InputBoxResult ShowDialog(IWin32Window owner, [Localizable(true)] string caption, [Localizable(true)] string title, [Localizable(true)] string defaultValue, Func<string, bool> isRequired, int maxLength, [Localizable(true)] string requirementDescription)
     {
-        return ShowDialogCore(owner, message, title, defaultText, inputValidator, maxLength, validationErrorMessage);
+        return ShowDialogCore(owner, caption, title, defaultValue, isRequired, maxLength, requirementDescription);
     }
 
     public static InputBoxResult ShowDialog(IWin32Window owner, [Localizable(true)] string message, [Localizable(true)] string title, [Localizable(true)] string defaultText)

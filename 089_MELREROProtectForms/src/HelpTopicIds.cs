@@ -59,5 +59,6 @@ namespace MELRERO.Protect.Forms
         internal const int UnderstandingAgent = 1049;
         internal const int ViewingManagedMachines = 1050;
         internal const int calmerios_results = 1051;
+        internal const int DeploymentConfirmationForm = 1052;
     }
 }

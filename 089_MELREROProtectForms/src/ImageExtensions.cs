@@ -514,7 +514,7 @@ namespace MELRERO.Protect.Forms
         /// The built-in template ids are checked before the item kind, so a built-in template gets
         /// its own icon even when its kind has a generic template icon.
         /// </summary>
-        internal static SvgImage ToTemplateImage(NamedItem item, Guid partId)
+        internal static SvgImage ToTemplateImage(this NamedItem item, Guid partId)
         {
             if (partId == DataLocalizedResources.BuiltInWindowsSecurityPatchScanTemplateId) return UI.UserControls.SvgImages.PatchScan;
             if (partId == DataLocalizedResources.BuiltInWindowsScanForAllPatchesPatchScanTemplateId) return UI.UserControls.SvgImages.PatchesAll;

@@ -9,10 +9,10 @@ namespace MELRERO.Protect.Forms
     /// </summary>
     internal static class NativeMethods
     {
-        internal const int WM_CLOSE = 0x0010;
+        internal const uint WM_CLOSE = 0x0010;
 
         [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         [return: MarshalAs(UnmanagedType.Bool)]
-        internal static extern bool PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+        internal static extern bool PostMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
     }
 }

@@ -6,6 +6,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// The numbers are stored in the registry, so they must not change.
         /// </summary>
         Local = 0,
-        Web = 1
+        Web = 1,
+        MicrosoftHelpViewer = 2
     }
 }

@@ -7,6 +7,8 @@ namespace MELRERO.UI.Controllers.Credentials
         /// </summary>
         Undefined,
         Valid,
-        Invalid
+        Invalid,
+        NotDefined = Undefined,
+        Recertify = Invalid
     }
 }

@@ -8,6 +8,7 @@ namespace MELRERO.UI.Controllers.Deploy
         None,
         AllAvailable,
         UserSelected,
-        SpecificProductLevel
+        SpecificProductLevel,
+        ServicePack
     }
 }

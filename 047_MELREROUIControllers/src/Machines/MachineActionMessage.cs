@@ -30,12 +30,12 @@ namespace MELRERO.UI.Controllers.Machines
         /// Assigns a policy. Both arguments are required, so PolicyToAssign is never null for this
         /// form.
         /// </summary>
-        public MachineActionMessage(IReadOnlyCollection<Machine> machines, Policy policyToAssign)
+        public MachineActionMessage(IReadOnlyCollection<Machine> machines, Policy actionData)
         {
             Argument.NotNull(machines, nameof(machines));
-            Argument.NotNull(policyToAssign, nameof(policyToAssign));
+            Argument.NotNull(actionData, nameof(actionData));
             _machines = machines;
-            _policy = policyToAssign;
+            _policy = actionData;
         }
 
         /// <summary>

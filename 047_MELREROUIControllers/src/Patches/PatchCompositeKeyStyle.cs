@@ -12,5 +12,7 @@ namespace MELRERO.UI.Controllers.Patches
 
         PatchGroup,
         SqlServiceReport,
+        PatchVersion,
+        PatchVersionProductLocale
     }
 }

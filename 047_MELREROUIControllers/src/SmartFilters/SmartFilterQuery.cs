@@ -15,7 +15,7 @@ namespace MELRERO.UI.Controllers.SmartFilters
     public static class SmartFilterQuery
     {
         public static Task<IReadOnlyCollection<T>> ExecuteAsync<T>(IReadOnlyCollection<T> items,
-            SmartFilterGroup group, CancellationToken cancellationToken) where T : class
+            SmartFilterGroup group, CancellationToken cancellationToken = default) where T : class
         {
             Argument.NotNull(items, nameof(items));
             Argument.NotNull(group, nameof(group));

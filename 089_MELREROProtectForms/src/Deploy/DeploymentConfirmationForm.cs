@@ -118,7 +118,7 @@ namespace MELRERO.Protect.Forms.Deploy
             peAgent.SetImage(SvgImages.PatchBandageGreen, new Size(32, 32));
             txtNotes.Text = FormResources.LoadingDots;
 
-            this.GetHelpProvider().Register(this, HelpIndex.DeploymentConfirmationForm);
+            this.GetHelpProvider().Register(this, HelpTopicIds.DeploymentConfirmationForm);
         }
 
         protected override void ToggleUIWhileLoading(bool enabled)

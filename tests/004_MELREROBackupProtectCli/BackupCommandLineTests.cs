@@ -1,0 +1,30 @@
+using MELRERO.Backup.Protect;
+using MELRERO.Backup.Protect.Cli;
+using Xunit;
+
+namespace Tests.BackupCli {
+
+    public class BackupCommandLineTests {
+
+        [Fact]
+        public void ModePasswordAndOptionsAreReadAndExclusionsWin() {
+            var commandLine = CommandLine.Parse(new[] { "BACKUP", "secret", "-f:c.bak", "-x", "ActivationKeys" }, out string messages);
+
+            Assert.Null(messages);
+            Assert.Equal((Mode.Backup, "secret", "c.bak"), (commandLine.Mode, commandLine.Password, commandLine.FileName));
+            Assert.Equal(BackupEntities.All & ~BackupEntities.ActivationKeys, commandLine.BackupEntities);
+        }
+
+        [Fact]
+        public void AMissingOrUnknownModeAndABadOptionAreReported() {
+            Assert.Null(CommandLine.Parse(new[] { "backup" }, out string messages));
+            Assert.Equal("The mode of operation (Backup or Restore) and the password are missing.", messages);
+
+            Assert.Null(CommandLine.Parse(new[] { "copy", "secret" }, out messages));
+            Assert.Contains("copy", messages);
+
+            Assert.Null(CommandLine.Parse(new[] { "restore", "secret", "-z" }, out messages));
+            Assert.Equal("Unknown option '-z'.", messages);
+        }
+    }
+}
