@@ -46,6 +46,12 @@ public static class TaskDialog
         ShowStandardButtons(owner, title, mainInstruction, noteContent, buttons, TaskDialogIcon.None);
 
     /// <summary>
+    /// Shows a task dialog with an icon and a single standard push button.
+    /// </summary>
+    public static ButtonId ShowStandardButtons(IWin32Window? owner, [Localizable(true)] string title, [Localizable(true)] string primaryMessage, [Localizable(true)] string? secondaryMessage, TaskDialogButton button, TaskDialogIcon icon) =>
+        ShowStandardButtons(owner, title, primaryMessage, secondaryMessage, new[] { button }, icon);
+
+    /// <summary>
     /// Shows a task dialog with an icon and two standard push buttons, in the order given.
     /// </summary>
     public static ButtonId ShowStandardButtons(IWin32Window? owner, [Localizable(true)] string title, [Localizable(true)] string primaryMessage, [Localizable(true)] string? secondaryMessage, TaskDialogButton firstButton, TaskDialogButton secondButton, TaskDialogIcon icon) =>

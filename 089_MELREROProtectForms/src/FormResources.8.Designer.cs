@@ -73,5 +73,104 @@ namespace MELRERO.Protect.Forms {
             }
         }
 
+        /// <summary>
+        ///   Looks up a localized string similar to Name:.
+        /// </summary>
+        internal static string NameLabel {
+            get {
+                return ResourceManager.GetString("NameLabel", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Description:.
+        /// </summary>
+        internal static string DescriptionLabel {
+            get {
+                return ResourceManager.GetString("DescriptionLabel", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Save and scan now.
+        /// </summary>
+        internal static string SaveAndScanNow {
+            get {
+                return ResourceManager.GetString("SaveAndScanNow", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to You must select a scan template..
+        /// </summary>
+        internal static string MustSelectScanTemplate {
+            get {
+                return ResourceManager.GetString("MustSelectScanTemplate", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Open in PDF viewer.
+        /// </summary>
+        internal static string OpenInPdfViewer {
+            get {
+                return ResourceManager.GetString("OpenInPdfViewer", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Deployment name:.
+        /// </summary>
+        internal static string DeploymentNameLabel {
+            get {
+                return ResourceManager.GetString("DeploymentNameLabel", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Use the Distributed Resource Scheduler (DRS) to move running virtual machines off the host.
+        /// </summary>
+        internal static string UseDistributedResourceScheduling {
+            get {
+                return ResourceManager.GetString("UseDistributedResourceScheduling", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Also move powered-off virtual machines.
+        /// </summary>
+        internal static string MigratePoweredOffVirtualMachines {
+            get {
+                return ResourceManager.GetString("MigratePoweredOffVirtualMachines", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Restore the virtual machines' power state when the deployment is done.
+        /// </summary>
+        internal static string RestoreVirtualMachinePowerState {
+            get {
+                return ResourceManager.GetString("RestoreVirtualMachinePowerState", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Virtual machines that cannot be moved:.
+        /// </summary>
+        internal static string VirtualMachinesThatCannotMove {
+            get {
+                return ResourceManager.GetString("VirtualMachinesThatCannotMove", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Deploy to {0}: {1} bulletin(s); {2} virtual machine(s) on the host..
+        /// </summary>
+        internal static string HypervisorDeploymentReviewSummary_3 {
+            get {
+                return ResourceManager.GetString("HypervisorDeploymentReviewSummary_3", resourceCulture);
+            }
+        }
+
     }
 }

@@ -112,7 +112,7 @@ namespace MELRERO.Protect.Forms {
     ///   In addition, tag each toolstrip item with the appropriate UserEntity object to later reference when the item is
     ///   clicked.
     /// </summary>
-    internal static void BuildDynamicDropDown<TUserEntity>(IReadOnlyCollection<TUserEntity> itemsToDisplay, BarManager bm,
+    internal static void BuildDynamicDropDown<TUserEntity>(this IReadOnlyCollection<TUserEntity> itemsToDisplay, BarManager bm,
       BarSubItem root, ItemClickEventHandler menuItemClick, int invariantCount)
       where TUserEntity : IUserCreated, INamedEntity {
       MELRERO.Core.Argument.NotNull(itemsToDisplay, "itemsToDisplay");

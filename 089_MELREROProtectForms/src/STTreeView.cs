@@ -210,7 +210,7 @@ namespace MELRERO.Protect.Forms
         var parents = new HashSet<TreeNode>();
         // A node may not be dropped onto itself or any of its descendants, since that would create
         // a cycle.
-        targetNode.Parent.AccumulateNodeAndParents(parents);
+        targetNode.Parent.AccumulateNodeAndParents(parents, int.MaxValue);
 
         if (parents.Contains(draggedNode))
         {

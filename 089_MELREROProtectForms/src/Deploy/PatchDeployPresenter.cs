@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using MELRERO.BusinessObjects.Configuration;
 using MELRERO.Core;
 using MELRERO.Core.Messaging;
 using MELRERO.Data.Protect.Deployments;

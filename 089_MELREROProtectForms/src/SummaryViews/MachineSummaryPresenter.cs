@@ -220,7 +220,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         {
             // ConfigureAwait(false) is possible here because this static method touches no view
             // state after the await.
-            AssetInventoryDataModel inventoryDataModel =
+            AssetInventoryData inventoryDataModel =
                 await CatalogDataController.FindAssetInventoryDataModelAsync(StateEventAggregator.Default,
                                                                              CancellationToken.None)
                     .ConfigureAwait(false);

@@ -155,7 +155,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             _presenter?.Dispose();
             _presenter = null;
 
-            spinnerHosts.Start(DetermineWhiteoutArea());
+            spinnerHosts.Start(this.DetermineWhiteoutArea());
             VCenterViewPresenter bindingPresenter = await presenter.ConfigureAwait(true);
             _presenter = bindingPresenter;
             _id = bindingPresenter.Id;
@@ -608,7 +608,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
         private void UxSummaryRefreshClicked(object sender, GenericEventArgs<VirtualInventoryResolver> e)
         {
-            spinnerHosts.Start(DetermineWhiteoutArea());
+            spinnerHosts.Start(this.DetermineWhiteoutArea());
         }
 
         private void VirtualMachinesKeyUp(object sender, KeyEventArgs e)

@@ -141,7 +141,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         {
             IVCenterServerRepository repository = RepositoryFactory.Current.CreateInstance<IVCenterServerRepository>();
 
-            VCenter server =
+            VCenterServer server =
                 await repository.FindAsync(_serverFacade.VCenter.Name, EnvironmentExtensions.GetUserSid(), CancellationToken.None)
                     .ConfigureAwait(continueOnCapturedContext: false);
 
