@@ -71,7 +71,7 @@ namespace MELRERO.UI.Controllers
             }
         }
 
-        public async Task RunAsync(Action action, CancellationToken cancellationToken)
+        public async Task RunAsync(Action action, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(action, nameof(action));
 
@@ -101,7 +101,7 @@ namespace MELRERO.UI.Controllers
             }
         }
 
-        public async Task RunAsync(Func<Task> actionAsync, CancellationToken cancellationToken)
+        public async Task RunAsync(Func<Task> actionAsync, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(actionAsync, nameof(actionAsync));
 
@@ -132,7 +132,7 @@ namespace MELRERO.UI.Controllers
             }
         }
 
-        public async Task<TResult> RunAsync<TResult>(Func<Task<TResult>> functionAsync, CancellationToken cancellationToken)
+        public async Task<TResult> RunAsync<TResult>(Func<Task<TResult>> functionAsync, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(functionAsync, nameof(functionAsync));
 

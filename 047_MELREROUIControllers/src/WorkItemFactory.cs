@@ -49,7 +49,7 @@ namespace MELRERO.UI.Controllers
         public static async Task<WorkItemController> CreateCancelDeploymentTaskAsync(
             int deploymentId,
             IEventAggregator eventAggregator,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             // Both checks run before any credential lookup, so bad input fails without touching
             // the credential store.
@@ -91,7 +91,7 @@ namespace MELRERO.UI.Controllers
         public static async Task<WorkItemController> CreateCancelDeploymentTaskAsync(
             IReadOnlyCollection<MachineDeploymentStatusItem> machines,
             IEventAggregator eventAggregator,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             Argument.NotNull(machines, "machines");
             Argument.NotNull(eventAggregator, "eventAggregator");

@@ -51,7 +51,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// <param name="configurationId">Identifier of the configuration being deleted.</param>
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>
         /// <returns>Task for the asynchronous load operation that provides the list of policies.</returns>
-        public static Task<IReadOnlyList<Policy>> FindAllRelatedPoliciesAsync(Guid configurationId, CancellationToken cancellationToken)
+        public static Task<IReadOnlyList<Policy>> FindAllRelatedPoliciesAsync(Guid configurationId, CancellationToken cancellationToken = default)
         {
             // This overload does not pass the token to RunOnDefaultAsync, so cancellation only
             // reaches the repository call, not the scheduling.

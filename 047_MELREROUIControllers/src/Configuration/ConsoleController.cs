@@ -394,7 +394,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// The <see cref="Task"/> that manages the asynchronous requests.
         /// It returns the <see cref="ConsoleIdentity"/>.
         /// </returns>
-        public static Task<ConsoleIdentity> SelectConsoleIdentityAsync(CancellationToken cancellationToken)
+        public static Task<ConsoleIdentity> SelectConsoleIdentityAsync(CancellationToken cancellationToken = default)
         {
             return
                 ThreadingExtensions.RunOnDefaultAsync(

@@ -460,12 +460,12 @@ namespace MELRERO.UI.Controllers.Deploy
         /// <param name="deploymentId">The ID for the patch deployment whose information is being searched.</param>
         /// <param name="cancellationToken">The cancellation token.</param>
         /// <returns>The <see cref="PatchDeployment"/> object found associated with the specified patch deployment ID.</returns>
-        public static Task<PatchDeployment> FindPatchDeploymentAsync(int deploymentId, CancellationToken cancellationToken)
+        public static Task<PatchDeployment> FindPatchDeploymentAsync(int deploymentId, CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IPatchDeploymentRepository>().FindAsync(deploymentId, cancellationToken));
         }
 
-        internal static Task<PatchDeployment> FindPatchDeploymentAsync(Guid deploymentUid, CancellationToken cancellationToken)
+        internal static Task<PatchDeployment> FindPatchDeploymentAsync(Guid deploymentUid, CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IPatchDeploymentRepository>().FindAsync(deploymentUid, cancellationToken));
         }

@@ -126,13 +126,13 @@ namespace MELRERO.UI.Controllers.Machines
 			_progress = progress;
 		}
 
-		public static async Task<AgentController> CreateAsync(IReadOnlyCollection<Machine> machines, Policy policy, CancellationToken cancellationToken)
+		public static async Task<AgentController> CreateAsync(IReadOnlyCollection<Machine> machines, Policy policy, CancellationToken cancellationToken = default)
 		{
 			var defaultCredentialSpec = await CredentialController.Create().FindDefaultCredentialAsync(cancellationToken).ConfigureAwait(false);
 			return new AgentController(machines, defaultCredentialSpec, policy);
 		}
 
-		public static async Task<AgentController> CreateAsync(IReadOnlyCollection<MachineResolutionResultItem> machines, Policy policy, CancellationToken cancellationToken)
+		public static async Task<AgentController> CreateAsync(IReadOnlyCollection<MachineResolutionResultItem> machines, Policy policy, CancellationToken cancellationToken = default)
 		{
 			var defaultCredentialSpec = await CredentialController.Create().FindDefaultCredentialAsync(cancellationToken).ConfigureAwait(false);
 			return new AgentController(machines, defaultCredentialSpec, policy);

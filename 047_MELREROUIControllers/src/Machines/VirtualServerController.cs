@@ -38,7 +38,7 @@ namespace MELRERO.UI.Controllers.Machines
         /// <exception cref="OperationCanceledException">
         /// <paramref name="cancellationToken"/> has been canceled.
         /// </exception>
-        public static Task DeleteAsync(VCenterServer server, CancellationToken cancellationToken)
+        public static Task DeleteAsync(VCenterServer server, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(server, nameof(server));
 
@@ -52,7 +52,7 @@ namespace MELRERO.UI.Controllers.Machines
         /// <exception cref="OperationCanceledException">
         /// <paramref name="cancellationToken"/> has been canceled.
         /// </exception>
-        public static Task DeleteAsync(Hypervisor hypervisor, CancellationToken cancellationToken)
+        public static Task DeleteAsync(Hypervisor hypervisor, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(hypervisor, nameof(hypervisor));
 
@@ -64,7 +64,7 @@ namespace MELRERO.UI.Controllers.Machines
         /// <exception cref="OperationCanceledException">
         /// <paramref name="cancellationToken"/> has been canceled.
         /// </exception>
-        public static async Task DeleteAsync(VirtualServer serverToDelete, CancellationToken cancellationToken)
+        public static async Task DeleteAsync(VirtualServer serverToDelete, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(serverToDelete, nameof(serverToDelete));
 

@@ -248,7 +248,7 @@ public sealed class ScheduledTaskItem : IKeyedType<string>
     /// <param name="eventAggregator">The event aggregator.</param>
     /// <param name="cancellationToken">The cancellation token.</param>
     /// <returns>A task that represents the asynchronous operation.</returns>
-    public static async Task<ScheduledTaskItem> CreateAsync(ScheduledTaskDto task, IEventAggregator eventAggregator, CancellationToken cancellationToken)
+    public static async Task<ScheduledTaskItem> CreateAsync(ScheduledTaskDto task, IEventAggregator eventAggregator, CancellationToken cancellationToken = default)
     {
         Argument.NotNull(task, nameof(task));
         Argument.NotNull(eventAggregator, nameof(eventAggregator));
