@@ -173,12 +173,12 @@ using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
                         context,
                         schedulerPort,
                         connectionMethod,
-                        schedulerDisposition,
+                        (CalvavexSchedulerDisposition)schedulerDisposition,
                         false,
                         Path.Combine(
                             targetMachine.GetSystemPath(PathAccessType.Write),
                             proPatchesSubDirectory),
-                        issuerCertificate);
+                        (X509Certificate2)issuerCertificate);
 
                     // Cancellation is checked between scheduler setup and task creation, so a
                     // cancelled run can leave the scheduler installed with no task.

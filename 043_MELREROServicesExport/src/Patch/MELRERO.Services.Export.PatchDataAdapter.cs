@@ -408,7 +408,7 @@ namespace MELRERO.Services.Export.Patch
         //all patch deployments have backup files but this export is the same as the export behavior.SD-12616
         BackupFiles = true,
 
-        DeployType = deployment.DeploymentType,
+        DeployType = (DeploymentTypeDto)deployment.DeploymentType,
         DeployedBy = deployment.DeployedBy,
         Source = deployment.SourceType,
         DialogDescription = deployment.DialogDescription,
@@ -433,7 +433,7 @@ namespace MELRERO.Services.Export.Patch
         ShutdownIis = deployment.ShutdownIis,
         ShutdownSql = deployment.ShutdownSqlServer,
         StatusMessage = deployment.Status,
-        StageType = deployment.StageType,
+        StageType = (StageTypeDto)deployment.StageType,
         StageDate = deployment.StageDate
       };
 
@@ -505,11 +505,11 @@ namespace MELRERO.Services.Export.Patch
         ExtendIncrementMinutes = deployment.RebootAfterExtendMinutes,
         ForceAt = deployment.RebootAfterLatestTime,
         InitialMinutes = deployment.RebootAfterInitialMinutes,
-        Interaction = deployment.RebootAfterSafeOptions,
+        Interaction = (RebootInteractionOptionsDto)deployment.RebootAfterSafeOptions,
         MaxMinutes = deployment.RebootAfterMaxMinutes,
         Scheduled = deployment.RebootAfterEarliestTime,
         SystemDialogSeconds = deployment.RebootAfterDialogSeconds ?? 0,
-        When = deployment.RebootAfterWhen
+        When = (RebootWhenOptionDto)deployment.RebootAfterWhen
       };
     }
 
@@ -520,11 +520,11 @@ namespace MELRERO.Services.Export.Patch
         ExtendIncrementMinutes = deployment.RebootBeforeExtendMinutes,
         ForceAt = deployment.RebootBeforeLatestTime,
         InitialMinutes = deployment.RebootBeforeInitialMinutes,
-        Interaction = deployment.RebootBeforeSafeOptions,
+        Interaction = (RebootInteractionOptionsDto)deployment.RebootBeforeSafeOptions,
         MaxMinutes = deployment.RebootBeforeMaxMinutes,
         Scheduled = null,
         SystemDialogSeconds = deployment.RebootBeforeDialogSeconds ?? 0,
-        When = deployment.RebootBeforeWhen
+        When = (RebootWhenOptionDto)deployment.RebootBeforeWhen
       };
     }
 

@@ -20,7 +20,7 @@ namespace MELRERO.Engines.ResultEntities.Patch
         private bool _isCustom;
         private string _name;
         private string _note;
-        private Guid _patchUid;
+        private Guid? _patchUid;
         private string _qNumber;
         private string _registryValue;
         private InstallStateDto _state;
@@ -105,7 +105,7 @@ namespace MELRERO.Engines.ResultEntities.Patch
         }
 
         [DataMember]
-        public Guid PatchUid
+        public Guid? PatchUid
         {
             get { return this._patchUid; }
             set { this._patchUid = value; }

@@ -11,7 +11,7 @@ namespace MELRERO.Engines.ResultEntities.Patch
     {
         private string _name;
         private int? _ordinal;
-        private Guid _uid;
+        private Guid? _uid;
 
         [DataMember]
         public string Name
@@ -28,7 +28,7 @@ namespace MELRERO.Engines.ResultEntities.Patch
         }
 
         [DataMember]
-        public Guid Uid
+        public Guid? Uid
         {
             get { return this._uid; }
             set { this._uid = value; }

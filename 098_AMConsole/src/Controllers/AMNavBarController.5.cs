@@ -24,7 +24,6 @@ using AMConsole.Help;
 using AMConsole.Properties;
 using ValroTro.Aom;
 using ValroTro.Aom.Generic;
-using ICSharpCode.TextEditor.Util;
 using Common.Deployment;
 
 using AM;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml;
 using AM;
 using AM.Dialogs;
-using ICSharpCode.TextEditor.Gui.CompletionWindow;
 using AMConsole.Help;
 using AMConsole.Properties;
 using DevExpress.XtraTreeList.Columns;

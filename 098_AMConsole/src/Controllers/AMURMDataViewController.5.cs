@@ -27,7 +27,6 @@ using AM.ObjectModel;
 using ValroTro.Aom;
 using AM.ObjectModel.Extensions;
 using AM.EcaWorkflowGenerator;
-using ICSharpCode.TextEditor.Util;
 using AM.Controls;
 using System.Drawing.Drawing2D;
 using UIFramework.Ribbons.Command;

@@ -18,7 +18,17 @@ namespace MELRERO.Deployment.Distribution
             ApplicationData = applicationData ?? new PropertyBag();
         }
 
+        /// <summary>A run whose tracked statuses are numbered from <paramref name="statusNumberStart"/>.</summary>
+        public DeploymentContext(Guid contextId, string sourceFilesDirectory, PropertyBag applicationData, int statusNumberStart)
+            : this(contextId, sourceFilesDirectory, applicationData)
+        {
+            StatusNumberStart = statusNumberStart;
+        }
+
         public Guid ContextId { get; }
+
+        /// <summary>The first number given to this run's tracked statuses.</summary>
+        public int StatusNumberStart { get; }
 
         /// <summary>The deployment this run belongs to: the context id.</summary>
         public Guid DeploymentId => ContextId;

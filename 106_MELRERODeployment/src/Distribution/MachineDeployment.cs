@@ -134,6 +134,14 @@ namespace MELRERO.Deployment.Distribution
         public static void ScheduleTask(TargetMachineConnection connection, DeploymentContext context, X509Certificate2 consoleCertificate, string jobName,
             int schedulerPort, ConnectionMethod connectionMethod, TargetFile command, string commandLine, STSchedule schedule) => throw Unavailable(connection);
 
+        /// <summary>Hands the product's scheduler a job without a connection method (the workflow's form).</summary>
+        public static void ScheduleTask(TargetMachineConnection connection, DeploymentContext context, X509Certificate consoleCertificate, string jobName,
+            int schedulerPort, TargetFile command, string commandLine, STSchedule schedule) => throw Unavailable(connection);
+
+        /// <summary>The Windows scheduler fallback: a task in <paramref name="taskFolderPath"/> on the target.</summary>
+        public static void ScheduleTask(TargetMachineConnection connection, DeploymentContext context, string destinationDirectory, string jobName,
+            TargetFile command, string commandLine, string taskFolderPath, STSchedule schedule) => throw Unavailable(connection);
+
         private static TargetMachineException Unavailable(TargetMachineConnection connection) =>
             new TargetMachineException(string.Format(CultureInfo.CurrentCulture, "The scheduler service on '{0}' cannot be reached: remote scheduling is not part of this build.",
                 connection?.TargetMachine.DisplayName));

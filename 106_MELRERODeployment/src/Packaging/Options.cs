@@ -69,6 +69,9 @@ namespace MELRERO.Deployment.Packaging
 
         public CustomActionType CustomActionType { get; }
 
+        /// <summary>The command, or the file it runs: the same text as <see cref="Command"/>.</summary>
+        public string CommandOrFile => Command;
+
         public string Command { get; }
 
         public PatchSpecifier Patch { get; }

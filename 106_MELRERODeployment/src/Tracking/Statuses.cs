@@ -22,6 +22,13 @@ namespace MELRERO.Deployment.Tracking
             Timestamp = timestamp;
         }
 
+        /// <summary>The order the virtual deployment reader and manager pass; a missing native code is 0.</summary>
+        public MachineDeploymentStatus(Guid deploymentId, int machineId, TrackerStatus status, int? nativeCode, string message,
+            OverallTrackerState overallState, int sequence, DateTime timestamp, TrackerStatus? patchStatus)
+            : this(deploymentId, machineId, status, overallState, patchStatus, nativeCode ?? 0, message, sequence, timestamp)
+        {
+        }
+
         public Guid DeploymentId { get; }
 
         public int MachineId { get; }
@@ -55,6 +62,13 @@ namespace MELRERO.Deployment.Tracking
             NativeCode = nativeCode;
             Sequence = sequence;
             Timestamp = timestamp;
+        }
+
+        /// <summary>The order the virtual deployment reader passes; a missing native code is 0.</summary>
+        public PatchDeploymentStatus(Guid deploymentId, int machineId, int? nativeCode, OverallTrackerState overallState, long patchId,
+            int sequence, TrackerStatus status, DateTime timestamp)
+            : this(deploymentId, machineId, checked((int)patchId), status, overallState, nativeCode ?? 0, sequence, timestamp)
+        {
         }
 
         public Guid DeploymentId { get; }

@@ -161,6 +161,11 @@ namespace DevExpress.XtraBars
             }
 
             item.Manager = _manager;
+            if (Contains(item))
+            {
+                return;
+            }
+
             if (item.Id < 0)
             {
                 item.Id = _manager.GetNewItemId();

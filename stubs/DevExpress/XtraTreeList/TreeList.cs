@@ -384,6 +384,8 @@ namespace DevExpress.XtraTreeList
 			string.IsNullOrEmpty(fieldName) ? null : TypeDescriptor.GetProperties(record).Find(fieldName, true);
 
 		// ---- nodes ----
+		public TreeListNode AppendNode(object nodeData) => AppendNode(nodeData, null, null);
+
 		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) => AppendNode(nodeData, parentNode, null);
 
 		public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, FindNodeByID(parentNodeId), null);

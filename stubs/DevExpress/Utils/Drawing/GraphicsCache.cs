@@ -40,6 +40,7 @@ namespace DevExpress.Utils.Drawing
         public void FillRectangle(Brush brush, Rectangle r) { Graphics.FillRectangle(brush, r); }
         public void FillRectangle(Brush brush, RectangleF r) { Graphics.FillRectangle(brush, r); }
         public void FillRectangle(Color color, Rectangle r) { Graphics.FillRectangle(GetSolidBrush(color), r); }
+        public void FillRectangle(Brush brush, int x, int y, int width, int height) { Graphics.FillRectangle(brush, x, y, width, height); }
         public void DrawRectangle(Pen pen, Rectangle r) { Graphics.DrawRectangle(pen, r); }
         public void DrawRectangle(Rectangle r, Color color) { Graphics.DrawRectangle(GetPen(color), r); }
         public void DrawLine(Pen pen, Point a, Point b) { Graphics.DrawLine(pen, a, b); }
