@@ -74,9 +74,28 @@ namespace ICSharpCode.TextEditor
         internal TextAreaControl(System.Windows.Forms.TextBox box)
         {
             TextArea = new TextArea(box);
+            SelectionManager = new SelectionManager(box);
         }
 
         public TextArea TextArea { get; private set; }
+
+        public SelectionManager SelectionManager { get; private set; }
+    }
+
+    /// <summary>Stand-in: the selection of the text area, read from the text box.</summary>
+    public class SelectionManager
+    {
+        private readonly System.Windows.Forms.TextBox _box;
+
+        internal SelectionManager(System.Windows.Forms.TextBox box)
+        {
+            _box = box;
+        }
+
+        public string SelectedText
+        {
+            get { return _box.SelectedText; }
+        }
     }
 
     /// <summary>Stand-in: a text editor control over a multi-line TextBox.</summary>

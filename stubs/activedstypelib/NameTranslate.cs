@@ -45,4 +45,20 @@ namespace activedstypelib
             }
         }
     }
+
+    /// <summary>Stand-in: the names of the local computer and user in the directory.</summary>
+    public interface ADSystemInfo
+    {
+        string ComputerName { get; }
+    }
+
+    /// <summary>Stand-in: this machine is joined to no domain, so asking for its directory name fails
+    /// with a COMException as it does on a workgroup computer.</summary>
+    public class ADSystemInfoClass : ADSystemInfo
+    {
+        public string ComputerName
+        {
+            get { throw new COMException("The computer is not joined to a domain."); }
+        }
+    }
 }
