@@ -6,7 +6,7 @@ dotnet build All.slnx -nologo -v q -clp:NoSummary
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 log=$(mktemp)
 status=0
-MONO_IOMAP=all xvfb-run -a mono "$runner" bin/tests/Tests.dll -parallel none | tee "$log" || status=$?
+MONO_IOMAP=all xvfb-run -a mono "$runner" bin/tests/Tests.dll -parallel none -noshadow | tee "$log" || status=$?
 # The closing line in the plain form: N passed, N failed.
 awk '/Total: / { gsub(",", ""); for (i = 1; i <= NF; i++) { if ($i == "Total:") t += $(i+1); if ($i == "Failed:") f += $(i+1); if ($i == "Errors:") e += $(i+1) } }
      END { printf "%d passed, %d failed\n", t - f - e, f + e }' "$log"

@@ -5,6 +5,8 @@ using System.ServiceProcess;
 using System.Threading.Tasks;
 
 namespace MELRERO.ServiceHost {
+    using Console = System.Console;
+
     internal static class Program {
 
         private static void CurrentDomainUnhandledException(Object sender, UnhandledExceptionEventArgs e) {
