@@ -16,6 +16,7 @@ namespace MELRERO.Engines.MachineResolver
         /// This is tied to the enum value so that "no error" is the same number in both types.
         /// </summary>
         public const int None = (int)ResolutionResultCode.None;
+        public const int NoError = None;
         public const int Filtered = 4;
         public const int GenericResolutionException = -1;
         public const int InvalidDnsEntry = 101;

@@ -62,5 +62,6 @@ namespace MELRERO.Engines.MachineResolver
         VmwareUnableToOpenVmxFile = 0x331,
         // A machine group's discovery filter that no longer exists.
         DiscoveryFilterNotFound = 21,
+        NoCredentialSetForFilter = 22,
     }
 }

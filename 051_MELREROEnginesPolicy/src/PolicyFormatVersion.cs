@@ -8,6 +8,11 @@ namespace MELRERO.Engines.Policy
         /// <summary>
         /// The format defined in the design document: Policy Protocol 3.0
         /// </summary>
-        Version1
+        Version1,
+
+        /// <summary>
+        /// The policy format version 2.1.
+        /// </summary>
+        v2_1
     }
 }

@@ -65,5 +65,9 @@ namespace MELRERO.Engines.ResultEntities
         Deployment = 19,
         [EnumMember]
         PatchDeployment = 20,
+        [EnumMember]
+        ScanError = 21,
+        [EnumMember]
+        ContainerResolutionError = 22,
     }
 }

@@ -32,5 +32,8 @@ namespace MELRERO.Data.Protect.Policies
 		AllMissing = 4,
 		PatchGroup = 5,
 		PatchGroupAndAllCritical = 6,
+		// The names the agent policy uses.
+		MicrosoftCriticalPatch = 7,
+		AllCriticalPatch = 8,
 	}
 }

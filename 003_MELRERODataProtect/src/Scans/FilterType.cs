@@ -15,6 +15,8 @@ namespace MELRERO.Data.Protect.Scans
         Default,
         SpecifiedBaselinePatches,
         SpecifiedPatchesOnly,
+        // The patches the user typed in, not a stored patch group.
+        UserInput,
         // The names the business objects use: scan for, or skip, the listed patches.
         UsePatch = Scan,
         DontUsePatch = Skip,

@@ -39,7 +39,19 @@ namespace MELRERO.Services.Interfaces.Engines.HypervisorPatch
 		[EnumMember]
 		MachineOperationStart,
 		[EnumMember]
-		MachineOperationEnd
+		MachineOperationEnd,
+		[EnumMember]
+		ErrorMessage,
+		[EnumMember]
+		Activity,
+		[EnumMember]
+		ProcessBegin,
+		[EnumMember]
+		ProcessEnd,
+		[EnumMember]
+		StatusMessage,
+		[EnumMember]
+		Progress
 	}
 
 	/// <summary>
@@ -57,6 +69,8 @@ namespace MELRERO.Services.Interfaces.Engines.HypervisorPatch
 		Error,
 		[EnumMember]
 		Complete,
+		[EnumMember]
+		Success,
 	}
 
 	/// <summary>

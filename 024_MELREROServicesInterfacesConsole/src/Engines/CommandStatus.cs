@@ -19,6 +19,10 @@ namespace MELRERO.Services.Interfaces.Console.Engines
 		Active,
 
 		[EnumMember]
-		Complete
+		Complete,
+		[EnumMember]
+		Error,
+		[EnumMember]
+		NotCompleted
 	}
 }

@@ -1,5 +1,6 @@
 using MELRERO.UI.Controllers.Virtual;
 using MELRERO.BusinessObjects;
+using MELRERO.BusinessObjects.Security;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.BusinessObjects.Scans;
 using MELRERO.Core;

@@ -16,6 +16,12 @@ namespace MELRERO.Engines.Policy.Agent
         /// </summary>
         Basic = 1,
         Verbose = All,
-        Normal = Basic
+        Normal = Basic,
+        Default = Basic,
+
+        /// <summary>
+        /// Nothing is logged.
+        /// </summary>
+        Disabled = 2
     }
 }

@@ -18,6 +18,11 @@ namespace MELRERO.Engines.Policy.Agent
         /// <summary>
         /// Data is buffered on the local machine and displayed on the console.
         /// </summary>
-        Console = 2
+        Console = 2,
+
+        /// <summary>
+        /// Data is sent to every target.
+        /// </summary>
+        AllTargets = 3
     }
 }

@@ -12,7 +12,7 @@ namespace MELRERO.Engines.Policy.Power {
         /// <param name="operation">The value for <see cref="ScheduleItem.Operation"/>.</param> 
         /// <param name="triggers">The value for <see cref="ScheduleItem.Schedule"/>.</param>
         /// <param name="onDemand">The value for <see cref="ScheduleItem.OnDemand"/>.</param>
-        public ScheduledPowerOperation(string description, PowerOperation operation, IEnumerable<Trigger> triggers, bool onDemand)
+        public ScheduledPowerOperation(string description, PowerOperation operation, IEnumerable<Trigger> triggers, bool onDemand = false)
             : base(description, operation, triggers, onDemand) { }
     }
 }

@@ -22,7 +22,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Asset
         /// <exception cref="ArgumentException">
         /// <paramref name="description"/> is empty.
         /// </exception>
-        public ScheduledAssetOperation(string description, AssetOperation operation, IEnumerable<Trigger> triggers, bool onDemand) : base(description, operation, triggers, onDemand)
+        public ScheduledAssetOperation(string description, AssetOperation operation, IEnumerable<Trigger> triggers, bool onDemand = false) : base(description, operation, triggers, onDemand)
         {
         }
     }

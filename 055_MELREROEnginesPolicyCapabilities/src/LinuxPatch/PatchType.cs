@@ -15,5 +15,7 @@ namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch {
         // The names the web API uses.
         NotSpecified = None,
         BugFix = Bug,
+        // Every type; it carries the severities.
+        All = 6,
     }
 }

@@ -20,7 +20,7 @@ namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch
         /// <paramref name="operation" /> is <c>null</c>.
         /// </exception>
         /// <exception cref="ArgumentException"> <paramref name="description" /> is empty. </exception>
-        public ScheduledLinuxPatchOperation(string description, LinuxPatchOperation operation, IEnumerable<Trigger> triggers, bool onDemand) : base(
+        public ScheduledLinuxPatchOperation(string description, LinuxPatchOperation operation, IEnumerable<Trigger> triggers, bool onDemand = false) : base(
             description,
             operation, triggers, onDemand)
         {

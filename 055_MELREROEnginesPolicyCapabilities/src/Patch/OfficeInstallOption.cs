@@ -7,5 +7,6 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
         AdminInstallPoint = 0,
         PushFullFilePatches = 1,
         PushClientPatches = 2,
+        InstallOnlyNotInstalled = 3,
     }
 }

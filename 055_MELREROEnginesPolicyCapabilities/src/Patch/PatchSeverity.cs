@@ -13,5 +13,6 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
         NotSet = None,
         // The name the web API uses.
         NotSpecified = None,
+        Unassigned = None,
     }
 }

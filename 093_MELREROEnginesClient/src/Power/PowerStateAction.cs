@@ -10,6 +10,7 @@ namespace MELRERO.Engines.Client.Power
 		Restart,
 		WakeOnLan,
 		SafeRebootDeployment,
-		PowerOn
+		PowerOn,
+		PowerOff
 	}
 }

@@ -158,7 +158,10 @@ namespace MELRERO.Engines.Catalog
             var packages = root.Descendants("Package").Select(p => new CorePackage((string)p.Attribute("key") ?? (string)p.Attribute("name"),
                 (string)p.Attribute("name"), ToUri((string)p.Attribute("uri")), (string)p.Attribute("version")));
             var resources = root.Descendants("Resource").Select(r => new CoreResource((string)r.Attribute("key"), ToUri((string)r.Attribute("uri"))));
-            return new CoreFilesModel(files.Where(f => f.Key != null), packages.Where(p => p.Key != null), resources.Where(r => r.Key != null), root.Descendants("Section"));
+            var model = new CoreFilesModel(files.Where(f => f.Key != null), packages.Where(p => p.Key != null), resources.Where(r => r.Key != null), root.Descendants("Section"));
+            if (DateTime.TryParse((string)root.Attribute("timestamp"), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out DateTime timestamp))
+                model.Timestamp = timestamp;
+            return model;
         }
 
         /// <summary>
@@ -185,6 +188,9 @@ namespace MELRERO.Engines.Catalog
             }
             return model;
         }
+
+        /// <summary>When the manifest was published (its root's timestamp attribute); null when it gives none.</summary>
+        public DateTime? Timestamp { get; private set; }
 
         /// <summary>The folder the catalog's data files are kept in, as given to Create.</summary>
         public string DataDirectory { get; private set; }

@@ -41,6 +41,26 @@ namespace MELRERO.Engines.Catalog
                 part.CopyTo(destination);
         }
 
+        /// <summary>Opens the container (checking its signature) and writes each of its parts under the folder.</summary>
+        public static void ExtractAllFiles(string path, string destinationFolder)
+        {
+            if (destinationFolder == null)
+                throw new ArgumentNullException(nameof(destinationFolder));
+            string root = Path.GetFullPath(destinationFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            using (VersionedContainerAccessor container = Create(path))
+            {
+                foreach (string partName in container._package.PartNames)
+                {
+                    string target = Path.GetFullPath(Path.Combine(root, partName));
+                    if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                        throw new InvalidDataException(partName);
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    using (FileStream file = File.Create(target))
+                        container.ExtractPartContentTo(partName, file);
+                }
+            }
+        }
+
         public void Dispose() => _package.Dispose();
     }
 }

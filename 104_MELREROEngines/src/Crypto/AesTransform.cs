@@ -6,7 +6,7 @@ using MELRERO.Core.Security;
 namespace MELRERO.Engines.Crypto
 {
     /// <summary>An AES-CBC (PKCS7) transform for a single direction, made from a key and IV.</summary>
-    public sealed class AesTransform : IDisposable
+    public sealed class AesTransform : ICryptoTransform
     {
         private readonly Aes _aes;
         private readonly ICryptoTransform _transform;
@@ -43,6 +43,20 @@ namespace MELRERO.Engines.Crypto
         }
 
         public ICryptoTransform CryptoTransform => _transform;
+
+        public int InputBlockSize => _transform.InputBlockSize;
+
+        public int OutputBlockSize => _transform.OutputBlockSize;
+
+        public bool CanTransformMultipleBlocks => _transform.CanTransformMultipleBlocks;
+
+        public bool CanReuseTransform => _transform.CanReuseTransform;
+
+        public int TransformBlock(byte[] inputBuffer, int inputOffset, int inputCount, byte[] outputBuffer, int outputOffset) =>
+            _transform.TransformBlock(inputBuffer, inputOffset, inputCount, outputBuffer, outputOffset);
+
+        public byte[] TransformFinalBlock(byte[] inputBuffer, int inputOffset, int inputCount) =>
+            _transform.TransformFinalBlock(inputBuffer, inputOffset, inputCount);
 
         public void Dispose()
         {

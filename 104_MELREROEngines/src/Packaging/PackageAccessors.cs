@@ -70,6 +70,11 @@ namespace MELRERO.Engines.Packaging
             return copy;
         }
 
+        /// <summary>The names of the package's content parts (the manifest and its signature left out).</summary>
+        public IEnumerable<string> PartNames => _archive.Entries
+            .Where(e => e.Name.Length > 0 && e.FullName != ManifestPart && e.FullName != SignaturePart)
+            .Select(e => e.FullName);
+
         /// <summary>The signer's certificate first, then the chain up to its root.</summary>
         public IReadOnlyList<X509Certificate2> ResolveSigningCertificateChain()
         {
