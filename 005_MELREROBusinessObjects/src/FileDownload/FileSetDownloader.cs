@@ -16,15 +16,15 @@ namespace MELRERO.BusinessObjects.FileDownload
         /// Initializes a new instance of the <see cref="FileSetDownloader"/> class.
         /// </summary>
         /// <param name="exceptionHandler">Exception handler.</param>
-        /// <param name="fileProgress">File progress event handler.</param>
-        /// <param name="processComplete">Process complete event handler.</param>
-        public FileSetDownloader(Action<Exception> exceptionHandler, IProgress<FileProgressEventArgs> fileProgress, IProgress<FileSetProgressEventArgs> processComplete)
+        /// <param name="report">File progress event handler.</param>
+        /// <param name="reportCompleted">Process complete event handler.</param>
+        public FileSetDownloader(Action<Exception> exceptionHandler, IProgress<FileProgressEventArgs> report, IProgress<FileSetProgressEventArgs> reportCompleted)
         {
             Argument.NotNull(exceptionHandler, nameof(exceptionHandler));
 
             _exceptionHandler = exceptionHandler;
-            _fileProgress = fileProgress;
-            _processComplete = processComplete;
+            _fileProgress = report;
+            _processComplete = reportCompleted;
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace MELRERO.UI.Controllers.Configuration
         {
             // Builds a new specification from the current values on each read, so later setter
             // changes are reflected.
-            get { return new SchedulerSpecification(SchedulerType, SchedulerPort, SchedulerLifetime); }
+            get { return new SchedulerSpecification(SchedulerType, SchedulerPort, (CalvavexSchedulerDisposition)SchedulerLifetime); }
         }
 
         public SchedulerType SchedulerType

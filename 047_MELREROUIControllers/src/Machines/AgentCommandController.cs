@@ -183,8 +183,8 @@ namespace MELRERO.UI.Controllers.Machines
             // Agents not chosen for event collection are announced as NoCollectEvents but are sent
             // no request and get no result entry.
             AgentCommandValidator agentCommandValidator = new AgentCommandValidator(_agents, policies);
-            IReadOnlyList<IListeningAgent> agentsCollectEvents = await agentCommandValidator.SelectAgentsCollectEventTasks(isWindows: true).ConfigureAwait(continueOnCapturedContext: false);
-            IReadOnlyList<IListeningAgent> agentsNoCollectEvents = await agentCommandValidator.SelectAgentsCollectEventTasks(isWindows: false).ConfigureAwait(continueOnCapturedContext: false);
+            IReadOnlyList<IListeningAgent> agentsCollectEvents = await agentCommandValidator.SelectAgentsCollectEventTasks(isEventCollectionEnabled: true).ConfigureAwait(continueOnCapturedContext: false);
+            IReadOnlyList<IListeningAgent> agentsNoCollectEvents = await agentCommandValidator.SelectAgentsCollectEventTasks(isEventCollectionEnabled: false).ConfigureAwait(continueOnCapturedContext: false);
             if (agentsNoCollectEvents.Any())
             {
                 await SendAgentCommandAsync(AgentCommand.NoCollectEvents, agentsNoCollectEvents).ConfigureAwait(continueOnCapturedContext: false);

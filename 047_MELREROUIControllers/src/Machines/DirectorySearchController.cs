@@ -157,7 +157,7 @@ namespace MELRERO.UI.Controllers.Machines
                 Trace.Verbose("Using credential '{0}' to enumerate '{1}'", input.Credential.Name, input.Name);
 
                 // ReSharper disable once AccessToModifiedClosure
-                task = ThreadingExtensions.Run(() => ConsoleController.RunImpersonated(input.Credential.UserCredential.ToCredential(),
+                task = ThreadingExtensions.Run(() => ConsoleController.RunImpersonated(input.Credential.EnvelopedCmsUserCredential.ToCredential(),
                                                                                     () => FindDomains(input)));
             }
 

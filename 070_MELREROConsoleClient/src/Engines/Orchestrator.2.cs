@@ -25,7 +25,9 @@ namespace MELRERO.Console.Client.Engines
         /// <summary>
         /// The command has been completed.
         /// </summary>
-        Complete
+        Complete,
+        Error,
+        NotCompleted
     }
 
     /// <summary>

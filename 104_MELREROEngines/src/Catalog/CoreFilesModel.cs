@@ -57,7 +57,7 @@ namespace MELRERO.Engines.Catalog
             Key = key ?? throw new ArgumentNullException(nameof(key));
             Name = name ?? throw new ArgumentNullException(nameof(name));
             Uri = uri;
-            Version = version;
+            Version = System.Version.TryParse(version ?? string.Empty, out Version parsed) ? parsed : null;
             Size = size;
             _deltas = deltas?.ToArray() ?? Array.Empty<DeltaEntity>();
             DeltaClientRelativePath = deltaClientRelativePath;
@@ -69,7 +69,7 @@ namespace MELRERO.Engines.Catalog
 
         public Uri Uri { get; }
 
-        public string Version { get; }
+        public Version Version { get; }
 
         public long Size { get; }
 

@@ -58,7 +58,7 @@ namespace MELRERO.Engines.Catalog
         public DownloadableFile(FileSet owner, CoreFile coreFile, Uri downloadUri, FileIntegrityCheck integrityCheck)
             : this(owner, (coreFile ?? throw new ArgumentNullException(nameof(coreFile))).Name, coreFile.Size, downloadUri ?? coreFile.Uri, integrityCheck, FileType.Data)
         {
-            Version = coreFile.Version;
+            Version = coreFile.Version?.ToString();
         }
 
         public FileSet Owner { get; }
