@@ -8,7 +8,7 @@ log=$(mktemp)
 status=0
 MONO_IOMAP=all xvfb-run -a mono "$runner" bin/tests/Tests.dll -parallel none -noshadow | tee "$log" || status=$?
 # The closing line in the plain form: N passed, N failed.
-awk '/Total: / { gsub(",", ""); for (i = 1; i <= NF; i++) { if ($i == "Total:") t += $(i+1); if ($i == "Failed:") f += $(i+1); if ($i == "Errors:") e += $(i+1) } }
-     END { printf "%d passed, %d failed\n", t - f - e, f + e }' "$log"
+awk '/Total: / { gsub(",", ""); for (i = 1; i <= NF; i++) { if ($i == "Total:") t += $(i+1); if ($i == "Failed:") f += $(i+1); if ($i == "Errors:") e += $(i+1); if ($i == "Skipped:") k += $(i+1) } }
+     END { printf "%d passed, %d failed\n", t - f - e - k, f + e }' "$log"
 rm -f "$log"
 exit $status
