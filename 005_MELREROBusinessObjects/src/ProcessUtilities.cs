@@ -80,7 +80,7 @@ namespace MELRERO.BusinessObjects
             return ThreadingExtensions.Run(OpenUrl, url, CancellationToken.None);
         }
 
-        public static async Task OpenUrlsAsync(IReadOnlyCollection<Uri> urls, IEventAggregator errorEventTarget)
+        public static async Task OpenUrlsAsync(IReadOnlyCollection<Uri> urls, IEventAggregator errorEventTarget = null)
         {
             if (urls == null || !urls.Any())
             {

@@ -12,6 +12,17 @@ namespace MELRERO.Engines.MachineResolver
   [Serializable]
   public class ResolutionException : Exception
   {
+    // The codes the deployment engine tells apart (see ResolutionErrorCode); the last four have no
+    // older name and take numbers of their own.
+    public const Int32 CodeMachineMissing = ResolutionErrorCode.SystemNotFound;
+    public const Int32 CodeAddressResolutionError = ResolutionErrorCode.InvalidDnsEntry;
+    public const Int32 CodeAmbiguous = ResolutionErrorCode.MachineMismatch;
+    public const Int32 CodeAccessDenied = ResolutionErrorCode.LogOnFailure;
+    public const Int32 CodeAgentUnavailable = ResolutionErrorCode.UnableToConnect;
+    public const Int32 CodeConfiguration = 300;
+    public const Int32 CodeNoCredential = 301;
+    public const Int32 CodeCredentialInUse = 302;
+
     private readonly Int32 _errorCode;
 
     /// <summary>

@@ -62,6 +62,12 @@ namespace MELRERO.Engines.MachineResolver
             _domainName = domainName;
         }
 
+        /// <summary>A machine of a domain with no extended properties (as a domain browser lists it).</summary>
+        public ResolvableMachine(string machineName, string domainName, Credential credential, ConnectionMethod connectionMethod)
+            : this(machineName, domainName, credential, connectionMethod, new PropertyBag())
+        {
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="ResolvableMachine"/> class for a machine
         /// known only by its address.

@@ -19,6 +19,11 @@ namespace MELRERO.Data.SchemaInstaller
 		/// Indicates that an installing host is linking into an existing database container but the database schema is
 		/// already up to date.
 		/// </summary>
-		Link
+		Link,
+
+		/// <summary>
+		/// Indicates that the install type comes from the SQL configuration and is not known yet.
+		/// </summary>
+		UnknownSqlConfig
 	}
 }

@@ -17,5 +17,12 @@ namespace MELRERO.CA
         NotIssuedLocally    = 32,
         InvalidValidPeriod  = 64,
         InvalidKeyLength    = 128,
+        // The console's names for the same states (089 ConsoleStateExaminer).
+        Unspecified         = None,
+        IsExpiringSoon      = ExpirationImminent,
+        IsExpired           = Expired,
+        ConsoleNotFound     = NotFound,
+        NameMissingFromSubject = MissingConsoleName,
+        IsIssuedNonLocally  = NotIssuedLocally,
     }
 }

@@ -234,8 +234,7 @@ namespace MELRERO.Management.Cli
         private Argument[] GetArgumentDefinitions()
         {
             // Each command option assigns _command, and if several are given the last one
-            // processed wins. Parameter options add entries keyed by their own name, except that
-            // "rp" stores under "policy_id".
+            // processed wins. Parameter options add entries keyed by their own name.
             Argument[] arguments = {
 					new Argument("?", HelpDelegate),
 					new Argument("h", HelpDelegate),
@@ -437,10 +436,8 @@ namespace MELRERO.Management.Cli
 		// Delegate used for Results_Policy argument.
 		private string RpDelegate(string rp)
 		{
-		    // Shares the "policy_id" key with PolicyIdDelegate but stores a Uri. Giving both
-		    // options makes Add throw, and readers must ask for the matching type. new Uri throws
-		    // UriFormatException on text that is not an absolute URI.
-		    _commandParameters.Add("policy_id", new Uri(rp.Trim()));
+		    // new Uri throws UriFormatException on text that is not an absolute URI.
+		    _commandParameters.Add("rp", new Uri(rp.Trim()));
 			return string.Empty;
 		}
 		

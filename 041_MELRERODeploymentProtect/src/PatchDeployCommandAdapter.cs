@@ -54,10 +54,10 @@ namespace MELRERO.Deployment.Protect
             Argument.NotNull(discoveryFilterResult, nameof(discoveryFilterResult));
 
             MELRERO.Engines.Client.Deployment.FileOptions fileOptions = new MELRERO.Engines.Client.Deployment.FileOptions(
-                environmentDataFilesDirectory: STEnvironment.DataFilesDirectory,
-                environmentPatchesDirectory: STEnvironment.PatchDirectory,
+                dataFilesDirectory: STEnvironment.DataFilesDirectory,
+                patchDirectory: STEnvironment.PatchDirectory,
                 removeTempFiles: deploymentInput.DeployTemplate.RemoveTempFiles,
-                managedPatchesPath: ProtectCatalog.WindowsPatchDataPath);
+                windowsPatchCatalogPath: ProtectCatalog.WindowsPatchDataPath);
 
             // Each container result gets a fresh Id and an end time taken when this sequence is
             // enumerated; Select is lazy, so enumerating it more than once yields new Ids and
@@ -103,11 +103,11 @@ namespace MELRERO.Deployment.Protect
             string rebootDialogTitle = deploymentInput.DeployTemplate.ShowDialog ? deploymentInput.DeployTemplate.DialogTitle : null;
             string rebootDialogText = deploymentInput.DeployTemplate.ShowDialog ? deploymentInput.DeployTemplate.DialogDescription : null;
             RebootOptions rebootOptions = new RebootOptions(
-                postReboot: postReboot,
-                rebootOnlyIfRequired: rebootOnlyIfRequired,
-                preReboot: preReboot,
-                rebootDialogTitle: rebootDialogTitle,
-                rebootDialogText: rebootDialogText);
+                postDeploymentRebootOptions: postReboot,
+                postDeployRebootOnlyIfRequired: rebootOnlyIfRequired,
+                preDeploymentRebootOptions: preReboot,
+                remoteDialogTitleText: rebootDialogTitle,
+                remoteDialogDescriptionText: rebootDialogText);
 
             // This lookup uses CancellationToken.None, so the caller's token does not cancel it.
             var consoleConfiguration = await RepositoryFactory.Current
@@ -115,26 +115,26 @@ namespace MELRERO.Deployment.Protect
                 .FindAsync(STEnvironment.ConsoleId, CancellationToken.None).ConfigureAwait(false);
 
             SchedulerOptions schedulerOptions = new SchedulerOptions(
-                certificate: ConsoleCertificateManager.FindConsoleCertificate(),
-                scheduledJobName: ScheduledJobName(deploymentInput.DeploymentUid),
-                executionSchedule: deploymentInput.ExecutionSpecification.CreateExecutionSchedule(),
-                disposition: (CalvavexSchedulerDisposition)consoleConfiguration.SchedulerLifetime,
+                consoleCertificate: ConsoleCertificateManager.FindConsoleCertificate(),
+                jobName: ScheduledJobName(deploymentInput.DeploymentUid),
+                schedule: deploymentInput.ExecutionSpecification.CreateExecutionSchedule(),
+                schedulerDisposition: (CalvavexSchedulerDisposition)consoleConfiguration.SchedulerLifetime,
                 schedulerPort: consoleConfiguration.SchedulerPort,
-                isConsolePortEnabled: consoleConfiguration.SchedulerType == MELRERO.Data.Protect.SchedulerType.Calvavex);
+                calvavexScheduler: consoleConfiguration.SchedulerType == MELRERO.Data.Protect.SchedulerType.Calvavex);
 
             VirtualOptions virtualOptions = new VirtualOptions(
-                maxNumProtectSnapshotsToKeep: deploymentInput.DeployTemplate.MaxSnapshotCount,
-                keepProtectSnapshotsForDays: deploymentInput.DeployTemplate.OldestSnapshotInDays,
-                shouldCreatePostDeployment: deploymentInput.DeployTemplate.TakePostDeploymentSnapshot,
-                shouldCreatePreDeployment: deploymentInput.DeployTemplate.TakePreDeploymentSnapshot,
-                snapshotTags: Branding.Branded.SnapshotNames);
+                maxSnapshotCount: deploymentInput.DeployTemplate.MaxSnapshotCount,
+                oldestSnapshotInDays: deploymentInput.DeployTemplate.OldestSnapshotInDays,
+                takePostDeploymentSnapshot: deploymentInput.DeployTemplate.TakePostDeploymentSnapshot,
+                takePreDeploymentSnapshot: deploymentInput.DeployTemplate.TakePreDeploymentSnapshot,
+                snapshotNames: Branding.Branded.SnapshotNames);
 
             PatchDeployCommand command = new PatchDeployCommand(
                 fileOptions: fileOptions,
                 generalOptions: generalOptions,
                 patchOptions: patchOptions,
                 rebootOptions: rebootOptions,
-                scheduleOptions: schedulerOptions,
+                schedulerOptions: schedulerOptions,
                 trackerOptions: CreateTrackerOptions(deploymentInput.DeploymentUid, deploymentInput.DeployTemplate),
                 virtualOptions: virtualOptions);
             return command;
@@ -284,12 +284,12 @@ namespace MELRERO.Deployment.Protect
                 defaultCredential: defaultCredential,
                 deploymentUid: deploymentConfiguration.DeploymentUid,
                 deployMode: deploymentConfiguration.DeployMode,
-                resolvableGroups: serializableGroups,
+                machineGroups: serializableGroups,
                 containerResults: containerResults,
                 machineOverrides: machineOverrides,
                 shutdownIis: deploymentConfiguration.DeployTemplate.ShutdownIis,
                 shutdownSql: deploymentConfiguration.DeployTemplate.ShutdownSql,
-                maxConcurrentMachines: envSettings.ConsoleSettings.MaxEngineOperationCount);
+                maxEngineOperationCount: envSettings.ConsoleSettings.MaxEngineOperationCount);
 
             return generalOptions;
         }
@@ -349,10 +349,10 @@ namespace MELRERO.Deployment.Protect
             CustomFileCollection customPatchFiles = new CustomFileCollection(STEnvironment.CustomPatchConfigFilePath);
 
             PatchOptions patchOptions = new PatchOptions(
-                customActions: CustomActionAdapter.CreateCustomActions(deploymentEntries, template.CustomActions),
-                customPatchFiles: customPatchFiles.SelectAllEnabledFiles(),
+                customActionParameters: CustomActionAdapter.CreateCustomActions(deploymentEntries, template.CustomActions),
+                customPatchFileNames: customPatchFiles.SelectAllEnabledFiles(),
                 distributionServerConfiguration: distributionServerConfig,
-                patchDetails: CreatePackagerPatches(deploymentEntries)
+                packagerPatches: CreatePackagerPatches(deploymentEntries)
             );
             return patchOptions;
         }
@@ -365,8 +365,8 @@ namespace MELRERO.Deployment.Protect
 
             TrackerOptions trackerOptions = new TrackerOptions(
                 statusHandlerLibrary: StatusHandlerLibrary,
-                trackerAddress: TrackerAddress.CreateFileContents(),
-                trackerUrl: trackerUrl
+                trackerFileContents: TrackerAddress.CreateFileContents(),
+                trackingService: trackerUrl
                 );
             return trackerOptions;
         }

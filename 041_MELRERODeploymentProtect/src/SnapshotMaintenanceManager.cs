@@ -161,7 +161,7 @@ namespace MELRERO.Deployment.Protect
 				{
 					cancellationToken.ThrowIfCancellationRequested();
 					// Only snapshots whose names match the branded names are counted or removed.
-					SnapshotCollection snapshots = vm.GetSnapshotTree(ignoreGuestInfoFatal: false).GetSnapshotCollection(Branded.SnapshotNames);
+					SnapshotCollection snapshots = vm.GetSnapshotTree(false).GetSnapshotCollection(Branded.SnapshotNames);
 					Trace.Out().Information("Virtual machine name {0} Snapshot count {1}", vm.Name, snapshots.Count);
 					if (!AnySnapshotsToRemove(snapshots))
 					{

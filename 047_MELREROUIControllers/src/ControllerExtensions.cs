@@ -81,6 +81,14 @@ namespace MELRERO.UI.Controllers
             return source.OrderBy(static p => p, LogicalStringComparer.Default).ToArray();
         }
 
+        /// <summary>Sorted as above; with <paramref name="ignoreCase"/> names that differ only in case are kept once.</summary>
+        public static string[] ToSortedArray(this IEnumerable<string> source, bool ignoreCase)
+        {
+            PlatformArgument.NotNull(source, nameof(source));
+
+            return (ignoreCase ? source.Distinct(StringComparer.OrdinalIgnoreCase) : source).ToSortedArray();
+        }
+
         public static string TranslateOwnerForPresentation(this IdentityReference owner)
         {
             PlatformArgument.NotNull(owner, "owner");

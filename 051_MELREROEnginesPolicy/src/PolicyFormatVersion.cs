@@ -13,6 +13,11 @@ namespace MELRERO.Engines.Policy
         /// <summary>
         /// The policy format version 2.1.
         /// </summary>
-        v2_1
+        v2_1,
+
+        /// <summary>
+        /// The legacy format: the first one.
+        /// </summary>
+        Legacy = Version1
     }
 }

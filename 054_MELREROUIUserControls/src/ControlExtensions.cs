@@ -268,7 +268,7 @@ namespace MELRERO.UI.UserControls
         /// <param name="value">The object to cast as DateTime.</param>
         /// <returns>The general short date string for the given date.</returns>
         /// <remarks>Converts the value to local time assuming the input value is UTC date.</remarks>
-        public static string ToLocalGeneralDateString(object value) =>
+        public static string ToLocalGeneralDateString(this object value) =>
             ToUniversalDateTime(value).ToLocalTime().ToGeneralDateString();
 
         /// <summary>

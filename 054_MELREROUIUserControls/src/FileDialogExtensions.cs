@@ -14,6 +14,9 @@ namespace MELRERO.UI.UserControls
     {
       /// <summary>PowerShell scripts (*.ps1).</summary>
       public const int Psh = 1;
+
+      /// <summary>Any file: the dialog's first filter.</summary>
+      public const int Generic = 0;
     }
 
     /// <summary>
@@ -98,6 +101,21 @@ namespace MELRERO.UI.UserControls
       using (var ofd = new DevExpress.XtraEditors.XtraOpenFileDialog())
       {
         Configure(ofd, fileDoesNotExistWarning, filter, filterIndex, title, initialDirectory, initialFileName);
+        return ofd.ShowDialog() == DialogResult.OK ? ofd.FileName : string.Empty;
+      }
+    }
+
+
+    /// <summary>
+    /// Opens a file whose filter patterns may name multi-dotted extensions (e.g. *.config.xml).
+    /// No caller gives a registry path yet; it is taken and left unused.
+    /// </summary>
+    public static string OpenFile(string filter, int filterIndex, [Localizable(true)] string title, string initialDirectory, string registryPath, bool supportMultiDottedExtensions)
+    {
+      using (var ofd = new DevExpress.XtraEditors.XtraOpenFileDialog())
+      {
+        Configure(ofd, true, filter, filterIndex, title, initialDirectory, string.Empty);
+        ofd.SupportMultiDottedExtensions = supportMultiDottedExtensions;
         return ofd.ShowDialog() == DialogResult.OK ? ofd.FileName : string.Empty;
       }
     }

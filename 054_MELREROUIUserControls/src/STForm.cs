@@ -285,8 +285,8 @@ namespace MELRERO.UI.UserControls {
       return _peer.SendAsync(action);
     }
 
-    protected void SetCanceled() {
-      _peer.SetCanceled();
+    protected bool SetCanceled() {
+      return _peer.SetCanceled();
     }
 
     protected void SetIcon(SvgImage value) {

@@ -47,6 +47,15 @@ namespace AM.Controls
             SetupValues();
         }
 
+        // Files and texts a designer sets on the control (089's ACComparisonTool sets each to null).
+        public string ComparisonFile { get; set; }
+        public string ComparisonText { get; set; }
+        public string DiffResultFile { get; set; }
+        public string DiffResultTextLeft { get; set; }
+        public string DiffResultTextRight { get; set; }
+        public string FileToCompare { get; set; }
+        public string TextToCompare { get; set; }
+
         #region PolicyCompare
 
         public void BeginCompare(byte[] config1, string config1Name, byte[] config2, string config2Name)

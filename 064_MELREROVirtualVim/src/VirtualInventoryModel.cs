@@ -28,6 +28,12 @@ namespace MELRERO.Virtual.Vim
 		private static TimeSpan _webServiceTimeout = TimeSpan.FromMinutes(5);
 		private bool _isConnected;
 
+		/// <summary>Connects on the default web service port (443).</summary>
+		public VirtualInventoryModel(string serverName, byte[] userAcceptedCertificateThumbprint, Credential credential)
+			: this(serverName, userAcceptedCertificateThumbprint, credential, 0)
+		{
+		}
+
 		/// <summary>
 		/// Initializes a new instance of the <see cref="VirtualInventoryModel"/> class, used for
 		/// connecting to a virtual server.

@@ -72,7 +72,15 @@ namespace MELRERO.Services.Scheduler
 			StopRunningTasks();
 
 			_regServices = new RegistrationServices();
-			_regCookie = _regServices.RegisterTypeForComClients(typeof(TaskHandler), RegistrationClassContext.LocalServer, RegistrationConnectionType.MultipleUse);
+			try
+			{
+				_regCookie = _regServices.RegisterTypeForComClients(typeof(TaskHandler), RegistrationClassContext.LocalServer, RegistrationConnectionType.MultipleUse);
+			}
+			catch (NotImplementedException)
+			{
+				// Mono has no COM class registration: the task scheduler finds TaskHandler by its class id.
+				Trace.Out().Information("TaskHandler is not registered for COM clients on this runtime.");
+			}
 
 			_serviceHost = new System.ServiceModel.ServiceHost(new SchedulerService(), STEnvironment.SchedulerServiceUri);
 			await _serviceHost.OpenAsync().ConfigureAwait(false);

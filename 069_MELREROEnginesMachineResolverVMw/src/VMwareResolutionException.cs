@@ -13,6 +13,17 @@ using MELRERO.Core;
 [Serializable]
 public sealed class VMwareResolutionException : ResolutionException
 {
+  // The codes the deployment engine tells apart (see VMwareResolutionErrorCode); those with no
+  // older name take numbers of their own.
+  public const Int32 CodeVmMissing = VMwareResolutionErrorCode.VirtualMachineNotFound;
+  public const Int32 CodeGuestOsMissing = VMwareResolutionErrorCode.VMwareToolsNotRunning;
+  public const Int32 CodeInvalidVmList = VMwareResolutionErrorCode.UnableToRetrieveVms;
+  public const Int32 CodeRealMachineMissing = 0x10;
+  public const Int32 CodeRealMachineDuplicateFound = 0x11;
+  public const Int32 CodeFolderExpansionError = 0x12;
+  public const Int32 CodeGroupExpansionError = 0x13;
+  public const Int32 CodeDatacenterContextCallFailed = 0x14;
+
   private VMwareResolutionException(Int32 errorCode)
     : base(errorCode)
   {

@@ -28,6 +28,15 @@ namespace MELRERO.ReportEngine
     /// </summary>
     public static class ReportRunner
     {
+        // The report definitions name the report library by its own assembly, "ST.Protect.Reports" or
+        // "MELRERO.Protect.Reports", and its types under either namespace; the library is built into
+        // this assembly, so those names resolve here.
+        static ReportRunner()
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+                new AssemblyName(args.Name).Name.EndsWith(".Protect.Reports", StringComparison.Ordinal) ? typeof(ReportRunner).Assembly : null;
+        }
+
         /// <exception cref="T:ST.ReportEngine.ReportException"></exception>
         public static int Export(IReport report, string exportFileName)
         {
@@ -150,7 +159,7 @@ namespace MELRERO.ReportEngine
         {
             // GetType returns null for an unknown class name, and CreateInstance then throws
             // instead of returning null; the class also needs a public parameterless constructor.
-            return assembly == null ? null : (IReport) Activator.CreateInstance(assembly.GetType(className));
+            return assembly == null ? null : (IReport) Activator.CreateInstance(assembly.GetType(className) ?? assembly.GetType(className.StartsWith("ST.", StringComparison.Ordinal) ? "MELRERO." + className.Substring(3) : className));
         }
 
         /// <exception cref="T:ST.ReportEngine.ReportException"></exception>

@@ -458,7 +458,7 @@ namespace MELRERO.CatalogData
 		/// Waits until no catalog data model is being loaded, then clears the query caches, refreshes the licensing and the Protect catalog,
 		/// and discards the Windows and Linux patch, Asset Inventory, and Bulletin KB data models so that they are rebuilt on next access.
 		/// </summary>
-		public static async Task ReloadCatalogDataModelsAsync(CancellationToken cancellationToken)
+		public static async Task ReloadCatalogDataModelsAsync(CancellationToken cancellationToken = default)
 		{
 			Trace.Out()
 				.Verbose(nameof(ReloadCatalogDataModelsAsync));
@@ -528,7 +528,7 @@ namespace MELRERO.CatalogData
 			}
 		}
 
-		public static Task<ServicePackGroupModel> SelectAllProductsWithDeployableServicePacksAsync([CanBeNull] IEventAggregator eventAggregator, CancellationToken cancellationToken)
+		public static Task<ServicePackGroupModel> SelectAllProductsWithDeployableServicePacksAsync([CanBeNull] IEventAggregator eventAggregator, CancellationToken cancellationToken = default)
 		{
 			// Runs on the default scheduler. The product query ignores the caller's token, so only
 			// the catalog load can be cancelled.
@@ -560,7 +560,7 @@ namespace MELRERO.CatalogData
 			return model.SelectVendors();
 		}
 
-		public static async Task<IReadOnlyList<ContentLanguage>> SelectSupportedPatchLanguagesAsync([CanBeNull] IEventAggregator eventAggregator, CancellationToken cancellationToken)
+		public static async Task<IReadOnlyList<ContentLanguage>> SelectSupportedPatchLanguagesAsync([CanBeNull] IEventAggregator eventAggregator, CancellationToken cancellationToken = default)
 		{
 			var model = await FindWindowsPatchCatalogAsync(eventAggregator, cancellationToken).ConfigureAwait(false);
 			return model.SelectSupportedPatchLanguages();

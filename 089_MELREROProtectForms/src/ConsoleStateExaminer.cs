@@ -384,7 +384,7 @@ namespace MELRERO.Protect.Forms
                 }
             }
 
-            progress.Report(new ConsoleStateProgressMessage(FormResources.StartingDots, isValid: true));
+            progress.Report(new ConsoleStateProgressMessage(FormResources.StartingDots, shouldActivate: true));
 
             // any further checks require that the console service be up and running
             bool isServiceRunning = await CheckConsoleServiceRunningAsync(interaction).ConfigureAwait(false);
@@ -428,7 +428,7 @@ namespace MELRERO.Protect.Forms
             }
 
             (string LicenseExpiredMessage, Uri ExtraInformation) =
-                ConsoleController.CheckExpiringOrExpiredLicenseTimeout(getLicenseInformation: true);
+                ConsoleController.CheckExpiringOrExpiredLicenseTimeout(mentionRefreshNow: true);
 
             // check to see if license has expired and needs reactivation
             if (!string.IsNullOrEmpty(LicenseExpiredMessage))

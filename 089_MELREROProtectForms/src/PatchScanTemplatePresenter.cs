@@ -163,7 +163,7 @@ namespace MELRERO.Protect.Forms
         {
             var templates = await PatchScanTemplateController.FindAllAsync (cancellationToken).ConfigureAwait (true);
 
-            return templates.Where (g => g.IsSystem == false).Select (g => g.Path).ToHashSet (ignoreCase: true).ToSortedArray();
+            return templates.Where (g => g.IsSystem == false).Select (g => g.Path).ToHashSet (skipNulls: false, StringComparer.OrdinalIgnoreCase).ToSortedArray();
         }
 
         internal static async Task <IReadOnlyList <PatchTypeItem>> SelectPatchTypesAsync (IEventAggregator eventAggregator,

@@ -18,7 +18,7 @@ namespace MELRERO.Protect.Forms
         /// <summary>
         /// Send email from the file menu of scan and deploy results.
         /// </summary>
-        internal static void SelectEmailRecipients(Form owner, IEnumerable<int> scanMachineIds, int scanOrDeployId, bool isScan, ReportId reportId)
+        internal static void SelectEmailRecipients(Form owner, IEnumerable<int> scanMachineIds, int scanOrDeployId, bool isScan = false, ReportId reportId = ReportId.DeploymentDetail)
         {
             // Cancel from the recipient dialog means nothing was sent, so no "report emailed"
             // notification is published.

@@ -21,7 +21,7 @@ namespace MELRERO.Protect.Forms
                 // read.
                 using (PerformanceCounter pc = new PerformanceCounter("Process", "Working Set - Private", Process.GetCurrentProcess().ProcessName))
                 {
-                    string message = string.Format(CultureInfo.InvariantCulture, "Current private working set: {0} at {1}", pc.RawValue.FormatBytes(), context);
+                    string message = string.Format(CultureInfo.InvariantCulture, "Current private working set: {0} at {1}", BytesToUnitSymbol.FormatBytes(pc.RawValue), context);
                     Out().Information(message);
                     StateEventAggregator.Publish(new TelemetryMetricMessage(context, pc.RawValue));
                 }

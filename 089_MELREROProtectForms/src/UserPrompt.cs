@@ -833,6 +833,14 @@ namespace MELRERO.Protect.Forms
 		/// <paramref name="summary"/>.</param>
 		/// <param name="affectedEntityType">Type name of <see cref="TRelated"/>.</param>
 		/// <returns>Indicates if a item was deleted.</returns>
+		/// <summary>
+		/// Prompts to delete an item that nothing else references.
+		/// </summary>
+		internal static Task<bool> PromptToDeleteAsync(IWin32Window owner, string itemType, INamedEntity summary)
+		{
+			return PromptToDeleteAsync<INamedEntity>(owner, itemType, summary, null, null);
+		}
+
 		internal static async Task<bool> PromptToDeleteAsync<TRelated>(
 			IWin32Window owner, string itemType, INamedEntity summary,
 			Func<CancellationToken, Task<IReadOnlyList<TRelated>>> findRelatedEntitiesAsync,
@@ -1220,7 +1228,7 @@ namespace MELRERO.Protect.Forms
 			}
 
 			Trace.Out().Verbose("Type: {0}, Name: {1}, Id: {2} -- has been deleted",
-				entityTypeSingular, summary.Name, summary.UniqueId);
+				entityTypeSingular, summary.Name, (summary as IKeyedType<int>)?.UniqueId);
 			notification(new SummaryMessage(summary, Operation.Delete));
 			return true;
 		}

@@ -8,5 +8,7 @@ namespace MELRERO.Licensing.Protect
 		Unlicensed,
 		Calvavex,
 		Lea,
+		// The About box's name for the product's own (activation key) licence.
+		Vondel = Calvavex,
 	}
 }

@@ -70,13 +70,13 @@ namespace MELRERO.Licensing.Protect
             _currentRole = new AsyncLazy<Role>(() => FindCurrentRoleAsync(CancellationToken.None));
         }
 
-        public static Task<IReadOnlyList<RoleUser>> FindAllAsync(CancellationToken cancellationToken)
+        public static Task<IReadOnlyList<RoleUser>> FindAllAsync(CancellationToken cancellationToken = default)
         {
             IRoleRepository repository = RepositoryFactory.Current.CreateInstance<IRoleRepository>();
             return repository.FindAsync(cancellationToken);
         }
 
-        public static Task<RoleUser> FindAsync(string currentUserName, CancellationToken cancellationToken)
+        public static Task<RoleUser> FindAsync(string currentUserName, CancellationToken cancellationToken = default)
         {
             IRoleRepository repository = RepositoryFactory.Current.CreateInstance<IRoleRepository>();
             return repository.FindAsync(currentUserName, cancellationToken);
@@ -118,7 +118,7 @@ namespace MELRERO.Licensing.Protect
             return Role.NoAccess;
         }
 
-        public static Task<bool> IsRoleBasedAdministrationEnabledAsync(CancellationToken cancellationToken)
+        public static Task<bool> IsRoleBasedAdministrationEnabledAsync(CancellationToken cancellationToken = default)
         {
             IRoleRepository repository = RepositoryFactory.Current.CreateInstance<IRoleRepository>();
             return repository.IsFeatureEnabledAsync(STEnvironment.ConsoleId, cancellationToken);
@@ -128,7 +128,7 @@ namespace MELRERO.Licensing.Protect
             Guid consoleId,
             bool featureEnabled,
             RoleAssignmentState roles,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             Argument.NotNull(roles, nameof(roles));
 

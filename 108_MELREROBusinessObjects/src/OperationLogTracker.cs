@@ -157,10 +157,7 @@ namespace MELRERO.BusinessObjects
 
         private static SecurityIdentifier CurrentOwner()
         {
-            using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
-            {
-                return identity.User ?? new SecurityIdentifier(WellKnownSidType.LocalSystemSid, null);
-            }
+            return MELRERO.Core.EnvironmentExtensions.GetUserSid() ?? new SecurityIdentifier(WellKnownSidType.LocalSystemSid, null);
         }
     }
 }

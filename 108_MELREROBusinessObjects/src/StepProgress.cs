@@ -12,6 +12,9 @@ namespace MELRERO.BusinessObjects
             Message = message;
         }
 
+        /// <summary>A step counted in a long (e.g. a percentage worked out from byte counts).</summary>
+        public StepProgress(long value, int maximum, string message) : this(checked((int)value), maximum, message) { }
+
         public int Value { get; }
 
         public int Maximum { get; }

@@ -39,4 +39,8 @@ namespace GrapeCity.ActiveReports.Controls
 
 namespace GrapeCity.ActiveReports.Rendering.Charting
 {
+    /// <summary>Stand-in: reports import this namespace but call none of its chart types; a type keeps it in the assembly.</summary>
+    internal static class ChartingNamespace
+    {
+    }
 }

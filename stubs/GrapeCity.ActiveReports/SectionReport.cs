@@ -1,6 +1,6 @@
 // Stand-in for GrapeCity.ActiveReports.SectionReport (the section report engine), which no package
 // registry serves. Not a layout engine: Run() reads the records of the data source (or asks
-// FetchData for them when unbound), fills Fields, binds the controls' DataField, raises the
+// FetchData for them when unbound), fills Fields (a database null stays DBNull), binds the controls' DataField, raises the
 // section events in print order and prints each visible section's controls top to bottom onto
 // pages of the paper size, so the document can be shown or exported.
 using System;
@@ -172,7 +172,7 @@ namespace GrapeCity.ActiveReports
                     var row = table.Rows[records];
                     foreach (DataColumn column in table.Columns)
                     {
-                        Fields[column.ColumnName].Value = row.IsNull(column) ? null : row[column];
+                        Fields[column.ColumnName].Value = row[column];
                     }
                 }
                 var fetch = FetchData;

@@ -1,9 +1,15 @@
 // Stand-in for nsoftware.IPWorksSSH (a commercial SSH component library: remote execution and
-// SCP), which no package registry serves. A plain stand-in: the components and events the callers
-// use, with no SSH protocol behind them, so SSHLogon fails with the component's exception (code
-// 301, as for a connection that cannot be made) and no command or copy is ever run.
+// SCP), which no package registry serves. The components, members and events the callers use,
+// handed on to the served SSH.NET package: SSHLogon opens an SSH session with the user and
+// password set, Sexec runs a command (output through OnStdout/OnStderr, ExitStatus), Scp copies a
+// file up or down. A failure raises the component's exception: code 1033 (Sexec) or 301 (Scp) when
+// Interrupt stopped the operation (the command is cancelled, a copy stops at its next block), else
+// SshError with SSH.NET's message.
 using System;
 using System.IO;
+using System.Net.Sockets;
+using Renci.SshNet;
+using Renci.SshNet.Common;
 
 namespace nsoftware.IPWorksSSH
 {
@@ -75,11 +81,13 @@ namespace nsoftware.IPWorksSSH
         public string Text { get; set; }
     }
 
-    /// <summary>Stand-in: the parts of an SSH session component both components share.</summary>
+    /// <summary>Stand-in: the SSH session both components share, over an SSH.NET client.</summary>
     public abstract class SshComponent : IDisposable
     {
-        /// <summary>The code the component reports when it cannot connect.</summary>
-        public const int CannotConnect = 301;
+        /// <summary>The code of a failed connection, logon or transfer.</summary>
+        public const int SshError = 1000;
+
+        private volatile bool _interrupted;
 
         protected SshComponent()
         {
@@ -92,9 +100,25 @@ namespace nsoftware.IPWorksSSH
 
         public string SSHPassword { get; set; }
 
+        /// <summary>Seconds an operation may take; 0 waits without limit.</summary>
         public int Timeout { get; set; }
 
-        public bool Connected { get; private set; }
+        public bool Connected
+        {
+            get { return Client != null && Client.IsConnected; }
+        }
+
+        protected BaseClient Client { get; private set; }
+
+        protected bool Interrupted
+        {
+            get { return _interrupted; }
+        }
+
+        protected TimeSpan TimeoutSpan
+        {
+            get { return Timeout > 0 ? TimeSpan.FromSeconds(Timeout) : System.Threading.Timeout.InfiniteTimeSpan; }
+        }
 
         /// <summary>Sets a "name=value" configuration setting; returns the setting text.</summary>
         public string Config(string configurationString)
@@ -102,29 +126,73 @@ namespace nsoftware.IPWorksSSH
             return configurationString;
         }
 
-        public void SSHLogoff()
+        public void SSHLogon(string sshHost, int sshPort)
         {
-            Connected = false;
+            SSHLogoff();
+            var connection = new ConnectionInfo(sshHost, sshPort, SSHUser, new PasswordAuthenticationMethod(SSHUser, SSHPassword ?? string.Empty));
+            if (Timeout > 0)
+                connection.Timeout = TimeoutSpan;
+            Client = CreateClient(connection);
+            Client.HostKeyReceived += (sender, e) => e.CanTrust = AcceptHostKey(e.HostKey, e.FingerPrintSHA256, e.HostKeyName);
+            Run(Client.Connect);
         }
 
+        public void SSHLogoff()
+        {
+            if (Client != null)
+            {
+                Client.Dispose();
+                Client = null;
+            }
+        }
+
+        /// <summary>Stops the operation that runs: it ends with the component's interrupted code.</summary>
         public void Interrupt()
         {
+            _interrupted = true;
+            Stop();
         }
 
         public void Dispose()
         {
-            Connected = false;
+            SSHLogoff();
         }
 
-        protected string NoClientMessage(string host, int port)
+        /// <summary>Stops the operation that runs: the session is closed.</summary>
+        protected virtual void Stop()
         {
-            return string.Format("Cannot open an SSH session to {0}:{1}: this build has no SSH client.", host, port);
+            if (Client != null && Client.IsConnected)
+                Client.Disconnect();
+        }
+
+        protected abstract BaseClient CreateClient(ConnectionInfo connection);
+
+        protected abstract bool AcceptHostKey(byte[] hostKey, string fingerprint, string keyAlgorithm);
+
+        protected abstract Exception Error(int code, string message, bool interrupted);
+
+        /// <summary>Runs an SSH.NET call; its failure is raised as the component's exception.</summary>
+        protected void Run(System.Action operation)
+        {
+            _interrupted = false;
+            if (Client == null)
+                throw Error(SshError, "Not connected.", false);
+            try
+            {
+                operation();
+            }
+            catch (Exception x) when (x is SshException || x is OperationCanceledException || x is SocketException || x is IOException || x is ObjectDisposedException || x is InvalidOperationException)
+            {
+                throw Error(SshError, x.Message, Interrupted);
+            }
         }
     }
 
     /// <summary>Stand-in: remote command execution over SSH.</summary>
     public class Sexec : SshComponent
     {
+        private volatile SshCommand _command;
+
         public event EventHandler<SexecErrorEventArgs> OnError;
 
         public event EventHandler<SexecSSHServerAuthenticationEventArgs> OnSSHServerAuthentication;
@@ -135,20 +203,63 @@ namespace nsoftware.IPWorksSSH
 
         public int ExitStatus { get; private set; }
 
-        public void SSHLogon(string sshHost, int sshPort)
-        {
-            throw new IPWorksSSHSexecException(CannotConnect, NoClientMessage(sshHost, sshPort));
-        }
-
         public void Execute(string command)
         {
-            throw new IPWorksSSHSexecException(CannotConnect, "Not connected.");
+            Run(() =>
+            {
+                using (SshCommand sshCommand = _command = ((SshClient)Client).CreateCommand(command))
+                {
+                    sshCommand.CommandTimeout = TimeoutSpan;
+                    try
+                    {
+                        sshCommand.Execute();
+                    }
+                    finally
+                    {
+                        _command = null;
+                    }
+                    ExitStatus = sshCommand.ExitStatus ?? -1;
+                    if (sshCommand.Result.Length > 0)
+                        OnStdout?.Invoke(this, new SexecStdoutEventArgs { Text = sshCommand.Result });
+                    if (sshCommand.Error.Length > 0)
+                        OnStderr?.Invoke(this, new SexecStderrEventArgs { Text = sshCommand.Error });
+                }
+            });
+        }
+
+        /// <summary>Stops the command that runs; the session stays open.</summary>
+        protected override void Stop()
+        {
+            SshCommand command = _command;
+            if (command != null)
+                command.CancelAsync();
+            else
+                base.Stop();
+        }
+
+        protected override BaseClient CreateClient(ConnectionInfo connection)
+        {
+            return new SshClient(connection);
+        }
+
+        protected override bool AcceptHostKey(byte[] hostKey, string fingerprint, string keyAlgorithm)
+        {
+            var e = new SexecSSHServerAuthenticationEventArgs { HostKey = hostKey, Fingerprint = fingerprint, KeyAlgorithm = keyAlgorithm };
+            OnSSHServerAuthentication?.Invoke(this, e);
+            return e.Accept;
+        }
+
+        protected override Exception Error(int code, string message, bool interrupted)
+        {
+            return new IPWorksSSHSexecException(interrupted ? 1033 : code, message);
         }
     }
 
     /// <summary>Stand-in: file copy over SSH.</summary>
     public class Scp : SshComponent
     {
+        private Stream _downloadStream;
+
         public event EventHandler<ScpErrorEventArgs> OnError;
 
         public event EventHandler<ScpSSHServerAuthenticationEventArgs> OnSSHServerAuthentication;
@@ -161,21 +272,56 @@ namespace nsoftware.IPWorksSSH
 
         public void SetDownloadStream(Stream downloadStream)
         {
-        }
-
-        public void SSHLogon(string sshHost, int sshPort)
-        {
-            throw new IPWorksSSHScpException(CannotConnect, NoClientMessage(sshHost, sshPort));
+            _downloadStream = downloadStream;
         }
 
         public void Download()
         {
-            throw new IPWorksSSHScpException(CannotConnect, "Not connected.");
+            Run(() =>
+            {
+                ((ScpClient)Client).OperationTimeout = TimeoutSpan;
+                ((ScpClient)Client).Download(RemoteFile, _downloadStream);
+            });
         }
 
         public void Upload()
         {
-            throw new IPWorksSSHScpException(CannotConnect, "Not connected.");
+            Run(() =>
+            {
+                ((ScpClient)Client).OperationTimeout = TimeoutSpan;
+                ((ScpClient)Client).Upload(new FileInfo(LocalFile), RemoteFile);
+            });
+        }
+
+        /// <summary>The copy stops at its next block (closing the session here would block).</summary>
+        protected override void Stop()
+        {
+        }
+
+        protected override BaseClient CreateClient(ConnectionInfo connection)
+        {
+            var client = new ScpClient(connection);
+            client.Downloading += (sender, e) => StopIfInterrupted();
+            client.Uploading += (sender, e) => StopIfInterrupted();
+            return client;
+        }
+
+        private void StopIfInterrupted()
+        {
+            if (Interrupted)
+                throw new OperationCanceledException();
+        }
+
+        protected override bool AcceptHostKey(byte[] hostKey, string fingerprint, string keyAlgorithm)
+        {
+            var e = new ScpSSHServerAuthenticationEventArgs { HostKey = hostKey, Fingerprint = fingerprint, KeyAlgorithm = keyAlgorithm };
+            OnSSHServerAuthentication?.Invoke(this, e);
+            return e.Accept;
+        }
+
+        protected override Exception Error(int code, string message, bool interrupted)
+        {
+            return new IPWorksSSHScpException(interrupted ? 301 : code, message);
         }
     }
 }

@@ -20,6 +20,15 @@ namespace MELRERO.Data.Protect.ApplicationControl
         PrivilegeManagement = 5,
         SelfElevation = 6,
         BrowserControl = 7,
-        PrivilegeDiscovery = 8
+        PrivilegeDiscovery = 8,
+        // The event viewer's log categories (078); their stored values are not known, so they follow on.
+        Application = 9,
+        Computer = 10,
+        Database = 11,
+        Dlls = 12,
+        TrustedFiles = 13,
+        PendingFiles = 14,
+        Move = 15,
+        Ignored = 16
     }
 }

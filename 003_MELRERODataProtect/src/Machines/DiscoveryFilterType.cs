@@ -34,11 +34,12 @@ namespace MELRERO.Data.Protect.Machines
 		HyperV,
 		NetworkScan,
 		None,
-		OnPremVMWare,
-		VCenterServer,
-		Vcloud,
-		VirtualCenterServer,
-		Vm,
+		// The console controllers' names for the hosted ESX and vCenter servers.
+		OnPremVMWare = EsxHostedOfflineSystem,
+		VCenterServer = VirtualCenterHostedOfflineSystem,
+		Vcloud = VirtualCenterHostedOfflineSystem,
+		VirtualCenterServer = VirtualCenterHostedOfflineSystem,
+		Vm = 31,
 		// The names the web API uses.
 		ActiveDirectoryDomain = 32,
 		ActiveDirectoryForest = 33,

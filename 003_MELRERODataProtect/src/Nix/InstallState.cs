@@ -27,5 +27,7 @@ namespace MELRERO.Data.Protect.Nix
 		RedPatchMissing = 17,
 		YellowActionableInformational = 18,
 		YellowInformational = 19,
+		// The state the deployment import gives a patch that was selected for deployment.
+		Selected = 20,
 	}
 }

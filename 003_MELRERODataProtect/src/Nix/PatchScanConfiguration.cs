@@ -92,6 +92,14 @@ namespace MELRERO.Data.Protect.Nix
         public static IReadOnlyCollection<PatchType> DefaultPatchTypes =>
             new[] { PatchType.OperatingSystemPatches, PatchType.ApplicationPatches };
 
+        /// <summary>The severities an editor lists: every rated one.</summary>
+        public static IReadOnlyCollection<PatchSeverity> AllDisplayedPatchSecurities =>
+            new[] { PatchSeverity.Critical, PatchSeverity.Important, PatchSeverity.Moderate, PatchSeverity.Low };
+
+        /// <summary>The patch types an editor lists: every type but Unknown and All.</summary>
+        public static IReadOnlyCollection<PatchType> AllDisplayedPatchTypes =>
+            Enum.GetValues(typeof(PatchType)).Cast<PatchType>().Distinct().Except(new[] { PatchType.Unknown, PatchType.All }).ToArray();
+
         public string Description
         {
             get => _accessor.Description;

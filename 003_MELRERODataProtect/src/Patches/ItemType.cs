@@ -66,5 +66,7 @@ namespace MELRERO.Data.Protect.Patches
 		ObsoleteServicePack = 45,
 		ValidServicePack = 46,
 		UnmanagedPatch = 47,
+		// The patch details' name for a patch whose scan the product does not support.
+		NotSupported = 48,
 	}
 }

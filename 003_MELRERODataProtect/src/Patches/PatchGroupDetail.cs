@@ -117,6 +117,18 @@ namespace MELRERO.Data.Protect.Patches
             }
         }
 
+        /// <summary>Removes every patch of the group that has the KB.</summary>
+        public void RemovePatchesByKB(string kb)
+        {
+            _bulletins.RemoveAll(bulletin => string.Equals(bulletin.KB, kb, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>The ids of the group's patches.</summary>
+        public IEnumerable<int> SelectPatchIds()
+        {
+            return _bulletins.Select(bulletin => bulletin.Id);
+        }
+
         /// <summary>
         /// Makes an unsaved copy of the group under a new name, with the same path and patches.
         /// </summary>

@@ -36,7 +36,7 @@ namespace MELRERO.Data.Protect.Patches
             get { return BitConverter.ToInt64(_accessor.Version, 0); }
         }
 
-        public Task RenameAsync(string newName, CancellationToken cancellationToken)
+        public Task RenameAsync(string newName, CancellationToken cancellationToken = default)
         {
             return PatchGroupDetail.RenameAsync(_accessor, newName, cancellationToken);
         }

@@ -99,7 +99,7 @@ namespace MELRERO.Data.Protect.Policies
         /// </summary>
         /// <param name="cancellationToken">Cancellation token.</param>
         /// <returns>Awaitable task.</returns>
-        public async Task DeleteAsync(CancellationToken cancellationToken)
+        public async Task DeleteAsync(CancellationToken cancellationToken = default)
         {
             // The database delete runs only once; later calls only set the flag again. If the
             // delete throws, the flag stays false and the next call tries again.

@@ -32,5 +32,7 @@ namespace MELRERO.Data.Protect.Policies
         Stopped = 22,
         // The name the deployment templates use: leave the power state as it is.
         DoNotModify = StayOnline,
+        // The deployment rules' name for no power state at all (the zero value).
+        None = StayOnline,
     }
 }

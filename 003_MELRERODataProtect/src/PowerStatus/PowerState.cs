@@ -24,5 +24,6 @@ namespace MELRERO.Data.Protect.PowerStatus
         // The names the console's forms use.
         TurnedOff = 5,
         TurnedOn = 6,
+        ShutDown = TurnedOff,
     }
 } //End namespace MELRERO.Data.Protect.PowerStatus

@@ -190,6 +190,8 @@ public static class STEnvironment
 	/// </summary>
 	/// <value>The console ID.</value>
 	public static Guid ConsoleId => _consoleId.Value;
+	public static MachinePropertyDescriptor CredentialUidPropertyDescriptor { get; } = new("CredentialUid");
+	public static MachinePropertyDescriptor CredentialUserPropertyDescriptor { get; } = new("CredentialUser");
 	/// <summary>
 	/// When present Localhost connects to services at this port.
 	/// </summary>
@@ -454,7 +456,7 @@ public static class STEnvironment
 	/// Loads the environment settings from the database.
 	/// </summary>
 	/// <returns>An awaitable <see cref="Task"/> returning the <see cref="EnvironmentSettings"/> from persistent storage.</returns>
-	public static async Task<EnvironmentSettings> LoadEnvironmentSettingsAsync(CancellationToken cancellationToken)
+	public static async Task<EnvironmentSettings> LoadEnvironmentSettingsAsync(CancellationToken cancellationToken = default)
 	{
 		IServiceConfigurationRepository repository = RepositoryFactory.Current.CreateInstance<IServiceConfigurationRepository>();
 		return await repository.FindEnvironmentSettingsAsync(ConsoleId, cancellationToken).ConfigureAwait(continueOnCapturedContext: false) ??

@@ -847,8 +847,8 @@ public sealed class DiscoveryFilterResolver
    /// A <see cref="DiscoveryFilterResult" /> instance.
    /// </returns>
    public static async Task<DiscoveryFilterResult> ResolveAsync(IReadOnlyCollection<int> machineGroupIds,
-      bool useBrowseList, CredentialUser credentialUser, WindowsIdentity windowsIdentity,
-      CancellationToken cancellationToken)
+      bool useBrowseList, CredentialUser credentialUser, WindowsIdentity windowsIdentity = null,
+      CancellationToken cancellationToken = default)
       {
       Argument.NotNullOrEmpty(machineGroupIds, nameof(machineGroupIds),
          Resources.NoMachineGroupsSpecified);

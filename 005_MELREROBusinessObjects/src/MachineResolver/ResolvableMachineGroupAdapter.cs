@@ -68,8 +68,8 @@ namespace MELRERO.BusinessObjects.MachineResolver
 		public static async Task<DiscoveryFilterResult> ConvertAsync(
 			IReadOnlyCollection<MachineSummaryModel> machines,
 			EnvelopedCmsUserCredential defaultCredential,
-			WindowsIdentity windowsIdentity,
-			CancellationToken cancellationToken)
+			WindowsIdentity windowsIdentity = null,
+			CancellationToken cancellationToken = default)
 		{
 			Argument.NotNull(machines, nameof(machines));
 

@@ -40,7 +40,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 				// The COM object is released only on explicit disposal. There is no finalizer, so
 				// an undisposed action keeps its COM reference until the runtime collects the
 				// wrapper.
-				Marshal.ReleaseComObject(_action);
+				TaskConvert.Release(_action);
 			}
 		}
 

@@ -62,7 +62,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 			// Bound wrappers are released before the collection itself, so no action wrapper
 			// outlives its collection.
 			ResetActions();
-			Marshal.ReleaseComObject(_actions);
+			TaskConvert.Release(_actions);
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()

@@ -48,7 +48,7 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 		{
 			// The principal owns a single COM reference, which is released here; the object must
 			// not be used after disposal.
-			Marshal.ReleaseComObject(_principal);
+			TaskConvert.Release(_principal);
 		}
 	}
 }

@@ -5,6 +5,7 @@ using System.Xml;
 using MELRERO.Core;
 using MELRERO.Core.Xml;
 using MELRERO.BusinessObjects.Properties;
+using MELRERO.Services.Interfaces.Console.Scheduler;
 
 namespace MELRERO.BusinessObjects.TaskScheduler
 {
@@ -210,6 +211,17 @@ namespace MELRERO.BusinessObjects.TaskScheduler
 			_interval = interval;
 			_startBoundary = DateTime.Today.Add(timeOfDay);
 		}
+
+		// The schedule picker's forms of the constructors above: its day and week values are the
+		// console service's (the same bits).
+		public ProtectSchedule(DaysOfWeekDto daysOfWeek, TimeSpan timeOfDay)
+			: this((DaysOfWeek)daysOfWeek, timeOfDay) { }
+
+		public ProtectSchedule(WeeksOfMonthDto weeksOfMonth, DaysOfWeekDto daysOfWeek, TimeSpan timeOfDay)
+			: this((WeeksOfMonth)weeksOfMonth, (DaysOfWeek)daysOfWeek, timeOfDay) { }
+
+		public ProtectSchedule(WeeksOfMonthDto weeksOfMonth, DaysOfWeekDto daysOfWeek, TimeSpan timeOfDay, TimeSpan interval)
+			: this((WeeksOfMonth)weeksOfMonth, (DaysOfWeek)daysOfWeek, timeOfDay, interval) { }
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ProtectSchedule"/> class by deserializing the specified data.

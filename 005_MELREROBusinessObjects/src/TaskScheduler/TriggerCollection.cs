@@ -74,7 +74,7 @@ public sealed class TriggerCollection : IReadOnlyCollection<Trigger>, IDisposabl
     public void Dispose()
     {
         ResetTriggers();
-        Marshal.ReleaseComObject(_triggers);
+        TaskConvert.Release(_triggers);
     }
 
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()

@@ -399,7 +399,7 @@ namespace MELRERO.Deployment.Protect.DistributionServer
             // Duplicate names are removed by that configuration's constructor.
             subDirectoryConfigurations.Add( new SubDirectoryConfiguration( dataFiles ) );
 
-            SubDirectoryConfiguration sdcDelta = GenDeltaDirectoryContent( ProtectCatalog.CoreFiles.WindowsPatchDataFile );
+            SubDirectoryConfiguration sdcDelta = GenDeltaDirectoryContent( ProtectCatalog.WindowsPatchCatalogFile );
             if ( null != sdcDelta ) {
                 subDirectoryConfigurations.Add( sdcDelta );
             }

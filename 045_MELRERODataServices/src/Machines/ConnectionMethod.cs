@@ -53,6 +53,7 @@ namespace MELRERO.Data.Services.Machines
 		Name = Fqdn,
 		DNS = Fqdn,
 		StName = Fqdn,
+		ServiceTapAgent = Fqdn,
 		Push = Fqdn,
 		// The names the data layer uses: the group's own (model) setting, and the value stored for a result with none.
 		Model = Inherit,

@@ -71,6 +71,12 @@ namespace MELRERO.UI.Controllers.Configuration
             return ThreadingExtensions.RunOnDefaultAsync(() => RepositoryFactory.Current.CreateInstance<IACConfigurationRepository>().FindAllRelatedPoliciesAsync(configurationId, versionId, usePreviousVersionId, cancellationToken));
         }
         
+        /// <summary>The console forms' form of the call above: the flag (includePast) is the repository's usePreviousVersionId.</summary>
+        public static Task<IReadOnlyList<Policy>> FindAllRelatedPoliciesAsync(Guid configurationId, int versionId, bool includePast = false)
+        {
+            return FindAllRelatedPoliciesAsync(configurationId, versionId, includePast, CancellationToken.None);
+        }
+
         /// <summary>Asynchronously finds all Application Control configuration for a specific configuration ID.</summary>
         /// <param name="acUid">configuration ID used to find application control versions.</param>
         /// <param name="cancellationToken">Token for asynchronous cancellation.</param>

@@ -416,7 +416,7 @@ namespace MELRERO.UI.Controllers.Configuration
         /// The <see cref="Task"/> that manages the asynchronous requests.
         /// It returns the <see cref="ConsoleIdentity"/>.
         /// </returns>
-        public static Task<ConsoleIdentity> SelectConsoleIdentityAsync(Guid consoleId, CancellationToken cancellationToken)
+        public static Task<ConsoleIdentity> SelectConsoleIdentityAsync(Guid consoleId, CancellationToken cancellationToken = default)
         {
             return
                 ThreadingExtensions.RunOnDefaultAsync(

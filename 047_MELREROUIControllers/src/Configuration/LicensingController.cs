@@ -10,11 +10,7 @@ namespace MELRERO.UI.Controllers.Configuration
         public static bool LicenseValidForStartup { get { return !MELRERO.Licensing.Protect.Licensing.IsUnregistered; } }
         static bool ShowActivationOnStartup { get { return !LicenseValidForStartup; } }
 
-        /// <summary>
-        /// Runs the activation program and hands back its exit code as a DialogResult: 0 (None)
-        /// is a completed activation, any other code (1, OK, when nothing was activated) is not.
-        /// </summary>
-        public static System.Windows.Forms.DialogResult RunActivation()
+        public static int RunActivation()
         {
             // Executing the Activation udpate is done in a separate process because the control is a ModernControl 
             // that wasn't getting correct look and feel if it was being shown in the same process as the MainForm.
@@ -39,7 +35,7 @@ namespace MELRERO.UI.Controllers.Configuration
                 MELRERO.Licensing.Protect.Licensing.Refresh();
             }
 
-            return (System.Windows.Forms.DialogResult)exitCode;
+            return exitCode;
         }
 
         public static bool ShowInitialLicensePromptIfRequired()

@@ -9,6 +9,11 @@ namespace MELRERO.UI.Controllers.Deploy
         Patch,
         ServicePack,
         None,
-        Patches = Patch
+        Patches = Patch,
+        // The names the console's Map uses for the action's text: an action on every patch, on the
+        // selected patch, on a service pack.
+        CustomFileAction = None,
+        CustomScriptAction = Patch,
+        CustomServicePackAction = ServicePack,
     }
 }

@@ -732,7 +732,7 @@ namespace MELRERO.UI.Controllers.Machines
 			{
 				// Machines that connect through ServiceTapAgent are addressed by name; all others
 				// prefer the IP address and fall back to the name.
-				if (machine.Machine.ConnectionMethod == Engines.ConnectionMethod.ServiceTapAgent) {
+				if (machine.Machine.ConnectionMethod == Data.Services.Machines.ConnectionMethod.ServiceTapAgent) {
 					return machine.MachineName;
 				} else {
 					string machineNameOrAddress = machine.IPAddress?.ToString();

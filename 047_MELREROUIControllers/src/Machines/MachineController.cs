@@ -193,8 +193,8 @@ namespace MELRERO.UI.Controllers.Machines
         public static Task<IReadOnlyList<Machine>> FindMachinesWithPatchInstalledAsync(
             int uniquePatchId,
             IReadOnlyList<int> candidateMachineIds,
-            IEventAggregator eventAggregator,
-            CancellationToken cancellationToken)
+            IEventAggregator eventAggregator = null,
+            CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(
                 () => FindMachinesInternalAsync(
@@ -209,8 +209,8 @@ namespace MELRERO.UI.Controllers.Machines
         public static Task<IReadOnlyList<Machine>> FindMachinesWithPatchMissingAsync(
             int uniquePatchId,
             IReadOnlyList<int> candidateMachineIds,
-            IEventAggregator eventAggregator,
-            CancellationToken cancellationToken)
+            IEventAggregator eventAggregator = null,
+            CancellationToken cancellationToken = default)
         {
             return ThreadingExtensions.RunOnDefaultAsync(
                 () => FindMachinesInternalAsync(

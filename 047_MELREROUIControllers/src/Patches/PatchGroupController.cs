@@ -122,7 +122,7 @@ namespace MELRERO.UI.Controllers.Patches
         /// with a KB outside the set are dropped.
         /// </summary>
         public static async Task<IReadOnlyList<ApprovedPatch>> FindAllBulletinKBPairsAsync(
-            ISet<string> kbs, CancellationToken cancellationToken)
+            ISet<string> kbs, CancellationToken cancellationToken = default)
         {
             Argument.NotNull(kbs, nameof(kbs));
 

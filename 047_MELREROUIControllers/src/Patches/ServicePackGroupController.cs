@@ -143,7 +143,7 @@ namespace MELRERO.UI.Controllers.Patches
             // listed; otherwise every group is.
             if (Configuration.Protect.MyItemsOnly)
             {
-                string sid = EnvironmentExtensions.GetUserSid();
+                var sid = EnvironmentExtensions.GetUserSid();
 
                 groups =
                     await repository.FindAsync(sid, CancellationToken.None).ConfigureAwait(false);

@@ -147,7 +147,7 @@ namespace MELRERO.UI.Controllers.Scheduling
 
             scheduledTask.Arguments = _command;
             // The job runs under the credential of the current console user.
-            scheduledTask.CredentialEntityId = (int)CredentialOwnerContext.GetCurrent().User;
+            scheduledTask.CredentialEntityId = CredentialOwnerContext.GetCurrent().User.Value;
             return SchedulerController.AddOrUpdateAsync(new[] { scheduledTask }, eventAggregator, cancellationToken);
         }
 

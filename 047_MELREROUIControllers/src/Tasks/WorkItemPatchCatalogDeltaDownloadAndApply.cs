@@ -83,7 +83,7 @@ namespace MELRERO.UI.Controllers.Tasks
                 return;
             }
 
-            var deltaSet = DeltaFileSet.CreateDeltaFileSet(STEnvironment.DataFilesDirectory, ProtectCatalog.WindowsPatchCatalogFile.DeltaClientRelativePath, ProtectCatalog.WindowsPatchCatalogFile.Deltas, isUploadFileSet: false);
+            var deltaSet = DeltaFileSet.CreateDeltaFileSet(STEnvironment.DataFilesDirectory, ProtectCatalog.WindowsPatchCatalogFile.DeltaClientRelativePath, ProtectCatalog.WindowsPatchCatalogFile.Deltas, alwaysDownload: false);
 
             using (var fileSetDownloadModel = await new DownloadSourceBuilder(_downloadSources).CreateFileSetDownloadAsync(identity: null, deltaSet, cancellationToken).ConfigureAwait(false))
             {

@@ -23,6 +23,11 @@ namespace MELRERO.Engines.Policy.SafeReboot
         PowerManagement = 2,
 
         /// <summary>
+        /// A power state change the console sends: the power management function's requestor.
+        /// </summary>
+        PowerStateChange = PowerManagement,
+
+        /// <summary>
         /// The requestor is the threat-protection function of the agent.
         /// </summary>
         /// <remarks>Obsolete as of 9.3. Deprecated the old Antimalware/Filter module in the agent.</remarks>

@@ -17,5 +17,8 @@ namespace MELRERO.Engines.Policy.Capabilities.LinuxPatch {
         BugFix = Bug,
         // Every type; it carries the severities.
         All = 6,
+        // The console's names: the type whose patches carry a severity, and the other one.
+        VulnerabilityManagement = OperatingSystemPatches,
+        Recommended = ApplicationPatches,
     }
 }

@@ -14,5 +14,10 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch {
         // The name the web API uses.
         NotSpecified = None,
         Unassigned = None,
+        // The name the reports use.
+        NotRated = None,
+        // The names the console's images use: no rating, and the least severe.
+        NA = None,
+        Optional = Low,
     }
 }

@@ -15,7 +15,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch
         /// </summary>
         /// <param name="severities">Patch severity enum collection.</param>
         /// <returns>A bit packed mask.</returns>
-        public static byte CollectionToMask(IReadOnlyCollection<PatchSeverity> severities)
+        public static byte CollectionToMask(this IReadOnlyCollection<PatchSeverity> severities)
         {
             Argument.NotNull(severities, nameof(severities));
 
@@ -34,7 +34,7 @@ namespace MELRERO.Engines.Policy.Capabilities.Patch
         /// </summary>
         /// <param name="mask">A bit packed mask.</param>
         /// <returns>Patch severity enum collection.</returns>
-        public static IReadOnlyCollection<PatchSeverity> MaskToCollection(byte mask)
+        public static IReadOnlyCollection<PatchSeverity> MaskToCollection(this byte mask)
         {
             var list = new List<PatchSeverity>();
             // Only defined enum members are checked, so set bits that match no member are ignored;

@@ -82,6 +82,12 @@ namespace MELRERO.Engines.ResultEntities.Patch
         [DataMember(Name = "Timestamp")]
         private DateTime _timestamp;
 
+        /// <summary>A status of the machine as a whole, for no one patch.</summary>
+        public PatchDeploymentStatus(byte overallState, short sequence, int status, DateTime timestamp)
+            : this(null, overallState, sequence, status, timestamp)
+        {
+        }
+
         public PatchDeploymentStatus(long? patchId, byte overallState, short sequence, int status, DateTime timestamp)
         {
             _patchId = patchId;

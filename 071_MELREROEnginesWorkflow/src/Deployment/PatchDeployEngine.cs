@@ -507,7 +507,7 @@ namespace MELRERO.Engines.Workflow.Deployment
             // Only container results with bad credentials that carry a ScanMachineId are reported
             // as deployment errors, before any packaging starts.
             var bads = _patchDeployCommand.GeneralOptions.ContainerResults.Where(cr => cr.Code == ResolutionResultCodeDto.InvalidCredential)
-                                          .Select(result => result.ExtendedProperties.FirstOrDefault(ep => ep.Name == "ScanMachineId")?.Value)
+                                          .Select(result => result.ExtendedProperties.FirstOrDefault(ep => ep.Name == "ScanMachineId")?.Value as int?)
                                           .Where(scanMachineId => scanMachineId.HasValue)
                                           .Select(scanMachineId => scanMachineId.Value).ToList();
             if (bads.Any())

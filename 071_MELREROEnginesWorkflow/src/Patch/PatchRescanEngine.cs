@@ -149,7 +149,7 @@ namespace MELRERO.Engines.Workflow.Patch
                     var resolver = new WorkflowResolver();
                     // Resolve is synchronous and queues work through the Resolved callbacks, so
                     // the limiter is awaited only after it returns.
-                    resolver.Resolve( this, new[] { resolverGroup }, useGlobalExclusion: false, connectionInfo: _command.ConnectionTimeout, cancellationToken: cancellationToken );
+                    resolver.Resolve( this, new[] { resolverGroup }, useGlobalExclusion: false, connectionTimeout: _command.ConnectionTimeout, cancellationToken: cancellationToken );
 
                     await _taskLimiter.WaitForCompletionAsync().ConfigureAwait( false );
                 } finally {

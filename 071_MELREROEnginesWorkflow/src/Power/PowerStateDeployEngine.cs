@@ -343,11 +343,11 @@ using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
                     _command.SchedulerOptions.JobName,
                     _command.SchedulerOptions.SchedulerPort,
                     realMachine.ConnectionMethod,
-                    deploymentParentFolder: @"\Quamenia\Security Controls\Deployments",
+                    taskFolderPath: @"\Quamenia\Security Controls\Deployments",
 
                 // Agent deployment scheduling.
                     schedule,
-                    _command.SchedulerOptions.SchedulerDisposition,
+                    (SchedulerDisposition)_command.SchedulerOptions.SchedulerDisposition,
 
                     safeRebootCommand,
                     useCalvavexScheduler ? ConsoleCertificateManager.FindConsoleCertificate() : null,
@@ -413,7 +413,7 @@ using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
                             _runId,
                             Guid.NewGuid(),
                             string.Empty,
-                            result.ExtendedProperties.FirstOrDefault(ep => ep.Name == "DiscoveryFilterName")?.Value ?? string.Empty,
+                            result.ExtendedProperties.FirstOrDefault(ep => ep.Name == "DiscoveryFilterName")?.Value as string ?? string.Empty,
                             null,
                             Properties.Resources.VirtualServerCredentialNotSet));
                     }, cancellationToken));

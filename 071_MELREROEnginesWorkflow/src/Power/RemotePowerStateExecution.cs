@@ -4,6 +4,7 @@ namespace MELRERO.Engines.Workflow.Power
 
     using MELRERO.Core;
     using Deployment;
+    using MELRERO.Deployment;
     using MELRERO.Deployment.Distribution;
     using Services.Interfaces.Console.Power;
     using Trace = MELRERO.Engines.Workflow.Trace;

@@ -237,7 +237,7 @@ namespace MELRERO.Engines.Workflow.Power
             {
                 // A container error that carries no ManagedMachineId property is skipped, because
                 // a report needs a machine id.
-                var managedMachineId = containerResult.ExtendedProperties.FirstOrDefault(ep => ep.Name == "ManagedMachineId")?.Value;
+                var managedMachineId = containerResult.ExtendedProperties.FirstOrDefault(ep => ep.Name == "ManagedMachineId")?.Value as int?;
 
                 if (managedMachineId != null)
                 {

@@ -143,7 +143,7 @@ namespace MELRERO.Services.Deployment.Synchronization
 
             // The size and sync lists are updated only when the file set accepts the file. A file
             // it rejects adds nothing to the download total.
-            if (_patchFileSet.Add(downloadablePatch.DownloadableFile, allowDuplicates: false))
+            if (_patchFileSet.Add(downloadablePatch.DownloadableFile, false))
             {
                 _filesToDownload.Add(fileName);
 
@@ -271,7 +271,7 @@ namespace MELRERO.Services.Deployment.Synchronization
                 .ConfigureAwait(false),
                 TimeSpan.FromSeconds(15),
                 TimeSpan.FromSeconds(60))
-                .CreateFileSetDownloadAsync(currentIdentity: null, _patchFileSet, cancellationToken)
+                .CreateFileSetDownloadAsync(null, _patchFileSet, cancellationToken)
                 .ConfigureAwait(false))
             {
                 try

@@ -12,6 +12,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
+using MELRERO.Core;
 using MELRERO.Data.Services;
 using MELRERO.UI.Controllers.CalmeRios;
 using MELRERO.UI.UserControls;

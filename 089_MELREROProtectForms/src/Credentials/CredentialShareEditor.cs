@@ -40,7 +40,7 @@ namespace MELRERO.Protect.Forms.Credentials {
 					.FindSharesAsync(_state.AllowedUsers, CancellationToken.None)
 					.ConfigureAwait(true);
 
-				_credentialShares.AddOrUpdateBatch(credentialShares, canAssignUniqueIds: false);
+				_credentialShares.AddOrUpdateBatch(credentialShares, resetBindingAfterUpdate: false);
 				gdSharedUsers.Bind(_credentialShares);
 
 				chkBackgroundServices.Checked = _state.IsSharedWithService;

@@ -158,7 +158,7 @@ namespace MELRERO.Protect.Forms.Credentials
                                                   };
 
             // ConfigureAwait(true) keeps the list rebuild on the UI thread.
-            EnvelopedCmsUserCredentialItem envelopedCmsUserCredentialItem = await this._credentialPresenter
+            var envelopedCmsUserCredentialItem = await this._credentialPresenter
                 .EditCredentialsAsync(this, inputState, forReset, CancellationToken.None)
                 .ConfigureAwait(true);
 

@@ -20,6 +20,9 @@ namespace MELRERO.Protect.Forms.Download
     [SuppressMessage("ReSharper", "CoVariantArrayConversion", Justification = "No inadvertent co-variance change possibly being made.")]
     public sealed class DownloadablePatchItemGrid : STGrid, ISTGridProvider
     {
+        /// <summary>The selected patches (their rows' items).</summary>
+        internal IReadOnlyCollection<DownloadablePatchItem> GetSelectedEntities() => GetSelectedEntities<string, DownloadablePatchItem>();
+
         public void CustomDrawCell(RowCellCustomDrawEventArgs e)
         {
             Argument.NotNull(e, "e");

@@ -254,7 +254,7 @@ namespace MELRERO.Protect.Forms.Email
             {
                 return new EmailRecipientItem(er);
 
-            }).ToBindingList();
+            }).ToBindingList<int, EmailRecipientItem>();
 
             // Binding goes through SendAsync so the grid is updated via that helper rather than
             // directly from the awaited continuation.

@@ -14,6 +14,11 @@ namespace MELRERO.Protect.Forms.MachineGroup
         private EnvelopedCmsUserCredential _serverCredential;
         private string _serverName;
 
+        internal VirtualServerSettings(string serverName)
+            : this(serverName, DefaultPort)
+        {
+        }
+
         internal VirtualServerSettings(string serverName, int port)
         {
             _serverName = serverName;

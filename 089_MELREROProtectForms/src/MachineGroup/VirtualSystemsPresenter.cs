@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
+using MELRERO.BusinessObjects.Security;
 using MELRERO.Core.Security;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Credentials;

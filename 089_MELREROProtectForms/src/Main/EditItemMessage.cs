@@ -104,7 +104,7 @@ namespace MELRERO.Protect.Forms.Main {
         /// an ISummary.
         /// </summary>
         internal int SummaryId {
-			get { return _item.UniqueId; }
+			get { return ((IKeyedType<int>)_item).UniqueId; }
 		}
 		
         internal VCenterServer VCenterServer {

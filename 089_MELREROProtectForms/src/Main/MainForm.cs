@@ -624,7 +624,7 @@ namespace MELRERO.Protect.Forms.Main
         /// This automatic check at startup passes isUserRequest false, unlike the check started
         /// from the Help menu.
         /// </summary>
-        private Task CheckForUpdateAsync() => _presenter.CheckForUpdateAsync(isUserRequest: false, ViewExtensions.IsDebugMode);
+        private Task CheckForUpdateAsync() => _presenter.CheckForUpdateAsync(showNoUpdateNotification: false, suppress: ViewExtensions.IsDebugMode);
 
         private void FormResize(object sender, EventArgs e)
         {
@@ -667,7 +667,7 @@ namespace MELRERO.Protect.Forms.Main
         private async void MiHelpCheckForUpdatesClick(object sender, EventArgs e)
         {
             StateEventAggregator.Publish(NotificationFactory.CreateCheckForUpdateNotification());
-            await _presenter.CheckForUpdateAsync(isUserRequest: true, isDebugMode: false).ConfigureAwait(true);
+            await _presenter.CheckForUpdateAsync(showNoUpdateNotification: true, suppress: false).ConfigureAwait(true);
         }
 
         private async void MiHelpContactSupportItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

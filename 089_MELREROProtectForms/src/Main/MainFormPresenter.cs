@@ -824,7 +824,9 @@ namespace MELRERO.Protect.Forms.Main
         /// </summary>
         internal static async Task DoLicensingAsync()
         {
-            if (LicensingController.RunActivation() == DialogResult.OK)
+            // The activation program exits with 0 once it has activated; any other code leaves the
+            // licence as it was, so nothing needs reloading.
+            if (LicensingController.RunActivation() != 0)
             {
                 return;
             }

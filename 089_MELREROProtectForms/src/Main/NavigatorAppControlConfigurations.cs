@@ -7,6 +7,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
 using FormResources = MELRERO.Protect.Forms.FormResources;
 using MELRERO.BusinessObjects;
+using MELRERO.Core;
 using MELRERO.Data.Protect.Policies;
 using MELRERO.Data.Protect.Policies.ApplicationControl;
 using MELRERO.Licensing.Protect;

@@ -419,7 +419,7 @@ namespace MELRERO.Protect.Forms.Main
          IReadOnlyList<PatchDeploymentTemplateItem> deploymentTemplates = PermittedViews.IsDeploymentTemplatesSectionVisible
                                                                              ? await DeploymentTemplatesController.FindAllPatchDeploymentTemplateItemsAsync()
                                                                                                                   .ConfigureAwait(true)
-                                                                             : ThreadingExtensions.EmptyList<PatchDeploymentTemplateItem>();
+                                                                             : await ThreadingExtensions.EmptyList<PatchDeploymentTemplateItem>();
 
          await ShowDeploymentTemplatesAsync(deploymentTemplates).ConfigureAwait(true);
       }
@@ -428,7 +428,7 @@ namespace MELRERO.Protect.Forms.Main
       {
          IReadOnlyList<PatchGroupItem> patchGroups = PermittedViews.IsPatchGroupsSectionVisible
                                                         ? await PatchGroupController.FindAllSummariesAsync().ConfigureAwait(true)
-                                                        : ThreadingExtensions.EmptyList<PatchGroupItem>();
+                                                        : await ThreadingExtensions.EmptyList<PatchGroupItem>();
          await ShowPatchGroupsAsync(patchGroups).ConfigureAwait(true);
       }
 
@@ -462,7 +462,7 @@ namespace MELRERO.Protect.Forms.Main
       {
          IReadOnlyList<PatchScanTemplateItem> scanTemplates = PermittedViews.IsPatchScanTemplatesSectionVisible
                                                                  ? await PatchScanTemplateController.FindAllAsync().ConfigureAwait(true)
-                                                                 : ThreadingExtensions.EmptyList<PatchScanTemplateItem>();
+                                                                 : await ThreadingExtensions.EmptyList<PatchScanTemplateItem>();
 
          await ShowScanTemplatesAsync(scanTemplates).ConfigureAwait(true);
       }

@@ -429,7 +429,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
                 // Any non-right click is passed to the hyperlink handler for the Errors column.
                 // Bare "\n" in the details is converted to Environment.NewLine so line breaks show
                 // in the Windows dialog.
-                gdInstallations.DisplayHyperLinkDetails(this, colErrors, e.Location, item => item.ErrorDetails?.Replace("\n", Environment.NewLine), FormResources.AgentDeploymentErrorDetailsTitle);
+                gdInstallations.DisplayHyperLinkDetails<AgentInstallationItem>(this, colErrors, e.Location, item => item.ErrorDetails?.Replace("\n", Environment.NewLine), FormResources.AgentDeploymentErrorDetailsTitle);
             }
         }
 

@@ -15,6 +15,9 @@ namespace MELRERO.Protect.Forms.Options
     /// </summary>
     public sealed class CloudAgentKeyItemGrid : STGrid, ISTGridProvider, ITableProvider, IGridProvider, ISelectionProvider, IRawElementProviderSimple
     {
+        /// <summary>The selected keys (their rows' items).</summary>
+        internal IReadOnlyCollection<CloudAgentKeyItem> GetSelectedEntities() => GetSelectedEntities<Guid, CloudAgentKeyItem>();
+
         protected override void WndProc(ref Message m)
         {
             // UI Automation window messages are answered by the provider. Every other message

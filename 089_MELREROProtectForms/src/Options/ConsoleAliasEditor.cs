@@ -424,7 +424,7 @@ namespace MELRERO.Protect.Forms.Options
             {
                 var aliases = ParseAliasNames(chkProperIPAddressEncoding.Checked);
                 
-                await ConsoleCertificateConfiguration.ReissueAsync(aliases.Hostnames, aliases.IPAddresses, isInstalling: true, cancellationToken: cancellationToken).ConfigureAwait(true);
+                await ConsoleCertificateConfiguration.ReissueAsync(aliases.Hostnames, aliases.IPAddresses, useExistingKeys: true, cancellationToken: cancellationToken).ConfigureAwait(true);
 
                 // When remote sync is configured the restart happens only after the policy sync is
                 // scheduled; if scheduling fails the certificate is already reissued but the

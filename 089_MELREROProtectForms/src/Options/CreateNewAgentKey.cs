@@ -94,7 +94,7 @@ namespace MELRERO.Protect.Forms.Options
 
             // The policy list is rebuilt on each console change, so a policy of one console is
             // never offered under another.
-            cmbPolicy.Fill(selectedConsole.Policies.Select(p => new ComboBoxItem<Guid>(p.PolicyName, p.PolicyId)).ToArray());
+            cmbPolicy.Fill(selectedConsole.Policies.Select(p => new ComboBoxItem<Guid>(p.PolicyName, p.PolicyId ?? Guid.Empty)).ToArray());
         }
     }
 }

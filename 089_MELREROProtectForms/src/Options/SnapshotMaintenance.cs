@@ -245,7 +245,7 @@ namespace MELRERO.Protect.Forms.Options
          var tasks = await VirtualSnapshotMaintenanceController.FindSnapshotMaintenanceTasksAsync(StateEventAggregator.Default).ConfigureAwait(true);
          // The grid is rebound with a fresh list after each change. Selection-based button states
          // are recomputed immediately after.
-         this.gdSnapshotMaintenance.BindWithBestFit(tasks.ToBindingList());
+         this.gdSnapshotMaintenance.BindWithBestFit(tasks.ToBindingList<string, SnapshotMaintenanceTaskItem>());
          this.UpdateButtonStates();
       }
 

@@ -349,7 +349,7 @@ namespace MELRERO.Protect.Forms.PatchGroups
         /// Returns true only when something was saved; a group with no pending changes returns
         /// false even when the user went through the policy prompt.
         /// </summary>
-        internal static async Task<bool> SavePatchGroupAsync(IWin32Window owner, PatchGroupDetail patchGroup, string nameCutToMaxDbLength, bool skipPolicyCheck, CancellationToken cancellationToken)
+        internal static async Task<bool> SavePatchGroupAsync(IWin32Window owner, PatchGroupDetail patchGroup, string nameCutToMaxDbLength, bool skipPolicyCheck, CancellationToken cancellationToken = default)
         {
             // The name is assigned before the IsDirty checks, so a rename alone is enough to make
             // the group dirty and get it saved.

@@ -64,7 +64,7 @@ namespace MELRERO.Protect.Forms.RemoteAccess
 			: this()
 		{
 			// The configuration is checked here because every later step reads from it.
-			NotNull(configuration, nameof(configuration));
+			MELRERO.Core.Argument.NotNull(configuration, nameof(configuration));
 
 			_configuration = configuration;
 			_credentialController = CredentialController.Create();

@@ -435,7 +435,7 @@ namespace MELRERO.Protect.Forms.Reports
                                                         source.ClassName, 
                                                         source.SelectionDisplayName,
                                                         source.Id,
-                                                        useAggregateQuery: uxIavaFilterCriteria.UseAggregateQuery);
+                                                        allowAggregateResults: uxIavaFilterCriteria.UseAggregateQuery);
 
             return ReportGalleryPresenter.RunIavaReportAsync(this,
                                                              ReportCompletedInternal,

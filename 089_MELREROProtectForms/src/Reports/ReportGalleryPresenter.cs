@@ -934,7 +934,7 @@ namespace MELRERO.Protect.Forms.Reports
             {
                 var controller = new WorkItemController(StateEventAggregator.Default);
                 controller.AddWorkItem(workItem);
-                controller.Bind(status);
+                controller.Bind((IProgress<StepProgress>)status);
 
                 await status.ShowNonModalStatusAsync(owner, controller).ConfigureAwait(true);
             }

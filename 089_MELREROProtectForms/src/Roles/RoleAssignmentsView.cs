@@ -177,7 +177,7 @@ internal sealed class RoleAssignmentsView : STForm
       using var editor = new RoleUserForm();
       editor.SetSelectedRole(SelectedRole);
 
-      if (DialogResult.OK != editor.ShowDialog(this, value: true, currentUsername)) return;
+      if (DialogResult.OK != editor.ShowDialog(this, userReadOnly: true, currentUsername)) return;
 
       var user = _state.FindByFullUserName(currentUsername);
 

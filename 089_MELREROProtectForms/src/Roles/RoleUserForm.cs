@@ -255,7 +255,7 @@ namespace MELRERO.Protect.Forms.Roles
             EnableReportRadioButtons(rbRoleReportParent.Checked);
             // The app-control deploy box is usable only under Patch Deploy and with an
             // application-control licence. If it is disabled it can still hold its checked state.
-            chkRoleAppControlDeploy.Enabled = rbRolePatchDeploy.Checked && Licensing.ApplicationControlEnabled;
+            chkRoleAppControlDeploy.Enabled = rbRolePatchDeploy.Checked && Licensing.Protect.Licensing.ApplicationControlEnabled;
         }
 
         private void EnableReportRadioButtons(bool enable)
@@ -264,7 +264,7 @@ namespace MELRERO.Protect.Forms.Roles
             // Without an application-control licence only the patch report child can be enabled.
             // The app-control and both variants stay disabled even when Report is checked.
             rbRoleReportBoth.Enabled =
-                rbRoleReportAppControl.Enabled = enable && Licensing.ApplicationControlEnabled;
+                rbRoleReportAppControl.Enabled = enable && Licensing.Protect.Licensing.ApplicationControlEnabled;
         }
 
         /// <summary>

@@ -376,7 +376,7 @@ namespace MELRERO.Protect.Forms.ScheduleViewer {
 				var machine = results.ResolvedMachines[0];
 				// A machine that is shut down or in an unknown power state is rejected before any
 				// credential lookup or client creation.
-				if (machine.PowerStatusValue is PowerStatus.PowerState.ShutDown or PowerStatus.PowerState.Unknown) {
+				if (machine.PowerStatusValue is Data.Protect.PowerStatus.PowerState.ShutDown or Data.Protect.PowerStatus.PowerState.Unknown) {
 					if (Canceled) {
 						return false;
 					}
@@ -565,7 +565,7 @@ namespace MELRERO.Protect.Forms.ScheduleViewer {
 			txtCommand.Text = item.Command;
 			// The "D" format gives 32 hex digits in 8-4-4-4-12 groups with hyphens, independent of
 			// culture.
-			txtTaskId.Text = item.TaskId.ToString("D", CultureInfo.InvariantCulture);
+			txtTaskId.Text = item.TaskId;
 			txtTaskName.Text = item.TaskName;
 			txtParameters.Text = item.CommandParameters;
 			txtNextTimeTarget.Text = BuildNextTimeTarget(item);

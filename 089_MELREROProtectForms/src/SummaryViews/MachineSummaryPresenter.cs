@@ -152,7 +152,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             {
                 // The work item reports its progress through the task created above. The task is
                 // disposed once ShowStatus returns.
-                WorkItem workItem = WorkItemFactory.CreateDeleteMachinesTask(machines, task, StateEventAggregator.Default);
+                var workItem = WorkItemFactory.CreateDeleteMachinesTask(machines, task, StateEventAggregator.Default);
                 task.ShowStatus(_view, workItem);
             }
             return true;

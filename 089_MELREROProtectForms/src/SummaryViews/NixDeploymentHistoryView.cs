@@ -214,7 +214,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         {
             // Notes may hold bare "\n" breaks, which are widened to the platform line break for
             // the detail window.
-            gdDeploymentHistoryItems.DisplayHyperLinkDetails(
+            gdDeploymentHistoryItems.DisplayHyperLinkDetails<NixDeploymentHistoryViewItem>(
                 this, colErrorNote, e.Location, i => i.ErrorNote?.Replace("\n", Environment.NewLine),
                 FormResources.AgentDeploymentErrorDetailsTitle);
         }

@@ -20,6 +20,7 @@ using MELRERO.Licensing.Protect;
 using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.UserControls;
+using ScanState = MELRERO.Data.Protect.Patches.ItemType;
 
 namespace MELRERO.Protect.Forms.SummaryViews
 {

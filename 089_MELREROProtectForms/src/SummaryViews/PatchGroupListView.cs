@@ -398,7 +398,7 @@ public sealed class PatchGroupListView : STUserControl, IListener<RefreshItemsMe
 
     private void MiPatchesExportClick(object sender, ItemClickEventArgs e)
     {
-        GridExportPresenter.ExportPatches(FindForm(), gdPatchGroupMembers.MainGridView);
+        GridExportPresenter.ExportPatches(FindForm(), gdPatchGroupMembers.MainGridView, GridExportType.All);
     }
 
     private async void PatchGroupsEditValueChanged(object? sender, EventArgs e)
@@ -553,6 +553,8 @@ public sealed class PatchGroupListView : STUserControl, IListener<RefreshItemsMe
     /// Enabled state follows whether a group is chosen. The caller must still await the returned
     /// member load.
     /// </summary>
+    private Task UpdateViewAsync(MELRERO.Data.Protect.ISummary? summary) => UpdateViewAsync(summary as IPatchGroup);
+
     private Task UpdateViewAsync(IPatchGroup? patchGroup)
     {
         btnEdit.Enabled = patchGroup != null;

@@ -422,7 +422,7 @@ public sealed partial class PatchScanSummaryView : SummaryView, IRefreshView
 
     private int ViewNotScanned(PatchScanViewModel model)
     {
-        return BuildUnscannedMachinesView(model.SelectUnscannedMachinesWithDetail().ToBindingList());
+        return BuildUnscannedMachinesView(model.SelectUnscannedMachinesWithDetail().ToBindingList<int, UnscannedMachine>());
     }
 
     private async Task ViewScannedMachinesAsync()

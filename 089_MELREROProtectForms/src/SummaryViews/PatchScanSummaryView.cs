@@ -518,7 +518,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         /// A non-null item always means the executive summary. Otherwise the report follows the
         /// selected tab, and any other tab falls back to the installed-patches compliance report.
         /// </summary>
-        private async Task<(ReportId Type, int[] Ids)> GetReportInputAsync(DevExpress.XtraBars.BarItem item)
+        private async Task<(ReportId ReportId, int[] MachineIds)> GetReportInputAsync(DevExpress.XtraBars.BarItem item)
         {
             int[] ids;
             if (item != null)

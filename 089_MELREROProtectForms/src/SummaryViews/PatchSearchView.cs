@@ -65,7 +65,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         /// </summary>
         private TogglePatchGroupViewMessage _patchGroupViewOptions =
             new(
-                Show: true,
+                show: true,
                 new HashSet<string>(StringComparer.OrdinalIgnoreCase));
 
         #endregion

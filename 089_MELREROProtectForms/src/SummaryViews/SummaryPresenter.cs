@@ -449,7 +449,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         /// Publishes a refresh only when the group was really saved, so views reload their machine
         /// group lists.
         /// </summary>
-        internal static async Task CreateMachineGroupAsync(IWin32Window owner, Task<IReadOnlyList<VirtualServer>> servers, IReadOnlyCollection<CachedVirtualMachine> machines, System.Threading.CancellationToken cancellationToken)
+        internal static async Task CreateMachineGroupAsync(IWin32Window owner, Task<IReadOnlyList<VirtualServer>> servers, IReadOnlyCollection<CachedVirtualMachine> machines, System.Threading.CancellationToken cancellationToken = default)
         {
             if (await PromptUserToCreateMachineGroupAsync(owner, servers, machines, cancellationToken).ConfigureAwait(true))
                 StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.MachineGroups));
@@ -1037,7 +1037,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             }
 
             var filter = UI.UserControls.FileDialogExtensions.GetFilterItem(FormResources.CsvFiles, "*.csv");
-            fileName = UI.UserControls.FileDialogExtensions.SaveFile(filter, MELRERO.Resources.FileDialogType.Generic, FormResources.SaveDownloadPackageTitle, string.Empty, string.Empty);
+            fileName = UI.UserControls.FileDialogExtensions.SaveFile(filter, UI.UserControls.FileDialogExtensions.FilterType.Generic, FormResources.SaveDownloadPackageTitle, string.Empty, string.Empty);
             // An empty or null name means the save dialog was cancelled.
             return !string.IsNullOrEmpty(fileName);
         }

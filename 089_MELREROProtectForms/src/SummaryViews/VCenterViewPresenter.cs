@@ -3,6 +3,7 @@ using MELRERO.Core;
 using MELRERO.Core.Collections.Generic;
 using MELRERO.Data;
 using MELRERO.Data.Protect.Virtual;
+using MELRERO.UI.Controllers;
 using MELRERO.UI.Controllers.Machines;
 using MELRERO.UI.Controllers.Patches;
 using MELRERO.UI.Controllers.Virtual;
@@ -159,10 +160,10 @@ namespace MELRERO.Protect.Forms.SummaryViews
             return true;
         }
 
-        internal static Task<IReadOnlyList<DetectedHypervisorBulletinItem>> FindBulletinsAsync(int hypervisorId, CancellationToken cancellationToken)
+        internal static Task<IReadOnlyList<DetectedHypervisorBulletinItem>> FindBulletinsAsync(int hypervisorId, CancellationToken cancellationToken = default)
             => HypervisorPatchController.FindDetectedBulletinItemsAsync(hypervisorId, cancellationToken);
 
-        internal async Task<IReadOnlyList<DetectedHypervisorBulletinItem>> FindBulletinsAsync(bool reload)
+        internal async Task<IReadOnlyList<DetectedHypervisorBulletinItem>> FindBulletinsAsync(bool reload = false)
         {
             if (reload)
             {

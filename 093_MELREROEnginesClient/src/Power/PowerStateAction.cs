@@ -11,6 +11,12 @@ namespace MELRERO.Engines.Client.Power
 		WakeOnLan,
 		SafeRebootDeployment,
 		PowerOn,
-		PowerOff
+		PowerOff,
+		// The console's names for the same actions.
+		ShutDown = Shutdown,
+		WakeOLan = WakeOnLan,
+		SafeReboot = SafeRebootDeployment,
+		PowerOnVM = PowerOn,
+		Start = PowerOn,
 	}
 }

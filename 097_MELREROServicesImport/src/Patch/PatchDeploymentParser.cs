@@ -11,6 +11,7 @@ using MELRERO.Engines;
 using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Patch;
 using MELRERO.Services.Import.Properties;
+using DeploymentResult = MELRERO.Data.Protect.Deployments.DeploymentResult;
 
 namespace MELRERO.Services.Import.Patch
 {

@@ -16,6 +16,7 @@ using MELRERO.Engines.ResultEntities;
 using MELRERO.Engines.ResultEntities.Patch;
 using MELRERO.Services.Import.Properties;
 using OperatingSystem = MELRERO.Data.Services.Machines.OperatingSystem;
+using DeploymentState = MELRERO.Data.Protect.Deployments.DeploymentState;
 
 namespace MELRERO.Services.Import.Patch
 {
@@ -399,7 +400,7 @@ namespace MELRERO.Services.Import.Patch
                     ConsoleId = scanMachineModel.Scan.ConsoleId,
                     Date = serializedDeployment.Ended,
                     DeployedBy = serializedDeployment.DeployedBy,
-                    DeploymentType = serializedDeployment.DeployType,
+                    DeploymentType = (DeploymentType)serializedDeployment.DeployType,
                     DialogDescription = serializedDeployment.DialogDescription,
                     DialogTitle = serializedDeployment.DialogTitle,
                     InstallDate = serializedDeployment.ScheduledInstall,
@@ -411,7 +412,7 @@ namespace MELRERO.Services.Import.Patch
                     TrackerMessages = serializedDeployment.ShowTrackerMessages,
                     SourceType = serializedDeployment.Source,
                     StageDate = serializedDeployment.StageDate,
-                    StageType = serializedDeployment.StageType,
+                    StageType = (StageType)serializedDeployment.StageType,
                     Name = GetOptionalPropertyString(serializedDeployment.ExtendedProperties, "DeploymentName"),
                     TemplateName = GetOptionalPropertyString(serializedDeployment.ExtendedProperties, "DeployTemplateName"),
 
@@ -465,8 +466,8 @@ namespace MELRERO.Services.Import.Patch
             patchDeployment.RebootAfterLatestTime = postDeploy.ForceAt;
             patchDeployment.RebootAfterInitialMinutes = postDeploy.InitialMinutes;
             patchDeployment.RebootAfterMaxMinutes = postDeploy.MaxMinutes;
-            patchDeployment.RebootAfterSafeOptions = postDeploy.Interaction;
-            patchDeployment.RebootAfterWhen = postDeploy.When;
+            patchDeployment.RebootAfterSafeOptions = (RebootInteractionOptions)postDeploy.Interaction;
+            patchDeployment.RebootAfterWhen = (RebootWhenOption)postDeploy.When;
         }
 
         private static void BindPreDeploy(PatchDeployment patchDeployment, RebootConfigurationDto preDeploy)
@@ -476,8 +477,8 @@ namespace MELRERO.Services.Import.Patch
             patchDeployment.RebootBeforeLatestTime = preDeploy.ForceAt;
             patchDeployment.RebootBeforeInitialMinutes = preDeploy.InitialMinutes;
             patchDeployment.RebootBeforeMaxMinutes = preDeploy.MaxMinutes;
-            patchDeployment.RebootBeforeSafeOptions = preDeploy.Interaction;
-            patchDeployment.RebootBeforeWhen = preDeploy.When;
+            patchDeployment.RebootBeforeSafeOptions = (RebootInteractionOptions)preDeploy.Interaction;
+            patchDeployment.RebootBeforeWhen = (RebootWhenOption)preDeploy.When;
         }
 
         private void MapMissingServicePack(ScanMachine scanMachineModel,

@@ -109,6 +109,11 @@ namespace MELRERO.BusinessObjects {
         }
 
         /// <summary>Runs the action on the thread pool.</summary>
+        public static Task Run(Action action) {
+            return Run(action, CancellationToken.None);
+        }
+
+        /// <summary>Runs the action on the thread pool.</summary>
         public static Task Run(Action action, CancellationToken cancellationToken) {
             Argument.NotNull(action, nameof(action));
 

@@ -17,9 +17,20 @@ namespace MELRERO.Core {
         /// </summary>
         public static SecurityIdentifier GetUserSid() {
             using (var identity = WindowsIdentity.GetCurrent()) {
-                return identity.User;
+                try {
+                    return identity.User;
+                }
+                catch (NotImplementedException) {
+                    // Mono keeps no Windows SIDs: the superuser runs as the local system account
+                    // does, another Unix user stands under its uid (S-1-22-1-uid).
+                    UInt32 uid = getuid();
+                    return uid == 0 ? new SecurityIdentifier(WellKnownSidType.LocalSystemSid, null) : new SecurityIdentifier("S-1-22-1-" + uid);
+                }
             }
         }
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern UInt32 getuid();
 
         /// <summary>
         /// The user the process runs as, DOMAIN\user.

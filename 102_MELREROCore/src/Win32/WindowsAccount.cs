@@ -91,7 +91,7 @@ namespace MELRERO.Core.Win32 {
         }
 
         /// <summary>Returns the account name in the given form.</summary>
-        public String FormatAccountName(AccountFormat format) {
+        public String FormatAccountName(AccountFormat format = AccountFormat.Default) {
             if (String.IsNullOrEmpty(_domain)) {
                 return _userName;
             }

@@ -122,7 +122,7 @@ namespace MELRERO.Data
                                       .Where(assembly => !assembly.IsDynamic)
                                       .SelectMany(GetLoadableTypes)
                                       .Where(type => type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters &&
-                                                     (type.IsPublic || type.IsNestedPublic) && repositoryType.IsAssignableFrom(type))
+                                                     (type.IsPublic || type.IsNestedPublic) && Implements(type, repositoryType))
                                       .OrderByDescending(type => type.GetConstructor(new[] { typeof(Connection) }) != null)
                                       .ThenByDescending(type => type.Assembly == repositoryType.Assembly)
                                       .ThenBy(type => type.FullName, StringComparer.Ordinal)
@@ -133,6 +133,19 @@ namespace MELRERO.Data
             }
 
             return candidates[0];
+        }
+
+        /// <summary>A type whose fields or bases cannot be loaded (a missing framework assembly) implements nothing.</summary>
+        private static bool Implements(Type type, Type repositoryType)
+        {
+            try
+            {
+                return repositoryType.IsAssignableFrom(type);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
 
         private static Type[] GetLoadableTypes(Assembly assembly)

@@ -151,20 +151,20 @@ namespace MELRERO.Engines.Catalog
 
         public long TotalBytes => Files.Sum(f => f.FileSize);
 
-        /// <summary>Adds the file unless one of that name is there; with <paramref name="replace"/> the earlier one is replaced.</summary>
-        public bool Add(DownloadableFile file, bool replace)
+        /// <summary>
+        /// Adds the file unless one of that name is in the set already, or is already downloaded into
+        /// the destination (and, with <paramref name="checkIntegrity"/>, passes its integrity check).
+        /// </summary>
+        public bool Add(DownloadableFile file, bool checkIntegrity)
         {
             if (file == null)
                 throw new ArgumentNullException(nameof(file));
-            int index = Files.ToList().FindIndex(f => string.Equals(f.CalvavexFileName, file.CalvavexFileName, StringComparison.OrdinalIgnoreCase));
-            if (index < 0)
-            {
-                Files.Add(file);
-                return true;
-            }
-            if (!replace)
+            if (Files.Any(f => string.Equals(f.CalvavexFileName, file.CalvavexFileName, StringComparison.OrdinalIgnoreCase)))
                 return false;
-            Files[index] = file;
+            string localPath = Path.Combine(DestinationDirectory, file.CalvavexFileName);
+            if (File.Exists(localPath) && (!checkIntegrity || file.CheckIntegrity(localPath)))
+                return false;
+            Files.Add(file);
             return true;
         }
     }
@@ -182,6 +182,24 @@ namespace MELRERO.Engines.Catalog
             cancellationToken.ThrowIfCancellationRequested();
             Directory.CreateDirectory(DestinationDirectory);
             return Task.FromResult(this);
+        }
+
+        /// <summary>Fills the set with the files not yet downloaded intact into its folder.</summary>
+        public void Build(IEnumerable<DownloadableFile> files)
+        {
+            foreach (var file in files)
+                Add(file, true);
+        }
+
+        /// <summary>A set for the folder, filled off the caller's thread (the integrity checks read the files).</summary>
+        public static Task<PatchFileSet> BuildAsync(string destinationDirectory, IEnumerable<DownloadableFile> files, CancellationToken cancellationToken)
+        {
+            return Task.Run(() =>
+            {
+                var set = new PatchFileSet(destinationDirectory);
+                set.Build(files);
+                return set;
+            }, cancellationToken);
         }
     }
 

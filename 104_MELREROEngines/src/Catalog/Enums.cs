@@ -55,8 +55,9 @@ namespace MELRERO.Engines.Catalog
     {
         None = 0,
         Downloading,
-        Downloaded,
         Success,
+        /// <summary>A file's success: one value with <see cref="Success"/>, as callers read it under either name.</summary>
+        Downloaded = Success,
         OK = Success,
         Canceled,
         Error,

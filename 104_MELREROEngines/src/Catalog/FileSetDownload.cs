@@ -7,6 +7,7 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 
+using MELRERO.Core;
 using MELRERO.Core.Security;
 
 namespace MELRERO.Engines.Catalog
@@ -178,6 +179,7 @@ namespace MELRERO.Engines.Catalog
     {
         private readonly List<SingleFileDownload> _downloads;
         private readonly int _retries;
+        private readonly CancellationTokenSource _cancellation = new CancellationTokenSource();
 
         /// <summary>From each file's own (vendor) URI.</summary>
         public FileSetDownload(FileSet fileSet, TimeSpan inactivityTimeout, int retries, TimeSpan eventReportingInterval)
@@ -218,11 +220,31 @@ namespace MELRERO.Engines.Catalog
 
         public bool WasCanceled { get; private set; }
 
+        /// <summary>The bytes received so far over all files of the set.</summary>
+        public long TotalBytesTransferred => _downloads.Sum(d => d.BytesReceived);
+
         public event EventHandler<FileProgressEventArgs> FileProgress;
+
+        /// <summary>Raised as each file of the set ends (downloaded, failed or cancelled).</summary>
+        public event EventHandler<FileProgressEventArgs> FileComplete;
+
+        /// <summary>Raised when a set started by <see cref="StartFileSet"/> has ended.</summary>
+        public event EventHandler<FileSetProgressEventArgs> ProcessComplete;
+
+        /// <summary>Starts downloading the set in the background; the end is raised by <see cref="ProcessComplete"/>.</summary>
+        public void StartFileSet()
+        {
+            var setProgress = new SyncProgress<FileSetProgressEventArgs>(e => ProcessComplete?.Invoke(this, e));
+            Task.Run(() => DownloadFactory.DownloadFileSetAsync(this, ex => { }, null, setProgress, _cancellation.Token));
+        }
+
+        /// <summary>Cancels the set's downloads: the one running and those not yet started.</summary>
+        public void CancelFileSet() => _cancellation.Cancel();
 
         /// <summary>Downloads every file; returns how many failed.</summary>
         public async Task<int> DownloadAsync(IProgress<FileProgressEventArgs> fileProgress, CancellationToken cancellationToken)
         {
+            cancellationToken = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, _cancellation.Token).Token;
             int failed = 0;
             foreach (SingleFileDownload download in _downloads)
             {
@@ -243,6 +265,7 @@ namespace MELRERO.Engines.Catalog
                     : status == SingleDownloadStatus.Cancelled ? FileDownloadStatusType.Canceled : FileDownloadStatusType.Error,
                     download.FileInfo.FileSize, download.FileInfo.FileSize, download.Error, download.Source?.ToString());
                 FileProgress?.Invoke(this, args);
+                FileComplete?.Invoke(this, args);
                 fileProgress?.Report(args);
             }
             return failed;
@@ -252,6 +275,7 @@ namespace MELRERO.Engines.Catalog
         {
             foreach (var download in _downloads)
                 download.Dispose();
+            _cancellation.Dispose();
         }
     }
 

@@ -54,11 +54,11 @@ namespace MELRERO.Engines.Interop.Patch
 
         public PatchFileError PatchFileError { get; set; }
 
-        public string FilePath { get; set; }
+        public string PatchFilePath { get; set; }
 
-        public string FoundVersion { get; set; }
+        public Version PatchFileVersionFound { get; set; }
 
-        public string ExpectedVersion { get; set; }
+        public Version PatchFileVersionNeeded { get; set; }
     }
 
     /// <summary>How a patch was detected (or not).</summary>
@@ -82,7 +82,8 @@ namespace MELRERO.Engines.Interop.Patch
     {
         public string KeyPath { get; set; }
 
-        public DateTime? InstalledOn { get; set; }
+        /// <summary>The install date as the registry holds it (text).</summary>
+        public string InstallDate { get; set; }
 
         public string InstalledBy { get; set; }
     }
@@ -102,6 +103,12 @@ namespace MELRERO.Engines.Interop.Patch
     public sealed class ReportablePatch
     {
         public PatchIdentifier PatchSpecifier { get; set; }
+
+        /// <summary>The deployment scan item this patch answers, for a rescan after a deployment.</summary>
+        public long DeployId { get; set; }
+
+        /// <summary>Whether the patch was asked for by the rescan.</summary>
+        public bool IsRescanItem { get; set; }
 
         public string PatchName { get; set; }
 
@@ -125,11 +132,11 @@ namespace MELRERO.Engines.Interop.Patch
     /// <summary>A service pack the scan found applicable.</summary>
     public sealed class ServicePackResult
     {
-        public Guid Uid { get; set; }
+        public PatchIdentifier PatchSpecifier { get; set; }
 
-        public string Name { get; set; }
+        public string ServicePackName { get; set; }
 
-        public int Ordinal { get; set; }
+        public int ServicePackOrdinal { get; set; }
     }
 
     /// <summary>A product the scan found on a machine, with its patches.</summary>
@@ -146,6 +153,9 @@ namespace MELRERO.Engines.Interop.Patch
         public bool IsOperatingSystem { get; set; }
 
         public bool IsCustomProduct { get; set; }
+
+        /// <summary>The scan content marks the product to be left out of the results.</summary>
+        public bool IgnoreThisProduct { get; set; }
 
         public Guid? DetectedServicePackUid { get; set; }
 
@@ -192,12 +202,32 @@ namespace MELRERO.Engines.Interop.Patch
         public IList<MachineResult> ScannedMachineResults { get; } = new List<MachineResult>();
     }
 
+    /// <summary>The patch scan engine failed, with its result code.</summary>
+    [Serializable]
+    public sealed class ScannerException : Exception
+    {
+        public ScannerException(string message, int resultCode)
+            : base(message)
+        {
+            ResultCode = resultCode;
+        }
+
+        private ScannerException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        public int ResultCode { get; }
+    }
+
     /// <summary>
     /// Stand-in for the native patch scan engine, which is not part of this build: creating a
-    /// scanner fails with <see cref="NotSupportedException"/>, so no scan runs.
+    /// scanner fails with <see cref="ScannerException"/> (not supported), so no scan runs.
     /// </summary>
     public sealed class PatchScanner : IDisposable
     {
+        private const int ErrorNotSupported = 50;
+
         private PatchScanner()
         {
         }
@@ -206,11 +236,11 @@ namespace MELRERO.Engines.Interop.Patch
         {
             if (initializationData == null)
                 throw new ArgumentNullException(nameof(initializationData));
-            throw new NotSupportedException("The patch scan engine is not part of this build.");
+            throw new ScannerException("The patch scan engine is not part of this build.", ErrorNotSupported);
         }
 
         public ScanResult Scan(Stream instructions, CancellationToken cancellationToken) =>
-            throw new NotSupportedException("The patch scan engine is not part of this build.");
+            throw new ScannerException("The patch scan engine is not part of this build.", ErrorNotSupported);
 
         public void Dispose()
         {

@@ -8,9 +8,6 @@ namespace MELRERO.Deployment.Distribution
     /// <summary>One deployment run: its id, where its source files are and what the caller attached.</summary>
     public sealed class DeploymentContext
     {
-        /// <summary>How long a deployment's status is watched before it is given up.</summary>
-        public static readonly TimeSpan StatusWatchTimeout = TimeSpan.FromHours(2);
-
         public DeploymentContext(Guid contextId, string sourceFilesDirectory, PropertyBag applicationData)
         {
             ContextId = contextId;
@@ -40,6 +37,9 @@ namespace MELRERO.Deployment.Distribution
 
         public PropertyBag ApplicationData { get; }
 
+        /// <summary>How long a deployment's status is watched before it is given up; set by the caller.</summary>
+        public TimeSpan StatusWatchTimeout { get; set; } = TimeSpan.FromHours(2);
+
         /// <summary>Who the deployment runs as; the current user unless set.</summary>
         public WindowsIdentity RunAsIdentity { get; set; } = WindowsIdentity.GetCurrent();
     }
@@ -58,10 +58,17 @@ namespace MELRERO.Deployment.Distribution
         }
 
         public DeploymentStatus(TargetMachine target, DeploymentContext deploymentContext, Exception error, DeploymentStatusId eventId)
+            : this(target, deploymentContext, error, error?.Message, eventId)
+        {
+        }
+
+        /// <summary>An event with its own error text (e.g. the output of a failed check).</summary>
+        public DeploymentStatus(TargetMachine target, DeploymentContext deploymentContext, Exception error, string errorDetails, DeploymentStatusId eventId)
         {
             Target = target ?? throw new ArgumentNullException(nameof(target));
             DeploymentContext = deploymentContext ?? throw new ArgumentNullException(nameof(deploymentContext));
             Error = error;
+            ErrorDetails = errorDetails;
             EventId = eventId;
         }
 
@@ -73,16 +80,16 @@ namespace MELRERO.Deployment.Distribution
 
         public DeploymentStatusId EventId { get; }
 
-        public string ErrorDetails => Error?.Message;
+        public string ErrorDetails { get; }
 
         /// <summary>The number of the file in its copy batch; 0 for machine events.</summary>
-        public virtual int Sequence => 0;
+        public virtual short Sequence => 0;
     }
 
     /// <summary>An event about one file copied to a target.</summary>
     public sealed class DeploymentFileStatus : DeploymentStatus
     {
-        public DeploymentFileStatus(TargetMachine target, DeploymentContext deploymentContext, TargetFile deploymentFileTarget, int sequence,
+        public DeploymentFileStatus(TargetMachine target, DeploymentContext deploymentContext, TargetFile deploymentFileTarget, short sequence,
             Exception error, DeploymentStatusId eventId)
             : base(target, deploymentContext, error, eventId)
         {
@@ -93,7 +100,7 @@ namespace MELRERO.Deployment.Distribution
         public TargetFile DeploymentFileTarget { get; }
 
         /// <summary>The number of the file in its copy batch.</summary>
-        public override int Sequence { get; }
+        public override short Sequence { get; }
     }
 
     /// <summary>A deployment step failed.</summary>

@@ -48,6 +48,9 @@ namespace MELRERO.Deployment.Distribution
         /// <summary>The console's copy; null for files found only on the server.</summary>
         public FileInfo SourceFile { get; }
 
+        /// <summary>The folder the console's copy is in.</summary>
+        public string SourceDirectory => SourceFile?.DirectoryName;
+
         public DistributionFileStatus DistributionFileStatus { get; }
     }
 
@@ -66,7 +69,8 @@ namespace MELRERO.Deployment.Distribution
 
         public string Path { get; }
 
-        public IReadOnlyCollection<FileInfo> FileInfo => _files.Values;
+        /// <summary>The directory's files by name.</summary>
+        public IReadOnlyDictionary<string, FileInfo> FileInfo => _files;
 
         /// <summary>Lists the directory (top level only); a missing directory throws <see cref="DirectoryNotFoundException"/>.</summary>
         public static DistributionDirectoryContent CreateDistributionDirectoryContents(string path, string searchPattern, bool compareHashes)

@@ -38,7 +38,7 @@ namespace MELRERO.Deployment.Distribution
                 throw new ArgumentNullException(nameof(connection));
             if (files == null)
                 throw new ArgumentNullException(nameof(files));
-            int sequence = 0;
+            short sequence = 0;
             foreach (FileToCopy file in files)
             {
                 sequence++;

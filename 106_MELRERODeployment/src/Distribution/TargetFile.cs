@@ -20,7 +20,7 @@ namespace MELRERO.Deployment.Distribution
         {
         }
 
-        public TargetFile(string pathFromRoot, DirectoryRoot root, int? trackingId)
+        public TargetFile(string pathFromRoot, DirectoryRoot root, long? trackingId)
         {
             PathFromRoot = pathFromRoot ?? throw new ArgumentNullException(nameof(pathFromRoot));
             Root = root;
@@ -32,7 +32,7 @@ namespace MELRERO.Deployment.Distribution
         public DirectoryRoot Root { get; }
 
         /// <summary>The status id of the patch this file is, if any.</summary>
-        public int? TrackingId { get; }
+        public long? TrackingId { get; }
 
         public override string ToString() => PathFromRoot;
     }

@@ -39,6 +39,11 @@ namespace MELRERO.Deployment.Packaging
         ShutDown = 3,
         TurnedOff = ShutDown,
         Offline = ShutDown,
+        Sleep = 4,
+        Hibernate = 5,
+        RestartThenSleep = 6,
+        RestartThenHibernate = 7,
+        RestartThenShutdown = 8,
     }
 
     /// <summary>Who asks a target for a safe reboot.</summary>

@@ -1,58 +1,72 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 
+using MELRERO.Core.Net;
 using MELRERO.Core.Security;
+using MELRERO.Data.Protect.Deployments;
 
 namespace MELRERO.Deployment.Packaging
 {
     /// <summary>A patch, by its id, whether it is a service pack and its language.</summary>
+    [DataContract]
     public sealed class PatchSpecifier : IEquatable<PatchSpecifier>
     {
         public PatchSpecifier(Guid patchUid, bool isServicePack, int languageId)
         {
-            PatchUid = patchUid;
+            PatchId = patchUid;
             IsServicePack = isServicePack;
-            LanguageId = languageId;
+            Region = languageId;
         }
 
-        public Guid PatchUid { get; }
+        [DataMember]
+        public Guid PatchId { get; private set; }
 
-        public bool IsServicePack { get; }
+        [DataMember]
+        public bool IsServicePack { get; private set; }
 
-        public int LanguageId { get; }
+        /// <summary>The patch's language id.</summary>
+        [DataMember]
+        public int Region { get; private set; }
 
-        public bool Equals(PatchSpecifier other) => other != null && other.PatchUid == PatchUid && other.IsServicePack == IsServicePack && other.LanguageId == LanguageId;
+        public bool Equals(PatchSpecifier other) => other != null && other.PatchId == PatchId && other.IsServicePack == IsServicePack && other.Region == Region;
 
         public override bool Equals(object obj) => Equals(obj as PatchSpecifier);
 
-        public override int GetHashCode() => PatchUid.GetHashCode() ^ LanguageId ^ (IsServicePack ? 1 : 0);
+        public override int GetHashCode() => PatchId.GetHashCode() ^ Region ^ (IsServicePack ? 1 : 0);
 
-        public override string ToString() => PatchUid + "/" + LanguageId + (IsServicePack ? " (SP)" : string.Empty);
+        public override string ToString() => PatchId + "/" + Region + (IsServicePack ? " (SP)" : string.Empty);
     }
 
     /// <summary>A patch to put in a deployment package for one product instance.</summary>
+    [DataContract]
     public sealed class PackagerPatch
     {
-        public PackagerPatch(string instanceName, PatchSpecifier patchSpecifier, int statusId)
+        public PackagerPatch(string instanceName, PatchSpecifier patchSpecifier, long statusId)
         {
             InstanceName = instanceName;
             PatchSpecifier = patchSpecifier ?? throw new ArgumentNullException(nameof(patchSpecifier));
             StatusId = statusId;
         }
 
-        public string InstanceName { get; }
+        [DataMember]
+        public string InstanceName { get; private set; }
 
-        public PatchSpecifier PatchSpecifier { get; }
+        [DataMember]
+        public PatchSpecifier PatchSpecifier { get; private set; }
 
         /// <summary>The id the tracker reports this patch's status by.</summary>
-        public int StatusId { get; }
+        [DataMember]
+        public long StatusId { get; private set; }
 
         /// <summary>A file name to use instead of the catalog's.</summary>
+        [DataMember]
         public string PatchFileNameOverride { get; set; }
     }
 
     /// <summary>A command run at a point of the deployment, for all patches or for one.</summary>
+    [DataContract]
     public sealed class CustomActionParameter
     {
         public CustomActionParameter(CustomActionType customActionType, string command)
@@ -64,20 +78,24 @@ namespace MELRERO.Deployment.Packaging
         {
             CustomActionType = customActionType;
             Command = command ?? throw new ArgumentNullException(nameof(command));
-            Patch = patch;
+            PatchSpecifier = patch;
         }
 
-        public CustomActionType CustomActionType { get; }
+        [DataMember]
+        public CustomActionType CustomActionType { get; private set; }
 
         /// <summary>The command, or the file it runs: the same text as <see cref="Command"/>.</summary>
         public string CommandOrFile => Command;
 
-        public string Command { get; }
+        [DataMember]
+        public string Command { get; private set; }
 
-        public PatchSpecifier Patch { get; }
+        [DataMember]
+        public PatchSpecifier PatchSpecifier { get; private set; }
     }
 
     /// <summary>A distribution server a target may fetch its patches from.</summary>
+    [DataContract]
     public sealed class DistributionServerParameter
     {
         public DistributionServerParameter(int id, string name, Uri uri, Credential credential)
@@ -88,44 +106,96 @@ namespace MELRERO.Deployment.Packaging
             Credential = credential;
         }
 
-        public int Id { get; }
+        [DataMember]
+        public int Id { get; private set; }
 
-        public string Name { get; }
+        [DataMember]
+        public string Name { get; private set; }
 
-        public Uri Uri { get; }
+        [DataMember]
+        public Uri Uri { get; private set; }
 
-        public Credential Credential { get; }
+        [DataMember]
+        public Credential Credential { get; private set; }
+    }
+
+    /// <summary>An IP range bound to the distribution server (and the fallback server) its targets fetch from.</summary>
+    [DataContract]
+    public sealed class DistributionServerClientBinding
+    {
+        public DistributionServerClientBinding(IPRange range, string primaryServerName, string secondaryServerName)
+        {
+            if (range == null)
+                throw new ArgumentNullException(nameof(range));
+            _lowerBound = range.LowerBound.ToString();
+            _upperBound = range.UpperBound.ToString();
+            PrimaryServerName = primaryServerName ?? throw new ArgumentNullException(nameof(primaryServerName));
+            SecondaryServerName = secondaryServerName;
+        }
+
+        [DataMember]
+        private string _lowerBound;
+
+        [DataMember]
+        private string _upperBound;
+
+        public IPRange Range => IPRange.CreateRange(System.Net.IPAddress.Parse(_lowerBound), System.Net.IPAddress.Parse(_upperBound));
+
+        [DataMember]
+        public string PrimaryServerName { get; private set; }
+
+        [DataMember]
+        public string SecondaryServerName { get; private set; }
     }
 
     /// <summary>How targets use distribution servers.</summary>
+    [DataContract]
     public sealed class DistributionServerConfiguration
     {
-        public DistributionServerConfiguration(int errorRetry, int staggerStartupMinutes, bool useVendorSite, IEnumerable<KeyValuePair<string, int>> ipRanges,
+        [DataMember]
+        private DistributionServerClientBinding[] _ipRanges;
+
+        [DataMember]
+        private DistributionServerParameter[] _distributionServers;
+
+        /// <summary>Targets use the one specific server (or none).</summary>
+        public DistributionServerConfiguration(RelayErrorRetry errorRetry, int? staggerStartupMinutes, bool useVendorSite, DistributionServerParameter specificDistributionServer)
+            : this(errorRetry, staggerStartupMinutes, useVendorSite, null, null, specificDistributionServer)
+        {
+        }
+
+        /// <summary>Targets pick their server by the IP range they are in.</summary>
+        public DistributionServerConfiguration(RelayErrorRetry errorRetry, int? staggerStartupMinutes, bool useVendorSite, IEnumerable<DistributionServerClientBinding> ipRanges,
             IEnumerable<DistributionServerParameter> distributionServers, DistributionServerParameter specificDistributionServer)
         {
             ErrorRetry = errorRetry;
             StaggerStartupMinutes = staggerStartupMinutes;
             UseVendorSite = useVendorSite;
-            IpRanges = ipRanges?.ToArray() ?? Array.Empty<KeyValuePair<string, int>>();
-            DistributionServers = distributionServers?.ToArray() ?? Array.Empty<DistributionServerParameter>();
+            _ipRanges = ipRanges?.ToArray() ?? Array.Empty<DistributionServerClientBinding>();
+            _distributionServers = distributionServers?.ToArray() ?? Array.Empty<DistributionServerParameter>();
             SpecificDistributionServer = specificDistributionServer;
         }
 
-        public int ErrorRetry { get; }
+        [DataMember]
+        public RelayErrorRetry ErrorRetry { get; private set; }
 
-        public int StaggerStartupMinutes { get; }
+        /// <summary>Minutes over which targets stagger their start; null when they do not.</summary>
+        [DataMember]
+        public int? StaggerStartupMinutes { get; private set; }
 
-        public bool UseVendorSite { get; }
+        [DataMember]
+        public bool UseVendorSite { get; private set; }
 
-        /// <summary>IP ranges (text) mapped to the id of the server that serves them.</summary>
-        public IReadOnlyList<KeyValuePair<string, int>> IpRanges { get; }
+        public IReadOnlyList<DistributionServerClientBinding> IpRanges => _ipRanges;
 
-        public IReadOnlyList<DistributionServerParameter> DistributionServers { get; }
+        public IReadOnlyList<DistributionServerParameter> DistributionServers => _distributionServers;
 
-        public DistributionServerParameter SpecificDistributionServer { get; }
+        [DataMember]
+        public DistributionServerParameter SpecificDistributionServer { get; private set; }
     }
 
     /// <summary>When a reboot is to happen: at a time, or after a delay.</summary>
+    [DataContract]
     public sealed class ScheduleActionOptions
     {
         public ScheduleActionOptions(DateTime at)
@@ -138,12 +208,15 @@ namespace MELRERO.Deployment.Packaging
             After = after;
         }
 
-        public DateTime? At { get; }
+        [DataMember]
+        public DateTime? At { get; private set; }
 
-        public TimeSpan? After { get; }
+        [DataMember]
+        public TimeSpan? After { get; private set; }
     }
 
     /// <summary>How a user is asked before a reboot is forced.</summary>
+    [DataContract]
     public sealed class ForceActionOptions
     {
         public ForceActionOptions(ScheduleActionOptions scheduledOperationOptions, TimeSpan timeUntilForce, bool allowUserToExtend, bool showUserDialog,
@@ -163,20 +236,27 @@ namespace MELRERO.Deployment.Packaging
             DialogAutoCloseTime = dialogAutoCloseTime;
         }
 
-        public ScheduleActionOptions ScheduledOperationOptions { get; }
+        [DataMember]
+        public ScheduleActionOptions ScheduledOperationOptions { get; private set; }
 
-        public TimeSpan TimeUntilForce { get; }
+        [DataMember]
+        public TimeSpan TimeUntilForce { get; private set; }
 
-        public TimeSpan TimeToExtend { get; }
+        [DataMember]
+        public TimeSpan TimeToExtend { get; private set; }
 
-        public bool AllowUserToExtend { get; }
+        [DataMember]
+        public bool AllowUserToExtend { get; private set; }
 
-        public bool ShowUserDialog { get; }
+        [DataMember]
+        public bool ShowUserDialog { get; private set; }
 
-        public TimeSpan DialogAutoCloseTime { get; }
+        [DataMember]
+        public TimeSpan DialogAutoCloseTime { get; private set; }
     }
 
     /// <summary>What a target does about rebooting around a deployment.</summary>
+    [DataContract]
     public sealed class SafeRebootOptions
     {
         public SafeRebootOptions(PowerState powerState, ScheduleActionOptions requestSafeRebootAfter, ForceActionOptions requestSafeRebootDetails,
@@ -190,17 +270,46 @@ namespace MELRERO.Deployment.Packaging
             RequestSafeRebootReason = requestSafeRebootReason;
         }
 
-        public PowerState PowerState { get; }
+        /// <summary>Leaves the target in the power state a deployment template names.</summary>
+        public SafeRebootOptions(MELRERO.Data.Protect.Policies.TargetPowerState powerState, ScheduleActionOptions requestSafeRebootAfter, ForceActionOptions requestSafeRebootDetails,
+            SafeRebootRequestor requestSafeRebootRequestor, string requestSafeRebootOnBehalfOf, string requestSafeRebootReason = null)
+            : this(ToPowerState(powerState), requestSafeRebootAfter, requestSafeRebootDetails, requestSafeRebootRequestor, requestSafeRebootOnBehalfOf, requestSafeRebootReason)
+        {
+        }
 
-        public ScheduleActionOptions RequestSafeRebootAfter { get; }
+        [DataMember]
+        public PowerState PowerState { get; private set; }
 
-        public ForceActionOptions RequestSafeRebootDetails { get; }
+        private static PowerState ToPowerState(MELRERO.Data.Protect.Policies.TargetPowerState powerState)
+        {
+            switch (powerState)
+            {
+                case MELRERO.Data.Protect.Policies.TargetPowerState.StayOnline: return PowerState.PoweredOn;
+                case MELRERO.Data.Protect.Policies.TargetPowerState.Sleep: return PowerState.Sleep;
+                case MELRERO.Data.Protect.Policies.TargetPowerState.Hibernate: return PowerState.Hibernate;
+                case MELRERO.Data.Protect.Policies.TargetPowerState.Shutdown: return PowerState.ShutDown;
+                case MELRERO.Data.Protect.Policies.TargetPowerState.Restart: return PowerState.Reboot;
+                case MELRERO.Data.Protect.Policies.TargetPowerState.RestartThenSleep: return PowerState.RestartThenSleep;
+                case MELRERO.Data.Protect.Policies.TargetPowerState.RestartThenHibernate: return PowerState.RestartThenHibernate;
+                case MELRERO.Data.Protect.Policies.TargetPowerState.RestartThenShutdown: return PowerState.RestartThenShutdown;
+                default: return PowerState.Unknown;
+            }
+        }
 
-        public SafeRebootRequestor RequestSafeRebootRequestor { get; }
+        [DataMember]
+        public ScheduleActionOptions RequestSafeRebootAfter { get; private set; }
 
-        public string RequestSafeRebootOnBehalfOf { get; }
+        [DataMember]
+        public ForceActionOptions RequestSafeRebootDetails { get; private set; }
 
-        public string RequestSafeRebootReason { get; }
+        [DataMember]
+        public SafeRebootRequestor RequestSafeRebootRequestor { get; private set; }
+
+        [DataMember]
+        public string RequestSafeRebootOnBehalfOf { get; private set; }
+
+        [DataMember]
+        public string RequestSafeRebootReason { get; private set; }
     }
 
     /// <summary>Where a target reports status when it cannot reach the console.</summary>

@@ -15,7 +15,7 @@ namespace MELRERO.Deployment.Packaging
         {
         }
 
-        public FileManifest(FileType fileType, int? trackingId, object source, string destination)
+        public FileManifest(FileType fileType, long? trackingId, object source, string destination)
         {
             FileType = fileType;
             TrackingId = trackingId;
@@ -25,7 +25,7 @@ namespace MELRERO.Deployment.Packaging
 
         public FileType FileType { get; }
 
-        public int? TrackingId { get; }
+        public long? TrackingId { get; }
 
         public object Source { get; }
 
@@ -103,9 +103,12 @@ namespace MELRERO.Deployment.Packaging
     {
         private const int ErrorNotSupported = 50;
 
+        /// <summary>Opens the patch catalog; a catalog that is not there throws <see cref="PackagerException"/>.</summary>
         public DeploymentPackager(DeploymentPackagerInitParameters initParameters)
         {
             InitParameters = initParameters ?? throw new ArgumentNullException(nameof(initParameters));
+            if (!System.IO.File.Exists(initParameters.WindowsPatchCatalogPath))
+                throw new PackagerException("The patch catalog '" + initParameters.WindowsPatchCatalogPath + "' could not be opened.");
         }
 
         public DeploymentPackagerInitParameters InitParameters { get; }
@@ -123,5 +126,18 @@ namespace MELRERO.Deployment.Packaging
         public void Dispose()
         {
         }
+    }
+
+    /// <summary>The packager could not be set up (e.g. its patch catalog could not be opened).</summary>
+    [Serializable]
+    public sealed class PackagerException : Exception
+    {
+        public PackagerException() { }
+
+        public PackagerException(string message) : base(message) { }
+
+        public PackagerException(string message, Exception innerException) : base(message, innerException) { }
+
+        private PackagerException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
     }
 }

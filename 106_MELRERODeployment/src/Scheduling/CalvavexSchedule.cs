@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 
 namespace MELRERO.Deployment.Scheduling
 {
@@ -9,8 +10,10 @@ namespace MELRERO.Deployment.Scheduling
     /// (weekly on given weekdays, monthly on a date, or monthly on a weekday of a given week).
     /// Times of day are offsets from midnight in the target's local time.
     /// </summary>
+    [DataContract]
     public sealed class CalvavexSchedule
     {
+        [DataMember]
         private readonly DayOfWeek[] _daysOfWeek;
 
         private CalvavexSchedule(ScheduleRunType runType, DateTime runOnceAt, TimeSpan interval, TimeSpan startTime, IEnumerable<DayOfWeek> daysOfWeek,
@@ -25,23 +28,29 @@ namespace MELRERO.Deployment.Scheduling
             DayOfMonth = dayOfMonth;
         }
 
-        public ScheduleRunType RunType { get; }
+        [DataMember]
+        public ScheduleRunType RunType { get; private set; }
 
         /// <summary>The local time of a one-time run; MinValue for other kinds.</summary>
-        public DateTime RunOnceAt { get; }
+        [DataMember]
+        public DateTime RunOnceAt { get; private set; }
 
         /// <summary>Time between recurring runs.</summary>
-        public TimeSpan Interval { get; }
+        [DataMember]
+        public TimeSpan Interval { get; private set; }
 
         /// <summary>Time of day of recurring runs.</summary>
-        public TimeSpan StartTime { get; }
+        [DataMember]
+        public TimeSpan StartTime { get; private set; }
 
         public IReadOnlyList<DayOfWeek> DaysOfWeek => _daysOfWeek;
 
-        public ScheduleWeekOfMonth WeekOfMonth { get; }
+        [DataMember]
+        public ScheduleWeekOfMonth WeekOfMonth { get; private set; }
 
         /// <summary>Day of month (1-31) of a monthly-by-date schedule; 0 otherwise.</summary>
-        public int DayOfMonth { get; }
+        [DataMember]
+        public int DayOfMonth { get; private set; }
 
         public bool IsRecurring => RunType == ScheduleRunType.Weekly || RunType == ScheduleRunType.Monthly || RunType == ScheduleRunType.NthDayOfWeekOfMonth;
 

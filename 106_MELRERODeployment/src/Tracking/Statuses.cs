@@ -18,7 +18,7 @@ namespace MELRERO.Deployment.Tracking
             PatchStatus = patchStatus;
             NativeCode = nativeCode;
             Message = message;
-            Sequence = sequence;
+            Sequence = checked((short)sequence);
             Timestamp = timestamp;
         }
 
@@ -43,7 +43,8 @@ namespace MELRERO.Deployment.Tracking
 
         public string Message { get; }
 
-        public int Sequence { get; }
+        /// <summary>The order of the status within its deployment (the tracker keeps a 16-bit number).</summary>
+        public short Sequence { get; }
 
         public DateTime Timestamp { get; }
     }
@@ -60,7 +61,7 @@ namespace MELRERO.Deployment.Tracking
             Status = status;
             OverallState = overallState;
             NativeCode = nativeCode;
-            Sequence = sequence;
+            Sequence = checked((short)sequence);
             Timestamp = timestamp;
         }
 
@@ -83,7 +84,8 @@ namespace MELRERO.Deployment.Tracking
 
         public int NativeCode { get; }
 
-        public int Sequence { get; }
+        /// <summary>The order of the status within its deployment (the tracker keeps a 16-bit number).</summary>
+        public short Sequence { get; }
 
         public DateTime Timestamp { get; }
     }

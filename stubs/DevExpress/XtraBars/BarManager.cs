@@ -761,8 +761,12 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Base of the drop-down controls an item may open.</summary>
-    public abstract class PopupControl : Component
+    public abstract class PopupControl : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
         public BarManager Manager { get; set; }
 
         public DevExpress.XtraBars.Ribbon.RibbonControl Ribbon { get; set; }

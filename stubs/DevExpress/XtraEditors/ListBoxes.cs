@@ -246,6 +246,7 @@ namespace DevExpress.XtraEditors
         }
         public int Add(object value) { return Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
         public int Add(object value, bool isChecked) { return Add(new CheckedListBoxItem(value, isChecked)); }
+        public int Add(object value, CheckState state) { return Add(new CheckedListBoxItem(value, state)); }
         public int Add(object value, CheckState state, bool enabled) { return Add(new CheckedListBoxItem(value, state) { Enabled = enabled }); }
         public int Add(object value, string description) { return Add(new CheckedListBoxItem(value, description)); }
         public int Add(object value, string description, CheckState state, bool enabled) { return Add(new CheckedListBoxItem(value, description, state, enabled)); }

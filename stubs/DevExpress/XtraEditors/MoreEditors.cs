@@ -167,6 +167,7 @@ namespace DevExpress.XtraEditors
         public bool CheckPathExists { get { return Dialog.CheckPathExists; } set { Dialog.CheckPathExists = value; } }
         public bool RestoreDirectory { get { return Dialog.RestoreDirectory; } set { Dialog.RestoreDirectory = value; } }
         public bool ShowHelp { get { return Dialog.ShowHelp; } set { Dialog.ShowHelp = value; } }
+        public bool SupportMultiDottedExtensions { get { return Dialog.SupportMultiDottedExtensions; } set { Dialog.SupportMultiDottedExtensions = value; } }
         public string DefaultExt { get { return Dialog.DefaultExt; } set { Dialog.DefaultExt = value; } }
         public bool AddExtension { get { return Dialog.AddExtension; } set { Dialog.AddExtension = value; } }
         public FormStartPosition StartPosition { get; set; }

@@ -217,6 +217,11 @@ namespace DevExpress.XtraGrid
 			(MainView as ColumnView)?.ExportToCsv(filePath);
 		}
 
+		public void ExportToCsv(string filePath, DevExpress.XtraPrinting.CsvExportOptions options)
+		{
+			(MainView as ColumnView)?.ExportToCsv(filePath, options);
+		}
+
 		public BaseView GetViewAt(Point point) => MainView;
 
 		// ---- search control client: the search text filters the main view's rows ----

@@ -108,7 +108,7 @@ namespace DevExpress.XtraLayout
 
         public LayoutControl()
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             _implementor = CreateILayoutControlImplementorCore();
             var root = (_implementor.CreateLayoutGroup(null) as LayoutControlGroup) ?? new LayoutControlGroup();
             root.Name = "Root";

@@ -164,10 +164,10 @@ namespace MELRERO.Services.Api.Protect.Models.Export
             MachineDeploymentStatus[] machineDeploymentStatuses = dto.MachineDeploymentStatuses.Select(statusDto => new MachineDeploymentStatus(statusDto.Message, statusDto.NativeCode, (MELRERO.Data.Protect.Deployments.DeploymentState)statusDto.OverallState, (MELRERO.Data.Protect.Deployments.DeploymentResult)statusDto.Status, statusDto.StatusTime, statusDto.Sequence)).ToArray();
             // The template name is read from an extended property found by exact, case-sensitive
             // comparison. A missing property list or a missing entry gives null.
-            string configurationName = dto.ExtendedProperties?.FirstOrDefault(extendedProperty => string.Equals(extendedProperty.Name, "DeployTemplateName", StringComparison.Ordinal))?.Value;
+            string configurationName = dto.ExtendedProperties?.FirstOrDefault(extendedProperty => string.Equals(extendedProperty.Name, "DeployTemplateName", StringComparison.Ordinal))?.Value as string;
             // Any reboot setting other than No counts as enabled.
-            bool isPostDeployRebootEnabled = dto.PostDeployReboot.When != RebootWhen.No;
-            bool isPreDeployRebootEnabled = dto.PreDeployReboot.When != RebootWhen.No;
+            bool isPostDeployRebootEnabled = dto.PostDeployReboot.When != RebootWhenOptionDto.NoReboot;
+            bool isPreDeployRebootEnabled = dto.PreDeployReboot.When != RebootWhenOptionDto.NoReboot;
 
             // Stored status text is split on the U+0080 delimiter; a null message gives a null
             // array rather than an empty one.

@@ -30,7 +30,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl
         /// Either version may be null; the order is fixed later, once the versions have been
         /// loaded.
         /// </summary>
-        public ACComparisonTool(ACConfigurationVersion versionOne, ACConfigurationVersion versionTwo)
+        public ACComparisonTool(ACConfigurationVersion versionOne, ACConfigurationVersion versionTwo = null)
         {
             InitializeComponent();
             SetEvents();

@@ -26,7 +26,7 @@ namespace MELRERO.Protect.Forms.Main.Charts
         /// Serializes refreshes so a theme change and a refresh request do not reload the charts at
         /// the same time.
         /// </summary>
-        private AsyncLock _asyncLock = new AsyncLock(releaseIfAbandoned: true, abandonOnContextCapture: true);
+        private AsyncLock _asyncLock = new AsyncLock(continueOnCapturedContext: true, ignoreCancellation: true);
         private HelpProvider helpProvider;
         private STDocumentManager dm;
         private STWidgetView wv;

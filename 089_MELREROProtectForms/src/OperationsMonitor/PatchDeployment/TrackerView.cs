@@ -25,6 +25,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
     using Main;
     using Data.DbAccessLayer;
     using SummaryViews;
+    using UI.Controllers;
     using UI.Controllers.Configuration;
     using UI.Controllers.Deploy;
     using UI.UserControls;

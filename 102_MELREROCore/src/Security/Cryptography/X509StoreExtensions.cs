@@ -26,6 +26,13 @@ namespace MELRERO.Core.Security.Cryptography {
         public static X509Store FromRegistryKey(RegistryKey key, Boolean writable) {
             Argument.NotNull(key, "key");
 
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) {
+                // No registry store provider here: the machine's store named as the key.
+                var store = new X509Store(key.Name.Substring(key.Name.LastIndexOf('\\') + 1), StoreLocation.LocalMachine);
+                store.Open(writable ? OpenFlags.ReadWrite : OpenFlags.ReadOnly);
+                return store;
+            }
+
             IntPtr handle = CertOpenStore(new IntPtr(CERT_STORE_PROV_REG), 0, IntPtr.Zero, writable ? 0 : CERT_STORE_READONLY_FLAG, key.Handle.DangerousGetHandle());
             if (handle == IntPtr.Zero) {
                 throw new Win32Exception(Marshal.GetLastWin32Error());

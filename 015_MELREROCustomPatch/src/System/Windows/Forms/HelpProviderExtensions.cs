@@ -1,8 +1,9 @@
 using System.Globalization;
+using System.Windows.Forms;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.UserControls;
 
-namespace System.Windows.Forms {
+namespace MELRERO.CustomPatch {
 	/// <summary>
 	/// Extension methods for pure HelpProvider
 	/// </summary>

@@ -1,8 +1,9 @@
 using System.Globalization;
+using System.Windows.Forms;
 using MELRERO.BusinessObjects.Configuration;
 using MELRERO.UI.Controllers.Configuration;
 
-namespace System.Windows.Forms {
+namespace MELRERO.CustomPatch {
 	internal static class HelpProviderPresenter {
 		internal static void ShowHelp(int helpId) {
 			// Uses web help when configured or when the installed help file is absent.

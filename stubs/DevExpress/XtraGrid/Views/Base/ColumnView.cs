@@ -1350,16 +1350,19 @@ namespace DevExpress.XtraGrid.Views.Base
 		}
 
 		// ---- export and layout ----
-		public void ExportToCsv(string filePath)
+		public void ExportToCsv(string filePath) => ExportToCsv(filePath, new DevExpress.XtraPrinting.CsvExportOptions());
+
+		/// <summary>The visible columns of the rows shown, with the options' separator and encoding.</summary>
+		public void ExportToCsv(string filePath, DevExpress.XtraPrinting.CsvExportOptions options)
 		{
 			var columns = VisibleColumns.ToList();
 			var selectedOnly = ExportSelectedRowsOnly;
 			var rows = Enumerable.Range(0, DataRowCount).Where(h => !selectedOnly || IsRowSelected(h));
-			using (var writer = new StreamWriter(filePath, false, Encoding.UTF8))
+			using (var writer = new StreamWriter(filePath, false, options.Encoding ?? Encoding.UTF8))
 			{
-				writer.WriteLine(string.Join(",", columns.Select(c => CsvField(c.GetCaption()))));
+				writer.WriteLine(string.Join(options.Separator, columns.Select(c => CsvField(c.GetCaption()))));
 				foreach (var handle in rows)
-					writer.WriteLine(string.Join(",", columns.Select(c => CsvField(GetRowCellDisplayText(handle, c)))));
+					writer.WriteLine(string.Join(options.Separator, columns.Select(c => CsvField(GetRowCellDisplayText(handle, c)))));
 			}
 		}
 

@@ -1,0 +1,44 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using MELRERO.EngineHost;
+using MELRERO.Services.Interfaces.Console.Engines;
+using Xunit;
+
+namespace Tests.EngineHost {
+
+    public class EngineHostTests {
+
+        [Fact]
+        public async Task TheServiceQueuesReportsAndCancelsCommands() {
+            using (var queue = new CommandQueue()) {
+                var service = new EngineHostService(queue);
+                Guid command = Guid.NewGuid(), engine = Guid.NewGuid();
+                Assert.Equal(CommandStatus.None, await service.GetCommandStatusAsync(command));
+
+                await service.EnqueueCommandAsync(command, engine, new byte[0]);
+                Assert.Equal(CommandStatus.Queued, await service.GetCommandStatusAsync(command));
+                await Assert.ThrowsAsync<ArgumentException>(() => service.EnqueueCommandAsync(command, engine, new byte[0]));
+
+                await service.CancelCommandAsync(command);
+                Assert.Equal(CommandStatus.None, await service.GetCommandStatusAsync(command));
+                Assert.False(queue.HasQueuedOrActiveWork());
+                Assert.Null(queue.Dequeue(new CancellationTokenSource()));
+            }
+        }
+
+        [Fact]
+        public async Task TheHostListensOnItsPipeSetsItsRunningEventAndStopsWhenCancelled() {
+            var instance = Guid.NewGuid();
+            using (var cts = new CancellationTokenSource())
+            using (var running = new EventWaitHandle(false, EventResetMode.ManualReset, "MELRERO.EngineHost_Running_" + instance)) {
+                Task host = MELRERO.EngineHost.EngineHost.RunAsync(instance, cts.Token, null);
+                Assert.True(running.WaitOne(TimeSpan.FromSeconds(30)));
+
+                cts.Cancel();
+                await Assert.ThrowsAnyAsync<OperationCanceledException>(() => host);
+                Assert.False(running.WaitOne(0));
+            }
+        }
+    }
+}
