@@ -845,9 +845,9 @@ namespace TELVANO
 			{
 				throw new System.ArgumentNullException("className");
 			}
-			// The lookup name is a dot followed by the class name, exactly as given. For example,
-			// "Configuration" becomes ".Configuration".
-			string typeName = ("." + className);
+			// The class name is fully qualified ("TELVANO.Product"), and the root namespace is
+			// empty, so nothing goes before it.
+			string typeName = className;
 			System.Type typeObject = GetType(typeName);
 			// A null result here comes either from the cache or from a failed Type.GetType call.
 			// Either way the caller receives null.

@@ -56,15 +56,14 @@ namespace TELVANO.TextTemplating
         {
             get
             {
-                // The last entry is a path built beside the assembly holding Application and is
-                // returned whether or not that file exists.
+                // TELVANO's own assembly is the one that holds Application (it is built into the
+                // product's library, not a TELVANO.Application.dll of its own).
                 return (new[] 
                 { 
                     typeof(System.Uri).Assembly.Location, 
                     typeof(System.Xml.ConformanceLevel).Assembly.Location ,
                     typeof(ValroTro.Aom.AomApplicationException).Assembly.Location,
-                    typeof(Application).Assembly.Location,
-                    Path.GetDirectoryName(typeof(Application).Assembly.Location) + @"\TELVANO.Application.dll"
+                    typeof(Application).Assembly.Location
                 });
             }
         }
@@ -156,9 +155,8 @@ namespace TELVANO.TextTemplating
 
             if (assemblyReference.CompareTo("TELVANO") == 0)
             {
-                // The bare name "TELVANO" is mapped to TELVANO.Application.dll next to the assembly that
-                // defines Application.
-                return Path.GetDirectoryName(typeof(Application).Assembly.Location) + @"\TELVANO.Application.dll";
+                // The bare name "TELVANO" is mapped to the assembly that defines Application.
+                return typeof(Application).Assembly.Location;
             }
 
             // Any other unresolved name yields an empty string, not an exception.

@@ -20,9 +20,8 @@ namespace AM
 		public override ValroTro.Aom.AomObjectBase ManufactureInstance( string className )
 		{
 			if( className == null ) throw new System.ArgumentNullException( "className" );
-			// The leading dot is part of the lookup key, so the same dotted string is both cached
-			// and passed to Type.GetType.
-			className = "." + className;
+			// The schema name is the type's full name (root namespace ""), e.g. "AM.Account", and
+			// is both cached and passed to Type.GetType as it is.
 
 			System.Type type = GetType( className );
 			if( type == null ) return null;

@@ -11,6 +11,16 @@ namespace Bravitor
     public AomStaticSchema Static;
 
     /// <summary>
+    /// The Bravitor schema, version 0808, built from its own model classes.
+    /// </summary>
+    public AMSchemaHelper()
+    {
+      RootNamespaceName = "";
+      Static = global::AM.AMSchemaHelper.BuildStatic("Bravitor.", "0808");
+      BuildInheritanceLists();
+    }
+
+    /// <summary>
     /// Returns the field as stored; null if Static was never assigned.
     /// </summary>
     public override AomStaticSchema GetStaticSchema()

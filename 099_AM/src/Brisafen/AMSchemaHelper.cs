@@ -13,6 +13,16 @@ namespace Brisafen
         /// Holds the schema returned by the override; null unless assigned first.
         /// </summary>
         public AomStaticSchema Static;
+
+        /// <summary>
+        /// The Brisafen schema, version 0806, built from its own model classes.
+        /// </summary>
+        public AMSchemaHelper()
+        {
+            RootNamespaceName = "";
+            Static = global::AM.AMSchemaHelper.BuildStatic("Brisafen.", "0806");
+            BuildInheritanceLists();
+        }
         /// <summary>
         /// Returns the field as is; no copy or fallback when unset.
         /// </summary>

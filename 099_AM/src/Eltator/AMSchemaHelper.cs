@@ -11,6 +11,16 @@ namespace Eltator
 		public AomStaticSchema Static;
 
 		/// <summary>
+		/// The Eltator schema, version 0801, built from its own model classes.
+		/// </summary>
+		public AMSchemaHelper()
+		{
+			RootNamespaceName = "";
+			Static = global::AM.AMSchemaHelper.BuildStatic("Eltator.", "0801");
+			BuildInheritanceLists();
+		}
+
+		/// <summary>
 		/// get static schema 
 		/// </summary>
 		public override AomStaticSchema GetStaticSchema()

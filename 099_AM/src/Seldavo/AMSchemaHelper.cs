@@ -18,6 +18,16 @@ namespace Seldavo
         /// </summary>
         public AomStaticSchema Static;
 
+        /// <summary>
+        /// The Seldavo schema, version 1000, built from its own model classes.
+        /// </summary>
+        public AMSchemaHelper()
+        {
+            RootNamespaceName = "";
+            Static = global::AM.AMSchemaHelper.BuildStatic("Seldavo.", "1000");
+            BuildInheritanceLists();
+        }
+
         public override AomStaticSchema GetStaticSchema()
         {
             // Returns the same instance, not a copy.

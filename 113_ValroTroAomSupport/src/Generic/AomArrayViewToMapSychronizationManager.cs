@@ -22,8 +22,7 @@ namespace ValroTro.Aom.Generic
         private bool m_synchronizing;
 
         /// <summary>
-        /// A null view or map leaves the manager detached. The transaction manager, when given, is
-        /// handed to the view.
+        /// A null view or map leaves the manager detached.
         /// </summary>
         public void Initialize(AomArray<T> arrayView, AomMap<TKey, T> map, ValroTro.Aom.Transactions.Manager transactionManager)
         {
@@ -46,11 +45,6 @@ namespace ValroTro.Aom.Generic
                 m_synchronizing = false;
             }
 
-            if (transactionManager != null)
-            {
-                m_arrayView.PropagateTransactionManager(transactionManager);
-            }
-
             m_map.InternalValidating += OnMapChanged;
             m_arrayView.InternalValidating += OnArrayViewChanged;
         }
@@ -69,12 +63,13 @@ namespace ValroTro.Aom.Generic
             m_arrayView = null;
         }
 
+        /// <summary>
+        /// The view is not handed to the transaction manager: the manager checks each object it
+        /// holds against the schema by class name, and a view array has none (its elements are
+        /// the map's, which the map hands on itself).
+        /// </summary>
         public void PropagateTransactionManager(ValroTro.Aom.Transactions.Manager theManager)
         {
-            if (m_arrayView != null)
-            {
-                m_arrayView.PropagateTransactionManager(theManager);
-            }
         }
 
         private void OnMapChanged(AomObjectBase sender, AomEventArgsBase eventArgs)

@@ -143,7 +143,8 @@ namespace DevExpress.XtraEditors
             var back = !Enabled ? SystemColors.Control
                 : p.ReadOnly && p.UseReadOnlyAppearance && p.AppearanceReadOnly.Options.UseBackColor ? p.AppearanceReadOnly.BackColor
                 : p.Appearance.Options.UseBackColor ? p.Appearance.BackColor : SystemColors.Window;
-            _box.BackColor = back;
+            // A WinForms text box cannot be see-through: a transparent edit shows its container's colour.
+            _box.BackColor = back.A < 255 ? (Parent?.BackColor ?? SystemColors.Control) : back;
             SetBackColorCore(back);
             _box.ForeColor = p.Appearance.Options.UseForeColor ? p.Appearance.ForeColor : SystemColors.WindowText;
             var text = GetEditText(EditValue);

@@ -23,6 +23,9 @@ namespace DevExpress.XtraGrid
 		public const int NewItemRowHandle = int.MinValue + 1;
 		public const int AutoFilterRowHandle = int.MinValue + 2;
 
+		/// <summary>The screen's dots per inch (Mono's controls lack the framework's DeviceDpi).</summary>
+		public new int DeviceDpi { get { using (var g = CreateGraphics()) return (int)g.DpiX; } }
+
 		private object _dataSource;
 		private string _dataMember = string.Empty;
 		private BaseView _mainView;

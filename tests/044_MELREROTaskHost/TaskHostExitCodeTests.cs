@@ -1,0 +1,18 @@
+using System.Reflection;
+using Xunit;
+
+namespace Tests.TaskHost {
+
+    public class TaskHostExitCodeTests {
+
+        private static int Run(params string[] args) =>
+            (int)typeof(MELRERO.TaskHost.Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+
+        [Fact]
+        public void NoArgumentsGiveOneAndABadArgumentGivesTwo() {
+            Assert.Equal(1, Run());
+            Assert.Equal(2, Run("/patchscan:first"));
+            Assert.Equal(2, Run("/unknown"));
+        }
+    }
+}
