@@ -2,15 +2,16 @@ namespace AM.Utilities
 {
     /// <summary>
     /// Which parts of the application-control editor this product shows. The editor is hosted as a
-    /// panel inside the console, which has its own title bar, ribbon and status bar, so the editor's
-    /// own are off. Features the hosted editor does not offer are off too: a configuration imported
-    /// from elsewhere has their settings cleared (UWMPackageImporter), and their views stay hidden.
+    /// panel inside the console's dialog, which has its own title bar and status line, so the
+    /// editor's own are off; its ribbon holds the editor's commands and stays on. Features the
+    /// hosted editor does not offer are off too: a configuration imported from elsewhere has their
+    /// settings cleared (UWMPackageImporter), and their views stay hidden.
     /// </summary>
     public static class FeatureVisibility
     {
-        // The editor's own frame: the host supplies these.
+        // The editor's own frame: the host supplies the title and status bars.
         public static bool ApplicationTitleBarEnabled => false;
-        public static bool RibbonBarEnabled => false;
+        public static bool RibbonBarEnabled => true;
         public static bool RibbonStatusBarEnabled => false;
         public static bool ConfigNavBarHeaderEnabled => false;
 

@@ -27,7 +27,8 @@ namespace AM
             { typeof(uint), "uinteger32" }, { typeof(ushort), "uinteger16" }, { typeof(DateTime), "datetime" } };
 
         /// <summary>
-        /// The current schema (10.1); the older ones are built the same way from their own classes.
+        /// The current schema; its version is the configuration revision level it writes
+        /// (Application.CURRENT_CONFIG_REVISION_LEVEL), as the older ones carry theirs (0800 ... 1000).
         /// </summary>
         public AMSchemaHelper()
         {

@@ -11,12 +11,12 @@ namespace Bravitor
     public AomStaticSchema Static;
 
     /// <summary>
-    /// The Bravitor schema, version 0808, built from its own model classes.
+    /// The Bravitor schema, version 0880, built from its own model classes.
     /// </summary>
     public AMSchemaHelper()
     {
       RootNamespaceName = "";
-      Static = global::AM.AMSchemaHelper.BuildStatic("Bravitor.", "0808");
+      Static = global::AM.AMSchemaHelper.BuildStatic("Bravitor.", "0880");
       BuildInheritanceLists();
     }
 

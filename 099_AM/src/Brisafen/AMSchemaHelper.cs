@@ -15,12 +15,12 @@ namespace Brisafen
         public AomStaticSchema Static;
 
         /// <summary>
-        /// The Brisafen schema, version 0806, built from its own model classes.
+        /// The Brisafen schema, version 0860, built from its own model classes.
         /// </summary>
         public AMSchemaHelper()
         {
             RootNamespaceName = "";
-            Static = global::AM.AMSchemaHelper.BuildStatic("Brisafen.", "0806");
+            Static = global::AM.AMSchemaHelper.BuildStatic("Brisafen.", "0860");
             BuildInheritanceLists();
         }
         /// <summary>

@@ -11,12 +11,12 @@ namespace Eltator
 		public AomStaticSchema Static;
 
 		/// <summary>
-		/// The Eltator schema, version 0801, built from its own model classes.
+		/// The Eltator schema, version 0810, built from its own model classes.
 		/// </summary>
 		public AMSchemaHelper()
 		{
 			RootNamespaceName = "";
-			Static = global::AM.AMSchemaHelper.BuildStatic("Eltator.", "0801");
+			Static = global::AM.AMSchemaHelper.BuildStatic("Eltator.", "0810");
 			BuildInheritanceLists();
 		}
 

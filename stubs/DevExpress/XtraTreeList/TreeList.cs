@@ -70,6 +70,9 @@ namespace DevExpress.XtraTreeList
 
 		public TreeListNodes Nodes { get; }
 
+		/// <summary>Its own size, as a plain control gives on .NET (Mono gives 0 x 0).</summary>
+		public override Size GetPreferredSize(Size proposedSize) => Size;
+
 		public TreeListColumnCollection Columns { get; }
 
 		public TreeListMultiSelection Selection { get; }
