@@ -294,7 +294,7 @@ namespace Teltero.AM
                         m_objects[InfoSchemaName] = oValue;
                         // The child is registered under the same key it is stored under. The
                         // setter's unsubscribe uses that key.
-                        SubscribeToChildObject(InfoSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(InfoSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -421,7 +421,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[DefaultRulesSchemaName] = oValue;
-                        SubscribeToChildObject(DefaultRulesSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(DefaultRulesSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -536,7 +536,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[MessageSettingsSchemaName] = oValue;
-                        SubscribeToChildObject(MessageSettingsSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(MessageSettingsSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -651,7 +651,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[ArchivingSettingsSchemaName] = oValue;
-                        SubscribeToChildObject(ArchivingSettingsSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(ArchivingSettingsSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -767,7 +767,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[SignatureGroupsSchemaName] = oValue;
-                        SubscribeToChildObject(SignatureGroupsSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(SignatureGroupsSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -886,7 +886,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[UserRulesSchemaName] = oValue;
-                        SubscribeToChildObject(UserRulesSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(UserRulesSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -1003,7 +1003,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[GroupRulesSchemaName] = oValue;
-                        SubscribeToChildObject(GroupRulesSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(GroupRulesSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -1120,7 +1120,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[DeviceRulesSchemaName] = oValue;
-                        SubscribeToChildObject(DeviceRulesSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(DeviceRulesSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -1237,7 +1237,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[CustomRulesSchemaName] = oValue;
-                        SubscribeToChildObject(CustomRulesSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(CustomRulesSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -1354,7 +1354,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[ScriptedRulesSchemaName] = oValue;
-                        SubscribeToChildObject(ScriptedRulesSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(ScriptedRulesSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -1471,7 +1471,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[EngineeringKeysSchemaName] = oValue;
-                        SubscribeToChildObject(EngineeringKeysSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(EngineeringKeysSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -1588,7 +1588,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[TrustedApplicationsSchemaName] = oValue;
-                        SubscribeToChildObject(TrustedApplicationsSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(TrustedApplicationsSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -1705,7 +1705,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[NetworkConnectionGroupsSchemaName] = oValue;
-                        SubscribeToChildObject(NetworkConnectionGroupsSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(NetworkConnectionGroupsSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
@@ -1823,7 +1823,7 @@ namespace Teltero.AM
                     if (oValue != null)
                     {
                         m_objects[AuditEventFilteringSettingsSchemaName] = oValue;
-                        SubscribeToChildObject(AuditEventFilteringSettingsSchemaName, (AomObject) oValue);
+                        SubscribeToChildObject(AuditEventFilteringSettingsSchemaName, (AomObjectBase) oValue);
                     }
                 }
 
