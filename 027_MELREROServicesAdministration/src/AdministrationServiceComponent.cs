@@ -97,13 +97,13 @@ namespace MELRERO.Services.Administration
                                     Uri.UriSchemeNetPipe,
                                     "localhost",
                                     -1,
-                                    "MELRERO/Console/Administration/").Uri;
+                                    "ST/Console/Administration/").Uri;
 
             Uri httpUri = new UriBuilder(
                                     Uri.UriSchemeHttps,
                                     EnvironmentExtensions.GetComputerName(),
                                     STEnvironment.ConsoleServicesPort,
-                                    "MELRERO/Console/Administration/").Uri;
+                                    "ST/Console/Administration/").Uri;
           
             // Both endpoints share one singleton service instance, so that instance must handle
             // concurrent calls from pipe and HTTPS clients.

@@ -132,7 +132,7 @@ namespace MELRERO.Services.Agent.Protect
                         Trace.Out().Information("Not activated, start. Activation time: {0}.", _activationTime);
                         ScheduleTask(startOffset, _activationTime, false);
 
-                        _policySyncHost = new ServiceHost(new PolicySynchronizationService(), new Uri("net.pipe://localhost/MELRERO/Console/Agent/PolicySynchronization/"));
+                        _policySyncHost = new ServiceHost(new PolicySynchronizationService(), new Uri("net.pipe://localhost/ST/Console/Agent/PolicySynchronization/"));
                         await _policySyncHost.OpenAsync().ConfigureAwait(false);
                     }
 

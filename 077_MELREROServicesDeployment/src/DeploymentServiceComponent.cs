@@ -77,7 +77,7 @@ namespace MELRERO.Services.Deployment
         {
             _host = host;
             // Named pipe on localhost, so only processes on this machine can reach the endpoint.
-            var address = new Uri("net.pipe://localhost/MELRERO/Console/Deployment/");
+            var address = new Uri("net.pipe://localhost/ST/Console/Deployment/");
             // DeploymentService is per-session, so each console connection gets its own instance.
             this._serviceHost = new ServiceHost(typeof(DeploymentService), address);
             await this._serviceHost.OpenAsync().ConfigureAwait(false);

@@ -69,7 +69,7 @@ namespace MELRERO.Services.Deployment
             VirtualDeploymentService.Initialize(configuration);
 
             // Local named pipe endpoint, separate from the agent deployment endpoint.
-            var address = new Uri("net.pipe://localhost/MELRERO/Console/VirtualDeployment/");
+            var address = new Uri("net.pipe://localhost/ST/Console/VirtualDeployment/");
             this._serviceHost = new ServiceHost(typeof(VirtualDeploymentService), address);
             await this._serviceHost.OpenAsync().ConfigureAwait(false);
             // The manager is created only after the host has opened; if opening throws, it is

@@ -38,7 +38,7 @@ namespace MELRERO.Services.Engines.Protect
 		{
 			_serviceHost = new System.ServiceModel.ServiceHost(
 				typeof(MELRERO.Services.Engines.PowerShell.PowerShellService),
-				new Uri("net.pipe://localhost/MELRERO/Console/Engines/PowerShell/"));
+				new Uri("net.pipe://localhost/ST/Console/Engines/PowerShell/"));
 
 			// This has to be added before OpenAsync, because dispatch behaviors are applied when
 			// the host opens.

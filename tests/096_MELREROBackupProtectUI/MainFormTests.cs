@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using MELRERO.Backup.Protect.UI;
 using MELRERO.Backup.Protect.UI.Properties;
@@ -16,16 +14,8 @@ namespace Tests.BackupUI {
         static Control Field(Form form, string name) =>
             (Control)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        // The program's aggregator, like its forms, lives on a foreground STA thread.
         [Fact]
-        public void ABackupRunFailsInTheWorkflowAndTheFormReturnsToIdle() {
-            ExceptionDispatchInfo failure = null;
-            var thread = new Thread(() => { try { BackupRun(); } catch (Exception e) { failure = ExceptionDispatchInfo.Capture(e); } });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            failure?.Throw();
-        }
+        public void ABackupRunFailsInTheWorkflowAndTheFormReturnsToIdle() => Sta.Run(BackupRun);
 
         static void BackupRun() {
             StateEventAggregator.InitDefault();

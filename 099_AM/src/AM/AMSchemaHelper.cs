@@ -49,8 +49,19 @@ namespace AM
             AomNamespace theNamespace = new AomNamespace { Name = "AM", ParentNamespaceName = "", FullyQualifiedName = "AM" };
             schema.Namespaces.Add(theNamespace.FullyQualifiedName, theNamespace);
 
-            foreach (Type type in typeof(AMSchemaHelper).Assembly.GetTypes())
+            Type[] types;
+            try
             {
+                types = typeof(AMSchemaHelper).Assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                // Types that this runtime cannot load (e.g. ETW telemetry under Mono) hold no model.
+                types = ex.Types;
+            }
+            foreach (Type type in types)
+            {
+                if (type == null) continue;
                 AomXmlClassAttribute xmlClass = SchemaClassOf(type, typePrefix);
                 if (xmlClass == null || type.Namespace != typePrefix + "AM")
                     continue;

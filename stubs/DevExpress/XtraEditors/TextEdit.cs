@@ -335,7 +335,16 @@ namespace DevExpress.XtraEditors
 
         private bool _accept;
         /// <summary>Closes the drop-down, taking the chosen value.</summary>
-        protected void AcceptPopup() { _accept = true; _dropDown?.Close(ToolStripDropDownCloseReason.ItemClicked); }
+        protected void AcceptPopup() { _accept = true; if (_dropDown != null) CloseDropDown(ToolStripDropDownCloseReason.ItemClicked); }
+
+        // Mono keeps a drop-down closed by Close() as the keyboard capture (keys go to it, and to a disposed one throw);
+        // its internal Dismiss closes it the same way and releases the capture.
+        private static readonly System.Reflection.MethodInfo MonoDismiss = Type.GetType("Mono.Runtime") == null ? null
+            : typeof(ToolStrip).GetMethod("Dismiss", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(ToolStripDropDownCloseReason) }, null);
+        private void CloseDropDown(ToolStripDropDownCloseReason reason)
+        {
+            if (MonoDismiss != null) MonoDismiss.Invoke(_dropDown, new object[] { reason }); else _dropDown.Close(reason);
+        }
 
         private void OnPopupClosed(PopupCloseMode mode)
         {
@@ -355,7 +364,7 @@ namespace DevExpress.XtraEditors
         }
 
         public override void ClosePopup() { if (IsPopupOpen) AcceptPopup(); }
-        public override void CancelPopup() { if (IsPopupOpen) _dropDown.Close(ToolStripDropDownCloseReason.Keyboard); }
+        public override void CancelPopup() { if (IsPopupOpen) CloseDropDown(ToolStripDropDownCloseReason.Keyboard); }
 
         protected override void OnButtonClick(EditorButton button)
         {

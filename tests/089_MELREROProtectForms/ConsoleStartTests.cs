@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MELRERO.BusinessObjects.FileDownload;
+using MELRERO.Protect.Forms;
+using MELRERO.Protect.Forms.Main;
+using MELRERO.UI.Controllers.Configuration;
+using MELRERO.UI.Controllers.Credentials;
+using MELRERO.UI.UserControls;
+using Xunit;
+
+namespace Tests.ProtectForms {
+
+    public class ConsoleStartTests {
+
+        /// <summary>Answers the console's startup checks as a user who only reads and confirms.</summary>
+        private sealed class Interaction : IConsoleStateInteraction {
+            public readonly List<string> Shown = new List<string>();
+            public Task CheckConsoleSchedulerCredentialAsync() => Task.CompletedTask;
+            public Task DisplayExpiredLicenseMessageAsync(string message, Uri actionLink) { Shown.Add(message); return Task.CompletedTask; }
+            public Task DisplayNotificationMessageAsync(StateValidationMessageType type, string message) { Shown.Add(message); return Task.CompletedTask; }
+            public void DisplayNotificationMessageWithLicensing(string title, string primary, string secondary) => Shown.Add(primary);
+            public void DisplayOkMessage(string title, string primary, string secondary, TaskDialogIcon icon) => Shown.Add(primary);
+            public bool PromptForConfirmation(StateRecoveryPromptType promptType, string message) => false;
+            public bool RecoverDataFiles(ConsoleDownloadLocations locations) => false;
+            public void ResetCredentials(IReadOnlyList<EnvelopedCmsUserCredentialItem> credentials, ICredentialController controller) { }
+        }
+
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        [Fact]
+        public async Task StartupStopsAtTheConsoleChecksBeforeTheLicencePromptAndStaysUnregistered() {
+            var interaction = new Interaction();
+            var checks = typeof(ConsoleStateExaminer).GetMethod("RunChecksThatCauseApplicationExitAsync", BindingFlags.NonPublic | BindingFlags.Static);
+
+            var result = await (Task<ApplicationValidationErrors>)checks.Invoke(null, new object[] { interaction });
+
+            Assert.True(result.HasFlag(ApplicationValidationErrors.ValidationFailed));
+            Assert.Equal(FormResources.NoConsoleCertWarning, Assert.Single(interaction.Shown));
+            Assert.False(LicensingController.LicenseValidForStartup);
+        }
+
+        [Fact]
+        public void MainFormOpensWithItsNavigatorMenusAndHomePanel() => Sta.Run(() => {
+            StateEventAggregator.InitDefault();
+            using (var splash = new Splash())
+            using (var form = new MainForm(splash, null)) {
+                splash.Show();
+                form.Show();
+                Application.DoEvents();
+
+                Assert.True(Field<Navigator>(form, "uxNavigator").Visible);
+                Assert.NotNull(Field<MainPanel>(form, "uxMainPanel"));
+                Assert.NotEmpty(Field<DevExpress.XtraBars.BarSubItem>(form, "miView").ItemLinks);
+            }
+        });
+
+        [Fact]
+        public void HelpAboutOpensTheAboutDialog() => Sta.Run(() => {
+            StateEventAggregator.InitDefault();
+            string shown = null;
+            using (var splash = new Splash())
+            using (var form = new MainForm(splash, null))
+            using (var timer = new Timer { Interval = 1000 }) {
+                splash.Show();
+                form.Show();
+                timer.Tick += (s, e) => { var f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal); if (f != null) { shown = f.GetType().Name; f.Close(); } };
+                timer.Start();
+                Field<DevExpress.XtraBars.BarButtonItem>(form, "miHelpAbout").PerformClick();
+                Assert.Equal("About", shown);
+            }
+        });
+    }
+}
