@@ -516,9 +516,8 @@ namespace Common.Auditing.Schema
       {
         throw new System.ArgumentNullException("className");
       }
-      // The class name is prefixed with a dot before the lookup. The cache key is this prefixed
-      // string, not className.
-      string assemblyclass = "." + className;
+      // The class name is the type's full name; it is also the cache key.
+      string assemblyclass = className;
       System.Type type = this.GetType(assemblyclass);
       if (type == null)
       {

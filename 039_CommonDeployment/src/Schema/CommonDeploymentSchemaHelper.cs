@@ -352,7 +352,7 @@ namespace Common.Deployment.Schema
                 throw (new ArgumentNullException("className"));
             }
 
-            string fullName = "." + className;
+            string fullName = className;
             Type theType = GetType(fullName);
 
             if (theType == null)

@@ -2401,10 +2401,9 @@ namespace UEMObjects.Schema
                 throw new ArgumentNullException("className");
             }
 
-            // The class name gets a leading dot before the lookup, so "UEM.Branch" becomes
-            // ".UEM.Branch", and that exact string is what goes to Type.GetType and into the cache
-            // key.
-            string name = "." + className;
+            // The class name is the type's full name, e.g. "UEM.Branch", and that exact string is
+            // what goes to Type.GetType and into the cache key.
+            string name = className;
             Type type = GetType(name);
             // Null is returned for a name that resolves to no type, so callers must handle a null
             // instance as well as an exception.
