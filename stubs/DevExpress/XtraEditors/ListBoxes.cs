@@ -107,7 +107,13 @@ namespace DevExpress.XtraEditors
         public object DataSource { get { return _list.DataSource; } set { _list.DataSource = value; } }
         public string DisplayMember { get { return _list.DisplayMember; } set { _list.DisplayMember = value; } }
         public string ValueMember { get { return _list.ValueMember; } set { _list.ValueMember = value; } }
-        public SelectionMode SelectionMode { get { return _list.SelectionMode; } set { _list.SelectionMode = value; } }
+        // A checked list box of Windows Forms keeps to one selected row; the multi-row mode it asks for is kept and reported.
+        private SelectionMode? _selectionMode;
+        public SelectionMode SelectionMode
+        {
+            get { return _selectionMode ?? _list.SelectionMode; }
+            set { _selectionMode = value; if (!(_list is CheckedListBox) || value == SelectionMode.One || value == SelectionMode.None) _list.SelectionMode = value; }
+        }
         public int SelectedIndex { get { return _list.SelectedIndex; } set { _list.SelectedIndex = value; } }
         public object SelectedItem { get { return _list.SelectedItem; } set { _list.SelectedItem = value; } }
         public ListBox.SelectedObjectCollection SelectedItems => _list.SelectedItems;
