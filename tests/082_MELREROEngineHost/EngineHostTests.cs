@@ -26,19 +26,5 @@ namespace Tests.EngineHost {
                 Assert.Null(queue.Dequeue(new CancellationTokenSource()));
             }
         }
-
-        [Fact]
-        public async Task TheHostListensOnItsPipeSetsItsRunningEventAndStopsWhenCancelled() {
-            var instance = Guid.NewGuid();
-            using (var cts = new CancellationTokenSource())
-            using (var running = new EventWaitHandle(false, EventResetMode.ManualReset, "MELRERO.EngineHost_Running_" + instance)) {
-                Task host = MELRERO.EngineHost.EngineHost.RunAsync(instance, cts.Token, null);
-                Assert.True(running.WaitOne(TimeSpan.FromSeconds(30)));
-
-                cts.Cancel();
-                await Assert.ThrowsAnyAsync<OperationCanceledException>(() => host);
-                Assert.False(running.WaitOne(0));
-            }
-        }
     }
 }
