@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using MELRERO.Core;
 using ValroTro.Aom.Attributes;
 using ValroTro.Aom.Generic;
 using ValroTro.Aom.Schema;
@@ -49,19 +50,8 @@ namespace AM
             AomNamespace theNamespace = new AomNamespace { Name = "AM", ParentNamespaceName = "", FullyQualifiedName = "AM" };
             schema.Namespaces.Add(theNamespace.FullyQualifiedName, theNamespace);
 
-            Type[] types;
-            try
+            foreach (Type type in typeof(AMSchemaHelper).Assembly.GetLoadableTypes())
             {
-                types = typeof(AMSchemaHelper).Assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException ex)
-            {
-                // Types that this runtime cannot load (e.g. ETW telemetry under Mono) hold no model.
-                types = ex.Types;
-            }
-            foreach (Type type in types)
-            {
-                if (type == null) continue;
                 AomXmlClassAttribute xmlClass = SchemaClassOf(type, typePrefix);
                 if (xmlClass == null || type.Namespace != typePrefix + "AM")
                     continue;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Reflection;
+using MELRERO.Core;
 using MELRERO.Data.DbAccessLayer;
 
 namespace MELRERO.Data
@@ -120,7 +121,7 @@ namespace MELRERO.Data
 
             var candidates = AppDomain.CurrentDomain.GetAssemblies()
                                       .Where(assembly => !assembly.IsDynamic)
-                                      .SelectMany(GetLoadableTypes)
+                                      .SelectMany(assembly => assembly.GetLoadableTypes())
                                       .Where(type => type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters &&
                                                      (type.IsPublic || type.IsNestedPublic) && Implements(type, repositoryType))
                                       .OrderByDescending(type => type.GetConstructor(new[] { typeof(Connection) }) != null)
@@ -145,18 +146,6 @@ namespace MELRERO.Data
             catch (TypeLoadException)
             {
                 return false;
-            }
-        }
-
-        private static Type[] GetLoadableTypes(Assembly assembly)
-        {
-            try
-            {
-                return assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException ex)
-            {
-                return ex.Types.Where(type => type != null).ToArray();
             }
         }
     }
