@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using MELRERO.Backup.Protect;
 using MELRERO.Backup.Protect.Cli;
 using Xunit;
@@ -25,6 +27,16 @@ namespace Tests.BackupCli {
 
             Assert.Null(CommandLine.Parse(new[] { "restore", "secret", "-z" }, out messages));
             Assert.Equal("Unknown option '-z'.", messages);
+        }
+
+        [Fact]
+        public void APackageThatThisBuildWritesPassesRestoresVersionCheck() {
+            var settings = new BackupSettings(BackupEntities.ActivationKeys, Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bak"), "secret");
+            BackupPackage.CreateForBackup(settings).Dispose();
+
+            using (var package = BackupPackage.CreateForRestore(settings))
+                Assert.Equal(BackupEntities.ActivationKeys, package.PackageContent);
+            File.Delete(settings.FilePath);
         }
     }
 }
