@@ -48,7 +48,11 @@ namespace Tests.ProtectForms {
         public void MainFormOpensWithItsNavigatorMenusAndHomePanel() => Sta.Run(() => {
             StateEventAggregator.InitDefault();
             using (var splash = new Splash())
-            using (var form = new MainForm(splash, null)) {
+            using (var form = new MainForm(splash, null))
+            using (var timer = new Timer { Interval = 500 }) {
+                // The home panel's database error box may open while the form is shown.
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal)?.Close();
+                timer.Start();
                 splash.Show();
                 form.Show();
                 Application.DoEvents();

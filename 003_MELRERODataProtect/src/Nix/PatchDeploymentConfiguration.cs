@@ -11,7 +11,7 @@ using MELRERO.Data.Protect.Policies;
 
 namespace MELRERO.Data.Protect.Nix {
     /// <summary>Describes a Nix Patch Deployment Configuration.</summary>
-    public sealed class PatchDeploymentConfiguration : PolicyPart, ISummary {
+    public sealed class PatchDeploymentConfiguration : PolicyPart, ISummary, IKeyedType<int> {
         private readonly PatchDeploymentConfigurationAccessor _accessor;
         private readonly PatchConfigurationPatchGroupsModel _whitelistPatchGroupLinkManager;
         /// <summary>

@@ -15,7 +15,7 @@ using MELRERO.Data.Protect.Properties;
 
 namespace MELRERO.Data.Protect.Nix {
     /// <summary>Describes a patch group entry.</summary>
-    public sealed class PatchGroup : ISummary {
+    public sealed class PatchGroup : ISummary, IKeyedType<int> {
         /// <summary>
         /// Marks a group that has no database row yet. Rename and the IsNew check compare Id
         /// against this value.

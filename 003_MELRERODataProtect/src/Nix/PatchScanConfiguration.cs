@@ -16,7 +16,7 @@ namespace MELRERO.Data.Protect.Nix
     /// <summary>
     ///     Linux Patch Management Audit Scan Configurations.
     /// </summary>
-    public sealed class PatchScanConfiguration : PolicyPart, ISummary
+    public sealed class PatchScanConfiguration : PolicyPart, ISummary, IKeyedType<int>
     {
         #region Construction
 

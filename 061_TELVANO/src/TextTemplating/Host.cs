@@ -9,7 +9,7 @@ namespace TELVANO.TextTemplating
     /// <summary>
     /// Host class for the text templating engine.
     /// </summary>
-    public class Host : Microsoft.VisualStudio.TextTemplating.ITextTemplatingEngineHost
+    public class Host : MarshalByRefObject, Microsoft.VisualStudio.TextTemplating.ITextTemplatingEngineHost
     {
         public String TemplateFileValue = "";
         private String fileExtensionValue = ".txt";
@@ -63,7 +63,8 @@ namespace TELVANO.TextTemplating
                     typeof(System.Uri).Assembly.Location, 
                     typeof(System.Xml.ConformanceLevel).Assembly.Location ,
                     typeof(ValroTro.Aom.AomApplicationException).Assembly.Location,
-                    typeof(Application).Assembly.Location
+                    typeof(Application).Assembly.Location,
+                    typeof(Microsoft.VisualStudio.TextTemplating.TextTransformation).Assembly.Location
                 });
             }
         }
