@@ -41,10 +41,8 @@ namespace MELRERO.UI.Controllers
         /// </summary>
         MachineViewWindowsPatch,
         ACConfigurations,
-        AgentPolicies,
         AgentPoliciesNavButton,
         AmtAssetScan,
-        AppControlConfiguration,
         AppControlConfigurationTemplates,
         AppControlNavButton,
         ApplicationControl,
@@ -99,7 +97,6 @@ namespace MELRERO.UI.Controllers
         PatchGroupsWindows,
         PatchScanTemplate,
         PatchTemplatesNavButton,
-        PoliciesAndSpGroups,
         PolicyController,
         PolicyDefinitions,
         PolicyGroup,
@@ -114,10 +111,8 @@ namespace MELRERO.UI.Controllers
         ServicePatchGroups,
         SummaryPanel,
         Tasks,
-        TemplateView,
         TemplatesNavButton,
         VCenterServers,
-        ViewNixPatchConfigurationsAndGroups,
         VirtualInventoryNavButton,
         VirtualServers,
         VirtualSystems,
@@ -144,7 +139,12 @@ namespace MELRERO.UI.Controllers
         ServicePackGroup = ServicePackGroups,
         CommonVulnerabilityExposures = Cves,
         CveSource = Cves,
-        TemplatesAndOperations = TemplateView,
+        TemplatesAndOperations = Templates,
+        TemplateView = Templates,
+        AgentPolicies = PoliciesAndProductLevelGroups,
+        PoliciesAndSpGroups = PoliciesAndProductLevelGroups,
+        AppControlConfiguration = AppControlConfigurations,
+        ViewNixPatchConfigurationsAndGroups = NixPatchConfigurationsAndGroups,
         VMwareServers = VirtualInventory
     }
 }
