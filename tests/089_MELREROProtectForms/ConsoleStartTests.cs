@@ -63,20 +63,45 @@ namespace Tests.ProtectForms {
             }
         });
 
-        [Fact]
-        public void HelpAboutOpensTheAboutDialog() => Sta.Run(() => {
-            StateEventAggregator.InitDefault();
-            string shown = null;
-            using (var splash = new Splash())
-            using (var form = new MainForm(splash, null))
-            using (var timer = new Timer { Interval = 1000 }) {
-                splash.Show();
-                form.Show();
-                timer.Tick += (s, e) => { var f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal); if (f != null) { shown = f.GetType().Name; f.Close(); } };
-                timer.Start();
-                Field<DevExpress.XtraBars.BarButtonItem>(form, "miHelpAbout").PerformClick();
-                Assert.Equal("About", shown);
+        /// <summary>
+        /// Opens MainForm as the console does, clicks the menu item once its presenter is made and pumps until a
+        /// form named <paramref name="awaited"/> opens (20 s at most). A timer closes the top modal form each tick;
+        /// the names of the closed forms are returned in order.
+        /// </summary>
+        private static List<string> ModalFormsOpenedBy(string menuItem, string awaited) {
+            var shown = new List<string>();
+            Sta.Run(() => {
+                StateEventAggregator.InitDefault();
+                using (var splash = new Splash())
+                using (var form = new MainForm(splash, null))
+                using (var timer = new Timer { Interval = 250 }) {
+                    splash.Show();
+                    form.Show();
+                    PumpUntil(() => Field<object>(form, "_presenter") != null);
+                    timer.Tick += (s, e) => { var f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal); if (f != null) { shown.Add(f.GetType().Name); f.Close(); } };
+                    timer.Start();
+                    // A message's listener gets it through the aggregator, after the click returns.
+                    Field<DevExpress.XtraBars.BarItem>(form, menuItem).PerformClick();
+                    PumpUntil(() => shown.Contains(awaited));
+                }
+            });
+            return shown;
+        }
+
+        private static void PumpUntil(Func<bool> done) {
+            for (var end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end;) {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
             }
-        });
+        }
+
+        [Fact]
+        public void HelpAboutOpensTheAboutDialog() => Assert.Equal("About", ModalFormsOpenedBy("miHelpAbout", "About").Last());
+
+        [Fact]
+        public void ImportCvesOpensTheImportCveDialog() => Assert.Contains("ImportCveForm", ModalFormsOpenedBy("miImportCves", "ImportCveForm"));
+
+        [Fact]
+        public void NewNixPatchGroupOpensTheNixPatchGroupEditor() => Assert.Contains("NixPatchGroupView", ModalFormsOpenedBy("miNewNixPatchGroup", "NixPatchGroupView"));
     }
 }
