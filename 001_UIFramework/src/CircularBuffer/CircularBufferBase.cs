@@ -151,8 +151,8 @@ namespace UIFramework.CircularBuffer
             int currentPos = m_CurrentPos;
             
             // Walks backwards until it reaches the base; the base item itself is never added, and
-            // a position of -1 would never match the base.
-            while (currentPos != m_Base)
+            // a position of -1 has nothing behind it.
+            while (currentPos != m_Base && currentPos != -1)
             {
                 if (currentPos == 0)
                 {
@@ -245,18 +245,27 @@ namespace UIFramework.CircularBuffer
         }
 
         /// <summary>
-        /// Steps back until an item equal to the target is returned; the Contains check only covers
-        /// the whole buffer, not the back path, and items are compared with Equals, so a null item
-        /// throws.
+        /// Steps back until an item equal to the target is returned; when the target is not on the
+        /// back path, the position is left as it was and false is returned. Items are compared
+        /// with Equals, so a null item throws.
         /// </summary>
         private bool SetAtBack(T item)
         {
             if (m_Buffer.Contains(item))
             {
                 T currentItem;
+                int startPos = m_CurrentPos;
+                int startCount = m_Count;
                 
                 do
                 {
+                    if (!CanGoBack())
+                    {
+                        // Not on this path: stay where navigation was.
+                        m_CurrentPos = startPos;
+                        m_Count = startCount;
+                        return false;
+                    }
                     currentItem = Back();
                 } while (currentItem.Equals(item) != true);
 
@@ -267,17 +276,25 @@ namespace UIFramework.CircularBuffer
         }
 
         /// <summary>
-        /// Same as SetAtBack but moving forward; the loop relies on the target lying ahead of the
-        /// current position.
+        /// Same as SetAtBack but moving forward.
         /// </summary>
         private bool SetAtForward(T item)
         {
             if (m_Buffer.Contains(item))
             {
                 T currentItem;
+                int startPos = m_CurrentPos;
+                int startCount = m_Count;
                 
                 do
                 {
+                    if (!CanGoForward())
+                    {
+                        // Not on this path: stay where navigation was.
+                        m_CurrentPos = startPos;
+                        m_Count = startCount;
+                        return false;
+                    }
                     currentItem = Forward();
                 } while (currentItem.Equals(item) != true);
 
