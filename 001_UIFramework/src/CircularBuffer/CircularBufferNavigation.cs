@@ -45,12 +45,13 @@ namespace UIFramework.CircularBuffer
             IList<T> items = new List<T>();
             int currentPos = m_CurrentPos;
 
-            while (currentPos != m_Base)
+            // An empty buffer (position -1) has nothing behind it.
+            while (currentPos != m_Base && currentPos != -1)
             {
                 if (currentPos == 0)
                 {
-                    // This wraps to m_MaxSize - 2 where the base class uses m_MaxSize - 1.
-                    currentPos = m_MaxSize - 2;
+                    // This wraps to m_MaxSize - 1, as the base class does.
+                    currentPos = m_MaxSize - 1;
                 }
                 else
                 {
@@ -69,7 +70,7 @@ namespace UIFramework.CircularBuffer
         /// </summary>
         public override bool CanGoBack()
         {
-            return m_CurrentPos != m_Base;
+            return m_CurrentPos != -1 && m_CurrentPos != m_Base;
         }
 
         public override T Forward()
