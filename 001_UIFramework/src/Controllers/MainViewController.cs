@@ -229,11 +229,12 @@ namespace UIFramework.Controllers
         /// </summary>
         public void ClearMainViewPanel()
         {
-            // Each child is removed from the container and disposed; the collection is cleared
-            // afterwards so that enumeration does not skip items while the children are being
+            // Each child is removed from the container and disposed; the children are visited
+            // from last to first so that none is skipped while the children are being
             // disposed.
-            foreach (Control control in _mainView.ViewPanel.Controls)
+            for (int i = _mainView.ViewPanel.Controls.Count - 1; i >= 0; i--)
             {
+                Control control = _mainView.ViewPanel.Controls[i];
                 _mainView.Container.Remove(control);
 
                 control.Dispose();
@@ -446,9 +447,8 @@ namespace UIFramework.Controllers
             }
 
             _superTipsController = new SuperTipsController(_ribbonController, this);
-            // The call here is outside the null check, so RibbonController must not return null or
-            // this line throws.
-            _ribbonController.ConnectHandlersToRibbon(_superTipsController);
+            // The handlers are connected only when RibbonController returned a controller.
+            _ribbonController?.ConnectHandlersToRibbon(_superTipsController);
 
             // Init runs last, once the view, the splitter, the ribbon and the super tips have all
             // been set up.
