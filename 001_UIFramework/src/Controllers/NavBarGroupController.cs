@@ -140,12 +140,12 @@ namespace UIFramework.Controllers
 				}
 				mainviewController.ClearMainViewPanel();
 			}
-			if (e.Group != null)
+			if (e.Group == null)
 			{
-				currentGroup = e.Group;
+				return;
 			}
-			// e.Group is used here even when it is null; only currentGroup is protected from a
-			// null group by the check above.
+			currentGroup = e.Group;
+			// e.Group is not null here; a null group returns above.
 			INavBarView navBarView = ((Control)(object)e.Group.ControlContainer).Controls[0] as INavBarView;
 			if (navBarView != null)
 			{
@@ -169,7 +169,7 @@ namespace UIFramework.Controllers
 			}
 			currentNavBarViewController.View.TreeList.FocusedNodeChanged += NavBarViewFocusedNodeChangedEventHandler;
 			currentNavBarViewController.SetCurrentNode();
-			if (flag)
+			if (!flag)
 			{
 				navigationHistory.Resume();
 			}
