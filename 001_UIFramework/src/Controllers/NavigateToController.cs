@@ -9,8 +9,7 @@ namespace UIFramework.Controllers
 	public class NavigateTo<T1, T2>
 	{
 		/// <summary>
-		/// Shared by every closed NavigateTo&lt;T1, T2&gt; type; only GetHashCode reads and
-		/// advances it.
+		/// Shared by every closed NavigateTo&lt;T1, T2&gt; type; GetHashCode no longer reads it.
 		/// </summary>
 		private static int hashcode = 0;
 
@@ -111,8 +110,8 @@ namespace UIFramework.Controllers
 			if ((object)item1 == null || (object)item2 == null)
 				return false;
 
-			// Throws NullReferenceException when item1 is non-null but its Item is null.
-			if (item1.m_Item.Equals(item2.m_Item))
+			// Item may be null on either side; object.Equals handles that case.
+			if (object.Equals(item1.m_Item, item2.m_Item))
 				if ((item1.m_subitem != null ? item1.m_subitem.Equals(item2.m_subitem) : true))
 					if (item1.m_ObjectId.Equals(item2.m_ObjectId))
 						if (item1.tag == null)
@@ -145,9 +144,8 @@ namespace UIFramework.Controllers
 
 		public override int GetHashCode()
 		{
-			// Returns a new value on every call, so the same instance gives a different hash each
-			// time and will not be found in hash-based collections.
-			return hashcode++; 
+			// Based on the per-instance ObjectId, which equality also requires to match.
+			return m_ObjectId.GetHashCode(); 
 		}
 
 		public void GoTo()
