@@ -389,6 +389,20 @@ namespace UIFramework.Controllers
                     }
                 }
             }
+            foreach (RibbonPageCategory category in ribbonManager.RibbonControl.PageCategories)
+            {
+                foreach (RibbonPage page in category.Pages)
+                {
+                    foreach (RibbonPageGroup group in page.Groups)
+                    {
+                        if (group.Name == groupName)
+                        {
+                            group.Visible = visible;
+                            return;
+                        }
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -457,6 +471,7 @@ namespace UIFramework.Controllers
             private readonly BarItem m_button;
             private readonly CommandNode m_commandNode;
             private readonly PopupMenu m_menu;
+            private readonly bool m_ownsMenu;
 
             public Wire(CommandNode commandNode, BarItem button)
             {
@@ -483,6 +498,7 @@ namespace UIFramework.Controllers
                     if (((BarButtonItem)m_button).DropDownControl == null)
                     {
                         m_menu = new PopupMenu(button.Manager);
+                        m_ownsMenu = true;
                         ((BarButtonItem)m_button).DropDownControl = m_menu;
                     }
                     else
@@ -499,9 +515,13 @@ namespace UIFramework.Controllers
                 if (m_menu != null)
                 {
                     m_menu.BeforePopup -= menu_BeforePopup;
-                    // The menu is disposed even when it was already on the button rather than
-                    // created here.
-                    m_menu.Dispose();
+                    // A menu created here is detached from the button and disposed; one that was
+                    // already on the button is left in place.
+                    if (m_ownsMenu)
+                    {
+                        ((BarButtonItem)m_button).DropDownControl = null;
+                        m_menu.Dispose();
+                    }
                 }
                 if (m_commandNode is CheckCommand)
                     ((CheckCommand)m_commandNode).OnDownStateChanged -= OnDownStateChanged;
