@@ -189,6 +189,7 @@ namespace UIFramework.Dialogs
         public DialogResult ShowDialog(IWin32Window owner, object workerArg)
         {
             m_View = new WaitingView();
+            m_result = DialogResult.OK;
             m_View.Text = this.WindowTitle;
             m_View.TitleLabel.Text = this.DisplayTitle;
             m_View.DescriptionLabel.Text = Description;
@@ -279,8 +280,9 @@ namespace UIFramework.Dialogs
                 this.WorkerException = e.Error;
                 if (PropagateWorkerException)
                 {
-                    // Raised in the completion handler during the modal loop, so the dialog is not
-                    // closed by this call.
+                    // Raised in the completion handler during the modal loop, so the dialog is
+                    // closed before this call.
+                    this.Close();
                     throw e.Error;
                 }
             }
