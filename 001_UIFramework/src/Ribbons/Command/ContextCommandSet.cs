@@ -159,6 +159,7 @@ namespace UIFramework.Ribbons.Command
                         // makes this cast throw.
                         BarButtonItem bbi = (BarButtonItem) bi;
                         bbi.ButtonStyle = BarButtonStyle.Check;
+                        bbi.ItemClick -= new ItemClickEventHandler(cc.OnClicked);
                         bbi.ItemClick += new ItemClickEventHandler(cc.OnClicked);
                         bbi.Down = cc.Checked;
                         // Stores the item and link so that later setting Checked updates the
