@@ -32,13 +32,12 @@ namespace UIFramework.Ribbons.Command
 		}
 
 		/// <summary>
-		/// Only one callback is set, depending on the constructor used. With a null Tag the plain
-		/// callback is used; otherwise the object callback is called with the Tag. Changing Tag
-		/// afterwards can choose a callback that was never set.
+		/// Only one callback is set, depending on the constructor used. The plain callback is used
+		/// when no object callback was given; otherwise the object callback is called with the Tag.
 		/// </summary>
 		public override IEnumerator GetEnumerator()
 		{
-			if (this.Tag == null)
+			if (this._enumeratorObjectCallback == null)
 			{
 				return this._enumeratorCallback();
 			}
