@@ -27,7 +27,10 @@ namespace MELRERO.Protect.Reports
                 chart.SaveImage(exporter, ChartImageFormat.Png);
                 exporter.Position = 0;
                 // The image is decoded while the stream is still open, inside the using block.
-                chartImageControl.Image = Image.FromStream(exporter);
+                using (Image decoded = Image.FromStream(exporter))
+                {
+                    chartImageControl.Image = new Bitmap(decoded);
+                }
             }
         }
     }
