@@ -440,7 +440,8 @@ namespace MELRERO.Protect.Reports
             resources.ApplyResources(this.txtMachinesCount, "txtMachinesCount");
             this.txtMachinesCount.Name = "txtMachinesCount";
             this.txtMachinesCount.SummaryFunc = SummaryFunc.Count;
-            this.txtMachinesCount.SummaryType = SummaryType.PageTotal;
+            this.txtMachinesCount.SummaryGroup = "hdrProductSummary";
+            this.txtMachinesCount.SummaryType = SummaryType.SubTotal;
             // 
             // txtIPAddressHeader
             // 
