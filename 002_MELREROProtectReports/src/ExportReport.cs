@@ -212,11 +212,9 @@ namespace MELRERO.Protect.Reports
                         // This returns without an export or a message, and the finally block still
                         // closes the dialog.
                         if (_xlsExport == null) return;
-                        // The extension comes from _xlsExport.FileFormat, which is only refreshed
-                        // from the combo inside CopyWorksheetSettings. Until the first Excel
-                        // export that is the Xlsx set in the constructor, so picking Excel 97 here
-                        // is still offered as ".xlsx".
-                        filePath = await PromptXlsExportAsync(Resources.ExcelFile, _xlsExport.FileFormat == FileFormat.Xlsx ? ".xlsx" : ".xls").ConfigureAwait(true);
+                        // The extension comes from the format currently selected in cmbFileFormat,
+                        // the same value CopyWorksheetSettings copies into _xlsExport.
+                        filePath = await PromptXlsExportAsync(Resources.ExcelFile, ((ComboBoxItem<FileFormat>)cmbFileFormat.SelectedItem).Value == FileFormat.Xlsx ? ".xlsx" : ".xls").ConfigureAwait(true);
                         break;
 
                     case ExportType.Csv:
