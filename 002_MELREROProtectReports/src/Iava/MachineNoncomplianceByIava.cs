@@ -108,11 +108,12 @@ namespace MELRERO.Protect.Reports.Iava
             // The custom filters of patchName does not make sense in this report
 
             XmlNode patchBulletinIdNode = doc.SelectSingleNode("//Criteria[@dsName = 'patchBulletinID']");
+            _patchBulletinIdClause = null;
+            _patchKBsClause = null;
 
             // The bulletin and KB criteria are held back from the generic where clause and passed
             // instead to the custom patch filter built in GetDataSet(SqlConnection). The fields
-            // keep their previous values when a later call has no such node, so a reused instance
-            // can carry an old clause forward.
+            // are cleared first, so a reused instance does not carry an old clause forward.
             if (patchBulletinIdNode != null)
             {
                 _patchBulletinIdClause = patchBulletinIdNode.InnerText;
@@ -199,8 +200,10 @@ namespace MELRERO.Protect.Reports.Iava
             Argument.NotNull(reportOptions, nameof(reportOptions));
             Argument.NotNull(data, nameof(data));
 
-            // Only the data is used to run the report; the options argument is checked for null
-            // but otherwise unused here.
+            // The options are used only to build the template when no query has set it yet.
+            if (_reportTemplate == null)
+                _reportTemplate = new ReportTemplate(this, reportOptions);
+
             DataSource = data;
             DataMember = _sReportName;
             try
