@@ -159,7 +159,8 @@ namespace MELRERO.Protect.Reports.Iava
                 : string.Format(CultureInfo.InvariantCulture, "{1} AND ({0})",
                     deviceInputClause,
                     scanConsoleInputClause);
-            return string.Format(CultureInfo.InvariantCulture, sql, " AND " + QueryResourceManager.BuildPatchFilter(_patchBulletinIdClause, _patchKBsClause, false) + deviceInputClause);
+            string patchFilterClause = QueryResourceManager.BuildPatchFilter(_patchBulletinIdClause, _patchKBsClause, false);
+            return string.Format(CultureInfo.InvariantCulture, sql, (string.IsNullOrEmpty(patchFilterClause) ? string.Empty : " AND " + patchFilterClause) + deviceInputClause);
         }
         private void Detail_Format(object sender, EventArgs eArgs)
         {
@@ -281,7 +282,11 @@ namespace MELRERO.Protect.Reports.Iava
                         chartConfig.ConfigureChart(chart);
                         memoryStream.SetLength(0);
                         chart.SaveImage(memoryStream, ChartImageFormat.Png);
-                        pctPatchNumGroups.Image = Image.FromStream(memoryStream);
+                        memoryStream.Position = 0;
+                        using (var streamImage = Image.FromStream(memoryStream))
+                        {
+                            pctPatchNumGroups.Image = new Bitmap(streamImage);
+                        }
                     }
                 }
             }
