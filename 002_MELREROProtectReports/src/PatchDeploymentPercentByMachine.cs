@@ -331,7 +331,11 @@ namespace MELRERO.Protect.Reports
                     using (System.IO.MemoryStream outputStream = new System.IO.MemoryStream(1024*16))
                     {
                         chartImage.SaveImage(outputStream, ChartImageFormat.Png);
-                        pctPatchNumGroups.Image = Image.FromStream(outputStream);
+                        outputStream.Position = 0;
+                        using (Image streamImage = Image.FromStream(outputStream))
+                        {
+                            pctPatchNumGroups.Image = new Bitmap(streamImage);
+                        }
                     }
                 }
             }
