@@ -232,7 +232,7 @@ namespace MELRERO.Protect.Reports.PowerStatus
                     // Need an OR part to catch domains which are NULL because the notin filter will not supply those.
                     expression = string.Format(
                         CultureInfo.InvariantCulture,
-                        "{0} OR {1} IS NULL ",
+                        "({0} OR {1} IS NULL) ",
                         expression,
                         "sm.[smachDomainName]");
                 }
@@ -335,9 +335,10 @@ namespace MELRERO.Protect.Reports.PowerStatus
 
             object groupName = this.Fields["groupName"].Value;
 
-            // Clear the machine count when the group name is NULL.
+            // Clear the group name and machine count when the group name is NULL.
             if (groupName == DBNull.Value)
             {
+                this.txtLocationTitle.Text = string.Empty;
                 this.txtMachineCount.Text = string.Empty;
                 return;
             }
