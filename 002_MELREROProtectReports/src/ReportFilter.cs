@@ -548,7 +548,7 @@ namespace MELRERO.Protect.Reports
         /// <remarks>Allows the machine comment filter or not.</remarks>
         private bool AllowMachineCommentFilter
         {
-            get { return (_metaNav.SelectSingleNode(@"ReportMetadata/FilterItems/FilterItem[@dsName='mmDescription' and @dsAllowFilter='1']") == null); }
+            get { return (_metaNav.SelectSingleNode(@"ReportMetadata/FilterItems/FilterItem[@dsName='mmDescription' and @dsAllowFilter='1']") != null); }
         }
 
         /// <summary>
