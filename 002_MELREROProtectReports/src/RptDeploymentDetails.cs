@@ -230,7 +230,12 @@ namespace MELRERO.Protect.Reports
                                                    Fields["stageDate"].Value.ToDateTimeNoSecondsString());
 
             // Each nullable field is only written when it has a value. Otherwise the text box
-            // keeps whatever it held before, which may be text from the previous deployment.
+            // is left empty.
+            txtpdInstallType.Text = string.Empty;
+            txtShutdownSQLyn.Text = string.Empty;
+            txtShutdownIISyn.Text = string.Empty;
+            txtRemoveTempFilesyn.Text = string.Empty;
+            txtShowRemoteDialog.Text = string.Empty;
             if (Fields["pdInstallType"].Value != null)
             {
                 txtpdInstallType.Text = GetDeploymentInstallType(Fields["pdInstallType"].Value.ToEnum<DeploymentType>(),
