@@ -393,7 +393,7 @@ public sealed class RptDeploymentStatusByMachine : SectionReport, IReport {
     }
 
     private void Detail_Format(object sender, EventArgs eArgs) {
-        if (_reportTemplate.NoData) {
+        if (_reportTemplate != null && _reportTemplate.NoData) {
             return;
         }
 
