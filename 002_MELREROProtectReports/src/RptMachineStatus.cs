@@ -478,7 +478,7 @@ namespace MELRERO.Protect.Reports
         private static string GetScanPatchCountTrend(string machineGroupId, string patchGroupId)
         {
             StringBuilder sql = new StringBuilder(2048);
-            sql.Append("SELECT TOP 10 Scans.ScanDate, ");
+            sql.Append("SELECT * FROM ( SELECT TOP 10 Scans.ScanDate, ");
             SqlBuilder sumFieldsItemTypes = new SqlBuilder();
             sumFieldsItemTypes.AppendSumFieldsItemTypes(true);
             sumFieldsItemTypes.RemoveLastComma();
@@ -528,7 +528,8 @@ namespace MELRERO.Protect.Reports
             sql.Append("	ScanDate <= @pScanDate  ");
             sql.Append("GROUP BY   ");
             sql.Append("	Scans.ScanDate   ");
-            sql.Append("ORDER BY Scans.ScanDate");
+            sql.Append("ORDER BY Scans.ScanDate DESC ) AS LatestScans ");
+            sql.Append("ORDER BY LatestScans.ScanDate");
             return sql.ToString();
         }
 
