@@ -226,12 +226,12 @@ namespace MELRERO.Protect.Reports
                 txtProductNameHeader.Left = 3.1875f;
                 txtProductName.Left = 3.1875f;
 
-                string bulletinKB = txtPatchKBs.Text.Substring(1);
+                string bulletinKB = String.IsNullOrEmpty(txtPatchKBs.Text) ? String.Empty : txtPatchKBs.Text.Substring(1);
                 bool microsoftHyperlink = false;
 
                 if ( Int32.TryParse(bulletinKB, NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out _) )
                 {
-                    microsoftHyperlink = txtBulletinID.Text.Substring(0, 2).Equals("ms", StringComparison.OrdinalIgnoreCase);
+                    microsoftHyperlink = txtBulletinID.Text?.StartsWith("ms", StringComparison.OrdinalIgnoreCase) == true;
                 }
 
                 if ( microsoftHyperlink )
