@@ -300,16 +300,15 @@ namespace MELRERO.Protect.Reports
 
             if (patchlevel == PatchLevel.Missing)
             {
-                // Substring(1) throws on an empty Q-number text, so every missing patch's group
-                // needs a non-empty patchQNumbers. The parsed number is dropped; only its success
-                // matters. For "Q123456" the link target becomes ".../kb/123456".
-                var qnumbers = txtQNumbers.Text.Substring(1);
+                // An empty Q-number text yields an empty number, which does not parse. The parsed
+                // number is dropped; only its success matters. For "Q123456" the link target
+                // becomes ".../kb/123456".
+                var qnumbers = string.IsNullOrEmpty(txtQNumbers.Text) ? string.Empty : txtQNumbers.Text.Substring(1);
                 var isValidMSQNumber = int.TryParse(qnumbers, NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out _)
                                        && txtQNumbers.Text.StartsWith("Q", StringComparison.OrdinalIgnoreCase);
-                // Substring(0, 2) throws when the bulletin ID is shorter than two characters, so
-                // missing patches need a bulletin ID of at least two characters. Both tests must
-                // pass before the KB text is turned into a link.
-                var isValidMSBulletin = string.Equals(txtBulletinID.Text.Substring(0, 2), "ms", StringComparison.OrdinalIgnoreCase);
+                // A bulletin ID shorter than two characters is not treated as an MS bulletin. Both
+                // tests must pass before the KB text is turned into a link.
+                var isValidMSBulletin = (txtBulletinID.Text ?? string.Empty).StartsWith("ms", StringComparison.OrdinalIgnoreCase);
 
                 if (isValidMSBulletin && isValidMSQNumber)
                 {
