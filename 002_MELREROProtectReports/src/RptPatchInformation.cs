@@ -23,6 +23,15 @@ namespace MELRERO.Protect.Reports
 		private DataSet _reportDataSource;
 		private ReportOptions _reportOptions;
 		private ReportTemplate _reportTemplate;
+		private float _titleLeft;
+		private float _summaryHeaderTop;
+		private float _summaryTop;
+		private float _summaryHeaderHeight;
+		private float _summaryHeight;
+		private float _annotationHeaderTop;
+		private float _annotationTop;
+		private float _annotationHeaderHeight;
+		private float _annotationHeight;
 
 		[GeneratedCode("ActiveReports", "7.0")]
 		public void InitializeComponent()
@@ -269,6 +278,15 @@ namespace MELRERO.Protect.Reports
 		{
 			// Required for Designer support
 			InitializeComponent();
+			_titleLeft = this.txtTitle.Left;
+			_summaryHeaderTop = txtSummaryHeader.Top;
+			_summaryTop = txtSummary.Top;
+			_summaryHeaderHeight = txtSummaryHeader.Height;
+			_summaryHeight = txtSummary.Height;
+			_annotationHeaderTop = txtAnnotationHeader.Top;
+			_annotationTop = txtAnnotation.Top;
+			_annotationHeaderHeight = txtAnnotationHeader.Height;
+			_annotationHeight = txtAnnotation.Height;
 			// Get report name
 			_reportName = this.GetType().Name;
 			this.Document.SetCacheSettings();
@@ -382,6 +400,15 @@ namespace MELRERO.Protect.Reports
 		{
 			if (_reportTemplate.NoData) return;
 
+			txtSummaryHeader.Top = _summaryHeaderTop;
+			txtSummary.Top = _summaryTop;
+			txtSummaryHeader.Height = _summaryHeaderHeight;
+			txtSummary.Height = _summaryHeight;
+			txtAnnotationHeader.Top = _annotationHeaderTop;
+			txtAnnotation.Top = _annotationTop;
+			txtAnnotationHeader.Height = _annotationHeaderHeight;
+			txtAnnotation.Height = _annotationHeight;
+
 			bool hasSummary = !this.IsServicePack();
 
 			txtSummaryHeader.Visible = hasSummary;
@@ -427,6 +454,7 @@ namespace MELRERO.Protect.Reports
 			}
 
 			this.txtServicePackHeader.Visible = false;
+			this.txtTitle.Left = _titleLeft;
 
 			int qNumber;
 			bool hasQNumber = TryParseQNumber(this.Fields["patchQNumbers"].GetFieldString(), out qNumber);
