@@ -446,6 +446,7 @@ namespace MELRERO.Protect.Reports
                 _chartConfig.ConfigureSeriesCollection(_chart);
                 _imageStream.SetLength(0);
                 _chart.SaveImage(_imageStream, ChartImageFormat.Png);
+                _imageStream.Position = 0;
 
                 pctPatchStatus.Image = Image.FromStream(_imageStream);
 
