@@ -36,11 +36,11 @@ namespace MELRERO.Protect.Reports
 					chartConfig.ConfigureChart(chart);
 
 					// Format as PNG.
-					using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
-					{
-						chart.SaveImage(memoryStream, ChartImageFormat.Png);
-						pctTop10MissingPatches.Image = System.Drawing.Image.FromStream(memoryStream);
-					}
+					// The image keeps reading its source stream, so the stream stays open with it.
+					System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
+					chart.SaveImage(memoryStream, ChartImageFormat.Png);
+					memoryStream.Position = 0;
+					pctTop10MissingPatches.Image = System.Drawing.Image.FromStream(memoryStream);
 				}
 			}
 		}
