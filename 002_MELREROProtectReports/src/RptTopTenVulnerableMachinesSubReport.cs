@@ -47,6 +47,7 @@ namespace MELRERO.Protect.Reports
                     using (MemoryStream stream = new MemoryStream())
                     {
                         chart.SaveImage(stream, ChartImageFormat.Png);
+                        stream.Position = 0;
                         pctTop10VulnerableMachines.Image = Image.FromStream(stream);
                     }
                 }
