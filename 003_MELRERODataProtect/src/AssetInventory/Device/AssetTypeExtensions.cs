@@ -20,7 +20,9 @@ namespace MELRERO.Data.Protect.AssetInventory.Device
         /// </summary>
         public static Boolean IsUnsignedNumber(this AssetType assetType)
         {
-            return assetType == AssetType.UInt16
+            return assetType == AssetType.UInt8
+                || assetType == AssetType.UInt8List
+                || assetType == AssetType.UInt16
                 || assetType == AssetType.UInt32
                 || assetType == AssetType.UInt64
                 || assetType == AssetType.UInt16List
