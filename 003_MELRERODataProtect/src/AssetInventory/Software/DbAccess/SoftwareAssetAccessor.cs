@@ -62,7 +62,7 @@ namespace MELRERO.Data.Protect.AssetInventory.Software.DbAccess
 
             _data.Id = reader.GetInt32(IdColumnIndex);
             _data.Name = reader.GetString(NameColumnIndex);
-            _data.DisplayVersion = reader.GetString(DisplayVersionColumnIndex);
+            _data.DisplayVersion = (reader.IsDBNull(DisplayVersionColumnIndex)) ? null : reader.GetString(DisplayVersionColumnIndex);
             _data.LanguageId = (reader.IsDBNull(LanguageIdColumnIndex)) ? null : new Int32?(reader.GetInt32(LanguageIdColumnIndex));
             _data.Publisher = (reader.IsDBNull(PublisherColumnIndex)) ? null : reader.GetString(PublisherColumnIndex);
             _data.InstallDate = (reader.IsDBNull(InstallDateColumnIndex)) ? null : new DateTime?(reader.GetDateTime(InstallDateColumnIndex));
