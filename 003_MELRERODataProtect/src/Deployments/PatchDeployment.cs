@@ -319,7 +319,7 @@ namespace MELRERO.Data.Protect.Deployments
         /// </summary>
         public DateTime? StageDate
 		{
-			get { return _stageDate; }
+			get { return _accessor.StageDate != null ? (DateTime?)DateTime.SpecifyKind(_accessor.StageDate.Value, DateTimeKind.Utc) : null; }
 			// A value with Kind Local or Unspecified is treated as local time by ToUniversalTime
 			// and converted. A value already in UTC is stored unchanged. Null clears the stored
 			// date.
