@@ -55,10 +55,10 @@ namespace MELRERO.Data.Protect.Deployments.StatusUpdates
         /// <param name="deploymentState">The deployment state.</param>
         /// <param name="sequence">The sequence id.</param>
         public MachineDeploymentStatusUpdate(ScanMachine scanMachine, Guid deploymentId, DeploymentResult code, DateTime created, DeploymentState deploymentState, short sequence)
-            : this(deploymentId, -1, code, created, deploymentState, sequence)
+            : this(deploymentId, (scanMachine ?? throw new ArgumentNullException(nameof(scanMachine))).Id, code, created, deploymentState, sequence)
         {
             Argument.NotNull(scanMachine, nameof(scanMachine));
-            // Replaces the -1 passed to the main constructor with the real machine id.
+            // Sets the real machine id from the scanned machine.
             _accessor.MachineId = scanMachine.Id;
         }
 
