@@ -769,9 +769,8 @@ namespace MELRERO.Data.Protect.Machines
 
         public override int GetHashCode()
         {
-            // The name hash is case-sensitive while Equals ignores case, so names differing only
-            // in case can still hash apart.
-            return (_name == null ? 0 : _name.GetHashCode()) ^ _category.GetHashCode();
+            // The name hash ignores case with ordinal rules, matching Equals.
+            return (_name == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(_name)) ^ _category.GetHashCode();
         }
 
         public override string ToString()
