@@ -173,7 +173,7 @@ namespace MELRERO.Data.Protect.Machines.VirtualMachines.DbAccess
                 sqlCommand.Parameters.Add("@pid", System.Data.SqlDbType.Int).Direction = System.Data.ParameterDirection.Output;
                 sqlCommand.Parameters.Add("@pname", System.Data.SqlDbType.NVarChar, HostedVirtualSystemAccessor.NameLength).Value = accessor._data.Name;
                 sqlCommand.Parameters.Add("@pinventoryPath", System.Data.SqlDbType.NVarChar, HostedVirtualSystemAccessor.InventoryPathLength).Value = accessor._data.InventoryPath;
-                sqlCommand.Parameters.Add("@pmanagedListId", System.Data.SqlDbType.Int).Value = accessor._data.ManagedListId;
+                sqlCommand.Parameters.Add("@pmanagedListId", System.Data.SqlDbType.Int).Value = accessor._data.ManagedListId == null ? DBNull.Value : (object)accessor._data.ManagedListId;
                 sqlCommand.Parameters.Add("@pserverName", System.Data.SqlDbType.NVarChar, HostedVirtualSystemAccessor.ServerNameLength).Value = accessor._data.ServerName;
                 sqlCommand.Parameters.Add("@puuid", System.Data.SqlDbType.NVarChar, HostedVirtualSystemAccessor.UuidLength).Value = accessor._data.Uuid;
                 SqlParameter pVmxPath = sqlCommand.Parameters.Add("@pvmxPath", System.Data.SqlDbType.NVarChar, -1);
