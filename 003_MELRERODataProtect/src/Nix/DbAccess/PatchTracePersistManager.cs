@@ -117,7 +117,7 @@ namespace MELRERO.Data.Protect.Nix.DbAccess
       public int GetHashCode(PatchTraceAccessor obj)
       {
         MELRERO.Core.Argument.NotNull(obj, nameof(obj));
-        return obj.DetectedPatchId.GetHashCode() ^ obj.Name.GetHashCode() ^ obj.ReleaseFound.GetHashCode() ^ obj.ReleaseExpected.GetHashCode() ^ obj.VersionFound.GetHashCode() ^ obj.VersionExpected.GetHashCode();
+        return obj.DetectedPatchId.GetHashCode() ^ obj.Name.GetHashCode() ^ (obj.ReleaseFound?.GetHashCode() ?? 0) ^ (obj.ReleaseExpected?.GetHashCode() ?? 0) ^ (obj.VersionFound?.GetHashCode() ?? 0) ^ (obj.VersionExpected?.GetHashCode() ?? 0);
       }
     }
 
