@@ -102,9 +102,8 @@ namespace MELRERO.Data.Protect.Nix {
 
         /// <summary>Flag for whether the patch group is new.</summary>
         public bool IsNew {
-            // As written, this returns true once the group has a real Id, and false for a group
-            // that still has -1.
-            get { return Id != InvalidId; }
+            // This returns true while the group still has -1, and false once it has a real Id.
+            get { return Id == InvalidId; }
         }
 
         /// <summary>An enumeration of patch ids for a patch group.</summary>
