@@ -138,8 +138,7 @@ namespace MELRERO.Data.Protect.Patches.Results
         /// </summary>
         public override int GetHashCode()
             => _patch.GetHashCode()
-            ^ _productLevel.GetHashCode()
-            ^ (_accessor.PatchUid.HasValue ? _accessor.PatchUid.GetHashCode() : StringComparer.OrdinalIgnoreCase.GetHashCode(_name));
+            ^ _productLevel.GetHashCode();
 
         /// <summary>
         /// Returns a string that represents the current object
