@@ -264,10 +264,11 @@ namespace MELRERO.Data.Protect.Policies {
         }
 
         internal PatchTask Copy(string newName, Guid newPolicyId) {
-            // The service pack part is not carried over to the copy; the other three parts are
-            // reassigned through their setters so the new task records its own mappings.
+            // All four parts are reassigned through their setters so the new task records its
+            // own mappings.
             return new PatchTask(newName, newPolicyId, this) {
                 ApprovedPatchPart = _approvedPatchPart,
+                ApprovedServicePackPart = _approvedServicePackPart,
                 PatchDeployOptionsPart = _deploymentOptionsPart,
                 PatchScanOptionsPart = _patchScanOptionsPart
             };
