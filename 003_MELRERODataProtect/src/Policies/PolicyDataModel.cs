@@ -213,6 +213,11 @@ namespace MELRERO.Data.Protect.Policies
             Argument.NotNull(existingPolicy, nameof(existingPolicy));
             Argument.NotNullOrEmpty(newName, nameof(newName));
 
+            if (IsExistingPolicyName(newName))
+            {
+                throw new DuplicatePolicyNameException(newName);
+            }
+
             // The map returned by Clone links each source task Id to its new task; a task missing
             // from the map gets no cloned parts.
             var (newPolicy, newTaskMap) = existingPolicy.Clone(newName);
@@ -235,8 +240,8 @@ namespace MELRERO.Data.Protect.Policies
                 }
             }
 
-            // The new policy is added last, after all parts are cloned, so a duplicate name throws
-            // only after the cloned parts are already in the model.
+            // The new policy is added last, after all parts are cloned; a duplicate name is
+            // rejected before any part is cloned.
             AddPolicy(newPolicy);
             return newPolicy;
         }
