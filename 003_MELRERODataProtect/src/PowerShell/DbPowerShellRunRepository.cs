@@ -109,6 +109,7 @@ namespace MELRERO.Data.Protect.PowerShell
             IList<PowerShellRunAccessor> powerShellRunAccessors;
             using (var conn = _conn.AcquireConnection())
             {
+                await conn.OpenAsync(cancellationToken).ConfigureAwait(false);
                 // This method opens no transaction of its own; the caller must supply an ambient
                 // one so the soft-delete commits or rolls back with the caller's other work.
                 if (conn.Enlisted == false)
