@@ -679,7 +679,7 @@ namespace MELRERO.Data.Protect.SmartFilters
         public static string ToLocalFormatted(this DateTime instance)
         {
             DateTime local = ConvertToLocalIfNecessary(instance);
-            return local.ToString(SelectFormat(local), DateTimeFormatInfo.CurrentInfo);
+            return local.ToString(SelectFormat(instance), DateTimeFormatInfo.CurrentInfo);
         }
 
         /// <summary>
