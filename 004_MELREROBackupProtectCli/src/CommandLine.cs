@@ -71,7 +71,16 @@ namespace MELRERO.Backup.Protect.Cli
                 return null;
             }
             var result = new CommandLine(mode, args[1]);
-            var argumentParser = new ArgumentParser(result.GetArgumentDefinitions(), args, 2);
+            ArgumentParser argumentParser;
+            try
+            {
+                argumentParser = new ArgumentParser(result.GetArgumentDefinitions(), args, 2);
+            }
+            catch (ArgumentException ex)
+            {
+                argumentMessages = ex.Message;
+                return null;
+            }
             if (argumentParser.ArgumentErrorsFound)
             {
                 argumentMessages = argumentParser.ArgumentMessages;
@@ -90,8 +99,8 @@ namespace MELRERO.Backup.Protect.Cli
                     arg =>
                     {
                         // A blank value puts the selection back to All instead of clearing it. A
-                        // name that is not a BackupEntities member makes Enum.Parse throw instead
-                        // of reporting an argument message.
+                        // name that is not a BackupEntities member makes Enum.Parse throw, and
+                        // Parse reports it as an argument message.
                         _backupEntities = string.IsNullOrWhiteSpace(arg)
                             ? BackupEntities.All
                             : (BackupEntities)
