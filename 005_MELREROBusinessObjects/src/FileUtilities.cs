@@ -43,11 +43,10 @@ namespace MELRERO.BusinessObjects
                                           ? string.Format(CultureInfo.CurrentCulture, "{0}_({1})", safeBaseName, DateTime.Now.ToString("yyyy_MM_dd_HH-mm-ss", CultureInfo.CurrentCulture))
                                           : string.Format(CultureInfo.CurrentCulture, "{0}_({1})_{2}", safeBaseName, DateTime.Now.ToString("yyyy_MM_dd_HH-mm-ss", CultureInfo.CurrentCulture), suffix);
 
-                    // ChangeExtension replaces anything after the last dot, and the timestamp
-                    // contains no dots.
+                    // The extension is appended, so dots in the base name are kept.
                     if (!string.IsNullOrWhiteSpace(fileExtension))
                     {
-                        fileName = Path.ChangeExtension(fileName, fileExtension);
+                        fileName = fileName + (fileExtension.StartsWith(".", StringComparison.Ordinal) ? fileExtension : "." + fileExtension);
                     }
 
                     // With no directory, uniqueness cannot be checked, so the first candidate is
