@@ -50,15 +50,15 @@ namespace MELRERO.BusinessObjects.PowerShell
         /// </summary>
         public static async Task<PowerShellScript> ImportUserScriptAsync(string filePath)
         {
-            // The signature is checked before the file is read or parsed, so an unsigned file
-            // never reaches the parser.
-            ScriptSignatureInfo importingSignature = ScriptSigning.GetSignatureInfo(filePath, true);
+            // The signature is checked on the text that was read, before it is parsed, so an
+            // unsigned file never reaches the parser.
+            string rawScript = File.ReadAllText(filePath);
+            ScriptSignatureInfo importingSignature = ScriptSigning.GetSignatureInfo(rawScript, false);
             if (!importingSignature.IsSigned)
             {
                 throw new CalmeRiosException(importingSignature.Message);
             }
 
-            string rawScript = File.ReadAllText(filePath);
             Engines.PowerShell.Script importScript;
             try
             {
