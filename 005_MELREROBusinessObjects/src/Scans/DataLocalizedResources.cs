@@ -308,11 +308,11 @@ namespace MELRERO.BusinessObjects.Scans
 		            // This is one of the cases where uninstall selects a different resource.
 		            return uninstall ? Properties.Resources.UninstallFinishedPendingReboot : Properties.Resources.FinishedPendingReboot;
                 case DeploymentResult.SucceededUninstall:
-		            // This case returns a different resource depending on uninstall. It is kept
-		            // here exactly as written.
-		            return uninstall ? Properties.Resources.UninstallFailed : Properties.Resources.SuccessfullyInstalled;
+		            // This case returns a different resource depending on uninstall. It mirrors
+		            // the FailedUninstall case below.
+		            return uninstall ? Properties.Resources.UninstallSucceeded : Properties.Resources.SuccessfullyInstalled;
                 case DeploymentResult.FailedUninstall:
-		            return uninstall ? Properties.Resources.UninstallSucceeded : Properties.Resources.InstallationFailed;
+		            return uninstall ? Properties.Resources.UninstallFailed : Properties.Resources.InstallationFailed;
                 case DeploymentResult.Completed:
 		            return uninstall ? Properties.Resources.UninstallSucceeded : Properties.Resources.SuccessfullyInstalled;
                 case DeploymentResult.Running:
