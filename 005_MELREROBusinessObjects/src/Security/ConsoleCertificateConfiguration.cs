@@ -187,11 +187,11 @@ namespace MELRERO.BusinessObjects.Security
                     ? CertificateAuthority.IssueConsoleCertificate(reissueRequest)
                     : CertificateAuthority.IssueConsoleCertificate(reissueRequest, issuingCertificate);
 
-            // backup request to secondary location if later steps fail
+            // backup response to secondary location if later steps fail
             var requestFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ConsoleCertificateResponseFileName);
-            // The request is saved before acceptance so it is still on disk if acceptance fails;
+            // The response is saved before acceptance so it is still on disk if acceptance fails;
             // the error message points the user to this path.
-            File.WriteAllBytes(requestFilePath, reissueRequest);
+            File.WriteAllBytes(requestFilePath, responseBuffer);
 
             try
             {
@@ -213,7 +213,7 @@ namespace MELRERO.BusinessObjects.Security
             // succeeded; a failure to delete is logged and does not fail the reissue.
             try
             {
-                // remove the backup reissue request file.
+                // remove the backup reissue response file.
                 File.Delete(requestFilePath);
             }
             catch (IOException)
