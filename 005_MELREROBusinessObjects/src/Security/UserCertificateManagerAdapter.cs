@@ -146,11 +146,15 @@ namespace MELRERO.BusinessObjects.Security
             {
                 using (var w = UserCertificateManager.CreateWritable())
                 {
-                    // This assumes a certificate already exists; with none, c is null and
-                    // GetSubjectKeyIdentifier fails before anything is removed.
-                    using (var c = FindForCurrentUser())
+                    // When no certificate exists, nothing is removed before the new certificate
+                    // is created; Find would throw for a missing certificate.
+                    X509Certificate2 c;
+                    if (TryFind(EnvironmentExtensions.GetUserSid(), out c))
                     {
-                        w.Remove(c.GetSubjectKeyIdentifier());
+                        using (c)
+                        {
+                            w.Remove(c.GetSubjectKeyIdentifier());
+                        }
                     }
                     using (w.CreateForCurrentUser())
                     {
