@@ -212,17 +212,27 @@ namespace AcObjectModel {
             }
             return true;
         }
+        private static int ListHash(List<TimeRange> list) {
+            if (list == null) {
+                return 0;
+            }
+            int hash = 17;
+            foreach (TimeRange range in list) {
+                hash = unchecked(hash * 31 + (range == null ? 0 : range.GetHashCode()));
+            }
+            return hash;
+        }
         public override int GetHashCode() {
-            // These lists are hashed by reference, not contents, so two AllowedTimes that Equals
-            // calls equal can still hash differently.
+            // These lists are hashed by contents in order, matching the SequenceEqual test in
+            // Equals.
             return new {
-                MondayTimeRanges,
-                TuesdayTimeRanges,
-                WednesdayTimeRanges,
-                ThursdayTimeRanges,
-                FridayTimeRanges,
-                SaturdayTimeRanges,
-                SundayTimeRanges
+                MondayTimeRanges = ListHash(MondayTimeRanges),
+                TuesdayTimeRanges = ListHash(TuesdayTimeRanges),
+                WednesdayTimeRanges = ListHash(WednesdayTimeRanges),
+                ThursdayTimeRanges = ListHash(ThursdayTimeRanges),
+                FridayTimeRanges = ListHash(FridayTimeRanges),
+                SaturdayTimeRanges = ListHash(SaturdayTimeRanges),
+                SundayTimeRanges = ListHash(SundayTimeRanges)
             }.GetHashCode();
         }
         public override String ToString() {
