@@ -108,17 +108,30 @@ namespace AcObjectModel
 		}
 
         /// <summary>
-        /// The lists are hashed by reference, so equal objects holding separate list instances may
-        /// hash differently.
+        /// The lists are hashed by their contents in order, so equal objects hash equally.
         /// </summary>
         public override int GetHashCode ()
         {
             return new
             {
-				AllowedUrls,
-                DeniedUrls,
-                RedirectedUrls,
+				AllowedUrls = SequenceHash(AllowedUrls),
+                DeniedUrls = SequenceHash(DeniedUrls),
+                RedirectedUrls = SequenceHash(RedirectedUrls),
 			}.GetHashCode();
+        }
+
+        private static int SequenceHash<T> (List<T> list)
+        {
+            if (list == null)
+            {
+                return 0;
+            }
+            int hash = 17;
+            foreach (T item in list)
+            {
+                hash = unchecked(hash * 31 + (item == null ? 0 : item.GetHashCode()));
+            }
+            return hash;
         }
 
         public override string ToString ()
