@@ -130,11 +130,27 @@ namespace AcObjectModel
 		
 		public override int GetHashCode()
 		{
-			// The anonymous type hashes the list references, not their contents, so two
-			// configurations that are equal under Equals (same items in different list instances)
-			// get different hash codes. Keep this in mind before using Configuration as a
-			// dictionary key or in a hash set.
-			return new { Notes, ConfigurationSettings, ExecutableControlSettings, PrivilegeManagementSettings, EventSettings, MessageSettings, RuleItemCollections, RuleSets }.GetHashCode();
+			// The lists are hashed by their contents in order, matching the SequenceEqual
+			// comparison in Equals, so configurations that are equal under Equals (same items in
+			// different list instances) get the same hash code.
+			unchecked
+			{
+				int hash = new { Notes, ConfigurationSettings, ExecutableControlSettings, PrivilegeManagementSettings, EventSettings, MessageSettings }.GetHashCode();
+				hash = hash * 31 + SequenceHash(RuleItemCollections);
+				hash = hash * 31 + SequenceHash(RuleSets);
+				return hash;
+			}
+		}
+
+		private static int SequenceHash<T>(IEnumerable<T> items)
+		{
+			if (items == null) return 0;
+			unchecked
+			{
+				int hash = 17;
+				foreach (var item in items) hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+				return hash;
+			}
 		}
 
 		public override string ToString()
