@@ -347,7 +347,21 @@ namespace AcObjectModel
 
         public override int GetHashCode()
         {
-            return new { FilterMode, HideRunAsAdministratorWindowsMenu, MakeAllowed, AllowEvenIfNotOwnedByTrustedOwner, ApplyToChildProcesses, ApplyToCommonDialogs, InstallAsTrustedOwner, Files, Folders, FileHashes, RuleItemCollectionReferences }.GetHashCode();
+            return new { FilterMode, HideRunAsAdministratorWindowsMenu, MakeAllowed, AllowEvenIfNotOwnedByTrustedOwner, ApplyToChildProcesses, ApplyToCommonDialogs, InstallAsTrustedOwner, Files = SequenceHash(Files), Folders = SequenceHash(Folders), FileHashes = SequenceHash(FileHashes), RuleItemCollectionReferences = SequenceHash(RuleItemCollectionReferences) }.GetHashCode();
+        }
+
+        private static int SequenceHash<T>(List<T> list)
+        {
+            if (list == null) { return 0; }
+            unchecked
+            {
+                int hash = 17;
+                foreach (T item in list)
+                {
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                }
+                return hash;
+            }
         }
 
         public override String ToString()
@@ -773,11 +787,25 @@ namespace AcObjectModel
 
         /// <summary>
         /// The anonymous type combines the hash codes of its members. For the list members these
-        /// are the List objects' own hash codes.
+        /// are hash codes combined in order from the lists' elements.
         /// </summary>
         public override int GetHashCode()
         {
-            return new { SecurityLevel, AllowedFiles, AllowedFolders, AllowedFileHashes, AllowedDrives, AllowedRuleItemCollectionReferences, DeniedFiles, DeniedFolders, DeniedFileHashes, DeniedDrives, DeniedRuleItemCollectionReferences }.GetHashCode();
+            return new { SecurityLevel, AllowedFiles = SequenceHash(AllowedFiles), AllowedFolders = SequenceHash(AllowedFolders), AllowedFileHashes = SequenceHash(AllowedFileHashes), AllowedDrives = SequenceHash(AllowedDrives), AllowedRuleItemCollectionReferences = SequenceHash(AllowedRuleItemCollectionReferences), DeniedFiles = SequenceHash(DeniedFiles), DeniedFolders = SequenceHash(DeniedFolders), DeniedFileHashes = SequenceHash(DeniedFileHashes), DeniedDrives = SequenceHash(DeniedDrives), DeniedRuleItemCollectionReferences = SequenceHash(DeniedRuleItemCollectionReferences) }.GetHashCode();
+        }
+
+        private static int SequenceHash<T>(List<T> list)
+        {
+            if (list == null) { return 0; }
+            unchecked
+            {
+                int hash = 17;
+                foreach (T item in list)
+                {
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                }
+                return hash;
+            }
         }
 
         public override String ToString()
