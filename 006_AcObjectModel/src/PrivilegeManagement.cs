@@ -211,25 +211,42 @@ namespace AcObjectModel
         }
 
         /// <summary>
-        /// The anonymous type hashes each list by reference, not by its contents. Two Equals-equal
-        /// objects holding separate but identical lists can therefore get different hash codes.
+        /// Each list is hashed by its contents in order, so Equals-equal objects holding separate
+        /// but identical lists get the same hash code.
         /// </summary>
         public override int GetHashCode ()
         {
             return new
             {
-                PrivilegedFiles,
-                PrivilegedFileHashes,
-                PrivilegedFolders,
-                PrivilegedRuleItemCollectionReferences,
-                PrivilegedComponents,
-                PrivilegedUninstalls,
-                PrivilegedEventLogs,
-                PrivilegedServices,
-                PrivilegedProcessTerminationByFiles,
-                PrivilegedProcessTerminationByFolders,
+                PrivilegedFiles = ListHash(PrivilegedFiles),
+                PrivilegedFileHashes = ListHash(PrivilegedFileHashes),
+                PrivilegedFolders = ListHash(PrivilegedFolders),
+                PrivilegedRuleItemCollectionReferences = ListHash(PrivilegedRuleItemCollectionReferences),
+                PrivilegedComponents = ListHash(PrivilegedComponents),
+                PrivilegedUninstalls = ListHash(PrivilegedUninstalls),
+                PrivilegedEventLogs = ListHash(PrivilegedEventLogs),
+                PrivilegedServices = ListHash(PrivilegedServices),
+                PrivilegedProcessTerminationByFiles = ListHash(PrivilegedProcessTerminationByFiles),
+                PrivilegedProcessTerminationByFolders = ListHash(PrivilegedProcessTerminationByFolders),
                 this.SelfElevation,
             }.GetHashCode();
+        }
+
+        private static int ListHash<T> (List<T> list)
+        {
+            if (list == null)
+            {
+                return 0;
+            }
+            unchecked
+            {
+                int hash = 17;
+                foreach (T item in list)
+                {
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                }
+                return hash;
+            }
         }
 
         /// <summary>
