@@ -135,9 +135,10 @@ namespace AcObjectModel
 
         private void TranslateRuleSets(Configuration config, AM.ObjectModel.Application amApp)
         {
-            // The group rules are emptied before any rule set is added, so only group rules from
-            // this configuration end up in the output.
+            // The group and process rules are emptied before any rule set is added, so only group
+            // and process rules from this configuration end up in the output.
             amApp.Configuration.GroupRules.Clear();
+            amApp.Configuration.ProcessRules.Clear();
             foreach (var ruleSet in config.RuleSets)
             {
                 switch (ruleSet)
@@ -487,7 +488,7 @@ namespace AcObjectModel
             amUrmRuleItemPolicy.Policy = TranslateURMPolicyReference(x.ApplicationPrivilege.Privilege);
 
             var amFile = TranslateFileBase(x);
-            amFile.TrustedOwnershipChecking = x.ApplicationPrivilege.AllowEvenIfNotOwnedByTrustedOwner;
+            amFile.TrustedOwnershipChecking = !x.ApplicationPrivilege.AllowEvenIfNotOwnedByTrustedOwner;
             amUrmRuleItemPolicy.Application = amFile;
 
             amRule.Add(amUrmRuleItemPolicy);
@@ -1109,9 +1110,6 @@ namespace AcObjectModel
 
         private void TranslateRuleSet(ProcessRuleSet ruleSet, AM.ObjectModel.Application amApp)
         {
-            // This clears ProcessRules every time a process rule set is translated.
-            amApp.Configuration.ProcessRules.Clear();
-
             var rule = AM.ProcessRule.ManufactureInstance();
             rule.Name = ruleSet.Name;
             foreach (var fileProcessItem in ruleSet.FileProcessItems)
