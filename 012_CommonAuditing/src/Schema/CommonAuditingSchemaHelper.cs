@@ -491,6 +491,7 @@ namespace Common.Auditing.Schema
     {
       System.Collections.Generic.Dictionary<string, System.Type> dictionary;
       dictionary = m_typeCache;
+      lock (dictionary)
       {
         if (dictionary.TryGetValue(name, out System.Type returnValue))
         {
