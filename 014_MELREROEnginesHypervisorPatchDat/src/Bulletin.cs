@@ -97,16 +97,16 @@ namespace MELRERO.Engines.HypervisorPatch.Data
          // Elements the reader does not recognise are skipped. Fields left unset keep their
          // defaults: null for strings, DateTime.MinValue for the date and the zero value for each
          // enum.
-         while (reader.Read())
+         reader.Read();
+         while (!reader.EOF)
          {
             if (reader.NodeType == XmlNodeType.Element)
             {
                string node = reader.Name;
                if (string.CompareOrdinal(node, "id") == 0)
                {
-                  // ReadElementString already advances past the end tag. Because the following
-                  // Read in the loop is skipped, a directly adjacent sibling element may be
-                  // stepped over.
+                  // ReadElementString already advances past the end tag, so the loop does not
+                  // read again after it and a directly adjacent sibling element is still visited.
                   _id = reader.ReadElementString();
                }
                else
@@ -180,7 +180,16 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                      }
                   }
                   while (reader.ReadToNextSibling("vib"));
+                  reader.Read();
                }
+               else
+               {
+                  reader.Read();
+               }
+            }
+            else
+            {
+               reader.Read();
             }
          }
       }
@@ -337,8 +346,12 @@ namespace MELRERO.Engines.HypervisorPatch.Data
          writer.WriteElementString("urgency", Urgency.ToString().ToLowerInvariant());
          writer.WriteElementString("releaseType", ReleaseType.ToString().ToLowerInvariant());
          writer.WriteElementString("description", Description);
-         // This throws a NullReferenceException when the source had no kbUrl element.
-         writer.WriteElementString("kbUrl", KBUri.OriginalString);
+         // The kbUrl element is left out when the source had none, so reading it back leaves
+         // KBUri unset instead of failing on an empty address.
+         if (KBUri != null)
+         {
+            writer.WriteElementString("kbUrl", KBUri.OriginalString);
+         }
          // The "o" round-trip format keeps both the ticks and the DateTime kind.
          writer.WriteElementString("releaseDate", ReleaseDate.ToString("o", DateTimeFormatInfo.InvariantInfo));
          // WriteElementString writes an empty element when ReplacedBy is null or empty.
