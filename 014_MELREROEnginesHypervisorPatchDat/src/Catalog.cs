@@ -168,9 +168,9 @@ namespace MELRERO.Engines.HypervisorPatch.Data
 
          _catalogVersion = reader.ReadElementString();
 
-         // After ReadElementString the reader already sits on the next node. ReadToNextSibling
-         // therefore finds timestamp only as a later sibling of version.
-         if (!reader.ReadToNextSibling("timestamp"))
+         // After ReadElementString the reader already sits on the next node, which may be
+         // timestamp itself; otherwise timestamp is searched among the later siblings of version.
+         if (!(reader.NodeType == XmlNodeType.Element && reader.Name == "timestamp") && !reader.ReadToNextSibling("timestamp"))
          {
             throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Resources.NodeNotFound_1, "timestamp"));
          }
@@ -179,13 +179,16 @@ namespace MELRERO.Engines.HypervisorPatch.Data
 
          // Bulletins must be siblings of version and timestamp. Bulletins nested any deeper are
          // not found.
-         while (reader.ReadToNextSibling("bulletin"))
+         bool found = (reader.NodeType == XmlNodeType.Element && reader.Name == "bulletin") || reader.ReadToNextSibling("bulletin");
+         while (found)
          {
             using (XmlReader subReader = reader.ReadSubtree())
             {
                var bulletin = new Bulletin(subReader);
                _bulletins.Add(bulletin);
             }
+
+            found = reader.ReadToNextSibling("bulletin");
          }
       }
    }
