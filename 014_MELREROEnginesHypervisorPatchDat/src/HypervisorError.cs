@@ -72,8 +72,10 @@ namespace MELRERO.Engines.HypervisorPatch.Data
          {
             // This reads until the end of the supplied reader, so the caller should pass a subtree
             // reader scoped to a single error.
-            while (reader.Read())
+            bool advanced = false;
+            while (advanced || reader.Read())
             {
+               advanced = false;
                if (reader.NodeType == XmlNodeType.Element)
                {
                   string itemName = reader.Name;
@@ -84,14 +86,17 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                   else if (string.CompareOrdinal(itemName, "errorCode") == 0)
                   {
                      _code = ParseStatusCode(reader);
+                     advanced = true;
                   }
                   else if (string.CompareOrdinal(itemName, "errorDesc") == 0)
                   {
                      _description = reader.ReadElementString();
+                     advanced = true;
                   }
                   else if (string.CompareOrdinal(itemName, "msg") == 0)
                   {
                      _message = reader.ReadElementString();
+                     advanced = true;
                   }
                   else if (string.CompareOrdinal(itemName, "problemset") == 0)
                   {
@@ -109,6 +114,7 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                      // The property key is always "problem", so when there are several problems
                      // only the last one is kept.
                      _properties.AddOrUpdate(itemName, reader.ReadElementString());
+                     advanced = true;
                   }
                   else
                   {
@@ -118,6 +124,7 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                      }
 
                      _properties.AddOrUpdate(itemName, reader.ReadElementString());
+                     advanced = true;
                   }
                }
             }
