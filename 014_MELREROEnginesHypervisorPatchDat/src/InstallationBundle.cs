@@ -55,10 +55,11 @@ namespace MELRERO.Engines.HypervisorPatch.Data
             // Steps past the outer start element so the loop below only handles its descendants.
             reader.Read();
 
-            while (reader.Read())
+            while (!reader.EOF)
             {
                 if (reader.NodeType != XmlNodeType.Element)
                 {
+                    reader.Read();
                     continue;
                 }
 
@@ -117,6 +118,12 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                     {
                         _installationFile = new InstallationFile(subtreeReader);
                     }
+
+                    reader.Read();
+                }
+                else
+                {
+                    reader.Read();
                 }
             }
         }
