@@ -29,8 +29,10 @@ namespace MELRERO.Engines.HypervisorPatch.Data
 
             // Reads every element in the given subtree; a missing element leaves its field null or
             // zero.
-            while (reader.Read())
+            var positionedOnNext = false;
+            while (positionedOnNext || reader.Read())
             {
+                positionedOnNext = false;
                 if (reader.NodeType != XmlNodeType.Element)
                 {
                     continue;
@@ -41,20 +43,24 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                 if (string.CompareOrdinal(elementName, "relativePath") == 0)
                 {
                     _relativePath = reader.ReadElementString();
+                    positionedOnNext = true;
                 }
                 else if (string.CompareOrdinal(elementName, "packedSize") == 0)
                 {
                     // The invariant culture keeps parsing independent of the machine's locale;
                     // long.Parse throws on empty or non-integer text or on overflow.
                     _packedSize = long.Parse(reader.ReadElementString(), CultureInfo.InvariantCulture);
+                    positionedOnNext = true;
                 }
                 else if (string.CompareOrdinal(elementName, "checksumType") == 0)
                 {
                     _checksumType = reader.ReadElementString();
+                    positionedOnNext = true;
                 }
                 else if (string.CompareOrdinal(elementName, "checksum") == 0 && reader.Depth == 2)
                 {
                     _checksum = reader.ReadElementString();
+                    positionedOnNext = true;
                 }
             }
         }
