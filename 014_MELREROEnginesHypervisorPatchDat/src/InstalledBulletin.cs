@@ -59,7 +59,7 @@ namespace MELRERO.Engines.HypervisorPatch.Data
          // This skips the bulletin root element, so only its child elements are matched.
          reader.Read(); // discard root element
 
-         while (reader.Read())
+         while (!reader.EOF)
          {
             if (reader.NodeType == XmlNodeType.Element)
             {
@@ -101,6 +101,14 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                      _newerBundles = false;
                   }
                }
+               else
+               {
+                  reader.Read();
+               }
+            }
+            else
+            {
+               reader.Read();
             }
          }
       }
