@@ -66,7 +66,7 @@ namespace MELRERO.Engines.HypervisorPatch.Data
 
                // Every bulletin or error element at any depth is collected. ReadSubtree plus Close
                // advances past each one, so their inner elements are not visited twice.
-               while (reader.Read())
+               do
                {
                   if (reader.NodeType == XmlNodeType.Element)
                   {
@@ -93,6 +93,7 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                      }
                   }
                }
+               while (reader.Read());
             }
          }
       }
