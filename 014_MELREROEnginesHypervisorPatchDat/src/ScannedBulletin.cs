@@ -99,11 +99,11 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                     throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Resources.NodeNotFound_1, "summary"));
                 }
 
-                // ReadElementString leaves the reader just past the summary end tag, so the
-                // following sibling search starts from there.
+                // ReadElementString leaves the reader just past the summary end tag, which may
+                // already be vibFile; otherwise the following sibling search starts from there.
                 var bundleSummary = reader.ReadElementString("summary");
 
-                if (!reader.ReadToNextSibling("vibFile"))
+                if ((reader.NodeType != XmlNodeType.Element || string.CompareOrdinal(reader.Name, "vibFile") != 0) && !reader.ReadToNextSibling("vibFile"))
                 {
                     throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Resources.NodeNotFound_1, "vibFile"));
                 }
