@@ -280,10 +280,11 @@ namespace MELRERO.Engines.HypervisorPatch.Data
 
             // Every element at any depth is visited, which is how maintenanceMode, rebootRequired
             // and hostdRestart are found inside their systemReqs and postInstall wrappers.
-            while (reader.Read())
+            while (!reader.EOF)
             {
                 if (reader.NodeType != XmlNodeType.Element)
                 {
+                    reader.Read();
                     continue;
                 }
 
@@ -358,6 +359,10 @@ namespace MELRERO.Engines.HypervisorPatch.Data
                     if (string.CompareOrdinal(elementName, "isNewestVersion") == 0 && bool.TryParse(reader.ReadElementString(), out isNewestVersion))
                     {
                         IsNewestVersion = isNewestVersion;
+                    }
+                    else if (string.CompareOrdinal(elementName, "isNewestVersion") != 0)
+                    {
+                        reader.Read();
                     }
                 }
             }
