@@ -166,7 +166,7 @@ namespace MELRERO.CustomPatch
             TreeNode? nodeToBeFound = null;
             // Searches by node Name, with subnodes included, and takes the first match when
             // several nodes share a name.
-            TreeNode[] nodes        = tvFileContentView.TopNode.Nodes.Find(name, true);
+            TreeNode[] nodes        = tvFileContentView.Nodes[0].Nodes.Find(name, true);
 
             if (nodes.Length > 0)
                 nodeToBeFound = nodes[0];
@@ -261,10 +261,10 @@ namespace MELRERO.CustomPatch
 
         private void OnFileNameChanged(object? sender, EventArgs e)
         {
-            if (tvFileContentView.TopNode is not null && _file is not null)
+            if (tvFileContentView.Nodes.Count > 0 && _file is not null)
             {
-                tvFileContentView.TopNode.Name = _file.FileName;
-                tvFileContentView.TopNode.Text = _file.FileName;
+                tvFileContentView.Nodes[0].Name = _file.FileName;
+                tvFileContentView.Nodes[0].Text = _file.FileName;
             }
         }
 
