@@ -207,6 +207,13 @@ namespace MELRERO.CustomPatch
                 catch (OperationCanceledException)
                 {
                 }
+                catch (Exception ex)
+                {
+                    Trace.Out().Error(ex);
+                    this._okClicked = false;
+                    this.SetUIEnabled(true);
+                    STMessageBox.ShowError(this, FormResources.MissingInvalidFile, FormResources.ErrorInvalidFile);
+                }
             }
             else
             {
