@@ -459,9 +459,11 @@ namespace MELRERO.CustomPatch
             string path = FileDialogExtensions.OpenFile(FormResources.CustomPatchOpenFileFilter);
             if (!string.IsNullOrEmpty(path))
             {
-                // The result of this close is ignored, so a Cancel answer at the save prompt still
-                // lets the new file load.
-                _state.CloseCurrentCustomFile(this);
+                // A Cancel answer at the save prompt keeps the current file open and loads nothing.
+                if (DialogResult.Cancel == _state.CloseCurrentCustomFile(this))
+                {
+                    return;
+                }
                 _state.LoadCustomFile(this, path);
                 HandleLoadFile(_state.CurrentFile);
             }
