@@ -243,10 +243,10 @@ namespace MELRERO.CustomPatch
                 var bulletinError = new ValidationError(ValidationError.BulletinButNoPatchDefined, FormResources.CustomBulletinNeedsCustomPatchAssociation, _currentFile.FileName);
                 if (_currentFile.Patches.Any())
                 {
-                    // The extra error is raised when any patch names a bulletin not defined in
-                    // this file (case-insensitive), and also when bulletins exist with no patches
-                    // at all. Example: bulletins {A}, patches referencing A and B gives one error.
-                    if (_currentFile.Patches.Select(patch => _currentFile.Bulletins.FirstOrDefault(b => string.Equals(b.Name, patch.Bulletin, StringComparison.OrdinalIgnoreCase))).Where(matchingBulletin => matchingBulletin == null).Any())
+                    // The extra error is raised when any bulletin defined in this file is named by
+                    // no patch (case-insensitive), and also when bulletins exist with no patches
+                    // at all. Example: bulletins {A, B}, patches referencing A and C gives one error.
+                    if (_currentFile.Bulletins.Any(b => !_currentFile.Patches.Any(patch => string.Equals(b.Name, patch.Bulletin, StringComparison.OrdinalIgnoreCase))))
                     {
                         bulletinAdditionalErrors = new[]
                         {
