@@ -147,10 +147,11 @@ namespace MELRERO.CustomPatch
 				// into the product.
 				_isRendering = true;
 				// Seeds the DWORD memory with "0" so that switching from String to DWORD shows a
-				// number that passes TxtValueDataValidating. The string memory is not reset here
-				// and keeps its text from the earlier product until UpdateDataValidStrings runs at
-				// the end.
+				// number that passes TxtValueDataValidating. The string memory is cleared here so
+				// no text from an earlier product carries over before UpdateDataValidStrings runs
+				// at the end.
 				_lastValidDwordData = "0";
+				_lastValidStringData = string.Empty;
 				m_ProductNameField.Text = _product.Name;
 				m_RegistryKeyField.Text = _product.RegCheck.Key;
 				m_ValueNameField.Text = _product.RegCheck.Value;
