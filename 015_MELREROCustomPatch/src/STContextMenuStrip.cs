@@ -20,8 +20,8 @@ namespace MELRERO.CustomPatch
 
         public object GetPatternProvider(int patternId)
         {
-            // Returns itself for every pattern id, even ones it does not implement.
-            return this;
+            // Implements no control patterns, so none is returned for any pattern id.
+            return null;
         }
 
         public object GetPropertyValue(int propertyId)
