@@ -11,11 +11,11 @@ namespace MELRERO.CustomPatch {
 				//Launch the online help for supported languages
 				WebHelpController.ShowHelp(helpId, UserRegistryConfigurationSettings.CurrentCulture);
 			} else {
-				// Help.ShowHelp needs a parent control; a throwaway form fills that role and is
-				// disposed once the viewer has been launched.
+				// The viewer is shown without a parent control, so it is not tied to the throwaway
+				// form, which is disposed once the viewer has been launched.
 				using (Form form = new Form()) {
 					//Launch the pre-installed help files
-					Help.ShowHelp(form, PropertiesController.HelpFilePath, HelpNavigator.TopicId, helpId.ToString(CultureInfo.InvariantCulture)); 
+					Help.ShowHelp(null, PropertiesController.HelpFilePath, HelpNavigator.TopicId, helpId.ToString(CultureInfo.InvariantCulture)); 
 				}
 			}
 		}
