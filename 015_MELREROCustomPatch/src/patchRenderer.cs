@@ -206,7 +206,7 @@ namespace MELRERO.CustomPatch
 
         private void PatchTypeFieldSelectedIndexChanged(object sender, EventArgs e)
         {
-            if (_isRendering)
+            if (_isRendering || _patch == null)
                 return;
 
             PatchTypeItem item = cmbPatchType.SelectedItem as PatchTypeItem;
@@ -362,7 +362,7 @@ namespace MELRERO.CustomPatch
 
         private void SeverityFieldSelectedIndexChanged(object sender, EventArgs e)
         {
-            if (_isRendering)
+            if (_isRendering || _patch == null)
                 return;
 
             MSSeverityItem item = cmbSeverity.SelectedItem as MSSeverityItem;
