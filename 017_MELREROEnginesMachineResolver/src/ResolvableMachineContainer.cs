@@ -69,9 +69,9 @@ namespace MELRERO.Engines.MachineResolver
                     if (containerEntities.Count == 0)
                     {
                         Trace.Out().Error("Empty container '{0}'.", container.Name);
-                        // The result carries this container's extended properties, not the popped
-                        // subcontainer's.
-                        resolver.PublishResult(new ContainerResolutionResult(ExtendedProperties, ResolutionResultCode.EmptyContainer));
+                        // The result carries the popped container's extended properties, not the
+                        // root container's.
+                        resolver.PublishResult(new ContainerResolutionResult(container.ExtendedProperties, ResolutionResultCode.EmptyContainer));
                         continue;
                     }
 
@@ -97,12 +97,12 @@ namespace MELRERO.Engines.MachineResolver
                     if (e.ErrorCode == 452 || e.ErrorCode == 106)
                     {
                         Trace.Out().Error(e);
-                        resolver.PublishResult(new ContainerResolutionResult(ExtendedProperties, e, ResolutionResultCode.InvalidCredential));
+                        resolver.PublishResult(new ContainerResolutionResult(container.ExtendedProperties, e, ResolutionResultCode.InvalidCredential));
                     }
                     else
                     {
                         Trace.Out().Error(e);
-                        resolver.PublishResult(new ContainerResolutionResult(ExtendedProperties, e, ResolutionResultCode.NativeError));
+                        resolver.PublishResult(new ContainerResolutionResult(container.ExtendedProperties, e, ResolutionResultCode.NativeError));
                     }
                 }
             }
