@@ -326,7 +326,7 @@ namespace MELRERO.Engines.MachineResolver
             {
                 // Error 53 gives code 101 when DNS returned addresses that do not include
                 // _address, and 102 otherwise.
-                if (_hostEntry != null && !_hostEntry.AddressList.Any(address => _address.Equals(address)))
+                if (_hostEntry != null && _address != null && !_hostEntry.AddressList.Any(address => _address.Equals(address)))
                 {
                     throw ResolutionExceptionFactory.Create(101, new Win32Exception((int)result));
                 }
@@ -441,8 +441,8 @@ namespace MELRERO.Engines.MachineResolver
 
                     cancellationToken.ThrowIfCancellationRequested();
 
-                    // Later code uses _address, which is null when only a name was given.
-                    string nameOrAddress = this._address.ToString();
+                    // Falls back to the input name when only a name was given and _address is null.
+                    string nameOrAddress = this._address?.ToString() ?? inputName;
                     systemInfo = identity.RunAs(() =>
                     {
                         NativeMethods.WKSTA_INFO_100 wkstaInfo = new NativeMethods.WKSTA_INFO_100();
