@@ -241,7 +241,7 @@ namespace MELRERO.Engines.MachineResolver
             if (excluder?.ExcludeRealMachine(candidate) == true)
             {
                 _excluded++;
-                _exludedAndFiltered.Add(Tuple.Create(candidate, ResolutionErrorCode.Excluded));
+                lock (_exludedAndFiltered) _exludedAndFiltered.Add(Tuple.Create(candidate, ResolutionErrorCode.Excluded));
                 return true;
             }
 
@@ -259,7 +259,7 @@ namespace MELRERO.Engines.MachineResolver
                 _excluded++;
                 // The machine built here has no address, since only the name and extended
                 // properties are known.
-                _exludedAndFiltered.Add(Tuple.Create(new RealMachine(candidate.Name, null, candidate.ExtendedProperties), ResolutionErrorCode.Excluded));
+                lock (_exludedAndFiltered) _exludedAndFiltered.Add(Tuple.Create(new RealMachine(candidate.Name, null, candidate.ExtendedProperties), ResolutionErrorCode.Excluded));
                 return true;
             }
 
@@ -273,7 +273,7 @@ namespace MELRERO.Engines.MachineResolver
             if (excluder?.FilterRealMachine(candidate) == true)
             {
                 _filtered++;
-                _exludedAndFiltered.Add(Tuple.Create(candidate, ResolutionErrorCode.Filtered));
+                lock (_exludedAndFiltered) _exludedAndFiltered.Add(Tuple.Create(candidate, ResolutionErrorCode.Filtered));
                 return true;
             }
 
