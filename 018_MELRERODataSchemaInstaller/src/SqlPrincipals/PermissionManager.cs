@@ -16,7 +16,7 @@ namespace MELRERO.Data.SchemaInstaller.SqlPrincipals
         /// <param name="connectionString">Connectionstring to a database.</param>
         public static bool HasAddRolePermission(string connectionString)
         {
-            return HasPermission(connectionString, null, "database", "ALTER ANY USER");
+            return HasPermission(connectionString, null, "database", "ALTER ANY ROLE");
         }
 
         /// <summary>
