@@ -148,14 +148,6 @@ namespace MELRERO.Data.SchemaInstaller.SqlPrincipals
                         cmd.Parameters[1].Value = "STCatalogUpdate";
                         await cmd.ExecuteNonQueryAsync(cancellationToken).ConfigureAwait(false);
                     }
-
-                    // This runs inside the branch reached only when the user was not db_owner, so
-                    // it adds db_owner as the last step.
-                    if (!await IsInRoleAsync(connection, user.SqlSid, "db_owner", cancellationToken).ConfigureAwait(false))
-                    {
-                        cmd.Parameters[1].Value = "db_owner";
-                        await cmd.ExecuteNonQueryAsync(cancellationToken).ConfigureAwait(false);
-                    }
                 }
             }
         }
