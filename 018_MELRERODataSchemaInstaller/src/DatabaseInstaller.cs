@@ -873,8 +873,8 @@ namespace MELRERO.Data.SchemaInstaller
                     // Reads the next GO-delimited statement from the reader and creates an SqlCommand to execute it.
                     string line = SqlResourceManager.ReadNextBatch(reader);
 
-                    // The loop stops only when the batch is empty and the reader is exhausted. An
-                    // empty batch in the middle of the script is still sent as a command.
+                    // The loop stops only when the batch is empty and the reader is exhausted; an empty
+                    // batch in the middle of the script is skipped by ReadNextBatch.
                     if (line.Length == 0 && reader.Peek() == -1)
                     {
                         break;

@@ -132,12 +132,16 @@ namespace MELRERO.Data.SchemaInstaller
                 // GO must stand alone on its line, in any case; "GO 5" or GO followed by a comment
                 // is not treated as a separator.
                 if (string.Equals(line.Trim(), "GO", StringComparison.OrdinalIgnoreCase))
+                {
+                    if (batch.Length == 0)
+                        continue;
                     break;
+                }
 
                 batch.AppendLine(line);
             }
-            // TrimEnd removes the trailing newline added by AppendLine, so a batch made only of GO
-            // gives an empty string.
+            // TrimEnd removes the trailing newline added by AppendLine; a batch made only of GO
+            // is skipped, so an empty string means the reader is exhausted.
             return batch.ToString().TrimEnd();
         }
 
