@@ -48,8 +48,22 @@ namespace MELRERO.Services.Engines.HypervisorPatch
                     return cachedCatalog;
                 }
 
-                Catalog downloadedCatalog = await DownloadCatalogAsync(catalogUri, cancellationToken)
-                        .ConfigureAwait(false);
+                Catalog downloadedCatalog;
+                try
+                {
+                    downloadedCatalog = await DownloadCatalogAsync(catalogUri, cancellationToken)
+                            .ConfigureAwait(false);
+                }
+                catch (HttpRequestException ex)
+                {
+                    Trace.Out().Warning("failed to download from {0}: {1}", catalogUri, ex.Message);
+                    downloadedCatalog = null;
+                }
+                catch (TaskCanceledException ex) when (!cancellationToken.IsCancellationRequested)
+                {
+                    Trace.Out().Warning("failed to download from {0}: {1}", catalogUri, ex.Message);
+                    downloadedCatalog = null;
+                }
 
                 if (downloadedCatalog != null)
                 {
