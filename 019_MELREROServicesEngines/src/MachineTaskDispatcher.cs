@@ -319,9 +319,14 @@ namespace MELRERO.Services.Engines
 			catch (OperationCanceledException)
 			{
 				// Tell the engine we're done using an uncanceled token.
-				await _engine!.ResolutionCompleteAsync(count).ConfigureAwait(false);
+				try
+				{
+					await _engine!.ResolutionCompleteAsync(count).ConfigureAwait(false);
 
-				await _containerResolutionResultClient.SubmitCompletionAsync(_containerResolutionResultErrors, CancellationToken.None).ConfigureAwait(false);
+					await _containerResolutionResultClient.SubmitCompletionAsync(_containerResolutionResultErrors, CancellationToken.None).ConfigureAwait(false);
+				}
+				catch (CommunicationException ex) { Trace.Out().Error(ex); }
+				catch (TimeoutException ex) { Trace.Out().Error(ex); }
 			}
 		}
 
