@@ -634,8 +634,9 @@ namespace MELRERO.Services.Engines.PowerShell
             {
                 _queueLock.Release();
             }
-            // After a cancel, no further batch is started from here.
-            if (_engineStatus != EngineStatus.Canceled)
+            // After a cancel, the queues are checked again only once resolution has completed, so
+            // the run can still end.
+            if (_engineStatus != EngineStatus.Canceled || _resolutionComplete)
             {
                 await CheckQueuesAsync(true).ConfigureAwait(false);
             }
@@ -702,7 +703,14 @@ namespace MELRERO.Services.Engines.PowerShell
         /// </summary>
         private async void RunPowerShellEngine(object state)
         {
-            await RunPowerShellEngineAsync().ConfigureAwait(false);
+            try
+            {
+                await RunPowerShellEngineAsync().ConfigureAwait(false);
+            }
+            catch (Exception ex)
+            {
+                Trace.Out().Error(ex);
+            }
         }
 
         private async Task RunPowerShellEngineAsync()
