@@ -128,9 +128,10 @@ namespace ValroTro.EcaEngine.EcaConfiguration
 
         public override int GetHashCode()
         {
-            // The anonymous type hashes the List by reference, so two equal configurations with
-            // different list instances can give different hash codes.
-            return new { EngineeringKeys, EnglishWorkflow, RulesEngineWorkflow, Settings }.GetHashCode();
+            // The settings are hashed by content, in order, so two equal configurations with
+            // different list instances give the same hash code.
+            int settingsHash = Settings == null ? 0 : Settings.Aggregate(17, (h, s) => unchecked(h * 31 + (s == null ? 0 : s.GetHashCode())));
+            return new { EngineeringKeys, EnglishWorkflow, RulesEngineWorkflow, settingsHash }.GetHashCode();
         }
 
         public override string ToString()
