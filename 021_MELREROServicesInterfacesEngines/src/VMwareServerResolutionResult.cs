@@ -21,6 +21,7 @@ namespace MELRERO.Services.Interfaces.Engines
             Argument.NotNull(resolutionResult, "resolutionResult");
 
             this._hostedMachine = new VMwareHostedMachine(resolutionResult.HostedMachine);
+            this._hostedMachineError = this._hostedMachine.RealMachineError;
             this._hostedMachine.RealMachineError = null;
         }
 
@@ -29,7 +30,6 @@ namespace MELRERO.Services.Interfaces.Engines
         {
             get
             {
-                this._hostedMachineError = this.Exception;
                 return this._hostedMachine;
             }
 
