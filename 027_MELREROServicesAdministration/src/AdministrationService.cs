@@ -392,10 +392,15 @@ namespace MELRERO.Services.Administration
                         {
                             // The challenge must decrypt, using the private key of the named
                             // certificate, to exactly 16 bytes for a Guid. Echoing that Guid
-                            // proves this console holds the key. A decryption failure becomes 401,
-                            // but a wrong length makes the Guid constructor throw
-                            // ArgumentException, which goes to the outer catch.
-                            uid = new Guid(privateKey.Decrypt(request.Challenge, System.Security.Cryptography.RSAEncryptionPadding.Pkcs1));
+                            // proves this console holds the key. A decryption failure or a
+                            // wrong length both become the same 401.
+                            byte[] plainChallenge = privateKey.Decrypt(request.Challenge, System.Security.Cryptography.RSAEncryptionPadding.Pkcs1);
+                            if (plainChallenge.Length != 16)
+                            {
+                                throw new System.Security.Cryptography.CryptographicException("Invalid challenge length.");
+                            }
+
+                            uid = new Guid(plainChallenge);
                             if (newCertificate != null)
                             {
                                 // The new certificate is signed with the old key, so the caller
