@@ -366,6 +366,11 @@ namespace MELRERO.Services.Administration.Maintenance
         {
             using (X509Certificate2 consoleCert = ConsoleCertificateManager.FindConsoleCertificate(false))
             {
+                if (consoleCert == null)
+                {
+                    return TimeSpan.Zero;
+                }
+
                 return consoleCert.NotAfter - DateTime.Now;
             }
         }
