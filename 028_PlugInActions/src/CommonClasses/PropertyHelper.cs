@@ -25,11 +25,11 @@ namespace CommonClasses
 			{
 				var actions = (ActionBaseCollection)properties;
 
-				// Only the first item is looked at. If it is not a UEM.Action, a new action is
-				// appended after it rather than replacing it.
-				if (actions.Count > 0)
+				// The first UEM.Action in the collection is used. If there is none, a new action is
+				// appended rather than replacing an existing item.
+				for (int i = 0; i < actions.Count && action == null; i++)
 				{
-					action = actions[0] as UEM.Action;
+					action = actions[i] as UEM.Action;
 				}
 
 				if (action == null && createIfNotExists)
