@@ -189,9 +189,12 @@ namespace PlugInActions.Controllers
         }
 
         // Log statements are generated whatever the result, including Cancel. They depend on
-        // _ExpressionBuilderPage, which must not be null.
+        // _ExpressionBuilderPage, so they are only generated when an expression page was given.
         DialogResult res = dialogController.ShowDialog(owner, !(parameter is Action));
-        GenerateLogStatements(oldMap);
+        if (expressionBuilderPage != null)
+        {
+          GenerateLogStatements(oldMap);
+        }
         ActionComplete(res);
         return res;
       }
