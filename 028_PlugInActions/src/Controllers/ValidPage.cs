@@ -434,7 +434,7 @@ namespace PlugInActions.Controllers
     /// <returns></returns>
     protected virtual string ValidateDomainStyleQuery(string toValidate, bool wildCharInDomainAllowed)
     {
-      string[] temp = toValidate.Split(new[] { @"\", "/" }, StringSplitOptions.None);
+      string[] temp = (toValidate ?? string.Empty).Split(new[] { @"\", "/" }, StringSplitOptions.None);
       if (temp.Length == 2 && temp[0].Length > 0 && temp[1].Length > 0)
       {
         if (!wildCharInDomainAllowed && temp[0].IndexOfAny(new[] { '*', '?' }) != -1)
