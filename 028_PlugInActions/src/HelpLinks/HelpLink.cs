@@ -186,13 +186,13 @@ namespace PlugInActions.HelpLinks
             if (ctl.Name != string.Empty && LookUpLink(controlHelpName, out topic, out helpFile))
             {
                 showHelpForControl = true;
-                // The first matching control fixes HelpNamespace. A later control whose topic part
+                // The first matching control fixes HelpNamespace. A later control whose file part
                 // differs gets no help and makes the result false.
                 if (helpProvider.HelpNamespace == null)
                 {
-                    helpProvider.HelpNamespace = topic;
+                    helpProvider.HelpNamespace = helpFile;
                 }
-                else if (helpProvider.HelpNamespace != topic)
+                else if (helpProvider.HelpNamespace != helpFile)
                 {
                     showHelpForControl = false;
                     valid = false;
@@ -200,9 +200,9 @@ namespace PlugInActions.HelpLinks
 
                 if (showHelpForControl)
                 {
-                    // The part before "::" becomes the keyword and the part after it the
-                    // namespace, with topic navigation.
-                    helpProvider.SetHelpKeyword(ctl, helpFile);
+                    // The part before "::" becomes the namespace and the part after it the
+                    // keyword, with topic navigation.
+                    helpProvider.SetHelpKeyword(ctl, topic);
                     helpProvider.SetShowHelp(ctl, true);
                     helpProvider.SetHelpNavigator(ctl, HelpNavigator.Topic);
                 }
