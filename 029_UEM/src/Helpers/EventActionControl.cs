@@ -303,7 +303,7 @@ namespace UEM.Helpers
         /// <summary>
         /// Post-logon shares most of the logon set but has VMware and lacks ScreenText,
         /// DataNowUser, SetDesktopWallpaper and FileTypeAssociation. Its IfElseGroup is listed here
-        /// without IfExpression.
+        /// with IfExpression.
         /// </summary>
         private const ActionTypeFlags m_UserPosttLogOnEvent = ActionTypeFlags.Registry |
                    ActionTypeFlags.Folder |
@@ -345,6 +345,7 @@ namespace UEM.Helpers
                    ActionTypeFlags.RegistryValueCondition |
                    ActionTypeFlags.RegistryKeyCondition |
                 ActionTypeFlags.IfElseGroup |
+                   ActionTypeFlags.IfExpression |
                    ActionTypeFlags.ElseIfExpression |
                    ActionTypeFlags.Else |
                    ActionTypeFlags.VMware |
