@@ -656,7 +656,7 @@ namespace MELRERO.CA
                         return new ValidationResult(TestResult.Fail, testName, details.ToString());
                     }
 
-                    if (certificate.NotAfter + ConsoleCertificateManager.RecertificationWindow <= now)
+                    if (certificate.NotAfter - ConsoleCertificateManager.RecertificationWindow <= now)
                     {
                         details.Append(Resources.ConsoleIssingCertExpirationWarning);
                     }
@@ -722,7 +722,7 @@ namespace MELRERO.CA
                         return new ValidationResult(TestResult.Fail, testName, details.ToString());
                     }
 
-                    if (certificate.NotAfter + ConsoleCertificateManager.RecertificationWindow <= now)
+                    if (certificate.NotAfter - ConsoleCertificateManager.RecertificationWindow <= now)
                     {
                         details.Append(Resources.ConsoleIdentityCertExpirationWarning);
                     }
