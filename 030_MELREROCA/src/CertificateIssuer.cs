@@ -53,6 +53,19 @@ namespace MELRERO.CA
                 throw new InvalidDataException(Resources.ErrorInvalidKeyUsage);
             }
 
+            // A request that asks for CA basic constraints is rejected.
+            if (request.RequestedExtensions != null)
+            {
+                foreach (X509Extension extension in request.RequestedExtensions)
+                {
+                    if (extension.Oid != null && extension.Oid.Value == "2.5.29.19" &&
+                        new X509BasicConstraintsExtension(extension, extension.Critical).CertificateAuthority)
+                    {
+                        throw new InvalidDataException("The request asks for a CA certificate.");
+                    }
+                }
+            }
+
             // A DateTime of Unspecified kind is treated as UTC by ToLocalTime.
             var notBeforeLocal = notBefore.ToLocalTime();
             // The end date is taken before the one-day back-dating, so the padding lengthens the
