@@ -568,9 +568,9 @@ namespace MELRERO.CA
                 X509Certificate2 res = null;
                 try
                 {
-                    // A null result here throws inside the try, and the exception is passed on.
+                    // A null result falls through to the deprecated store lookup below.
                     X509Certificate2 foundByExtension = certificateManagerInstance.FindConsoleCertificateInternal(true);
-                    string keyIdentifier = foundByExtension.GetSubjectKeyIdentifier();
+                    string keyIdentifier = foundByExtension?.GetSubjectKeyIdentifier();
                     if (keyIdentifier != null && string.Equals(keyIdentifier, subjectKeyIdentifier, StringComparison.OrdinalIgnoreCase))
                     {
                         // A copy is returned so the caller owns it beyond this manager's disposal.
