@@ -34,7 +34,7 @@ namespace MELRERO.CA
 
             // Any existing match, valid or not, blocks creation, so each SID has at most one
             // certificate made here.
-            if (_store.Certificates.Find(X509FindType.FindBySubjectName, user.Value, validOnly: false).Count > 0)
+            if (_store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, MakeDistinguishedName(user.Value), validOnly: false).Count > 0)
                 throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Properties.Resources.UserAlreadyHasCert_1, user));
 
             return Create(user.Value);
@@ -202,7 +202,7 @@ namespace MELRERO.CA
                 return true;
             }
 
-            X509Certificate2Collection certs = _store.Certificates.Find(X509FindType.FindBySubjectName, user.Value, validOnly: false);
+            X509Certificate2Collection certs = _store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, MakeDistinguishedName(user.Value), validOnly: false);
 
             // Zero or several matches both give false.
             if (certs.Count != 1)
