@@ -42,10 +42,25 @@ namespace MELRERO.PSModule.Protect
             var handler = ErrorOccurred;
             if (handler != null)
             {
-                // BeginInvoke raises the event asynchronously so the callback does not block, and
-                // no EndInvoke is called. It works only for a single-subscriber delegate, because
-                // multicast BeginInvoke throws.
-                handler.BeginInvoke(this, new PatchErrorEventArgs(errorMessage), null, null);
+                // BeginInvoke raises the event asynchronously so the callback does not block. Each
+                // subscriber is invoked on its own, and EndInvoke completes every call so that a
+                // failing handler is observed without affecting the others.
+                var args = new PatchErrorEventArgs(errorMessage);
+                foreach (EventHandler<PatchErrorEventArgs> subscriber in handler.GetInvocationList())
+                {
+                    var current = subscriber;
+                    current.BeginInvoke(this, args, new AsyncCallback(ar =>
+                    {
+                        try
+                        {
+                            current.EndInvoke(ar);
+                        }
+                        catch (Exception ex)
+                        {
+                            Trace.Out().Warning("An ErrorOccurred handler failed: {0}", ex);
+                        }
+                    }), null);
+                }
             }
         }
     }
