@@ -145,17 +145,17 @@ namespace RegistryBrowser
 
                 BindEvents();
 
+                // Each dialog starts out browsing the local machine, whatever connection an
+                // earlier session used.
+                m_RemoteConnection = string.Empty;
+                m_View.RegTree.Nodes.FirstNode.SetValue(0, RegistryBrowserResources.RegTreeRootComputer);
+
                 BuildRegTree();
 
                 // Reselection has to run after BuildRegTree, because it walks the nodes that call
                 // creates.
                 if (sm_LastRegPathSelected != string.Empty)
                     ReselectPath();
-
-                // Each dialog starts out browsing the local machine, whatever connection an
-                // earlier session used.
-                m_RemoteConnection = string.Empty;
-                m_View.RegTree.Nodes.FirstNode.SetValue(0, RegistryBrowserResources.RegTreeRootComputer);
 
                 //        Set the size of the first column appropriately
                 m_View.RegTree.Columns[0].BestFit();
@@ -547,7 +547,7 @@ namespace RegistryBrowser
                     ParentNode.Nodes.Clear();
                     m_View.RegTree.BeginUnboundLoad();
 
-                    foreach (string keyName in GetSubKeyNames(Root))
+                    foreach (string keyName in GetSubKeyNames(Root) ?? new string[0])
                         try
                         {
                             // Under HKEY_USERS only the .DEFAULT subkeys are listed at the top;
@@ -747,7 +747,7 @@ namespace RegistryBrowser
                     RearrangedKeyList = srajic.ToArray();
                 }
             }
-            // Null when every path fails, which makes the caller's foreach throw.
+            // Null when every path fails.
             return RearrangedKeyList;
         }
 
