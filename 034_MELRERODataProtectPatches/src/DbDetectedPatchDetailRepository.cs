@@ -132,9 +132,9 @@ namespace MELRERO.Data.Protect.Patches
 
 			if (machineSummaries.Count > 1)
 			{
-				// Pairs the given scan with each machine's UniqueId, while the single-machine path
-				// below uses ManagedMachineId.
-				var scanIdMachineIdPairs = machineSummaries.Distinct().Select(machine => IdPair.Create(scanId, machine.UniqueId));
+				// Pairs the given scan with each machine's ManagedMachineId, as the single-machine
+				// path below does.
+				var scanIdMachineIdPairs = machineSummaries.Distinct().Select(machine => IdPair.Create(scanId, machine.ManagedMachineId));
 
 				return await InternalFindAsync(scanIdMachineIdPairs, windowsPatchData, cancellationToken).ConfigureAwait(false);
 			}
@@ -188,7 +188,8 @@ namespace MELRERO.Data.Protect.Patches
 
 				// Commit happens only after the update succeeds; if the update throws, disposing
 				// the uncommitted transaction rolls it back.
-				await tx.CommitAsync().ConfigureAwait(false);
+				if (tx != null)
+					await tx.CommitAsync().ConfigureAwait(false);
 			}
 		}
 
