@@ -2,6 +2,7 @@ using MELRERO.AgentManagement.v30.Models;
 using MELRERO.Core.Net.Http;
 using MELRERO.Net.Http.OpenId;
 using System;
+using System.Globalization;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -90,9 +91,9 @@ namespace MELRERO.Cloud.Client
 
 		internal async Task<ActivationKeyInfo[]> FindAsync(DateTime notBeforeRangeStart, DateTime notBeforeRangeEnd, Boolean validOnly, CancellationToken cancellationToken)
 		{
-			// The dates are formatted with the current culture and are not escaped, so the query
-			// text depends on the machine's culture settings.
-			Uri requestUri = new Uri(String.Format("{0}/v3.0/agentmanagement/activationkeys?notBeforeRangeStart={1}&notBeforeRangeEnd={2}&validOnly={3}", _endpoint, notBeforeRangeStart, notBeforeRangeEnd, validOnly));
+			// The dates are formatted in the invariant round-trip format and escaped, so the query
+			// text does not depend on the machine's culture settings.
+			Uri requestUri = new Uri(String.Format("{0}/v3.0/agentmanagement/activationkeys?notBeforeRangeStart={1}&notBeforeRangeEnd={2}&validOnly={3}", _endpoint, Uri.EscapeDataString(notBeforeRangeStart.ToString("o", CultureInfo.InvariantCulture)), Uri.EscapeDataString(notBeforeRangeEnd.ToString("o", CultureInfo.InvariantCulture)), validOnly));
 			using (HttpResponseMessage response = await _client.GetAsync(requestUri, cancellationToken).ConfigureAwait(continueOnCapturedContext: false))
 			{
 				response.EnsureSuccessStatusCode();
