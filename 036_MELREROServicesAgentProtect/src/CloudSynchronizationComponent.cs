@@ -139,8 +139,8 @@ namespace MELRERO.Services.Agent.Protect
         #region IListener implementation
 
         /// <summary>
-        /// async void: an exception thrown here is not observed by the publisher and may end the
-        /// process.
+        /// async void: a failed database connection is traced here; any other exception is not
+        /// observed by the publisher and may end the process.
         /// </summary>
         public async void Receive(ConfigurationChangedMessage receivedEvent)
         {
@@ -148,9 +148,16 @@ namespace MELRERO.Services.Agent.Protect
 
             Trace.Out().Verbose("Configuration changed.");
 
-            // No token, so a configuration change cannot cancel this update.
-            await CloudSynchronization.UpdateSynchronizationForCurrentSettingsAsync(true, CancellationToken.None)
-                .ConfigureAwait(false);
+            try
+            {
+                // No token, so a configuration change cannot cancel this update.
+                await CloudSynchronization.UpdateSynchronizationForCurrentSettingsAsync(true, CancellationToken.None)
+                    .ConfigureAwait(false);
+            }
+            catch (ConnectionException ex)
+            {
+                Trace.Out().Warning("Unable to connect to the database after a configuration change: {0}.", ex);
+            }
         }
         
         #endregion
