@@ -349,8 +349,8 @@ namespace MELRERO.Services.Agent.Protect
             }
             finally
             {
-                // The lock is released only after rescheduling succeeds. If rescheduling throws,
-                // the exception propagates and the lock stays Working for the rest of the process.
+                // The lock is released after rescheduling, whether or not rescheduling succeeds.
+                // If rescheduling throws, the exception still propagates.
                 try
                 {
                     await CloudSynchronization.RescheduleAsync(_serviceActivationTime, cancellationToken).ConfigureAwait(false);
@@ -360,8 +360,10 @@ namespace MELRERO.Services.Agent.Protect
                     Trace.Out().Error("Failed to reschedule cloud synchronization task: {0}", ex);
                     throw;
                 }
-
-                Interlocked.Exchange(ref _executionLock, Idle);
+                finally
+                {
+                    Interlocked.Exchange(ref _executionLock, Idle);
+                }
             }
         }
 
