@@ -450,7 +450,7 @@ namespace ValroTro.Aom
                 {
                     throw new NotSupportedException("Unable to convert from base to dervied type at this point");
                 }
-				Dictionary<string, PropertyInfo> setters = Definition.LookupPropertySetters(this.GetType());
+				Dictionary<string, PropertyInfo> setters = Definition.LookupPropertySetters(this.Owner.GetType());
 				string propertyName = this.GetPropertyName(this.QueryPath());
 				Definition.InvokePropertySetter(setters, this.Owner, propertyName, instance);
 			}
@@ -1071,8 +1071,8 @@ namespace ValroTro.Aom
 
 		internal void SetTransactionManager(ValroTro.Aom.Transactions.Manager value)
 		{
+			this.PropagateTransactionManager(value);
 			this.m_transactionManager = value;
-			this.PropagateTransactionManager(this.m_transactionManager);
 		}
 
 		/// <summary>
