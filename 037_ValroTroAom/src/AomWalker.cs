@@ -87,6 +87,11 @@ namespace ValroTro.Aom
 				return (obj as AomObjectBase).Xml;
 			}
 
+			if (obj == null)
+			{
+				return string.Empty;
+			}
+
 			AomObjectBase baseObject = objParent as AomObjectBase;
 			if (baseObject == null)
 			{
