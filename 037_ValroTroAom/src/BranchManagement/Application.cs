@@ -142,12 +142,16 @@ namespace ValroTro.Aom.BranchManagement
 					record.BranchValue.InternalValidating+=new AomObjectBase.onChangeDelegate(BranchValue_InternalValidating);
 
 					// The manager is read from a public field named after the branch with
-					// "Manager" appended. A value that is not an IBranchManager becomes null, and
-					// a failed lookup propagates out of the catch.
+					// "Manager" appended. A missing field, or a value that is not an IBranchManager,
+					// becomes null; other lookup failures propagate out of the catch.
 					try
 					{
 						// Add the branch manager IFF we have one defined for this branch
 						record.BranchManager  = GetType().InvokeMember(record.BranchName + "Manager", BindingFlags.GetField, null, this, null) as IBranchManager;
+					}
+					catch (MissingFieldException)
+					{
+						record.BranchManager = null;
 					}
 					catch (System.Exception ex)
 					{
