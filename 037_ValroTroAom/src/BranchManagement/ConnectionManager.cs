@@ -139,6 +139,7 @@ namespace ValroTro.Aom.BranchManagement
             Disconnect();
 
             DisposeHelper();
+            GC.SuppressFinalize(this);
         }
 
         #endregion
@@ -318,7 +319,7 @@ namespace ValroTro.Aom.BranchManagement
                     m_stopEvent.Set();
                     try
                     {
-                        while (PingerThread.ThreadState != System.Threading.ThreadState.Stopped)
+                        while ((PingerThread.ThreadState & System.Threading.ThreadState.Stopped) == 0)
                         {
                             Thread.Sleep(100);
                             // DoEvents keeps the UI message loop pumping during the wait. This
@@ -357,7 +358,7 @@ namespace ValroTro.Aom.BranchManagement
         public void Download(string branchName)
         {
             string rawBranchAsXml = "";
-            DownloadHelper(branchName, ref rawBranchAsXml);
+            Download(branchName, ref rawBranchAsXml);
         }
 
         /// <summary>
@@ -740,6 +741,7 @@ namespace ValroTro.Aom.BranchManagement
                     {
                         ParameterizedThreadStart ts = PingerThreadJob;
                         PingerThread = new Thread(ts);
+                        PingerThread.IsBackground = true;
                         PingerThread.Start(this);
                     }
                     // Reset the operations.
@@ -1234,7 +1236,7 @@ namespace ValroTro.Aom.BranchManagement
             // a replaced branch object does not keep propagating. Its Changing and
             // InternalValidating handlers are not removed here.
             Branches.TryGetValue(e.PropertyName, out branchState);
-            if (branchState != null)
+            if (branchState != null && branchState.BranchObject.TransactionManager != null)
                 branchState.BranchObject.TransactionManager.Validated -= TransactionManager_Validated;
 
             branchState = new ComLiveConnectionManagerBranchState();
