@@ -50,7 +50,7 @@ namespace ValroTro.Aom.CodeGeneration
 						retVal.AppendFormat( "\t{1} = \"{2}\"\r\n" ,
 							rootObjectName ,
 							path ,
-							Convert.ToString( propArgs.NewData )
+							Convert.ToString( propArgs.NewData ).Replace( "\"" , "\"\"" ).Replace( "\r" , "\" & vbCr & \"" ).Replace( "\n" , "\" & vbLf & \"" )
 							);
 					}
 					else if ( propArgs.NewData is Enum )
