@@ -80,12 +80,12 @@ namespace ValroTro.Aom.Events {
         /// </summary>
         public RemoveArgs( AomObjectBase theSource, string thePath, bool propagate, object keyValue, object oldData )
         {
-            // Unlike the other event args, Path is not set here and stays empty from the base
-            // constructor; Sender is set as well as Source.
+            // Unlike the other event args, Sender is set as well as Source.
             KeyValue = keyValue;
 
             // KeyValue is an object because it holds an int index for an array or a key for a map.
             Source = theSource;
+            Path = thePath;
             Sender = theSource;
             OldData = oldData;
             Type = Action.OnBeforeRemove;
