@@ -12,7 +12,7 @@ namespace ValroTro.Aom.Events
 		public bool OldValueWasNull;
 
         /// <summary>
-        /// Propagate is not set here, so it keeps its default whatever value is passed in.
+        /// Propagate is set from the value passed in.
         /// OldValueWasNull tells a real null apart from a default OldData.
         /// </summary>
         public PropertyArgs(AomObjectBase theSource, String thePath, Boolean propagate, Object newData, Object oldData,bool oldValueWasNull)
@@ -20,6 +20,7 @@ namespace ValroTro.Aom.Events
             this.Source = theSource;
             this.Sender = theSource;
             this.Path = thePath;
+            this.Propagate = propagate;
             this.NewData = newData;
             this.OldData = oldData;
             this.Type = Action.OnBeforePropertyChanged;
