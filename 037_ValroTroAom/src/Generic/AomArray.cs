@@ -622,13 +622,15 @@ namespace ValroTro.Aom.Generic
                     oldCollection.Add(collectionEnumerator.Current);
                 }
                 currentEventArgs.OldData = oldCollection;
+                if (Indexes.Count > 0)
+                    Indexes[m_indexProperty].Index.Clear();
 
                 m_collection.Clear();
             }
             else
             {
                 // just unsubscribe freom IndierctSubscrivce to elements in the array that already exist because they'll be in the map and the array
-                List<T> oldArrayCollection = new List<T>(m_collection.Count - pinnedItems.Count);
+                List<T> oldArrayCollection = new List<T>(Math.Max(0, m_collection.Count - pinnedItems.Count));
                 List<T> stayingArrayCollection = new List<T>(pinnedItems.Count);
                 // add these objects that will be getting removed from the array
                 // so we can put them back in in an undo operation,
@@ -656,6 +658,8 @@ namespace ValroTro.Aom.Generic
                     }
                 }
                 currentEventArgs.OldData = oldArrayCollection;
+                if (Indexes.Count > 0)
+                    RemoveObjectsFromIndex(oldArrayCollection);
 
                 // then clear the array but replace it with a collection that contains
                 // pinned items from the map
