@@ -140,7 +140,7 @@ namespace ValroTro.Aom.MacroGeneration
 
 		public override String GetBooleanValue(Boolean value)
 		{
-			return value ? System.Boolean.TrueString : System.Boolean.FalseString;
+			return value ? "1" : "0";
 		}
 
 	    public override String GetApplicationInitialization(Object app)
@@ -367,7 +367,7 @@ namespace ValroTro.Aom.MacroGeneration
 		            // Perl.
 		            String strippedString = pathParts[i].Replace("\"", "");
 		            strippedString = Helpers.UnencodeXMLCompatibleString(strippedString);
-		            pathParts[i] = GetSafeStringLiteral(strippedString);
+		            pathParts[i] = (i > 0 && pathParts[i - 1].CompareTo("Item") != 0) ? strippedString : GetSafeStringLiteral(strippedString);
 		        }
 		        if (pathParts[i].CompareTo("Item") == 0)
 		        {
@@ -403,9 +403,8 @@ namespace ValroTro.Aom.MacroGeneration
 				return "";
 			}
 			comment = "# " + comment;
-			// Only CRLF breaks get the "# " prefix. A lone LF would leave the text after it
-			// uncommented.
-			comment = comment.Replace("\r\n", "\r\n# ");
+			// Every line break, CRLF or a lone LF, gets the "# " prefix after it.
+			comment = comment.Replace("\n", "\n# ");
 			return comment;
 		}
 	}
