@@ -16,8 +16,8 @@ namespace ValroTro.Aom.MacroGeneration
     }
 
     /// <summary>
-    /// PropagatingRename is 3, which is the bitwise OR of Precommitting and PropagatingDelete. Any
-    /// value with both of those bits therefore also tests as PropagatingRename.
+    /// PropagatingRename is 4, a bit of its own apart from Precommitting and PropagatingDelete, so
+    /// it tests as set only when it was set.
     /// </summary>
     [Flags()]
     public enum Characteristics
@@ -25,6 +25,6 @@ namespace ValroTro.Aom.MacroGeneration
         None                = 0,
         Precommitting       = 1,
         PropagatingDelete   = 2,
-        PropagatingRename   = 3
+        PropagatingRename   = 4
     }
 }

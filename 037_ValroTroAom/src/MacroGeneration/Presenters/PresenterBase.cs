@@ -124,12 +124,12 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
             //if the event has been precommitted and it should be removed lets get it
             string text = codeArgs.Text;
 
-            // Only Code fragments with one of these three characteristics are changed; all other
+            // Only Code fragments with any of these three characteristics are changed; all other
             // fragments keep their text.
             if (codeArgs.GeneratedFragmentType == GeneratedFragmentType.Code && 
-                (codeArgs.Characteristics == Characteristics.Precommitting ||
-                codeArgs.Characteristics == Characteristics.PropagatingDelete ||
-                codeArgs.Characteristics == Characteristics.PropagatingRename))
+                (codeArgs.Characteristics & (Characteristics.Precommitting |
+                Characteristics.PropagatingDelete |
+                Characteristics.PropagatingRename)) != Characteristics.None)
             {
                 // The text survives only when all three flags are set; any other combination turns
                 // it into "". For example, with "// ", "a();\r\nb();" becomes "// a();\r\n//
