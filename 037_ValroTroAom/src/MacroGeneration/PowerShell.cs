@@ -189,7 +189,7 @@ namespace ValroTro.Aom.MacroGeneration
 				Char[] c = "A".ToCharArray();
 				c.SetValue(array.GetValue(i),0);
 				Int32 ascii = (Int32)c[0];
-				if (((Char)array.GetValue(i)) <' '  || ((Char)array.GetValue(i)) > 127 || ((Char)array.GetValue(i))== '"')
+				if (((Char)array.GetValue(i)) <' '  || ((Char)array.GetValue(i)) > 127 || ((Char)array.GetValue(i))== '"' || ((Char)array.GetValue(i))== '$' || ((Char)array.GetValue(i))== '`')
 				{
 					// plus is "" after an escape that already added the joiner, or "\" + " to
 					// close an open literal run.
@@ -200,7 +200,7 @@ namespace ValroTro.Aom.MacroGeneration
 					quote2="";
 					// Looks ahead so adjacent escapes are joined. When the next char is a literal,
 					// plus2 adds " + " and a new opening quote instead.
-					if(i+1<=array.GetUpperBound(0) && (((Char)array.GetValue(i+1)) <' '  || ((Char)array.GetValue(i+1)) > 127 || ((Char)array.GetValue(i+1))== '"'))
+					if(i+1<=array.GetUpperBound(0) && (((Char)array.GetValue(i+1)) <' '  || ((Char)array.GetValue(i+1)) > 127 || ((Char)array.GetValue(i+1))== '"' || ((Char)array.GetValue(i+1))== '$' || ((Char)array.GetValue(i+1))== '`'))
 					{
 						plus = " + ";
 					}
@@ -509,8 +509,8 @@ namespace ValroTro.Aom.MacroGeneration
 				return "";
 			}
 			comment = "# " + comment;
-			// Only CRLF breaks continue the comment. A bare LF does not.
-			comment = comment.Replace("\r\n", "\r\n# ");
+			// CRLF and bare LF breaks both continue the comment.
+			comment = comment.Replace("\r\n", "\n").Replace("\n", "\r\n# ");
 			return comment;
 		}
 	}
