@@ -101,11 +101,8 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
 
 		protected override void ResetHelper()
 		{
-			if (this.Started)
-			{
-				this.Control.Text = "";
-				this.OneOffCommentRendered = false;
-			}
+			this.Control.Text = "";
+			this.OneOffCommentRendered = false;
 		}
 
 		#endregion // Protected Member Functions
