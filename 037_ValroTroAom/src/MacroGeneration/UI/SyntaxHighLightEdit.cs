@@ -258,7 +258,11 @@ namespace ValroTro.Aom.MacroGeneration.UI
 
         private void SyntaxHighLightEdit_VScroll(object sender, EventArgs e)
         {
-            this.RefreshHighLight();
+            // Ignores scrolling caused by a refresh that is already running.
+            if (!m_bRefreshing)
+            {
+                this.RefreshHighLight();
+            }
         }
 
         private void SyntaxHighLightEdit_TextChanged(object sender, EventArgs e)
@@ -358,7 +362,8 @@ namespace ValroTro.Aom.MacroGeneration.UI
                     // handed back through the parent.
                     this.LoseFocus();	// lose the focus
                     this.Colorize();	// do the coloring
-                    this.Parent.Focus();
+                    if (this.Parent != null)
+                        this.Parent.Focus();
                     this.Focus();		// restore focus
                 }
             }
