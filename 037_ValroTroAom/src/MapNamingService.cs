@@ -120,7 +120,7 @@ namespace ValroTro.Aom
 
 				if ( starIndex != -1 )
 				{
-					string suffix = pattern.Substring(starIndex+1, pattern.Length - (starIndex+1));
+					string suffix = string.Join("", patternArray, 1, patternArray.Length - 1);
 					// The number is whatever lies between the prefix and the suffix, for example
 					// "Item7" with "Item*" gives "7" and the result "Item8".
 					string strVal = v.Substring(patternArray[0].Length, v.Length - suffix.Length - patternArray[0].Length);
