@@ -420,7 +420,7 @@ namespace ValroTro.Aom.Schema
                             objectOuter.ParseXml(theObject.Xml);
 
                             theObject = ApplyElementToObject(objectOuter.AomSchemaClassName, element, objectOuter, directives);
-                            break;
+                            return theObject;
                         }
                 }
             }
@@ -481,17 +481,20 @@ namespace ValroTro.Aom.Schema
         }
 
         /// <summary>
-        /// Shared by every Definition and never locked, so concurrent parses can race on this
-        /// cache. Entries are only added, never removed.
+        /// Shared by every Definition, so this cache and each per-type dictionary in it are
+        /// locked while read or filled. Entries are only added, never removed.
         /// </summary>
         private static Dictionary<Type, Dictionary<string, PropertyInfo>> m_propertySetterCache = new Dictionary<Type, Dictionary<string, PropertyInfo>>();
         public static Dictionary<string, PropertyInfo> LookupPropertySetters(Type type)
         {
             Dictionary<string, PropertyInfo> perTypePropertySetters;
-            if (!m_propertySetterCache.TryGetValue(type, out perTypePropertySetters))
+            lock (m_propertySetterCache)
             {
-                perTypePropertySetters = new Dictionary<string, PropertyInfo>();
-                m_propertySetterCache.Add(type, perTypePropertySetters);
+                if (!m_propertySetterCache.TryGetValue(type, out perTypePropertySetters))
+                {
+                    perTypePropertySetters = new Dictionary<string, PropertyInfo>();
+                    m_propertySetterCache.Add(type, perTypePropertySetters);
+                }
             }
             return perTypePropertySetters;
         }
@@ -502,12 +505,15 @@ namespace ValroTro.Aom.Schema
             // name.
             propertyName = propertyName.TrimStart(new char[] { '.' });
             PropertyInfo propInfo;
-            if (!props.TryGetValue(propertyName, out propInfo))
+            lock (props)
             {
-                // The lookup result is cached even when it is null, so a missing property fails on
-                // every call at SetValue.
-                propInfo = theObject.GetType().GetProperty(propertyName);
-                props.Add(propertyName, propInfo);
+                if (!props.TryGetValue(propertyName, out propInfo))
+                {
+                    // The lookup result is cached even when it is null, so a missing property fails on
+                    // every call at SetValue.
+                    propInfo = theObject.GetType().GetProperty(propertyName);
+                    props.Add(propertyName, propInfo);
+                }
             }
             propInfo.SetValue(theObject, value, null);
         }
@@ -683,7 +689,7 @@ namespace ValroTro.Aom.Schema
                                     bFound = true;
                                 }
                             }
-                            else if (query == ClassInheritanceAncestory.Descendent)
+                            else if (query == ClassInheritanceAncestory.Descendent && Convert.ToString(nob.QueryAttribute(indexProperty)).Equals(strVal))
                             {
                                 object[] remove_parms = new object[] { nob };
                                 type.InvokeMember("Remove", BindingFlags.InvokeMethod, null, theObject, remove_parms);
