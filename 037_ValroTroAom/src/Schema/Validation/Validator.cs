@@ -522,7 +522,7 @@ namespace ValroTro.Aom.Schema.Validation
 			{
 				// if value is empty node <node></node> this will be its
 				// representation in memory
-				if(attributeEnumerator.Current.Value == null) { break; }
+				if(attributeEnumerator.Current.Value == null) { continue; }
 
 				if(attributeEnumerator.Current.Key == "id") { continue; }
 
