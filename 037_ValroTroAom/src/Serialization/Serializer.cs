@@ -286,7 +286,7 @@ namespace ValroTro.Aom.Serialization
 				throw new ArgumentNullException("xmlReader");
 			
 			SimpleElement element = new SimpleElement();
-			Read(xmlReader, element, null, null);
+			Read(xmlReader, element, null, null, directives ?? new Directives());
 			return element;
 		}
 		
@@ -310,7 +310,7 @@ namespace ValroTro.Aom.Serialization
 		{
 			// The schema arguments are passed as null here, so no root type or version check is
 			// made.
-			Read(xmlReader, theElement, null, null);
+			Read(xmlReader, theElement, null, null, directives ?? new Directives());
 		}
 
 		/// <summary>
