@@ -157,7 +157,8 @@ namespace ValroTro.Aom.Serialization
 						AomObjectBase classObj = type.InvokeMember(prop.Name, BindingFlags.GetProperty, null, theObject, null) as AomObjectBase;
 						// The property name is passed as the id, so each sub-object carries it in
 						// "_NAME".
-						Write(xmlWriter, classObj, prop.Name, writeNullValues, false);
+						if (classObj != null)
+							Write(xmlWriter, classObj, prop.Name, writeNullValues, false);
 					}	
 				}
 			}
