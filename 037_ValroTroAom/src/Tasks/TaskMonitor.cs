@@ -235,8 +235,9 @@ namespace ValroTro.Aom.Tasks
                             this.Slices.Add( c.SliceContents );
                         }
                     }
-                    catch
+                    catch( System.Exception except )
                     {
+                        this.Exception = except;
                     }
                 }
                 else
@@ -290,9 +291,9 @@ namespace ValroTro.Aom.Tasks
                 bool b = false;
                 System.Threading.Monitor.Enter(this);
                 // Unknown counts as finished too, so a caller looping on this stops when the state
-                // cannot be told. This reads TaskContext directly and does not handle a null
-                // context.
-                if( this.TaskContext.SchedulingState == SchedulingState.Completed || this.TaskContext.SchedulingState == SchedulingState.NeverExecuted || this.TaskContext.SchedulingState == SchedulingState.Unknown)
+                // cannot be told. A null context counts as Unknown.
+                ExecutingTaskContext v = this.TaskContext;
+                if( v == null || v.SchedulingState == SchedulingState.Completed || v.SchedulingState == SchedulingState.NeverExecuted || v.SchedulingState == SchedulingState.Unknown)
                     b = true;
                 System.Threading.Monitor.Exit(this);
                 return b;
