@@ -1854,7 +1854,7 @@ namespace ValroTro.Aom.Transactions
 		{
 			for (int i = 1; i <= count; i++)
 			{
-				Rollback(count, i, false, false);
+				Rollback(count, i, i > 1, false);
 			}
 		}
 
