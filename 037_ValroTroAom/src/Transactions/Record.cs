@@ -248,7 +248,7 @@ namespace ValroTro.Aom.Transactions
                             Entity = split[split.Length - 1];
 
                             // When the new value is an object, EntityContext stays empty.
-                            if (!(ev.NewData is AomObjectBase))
+                            if (ev.NewData != null && !(ev.NewData is AomObjectBase))
                             {
                                 // Fallback to .ToString() for the moment
                                 EntityContext = ev.NewData.ToString();
