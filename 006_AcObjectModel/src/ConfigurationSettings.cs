@@ -120,8 +120,8 @@ namespace AcObjectModel
         }
         
         /// <summary>
-        /// The anonymous type hashes the list by reference, so two objects that Equals accepts can
-        /// still hash differently when they hold separate list instances.
+        /// The list is hashed by its contents in order, so two objects that Equals accepts hash
+        /// equally even when they hold separate list instances.
         /// </summary>
         public override int GetHashCode()
         {
@@ -130,7 +130,21 @@ namespace AcObjectModel
                 ExecutableControlEnabled,
                 PrivilegeManagementEnabled,
                 BrowserControlEnabled,
-                AdvancedSettings }.GetHashCode();
+                AdvancedSettings = SequenceHash(AdvancedSettings) }.GetHashCode();
+        }
+
+        private static int SequenceHash<T>(List<T> list)
+        {
+            if (list == null) { return 0; }
+            unchecked
+            {
+                int hash = 17;
+                foreach (T item in list)
+                {
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                }
+                return hash;
+            }
         }
         
         public override String ToString()
