@@ -104,14 +104,26 @@ namespace AcObjectModel
         ///</summary>
         public override int GetHashCode()
         {
-            // The list is hashed by reference, so equal rule sets with separate lists can hash
-            // differently.
             return new
             {
                 BaseTypeResult = base.GetHashCode(),
                 Name,
-                Devices
+                Devices = SequenceHash(Devices)
             }.GetHashCode();
+        }
+
+        private static int SequenceHash<T>(List<T> list)
+        {
+            if (list == null) { return 0; }
+            unchecked
+            {
+                int hash = 17;
+                foreach (T item in list)
+                {
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                }
+                return hash;
+            }
         }
 
         public override string ToString()
