@@ -98,7 +98,7 @@ namespace AcObjectModel
 		public override int GetHashCode()
 		{
 			// The hash depends on the nested object's GetHashCode, which hashes its list by
-			// reference and not by contents.
+			// contents.
 			return new { SelfElevationSettings }.GetHashCode();
 		}
 
@@ -206,9 +206,22 @@ namespace AcObjectModel
 
 		public override int GetHashCode()
 		{
-			// A List hashes by reference, so two equal instances can return different hash codes
-			// here.
-			return new { PromptUserForReason, FileAssociations }.GetHashCode();
+			// The list is hashed by its contents in order, matching SequenceEqual in Equals.
+			return new { PromptUserForReason, FileAssociations = SequenceHash(FileAssociations) }.GetHashCode();
+		}
+
+		private static int SequenceHash<T>(List<T> list)
+		{
+			if (list == null) { return 0; }
+			unchecked
+			{
+				int hash = 17;
+				foreach (T item in list)
+				{
+					hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+				}
+				return hash;
+			}
 		}
 
 		public override string ToString()
