@@ -134,17 +134,29 @@ namespace AcObjectModel
         ///</summary>
         public override int GetHashCode()
         {
-            // The lists are hashed by reference, so equal rule sets built separately can hash
-            // differently.
             return new
             {
                 BaseTypeResult = base.GetHashCode(),
                 Name,
-                FileProcessItems,
-                FolderProcessItems,
-                FileHashProcessItems,
-                RuleItemCollectionReferenceProcessItems
+                FileProcessItems = SequenceHash(FileProcessItems),
+                FolderProcessItems = SequenceHash(FolderProcessItems),
+                FileHashProcessItems = SequenceHash(FileHashProcessItems),
+                RuleItemCollectionReferenceProcessItems = SequenceHash(RuleItemCollectionReferenceProcessItems)
             }.GetHashCode();
+        }
+
+        private static int SequenceHash<T>(List<T> list)
+        {
+            if (list == null) { return 0; }
+            unchecked
+            {
+                int hash = 17;
+                foreach (T item in list)
+                {
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                }
+                return hash;
+            }
         }
 
         public override string ToString()
