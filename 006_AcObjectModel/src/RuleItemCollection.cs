@@ -99,9 +99,22 @@ public class RuleItemCollection : ParseLibrary.Utilities.ISerializableHierarchy
 
     public override int GetHashCode()
     {
-        // The anonymous type hashes the list references, not their contents, so two equal
-        // collections can hash differently.
-        return new { Name, Notes, Files, Folders, FileHashes, Drives }.GetHashCode();
+        // The lists are hashed by their contents in order, matching SequenceEqual in Equals.
+        return new { Name, Notes, Files = SequenceHash(Files), Folders = SequenceHash(Folders), FileHashes = SequenceHash(FileHashes), Drives = SequenceHash(Drives) }.GetHashCode();
+    }
+
+    private static int SequenceHash<T>(List<T> list)
+    {
+        if (list == null) { return 0; }
+        unchecked
+        {
+            int hash = 17;
+            foreach (T item in list)
+            {
+                hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+            }
+            return hash;
+        }
     }
 
     public override string ToString()
