@@ -99,15 +99,29 @@ namespace AcObjectModel
         }
         
         /// <summary>
-        /// TrustedOwners is hashed by list reference, not by content, so equal settings with
-        /// separate lists may hash differently.
+        /// TrustedOwners is hashed by content in order, so equal settings with separate lists
+        /// hash equally.
         /// </summary>
         public override int GetHashCode()
         {
             return new {
                 Enabled,
                 ChangeFileOwnershipOnOverwriteOrRename,
-                TrustedOwners }.GetHashCode();
+                TrustedOwners = SequenceHash(TrustedOwners) }.GetHashCode();
+        }
+
+        private static int SequenceHash<T>(List<T> list)
+        {
+            if (list == null) { return 0; }
+            unchecked
+            {
+                int hash = 17;
+                foreach (T item in list)
+                {
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                }
+                return hash;
+            }
         }
         
         public override String ToString()
