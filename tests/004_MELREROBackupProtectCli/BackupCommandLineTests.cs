@@ -30,6 +30,12 @@ namespace Tests.BackupCli {
         }
 
         [Fact]
+        public void AMisspelledEntityNameIsReportedNotThrown() {
+            Assert.Null(CommandLine.Parse(new[] { "backup", "secret", "-e", "ActivationKeyz" }, out string messages));
+            Assert.Contains("ActivationKeyz", messages);
+        }
+
+        [Fact]
         public void APackageThatThisBuildWritesPassesRestoresVersionCheck() {
             var settings = new BackupSettings(BackupEntities.ActivationKeys, Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bak"), "secret");
             BackupPackage.CreateForBackup(settings).Dispose();
