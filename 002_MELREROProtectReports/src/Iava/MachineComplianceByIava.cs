@@ -108,6 +108,8 @@ namespace MELRERO.Protect.Reports.Iava {
 			// criteria WHERE clause does not include them. They are applied only through
 			// BuildPatchFilter below, and leaving them in would filter on them twice.
 			XmlNode patchBulletinIdNode = doc.SelectSingleNode( "//Criteria[@dsName = 'patchBulletinID']" );
+			_patchBulletinIdClause = null;
+			_patchKbsClause = null;
 
 			if( patchBulletinIdNode != null ) {
 				_patchBulletinIdClause = patchBulletinIdNode.InnerText;
