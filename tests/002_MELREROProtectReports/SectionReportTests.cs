@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using MELRERO.Protect.Reports;
 using MELRERO.ReportEngine;
+using MELRERO.Protect.Reports.Iava;
 using Xunit;
 
 namespace Tests.ProtectReports {
@@ -51,6 +52,24 @@ namespace Tests.ProtectReports {
                     Directory.Delete(folder, true);
                 }
             }
+        }
+
+        [Fact]
+        public void AnIavaNoncomplianceReportRunsOnGivenDataOnANewInstance() {
+            var table = new DataTable("MachineNoncomplianceByIava");
+            foreach (var column in new[] { "iavaId", "patchId", "patchBulletinID", "patchQNumbers", "smachName", "smachDomainName" })
+                table.Columns.Add(column);
+            table.Columns.Add("ipAddress", typeof(byte[]));
+            table.Columns.Add("ScanDate", typeof(DateTime));
+            table.Rows.Add("2026-A-0001", "7", "MS26-001", "Q123456", "PC01", "CONTOSO", new byte[] { 10, 0, 0, 1 }, new DateTime(2026, 1, 2, 3, 4, 0, DateTimeKind.Utc));
+            var data = new DataSet();
+            data.Tables.Add(table);
+
+            var report = new MachineNoncomplianceByIava();
+            report.RunReport(new ReportOptions("<ReportOptions><Title>IAVA</Title></ReportOptions>"), data);
+
+            var texts = report.Document.Pages.SelectMany(page => page.Texts).Select(text => text.Text).ToList();
+            Assert.Contains(@"CONTOSO\PC01 (10.0.0.1)", texts);
         }
     }
 }
