@@ -90,9 +90,6 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
 
         protected override void ResetHelper()
         {
-            if (!Started)
-                return;
-
             // empty the full text
             this.Control.Text = "";
 
