@@ -79,9 +79,6 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
 
         protected override void ResetHelper()
         {
-            if (!Started)
-                return;
-
             // empty the full text
             this.Control.Text = "";
 
