@@ -85,9 +85,6 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
 
         protected override void ResetHelper()
         {
-            if (!Started)
-                return;
-
             // empty the full text
             this.Control.Text = "";
 
