@@ -242,9 +242,8 @@ namespace ValroTro.Aom.MacroGeneration
 			}
 			
 			comment = "// " + comment;
-            // Only CRLF line breaks get the "// " prefix. A lone LF or CR leaves the following
-            // text uncommented.
-            comment = comment.Replace("\r\n", "\r\n// ");
+            // Every line break, CRLF or a lone LF, gets the "// " prefix after it.
+            comment = comment.Replace("\n", "\n// ");
 			
 			return comment;
 		}
