@@ -144,7 +144,7 @@ namespace ValroTro.Aom.MacroGeneration
 				return "";
 			}
 
-			return "' " + comment;
+			return "' " + comment.Replace("\n", "\n' ");
 		}
 	}
 }
