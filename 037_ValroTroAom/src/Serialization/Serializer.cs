@@ -232,9 +232,9 @@ namespace ValroTro.Aom.Serialization
 				{
 					// write the aom element
 					AomObjectBase classObj = prop.GetValue(theObject,null) as AomObjectBase;
-					// A null sub-object reaches Write when writeNullValues is true, and Write
-					// throws ArgumentNullException for it.
-					Write(xmlWriter, classObj, prop.Name, writeNullValues, false);
+					// A null sub-object, reached when writeNullValues is true, is not written.
+					if (classObj != null)
+						Write(xmlWriter, classObj, prop.Name, writeNullValues, false);
 				}	
 			}
 		}
