@@ -60,7 +60,8 @@ namespace ValroTro.Aom.MacroGeneration
 
 	    /// <summary>
 	    /// Builds a Perl expression equal to s. Printable ASCII runs are emitted as double-quoted
-	    /// text, and control chars, chars above 127 and the double quote become chr(n), joined with
+	    /// text, and control chars, chars above 127, the double quote and the $, @ and \ that
+	    /// Perl interprets inside double quotes become chr(n), joined with
 	    /// " . ". Example: a"b gives "a" . chr(34) . "b".
 	    /// </summary>
 	    protected override string GetStringLiteral(String s)
@@ -87,9 +88,9 @@ namespace ValroTro.Aom.MacroGeneration
 				Char[] c = "A".ToCharArray();
 				c.SetValue(array.GetValue(i),0);
 				Int32 ascii = (Int32)c[0];
-				// A char needs chr() when it is below space, above 127 or is a double quote. Every
+				// A char needs chr() when it is below space, above 127 or is a double quote, $, @ or \. Every
 				// other char is copied into the open quoted run as it stands.
-				if (((Char)array.GetValue(i)) <' '  || ((Char)array.GetValue(i)) > 127 || ((Char)array.GetValue(i))== '"')
+				if (((Char)array.GetValue(i)) <' '  || ((Char)array.GetValue(i)) > 127 || ((Char)array.GetValue(i))== '"' || ((Char)array.GetValue(i))== '$' || ((Char)array.GetValue(i))== '@' || ((Char)array.GetValue(i))== '\\')
 				{
 					// plus was set by the previous step: "" at the start or after an escape that
 					// already added " . ", and "\" . " after a literal, which closes that
@@ -101,7 +102,7 @@ namespace ValroTro.Aom.MacroGeneration
 					quote2="";
 					// Looks ahead so two escapes in a row are joined by " . ". When the next char
 					// is a literal, plus2 adds the joiner and a fresh opening quote instead.
-					if(i+1<=array.GetUpperBound(0) && (((Char)array.GetValue(i+1)) <' '  || ((Char)array.GetValue(i+1)) > 127 || ((Char)array.GetValue(i+1))== '"'))
+					if(i+1<=array.GetUpperBound(0) && (((Char)array.GetValue(i+1)) <' '  || ((Char)array.GetValue(i+1)) > 127 || ((Char)array.GetValue(i+1))== '"' || ((Char)array.GetValue(i+1))== '$' || ((Char)array.GetValue(i+1))== '@' || ((Char)array.GetValue(i+1))== '\\'))
 					{
 						plus = " . ";
 					}
