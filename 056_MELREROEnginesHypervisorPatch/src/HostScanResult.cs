@@ -104,7 +104,7 @@ namespace MELRERO.Engines.HypervisorPatch
                         // "1" throws here.
                         _resultVersion = new Version(xmlReader.ReadElementString());
 
-                        while (xmlReader.Read())
+                        do
                         {
                             if (xmlReader.NodeType == XmlNodeType.Element)
                             {
@@ -159,6 +159,7 @@ namespace MELRERO.Engines.HypervisorPatch
                                 }
                             }
                         }
+                        while (xmlReader.Read());
                     }
                 }
             }
