@@ -26,6 +26,7 @@ namespace Brisafen
 		private System.Type GetType(string name)
 		{
 			System.Type type;
+			lock (m_typeCache)
 			if (m_typeCache.TryGetValue(name, out type))
 			{
 				return type;
