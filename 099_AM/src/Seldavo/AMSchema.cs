@@ -16,15 +16,18 @@ namespace Seldavo
         private System.Type GetType(string name)
         {
             System.Type cached;
-            if (m_typeCache.TryGetValue(name, out cached))
+            lock (m_typeCache)
+            {
+                if (m_typeCache.TryGetValue(name, out cached))
+                    return cached;
+            
+                // With a name that is not assembly-qualified, Type.GetType searches only the calling
+                // assembly and mscorlib, and returns null when nothing matches.
+                cached = System.Type.GetType(name);
+            
+                m_typeCache[name] = cached;
                 return cached;
-            
-            // With a name that is not assembly-qualified, Type.GetType searches only the calling
-            // assembly and mscorlib, and returns null when nothing matches.
-            cached = System.Type.GetType(name);
-            
-            m_typeCache[name] = cached;
-            return cached;
+            }
         }
 
         override public ValroTro.Aom.AomObjectBase ManufactureInstance(string className)
