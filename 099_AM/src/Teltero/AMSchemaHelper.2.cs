@@ -14,16 +14,19 @@ namespace Teltero
         {
 	        Type t;
 
-	        if (m_typeCache.TryGetValue(name, out t))
-		        return t;
+	        lock (m_typeCache)
+	        {
+	            if (m_typeCache.TryGetValue(name, out t))
+	    	        return t;
 
-	        // Type.GetType with a bare namespace-qualified name searches only the calling assembly
-	        // and mscorlib, so schema classes must live in this assembly to be found.
-	        t = Type.GetType(name);
-	        // A name that fails to resolve is stored as null too, so later lookups for that name
-	        // return null from the cache without asking Type.GetType again.
-	        m_typeCache[name] = t;
-	        return t;
+	            // Type.GetType with a bare namespace-qualified name searches only the calling assembly
+	            // and mscorlib, so schema classes must live in this assembly to be found.
+	            t = Type.GetType(name);
+	            // A name that fails to resolve is stored as null too, so later lookups for that name
+	            // return null from the cache without asking Type.GetType again.
+	            m_typeCache[name] = t;
+	            return t;
+	        }
         }
 
         /// <summary>
