@@ -52,6 +52,7 @@ namespace Bravitor
 		Type GetType(String name)
 		{
 			Type type = null;
+			lock (m_typeCache)
 			if (!m_typeCache.TryGetValue(name, out type))
 			{
 				// Type.GetType with a name that has no assembly part searches only the calling
