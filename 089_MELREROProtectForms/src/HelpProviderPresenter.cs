@@ -37,11 +37,11 @@ namespace MELRERO.Protect.Forms
                 return;
             }
 
-            // A throwaway control serves as the help window's parent and is disposed as soon as
-            // the call returns.
+            // The viewer is shown without a parent control, so it is not tied to the throwaway
+            // control, which is disposed as soon as the call returns.
             using (var parent = new Control())
             {
-                Help.ShowHelp(parent, PropertiesController.HelpFilePath, HelpNavigator.TopicId, helpId.ToString(CultureInfo.InvariantCulture));
+                Help.ShowHelp(null, PropertiesController.HelpFilePath, HelpNavigator.TopicId, helpId.ToString(CultureInfo.InvariantCulture));
             }
         }
 
@@ -57,7 +57,7 @@ namespace MELRERO.Protect.Forms
 
             using (var parent = new Control())
             {
-                Help.ShowHelp(parent, PropertiesController.HelpFilePath, HelpNavigator.TableOfContents);
+                Help.ShowHelp(null, PropertiesController.HelpFilePath, HelpNavigator.TableOfContents);
             }
         }
     }
