@@ -192,6 +192,8 @@ namespace MELRERO.Protect.Reports
                 {
                     if (_disposed == false)
                     {
+                        // Marked first: disposing the report disposes this template again.
+                        _disposed = true;
                         if (disposing)
                         {
                             _activeReport.Dispose();
@@ -205,9 +207,6 @@ namespace MELRERO.Protect.Reports
                         }
                     }
                 }
-                // Set outside the lock, so a finalizer pass also marks the object disposed without
-                // touching managed members.
-                _disposed = true;
             }
         }
 

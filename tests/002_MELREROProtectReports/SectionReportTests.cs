@@ -65,11 +65,12 @@ namespace Tests.ProtectReports {
             var data = new DataSet();
             data.Tables.Add(table);
 
-            var report = new MachineNoncomplianceByIava();
-            report.RunReport(new ReportOptions("<ReportOptions><Title>IAVA</Title></ReportOptions>"), data);
+            using (var report = new MachineNoncomplianceByIava()) {
+                report.RunReport(new ReportOptions("<ReportOptions><Title>IAVA</Title></ReportOptions>"), data);
 
-            var texts = report.Document.Pages.SelectMany(page => page.Texts).Select(text => text.Text).ToList();
-            Assert.Contains(@"CONTOSO\PC01 (10.0.0.1)", texts);
+                var texts = report.Document.Pages.SelectMany(page => page.Texts).Select(text => text.Text).ToList();
+                Assert.Contains(@"CONTOSO\PC01 (10.0.0.1)", texts);
+            }
         }
     }
 }
