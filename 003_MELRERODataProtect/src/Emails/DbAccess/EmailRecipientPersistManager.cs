@@ -113,8 +113,10 @@ FROM
     ON er.[emailrecIsHFAdmin] = 1
     INNER JOIN [dbo].[EmailRecipient] AS er1
     ON er1.[emailrecReserved] = 3
+    AND er1.[emailrecID] = es.[recipientId]
 WHERE
-    er.[emailrecIsGroup] = 0
+    es.[type] = @ptype
+    AND er.[emailrecIsGroup] = 0
     AND er.[emailrecReserved] = 0
 UNION
 SELECT
