@@ -123,7 +123,7 @@ SELECT
     scan.[sourceType] AS SourceType, 
     ISNULL(stat.MachineCount, 0),
     stat.ExportedOn,
-    CONVERT(BIT, CASE WHEN stat.[RollupIncompleteCount] > 1 THEN 0 ELSE 1 END) AS IsExportComplete
+    CONVERT(BIT, CASE WHEN ISNULL(stat.[RollupIncompleteCount], 1) > 0 THEN 0 ELSE 1 END) AS IsExportComplete
 FROM [dbo].[Scans] AS scan
     LEFT OUTER JOIN ScanStatistics AS stat ON stat.[ScanId] = scan.[ScanID]
 WHERE scan.[ScanID] = @pScanID";
