@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace AcObjectModel
@@ -130,6 +131,24 @@ namespace AcObjectModel
                     return p.Name;
                 default:
                     throw new ApplicationException($"Unexpected rule set type '{x.GetType()}'");
+            }
+        }
+
+        /// <summary>
+        /// Hashes a list by its items in order, as the SequenceEqual tests in Equals compare it.
+        /// A null list hashes to 0.
+        /// </summary>
+        internal static int SequenceHash<T>(this IEnumerable<T> items)
+        {
+            if (items == null) { return 0; }
+            unchecked
+            {
+                int hash = 17;
+                foreach (T item in items)
+                {
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                }
+                return hash;
             }
         }
     }

@@ -212,27 +212,17 @@ namespace AcObjectModel {
             }
             return true;
         }
-        private static int ListHash(List<TimeRange> list) {
-            if (list == null) {
-                return 0;
-            }
-            int hash = 17;
-            foreach (TimeRange range in list) {
-                hash = unchecked(hash * 31 + (range == null ? 0 : range.GetHashCode()));
-            }
-            return hash;
-        }
         public override int GetHashCode() {
             // These lists are hashed by contents in order, matching the SequenceEqual test in
             // Equals.
             return new {
-                MondayTimeRanges = ListHash(MondayTimeRanges),
-                TuesdayTimeRanges = ListHash(TuesdayTimeRanges),
-                WednesdayTimeRanges = ListHash(WednesdayTimeRanges),
-                ThursdayTimeRanges = ListHash(ThursdayTimeRanges),
-                FridayTimeRanges = ListHash(FridayTimeRanges),
-                SaturdayTimeRanges = ListHash(SaturdayTimeRanges),
-                SundayTimeRanges = ListHash(SundayTimeRanges)
+                MondayTimeRanges = MondayTimeRanges.SequenceHash(),
+                TuesdayTimeRanges = TuesdayTimeRanges.SequenceHash(),
+                WednesdayTimeRanges = WednesdayTimeRanges.SequenceHash(),
+                ThursdayTimeRanges = ThursdayTimeRanges.SequenceHash(),
+                FridayTimeRanges = FridayTimeRanges.SequenceHash(),
+                SaturdayTimeRanges = SaturdayTimeRanges.SequenceHash(),
+                SundayTimeRanges = SundayTimeRanges.SequenceHash()
             }.GetHashCode();
         }
         public override String ToString() {

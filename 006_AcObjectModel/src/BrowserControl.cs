@@ -114,24 +114,10 @@ namespace AcObjectModel
         {
             return new
             {
-				AllowedUrls = SequenceHash(AllowedUrls),
-                DeniedUrls = SequenceHash(DeniedUrls),
-                RedirectedUrls = SequenceHash(RedirectedUrls),
+				AllowedUrls = AllowedUrls.SequenceHash(),
+                DeniedUrls = DeniedUrls.SequenceHash(),
+                RedirectedUrls = RedirectedUrls.SequenceHash(),
 			}.GetHashCode();
-        }
-
-        private static int SequenceHash<T> (List<T> list)
-        {
-            if (list == null)
-            {
-                return 0;
-            }
-            int hash = 17;
-            foreach (T item in list)
-            {
-                hash = unchecked(hash * 31 + (item == null ? 0 : item.GetHashCode()));
-            }
-            return hash;
         }
 
         public override string ToString ()

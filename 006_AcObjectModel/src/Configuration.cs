@@ -136,19 +136,8 @@ namespace AcObjectModel
 			unchecked
 			{
 				int hash = new { Notes, ConfigurationSettings, ExecutableControlSettings, PrivilegeManagementSettings, EventSettings, MessageSettings }.GetHashCode();
-				hash = hash * 31 + SequenceHash(RuleItemCollections);
-				hash = hash * 31 + SequenceHash(RuleSets);
-				return hash;
-			}
-		}
-
-		private static int SequenceHash<T>(IEnumerable<T> items)
-		{
-			if (items == null) return 0;
-			unchecked
-			{
-				int hash = 17;
-				foreach (var item in items) hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+				hash = hash * 31 + RuleItemCollections.SequenceHash();
+				hash = hash * 31 + RuleSets.SequenceHash();
 				return hash;
 			}
 		}

@@ -130,21 +130,7 @@ namespace AcObjectModel
                 ExecutableControlEnabled,
                 PrivilegeManagementEnabled,
                 BrowserControlEnabled,
-                AdvancedSettings = SequenceHash(AdvancedSettings) }.GetHashCode();
-        }
-
-        private static int SequenceHash<T>(List<T> list)
-        {
-            if (list == null) { return 0; }
-            unchecked
-            {
-                int hash = 17;
-                foreach (T item in list)
-                {
-                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-                }
-                return hash;
-            }
+                AdvancedSettings = AdvancedSettings.SequenceHash() }.GetHashCode();
         }
         
         public override String ToString()

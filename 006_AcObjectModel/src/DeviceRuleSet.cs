@@ -108,22 +108,8 @@ namespace AcObjectModel
             {
                 BaseTypeResult = base.GetHashCode(),
                 Name,
-                Devices = SequenceHash(Devices)
+                Devices = Devices.SequenceHash()
             }.GetHashCode();
-        }
-
-        private static int SequenceHash<T>(List<T> list)
-        {
-            if (list == null) { return 0; }
-            unchecked
-            {
-                int hash = 17;
-                foreach (T item in list)
-                {
-                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-                }
-                return hash;
-            }
         }
 
         public override string ToString()

@@ -347,21 +347,7 @@ namespace AcObjectModel
 
         public override int GetHashCode()
         {
-            return new { FilterMode, HideRunAsAdministratorWindowsMenu, MakeAllowed, AllowEvenIfNotOwnedByTrustedOwner, ApplyToChildProcesses, ApplyToCommonDialogs, InstallAsTrustedOwner, Files = SequenceHash(Files), Folders = SequenceHash(Folders), FileHashes = SequenceHash(FileHashes), RuleItemCollectionReferences = SequenceHash(RuleItemCollectionReferences) }.GetHashCode();
-        }
-
-        private static int SequenceHash<T>(List<T> list)
-        {
-            if (list == null) { return 0; }
-            unchecked
-            {
-                int hash = 17;
-                foreach (T item in list)
-                {
-                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-                }
-                return hash;
-            }
+            return new { FilterMode, HideRunAsAdministratorWindowsMenu, MakeAllowed, AllowEvenIfNotOwnedByTrustedOwner, ApplyToChildProcesses, ApplyToCommonDialogs, InstallAsTrustedOwner, Files = Files.SequenceHash(), Folders = Folders.SequenceHash(), FileHashes = FileHashes.SequenceHash(), RuleItemCollectionReferences = RuleItemCollectionReferences.SequenceHash() }.GetHashCode();
         }
 
         public override String ToString()
@@ -791,21 +777,7 @@ namespace AcObjectModel
         /// </summary>
         public override int GetHashCode()
         {
-            return new { SecurityLevel, AllowedFiles = SequenceHash(AllowedFiles), AllowedFolders = SequenceHash(AllowedFolders), AllowedFileHashes = SequenceHash(AllowedFileHashes), AllowedDrives = SequenceHash(AllowedDrives), AllowedRuleItemCollectionReferences = SequenceHash(AllowedRuleItemCollectionReferences), DeniedFiles = SequenceHash(DeniedFiles), DeniedFolders = SequenceHash(DeniedFolders), DeniedFileHashes = SequenceHash(DeniedFileHashes), DeniedDrives = SequenceHash(DeniedDrives), DeniedRuleItemCollectionReferences = SequenceHash(DeniedRuleItemCollectionReferences) }.GetHashCode();
-        }
-
-        private static int SequenceHash<T>(List<T> list)
-        {
-            if (list == null) { return 0; }
-            unchecked
-            {
-                int hash = 17;
-                foreach (T item in list)
-                {
-                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-                }
-                return hash;
-            }
+            return new { SecurityLevel, AllowedFiles = AllowedFiles.SequenceHash(), AllowedFolders = AllowedFolders.SequenceHash(), AllowedFileHashes = AllowedFileHashes.SequenceHash(), AllowedDrives = AllowedDrives.SequenceHash(), AllowedRuleItemCollectionReferences = AllowedRuleItemCollectionReferences.SequenceHash(), DeniedFiles = DeniedFiles.SequenceHash(), DeniedFolders = DeniedFolders.SequenceHash(), DeniedFileHashes = DeniedFileHashes.SequenceHash(), DeniedDrives = DeniedDrives.SequenceHash(), DeniedRuleItemCollectionReferences = DeniedRuleItemCollectionReferences.SequenceHash() }.GetHashCode();
         }
 
         public override String ToString()

@@ -218,35 +218,18 @@ namespace AcObjectModel
         {
             return new
             {
-                PrivilegedFiles = ListHash(PrivilegedFiles),
-                PrivilegedFileHashes = ListHash(PrivilegedFileHashes),
-                PrivilegedFolders = ListHash(PrivilegedFolders),
-                PrivilegedRuleItemCollectionReferences = ListHash(PrivilegedRuleItemCollectionReferences),
-                PrivilegedComponents = ListHash(PrivilegedComponents),
-                PrivilegedUninstalls = ListHash(PrivilegedUninstalls),
-                PrivilegedEventLogs = ListHash(PrivilegedEventLogs),
-                PrivilegedServices = ListHash(PrivilegedServices),
-                PrivilegedProcessTerminationByFiles = ListHash(PrivilegedProcessTerminationByFiles),
-                PrivilegedProcessTerminationByFolders = ListHash(PrivilegedProcessTerminationByFolders),
+                PrivilegedFiles = PrivilegedFiles.SequenceHash(),
+                PrivilegedFileHashes = PrivilegedFileHashes.SequenceHash(),
+                PrivilegedFolders = PrivilegedFolders.SequenceHash(),
+                PrivilegedRuleItemCollectionReferences = PrivilegedRuleItemCollectionReferences.SequenceHash(),
+                PrivilegedComponents = PrivilegedComponents.SequenceHash(),
+                PrivilegedUninstalls = PrivilegedUninstalls.SequenceHash(),
+                PrivilegedEventLogs = PrivilegedEventLogs.SequenceHash(),
+                PrivilegedServices = PrivilegedServices.SequenceHash(),
+                PrivilegedProcessTerminationByFiles = PrivilegedProcessTerminationByFiles.SequenceHash(),
+                PrivilegedProcessTerminationByFolders = PrivilegedProcessTerminationByFolders.SequenceHash(),
                 this.SelfElevation,
             }.GetHashCode();
-        }
-
-        private static int ListHash<T> (List<T> list)
-        {
-            if (list == null)
-            {
-                return 0;
-            }
-            unchecked
-            {
-                int hash = 17;
-                foreach (T item in list)
-                {
-                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-                }
-                return hash;
-            }
         }
 
         /// <summary>

@@ -207,21 +207,7 @@ namespace AcObjectModel
 		public override int GetHashCode()
 		{
 			// The list is hashed by its contents in order, matching SequenceEqual in Equals.
-			return new { PromptUserForReason, FileAssociations = SequenceHash(FileAssociations) }.GetHashCode();
-		}
-
-		private static int SequenceHash<T>(List<T> list)
-		{
-			if (list == null) { return 0; }
-			unchecked
-			{
-				int hash = 17;
-				foreach (T item in list)
-				{
-					hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-				}
-				return hash;
-			}
+			return new { PromptUserForReason, FileAssociations = FileAssociations.SequenceHash() }.GetHashCode();
 		}
 
 		public override string ToString()

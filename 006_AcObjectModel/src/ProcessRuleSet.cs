@@ -138,25 +138,11 @@ namespace AcObjectModel
             {
                 BaseTypeResult = base.GetHashCode(),
                 Name,
-                FileProcessItems = SequenceHash(FileProcessItems),
-                FolderProcessItems = SequenceHash(FolderProcessItems),
-                FileHashProcessItems = SequenceHash(FileHashProcessItems),
-                RuleItemCollectionReferenceProcessItems = SequenceHash(RuleItemCollectionReferenceProcessItems)
+                FileProcessItems = FileProcessItems.SequenceHash(),
+                FolderProcessItems = FolderProcessItems.SequenceHash(),
+                FileHashProcessItems = FileHashProcessItems.SequenceHash(),
+                RuleItemCollectionReferenceProcessItems = RuleItemCollectionReferenceProcessItems.SequenceHash()
             }.GetHashCode();
-        }
-
-        private static int SequenceHash<T>(List<T> list)
-        {
-            if (list == null) { return 0; }
-            unchecked
-            {
-                int hash = 17;
-                foreach (T item in list)
-                {
-                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-                }
-                return hash;
-            }
         }
 
         public override string ToString()

@@ -100,21 +100,7 @@ public class RuleItemCollection : ParseLibrary.Utilities.ISerializableHierarchy
     public override int GetHashCode()
     {
         // The lists are hashed by their contents in order, matching SequenceEqual in Equals.
-        return new { Name, Notes, Files = SequenceHash(Files), Folders = SequenceHash(Folders), FileHashes = SequenceHash(FileHashes), Drives = SequenceHash(Drives) }.GetHashCode();
-    }
-
-    private static int SequenceHash<T>(List<T> list)
-    {
-        if (list == null) { return 0; }
-        unchecked
-        {
-            int hash = 17;
-            foreach (T item in list)
-            {
-                hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-            }
-            return hash;
-        }
+        return new { Name, Notes, Files = Files.SequenceHash(), Folders = Folders.SequenceHash(), FileHashes = FileHashes.SequenceHash(), Drives = Drives.SequenceHash() }.GetHashCode();
     }
 
     public override string ToString()

@@ -107,21 +107,7 @@ namespace AcObjectModel
             return new {
                 Enabled,
                 ChangeFileOwnershipOnOverwriteOrRename,
-                TrustedOwners = SequenceHash(TrustedOwners) }.GetHashCode();
-        }
-
-        private static int SequenceHash<T>(List<T> list)
-        {
-            if (list == null) { return 0; }
-            unchecked
-            {
-                int hash = 17;
-                foreach (T item in list)
-                {
-                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-                }
-                return hash;
-            }
+                TrustedOwners = TrustedOwners.SequenceHash() }.GetHashCode();
         }
         
         public override String ToString()
