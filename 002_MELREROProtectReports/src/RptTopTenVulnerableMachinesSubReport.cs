@@ -48,7 +48,10 @@ namespace MELRERO.Protect.Reports
                     {
                         chart.SaveImage(stream, ChartImageFormat.Png);
                         stream.Position = 0;
-                        pctTop10VulnerableMachines.Image = Image.FromStream(stream);
+                        using (Image decoded = Image.FromStream(stream))
+                        {
+                            pctTop10VulnerableMachines.Image = new Bitmap(decoded);
+                        }
                     }
                 }
             }
