@@ -448,7 +448,10 @@ namespace MELRERO.Protect.Reports
                 _chart.SaveImage(_imageStream, ChartImageFormat.Png);
                 _imageStream.Position = 0;
 
-                pctPatchStatus.Image = Image.FromStream(_imageStream);
+                using (Image decoded = Image.FromStream(_imageStream))
+                {
+                    pctPatchStatus.Image = new Bitmap(decoded);
+                }
 
                 // Clear the chart series
                 _chart.Series.Clear();
