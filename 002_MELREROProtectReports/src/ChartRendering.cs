@@ -9,7 +9,6 @@ namespace MELRERO.Protect.Reports
     {
         internal static void CreateImage(ChartConfig configuration, Picture chartImageControl)
         {
-            using (MemoryStream exporter = new MemoryStream())
             using (Chart chart = new Chart())
             {
 
@@ -21,15 +20,23 @@ namespace MELRERO.Protect.Reports
                 configuration.SetHeightWidthInInches(chartImageControl.Height, chartImageControl.Width);
 
                 configuration.ConfigureChart(chart);
-                // Rewinds an emptied stream before writing; the image is then read back from
-                // position zero.
-                exporter.SetLength(0);
+                chartImageControl.Image = RenderImage(chart);
+            }
+        }
+
+        /// <summary>
+        /// Saves the chart as PNG and reads it back from position zero as a bitmap copy, which no
+        /// longer needs the stream that is disposed here.
+        /// </summary>
+        internal static Image RenderImage(Chart chart)
+        {
+            using (MemoryStream exporter = new MemoryStream())
+            {
                 chart.SaveImage(exporter, ChartImageFormat.Png);
                 exporter.Position = 0;
-                // The image is decoded while the stream is still open, inside the using block.
                 using (Image decoded = Image.FromStream(exporter))
                 {
-                    chartImageControl.Image = new Bitmap(decoded);
+                    return new Bitmap(decoded);
                 }
             }
         }

@@ -326,17 +326,7 @@ namespace MELRERO.Protect.Reports
                 {
                     missingPatchCount.SetHeightWidthInInches(pctPatchNumGroups.Height, pctPatchNumGroups.Width);
                     missingPatchCount.ConfigureChart(chartImage);
-                    // The PNG must be fully written before Image.FromStream reads it. The 16 KB is
-                    // only a starting capacity and the stream grows if needed.
-                    using (System.IO.MemoryStream outputStream = new System.IO.MemoryStream(1024*16))
-                    {
-                        chartImage.SaveImage(outputStream, ChartImageFormat.Png);
-                        outputStream.Position = 0;
-                        using (Image streamImage = Image.FromStream(outputStream))
-                        {
-                            pctPatchNumGroups.Image = new Bitmap(streamImage);
-                        }
-                    }
+                    pctPatchNumGroups.Image = ChartRendering.RenderImage(chartImage);
                 }
             }
 

@@ -36,7 +36,6 @@ namespace MELRERO.Protect.Reports
         // Private
         private readonly Chart _chart;
         private readonly ChartConfig _chartConfig;
-        private readonly MemoryStream _imageStream;
         private readonly string _reportName;
         private RptPatchStatusSummaryAnnotation _annotationSubReport;
 
@@ -368,7 +367,6 @@ namespace MELRERO.Protect.Reports
             var series = new StSeries(_sFound + ": (100%)", "ForestGreen");
             _chartConfig.SeriesCollection.Add(series);
             _chartConfig.ConfigureChart(_chart);
-            _imageStream = new MemoryStream(20000);
         }
 
         #endregion
@@ -444,14 +442,7 @@ namespace MELRERO.Protect.Reports
             {
                 ConfigurePieChartSeries(failTotal, passTotal);
                 _chartConfig.ConfigureSeriesCollection(_chart);
-                _imageStream.SetLength(0);
-                _chart.SaveImage(_imageStream, ChartImageFormat.Png);
-                _imageStream.Position = 0;
-
-                using (Image decoded = Image.FromStream(_imageStream))
-                {
-                    pctPatchStatus.Image = new Bitmap(decoded);
-                }
+                pctPatchStatus.Image = ChartRendering.RenderImage(_chart);
 
                 // Clear the chart series
                 _chart.Series.Clear();

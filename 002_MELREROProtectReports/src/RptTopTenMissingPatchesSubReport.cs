@@ -36,11 +36,7 @@ namespace MELRERO.Protect.Reports
 					chartConfig.ConfigureChart(chart);
 
 					// Format as PNG.
-					// The image keeps reading its source stream, so the stream stays open with it.
-					System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
-					chart.SaveImage(memoryStream, ChartImageFormat.Png);
-					memoryStream.Position = 0;
-					pctTop10MissingPatches.Image = System.Drawing.Image.FromStream(memoryStream);
+					pctTop10MissingPatches.Image = ChartRendering.RenderImage(chart);
 				}
 			}
 		}

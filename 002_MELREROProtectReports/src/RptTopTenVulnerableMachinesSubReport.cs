@@ -44,15 +44,7 @@ namespace MELRERO.Protect.Reports
                     chartConfig.HeightInInches = this.pctTop10VulnerableMachines.Height;
                     chartConfig.WidthInInches = this.pctTop10VulnerableMachines.Width;
                     chartConfig.ConfigureChart(chart);
-                    using (MemoryStream stream = new MemoryStream())
-                    {
-                        chart.SaveImage(stream, ChartImageFormat.Png);
-                        stream.Position = 0;
-                        using (Image decoded = Image.FromStream(stream))
-                        {
-                            pctTop10VulnerableMachines.Image = new Bitmap(decoded);
-                        }
-                    }
+                    pctTop10VulnerableMachines.Image = ChartRendering.RenderImage(chart);
                 }
             }
         }

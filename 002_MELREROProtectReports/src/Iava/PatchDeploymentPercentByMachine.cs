@@ -276,18 +276,9 @@ namespace MELRERO.Protect.Reports.Iava
             {
                 using (var chart = new Chart())
                 {
-                    using (var memoryStream = new MemoryStream(18190))
-                    {
-                        chartConfig.SetHeightWidthInInches(pctPatchNumGroups.Height, pctPatchNumGroups.Width);
-                        chartConfig.ConfigureChart(chart);
-                        memoryStream.SetLength(0);
-                        chart.SaveImage(memoryStream, ChartImageFormat.Png);
-                        memoryStream.Position = 0;
-                        using (var streamImage = Image.FromStream(memoryStream))
-                        {
-                            pctPatchNumGroups.Image = new Bitmap(streamImage);
-                        }
-                    }
+                    chartConfig.SetHeightWidthInInches(pctPatchNumGroups.Height, pctPatchNumGroups.Width);
+                    chartConfig.ConfigureChart(chart);
+                    pctPatchNumGroups.Image = ChartRendering.RenderImage(chart);
                 }
             }
         }
