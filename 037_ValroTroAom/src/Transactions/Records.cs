@@ -35,7 +35,7 @@ namespace ValroTro.Aom.Transactions
             if (listAccessors == null || listAccessors.Length == 0)
             {
                 //return properties (all)
-                return GetTypeProperties(typeof(Records));
+                return GetTypeProperties(typeof(Record));
             }
             else
             {
