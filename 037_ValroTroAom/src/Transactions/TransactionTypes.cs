@@ -40,16 +40,15 @@ namespace ValroTro.Aom.Transactions
 
         Redoing,
         /// <summary>
-        /// Implicit numbering would give 11 and 12 here. The explicit 8 and 9 make InternalRedoing
-        /// equal InternalRollingBack and Redone equal RolledBack, so casts and switches cannot tell
+        /// Implicit numbering would give 11 and 12 here. The explicit 11 and 12 keep InternalRedoing
+        /// and Redone distinct from InternalRollingBack and RolledBack, so casts and switches can tell
         /// these pairs apart.
         /// </summary>
-        InternalRedoing = 8,
-        Redone = 9,
+        InternalRedoing = 11,
+        Redone = 12,
 
         /// <summary>
-        /// Pinned at 13, so the checks and validation states take 13 to 16 and the values 11 and 12
-        /// are unused.
+        /// Pinned at 13, so the checks and validation states take 13 to 16, following Redone at 12.
         /// </summary>
         PerformingBusinessLogicChecks = 13,
         PerformedBusinessLogicChecks,
