@@ -33,9 +33,10 @@ namespace ValroTro.Aom.UI.Binding.Forms
 		public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
 		{
 			PropertyDescriptorCollection propCol = base.GetProperties(attributes);
-			// The array keeps the base collection's length. Slots for null or non-browsable
-			// properties are left null.
+			// The array is trimmed to the number of kept properties. Null or non-browsable
+			// properties are skipped.
 			PropertyDescriptor[] propArray = new PropertyDescriptor[propCol.Count];
+			int count = 0;
 			for (int i = 0; i < propArray.Length; i++)
 			{
 				PropertyDescriptor prop = propCol[i];
@@ -47,15 +48,17 @@ namespace ValroTro.Aom.UI.Binding.Forms
 						//Check if this property is already read-only.
 						if (prop.IsReadOnly)
 						{
-							propArray[i] = prop;
+							propArray[count++] = prop;
 						}
 						else
 						{
-							propArray[i] = new ReadOnlyPropertyDescriptor(prop);
+							propArray[count++] = new ReadOnlyPropertyDescriptor(prop);
 						}
 					}
 				}
 			}
+
+			Array.Resize(ref propArray, count);
 
 			// Passing true makes the returned collection itself read-only.
 			return new PropertyDescriptorCollection(propArray, true);
