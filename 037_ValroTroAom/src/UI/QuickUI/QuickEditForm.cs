@@ -1363,11 +1363,13 @@ namespace ValroTro.Aom.UI.QuickUI
 
             if (objMap != null)
             {
+                ((objMap.ArrayView as IBindingList)).ListChanged -= new ListChangedEventHandler(BoundTreeViewArray_ListChanged);
                 ((objMap.ArrayView as IBindingList)).ListChanged += new ListChangedEventHandler(BoundTreeViewArray_ListChanged);
             }
 
             if (objArray != null)
             {
+                ((objArray as IBindingList)).ListChanged -= new ListChangedEventHandler(BoundTreeViewArray_ListChanged);
                 ((objArray as IBindingList)).ListChanged += new ListChangedEventHandler(BoundTreeViewArray_ListChanged);
             }
 
