@@ -175,20 +175,32 @@ namespace ValroTro.Aom.UI.QuickUI
                 case 0:
                     // Converts lone LF line ends to CRLF so the text pastes with proper breaks in
                     // Windows editors. Text that already has CRLF would end up with a doubled CR.
-                    Clipboard.SetText(this.CSharpColorControl.Text.Replace("\n", "\r\n"));
+                    CopyTextToClipboard(this.CSharpColorControl.Text.Replace("\n", "\r\n"));
                     break;
                 case 1:
-                    Clipboard.SetText(this.PerlColorControl.Text.Replace("\n", "\r\n"));
+                    CopyTextToClipboard(this.PerlColorControl.Text.Replace("\n", "\r\n"));
                     break;
                 case 2:
-                    Clipboard.SetText(this.PowerShellColorControl.Text.Replace("\n", "\r\n"));
+                    CopyTextToClipboard(this.PowerShellColorControl.Text.Replace("\n", "\r\n"));
                     break;
                 case 3:
-                    Clipboard.SetText(this.vbColorControl.Text.Replace("\n", "\r\n")); 
+                    CopyTextToClipboard(this.vbColorControl.Text.Replace("\n", "\r\n")); 
                     break;
                 case 4:
-                    Clipboard.SetText(this.AuditTrailColorControl.Text.Replace("\n", "\r\n")); 
+                    CopyTextToClipboard(this.AuditTrailColorControl.Text.Replace("\n", "\r\n")); 
                     break;
+            }
+        }
+
+        private static void CopyTextToClipboard(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                Clipboard.Clear();
+            }
+            else
+            {
+                Clipboard.SetText(text);
             }
         }
 
