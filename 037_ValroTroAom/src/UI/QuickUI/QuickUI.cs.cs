@@ -300,13 +300,18 @@ namespace ValroTro.Aom.UI.QuickUI
                 // matching falls through to node text.
                 if (int.TryParse(path.Substring(startIdx, (closingIdx - startIdx)), out colIdx))
                 {
+                    if (colIdx < 0 || colIdx >= nodes.Count)
+                    {
+                        return null;
+                    }
+
                     // If no more relative path to process then return selected node
                     if (path.Contains("."))
                     {
                         // The +1 skips the dot that follows the first segment.
                         string remainingPath = path.Substring(pathArray[0].Length + 1);
-                        // colIdx is not range-checked, so an index beyond the collection throws
-                        // instead of returning null.
+                        // colIdx was range-checked above, so an index beyond the collection
+                        // returns null.
                         return FindTreeNode(remainingPath, nodes[colIdx].Nodes);
                     }
                     else
