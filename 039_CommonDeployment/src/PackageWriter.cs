@@ -87,10 +87,9 @@ namespace Common.Deployment
                 {
                     WriteFile(temporaryFile);
                     string directory = Path.GetDirectoryName(path);
-                    // For a bare file name GetDirectoryName returns an empty string, and
-                    // Directory.Exists on it is false, so CreateDirectory is called with an empty
-                    // path and throws.
-                    if (!Directory.Exists(directory))
+                    // For a bare file name GetDirectoryName returns an empty string, so no
+                    // directory is created and the package is copied to the current directory.
+                    if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
                         Directory.CreateDirectory(directory);
                     // Overwrites an existing package only after the whole archive has been written
                     // to the temporary file.
