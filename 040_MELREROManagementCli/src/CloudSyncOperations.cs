@@ -423,11 +423,11 @@ namespace MELRERO.Management.Cli
             var dictionary = new Dictionary<string, string>(pairs.Length);
             foreach (var pair in pairs)
             {
-                // Splitting on every '=' means a value that itself contains '=' keeps only the
-                // text up to its second '='. For example, "k=a=b" stores k→a. A segment with no
+                // Splitting only on the first '=' means a value that itself contains '=' is kept
+                // whole. For example, "k=a=b" stores k→a=b. A segment with no
                 // '=' has only one element, so the indexer on the next line throws
                 // IndexOutOfRangeException.
-                String[] keyValuePair = pair.Split('=');
+                String[] keyValuePair = pair.Split(new[] { '=' }, 2);
                 // Add rejects a repeated key with ArgumentException, so "a=1;a=2" fails instead of
                 // letting the last value win. Keys and values are not trimmed, so "a = 1" stores
                 // the key "a " and the value " 1".
