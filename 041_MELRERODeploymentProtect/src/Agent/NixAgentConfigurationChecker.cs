@@ -77,11 +77,21 @@ namespace MELRERO.Deployment.Protect.Agent
 
             var instance = new NixAgentConfigurationChecker();
             String hostname = sexec.HostnameOrAddress;
+            String remoteDirectory = String.Format(CultureInfo.InvariantCulture, "/tmp/{0:N}", Guid.NewGuid());
+            Boolean directoryCreated = false;
             try
             {
-                // The script is always placed under /tmp by its file name, so two scripts with the
-                // same file name overwrite each other.
-                String fullPath = CopyScriptToEndpoint(scp, scriptPath, cancellationToken);
+                // The script is placed by its file name in a new directory under /tmp that only the
+                // connecting user can access, and the directory is removed afterwards.
+                if (sexec.ExecuteCommand(String.Format(CultureInfo.InvariantCulture, "mkdir -m 700 {0}",
+                        QuoteShellArgument(remoteDirectory)), IndividualCommandTimeout, cancellationToken,
+                        new SyncProgress<SexecProgressMessage>(message => { })) != 0)
+                {
+                    throw new IOException(String.Format(CultureInfo.InvariantCulture,
+                        "Could not create directory '{0}'", remoteDirectory));
+                }
+                directoryCreated = true;
+                String fullPath = CopyScriptToEndpoint(scp, scriptPath, remoteDirectory, cancellationToken);
 
                 String consoleAvailableAliasesArgument = BuildConsoleAliasesWithPorts();
 
@@ -105,6 +115,13 @@ namespace MELRERO.Deployment.Protect.Agent
                 return new ConfigurationCheckerResult(false,
                     String.Format(CultureInfo.CurrentCulture, Properties.Resources.ConfigurationCheckerFailure_2,
                         hostname, ex.Message));
+            }
+            finally
+            {
+                if (directoryCreated)
+                {
+                    RemoveRemoteDirectory(sexec, remoteDirectory);
+                }
             }
 
             // A nonzero exit returns the captured script output as the error text, which may be
@@ -132,13 +149,27 @@ namespace MELRERO.Deployment.Protect.Agent
             return sb.ToString();
         }
 
-        private static String CopyScriptToEndpoint(Scp scp, String scriptPath, CancellationToken cancellationToken)
+        private static String CopyScriptToEndpoint(Scp scp, String scriptPath, String destinationPath,
+            CancellationToken cancellationToken)
         {
-            const String destinationPath = "/tmp";
             Trace.Out().Verbose("{0}: copying file to {1}", scp.HostnameOrAddress, destinationPath);
             scp.UploadFile(scriptPath, destinationPath, OverallTimeout, cancellationToken);
             Trace.Out().Verbose("{0}: copying file to {1} complete", scp.HostnameOrAddress, destinationPath);
             return String.Format(CultureInfo.InvariantCulture, "{0}/{1}", destinationPath, Path.GetFileName(scriptPath));
+        }
+
+        private static void RemoveRemoteDirectory(Sexec sexec, String remoteDirectory)
+        {
+            try
+            {
+                sexec.ExecuteCommand(String.Format(CultureInfo.InvariantCulture, "rm -rf {0}",
+                    QuoteShellArgument(remoteDirectory)), IndividualCommandTimeout, CancellationToken.None,
+                    new SyncProgress<SexecProgressMessage>(message => { }));
+            }
+            catch (Exception ex) when (ex is SshException || ex is IOException)
+            {
+                Trace.Out().Error(ex, "Failure to remove '{0}' from '{1}'", remoteDirectory, sexec.HostnameOrAddress);
+            }
         }
 
         private static String QuoteShellArgument(String value)
