@@ -243,8 +243,8 @@ namespace MELRERO.Deployment.Protect
 
         private static async Task<PatchDeployment> PrepareDeploymentRecordAsync(string deploymentName, WindowsIdentity identity, Guid deploymentUid, ExecutionSpecification executionSpecification, bool isUninstall, SourceType sourceType, StageSpecification stageSpecification, PatchDeployTemplate template, CancellationToken cancellationToken)
         {
-            // One timestamp is captured and reused so Date, an immediate StageDate and a Schedule
-            // or Force InstallDate are all exactly equal.
+            // One timestamp is captured and reused so Date, an immediate StageDate and a Force
+            // InstallDate are all exactly equal.
             var date = DateTime.UtcNow;
 
             var deployment = new PatchDeployment
@@ -258,11 +258,11 @@ namespace MELRERO.Deployment.Protect
                 SourceType = sourceType
             };
 
-            // Plain Install leaves InstallDate unset; Schedule and Force use the current time, and
+            // Plain Install leaves InstallDate unset; Force uses the current time, and
             // every other type needs ExecutionDate, which is converted to UTC.
             if (executionSpecification.ExecutionType != DeploymentType.Immediately)
             {
-                if (executionSpecification.ExecutionType == DeploymentType.Schedule || executionSpecification.ExecutionType == DeploymentType.Force)
+                if (executionSpecification.ExecutionType == DeploymentType.Force)
                 {
                     deployment.InstallDate = date;
                 }
