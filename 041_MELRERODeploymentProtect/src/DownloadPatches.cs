@@ -360,7 +360,7 @@ namespace MELRERO.Deployment.Protect
             // gets the same status.
             long[] identityCollection = 
                 _patchesDesiredForDownload
-                    .Where(p => string.Equals(p.DownloadableFile.CalvavexFileName, value.Subject.CalvavexFileName, StringComparison.OrdinalIgnoreCase))
+                    .Where(p => p.DownloadableFile != null && string.Equals(p.DownloadableFile.CalvavexFileName, value.Subject.CalvavexFileName, StringComparison.OrdinalIgnoreCase))
                     .Select(p => p.LinkDeploymentScanItemId)
                     .ToArray();
 
