@@ -446,12 +446,12 @@ namespace MELRERO.Deployment.Protect.Scheduling {
         if (_scheduleTypeValue != STScheduleRunType.OnReboot && _scheduleTypeValue != STScheduleRunType.Now) {
           // Both run times are parsed as DateTimeOffset; a value without an offset is taken as
           // local time.
-          _nextRun = DateTimeOffset.Parse(xPathNavigator.Value, NumberFormatInfo.InvariantInfo);
+          _nextRun = DateTimeOffset.Parse(xPathNavigator.Value, CultureInfo.InvariantCulture);
         }
       }
       var navigator = document.SelectSingleNode("LastRunTime");
       if (navigator != null) {
-        _lastRun = DateTimeOffset.Parse(navigator.Value, NumberFormatInfo.InvariantInfo);
+        _lastRun = DateTimeOffset.Parse(navigator.Value, CultureInfo.InvariantCulture);
       }
       _command = document.SelectSingleNode("Command")?.Value;
       try {
