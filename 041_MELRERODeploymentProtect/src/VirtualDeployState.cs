@@ -168,9 +168,16 @@ namespace MELRERO.Deployment.Protect
                 reader.ReadToNextSibling("deployItem");
             }
 
-            // Consumes the closing deployItems tag so the reader reaches the template element that
-            // WriteXml writes after the list.
-            reader.ReadEndElement();
+            // Consumes the closing deployItems tag, or the self-closing deployItems element, so the
+            // reader reaches the template element that WriteXml writes after the list.
+            if (reader.IsEmptyElement)
+            {
+                reader.Read();
+            }
+            else
+            {
+                reader.ReadEndElement();
+            }
             reader.MoveToContent();
             _deployTemplate = new PatchDeployTemplate(string.Empty);
             _deployTemplate.ReadXml(reader);
