@@ -50,7 +50,17 @@ namespace MELRERO.Services.Export
         public void Dispose() => StopListening();
 
         /// <inheritdoc />
-        public async void Receive( ConfigurationChangedMessage receivedEvent ) => await Exporter.SetScheduleAsync( CancellationToken.None ).ConfigureAwait( false );
+        public async void Receive( ConfigurationChangedMessage receivedEvent )
+        {
+            try
+            {
+                await Exporter.SetScheduleAsync( CancellationToken.None ).ConfigureAwait( false );
+            }
+            catch (Exception ex)
+            {
+                Trace.Out().Error( ex, "Could not update the export schedule after a configuration change." );
+            }
+        }
 
         /// <inheritdoc />
         public void StopListening()
