@@ -100,10 +100,12 @@ namespace MELRERO.Services.Export
                         break;
                     }
                     Trace.Out().Information( "Attempting to repair the broken inter-console trust relationship: {0}", securityError.Message );
-                    // When the repair fails, the first negotiation failure is neither logged nor
-                    // reported as an error; the run returns 0.
+                    // When the repair fails, the first negotiation failure is logged and
+                    // reported as an error.
                     if (!await InterConsoleTrust.UpdateTargetConsoleCertificateAsync( envSettings.DataRollupSettings, cancellationToken ).ConfigureAwait( false ))
                     {
+                        Trace.Out().Error( securityError );
+                        communicationError = securityError;
                         break;
                     }
                     Trace.Out().Information( "Inter-console trust relationship trust has been repaired." );
