@@ -157,7 +157,7 @@ namespace MELRERO.Services.Export.Patch
 
     /// <summary>
     /// Collects the per-patch deploy results for this machine. Patches are grouped by patch product
-    /// level so each group is merged into a single product-level and SQL-instance entry.
+    /// level and SQL instance so each group is merged into a single product-level and SQL-instance entry.
     /// </summary>
     internal void FindSpecializedDeploymentData()
     {
@@ -173,9 +173,9 @@ namespace MELRERO.Services.Export.Patch
 
       _deployResultDtos = FindDeployResults(certainPatchDeployResults);
 
-      // Grouping is by PatchProductLevelId, but the dictionary key is the resolved product level
+      // Grouping is by PatchProductLevelId and SQL instance, but the dictionary key is the resolved product level
       // id plus SQL instance, so several groups can land in one existing entry.
-      foreach (var certainPatchDeployResult in certainPatchDeployResults.GroupBy(result => result.DetectedPatchResult.DetectedPatch.PatchProductLevelId))
+      foreach (var certainPatchDeployResult in certainPatchDeployResults.GroupBy(result => new { result.DetectedPatchResult.DetectedPatch.PatchProductLevelId, result.DetectedPatchResult.DetectedPatch.SqlInstance }))
       {
         var patch = certainPatchDeployResult.First().DetectedPatchResult.DetectedPatch;
 
