@@ -110,7 +110,7 @@ namespace MELRERO.TaskHost
 
             // Both branches meet here; a template id that no longer resolves throws rather than
             // quitting quietly, so the task ends as failed.
-            if (await RepositoryFactory.Current.CreateInstance<IPatchScanTemplateRepository>().FindAsync(_scanTemplateId, cancellationToken).ConfigureAwait(false) == null)
+            if (await RepositoryFactory.Current.CreateInstance<IAssetScanTemplateRepository>().FindAsync(_scanTemplateId, cancellationToken).ConfigureAwait(false) == null)
             {
                 throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, "Scan template not found {0}.", _scanTemplateId));
             }
