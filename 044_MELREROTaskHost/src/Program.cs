@@ -100,7 +100,7 @@ namespace MELRERO.TaskHost
 
                 // A single argument starting with '@' names a file whose text is split into
                 // arguments, e.g. "@C:\t.txt" reads C:\t.txt. An empty first argument would throw
-                // here and be logged, returning 0.
+                // here and be logged, returning 3.
                 string[] commandLine = args.Length == 1 && args[0][0] == '@'
                     ? CommandLine.ToArgs(File.ReadAllText(args[0].Substring(1)))
                     : args;
@@ -131,7 +131,9 @@ namespace MELRERO.TaskHost
             }
             catch (Exception ex)
             {
+                // Exit code 3 means the run failed, from reading the argument file onwards.
                 Trace.Out().Error(ex);
+                return 3;
             }
             finally
             {
