@@ -235,25 +235,20 @@ namespace MELRERO.Data.Services.Credentials
             using (var connection = _conn.AcquireConnection())
             using (var tx = connection.Enlisted ? null : TransactionFactory.CreateCommittableTransaction())
             {
-                try
-                {
-                    await connection.OpenAsync(tx, cancellationToken).ConfigureAwait(false);
+                await connection.OpenAsync(tx, cancellationToken).ConfigureAwait(false);
 
-                    var repo = new DbAccess.CredentialPersistManager(connection);
+                var repo = new DbAccess.CredentialPersistManager(connection);
 
-                    results = await repo.MergeCredentialsAndUsagesAsync(
-                        credentialOwnerForAnyNewCredentials.User.ToBinaryForm(),
-                        credentialOwnerForAnyNewCredentials.Machine.ToBinaryForm(),
-                        CredentialUser.ToSubjectKeyIdentifierByteArray(credentialUser.SubjectKeyIdentifier),
-                        credentials.Select(x => x.Accessor),
-                        cancellationToken).ConfigureAwait(false);
-                }
-                finally
+                results = await repo.MergeCredentialsAndUsagesAsync(
+                    credentialOwnerForAnyNewCredentials.User.ToBinaryForm(),
+                    credentialOwnerForAnyNewCredentials.Machine.ToBinaryForm(),
+                    CredentialUser.ToSubjectKeyIdentifierByteArray(credentialUser.SubjectKeyIdentifier),
+                    credentials.Select(x => x.Accessor),
+                    cancellationToken).ConfigureAwait(false);
+
+                if (tx != null)
                 {
-                    if (tx != null)
-                    {
-                        await tx.CommitAsync().ConfigureAwait(false);
-                    }
+                    await tx.CommitAsync().ConfigureAwait(false);
                 }
             }
 
