@@ -114,7 +114,7 @@ namespace MELRERO.Data.Services.Credentials
                     .ToArray());
 
             return credentialAccessors
-                .Select(credentialAccessor => new UserCredential(credentialAccessor, allowedUserGroups[credentialAccessor.Id]))
+                .Select(credentialAccessor => new UserCredential(credentialAccessor, allowedUserGroups.TryGetValue(credentialAccessor.Id, out var users) ? users : new CredentialUser[0]))
                 .ToArray();
         }
 
