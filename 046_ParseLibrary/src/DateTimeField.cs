@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace ParseLibrary
 {
@@ -33,9 +34,9 @@ namespace ParseLibrary
         /// <returns>A representation of the field's default value.</returns>
         public override string DefaultAsText()
         {
-            // DateTime.ToString() formats with the current culture, so this text can vary from
+            // Formatted with the invariant culture, so this text is the same from
             // machine to machine.
-            return Default.ToString();
+            return Default.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
