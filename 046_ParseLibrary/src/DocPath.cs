@@ -210,6 +210,8 @@ namespace ParseLibrary
 						goto case PathPartType.Child;
 					case PathPartType.Child:
 						{
+							if (!(i is CompositeInstance))
+								return;
 							var cc = ((CompositeInstance)i)
 								.Children
 								.Where(x => x.Field.Name == part.Name)
