@@ -42,6 +42,6 @@ namespace ParseLibrary
         /// <summary>
         /// Both sides must resolve to defined items, because EnumItem is null otherwise.
         /// </summary>
-        public override bool ValueEquals(Instance instance) => (instance is EnumInstance) ? EnumItem.ItemName == ((EnumInstance)instance).EnumItem.ItemName : false;
+        public override bool ValueEquals(Instance instance) => (instance is EnumInstance other && EnumItem != null && other.EnumItem != null) ? EnumItem.ItemName == other.EnumItem.ItemName : false;
     }
 }
