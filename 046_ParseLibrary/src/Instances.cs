@@ -267,9 +267,10 @@ namespace ParseLibrary
             while (n != this.OfSpecificClass.InlinesPotentiallyFromABase.Count)
             {
                 var inlineThatCouldNotBeInlined = this.OfSpecificClass.InlinesPotentiallyFromABase[n];
-                // This cast assumes that every inline from position n onward is an InlineField. An
-                // InlineText at or after the break position would throw here.
-                var primChild = (PrimitiveInstance)Children.FirstOrDefault(c => c.Field == ((InlineField)inlineThatCouldNotBeInlined).Field);
+                // Inlines from position n onward that are InlineText have no child and are skipped.
+                var primChild = inlineThatCouldNotBeInlined is InlineField
+                    ? (PrimitiveInstance)Children.FirstOrDefault(c => c.Field == ((InlineField)inlineThatCouldNotBeInlined).Field)
+                    : null;
                 if (primChild != null)
                 {
                     sb.Append(primChild.ToString(indent + 1));
@@ -834,7 +835,7 @@ namespace ParseLibrary
             }
 
             // This assumes that OfSpecificClass and Token are set, which holds for parsed nodes. A
-            // node built by AddNewChild has no Token and would throw here if it has errors.
+            // node built by AddNewChild has no Token, so its problems are not reported.
             var klassErrs = this.OfSpecificClass.Validate(this);
             if (klassErrs != null)
             {
@@ -844,7 +845,7 @@ namespace ParseLibrary
             // validated recursively.
             foreach (var err in errors)
             {
-                this.Token.AddWarning(ErrorNumber.ValidationError, err.ErrorMessage);
+                this.Token?.AddWarning(ErrorNumber.ValidationError, err.ErrorMessage);
             }
             foreach (var c in this.Children)
             {
