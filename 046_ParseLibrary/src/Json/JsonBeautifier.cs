@@ -116,7 +116,7 @@ namespace ParseLibrary.Json
 						{
 							newLineAdded = true;
 						}
-						if (!newLineAdded)
+						if (quoted)
 						{
 							sb.Append(ch);
 						}
