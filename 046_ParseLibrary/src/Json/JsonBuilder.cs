@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 
 namespace ParseLibrary.Json
 {
@@ -74,11 +75,11 @@ namespace ParseLibrary.Json
 
         protected void AppendValue(object value)
         {
-            // Numbers go through ToString, which uses the current culture, so a float may be
-            // written with a decimal comma.
+            // Numbers are written with the invariant culture, so a float always uses a decimal
+            // point.
             if (value is int || value is float)
             {
-                Append(value.ToString());
+                Append(Convert.ToString(value, CultureInfo.InvariantCulture));
             }
             else if (value is bool)
             {
