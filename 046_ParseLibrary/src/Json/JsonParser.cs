@@ -42,9 +42,13 @@ namespace ParseLibrary.Json
         /// </summary>
         internal char AdvanceTo(Predicate<char> pred)
         {
-            while (!pred(json[pos]))
+            while (pos < json.Length && !pred(json[pos]))
             {
                 Advance();
+            }
+            if (pos >= json.Length)
+            {
+                ThrowInvalid();
             }
             return json[pos];
         }
