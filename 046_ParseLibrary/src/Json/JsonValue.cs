@@ -61,8 +61,7 @@ namespace ParseLibrary.Json
         }
 
         /// <summary>
-        /// Bool renders through bool.ToString, so it comes out as "True" or "False", not JSON's
-        /// lowercase literals.
+        /// Bool renders as JSON's lowercase literals "true" or "false".
         /// </summary>
         public override string ToString()
         {
@@ -77,7 +76,7 @@ namespace ParseLibrary.Json
                 case ValueType.String:
                     return "\"" + JsonEscaper.Escape(this.stringValue) + "\"";
                 case ValueType.Bool:
-                    return boolValue.ToString();
+                    return boolValue ? "true" : "false";
                 case ValueType.Number:
                     return numberValue.ToString();
                 default:
