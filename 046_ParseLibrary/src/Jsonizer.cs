@@ -207,13 +207,13 @@ namespace ParseLibrary
             else
                 newValue = value;
 
-            // A declared type overrides the enum mapping; "number" uses int.Parse on the raw text,
+            // A declared type sets the output type; "number" uses int.Parse on the mapped text,
             // which throws for non-integer or out-of-range text.
             if (string.IsNullOrEmpty(this.AttributeToTakeJsonTypesFrom) == false && instance.Field.Attributes.TryGetValue(this.AttributeToTakeJsonTypesFrom, out string attr_type))
             {
                 // Convert numbers based on that custom property.
                 if (attr_type == "number")
-                    newValue = int.Parse(value);
+                    newValue = int.Parse(newValue.ToString());
                 else if (attr_type == "verbatim")
                     newValue = new Verbatim(value);
             }
