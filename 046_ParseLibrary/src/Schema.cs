@@ -600,8 +600,8 @@ namespace ParseLibrary
         private List<Klass> possibleClasses;
         private IReadOnlyList<Klass> GetPossibleClassesInternal(List<TypeList> pathSoFar)
         {
-            // The result is resolved once and cached. Names are looked up in schema.Classes, so an
-            // unknown name throws.
+            // The result of a top-level lookup is resolved once and cached. Names are looked up in
+            // schema.Classes, so an unknown name throws.
             if (possibleClasses == null)
             {
                 foreach (var key in types.Keys.ToList())
@@ -611,6 +611,7 @@ namespace ParseLibrary
                     // which stops infinite recursion between type lists that refer to each other.
                     if (pathSoFar.Contains(valueClass))
                     {
+                        types[key] = null;
                         continue;
                     }
                     types[key] = valueClass;
@@ -640,7 +641,9 @@ namespace ParseLibrary
                         possibleClasses.Add(t);
                     }
                 }
-                this.possibleClasses = possibleClasses;
+                if (pathSoFar.Count == 0)
+                    this.possibleClasses = possibleClasses;
+                return possibleClasses;
             }
             return possibleClasses;
         }
