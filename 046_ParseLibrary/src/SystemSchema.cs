@@ -1288,10 +1288,11 @@ namespace ParseLibrary {
       }
 
       var allFields = new List<CompositeInstance>(); // gets both base and derived fields
+      var visitedClasses = new HashSet<CompositeInstance>();
       // The walk follows the base chain up through the class hierarchy. A class that names itself
-      // as base is rejected by ValidateIsAnotherClassName, but a longer cycle in the chain is not
-      // stopped here.
-      for (var c = grandParent; c != null;) {
+      // as base is rejected by ValidateIsAnotherClassName, and a longer cycle in the chain ends
+      // the walk when a class is reached a second time.
+      for (var c = grandParent; c != null && visitedClasses.Add(c);) {
         allFields.AddRange(c.Children.OfType<CompositeInstance>()
           .Where(x => x.OfSpecificClass.HasAncestor("primitive") || x.OfSpecificClass.Name == "enum").Where(x => x.GetSymbolOverrideDefault("name", x.GetSymbolOverrideDefault("enum_def_name", null)) == idNamedInInstance));
 
