@@ -821,7 +821,7 @@ namespace ParseLibrary
                         sb.AppendLine("public " + N(c.Name) + " Add" + N(f.Name) + "_OfType" + N(c.Name) + "()");
                         sb.AppendLine("{");
                         var addSb = sb.Indent;
-                        addSb.AppendLine("return " + namespaceName + "." + N(c.Name) + ".Make( (CompositeInstance)_Instance.AddNewChild(\"" + c.Name + "\") );");
+                        addSb.AppendLine("return " + namespaceName + "." + N(c.Name) + ".Make( (CompositeInstance)_Instance.AddNewChild(\"" + f.Name + "\", \"" + c.Name + "\") );");
                         sb.AppendLine("}");
                         sb.AppendLine();
                     }
