@@ -14,7 +14,7 @@ namespace ParseLibrary
 
 			var builder = new IndentStringBuilder();
 
-			builder.AppendLine("<?xml version=\"1.0\" encoding=\"utf - 8\"?>");
+			builder.AppendLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 			using (var indenter = builder.AppendAndIndent("<DirectedGraph xmlns=\"http://schemas.microsoft.com/vs/2009/dgml\" Layout=\"Sugiyama\" GraphDirection=\"LeftToRight\">"))
 			{
 				using (var nodesIndenter = indenter.AppendAndIndent("<Nodes>"))
@@ -71,12 +71,16 @@ namespace ParseLibrary
 
 								if (field.HasDefault)
 								{
-									var dft = field.DefaultAsText().XmlEscape();
-									// Long string defaults are cut to 25 characters after escaping
+									var dft = field.DefaultAsText();
+									// Long string defaults are cut to 25 characters before escaping
 									// and marked with "...", keeping labels short.
 									if (field is StringField && dft.Length > 25)
 									{
-										dft = "&quot;" + dft.Substring(0, 25).TrimEnd() + "&quot; ...";
+										dft = "&quot;" + dft.Substring(0, 25).TrimEnd().XmlEscape() + "&quot; ...";
+									}
+									else
+									{
+										dft = dft.XmlEscape();
 									}
 									txt += " = " + dft;
 								}
