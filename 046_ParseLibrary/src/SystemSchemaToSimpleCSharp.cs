@@ -248,9 +248,13 @@ if ( ! base.Equals(obj) )
                     context.equalsMethod.Add("if (!this." + fieldName + ".Equals(p." + fieldName + ")) return false;", true);
                 }
 
-                // A list field adds its reference hash, so two lists with the same elements can
-                // still hash differently.
-                context.getHashCodeMethod.Add(fieldName + ",", true);
+                // A list field adds a hash built from its elements, matching SequenceEqual.
+                if ( field is CompositeField && ((CompositeField)field).MaxInstances != 1 )
+                {
+                    context.getHashCodeMethod.Add(fieldName + " = (this." + fieldName + " == null ? 0 : this." + fieldName + ".Aggregate(17, (h, x) => h * 31 + (x == null ? 0 : x.GetHashCode()))),", true);
+                } else {
+                    context.getHashCodeMethod.Add(fieldName + ",", true);
+                }
             }
 
             // The methods are added only after every field has put its lines into them.
@@ -493,7 +497,7 @@ return model;", true);
 
             public void Visit(BigIntField field)
             {
-                GenerateField(field, "System.Numerics.BigInteger", "BigInt", typeof(System.Numerics.BigInteger).IsValueType, field.Name, field.Default.ToString());
+                GenerateField(field, "System.Numerics.BigInteger", "BigInt", typeof(System.Numerics.BigInteger).IsValueType, field.Name, "System.Numerics.BigInteger.Parse(\"" + field.Default.ToString() + "\")");
             }
 
             public void Visit(SymbolField field)
