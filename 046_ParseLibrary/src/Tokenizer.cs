@@ -420,7 +420,7 @@ namespace ParseLibrary
 										NextChar();
 										// Exactly four hex digits are required; a shorter run
 										// makes the whole string Invalid.
-										if (char.IsDigit(c) || c == 'a' || c == 'A' || c == 'b' || c == 'B' || c == 'c' ||
+										if ((c >= '0' && c <= '9') || c == 'a' || c == 'A' || c == 'b' || c == 'B' || c == 'c' ||
 										    c == 'C' || c == 'd' || c == 'D' || c == 'e' || c == 'E' || c == 'f' ||
 										    c == 'F')
 										{
