@@ -292,8 +292,8 @@ namespace MELRERO.UI.Controllers.CalmeRios
             publicProperties.Add(new KeyValuePair<string, string>(Resources.ModifiesTheTargetMachine, ModifiesTarget.ToYesNo()));
             publicProperties.Add(new KeyValuePair<string, string>(Resources.Inputs, Inputs));
             publicProperties.Add(new KeyValuePair<string, string>(Resources.Outputs, Outputs));
-            // ToString(4) requires all four version parts to be defined, otherwise it throws.
-            publicProperties.Add(new KeyValuePair<string, string>(Resources.MinimumCalmeRiosEngineVersion, MinimumEngineVersion.ToString(4)));
+            // ToString() shows only the version parts that are defined.
+            publicProperties.Add(new KeyValuePair<string, string>(Resources.MinimumCalmeRiosEngineVersion, MinimumEngineVersion.ToString()));
             publicProperties.Add(new KeyValuePair<string, string>(Resources.Author, Author));
             publicProperties.Add(new KeyValuePair<string, string>(Resources.UserImportedScript, IsUserScript.ToYesNo()));
             publicProperties.Add(new KeyValuePair<string, string>(Resources.FirstImported, Created.ToGeneralDateString()));
