@@ -66,11 +66,11 @@ namespace MELRERO.UI.Controllers.Configuration
         public override int GetHashCode()
         {
             // Comment is hashed case-insensitively to match Equals, so items differing only in
-            // comment case land in the same bucket. LastModifiedUser is dereferenced directly, so
-            // a null user throws here although Equals accepts it.
-            return StringComparer.OrdinalIgnoreCase.GetHashCode(Comment) ^
+            // comment case land in the same bucket. A null comment or user hashes as zero, as
+            // Equals accepts such values.
+            return (Comment == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Comment)) ^
                 ConfigurationVersion.GetHashCode() ^
-                LastModifiedUser.GetHashCode() ^
+                (LastModifiedUser?.GetHashCode() ?? 0) ^
                 LastModifiedTime.GetHashCode();
         }
 
