@@ -184,15 +184,15 @@ namespace MELRERO.UI.Controllers.Configuration
                 true);
 
         /// <summary>
-        /// Marked as required, unlike the other properties, so configuration validation expects
-        /// this attribute to be present even though a default is given.
+        /// Not required, like the other properties, so the default applies when this attribute
+        /// is absent.
         /// </summary>
         private static readonly ConfigurationProperty _showPatchInformationalItems =
             new ConfigurationProperty(
                 "showPatchInformationalItems",
                 typeof(bool),
                 true,
-                ConfigurationPropertyOptions.IsRequired);
+                ConfigurationPropertyOptions.None);
 
         /// <summary>
         /// MinValue means no automatic refresh has run yet, so the first check treats a refresh as
