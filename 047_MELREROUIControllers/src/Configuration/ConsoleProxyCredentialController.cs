@@ -175,6 +175,10 @@ namespace MELRERO.UI.Controllers.Configuration
                     handler.PreAuthenticate = true;
                     handler.Proxy = proxy;
                 }
+                else
+                {
+                    handler.UseProxy = false;
+                }
                 // The client is created with disposeHandler false; the outer using disposes the
                 // handler.
                 using (var client = new HttpClient(handler, false))
