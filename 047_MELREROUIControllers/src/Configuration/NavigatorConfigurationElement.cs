@@ -63,7 +63,10 @@ namespace MELRERO.UI.Controllers.Configuration
             _patchGroupCollapsedNodes,
             _patchScanTemplateCollapsedNodes,
             _patchDeployTemplateCollapsedNodes,
-            _assetPowerAndCalmeRioTemplateCollapsedNodes
+            _assetPowerAndCalmeRioTemplateCollapsedNodes,
+            _nixPatchGroupCollapsedNodes,
+            _nixPatchScanConfigurationCollapsedNodes,
+            _nixPatchDeployConfigurationCollapsedNodes
         };
     }
 }
