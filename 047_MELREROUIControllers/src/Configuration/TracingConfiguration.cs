@@ -131,10 +131,10 @@ namespace MELRERO.UI.Controllers.Configuration
                     return SourceLevels.Information;
                 }
 
-                // The result starts from Information and every switch value is ORed in. Example:
+                // The result starts from Off and every switch value is ORed in. Example:
                 // one switch at Off and one at Verbose still give Verbose, because Off adds no
                 // bits to the result.
-                var levels = SourceLevels.Information;
+                var levels = SourceLevels.Off;
 
                 foreach (XPathNavigator node in addNodes)
                 {
