@@ -768,13 +768,14 @@ namespace MELRERO.UI.Controllers.Credentials {
         }
 
         /// <summary>
-        /// A missing certificate, a null key or a key that cannot be read all count as invalid. A
-        /// key that is not RSACng throws an InvalidCastException, which is not caught here.
+        /// A missing certificate, a null key, a key that is not RSACng or a key that cannot be
+        /// read all count as invalid.
         /// </summary>
         private bool IsValidPrivateKey() {
             try {
                 using X509Certificate2 currentUserCert = this.UserCertificateManagerAdapter.FindForCurrentUser();
-                using RSACng key = (RSACng)currentUserCert?.GetRSAPrivateKey();
+                using RSA rsaKey = currentUserCert?.GetRSAPrivateKey();
+                RSACng key = rsaKey as RSACng;
                 
                 if (key == null) {
                     return false;
