@@ -60,9 +60,9 @@ namespace MELRERO.UI.Controllers.Deploy
             }
 
             var catalog = await CatalogDataController.FindWindowsPatchCatalogAsync(eventAggregator, cancellationToken).ConfigureAwait(false);
-            // Uses CancellationToken.None, so cancelling the caller's token does not stop this
+            // Uses the caller's token, so cancelling it also stops this
             // lookup once the catalog is loaded.
-            var foundEntries = await DeploymentWorkflow.FindPatchDeploymentEntriesAsync(sortedItemsToDeploy, catalog, CancellationToken.None).ConfigureAwait(false);
+            var foundEntries = await DeploymentWorkflow.FindPatchDeploymentEntriesAsync(sortedItemsToDeploy, catalog, cancellationToken).ConfigureAwait(false);
             var workItemController = WorkItemFactory.CreateDeploymentWorkflowTask(input, foundEntries, _eventAggregator);
 
             //
