@@ -372,7 +372,7 @@ namespace MELRERO.UI.Controllers.Machines
                     pageResultRequestControl.Cookie = pageResultResponseControl.Cookie;
                 }
             }
-            catch (ActiveDirectoryOperationException ex)
+            catch (DirectoryOperationException ex)
             {
                 Trace.Out().Warning("Error searching Active Directory: '{0}'", ex.Message);
             }
