@@ -166,7 +166,7 @@ namespace MELRERO.UI.Controllers.Machines
 
 		/// <summary>
 		/// The progress sink is dropped first so that late callbacks during teardown do not reach
-		/// it. OnProgressChanged does not check for null, though.
+		/// it. OnProgressChanged skips reporting when the sink is null.
 		/// </summary>
 		public void Dispose()
 		{
@@ -535,7 +535,7 @@ namespace MELRERO.UI.Controllers.Machines
 
 		private void OnProgressChanged(MonitoredAgentInstallStatus e)
 		{
-			_progress.Report(e);
+			_progress?.Report(e);
 		}
 
 		/// <summary>
