@@ -141,6 +141,12 @@ namespace MELRERO.UI.Controllers.Machines
                 AllLanguages // Always include 'all languages' option
             };
 
+            if ( model is null )
+            {
+                Trace.Verbose( "Failed to load model; unable to resolve detected product cultures" );
+                return set;
+            }
+
             foreach ( var id in ids )
             {
                 // Detected culture ids are resolved against the catalog model, so they depend on
