@@ -130,7 +130,7 @@ namespace MELRERO.UI.Controllers.Machines
             catch (System.InvalidOperationException exception)
             {
                 Trace.Out().Error(exception);
-                queryResults = Array.Empty<PatchDeploymentInformation>();
+                throw;
             }
 
             // Results are narrowed to the scan-machine and item pairs the user has selected in the
