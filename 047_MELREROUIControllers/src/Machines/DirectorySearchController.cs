@@ -472,7 +472,7 @@ namespace MELRERO.UI.Controllers.Machines
             {
                 using (var rootDse = new DirectoryEntry("LDAP://RootDSE", null, null, AuthenticationTypes.Secure))
                 {
-                    path = (string)rootDse.Properties["defaultNamingContext"][0];
+                    path = string.Format(CultureInfo.InvariantCulture, "LDAP://{0}", (string)rootDse.Properties["defaultNamingContext"][0]);
                 }
             }
 
