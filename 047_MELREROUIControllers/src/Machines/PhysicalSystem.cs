@@ -93,8 +93,8 @@ namespace MELRERO.UI.Controllers.Machines
         }
 
         /// <summary>
-        /// The text is built on first read and then cached, so later credential changes do not
-        /// update it.
+        /// The text is built on first read and then cached; it is rebuilt when the browse
+        /// credentials are set or removed.
         /// </summary>
         public override string BrowseCredentialsText
         {
@@ -248,6 +248,7 @@ namespace MELRERO.UI.Controllers.Machines
                 return;
             }
             _filter.RemoveCredentials();
+            BindBrowseCredentialText();
         }
 
         public override void RemoveEmailLink(int recipientId, int reportId)
@@ -271,6 +272,7 @@ namespace MELRERO.UI.Controllers.Machines
             Argument.NotNull(credential, nameof(credential));
 
             _filter.SetContainerCredentials(credential);
+            BindBrowseCredentialText();
         }
 
 
