@@ -252,10 +252,9 @@ namespace MELRERO.UI.Controllers.Machines
                     await SaveHypervisorsAsync(hypervisorRepository, result, hypervisors, CancellationToken.None).ConfigureAwait(false);
                 else if (model.VirtualServerType == VirtualServerType.VMwareVirtualCenter)
                 {
-                    // The snapshot is loaded at most once, before the first vCenter is saved, and
-                    // reused for later results, so it holds the hypervisors that were stored
-                    // before this save ran.
-                    existingInfrastructure = existingInfrastructure ?? await FindInfrastructureWithoutImagesAsync().ConfigureAwait(false);
+                    // The snapshot is reloaded before each vCenter is saved, so it also holds the
+                    // hypervisors stored for earlier results of this save.
+                    existingInfrastructure = await FindInfrastructureWithoutImagesAsync().ConfigureAwait(false);
                     await SaveVirtualCentersAsync(vcenterRepo, result, hypervisorRepository, hypervisors, existingInfrastructure, CancellationToken.None).ConfigureAwait(false);
                 }
 
