@@ -50,11 +50,11 @@ namespace MELRERO.UI.Controllers.Nix
 
             _replacedBy = distributionInfo?.FindReplacedBy(_nixPatch)?.Name ?? string.Empty;
 
-            // The revised date takes the earliest Revised value and the issued date the latest
+            // The revised date takes the latest Revised value and the issued date the earliest
             // Posted value; with no notifications both stay null.
             var notifications = linuxCatalog.FindNotificationsIdsByPatchId(patchId);
-            _revisedDate = notifications.OrderBy(notification => notification.Revised).FirstOrDefault()?.Revised;
-            _issuedDate = notifications.OrderByDescending(notification => notification.Posted).FirstOrDefault()?.Posted;
+            _revisedDate = notifications.OrderByDescending(notification => notification.Revised).FirstOrDefault()?.Revised;
+            _issuedDate = notifications.OrderBy(notification => notification.Posted).FirstOrDefault()?.Posted;
             _cvesFormatted = CatalogDataController.FindCvesFormatted(patchId, linuxCatalog.FindCvesByPatchId);
             _cvssHighest = CatalogDataController.FindHighestCvssScore(patchId, linuxCatalog.FindCvesByPatchId);
 
