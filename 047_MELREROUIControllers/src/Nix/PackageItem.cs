@@ -95,12 +95,12 @@ namespace MELRERO.UI.Controllers.Nix
         }
 
         /// <summary>
-        /// Joins the non-blank values with a comma followed by four spaces; SourceContentName
-        /// appears twice.
+        /// Joins the non-blank values with a comma followed by four spaces; PatchName and
+        /// SourceContentName each appear once.
         /// </summary>
         public string ToAutomationFormat()
         {
-            return new[] { NotificationNames, PlatformName, PackageName, SourceContentName, SourceContentName }
+            return new[] { NotificationNames, PlatformName, PackageName, PatchName, SourceContentName }
                 .JoinNotNullOrWhiteSpace(",    ");
         }
 
