@@ -194,8 +194,8 @@ namespace MELRERO.UI.Controllers.Nix
                 PatchType,
                 Severity,
                 PackageCount.ToString(CultureInfo.CurrentCulture),
-                IssuedDate.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern, CultureInfo.CurrentCulture),
-                RevisedDate?.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern, CultureInfo.CurrentCulture),
+                IssuedDate.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern, CultureInfo.CurrentCulture),
+                RevisedDate?.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern, CultureInfo.CurrentCulture),
                 Notifications,
                 PlatformEditions,
             };
