@@ -128,7 +128,7 @@ namespace MELRERO.UI.Controllers.Patches
 
             // The stream stays open until the background parse finishes, because the await sits
             // inside the using block.
-            using (var fs = File.Open(fileName, FileMode.Open))
+            using (var fs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 // Parsing runs off the calling thread so a large file does not block the UI.
                 return await ThreadingExtensions.RunOnDefaultAsync(() =>
