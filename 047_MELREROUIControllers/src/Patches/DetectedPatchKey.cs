@@ -35,8 +35,8 @@ public struct DetectedPatchKey : IEquatable<DetectedPatchKey>
     public override bool Equals(object obj) => obj != null && Equals((DetectedPatchKey)obj);
 
     /// <summary>
-    /// The struct does not override GetHashCode, so dictionary hashing is not driven by this
-    /// Equals.
+    /// GetHashCode is overridden to agree with this Equals, hashing the instance name
+    /// case-insensitively.
     /// </summary>
     public bool Equals(DetectedPatchKey other)
     {
@@ -64,6 +64,11 @@ public struct DetectedPatchKey : IEquatable<DetectedPatchKey>
         // key.
         return string.Equals(_instanceName, other._instanceName, StringComparison.OrdinalIgnoreCase);
     }
+
+    public override int GetHashCode() =>
+        _patchProductId ^ _scanState.GetHashCode() ^ _deployState.GetHashCode() ^ _languageId.GetHashCode() ^
+        (_instanceName == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(_instanceName));
+
     internal static DetectedPatchKey Create(DetectedPatchDetail patch) =>
         new(patch.PatchProductId, patch.ScanState, patch.DeploymentState, patch.InstanceName, patch.LanguageId);
 }
