@@ -260,13 +260,14 @@ namespace MELRERO.UI.Controllers.Patches
                 }
 
                 // Service packs are added by this flag regardless of the id set. The id check
-                // below is still applied to them.
+                // below is skipped for them, so they are not added twice.
                 if (includeServicePacks && pc.IsServicePack)
                 {
                     selected.Add(pc);
+
+                    continue;
                 }
 
-                // This check is independent of the one above, not an else branch.
                 if (pc.IsAssociatedWithAny(onlyPatchIds))
                 {
                     selected.Add(pc);
