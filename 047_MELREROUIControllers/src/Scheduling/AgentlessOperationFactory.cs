@@ -64,6 +64,7 @@ public static class AgentlessOperationFactory
                     return null;
 
                 patchScanOperation.Operation = patchScanTemplate;
+                patchScanOperation.ScheduleType = scheduleType;
                 return patchScanOperation;
 
             case AssetScanTemplate assetScanTemplate:
@@ -173,14 +174,14 @@ public static class AgentlessOperationFactory
     }
 
     /// <summary>
-    /// Returns false, so the scan is not created, when the deploy settings exist with AutoDeploy
+    /// Returns true without asking when the deploy settings exist with AutoDeploy
     /// off. Null settings carry on to the check. Otherwise the user is asked only when software
     /// distribution is involved.
     /// </summary>
     private static async Task<bool> ConfirmSoftwareDistributionAsync(Func<bool> confirmSoftwareDistribution, Deploy.DeploymentSettings deploySettings, PatchScanTemplate patchScanTemplate, CancellationToken cancellationToken)
     {
         if(deploySettings is { AutoDeploy: false })
-            return false;
+            return true;
 
         var isSoftwareDistribution = patchScanTemplate.SoftwareDistribution;
         // Patch groups count only when the template filter is inclusive.
