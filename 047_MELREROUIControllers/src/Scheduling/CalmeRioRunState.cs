@@ -109,17 +109,19 @@ public sealed class CalmeRioRunState : IXmlSerializable
     /// <summary>
     /// Walks the whole remaining stream and matches elements by name, so element order does not
     /// matter and unknown elements are skipped. The ReadElementContentAs calls already move the
-    /// reader forward, and "continue" still reaches reader.Read(). An element that follows directly
-    /// may be passed over this way.
+    /// reader forward, so the loop calls reader.Read() only for nodes that were not consumed.
     /// </summary>
     public void ReadXml(XmlReader reader)
     {
         Argument.NotNull(reader, nameof(reader));
 
-        do
+        while(!reader.EOF)
         {
             if(reader.NodeType != XmlNodeType.Element)
+            {
+                reader.Read();
                 continue;
+            }
 
             switch(reader.Name)
             {
@@ -164,8 +166,9 @@ public sealed class CalmeRioRunState : IXmlSerializable
                     _remotingPort = reader.ReadElementContentAsInt();
                     continue;
             }
+
+            reader.Read();
         }
-        while(reader.Read());
     }
 
     /// <summary>
