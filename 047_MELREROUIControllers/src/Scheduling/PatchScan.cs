@@ -36,12 +36,12 @@ public class PatchScan : AgentlessOperation
     private bool SupportsDeployment => _deploymentSetting != null;
 
     /// <summary>
-    /// True only for an immediate schedule that has deployment settings. AutoDeploy is not checked
-    /// here.
+    /// True only for an immediate schedule that has deployment settings with AutoDeploy turned
+    /// on.
     /// </summary>
     public bool ShouldAutoDeployNow()
     {
-        return SupportsDeployment && ScheduleType == ScheduleType.Immediately;
+        return SupportsDeployment && _deploymentSetting.AutoDeploy && ScheduleType == ScheduleType.Immediately;
     }
 
     public override int InitialTemplateId => Operation?.Id ?? Favorite?.TemplateId ?? -1;
