@@ -104,9 +104,9 @@ namespace MELRERO.UI.Controllers.Scheduling
                     return FromTimeOfDay(task);
                 case IntervalTypeDto.MonthlyDayOfWeekPlusX:
                     return MonthlyDayOfWeekPlusX(task);
-                // A task that runs at boot is described with the same text as an immediate run.
+                // A task that runs at boot is described with the same text as a reboot run.
                 case IntervalTypeDto.AtBoot:
-                    return Resources.Now;
+                    return Resources.AtReboot;
                 default:
                     return task.IntervalType.ToString();
             }
