@@ -442,18 +442,16 @@ public sealed class ScheduledTaskItem : IKeyedType<string>
         Argument.NotNull(task, nameof(task));
         Argument.NotNull(eventAggregator, nameof(eventAggregator));
 
-        // Passing null for the command line state turns this item into one with Command.None, no
-        // targets and no templates. Only the schedule, author and times are refreshed from the
-        // given task.
-        return BindAsync(task, null, eventAggregator, cancellationToken);
+        // Passing the current command line state keeps the command, targets and templates. Only
+        // the schedule, author and times are refreshed from the given task.
+        return BindAsync(task, _commandLineState, eventAggregator, cancellationToken);
     }
 
     /// <inheritdoc />
     public string UniqueId => _task.Id;
 
     /// <summary>
-    /// This overload also keeps the user account name, which is why CreateCopyAsync uses it. It has
-    /// no report or snapshot cases, so those operations go through the command line branch here.
+    /// This overload also keeps the user account name, which is why CreateCopyAsync uses it.
     /// </summary>
     internal static async Task<ScheduledTaskItem> CreateAsync(ScheduledTaskDto task, string entityName, IEventAggregator eventAggregator, CancellationToken cancellationToken)
     {
@@ -467,6 +465,18 @@ public sealed class ScheduledTaskItem : IKeyedType<string>
             case ScheduledOperationDto.PatchScanOnDemand:
             case ScheduledOperationDto.PatchDeployOnDemand:
                 await item.BindDeploymentAsync(task, cancellationToken).ConfigureAwait(false);
+                break;
+
+            case ScheduledOperationDto.ReportRunOnDemand:
+                using (MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(task.Arguments)))
+                {
+                    item.BindReport(task, ScheduledReportDto.Deserialize(memoryStream));
+                }
+
+                break;
+
+            case ScheduledOperationDto.SnapshotMaintenance:
+                item.BindSnapshotMaintenance(task);
                 break;
 
             default:
@@ -641,7 +651,7 @@ public sealed class ScheduledTaskItem : IKeyedType<string>
             if (deployDetail.TemplateId.HasValue)
             {
                 var template = await DeploymentTemplatesController.FindAsync(deployDetail.TemplateId.Value, cancellationToken).ConfigureAwait(false);
-                _templateName = ((PolicyPart)template).Name.ToDeploymentTemplateName(((PolicyPart)template).Uid);
+                _templateName = template is null ? Properties.Resources.TemplateDoesntExist : ((PolicyPart)template).Name.ToDeploymentTemplateName(((PolicyPart)template).Uid);
             }
             else
             {
