@@ -54,7 +54,8 @@ namespace MELRERO.UI.Controllers.SmartFilters
             }
 
             // Semicolons separate alternative terms: "web; sql" searches for "web" or "sql".
-            var words = normalizedSearch.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            var words = normalizedSearch.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(t => t.Trim()).Where(t => t.Length > 0).ToArray();
             // Splitting ";;" leaves no words, so the whole text is searched as one term.
             var result = words.Length == 0
                 ? await FilterItemsSmartAsync(source, propertyNames, normalizedSearch, cancellationToken).ConfigureAwait(false)
