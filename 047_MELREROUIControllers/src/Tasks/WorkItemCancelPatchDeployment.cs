@@ -40,6 +40,7 @@ namespace MELRERO.UI.Controllers.Tasks
         private readonly EnvelopedCmsUserCredential _defaultCredentials;
         private readonly int _deploymentId;
         private readonly IReadOnlyCollection<MachineDeploymentStatusItem> _machines;
+        private readonly HashSet<Guid> _stagedDeploymentUids = new HashSet<Guid>();
         private System.Guid _operationId;
 
         internal WorkItemCancelPatchDeployment(int deploymentId, EnvelopedCmsUserCredential defaultCredentials)
@@ -204,10 +205,12 @@ namespace MELRERO.UI.Controllers.Tasks
             bool isStaged = false;
             foreach (var idPair in distinctDeployIds)
             {
-                // The |= keeps isStaged true once any selected deployment had a staged schedule.
-                // That single flag then applies to every machine across all selected deployments,
-                // including deployments that had no staged schedule.
-                isStaged |= await TryRemoveStagedDeploymentAsync(idPair.Uid, cancellationToken).ConfigureAwait(false);
+                // Each deployment that had a staged schedule is recorded, so only its own items
+                // take the staged path.
+                if (await TryRemoveStagedDeploymentAsync(idPair.Uid, cancellationToken).ConfigureAwait(false))
+                {
+                    _stagedDeploymentUids.Add(idPair.Uid);
+                }
             }
 
             await ResolveAndTryDeleteAsync(machines, cancelItems, isStaged, cancellationToken).ConfigureAwait(false);
@@ -276,10 +279,10 @@ namespace MELRERO.UI.Controllers.Tasks
 #pragma warning disable VSTHRD110 // Observe result of async calls
                 // Only items not yet Completed are passed on, unless the deployment was staged, in
                 // which case every item is passed on, including those already marked failed or not
-                // supported. The non-short-circuit | evaluates both operands, which has no side
+                // supported. The non-short-circuit | evaluates all operands, which has no side
                 // effect here. Each item waits on the shared semaphore, so at most sixteen
                 // scheduler connections are open at once.
-                await Task.WhenAll(updatedCancelItems.Where(i => !(i.Completed) | isStaged).Select(uci => TryDeleteTaskAsync(blocker, uci, defaultSchedulerPort, isStaged, cancellationToken))).ConfigureAwait(false);
+                await Task.WhenAll(updatedCancelItems.Where(i => !(i.Completed) | isStaged | _stagedDeploymentUids.Contains(i.DeploymentUid)).Select(uci => TryDeleteTaskAsync(blocker, uci, defaultSchedulerPort, isStaged || _stagedDeploymentUids.Contains(uci.DeploymentUid), cancellationToken))).ConfigureAwait(false);
 #pragma warning restore VSTHRD110 // Observe result of async calls
             }
         }
