@@ -33,6 +33,7 @@ namespace MELRERO.UI.Controllers.Tasks
         private readonly FileOverwriteBehavior _overwriteBehavior;
         private CancellationToken _cancellationToken;
         private IProgress<string> _statusReporter;
+        private Task _reloadTask = Task.FromResult(true);
 
         internal WorkItemCatalogDataDownload(
             FileOverwriteBehavior overwriteBehavior,
@@ -113,7 +114,7 @@ namespace MELRERO.UI.Controllers.Tasks
         /// Runs when a file set completes. Definitions are reloaded only when at least one
         /// downloaded file is a model source file.
         /// </summary>
-        public async void Report(FileSetProgressEventArgs value)
+        public void Report(FileSetProgressEventArgs value)
         {
             Argument.NotNull(value, nameof(value));
 
@@ -126,8 +127,7 @@ namespace MELRERO.UI.Controllers.Tasks
             else if (CatalogDataController.ContainsModelSourceFiles(_filesDownloaded))
             {
                 Report(_statusReporter, Resources.ReloadingDefinitions);
-                await CatalogDataController.ReloadCatalogDataModelsAsync(_cancellationToken)
-                    .ConfigureAwait(continueOnCapturedContext: false);
+                _reloadTask = CatalogDataController.ReloadCatalogDataModelsAsync(_cancellationToken);
             }
         }
 
@@ -144,6 +144,8 @@ namespace MELRERO.UI.Controllers.Tasks
             await new FileSetDownloader(OnDownloadFailed, this, this)
                 .DownloadAsync(identity: null, builder, standardFileSet, cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
+
+            await _reloadTask.ConfigureAwait(continueOnCapturedContext: false);
 
             var prerequisiteDownloader = new FileSetDownloader(
                     OnDownloadFailed,
@@ -252,6 +254,10 @@ namespace MELRERO.UI.Controllers.Tasks
                 {
                     Result = ActionResult.Failed;
                     Trace.Out().Error(ex);
+                }
+                catch (OperationCanceledException)
+                {
+                    Cancel();
                 }
             }
 
