@@ -294,6 +294,7 @@ namespace MELRERO.UI.Controllers.Tasks
 			catch (OperationCanceledException ex)
 			{
 				Thread.VolatileWrite(ref _canceled, 1);
+				_result = ActionResult.Canceled;
 				Trace.Out().Verbose(ex.Message);
 				if (_currentWorkItem != null)
 				{
