@@ -62,7 +62,7 @@ namespace MELRERO.UI.Controllers.Tasks
                 _progressChanged.Report(new StepProgress(tally, _scans.Count, progressMessage));
                 statusReporter?.Report(progressMessage);
 
-                await ScanItemsController.DeleteScansByIdAsync(scanBatchArray.Select(scan => scan.UniqueId), ScanType.ScanResult, cancellationToken)
+                await ScanItemsController.DeleteScansByIdAsync(scanBatchArray.Select(scan => scan.UniqueId), scanBatchArray[0].Summary.ScanType, cancellationToken)
                     .ConfigureAwait(false);
 
                 // Cancellation is only checked between batches. A batch already passed to the
