@@ -43,6 +43,7 @@ namespace MELRERO.UI.Controllers.Tasks
         private readonly bool _restorePowerState;
         private OperationLogStep _currentStep;
         private ManualResetEventSlim _doneEvent;
+        private bool _failed;
         private OperationLogStep _topLevelServer;
 
         public WorkItemDeployHypervisorPatch(VirtualInventoryResolver inventoryServer, ICollection<Hypervisor> hypervisors,
@@ -158,6 +159,7 @@ namespace MELRERO.UI.Controllers.Tasks
                                 }
 
                                 Cancel();
+                                return Result = ActionResult.Failed;
                             }
                         }
                     }
@@ -167,7 +169,7 @@ namespace MELRERO.UI.Controllers.Tasks
                     exc = ex;
                 }
 
-                // Runs on success, cancellation and failure alike, so the log steps are always
+                // Runs on success and on failure, so the log steps are always
                 // closed before any captured exception is rethrown.
                 await SetCompleteAsync().ConfigureAwait(false);
                 if (exc != null)
@@ -213,12 +215,12 @@ namespace MELRERO.UI.Controllers.Tasks
         }
 
         /// <summary>
-        /// Marks any open process step and the top-level step as successful. This also runs after
-        /// SetError or cancellation has already completed the log.
+        /// Marks any open process step and the top-level step as successful. Does nothing once
+        /// SetError has already completed the log.
         /// </summary>
         private async Task SetCompleteAsync()
         {
-            if (_logTracker == null)
+            if (_logTracker == null || _failed)
             {
                 return;
             }
@@ -256,6 +258,7 @@ namespace MELRERO.UI.Controllers.Tasks
             _topLevelServer.SetFailed(errorMessage.Chop(255));
             _logTracker.Update(_topLevelServer);
             _logTracker.Complete(OperationStatus.Failed, errorMessage);
+            _failed = true;
         }
 
         /// <summary>
