@@ -102,9 +102,8 @@ namespace MELRERO.UI.Controllers.Tasks
                 _statusReporter = statusReporter;
                 Report(_statusReporter, string.Format(CultureInfo.CurrentCulture, Properties.Resources.DownloadingDeltas_1, ProtectCatalog.WindowsPatchCatalogFile.Name));
                 await BuildAndStartFileSetAsync(cancellationToken).ConfigureAwait(false);
-                // Completed is returned even if a file failure set Result to Failed during the
-                // download.
-                return Result = ActionResult.Completed;
+                // Failed is kept if a file failure set Result to Failed during the download.
+                return Result = Result == ActionResult.Failed ? ActionResult.Failed : ActionResult.Completed;
             }
             catch (System.Security.Cryptography.CryptographicException ex)
             {
