@@ -115,9 +115,11 @@ namespace MELRERO.UI.Controllers.Tasks
                         }
                         catch (OperationCanceledException)
                         {
-                            // Cancellation is swallowed here, so this path still returns Success
-                            // rather than Abort.
+                            // Cancellation ends the wait here, so this path returns Failed, as the
+                            // early check does.
                             Cancel();
+
+                            return (ActionResult)(Result = ActionResult.Failed);
                         }
                     }
                 }
