@@ -112,12 +112,14 @@ namespace MELRERO.UI.Controllers.Tasks
                         try
                         {
                             // Waits until OnComplete or Dispose sets the event; a cancelled token
-                            // calls Cancel, yet the method still returns Success.
+                            // calls Cancel and the method returns Failed, as the early check does.
                             _doneEvent?.Wait(token);
                         }
                         catch (OperationCanceledException)
                         {
                             Cancel();
+
+                            return (ActionResult)(Result = ActionResult.Failed);
                         }
                     }
                 }
