@@ -119,13 +119,14 @@ namespace MELRERO.UI.Controllers.Tasks
                         catch (OperationCanceledException)
                         {
                             Cancel();
+                            return Result = ActionResult.Cancelled;
                         }
                     }
                 }
             }
 
-            // Returned even after the catch above, so a cancel during the wait still yields
-            // Success.
+            // Reached only when the wait ends without a cancel, since the catch above returns
+            // Cancelled.
             return Result = ActionResult.Completed;
         }
 
