@@ -96,12 +96,13 @@ namespace MELRERO.UI.Controllers.Tasks
                         catch (OperationCanceledException)
                         {
                             Cancel();
+                            return Result = ActionResult.Cancelled;
                         }
                     }
                 }
             }
 
-            // Also reached after a cancelled wait, so that path reports Success too.
+            // Reached only after the wait completes without cancellation.
             return Result = ActionResult.Completed;
         }
 
