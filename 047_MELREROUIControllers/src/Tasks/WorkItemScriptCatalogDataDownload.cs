@@ -65,10 +65,10 @@ namespace MELRERO.UI.Controllers.Tasks
             if (ClientPermissions.CanDownloadNewData)
             {
                 // A download that fails or is canceled leaves Result as Failed or canceled only if
-                // it was set there; this line then overwrites it with Completed.
+                // it was set there; otherwise the task ends as Completed.
                 await DownloadAsync(statusReporter, cancellationToken).ConfigureAwait(false);
 
-                Result = ActionResult.Completed;
+                Result = Canceled ? ActionResult.Canceled : Result == ActionResult.Failed ? ActionResult.Failed : ActionResult.Completed;
             }
             else
             {
