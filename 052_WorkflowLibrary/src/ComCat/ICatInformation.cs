@@ -30,6 +30,8 @@ namespace ComCat
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		IEnumGUID RemoteEnumClassesOfCategories([In] uint cImplemented, [MarshalAs(UnmanagedType.LPArray)] [In] Guid[] rgcatidImpl, [In] uint cRequired, [MarshalAs(UnmanagedType.LPArray)] [In] Guid[] rgcatidReq);
 
+		void _VtblGap1_1();
+
 		/// <summary>
 		/// The class id is passed by reference because the native signature takes a GUID pointer;
 		/// the same holds for the method after it.
