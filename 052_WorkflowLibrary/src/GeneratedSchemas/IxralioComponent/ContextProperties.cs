@@ -98,9 +98,8 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
             {
                 foreach(ParseLibrary.CompositeInstance instance in _Instance.Children.OfType<ParseLibrary.CompositeInstance>().Where(x=>(x.Field.Name == "context_property")))
                 {
-                    // Unlike ContextProperty, this reads OfSpecificClass without a null check, so
-                    // a child with no class throws while enumerating.
-                    if(instance.OfSpecificClass.Name == "string_context_property")
+                    // Children with no specific class are skipped here.
+                    if(instance.OfSpecificClass != null && instance.OfSpecificClass.Name == "string_context_property")
                         yield return StringContextProperty.Make(instance);
                 }
                 yield break;
@@ -114,7 +113,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
             {
                 foreach(ParseLibrary.CompositeInstance instance in _Instance.Children.OfType<ParseLibrary.CompositeInstance>().Where(x=>(x.Field.Name == "context_property")))
                 {
-                    if(instance.OfSpecificClass.Name == "int_context_property")
+                    if(instance.OfSpecificClass != null && instance.OfSpecificClass.Name == "int_context_property")
                         yield return IntContextProperty.Make(instance);
                 }
                 yield break;
@@ -128,7 +127,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
             {
                 foreach(ParseLibrary.CompositeInstance instance in _Instance.Children.OfType<ParseLibrary.CompositeInstance>().Where(x=>(x.Field.Name == "context_property")))
                 {
-                    if(instance.OfSpecificClass.Name == "bool_context_property")
+                    if(instance.OfSpecificClass != null && instance.OfSpecificClass.Name == "bool_context_property")
                         yield return BoolContextProperty.Make(instance);
                 }
                 yield break;
@@ -144,6 +143,8 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioComponent
                 {
                     // Children whose class is not one of the three subtypes are left out here,
                     // while ContextProperty returns them as plain wrappers.
+                    if(instance.OfSpecificClass == null)
+                        continue;
                     switch(instance.OfSpecificClass.Name)
                     {
                         case "string_context_property":
