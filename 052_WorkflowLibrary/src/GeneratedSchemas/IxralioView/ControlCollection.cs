@@ -75,8 +75,8 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioView
 
         public override int GetHashCode()
         {
-            // Controls hashes by list reference, not contents.
-            var r = new {Base = base.GetHashCode(), Controls}.GetHashCode();
+            // Controls hashes by contents in order, not by list reference.
+            var r = new {Base = base.GetHashCode(), Controls = Controls == null ? 0 : Controls.Aggregate(17, (h, c) => unchecked(h * 31 + (c?.GetHashCode() ?? 0)))}.GetHashCode();
             return r;
         }
 
