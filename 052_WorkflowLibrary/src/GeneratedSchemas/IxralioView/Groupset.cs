@@ -70,8 +70,9 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioView
 
         public override int GetHashCode()
         {
-            // Groups hashes by list reference, so equal groupsets can hash differently.
-            var r = new {Base = base.GetHashCode(), Groups}.GetHashCode();
+            // Groups hashes by its ordered contents, matching Equals.
+            var groupsHash = Groups == null ? 0 : Groups.Aggregate(17, (h, g) => unchecked(h * 31 + (g?.GetHashCode() ?? 0)));
+            var r = new {Base = base.GetHashCode(), Groups = groupsHash}.GetHashCode();
             return r;
         }
 
