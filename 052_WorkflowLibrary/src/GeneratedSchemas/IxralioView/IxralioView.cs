@@ -78,9 +78,18 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioView
 
         public override int GetHashCode()
         {
-            // The anonymous type hashes the list reference, not its contents, so two equal views
-            // can hash differently.
-            var r = new {Controls}.GetHashCode();
+            // Hashes the controls in order, so views that are equal hash the same.
+            var r = 0;
+            if (Controls != null)
+            {
+                unchecked
+                {
+                    foreach (var c in Controls)
+                    {
+                        r = r * 31 + (c == null ? 0 : c.GetHashCode());
+                    }
+                }
+            }
             return r;
         }
 
