@@ -105,8 +105,9 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioView
 
         public override int GetHashCode()
         {
-            // Columns hashes by list reference, so equal tables can hash differently.
-            var r = new {Base = base.GetHashCode(), RowCount, FixedHeight, Columns}.GetHashCode();
+            // Columns hashes by its elements in order, matching the sequence comparison in Equals.
+            var columnsHash = Columns == null ? 0 : Columns.Aggregate(17, (h, c) => unchecked(h * 31 + (c?.GetHashCode() ?? 0)));
+            var r = new {Base = base.GetHashCode(), RowCount, FixedHeight, Columns = columnsHash}.GetHashCode();
             return r;
         }
 
