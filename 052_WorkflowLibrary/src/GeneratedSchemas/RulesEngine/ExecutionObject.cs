@@ -19,10 +19,16 @@ namespace WorkflowLibrary.GeneratedSchemas.RulesEngine {
     /// an alternative that guarantee that any subclasses are returned appropriately.
     /// </summary>
     public static ExecutionObject Make(CompositeInstance instance) {
-        // Always wraps the given instance as an ExecutionObject, whatever its specific class is;
-        // no subclass is chosen here, so a task or operator instance passed in yields the base
-        // type.
-        return new ExecutionObject(instance);
+        // Chooses the wrapper by the instance's specific class, so a task or operator instance
+        // passed in yields the matching subclass.
+        switch (instance.OfSpecificClass.Name) {
+            case "operator": return Operator.Make(instance);
+            case "task": return Task.Make(instance);
+            case "action": return Action.Make(instance);
+            case "condition": return Condition.Make(instance);
+            case "condition_collection": return ConditionCollection.Make(instance);
+            default: return new ExecutionObject(instance);
+        }
     }
 
     /// <summary>
@@ -45,8 +51,8 @@ namespace WorkflowLibrary.GeneratedSchemas.RulesEngine {
     }
 
     /// <summary>
-    /// Clones the underlying instance and rewraps it through Make, so the copy is always the base
-    /// ExecutionObject type even when called on an instance of a subclass.
+    /// Clones the underlying instance and rewraps it through Make, so the copy has the subclass
+    /// type matching the cloned instance's specific class.
     /// </summary>
     public ExecutionObject Clone() {
         return ExecutionObject.Make((CompositeInstance)_Instance.Clone());
