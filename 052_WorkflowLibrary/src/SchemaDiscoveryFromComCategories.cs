@@ -26,14 +26,15 @@ namespace WorkflowLibrary
 
         public List<DiscoveredSchema> Discover()
         {
-            // Results are cached after the first call, so later calls return the same list without
+            // Results are cached after the first successful call, so later calls return the same list without
             // re-creating components.
             if (results != null) return results;
-            results = new List<DiscoveredSchema>();
+            var discovered = new List<DiscoveredSchema>();
 
-            DiscoverComponents(results, WorkflowConstants.EcaEventCategoryName, DiscoveredSchemaType.IxralioEvent);
-            DiscoverComponents(results, WorkflowConstants.EcaTaskCategoryName, DiscoveredSchemaType.IxralioTask);
+            DiscoverComponents(discovered, WorkflowConstants.EcaEventCategoryName, DiscoveredSchemaType.IxralioEvent);
+            DiscoverComponents(discovered, WorkflowConstants.EcaTaskCategoryName, DiscoveredSchemaType.IxralioTask);
 
+            results = discovered;
             return results;
         }
 
