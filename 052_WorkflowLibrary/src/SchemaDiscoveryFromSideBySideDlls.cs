@@ -62,6 +62,7 @@ namespace WorkflowLibrary
         {
             try
             {
+                if (results == null) Discover();
                 ComSideBySide.TakeCopyOfDlls(ecaTasksDir, sideBySideFolder);
                 DiscoverFromDirectory(ecaTasksDir);
                 return results;
