@@ -975,6 +975,10 @@ namespace WorkflowLibrary.SchemaUpgrade
 					}
 
 					List<XAttribute> att = not_ActionProperties.ToList();
+					// An InvertResult the old action already carries is kept, and flipped when
+					// the upgrade inverts the result.
+					bool oldInvertResult = (string)xeOldAction.Attribute("InvertResult") == "true";
+					att.RemoveAll(x => x.Name == "InvertResult");
 					// ClassName is added only when the old action has none, so an existing class
 					// name is kept.
 					if (!att.Any(x => { return x.Name == "ClassName"; }))
@@ -982,7 +986,7 @@ namespace WorkflowLibrary.SchemaUpgrade
 					xeReturnNew.Add(new XElement("Action",
 						att,
 						new XAttribute("Identifier", targetId),
-						new XAttribute("InvertResult", state.InvertResult),
+						new XAttribute("InvertResult", state.InvertResult != oldInvertResult),
 						OrderByProperty(xePropertiesNew),
 						elements_not_ActionProperties
 					));
@@ -1103,7 +1107,7 @@ namespace WorkflowLibrary.SchemaUpgrade
 					// The old schema stores dates as day/month/year, so "05/03/2020" parses as 5
 					// March 2020. Any other layout, or a time part, gives false rather than an
 					// exception.
-					DateTime dt = DateTime.ParseExact(val, "dd/MM/yyyy", null);
+					DateTime dt = DateTime.ParseExact(val, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 					retValue = dt;
 					success = true;
 				}
@@ -1126,7 +1130,7 @@ namespace WorkflowLibrary.SchemaUpgrade
 			{
 				try
 				{
-					DateTime dt = DateTime.ParseExact(val, "dd/MM/yyyy HH:mm:ss", null);
+					DateTime dt = DateTime.ParseExact(val, "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 					retValue = dt;
 					success = true;
 				}
@@ -1153,8 +1157,8 @@ namespace WorkflowLibrary.SchemaUpgrade
 					// "14:30:00" takes today's date, "14:30:00 05/03/2020" has the time first, and
 					// "05/03/2020 14:30:00" has the date first.
 					if (DateTime.TryParseExact(val, "HH:mm:ss", null, System.Globalization.DateTimeStyles.None, out dt) ||
-						DateTime.TryParseExact(val, "HH:mm:ss dd/MM/yyyy", null, System.Globalization.DateTimeStyles.None, out dt) ||
-						DateTime.TryParseExact(val, "dd/MM/yyyy HH:mm:ss", null, System.Globalization.DateTimeStyles.None, out dt))
+						DateTime.TryParseExact(val, "HH:mm:ss dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dt) ||
+						DateTime.TryParseExact(val, "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dt))
 					{
 						retValue = dt;
 						success = true;
@@ -1494,6 +1498,7 @@ namespace WorkflowLibrary.SchemaUpgrade
 				InvertResult.Load(this, su_operations);
 				SetBool.Load(this, su_operations);
 				SetEnum.Load(this, su_operations);
+				SetString.Load(this, su_operations);
 				// CreateTask is loaded last, so a sibling task is only inserted, by AddFirst,
 				// after every other rule has succeeded.
 				CreateTask.Load(this, su_operations);
