@@ -347,10 +347,10 @@ namespace WorkflowLibrary.Schemas
 
             if (optionalModel != null)
             {
-                // Fields are read and prefixed in place on optionalModel. Inline fields, hidden
-                // and types are read from the clone taken before that prefixing.
+                // Fields, inline fields, hidden and types are read from a clone, so prefixing
+                // never changes optionalModel.
                 var clone = optionalModel.Clone();
-                optionalModel.Field.ForEach(x =>
+                clone.Field.ForEach(x =>
                 {
                     if (prefixTaskNameOnTypes)
                     {
