@@ -206,28 +206,34 @@ namespace WorkflowLibrary.Schemas {
 				// action.
 				functionBody._Instance.Name = "action_list";
 
+				// Each inlined copy gets its own return flags, so a return taken in one call does
+				// not skip actions in another.
+				var renamedReturns = new Dictionary<string, string>();
+				foreach (var primitiveInstance in functionBody._Instance.Descendants.OfType<PrimitiveInstance>().Where(p => p.StringValue != null && Regex.IsMatch(p.StringValue, "^_return_[0-9]+$")).ToList()) {
+					if (!renamedReturns.ContainsKey(primitiveInstance.StringValue))
+						renamedReturns[primitiveInstance.StringValue] = "_return_" + NextReturnIndex();
+					primitiveInstance.StringValue = renamedReturns[primitiveInstance.StringValue];
+				}
+
 				foreach (var param in function.Parameter) {
 					if (param is StringParameter stringParam) {
-						// Single requires exactly one argument per parameter; a missing or
-						// duplicated argument throws InvalidOperationException, which is not
-						// caught in Preprocess.
-						var arg = call.Argument_OfTypeStringArgument.Single(a => a.ParameterName == param.Name);
+						var arg = SingleArgument(call, param, call.Argument_OfTypeStringArgument);
 						ReplaceStringValue(functionBody._Instance, param.Name, arg.Value);
 					}
 					else if (param is BoolParameter boolParam) {
-						var arg = call.Argument_OfTypeBoolArgument.Single(a => a.ParameterName == param.Name);
+						var arg = SingleArgument(call, param, call.Argument_OfTypeBoolArgument);
 						ReplaceBoolValue(functionBody._Instance, param.Name, arg.Value.ToString());
 					}
 					else if (param is SymbolParameter symParam) {
-						var arg = call.Argument_OfTypeSymbolArgument.Single(a => a.ParameterName == param.Name);
+						var arg = SingleArgument(call, param, call.Argument_OfTypeSymbolArgument);
 						ReplaceSymbolValue(functionBody._Instance, param.Name, arg.Value);
 					}
 					else if (param is EnumParameter enumParam) {
-						var arg = call.Argument_OfTypeEnumArgument.Single(a => a.ParameterName == param.Name);
+						var arg = SingleArgument(call, param, call.Argument_OfTypeEnumArgument);
 						ReplaceEnumValue(functionBody._Instance, param.Name, arg.Value);
 					}
 					else if (param is ObjectParameter objParam) {
-						var arg = call.Argument_OfTypeObjectArgument.Single(a => a.ParameterName == param.Name);
+						var arg = SingleArgument(call, param, call.Argument_OfTypeObjectArgument);
 						ReplaceObjectValue(functionBody._Instance, param.Name, arg.Object);
 					}
 				}
@@ -237,6 +243,19 @@ namespace WorkflowLibrary.Schemas {
 			// Definitions are only cleared after all calls are inlined, because calls inside
 			// inlined bodies still have to look them up.
 			wf.ClearAllFunction();
+		}
+
+		/// <summary>
+		/// Exactly one argument is required per parameter; a missing or duplicated argument is
+		/// reported as an error and ends the run.
+		/// </summary>
+		T SingleArgument<T>(Call call, Parameter param, IEnumerable<T> arguments) where T : Argument {
+			var args = arguments.Where(a => a.ParameterName == param.Name).ToList();
+			if (args.Count != 1) {
+				errors.Add($"Call to function '{call.FunctionName}' must pass exactly one argument for parameter '{param.Name}'");
+				throw new PreprocessorException();
+			}
+			return args[0];
 		}
 
 		void ExpandDefines(IxralioWorkflow wf) {
