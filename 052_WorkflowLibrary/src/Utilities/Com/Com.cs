@@ -87,6 +87,7 @@ namespace ComCat {
         /// were actually fetched, and 0 means the end of the list.
         /// </summary>
         uint Next([In] uint celt, out Guid rgelt);
+        void Skip([In] uint celt);
         void Reset();
     }
     #endregion Interface IEnumGUID
@@ -103,6 +104,7 @@ namespace ComCat {
         /// return value is 0.
         /// </summary>
         uint Next([In] uint celt, out CATEGORYINFO rgelt);
+        void Skip([In] uint celt);
         void Reset();
     }
     #endregion Interface IEnumCATEGORYINFO
