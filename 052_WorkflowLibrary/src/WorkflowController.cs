@@ -85,9 +85,11 @@ namespace WorkflowLibrary
 			ixralioUiLists = new List<DataItem>();
 			if (ixralioUi != null)
 			{
-				// The first class of the UI schema is the root, under the prefix "ui". First
-				// throws if the schema has no classes.
-				BuildDataItems(ixralioUi, "ui", ixralioUi.Class.First(), new List<string>(), ixralioUiFlatProperties, ixralioUiLists);
+				// The first class of the UI schema is the root, under the prefix "ui". A schema
+				// with no classes adds no items.
+				var rootClass = ixralioUi.Class.FirstOrDefault();
+				if (rootClass != null)
+					BuildDataItems(ixralioUi, "ui", rootClass, new List<string>(), ixralioUiFlatProperties, ixralioUiLists);
 			}
 
 			ixralioUiFlatProperties.Sort();
