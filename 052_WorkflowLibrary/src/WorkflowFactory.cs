@@ -82,9 +82,9 @@ namespace WorkflowLibrary
 				o = WorkflowOptions.Make(Document.Parse(source.DefaultOptions, source.FileName + " defaults"));
 			}
 
-			// A new list is assigned here, so a discovery object created earlier keeps the list it
-			// was given and does not see these folders.
-			this.directoriesToDiscoverFrom = new List<DirectoryInfo>();
+			// The existing list is refilled in place, so a discovery object created earlier with this
+			// list sees these folders.
+			this.directoriesToDiscoverFrom.Clear();
 			if (!Constants.IsInstalled)
 			{
 				this.directoriesToDiscoverFrom.AddRange(WorkspaceDirectories.GetWorkspaceDirectories(WorkspaceDirectories.Platform.SameAsCurrentProcess));
