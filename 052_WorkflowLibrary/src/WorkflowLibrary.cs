@@ -320,7 +320,7 @@ namespace WorkflowLibrary {
     [DllImport("kernel32.dll")]
     private static extern IntPtr FindResource(IntPtr hModule, IntPtr lpName, IntPtr lpType);
 
-    [DllImport("kernel32.dll")]
+    [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
     private static extern IntPtr FindResource(IntPtr hModule, IntPtr lpName, string lpType);
 
     [DllImport("kernel32.dll")]
