@@ -22,6 +22,7 @@ namespace MELRERO.UI.UserControls
         /// </summary>
         private readonly ConcurrentDictionary<TKey, TValue> _dict = new ConcurrentDictionary<TKey, TValue>();
         private readonly Func<TValue, TKey> _keyFunc;
+        private readonly object _syncRoot = new object();
         /// <summary>
         /// When this is null, change events are raised on whatever thread made the change.
         /// </summary>
@@ -61,6 +62,7 @@ namespace MELRERO.UI.UserControls
         /// </summary>
         /// <param name="item">The data item to add or replace in virtual and actual collection.</param>
         public void AddOrUpdate(TValue item) {
+            lock (_syncRoot) {
             // remove items with same key and add again
             TKey key = _keyFunc(item);
 
@@ -75,6 +77,7 @@ namespace MELRERO.UI.UserControls
             // This assignment is also done by InsertItem, which Add calls.
             _dict[key] = item;
             Add(item);              // Restore collection.* Base.Add(T) will insert
+            }
         }
 
         /// <summary>
@@ -270,8 +273,8 @@ namespace MELRERO.UI.UserControls
         /// <param name="index">The index.</param>
         /// <param name="item">The new item to add.</param>
         protected override void SetItem(int index, TValue item) {
-            // The replaced item's key is not removed; if the new item has a different key, the old
-            // key stays in the dictionary.
+            // The replaced item's key is removed before the new item's key is stored.
+            _dict.TryRemove(_keyFunc(this[index]), out TValue _);
             _dict[_keyFunc(item)] = item;
             base.SetItem(index, item);
         }
