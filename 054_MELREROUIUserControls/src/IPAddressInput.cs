@@ -315,8 +315,8 @@ namespace MELRERO.UI.UserControls
 		{
 			var tb = (STTextBox)sender;
 
-			// A non-numeric result, including an empty box after deletion, goes to the else branch
-			// and clears the box.
+			// A non-numeric result goes to the else branch and clears the box; an empty box after
+			// deletion refreshes the cached text and raises the change event.
 			if (int.TryParse(tb.Text, NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out var val))
 			{
 				// Three digits fill the box, so focus moves on only when the value fits in a byte;
@@ -353,6 +353,11 @@ namespace MELRERO.UI.UserControls
 
 				// Raised on every numeric edit, including partial addresses, not only when the
 				// address is complete.
+				IPAddressChanged?.Invoke(this, EventArgs.Empty);
+			}
+			else if (tb.Text.Length == 0)
+			{
+				SetTextPropFromPartControls();
 				IPAddressChanged?.Invoke(this, EventArgs.Empty);
 			}
 			else
@@ -464,12 +469,18 @@ namespace MELRERO.UI.UserControls
 			}
 			else if (b.Length == 4)
 			{
+				if (b.Any(p => !byte.TryParse(p, NumberStyles.None, CultureInfo.InvariantCulture, out _)))
+				{
+					return false;
+				}
+
 				// at least all bytes seem to be there
 				txtPart0.Focus();
 
-				// Text is assigned with handlers detached, so a whole pasted address does not
-				// raise IPAddressChanged.
+				// Text is assigned with handlers detached, so IPAddressChanged is raised here once
+				// for the whole pasted address.
 				Text = s;
+				IPAddressChanged?.Invoke(this, EventArgs.Empty);
 
 				// don't send to control, already done
 				return true;
