@@ -50,7 +50,7 @@ public sealed class RawElement : IValueProvider, IRawElementProviderSimple
         propertyId == AutomationElementIdentifiers.ControlTypeProperty.Id ? ControlType.DataItem.Id :
         propertyId == AutomationElementIdentifiers.IsContentElementProperty.Id ? true :
         propertyId == AutomationElementIdentifiers.IsValuePatternAvailableProperty.Id ? true :
-        propertyId == AutomationElementIdentifiers.NameProperty.Id ? _item :
+        propertyId == AutomationElementIdentifiers.NameProperty.Id ? _item?.ToString() :
         propertyId == AutomationElementIdentifiers.AutomationIdProperty.Id ? _automationId :
         null;
 
