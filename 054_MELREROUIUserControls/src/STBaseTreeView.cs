@@ -60,7 +60,7 @@ namespace MELRERO.UI.UserControls
         /// </summary>
         [Browsable(true)]
         [DefaultValue(false)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool DisableDoubleClick
         {
             get
@@ -318,8 +318,9 @@ namespace MELRERO.UI.UserControls
             {
                 // In WM_MOUSEWHEEL, LParam holds screen coordinates, with x in the low word and y
                 // in the high word.
+                var lParam = unchecked((int)message.LParam.ToInt64());
                 var hWnd = NativeMethods.WindowFromPoint
-                    (new NativeMethods.POINT(message.LParam.ToInt32() & 0xffff, message.LParam.ToInt32() >> 16));
+                    (new NativeMethods.POINT(unchecked((short)(lParam & 0xffff)), unchecked((short)(lParam >> 16))));
 
                 // If there is a window handle and, it is different from the passed in Hwnd
                 // and it is owned by this application then redirect the message
