@@ -157,12 +157,12 @@ public sealed class STDateTimePicker : DateEdit, IValueProvider, IRawElementProv
 
         if (AutomationInteropProvider.ClientsAreListening)
         {
-            // Both values use the short time pattern, so a change of date alone gives equal old
-            // and new strings.
+            // Both values use the short date and time pattern, so a change of date alone gives
+            // different old and new strings.
             var e = new AutomationPropertyChangedEventArgs(
                 ValuePatternIdentifiers.ValueProperty,
-                this._oldValue.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern, System.Globalization.CultureInfo.CurrentCulture),
-                newValue.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern, System.Globalization.CultureInfo.CurrentCulture));
+                this._oldValue.ToString("g", System.Globalization.CultureInfo.CurrentCulture),
+                newValue.ToString("g", System.Globalization.CultureInfo.CurrentCulture));
 
             AutomationInteropProvider.RaiseAutomationPropertyChangedEvent(this, e);
         }
