@@ -255,7 +255,7 @@ namespace MELRERO.UI.UserControls {
 
         public void Select<TKey, TData>(TKey key) where TData : class, IKeyedType<TKey> {
             // This is a linear scan by UniqueId that stops at the first matching row.
-            for(int i = 0; i < MainGridView.RowCount; i++) {
+            for(int i = 0; i < MainGridView.DataRowCount; i++) {
                 if(!((TData) MainGridView.GetRow(i)).UniqueId.Equals(key))
                     continue;
                 if(MainGridView.IsMultiSelect) {
