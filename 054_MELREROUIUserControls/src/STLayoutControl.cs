@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -111,7 +112,7 @@ namespace MELRERO.UI.UserControls
         /// <summary>
         /// Gets the number of items in the collection used by the edit control.
         /// </summary>
-        public int ItemCount => Properties.RepositoryItems.Count;
+        public int ItemCount => (Properties.DataSource as System.Collections.IEnumerable)?.Cast<object>().Count() ?? 0;
 
         public bool ShowClearButton
         {
