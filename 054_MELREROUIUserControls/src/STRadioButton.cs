@@ -147,8 +147,8 @@ namespace MELRERO.UI.UserControls
             }
             if (propertyId == AutomationElementIdentifiers.BoundingRectangleProperty.Id)
             {
-                // Bounds is relative to the parent, not in screen coordinates.
-                return Bounds;
+                // Bounds is relative to the parent, so it is mapped to screen coordinates.
+                return Parent != null ? Parent.RectangleToScreen(Bounds) : Bounds;
             }
             if (propertyId == AutomationElementIdentifiers.NameProperty.Id)
             {
