@@ -251,9 +251,12 @@ namespace MELRERO.UI.UserControls
             // A local function is used because base.OnEnabledChanged cannot be referenced directly
             // from a delegate. The call is marshalled through Invoke.
             void baseOnEnabledChanged() => base.OnEnabledChanged(e);
-            // Invoke needs a created handle. If the handle does not exist yet when Enabled
-            // changes, Invoke throws rather than running the base handler.
-            Invoke((MethodInvoker)baseOnEnabledChanged);
+            // Invoke needs a created handle. When no marshalling is required, including before the
+            // handle exists, the base handler runs directly.
+            if (InvokeRequired)
+                Invoke((MethodInvoker)baseOnEnabledChanged);
+            else
+                baseOnEnabledChanged();
         }
 
         #endregion Protected Methods
