@@ -263,9 +263,9 @@ namespace MELRERO.UI.UserControls
             // multiple controls (see http://stackoverflow.com/questions/2981086/mousewheel-under-cursor-on-mdi-panel-in-c-sharp-win-forms)
             if (message.Msg == 0x20A)
             {
-                // LParam packs screen x in its low word and y in its high word. Masking x with
-                // 0xFFFF loses the sign on monitors left of the primary.
-                IntPtr hWnd = NativeMethods.WindowFromPoint(new NativeMethods.POINT(message.LParam.ToInt32() & 0xFFFF,
+                // LParam packs screen x in its low word and y in its high word. The low word is
+                // read as signed so monitors left of the primary give negative x.
+                IntPtr hWnd = NativeMethods.WindowFromPoint(new NativeMethods.POINT(unchecked((short)(message.LParam.ToInt32() & 0xFFFF)),
                                                                                     message.LParam.ToInt32() >> 16));
                 // Forwards the wheel message only to another control of this process under the
                 // cursor, so the control being hovered scrolls rather than the focused one.
