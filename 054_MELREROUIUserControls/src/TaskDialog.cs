@@ -223,13 +223,22 @@ public static class TaskDialog
 
         dialog.ExpansionMode = TaskDialogExpandedDetailsLocation.Hide;
 
-        // Exactly OK plus Cancel collapses to a plain OK standard button with no command links;
-        // Cancel then comes only from closing the dialog, which Cancelable allows.
+        var taskDialogResult = ButtonId.None;
+
+        // Exactly OK plus Cancel collapses to a plain OK push button with no command links; its
+        // click is recorded like a link's. Cancel then comes only from closing the dialog, which
+        // Cancelable allows.
         if (o && c && buttons.Length == 2)
         {
             buttons = Array.Empty<TaskDialogButton>();
 
-            dialog.StandardButtons = TaskDialogStandardButtons.Ok;
+            var okButton = new MS.Dialogs.TaskDialogs.TaskDialogButton(TaskDialogButtons.Ok) { Default = true };
+            okButton.Click += (sender, args) =>
+            {
+                taskDialogResult = (ButtonId)okButton.Id;
+                dialog.Close();
+            };
+            dialog.Controls.Add(okButton);
         }
         else if (c && buttons.Length > 1)
         {
@@ -239,8 +248,6 @@ public static class TaskDialog
 
             dialog.StandardButtons = TaskDialogStandardButtons.Cancel;
         }
-
-        var taskDialogResult = ButtonId.None;
 
         foreach (var button in buttons)
         {
