@@ -557,8 +557,8 @@ namespace MELRERO.Engines.HypervisorPatch
                 Report(statusReporter, HypervisorPatchStatusType.MachineOperationEnd, hostSystem.Name, HypervisorOperationMessageLevel.Informational, HypervisorOperationStatusCode.Complete, null);
 
                 elapsedTime = VerifyHostIsUp(hostSystem, elapsedTime, maximumWaitForHostRestartTimespan, incrementalPollingWaitTimespan, statusReporter);
-                // Timeouts from the shutdown step and from this check both land in the catch below
-                // and are reported as exceeding the maximum restart time.
+                // A timeout from this check lands in the catch below and is reported as exceeding
+                // the maximum restart time; the shutdown step reports its timeout in its result.
                 if (elapsedTime > maximumWaitForHostRestartTimespan)
                 {
                     Trace.Out().Warning("Exceeded timeout to exit maintenance mode on host '{0}'.", hostSystem.Name);
@@ -856,10 +856,12 @@ namespace MELRERO.Engines.HypervisorPatch
             elapsedTime = VerifyHostHasShutdown(hostSystem, priorBootTime, elapsedTime, maximumWaitForRebootTimeSpan, incrementalPollingWaitTimeSpan);
 
             // VerifyHostHasShutdown never throws on timeout itself; this check turns an overrun
-            // into a TimeoutException that RestartHostAsync catches.
+            // into a failed result that keeps the machines shut down on entry.
             if (elapsedTime > maximumWaitForRebootTimeSpan)
             {
-                throw new TimeoutException(Resources.ExceededTimeoutToShutdown);
+                Trace.Out().Warning("Exceeded timeout to enter maintenance mode and verify shutdown on host '{0}'", hostSystem.Name);
+                result.Success = false;
+                result.AddResultStatus(new ResultStatus(ResultStatusCode.GeneralError, Resources.MaximumRestartTimeExceeded));
             }
 
             return result;
