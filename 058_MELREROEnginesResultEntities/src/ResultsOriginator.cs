@@ -48,9 +48,9 @@ namespace MELRERO.Engines.ResultEntities
         [DataMember]
         public string Uri
         {
-            // Throws NullReferenceException when read before any set, because _uri starts out
+            // Returns null when read before any set, because _uri starts out
             // null.
-            get { return this._uri.ToString(); }
+            get { return this._uri == null ? null : this._uri.ToString(); }
             set
             {
                 // A relative or malformed string throws UriFormatException, and null throws
