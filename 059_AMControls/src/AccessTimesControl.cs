@@ -360,7 +360,7 @@ namespace AM.Controls
       if (e.Allow)
       {
         AppointmentCollection aptCollection = schedulerControl1.Storage.Appointments.Items;
-        e.Allow = !aptCollection.Any(apt => (apt.ResourceId == editedAppointment.Id
+        e.Allow = !aptCollection.Any(apt => (apt != e.SourceAppointment && object.Equals(apt.ResourceId, editedAppointment.ResourceId)
                                             && new TimeInterval(apt.Start, apt.End).IntersectsWithExcludingBounds(editedAppointmentInterval)));
       }
       e.Handled = true;
