@@ -338,10 +338,10 @@ namespace AM.Controls.ConfigCompare
             {
                 if (!ConfigComparison._config2.AuditEventFilteringSettings.Files.Any(a => a.Events.Equals(filter.Events, StringComparison.Ordinal) && a.File.Equals(filter.File, StringComparison.Ordinal)))
                 {
-                    // First throws InvalidOperationException when config 2 has no filter with this
-                    // File name.
-                    AuditEventFilter af = ConfigComparison._config2.AuditEventFilteringSettings.Files.First(a => a.File.Equals(filter.File, StringComparison.Ordinal));
-                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, String, Object, Object>(changeGuid, ConfigComparerDescriptions.EventChange, filter.File + " " + ConfigComparerDescriptions.Event + ": " + filter.Events, af.File + " " + ConfigComparerDescriptions.Event + ": " + af.Events));
+                    // When config 2 has no filter with this File name, the new value is left
+                    // empty.
+                    AuditEventFilter af = ConfigComparison._config2.AuditEventFilteringSettings.Files.FirstOrDefault(a => a.File.Equals(filter.File, StringComparison.Ordinal));
+                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, String, Object, Object>(changeGuid, ConfigComparerDescriptions.EventChange, filter.File + " " + ConfigComparerDescriptions.Event + ": " + filter.Events, af == null ? String.Empty : af.File + " " + ConfigComparerDescriptions.Event + ": " + af.Events));
                 }
             }
 
@@ -555,9 +555,10 @@ namespace AM.Controls.ConfigCompare
             Guid changeGuid = System.Guid.NewGuid();
             TreeListNode selectionNode = ConfigComparison.TreelistCompare.AppendNode(new object[] { ConfigComparerDescriptions.SelectionNodeValue }, eventsNode, changeGuid);
 
-            // Event IDs are compared only when the two lists differ in length. Two lists of the
-            // same size holding different IDs report nothing.
-            if (!(ConfigComparison._app1.Auditing.EventsToRaise.Count == ConfigComparison._app2.Auditing.EventsToRaise.Count))
+            // Event IDs are compared when the two lists differ in length or hold different IDs.
+            if (!(ConfigComparison._app1.Auditing.EventsToRaise.Count == ConfigComparison._app2.Auditing.EventsToRaise.Count) ||
+                ConfigComparison._app1.Auditing.EventsToRaise.Any(e => !ConfigComparison._app2.Auditing.EventsToRaise.Any(a => a.EventID.Equals(e.EventID))) ||
+                ConfigComparison._app2.Auditing.EventsToRaise.Any(e => !ConfigComparison._app1.Auditing.EventsToRaise.Any(a => a.EventID.Equals(e.EventID))))
             {
                 foreach (Common.Auditing.EventIdentifier item in ConfigComparison._app1.Auditing.EventsToRaise)
                 {
