@@ -63,9 +63,9 @@ namespace AM.Controls.ConfigCompare
         {
             foreach (PropertyInfo propertyInfo in metadata1.GetType().GetProperties())
             {
-                // The value of metadata1 is dereferenced, so a null property value throws before
-                // the Blacklist check runs.
-                if (propertyInfo.GetValue(metadata1, null).Equals(propertyInfo.GetValue(metadata2, null)) || Blacklist.Contains(propertyInfo.Name.ToUpper(CultureInfo.CurrentCulture)))
+                // The values are compared with the static Equals, so a null property value is
+                // compared safely before the Blacklist check runs.
+                if (Equals(propertyInfo.GetValue(metadata1, null), propertyInfo.GetValue(metadata2, null)) || Blacklist.Contains(propertyInfo.Name.ToUpper(CultureInfo.CurrentCulture)))
                 {
                     continue;
                 }
@@ -91,13 +91,13 @@ namespace AM.Controls.ConfigCompare
             {
                 // Blacklisted names are skipped before reading values. Names are upper-cased with
                 // the current culture to match the entries.
-                if (Blacklist.Contains(propInfo.Name.ToUpper(CultureInfo.CurrentCulture)) || propInfo.GetValue(newFolder, null).Equals(propInfo.GetValue(oldFolder, null)))
+                if (Blacklist.Contains(propInfo.Name.ToUpper(CultureInfo.CurrentCulture)) || Equals(propInfo.GetValue(newFolder, null), propInfo.GetValue(oldFolder, null)))
                 {
                     continue;
                 }
 
                 // Values whose text contains '<' are treated as markup and are not shown inline.
-                if (!propInfo.GetValue(newFolder, null).ToString().Contains('<'))
+                if (!(propInfo.GetValue(newFolder, null)?.ToString() ?? string.Empty).Contains('<'))
                 {
                     var typeName = ConfigComparerDescriptions.ResourceManager.GetString(propInfo.Name);
                     if (string.IsNullOrEmpty(typeName)) { typeName = propInfo.Name; }
