@@ -111,7 +111,7 @@ namespace AM.Controls.ConfigCompare
         {
             foreach (var application in rule.URMFiles)
             {
-                if (!rule.URMFiles.Any(a => a.Application.Path.Equals(application.Application.Path)))
+                if (rule.URMFiles.Any(a => a.Application.Path.Equals(application.Application.Path)))
                 {
                     var changeId = Guid.NewGuid();
                     ConfigComparison.TreelistCompare.AppendNode(new object[] { application.Application.Path }, parentNode, changeId);
@@ -121,7 +121,7 @@ namespace AM.Controls.ConfigCompare
 
             foreach (var application in rule.URMFolders)
             {
-                if (!rule.URMFolders.Any(a => a.Application.Path.Equals(application.Application.Path)))
+                if (rule.URMFolders.Any(a => a.Application.Path.Equals(application.Application.Path)))
                 {
                     var changeId = Guid.NewGuid();
                     ConfigComparison.TreelistCompare.AppendNode(new object[] { application.Application.Path }, parentNode, changeId);
@@ -131,7 +131,7 @@ namespace AM.Controls.ConfigCompare
 
             foreach (var application in rule.URMSignatures)
             {
-                if (!rule.URMSignatures.Any(a => a.Application.Path.Equals(application.Application.Path)))
+                if (rule.URMSignatures.Any(a => a.Application.Path.Equals(application.Application.Path)))
                 {
                     var changeId = Guid.NewGuid();
                     ConfigComparison.TreelistCompare.AppendNode(new object[] { application.Application.Path }, parentNode, changeId);
@@ -141,7 +141,7 @@ namespace AM.Controls.ConfigCompare
 
             foreach (var application in rule.URMApplicationGroups)
             {
-                if (!rule.URMApplicationGroups.Any(a => a.Application.Path.Equals(application.Application.Path)))
+                if (rule.URMApplicationGroups.Any(a => a.Application.Path.Equals(application.Application.Path)))
                 {
                     var changeId = Guid.NewGuid();
                     ConfigComparison.TreelistCompare.AppendNode(new object[] { application.Application.Path }, parentNode, changeId);
@@ -553,9 +553,9 @@ namespace AM.Controls.ConfigCompare
         }
 
         /// <summary>
-        /// A Path-matched two-pass diff of redirection URLs. Both passes use the same inTwo-driven
-        /// wording, so the default of true labels every one-sided URL as added, whichever side it
-        /// came from.
+        /// A Path-matched two-pass diff of redirection URLs. URLs only in the first rule are
+        /// labelled removed. The second pass uses inTwo-driven wording, so the default of true
+        /// labels URLs only in the second rule as added.
         /// </summary>
         private static void CompareBrowserControls(Rule ruleA, Rule ruleB, TreeListNode parentNode, bool inTwo = true)
         {
@@ -571,7 +571,7 @@ namespace AM.Controls.ConfigCompare
                     var changeId = Guid.NewGuid();
                     // The record is added before the node here. Order does not matter, because
                     // both use the same id that was created first.
-                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeId, string.Empty, inTwo ? string.Empty : ConfigComparerDescriptions.BrowserControlRemoved, inTwo ? ConfigComparerDescriptions.BrowserControlAdded : string.Empty));
+                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeId, string.Empty, ConfigComparerDescriptions.BrowserControlRemoved, string.Empty));
                     ConfigComparison.TreelistCompare.AppendNode(new object[] { url.Path }, redirectsNode, changeId);
                 }
             }
@@ -608,10 +608,10 @@ namespace AM.Controls.ConfigCompare
             foreach (var component in ruleA.URMWellKnownControlPanelApplets)
             {
                 // When the other side has no applets at all, every applet on this side is reported
-                // with false as its first value and its enabled state as its second.
+                // with its enabled state as its first value and false as its second.
                 if (ruleB.URMWellKnownControlPanelApplets.Count == 0)
                 {
-                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeGuid, component.Application.Description, false, component.Application.Enabled));
+                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeGuid, component.Application.Description, component.Application.Enabled, false));
                     hasChanges = true;
                 }
                 else if (ruleB.URMWellKnownControlPanelApplets.Any(a => a.Application.Description.Equals(component.Application.Description)))
@@ -641,7 +641,7 @@ namespace AM.Controls.ConfigCompare
             {
                 if (ruleA.URMWellKnownControlPanelApplets.Count == 0 || !ruleA.URMWellKnownControlPanelApplets.Any(a => a.Application.Description.Equals(component.Application.Description)))
                 {
-                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeGuid, component.Application.Description, component.Application.Enabled, false));
+                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeGuid, component.Application.Description, false, component.Application.Enabled));
                     hasChanges = true;
                 }
             }
@@ -658,7 +658,7 @@ namespace AM.Controls.ConfigCompare
         /// Device rules are iterated from config 2 and looked up in config 1, by Name first and
         /// then by identifier. Matched pairs are compared in detail. Unmatched ones are shown with
         /// all their contents as one-sided items. The second loop then adds config 1 rules whose
-        /// Name is absent from config 2.
+        /// Name and identifier are absent from config 2.
         /// </summary>
         private static void CompareDeviceRules(TreeListNode deviceNode)
         {
@@ -676,14 +676,14 @@ namespace AM.Controls.ConfigCompare
                     // exists.
                     var rule1 = ConfigComparison._config1.DeviceRules.FirstOrDefault(a => a.Name.Equals(rule2.Name)) ??
                     ConfigComparison._config1.DeviceRules.First(a => a.AomObjectIdentifier.Equals(rule2.AomObjectIdentifier));
-                    CompareExecutableControls(rule2, rule1, ruleNode);
-                    ComparePrivilegeManagement(rule2, rule1, ruleNode);
+                    CompareExecutableControls(rule1, rule2, ruleNode);
+                    ComparePrivilegeManagement(rule1, rule2, ruleNode);
                 }
                 else
                 {
                     var changeId = Guid.NewGuid();
                     ruleNode.Tag = changeId;
-                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeId, string.Empty, ConfigComparerDescriptions.DeviceRemoved, string.Empty));
+                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeId, string.Empty, string.Empty, ConfigComparerDescriptions.DeviceAdded));
                     AddExecutableControl(rule2, true, ruleNode);
                     AddPrivilegeManagement(rule2, ruleNode, true);
                 }
@@ -696,15 +696,16 @@ namespace AM.Controls.ConfigCompare
                 }
             }
 
-            // Only Name is checked here, with no identifier fallback. A config 1 rule that was
-            // renamed, but matched by identifier in the first loop, would therefore also appear in
-            // this loop.
+            // Name and identifier are both checked here. A config 1 rule that was renamed, but
+            // matched by identifier in the first loop, therefore does not appear again in this
+            // loop.
             foreach (var rule1 in ConfigComparison._config1.DeviceRules)
             {
-                if (!ConfigComparison._config2.DeviceRules.Any(a => a.Name.Equals(rule1.Name)))
+                if (!ConfigComparison._config2.DeviceRules.Any(a => a.Name.Equals(rule1.Name)) &&
+                    !ConfigComparison._config2.DeviceRules.Any(a => a.AomObjectIdentifier.Equals(rule1.AomObjectIdentifier)))
                 {
                     var changeGuid = Guid.NewGuid();
-                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeGuid, string.Empty, string.Empty, ConfigComparerDescriptions.DeviceAdded));
+                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeGuid, string.Empty, ConfigComparerDescriptions.DeviceRemoved, string.Empty));
                     // The change id goes in as the node's tag through AppendNode, with the same
                     // effect as setting Tag afterwards.
                     var device3node = ConfigComparison.TreelistCompare.AppendNode(new object[] { rule1.Name }, deviceNode, changeGuid);
@@ -1025,9 +1026,9 @@ namespace AM.Controls.ConfigCompare
                         // The same match is looked up three times. It always resolves to the first
                         // process rule with that Name, so duplicate names compare against one rule
                         // only.
-                        CompareProcessItems(rule2, ConfigComparison._config1.ProcessRules.First(a => a.Name == rule2.Name), ruleNode);
-                        CompareExecutableControls(rule2, ConfigComparison._config1.ProcessRules.First(a => a.Name == rule2.Name), ruleNode);
-                        ComparePrivilegeManagement(rule2, ConfigComparison._config1.ProcessRules.First(a => a.Name == rule2.Name), ruleNode);
+                        CompareProcessItems(ConfigComparison._config1.ProcessRules.First(a => a.Name == rule2.Name), rule2, ruleNode);
+                        CompareExecutableControls(ConfigComparison._config1.ProcessRules.First(a => a.Name == rule2.Name), rule2, ruleNode);
+                        ComparePrivilegeManagement(ConfigComparison._config1.ProcessRules.First(a => a.Name == rule2.Name), rule2, ruleNode);
                     }
                     else
                     {
@@ -1104,8 +1105,8 @@ namespace AM.Controls.ConfigCompare
                     // First is guarded by the Any condition on the enclosing if.
                     var rule1 = ConfigComparison._config1.ScriptedRules.FirstOrDefault(a => a.Name.Equals(rule2.Name)) ??
                     ConfigComparison._config1.ScriptedRules.First(a => a.AomObjectIdentifier.Equals(rule2.AomObjectIdentifier));
-                    CompareExecutableControls(rule2, rule1, ruleNode);
-                    ComparePrivilegeManagement(rule2, rule1, ruleNode);
+                    CompareExecutableControls(rule1, rule2, ruleNode);
+                    ComparePrivilegeManagement(rule1, rule2, ruleNode);
                 }
                 else
                 {
@@ -1122,10 +1123,11 @@ namespace AM.Controls.ConfigCompare
                 }
             }
 
-            // The reverse loop matches on Name only, the same as device rules.
+            // The reverse loop matches on Name and identifier, the same as device rules.
             foreach (var rule1 in ConfigComparison._config1.ScriptedRules)
             {
-                if (!ConfigComparison._config2.ScriptedRules.Any(a => a.Name.Equals(rule1.Name)))
+                if (!ConfigComparison._config2.ScriptedRules.Any(a => a.Name.Equals(rule1.Name)) &&
+                    !ConfigComparison._config2.ScriptedRules.Any(a => a.AomObjectIdentifier.Equals(rule1.AomObjectIdentifier)))
                 {
                     var changeId = Guid.NewGuid();
                     ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(changeId, string.Empty, ConfigComparerDescriptions.ScriptedRuleRemoved, string.Empty));
@@ -1214,15 +1216,16 @@ namespace AM.Controls.ConfigCompare
                 ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.SelfElevation, ruleA.SelfElevationEnabled, string.Format(CultureInfo.CurrentCulture, "{0}:{1}", ConfigComparerDescriptions.SelfElevation, ruleB.SelfElevationEnabled)));
             }
 
-            // Trusted ownership checking is compared only when MakeAccessible differs. A change to
-            // it alone, with MakeAccessible equal, produces no row.
+            // Trusted ownership checking is compared on its own, so a change to it alone, with
+            // MakeAccessible equal, still produces a row.
             if (!ruleA.MakeAccessible.Equals(ruleB.MakeAccessible))
             {
                 ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.MakeItemsAllowed, ruleA.MakeAccessible, ruleB.MakeAccessible));
-                if (!ruleA.TrustedOwnershipChecking.Equals(ruleB.TrustedOwnershipChecking))
-                {
-                    ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.TrustedOwnershipChecking, ruleA.TrustedOwnershipChecking, ruleB.TrustedOwnershipChecking));
-                }
+            }
+
+            if (!ruleA.TrustedOwnershipChecking.Equals(ruleB.TrustedOwnershipChecking))
+            {
+                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.TrustedOwnershipChecking, ruleA.TrustedOwnershipChecking, ruleB.TrustedOwnershipChecking));
             }
 
             if (!ruleA.ApplyToChildProcesses.Equals(ruleB.ApplyToChildProcesses))
