@@ -69,7 +69,8 @@ namespace AM.Controls
             var c = (from c1 in MainGridView.VisibleColumns orderby c1.VisibleIndex select c1).ToArray()[column];
             // The cell value is read once here. The element keeps that snapshot and does not
             // follow later edits.
-            return new STGridElement<TData>(this, row, MainGridView.GetRowCellValue(row, c));
+            var rowHandle = MainGridView.GetVisibleRowHandle(row);
+            return new STGridElement<TData>(this, rowHandle, MainGridView.GetRowCellValue(rowHandle, c));
         }
 
         #endregion
