@@ -238,8 +238,7 @@ namespace AM.Controls
             // The element returns itself for every pattern it answers; any other pattern id gets
             // null.
             if (patternId == ValuePatternIdentifiers.Pattern.Id ||
-                patternId == SelectionItemPatternIdentifiers.Pattern.Id ||
-                patternId == TogglePatternIdentifiers.Pattern.Id)
+                patternId == SelectionItemPatternIdentifiers.Pattern.Id)
             {
                 return this;
             }
@@ -261,9 +260,9 @@ namespace AM.Controls
                 return name;
             }
 
-            // The raw cell object is returned as Name, not the string from Value.
+            // The string from Value is returned as Name.
             if (propertyId == AutomationElementIdentifiers.NameProperty.Id)
-                return _cellValue;
+                return Value;
 
             if (propertyId == AutomationElementIdentifiers.ClassNameProperty.Id)
                 return "STGridElement";
