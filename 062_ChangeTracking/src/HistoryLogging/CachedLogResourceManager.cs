@@ -50,10 +50,15 @@ namespace ChangeTracking.HistoryLogging
 
         public void ClearLogResources()
         {
-            // After clearing, categories reload on demand, but the property map is not rebuilt, so
-            // GetMapEntry then returns every name unchanged.
+            // After clearing, categories reload on demand, and the property map is rebuilt from the
+            // resource file.
             _resourceDirectory.Clear();
             _mapDirectory.Clear();
+            foreach (var element in
+                XDocument.Load(new StreamReader(_resourceFilePath)).XPathSelectElements("//CommonPropertiesMap/Item"))
+            {
+                _mapDirectory.Add(element.Attribute("PropertyName").Value, element.Attribute("PropertyValue").Value);
+            }
         }
 
         public string GetMapEntry(string property)
