@@ -36,9 +36,9 @@ namespace ChangeTracking.HistoryLogging
         /// <exception cref="T:System.ArgumentNullException">The type of <paramref name="obj"/> is a reference type and <paramref name="obj"/> is null.</exception>
         public int GetHashCode(ChangeSet obj)
         {
-            // This hash is case-sensitive while Equals ignores case, so "Name" and "name" usually
-            // land in different buckets and are not merged.
-            return obj.Name.GetHashCode();
+            // This hash ignores case, as Equals does, so "Name" and "name" land in the same
+            // bucket and are merged.
+            return System.StringComparer.InvariantCultureIgnoreCase.GetHashCode(obj.Name);
         }
 
         #endregion
