@@ -58,7 +58,7 @@ namespace ChangeTracking.HistoryLogging
         {
             var returnValue = (
                 from item in oldValues
-                where newValues.ContainsKey(item.Key) && newValues[item.Key].Equals(item.Value, System.StringComparison.CurrentCultureIgnoreCase)
+                where newValues.ContainsKey(item.Key) && string.Equals(newValues[item.Key], item.Value, System.StringComparison.CurrentCultureIgnoreCase)
                 select new ChangeSet
                 {
                     Name = item.Key,
@@ -69,7 +69,7 @@ namespace ChangeTracking.HistoryLogging
                 }).ToList().Union
                 (
                     from item in oldValues
-                    where newValues.ContainsKey(item.Key) && !newValues[item.Key].Equals(item.Value, System.StringComparison.CurrentCultureIgnoreCase)
+                    where newValues.ContainsKey(item.Key) && !string.Equals(newValues[item.Key], item.Value, System.StringComparison.CurrentCultureIgnoreCase)
                     select new ChangeSet
                     {
                         Name = item.Key,
