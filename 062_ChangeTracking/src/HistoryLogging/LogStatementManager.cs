@@ -98,7 +98,7 @@ namespace ChangeTracking.HistoryLogging
         private static Dictionary<string,string> FindTokenValues(IEnumerable<string> tokens, IEnumerable<ChangeSet> valuesMap)
         {
             var valuesDictionary = new Dictionary<string, string>();
-            foreach(string token in tokens)
+            foreach(string token in tokens.Distinct())
             {
                 // Strips the leading "$(" and trailing ")", so "$(OldValue)" gives "OldValue".
                 string actualToken = token.Substring(2, token.Length - 3); 
@@ -126,8 +126,8 @@ namespace ChangeTracking.HistoryLogging
                                                                   String.Format("Old{0}", item.Name).Equals(actualToken, StringComparison.InvariantCultureIgnoreCase)));
 
                     if (valueSet != null){
-                        // Adding a token twice throws, so a template repeating the same token ends
-                        // up as the default statement.
+                        // Adding a token twice throws, so each distinct token is looked up only
+                        // once.
                         valuesDictionary.Add(token, valueSet.OldValue);}
 
                     valueSet = valuesMap.FirstOrDefault(item => (item.NewValue != null &&
