@@ -17,9 +17,8 @@ namespace ChangeTracking.HistoryLogging
 
         public int GetHashCode(RunAsUserItem obj)
         {
-            // Uses the object's own hash rather than one based on FriendlyName, so hash-based LINQ
-            // operators may not group items that Equals calls equal.
-            return obj.GetHashCode();
+            // Based on FriendlyName, so hash-based LINQ operators group items that Equals calls equal.
+            return obj.FriendlyName == null ? 0 : obj.FriendlyName.GetHashCode();
         }
 
         #endregion
