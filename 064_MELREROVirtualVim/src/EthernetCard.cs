@@ -157,7 +157,7 @@ namespace MELRERO.Virtual.Vim
                 };
 
                 // The cached device is mutated before the reconfigure call; if that call throws,
-                // the local value stays changed while the VM does not.
+                // the local value is restored to its prior state.
                 _virtualEthernetCard.Connectable.StartConnected = startConnected;
 
                 VirtualMachineConfigSpec virtualMachineConfigSpec = new VirtualMachineConfigSpec {
@@ -165,7 +165,13 @@ namespace MELRERO.Virtual.Vim
                 };
 
                 // Only the edited device is sent; other VM settings are left out of the spec.
-                _virtualMachine.ReconfigureVM(virtualMachineConfigSpec);
+                try {
+                    _virtualMachine.ReconfigureVM(virtualMachineConfigSpec);
+                }
+                catch {
+                    _virtualEthernetCard.Connectable.StartConnected = !startConnected;
+                    throw;
+                }
 
                 // Stores the prior value, which is the opposite of the requested one because a
                 // change was needed.
