@@ -44,7 +44,7 @@ namespace MELRERO.Virtual.Vim
             {
                 // Flags are computed once from ChildType and then cached.
                 if (_childTypes == InventoryItemEntityTypes.None) {
-                    // Matching is exact and case-sensitive against the ChildType array entries.
+                    // Matching is exact against the ChildType array entries; host and virtual machine entries ignore case.
                     if (_folder.ChildType.Contains(@"ComputeResource")) {
                         _childTypes |= InventoryItemEntityTypes.Cluster;
                     }
@@ -57,11 +57,11 @@ namespace MELRERO.Virtual.Vim
                         _childTypes |= InventoryItemEntityTypes.Folder;
                     }
 
-                    if (_folder.ChildType.Contains(@"Hostsystem")) {
+                    if (_folder.ChildType.Contains(@"Hostsystem", System.StringComparer.OrdinalIgnoreCase)) {
                         _childTypes |= InventoryItemEntityTypes.Hypervisor;
                     }
 
-                    if (_folder.ChildType.Contains(@"Virtualmachine")) {
+                    if (_folder.ChildType.Contains(@"Virtualmachine", System.StringComparer.OrdinalIgnoreCase)) {
                         _childTypes |= InventoryItemEntityTypes.VirtualMachine;
                     }
                 }
