@@ -250,14 +250,16 @@ namespace MELRERO.Virtual.Vim
             if (hostProxy != null) {
                 spec.Port = hostProxy.Port;
                 spec.Proxy = hostProxy.ProxyServer;
-                // Assumes a non-null Credential whenever a proxy is given, even though HostProxy
+                // A proxy without a Credential is used without a user name or password; HostProxy
                 // allows null.
-                spec.UserName = hostProxy.Credential.UserName;
+                if (hostProxy.Credential != null) {
+                    spec.UserName = hostProxy.Credential.UserName;
 
-                // The decrypted bytes are read as UTF-16, and the buffer is wiped by dispose once
-                // the string has been built; the string copy itself stays in memory.
-                using (ZeroMemoryByteArray zeroMemoryByteArray = hostProxy.Credential.Password.Unprotect()) {
-                    spec.Password = Encoding.Unicode.GetString(zeroMemoryByteArray.Value);
+                    // The decrypted bytes are read as UTF-16, and the buffer is wiped by dispose once
+                    // the string has been built; the string copy itself stays in memory.
+                    using (ZeroMemoryByteArray zeroMemoryByteArray = hostProxy.Credential.Password.Unprotect()) {
+                        spec.Password = Encoding.Unicode.GetString(zeroMemoryByteArray.Value);
+                    }
                 }
             }
 
