@@ -468,7 +468,7 @@ namespace MELRERO.Virtual.Vim
                         await Task.WhenAll(pendingOperations.ToArray()).ConfigureAwait(false);
                     }
                 }
-                catch (AggregateException error)
+                catch (Exception error)
                 {
                     Trace.Out().Error(error);
 
@@ -542,10 +542,14 @@ namespace MELRERO.Virtual.Vim
                             maintenanceModeResult.AddResultStatus(new ResultStatus(ResultStatusCode.EnterMaintenanceModeFailure, soapException.Message));
                             return maintenanceModeResult;
                         }
+
+                        Trace.Out().Error(soapException.Message);
+                        maintenanceModeResult.Success = false;
+                        maintenanceModeResult.AddResultStatus(new ResultStatus(ResultStatusCode.EnterMaintenanceModeFailure, soapException.Message));
+                        return maintenanceModeResult;
                     }
 
-                    // The code also reaches this line when a VimException carries a fault other
-                    // than the four handled above, because that exception is swallowed.
+                    // The code reaches this line only when the enter call returned without a fault.
                     maintenanceModeResult.Success = true;
                     maintenanceModeResult.AddResultStatus(new ResultStatus(ResultStatusCode.Success));
                 }
