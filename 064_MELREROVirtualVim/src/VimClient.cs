@@ -624,9 +624,8 @@ namespace MELRERO.Virtual.Vim
             };
 
             var pc = this.CreatePropertyCollector();
-            // A filter is registered on the collector before the one-shot retrieve.
-            // RetrieveProperties takes the spec array directly.
-            pc.CreateFilter(filterSpec, false);
+            // RetrieveProperties takes the spec array directly, so no filter is registered on
+            // the collector for the one-shot retrieve.
             var objectContents = pc.RetrieveProperties(new[] {filterSpec});
             if (objectContents.Length != 0)
             {
@@ -645,7 +644,7 @@ namespace MELRERO.Virtual.Vim
         /// Probes the host with a HEAD request to obtain the certificate it presents. The returned
         /// certificate must be disposed by the caller.
         /// </summary>
-        private static async Task<X509Certificate2> GetCertificateAsync(string dnsEntry, Credential credential, CancellationToken cancellationToken)
+        private async Task<X509Certificate2> GetCertificateAsync(string dnsEntry, Credential credential, CancellationToken cancellationToken)
         {
             NetworkCredential networkCredential;
             // The NetworkCredential is built while the secure data is still in scope, because the
@@ -673,9 +672,9 @@ namespace MELRERO.Virtual.Vim
                 using (var client = new HttpClient(handler, false))
                 {
                     client.AddUserAgent();
-                    // The probe URI has a scheme and host only, so it uses the default HTTPS port
+                    // The probe URI has a scheme, host and the configured web service port,
                     // and no path.
-                    using (var headMessage = new HttpRequestMessage { Method = HttpMethod.Head, RequestUri = new UriBuilder { Scheme = Uri.UriSchemeHttps, Host = dnsEntry }.Uri })
+                    using (var headMessage = new HttpRequestMessage { Method = HttpMethod.Head, RequestUri = new UriBuilder { Scheme = Uri.UriSchemeHttps, Host = dnsEntry, Port = this._webServicePort }.Uri })
                     {
                         // Rejecting the certificate makes SendAsync throw HttpRequestException.
                         // That failure is expected and swallowed only when a certificate was
