@@ -293,11 +293,11 @@ namespace MELRERO.Virtual.Vim
 			IList<VirtualMachine> allVms = FindAllVirtualMachines();
 
 			// Example: host "/esx01/" and path "Prod/Web/" become "/esx01/vm/Prod/Web". The match
-			// is a case-insensitive prefix, so the result also holds machines in any subfolder and
-			// in sibling folders whose names begin with the same text, such as "Web2".
+			// is a case-insensitive prefix ending at a folder boundary, so the result also holds
+			// machines in any subfolder, but not in sibling folders such as "Web2".
 			string searchPath = string.Format(CultureInfo.InvariantCulture, "/{0}/vm/{1}", hostName.Trim('/'), inventoryPathFromHostRoot.Trim('/')); //hostname/vm/folder/folder/folder...
 
-			return allVms.Where(vm => vm.InventoryPath.StartsWith(searchPath, StringComparison.OrdinalIgnoreCase)).AsReadOnlyList();
+			return allVms.Where(vm => vm.InventoryPath.StartsWith(searchPath.TrimEnd('/') + "/", StringComparison.OrdinalIgnoreCase)).AsReadOnlyList();
 		}
 
 		/// <summary>
@@ -350,12 +350,12 @@ namespace MELRERO.Virtual.Vim
 			{
 				try
 				{
-					// A WebException from Disconnect is swallowed so that the client is always
+					// A connection exception from Disconnect is swallowed so that the client is always
 					// disposed and cleared; after this every guarded member throws
 					// ObjectDisposedException.
 					Disconnect();
 				}
-				catch (WebException)
+				catch (VirtualServerConnectionException)
 				{
 				}
 				finally
