@@ -66,6 +66,11 @@ namespace MELRERO.Services.Scheduler
 							using (var p = Process.Start(startInfo))
 							{
 								await p.WaitForExitAsync(cancellationToken).ConfigureAwait(false);
+
+								if (p.ExitCode != 0)
+								{
+									throw new InvalidOperationException($"The helper process exited with code '{p.ExitCode}'.");
+								}
 							}
 						}
 						else
@@ -84,6 +89,11 @@ namespace MELRERO.Services.Scheduler
 								await p.WaitForExitAsync(cancellationToken).ConfigureAwait(false);
 
 								Trace.Out().Information("Process '{0}' exited with code '{1}'.", p.ProcessId, p.GetExitCode());
+
+								if (p.GetExitCode() != 0)
+								{
+									throw new InvalidOperationException($"The helper process exited with code '{p.GetExitCode()}'.");
+								}
 							}
 						}
 					}
