@@ -27,9 +27,9 @@ namespace AM.EcaWorkflowGenerator.Workflow
                 throw new ArgumentNullException("Schema definition null");
             }
 
-            // Throws if "data" is missing, because the indexer returns null and is then indexed
-            // again.
-            UemId = (String)definition["data"]["uemid"];
+            // Leaves the id null if "data" is missing, because the indexer returns null and is
+            // not indexed again.
+            UemId = (String)definition["data"]?["uemid"];
             Name = (String)definition["name"];
             Description = (String)definition["description"];
 
