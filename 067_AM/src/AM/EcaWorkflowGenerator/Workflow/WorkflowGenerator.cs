@@ -512,10 +512,10 @@ namespace AM.EcaWorkflowGenerator.Workflow
                 {
                     if (param.PropertyType.StartsWith("list_property"))
                     {
-                        // A 13-character type such as "list_property;" uses its last character as
+                        // A 14-character type such as "list_property;" uses its last character as
                         // the delimiter, and anything else uses a comma; each token becomes its
                         // own quoted line.
-                        var delimiter = param.PropertyType.Length == 13 ? param.PropertyType[12] : ',';
+                        var delimiter = param.PropertyType.Length == 14 ? param.PropertyType[13] : ',';
                         var tokens = param.Value.Split(delimiter);
 
                         foreach (var token in tokens)
