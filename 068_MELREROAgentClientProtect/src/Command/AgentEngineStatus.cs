@@ -66,7 +66,8 @@ namespace MELRERO.Agent.Client.Protect.Command
                 {
                     return Parse(reader);
                 }
-                catch (Exception ex) when (ex is InvalidOperationException || ex is XmlException)
+                catch (Exception ex) when (ex is InvalidOperationException || ex is XmlException
+                    || ex is FormatException || ex is ArgumentException || ex is OverflowException)
                 {
                     Trace.Out().Error(ex);
                 }

@@ -45,16 +45,16 @@ namespace MELRERO.Agent.Client.Protect.Command
             string date = reader.GetOptionalAttributeAsString("dpdDate");
             if (date != null)
             {
-                // A date that cannot be parsed throws FormatException, which the status parser
-                // does not catch.
+                // A date that cannot be parsed throws FormatException, and CreateEngineStatus then
+                // returns null.
                 _dpdReleaseDate = XmlConvert.ToDateTime(date, XmlDateTimeSerializationMode.RoundtripKind);
             }
 
             string version = reader.GetOptionalAttributeAsString("dpdVersion");
             if (version != null)
             {
-                // A version string that cannot be parsed throws here, and that exception is not
-                // caught by CreateEngineStatus.
+                // A version string that cannot be parsed throws here, and CreateEngineStatus then
+                // returns null.
                 _dpdVersion = new Version(version);
             }
         }
