@@ -43,7 +43,7 @@ namespace MELRERO.Agent.Client.Protect.Command
             // DPD values are read even when an error attribute is present, unlike the base data
             // source values.
             string date = reader.GetOptionalAttributeAsString("dpdDate");
-            if (date != null)
+            if (!string.IsNullOrEmpty(date))
             {
                 // A date that cannot be parsed throws FormatException, and CreateEngineStatus then
                 // returns null.
@@ -51,7 +51,7 @@ namespace MELRERO.Agent.Client.Protect.Command
             }
 
             string version = reader.GetOptionalAttributeAsString("dpdVersion");
-            if (version != null)
+            if (!string.IsNullOrEmpty(version))
             {
                 // A version string that cannot be parsed throws here, and CreateEngineStatus then
                 // returns null.
