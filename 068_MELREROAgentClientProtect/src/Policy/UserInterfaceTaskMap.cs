@@ -178,13 +178,13 @@ namespace MELRERO.Agent.Client.Protect.Policy
             var primaryScanNames = capability.Tasks
                 .Union(capability.ScheduledTasks.Select(task => task.Operation))
                 .Union(capability.ImplicitOperations)
+                .Union(capability.ImplicitScheduledOperations.Select(task => task.Operation))
                 .Where(IsPrimaryScan)
                 .ToDictionary(
                         task => ((PatchScan)task).GroupId,
                         task => task.OperationName);
 
-            // Continuations also come from implicit scheduled operations, which the primary search
-            // leaves out.
+            // Continuations also come from implicit scheduled operations, as the primary scans do.
             var continuationScans = capability.Tasks
                 .Union(capability.ScheduledTasks.Select(task => task.Operation))
                 .Union(capability.ImplicitOperations)
