@@ -114,7 +114,7 @@ namespace MELRERO.Console.Client.Administration {
             } catch (TimeoutException ex) {
                 // A timeout is also reported against the intended recipient, carrying the
                 // exception message as the error.
-                return new SmtpCheckResult(ex.Message, recipient, WebExceptionStatus.Success);
+                return new SmtpCheckResult(ex.Message, recipient, WebExceptionStatus.Timeout);
             }
         }
     }
