@@ -204,12 +204,16 @@ namespace MELRERO.Console.Client.Administration
             {
                 using (var client = new InterConsoleAuthenticationClient(EndpointConfigurationName, new EndpointAddress(uri)))
                 {
-                    // Unlike FindTrustAsync, only CommunicationException is caught here. A
-                    // TimeoutException propagates out of UpdateTargetConsoleCertificateAsync.
+                    // As in FindTrustAsync, CommunicationException and TimeoutException are caught
+                    // here, so a failed attempt yields a null response.
                     response = await client.UpdateTrustAsync(challenge, cancellationToken).ConfigureAwait(false);
                 }
             }
             catch (CommunicationException ex)
+            {
+                Trace.Out().Error(ex);
+            }
+            catch (TimeoutException ex)
             {
                 Trace.Out().Error(ex);
             }
