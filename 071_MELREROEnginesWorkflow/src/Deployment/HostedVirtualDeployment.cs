@@ -578,7 +578,8 @@ namespace MELRERO.Engines.Workflow.Deployment
                 VirtualServerCredential = result.HostedMachine.ServerCredential,
                 VirtualServerName = result.HostedMachine.ServerName,
                 CertificateThumbprint = result.HostedMachine.GetCertificateThumbprint(),
-                Sequence = 15000
+                Sequence = 15000,
+                SnapshotNames = virtualOptions.SnapshotNames
             };
 
             try
