@@ -466,7 +466,10 @@ namespace MELRERO.Engines.Workflow.Deployment
                 _patchDeployCommand.SchedulerOptions.Schedule.RunType == ScheduleRunType.DeployAndRunOnce)
             {
                 // schedule a VM to become online
-                _virtualMachineDeploymentsToSchedule.Add(machineKey);
+                lock (_virtualMachineDeploymentsToSchedule)
+                {
+                    _virtualMachineDeploymentsToSchedule.Add(machineKey);
+                }
                 // and remove the snapshot that we took before we deployed
                 await HostedVirtualDeployment.RemoveDeploymentAsync(serverName, inventoryPath).ConfigureAwait(false);
             }
