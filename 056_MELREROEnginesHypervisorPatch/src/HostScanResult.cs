@@ -308,7 +308,8 @@ namespace MELRERO.Engines.HypervisorPatch
         {
             Argument.NotNull(reader, "reader");
 
-            while (reader.Read())
+            bool advanced = false;
+            while (advanced || reader.Read())
             {
                 if (reader.NodeType == XmlNodeType.Element)
                 {
@@ -454,6 +455,8 @@ namespace MELRERO.Engines.HypervisorPatch
                             subReader.Close();
                         }
                     }
+
+                    advanced = reader.NodeType == XmlNodeType.Element && String.CompareOrdinal(reader.Name, elementName) != 0;
                 }
             }
         }
@@ -487,7 +490,10 @@ namespace MELRERO.Engines.HypervisorPatch
             writer.WriteStartElement("data");
             // Only major and minor are written; ToString(2) throws if the version has fewer than
             // two parts.
-            writer.WriteElementString("scanResultVersion", ResultVersion.ToString(2));
+            if (_resultVersion != null)
+            {
+                writer.WriteElementString("scanResultVersion", ResultVersion.ToString(2));
+            }
             writer.WriteElementString("metadataUri", MetadataUri.OriginalString);
             if (_metadataTimestamp.HasValue)
             {
