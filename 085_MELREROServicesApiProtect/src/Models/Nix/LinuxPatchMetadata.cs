@@ -34,11 +34,11 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 			_patchCatalog = patchCatalog;
 			_replacedBy = replacedBy;
 			_links = links;
-			// The descending order picks the latest Posted date as the issued date.
-			_issuedDate = notifications.OrderByDescending(notification => notification.Posted).First().Posted;
-			// The ascending order picks the earliest Revised value; for a nullable value this is
-			// null if any notification has none.
-			_revisedDate = notifications.OrderBy(notification => notification.Revised).First().Revised;
+			// The ascending order picks the earliest Posted date as the issued date.
+			_issuedDate = notifications.OrderBy(notification => notification.Posted).First().Posted;
+			// The descending order picks the latest Revised value; for a nullable value this is
+			// null only if no notification has one.
+			_revisedDate = notifications.OrderByDescending(notification => notification.Revised).First().Revised;
 			// Empty lists become null.
 			_platformEditions = platformEditions.Count == 0 ? null : platformEditions;
 			_cves = cves.Length == 0 ? null : cves;
