@@ -86,7 +86,7 @@ namespace MELRERO.UI.Controllers.Machines
             // The file stream is disposed when this method returns, while DeserializeAsync may
             // still be reading through it, so only work done synchronously before the first await
             // is covered.
-            using (FileStream fs = File.Open(fileName, FileMode.Open))
+            using (FileStream fs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 byte[] saltBytes = ExtractSalt(fs);
                 using (ICryptoTransform cryptoTransform = CreateTransform(passphrase, saltBytes, false))
