@@ -96,12 +96,14 @@ namespace MELRERO.UI.Controllers.Tasks
 
                 try
                 {
-                    // Blocks until OnComplete signals or the token is canceled; cancellation is
-                    // swallowed so the work item still returns Completed once the hosts close.
+                    // Blocks until OnComplete signals or the token is canceled; cancellation
+                    // returns Canceled, as the early check does.
                     _doneEvent?.Wait(cancellationToken);
                 }
                 catch (OperationCanceledException)
                 {
+                    Cancel();
+                    return Result = ActionResult.Canceled;
                 }
             }
             catch (FaultException<Services.Interfaces.Engines.EngineFault> faultException)
