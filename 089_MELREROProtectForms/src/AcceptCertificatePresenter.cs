@@ -18,16 +18,17 @@ namespace MELRERO.Protect.Forms
         /// <summary>Gets the thumbprint of a server's certificate.</summary>
         /// <param name="owner">An owner window.</param>
         /// <param name="dnsEntry">The DNS entry to obtain the certificate's thumbprint of.</param>
+        /// <param name="port">The port the server is connected on.</param>
         /// <param name="existingThumbprint">The existing thumbprint of the certificate, if one exists.</param>
         /// <param name="credential">The credential to access the server with if acceptance is required.</param>
         /// <returns>
         /// Returns the existing thumbprint if the certificate is unchanged, the thumbprint of the server's
         /// certificate if accepted, or null otherwise.
         /// </returns>
-        internal static async Task<byte[]> GetUserValidatedCertificateThumbprintAsync(IWin32Window owner, string dnsEntry, byte[] existingThumbprint, Credential credential)
+        internal static async Task<byte[]> GetUserValidatedCertificateThumbprintAsync(IWin32Window owner, string dnsEntry, int port, byte[] existingThumbprint, Credential credential)
         {
             // Connect to the machine to pick up the thumbprint of its certificate
-            using (var certificate = await GetCertificateAsync(dnsEntry, credential).ConfigureAwait(true))
+            using (var certificate = await GetCertificateAsync(dnsEntry, port, credential).ConfigureAwait(true))
             {
                 // Comparing the raw hash bytes lets an unchanged certificate through without
                 // prompting; a null existing thumbprint always leads to the acceptance check.
@@ -81,9 +82,10 @@ namespace MELRERO.Protect.Forms
 
         /// <summary>Gets the certificate the specified host uses.</summary>
         /// <param name="dnsEntry">The DNS entry to obtain the certificate for.</param>
+        /// <param name="port">The port to obtain the certificate on.</param>
         /// <param name="credential">The credential to use when querying the host.</param>
         /// <returns>The task object representing the asynchronous operation.</returns>
-        private static async Task<X509Certificate2> GetCertificateAsync(string dnsEntry, Credential credential)
+        private static async Task<X509Certificate2> GetCertificateAsync(string dnsEntry, int port, Credential credential)
         {
             ICredentials networkCredential;
             // The secure password wrapper is disposed once the network credential has been built
@@ -115,7 +117,7 @@ namespace MELRERO.Protect.Forms
                     client.AddUserAgent();
                     // A HEAD request is enough to complete the TLS handshake; the response itself
                     // is discarded.
-                    using (var headMessage = new HttpRequestMessage() { Method = HttpMethod.Head, RequestUri = new Uri($"https://{dnsEntry}", UriKind.Absolute) })
+                    using (var headMessage = new HttpRequestMessage() { Method = HttpMethod.Head, RequestUri = new UriBuilder { Scheme = Uri.UriSchemeHttps, Host = dnsEntry, Port = port }.Uri })
                     using (await client.SendAsync(headMessage).ConfigureAwait(false))
                     {
                     }

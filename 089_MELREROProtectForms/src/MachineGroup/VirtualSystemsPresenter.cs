@@ -312,7 +312,7 @@ internal sealed class VirtualSystemsPresenter
 
             // get the thumbprint from the server and validate it.
             certificateThumbprint = await AcceptCertificatePresenter
-                .GetUserValidatedCertificateThumbprintAsync(owner, resolvedName,
+                .GetUserValidatedCertificateThumbprintAsync(owner, resolvedName, settings.Port,
                     existingCertificateThumbprint, credential)
                 .ConfigureAwait(true);
 
