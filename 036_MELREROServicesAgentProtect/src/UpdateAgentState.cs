@@ -380,7 +380,7 @@ namespace MELRERO.Services.Agent.Protect
             }
 
             var engineStatuses = MELRERO.Agent.Client.Protect.Command.AgentEngineStatus.CreateEngineStatus(data);
-            if (engineStatuses.Patch != null)
+            if (engineStatuses?.Patch != null)
             {
                 // A patch engine error is logged and the definition version and date stay unset
                 // for this check-in.
