@@ -540,7 +540,8 @@ namespace MELRERO.Engines.Workflow.Deployment
                 MaxSnapshotCount = virtualOptions.MaxSnapshotCount,
                 VirtualServerCredential = virtualServerCredential,
                 VirtualServerName = virtualServerName,
-                CertificateThumbprint = certificateThumbprint
+                CertificateThumbprint = certificateThumbprint,
+                SnapshotNames = virtualOptions.SnapshotNames
             };
 
             try
