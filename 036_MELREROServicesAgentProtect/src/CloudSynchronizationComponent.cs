@@ -139,8 +139,8 @@ namespace MELRERO.Services.Agent.Protect
         #region IListener implementation
 
         /// <summary>
-        /// async void: a failed database connection is traced here; any other exception is not
-        /// observed by the publisher and may end the process.
+        /// async void: a failed database connection is traced here as a warning, any other
+        /// exception as an error, so none escapes to end the process.
         /// </summary>
         public async void Receive(ConfigurationChangedMessage receivedEvent)
         {
@@ -157,6 +157,10 @@ namespace MELRERO.Services.Agent.Protect
             catch (ConnectionException ex)
             {
                 Trace.Out().Warning("Unable to connect to the database after a configuration change: {0}.", ex);
+            }
+            catch (Exception ex)
+            {
+                Trace.Out().Error(ex, "Unable to update the synchronization after a configuration change.");
             }
         }
         
