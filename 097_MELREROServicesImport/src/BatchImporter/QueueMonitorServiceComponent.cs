@@ -151,8 +151,8 @@ namespace MELRERO.Services.Import.BatchImporter
         // the host time to set up contexts as they should be set up.
         public async void Receive(ConfigurationChangedMessage receivedEvent)
         {
-            // async void: any exception thrown here is not observed by the publisher of the
-            // message.
+            // async void: an exception thrown here is not observed by the publisher of the
+            // message, so it is traced here.
             await _dispatcherLock.WaitAsync().ConfigureAwait(false);
             try
             {
@@ -171,6 +171,10 @@ namespace MELRERO.Services.Import.BatchImporter
                 _dispatcher.Start();
 
                 ConsoleIdentityCache.Refresh();
+            }
+            catch (Exception ex)
+            {
+                Trace.Out().Error(ex, "Unable to restart the queue monitor after a configuration change.");
             }
             finally
             {
