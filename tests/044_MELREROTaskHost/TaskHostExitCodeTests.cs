@@ -14,5 +14,10 @@ namespace Tests.TaskHost {
             Assert.Equal(2, Run("/patchscan:first"));
             Assert.Equal(2, Run("/unknown"));
         }
+
+        [Fact]
+        public void AnArgumentFileThatCannotBeReadGivesAFailure() {
+            Assert.Equal(3, Run("@" + System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".txt")));
+        }
     }
 }
