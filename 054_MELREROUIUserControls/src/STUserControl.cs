@@ -265,8 +265,8 @@ namespace MELRERO.UI.UserControls
             {
                 // LParam packs screen x in its low word and y in its high word. The low word is
                 // read as signed so monitors left of the primary give negative x.
-                IntPtr hWnd = NativeMethods.WindowFromPoint(new NativeMethods.POINT(unchecked((short)(message.LParam.ToInt32() & 0xFFFF)),
-                                                                                    message.LParam.ToInt32() >> 16));
+                IntPtr hWnd = NativeMethods.WindowFromPoint(new NativeMethods.POINT(unchecked((short)(message.LParam.ToInt64() & 0xFFFF)),
+                                                                                    unchecked((int)message.LParam.ToInt64()) >> 16));
                 // Forwards the wheel message only to another control of this process under the
                 // cursor, so the control being hovered scrolls rather than the focused one.
                 if (hWnd != IntPtr.Zero && hWnd != message.HWnd && System.Windows.Forms.Control.FromHandle(hWnd) != null)
