@@ -348,8 +348,10 @@ namespace MELRERO.UI.UserControls {
       if(disposing) {
         // The form is marked canceled before disposal so that a pending OnShown treats a null
         // reference as a normal shutdown.
-        SetCanceled();
-        StopBusyIndicator();
+        if(_peer != null) {
+          SetCanceled();
+          StopBusyIndicator();
+        }
         if(_helpProvider != null) {
           _helpProvider.Dispose();
         }
