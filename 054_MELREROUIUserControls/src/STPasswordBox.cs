@@ -204,7 +204,7 @@ namespace MELRERO.UI.UserControls
 			}
 			if (propertyId == AutomationElementIdentifiers.BoundingRectangleProperty.Id)
 			{
-				return Bounds;
+				return Parent != null ? Parent.RectangleToScreen(Bounds) : Bounds;
 			}
 			if (propertyId == AutomationElementIdentifiers.IsContentElementProperty.Id)
 			{
