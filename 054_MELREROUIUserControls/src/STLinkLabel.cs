@@ -124,7 +124,7 @@ namespace MELRERO.UI.UserControls
 			}
 			else if (propertyId == AutomationElementIdentifiers.BoundingRectangleProperty.Id)
 			{
-				return Bounds;
+				return Parent != null ? Parent.RectangleToScreen(Bounds) : Bounds;
 			}
 			else if (propertyId == AutomationElementIdentifiers.IsContentElementProperty.Id)
 			{
