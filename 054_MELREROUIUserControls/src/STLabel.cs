@@ -297,7 +297,7 @@ namespace MELRERO.UI.UserControls
                 return Enabled;
 
             if (propertyId == AutomationElementIdentifiers.BoundingRectangleProperty.Id)
-                return Bounds;
+                return Parent != null ? Parent.RectangleToScreen(Bounds) : Bounds;
 
             if (propertyId == AutomationElementIdentifiers.IsContentElementProperty.Id)
                 return true;
