@@ -383,7 +383,8 @@ namespace MELRERO.UI.UserControls {
             // column collection order.
             GridColumn gridColumn = MainGridView.VisibleColumns.OrderBy((GridColumn c) => c.VisibleIndex)
                 .ToArray()[column];
-            return new STGridElement<TData>(this, row, MainGridView.GetRowCellValue(row, gridColumn));
+            int rowHandle = MainGridView.GetVisibleRowHandle(row);
+            return new STGridElement<TData>(this, rowHandle, MainGridView.GetRowCellValue(rowHandle, gridColumn));
         }
 
         protected void AddGroupSummaryItemForCount() {
