@@ -156,7 +156,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         {
             this.ValidateGetItem(row, column);
 
-            var item = (DetectedHardware)MainGridView.GetRow(row);
+            var item = (DetectedHardware)MainGridView.GetRow(MainGridView.GetVisibleRowHandle(row));
             var columnName = MainGridView.VisibleColumns[column].FieldName;
 
             // Uses the same text lookup as the unbound column data, so automation reads what the
