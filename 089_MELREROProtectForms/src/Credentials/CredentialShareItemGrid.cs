@@ -45,6 +45,7 @@ namespace MELRERO.Protect.Forms.Credentials
 			// columns from the left.
 			var columns = this.MainGridView.VisibleColumns.OrderBy(c => c.VisibleIndex).ToArray();
 			var col = columns[column];
+			row = this.MainGridView.GetVisibleRowHandle(row);
 			object value = this.MainGridView.GetRowCellValue(row, col);
 			// The first visible column is exposed as a toggle and its cell value must be a bool,
 			// or the cast throws.
