@@ -455,35 +455,8 @@ public sealed class ScheduledTaskItem : IKeyedType<string>
     /// </summary>
     internal static async Task<ScheduledTaskItem> CreateAsync(ScheduledTaskDto task, string entityName, IEventAggregator eventAggregator, CancellationToken cancellationToken)
     {
-        Argument.NotNull(task, nameof(task));
-
-        ScheduledTaskItem item = new ScheduledTaskItem();
+        ScheduledTaskItem item = await CreateAsync(task, eventAggregator, cancellationToken).ConfigureAwait(false);
         item._entityName = entityName;
-
-        switch (task.ScheduledOperation)
-        {
-            case ScheduledOperationDto.PatchScanOnDemand:
-            case ScheduledOperationDto.PatchDeployOnDemand:
-                await item.BindDeploymentAsync(task, cancellationToken).ConfigureAwait(false);
-                break;
-
-            case ScheduledOperationDto.ReportRunOnDemand:
-                using (MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(task.Arguments)))
-                {
-                    item.BindReport(task, ScheduledReportDto.Deserialize(memoryStream));
-                }
-
-                break;
-
-            case ScheduledOperationDto.SnapshotMaintenance:
-                item.BindSnapshotMaintenance(task);
-                break;
-
-            default:
-                ScheduledConsoleTaskCommandLine commandLineState = ScheduledConsoleTaskCommandLineParser.Parse(task.Arguments);
-                await item.BindAsync(task, commandLineState, eventAggregator, cancellationToken).ConfigureAwait(false);
-                break;
-        }
 
         return item;
     }
