@@ -40,7 +40,6 @@ namespace MELRERO.UI.Controllers.Tasks
         private readonly EnvelopedCmsUserCredential _defaultCredentials;
         private readonly int _deploymentId;
         private readonly IReadOnlyCollection<MachineDeploymentStatusItem> _machines;
-        private readonly HashSet<Guid> _stagedDeploymentUids = new HashSet<Guid>();
         private System.Guid _operationId;
 
         internal WorkItemCancelPatchDeployment(int deploymentId, EnvelopedCmsUserCredential defaultCredentials)
@@ -202,18 +201,18 @@ namespace MELRERO.UI.Controllers.Tasks
             EventAggregator.Publish(new CancelDeploymentOperationMessage(_operationId, cancelItems));
             cancellationToken.ThrowIfCancellationRequested();
 
-            bool isStaged = false;
+            var stagedDeploymentUids = new HashSet<Guid>();
             foreach (var idPair in distinctDeployIds)
             {
                 // Each deployment that had a staged schedule is recorded, so only its own items
                 // take the staged path.
                 if (await TryRemoveStagedDeploymentAsync(idPair.Uid, cancellationToken).ConfigureAwait(false))
                 {
-                    _stagedDeploymentUids.Add(idPair.Uid);
+                    stagedDeploymentUids.Add(idPair.Uid);
                 }
             }
 
-            await ResolveAndTryDeleteAsync(machines, cancelItems, isStaged, cancellationToken).ConfigureAwait(false);
+            await ResolveAndTryDeleteAsync(machines, cancelItems, stagedDeploymentUids, cancellationToken).ConfigureAwait(false);
         }
 
         private async Task DeleteScheduledTasksForASingleDeploymentAsync(CancellationToken cancellationToken)
@@ -238,9 +237,9 @@ namespace MELRERO.UI.Controllers.Tasks
             EventAggregator.Publish(new CancelDeploymentOperationMessage(_operationId, cancelItems));
             cancellationToken.ThrowIfCancellationRequested();
 
-            bool isStaged = await TryRemoveStagedDeploymentAsync(deploymentUid, cancellationToken).ConfigureAwait(false);
+            var stagedDeploymentUids = await TryRemoveStagedDeploymentAsync(deploymentUid, cancellationToken).ConfigureAwait(false) ? new[] { deploymentUid } : Array.Empty<Guid>();
 
-            await ResolveAndTryDeleteAsync(machines, cancelItems, isStaged, cancellationToken).ConfigureAwait(false);
+            await ResolveAndTryDeleteAsync(machines, cancelItems, stagedDeploymentUids, cancellationToken).ConfigureAwait(false);
         }
 
         private static bool IsOldSchedulerPlatform(CancelDeploymentMachineItem machine)
@@ -250,7 +249,7 @@ namespace MELRERO.UI.Controllers.Tasks
             return machine.OperatingSystem.Contains(" XP ") || machine.OperatingSystem.Contains(" 2000 ") || machine.OperatingSystem.Contains(" 2003 ");
         }
 
-        private async Task ResolveAndTryDeleteAsync(IReadOnlyCollection<Machine> machines, IReadOnlyCollection<CancelDeploymentMachineItem> cancelItems, bool isStaged, CancellationToken cancellationToken)
+        private async Task ResolveAndTryDeleteAsync(IReadOnlyCollection<Machine> machines, IReadOnlyCollection<CancelDeploymentMachineItem> cancelItems, ICollection<Guid> stagedDeploymentUids, CancellationToken cancellationToken)
         {
             var allCancelItems = new List<CancelDeploymentMachineItem>();
 
@@ -277,12 +276,12 @@ namespace MELRERO.UI.Controllers.Tasks
             using (var blocker = new SemaphoreSlim(MaximumOpenSockets, MaximumOpenSockets))
             {
 #pragma warning disable VSTHRD110 // Observe result of async calls
-                // Only items not yet Completed are passed on, unless the deployment was staged, in
+                // Only items not yet Completed are passed on, unless their deployment was staged, in
                 // which case every item is passed on, including those already marked failed or not
-                // supported. The non-short-circuit | evaluates all operands, which has no side
+                // supported. The non-short-circuit | evaluates both operands, which has no side
                 // effect here. Each item waits on the shared semaphore, so at most sixteen
                 // scheduler connections are open at once.
-                await Task.WhenAll(updatedCancelItems.Where(i => !(i.Completed) | isStaged | _stagedDeploymentUids.Contains(i.DeploymentUid)).Select(uci => TryDeleteTaskAsync(blocker, uci, defaultSchedulerPort, isStaged || _stagedDeploymentUids.Contains(uci.DeploymentUid), cancellationToken))).ConfigureAwait(false);
+                await Task.WhenAll(updatedCancelItems.Where(i => !(i.Completed) | stagedDeploymentUids.Contains(i.DeploymentUid)).Select(uci => TryDeleteTaskAsync(blocker, uci, defaultSchedulerPort, stagedDeploymentUids.Contains(uci.DeploymentUid), cancellationToken))).ConfigureAwait(false);
 #pragma warning restore VSTHRD110 // Observe result of async calls
             }
         }
