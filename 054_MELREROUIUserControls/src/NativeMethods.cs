@@ -38,6 +38,16 @@ namespace MELRERO.UI.UserControls
                 X = x;
                 Y = y;
             }
+
+            /// <summary>
+            /// The screen point of a mouse message: x in the low word of LParam and y in the high
+            /// word, both signed, so monitors left of or above the primary give negative values.
+            /// </summary>
+            public static POINT FromLParam(IntPtr lParam)
+            {
+                var value = unchecked((int)lParam.ToInt64());
+                return new POINT(unchecked((short)value), value >> 16);
+            }
         }
 
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]

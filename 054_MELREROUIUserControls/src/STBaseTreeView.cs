@@ -318,9 +318,7 @@ namespace MELRERO.UI.UserControls
             {
                 // In WM_MOUSEWHEEL, LParam holds screen coordinates, with x in the low word and y
                 // in the high word.
-                var lParam = unchecked((int)message.LParam.ToInt64());
-                var hWnd = NativeMethods.WindowFromPoint
-                    (new NativeMethods.POINT(unchecked((short)(lParam & 0xffff)), unchecked((short)(lParam >> 16))));
+                var hWnd = NativeMethods.WindowFromPoint(NativeMethods.POINT.FromLParam(message.LParam));
 
                 // If there is a window handle and, it is different from the passed in Hwnd
                 // and it is owned by this application then redirect the message

@@ -80,7 +80,7 @@ namespace MELRERO.UI.UserControls
             if (message.Msg == 522)
             {
                 // Get control under mouse pointer.
-                IntPtr window = NativeMethods.WindowFromPoint(new NativeMethods.POINT(unchecked((short)message.LParam.ToInt64()), unchecked((int)message.LParam.ToInt64()) >> 16));
+                IntPtr window = NativeMethods.WindowFromPoint(NativeMethods.POINT.FromLParam(message.LParam));
 
                 if (!IntPtr.Zero.Equals(window))
                 {

@@ -71,7 +71,7 @@ public sealed class STStackPanel : FlowLayoutPanel, IMessageFilter
         if (message.Msg == WM_MOUSEWHEEL)
         {
             // Low word of LParam is X, high word is Y, in screen coordinates.
-            IntPtr windowUnderMouse = NativeMethods.WindowFromPoint(new NativeMethods.POINT(unchecked((short)message.LParam.ToInt64()), unchecked((int)message.LParam.ToInt64()) >> 16));
+            IntPtr windowUnderMouse = NativeMethods.WindowFromPoint(NativeMethods.POINT.FromLParam(message.LParam));
             // Sending only to other windows owned by this process stops the message from looping
             // back to its own target.
             if (windowUnderMouse != IntPtr.Zero && windowUnderMouse != message.HWnd && Control.FromHandle(windowUnderMouse) != null)

@@ -263,10 +263,8 @@ namespace MELRERO.UI.UserControls
             // multiple controls (see http://stackoverflow.com/questions/2981086/mousewheel-under-cursor-on-mdi-panel-in-c-sharp-win-forms)
             if (message.Msg == 0x20A)
             {
-                // LParam packs screen x in its low word and y in its high word. The low word is
-                // read as signed so monitors left of the primary give negative x.
-                IntPtr hWnd = NativeMethods.WindowFromPoint(new NativeMethods.POINT(unchecked((short)(message.LParam.ToInt64() & 0xFFFF)),
-                                                                                    unchecked((int)message.LParam.ToInt64()) >> 16));
+                // LParam packs screen x in its low word and y in its high word.
+                IntPtr hWnd = NativeMethods.WindowFromPoint(NativeMethods.POINT.FromLParam(message.LParam));
                 // Forwards the wheel message only to another control of this process under the
                 // cursor, so the control being hovered scrolls rather than the focused one.
                 if (hWnd != IntPtr.Zero && hWnd != message.HWnd && System.Windows.Forms.Control.FromHandle(hWnd) != null)
