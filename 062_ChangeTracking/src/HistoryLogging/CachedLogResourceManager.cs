@@ -33,10 +33,15 @@ namespace ChangeTracking.HistoryLogging
             _resourceDirectory = new Dictionary<string, ResourceCollection>();
 
             _mapDirectory = new Dictionary<string, string>();
+            LoadMap();
+        }
+
+        private void LoadMap()
+        {
             foreach (var element in
                 XDocument.Load(new StreamReader(_resourceFilePath)).XPathSelectElements("//CommonPropertiesMap/Item"))
             {
-                // A PropertyName that appears twice makes Add throw, which fails construction.
+                // A PropertyName that appears twice makes Add throw, which fails construction or the reload.
                 _mapDirectory.Add(element.Attribute("PropertyName").Value, element.Attribute("PropertyValue").Value);
             }
         }
@@ -54,11 +59,7 @@ namespace ChangeTracking.HistoryLogging
             // resource file.
             _resourceDirectory.Clear();
             _mapDirectory.Clear();
-            foreach (var element in
-                XDocument.Load(new StreamReader(_resourceFilePath)).XPathSelectElements("//CommonPropertiesMap/Item"))
-            {
-                _mapDirectory.Add(element.Attribute("PropertyName").Value, element.Attribute("PropertyValue").Value);
-            }
+            LoadMap();
         }
 
         public string GetMapEntry(string property)
