@@ -71,8 +71,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioView
         public override int GetHashCode()
         {
             // Groups hashes by its ordered contents, matching Equals.
-            var groupsHash = Groups == null ? 0 : Groups.Aggregate(17, (h, g) => unchecked(h * 31 + (g?.GetHashCode() ?? 0)));
-            var r = new {Base = base.GetHashCode(), Groups = groupsHash}.GetHashCode();
+            var r = new {Base = base.GetHashCode(), Groups = Groups == null ? 0 : Groups.Aggregate(17, (h, g) => unchecked(h * 31 + (g?.GetHashCode() ?? 0)))}.GetHashCode();
             return r;
         }
 

@@ -79,17 +79,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioView
         public override int GetHashCode()
         {
             // Hashes the controls in order, so views that are equal hash the same.
-            var r = 0;
-            if (Controls != null)
-            {
-                unchecked
-                {
-                    foreach (var c in Controls)
-                    {
-                        r = r * 31 + (c == null ? 0 : c.GetHashCode());
-                    }
-                }
-            }
+            var r = new {Controls = Controls == null ? 0 : Controls.Aggregate(17, (h, c) => unchecked(h * 31 + (c?.GetHashCode() ?? 0)))}.GetHashCode();
             return r;
         }
 

@@ -106,8 +106,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioView
         public override int GetHashCode()
         {
             // Columns hashes by its elements in order, matching the sequence comparison in Equals.
-            var columnsHash = Columns == null ? 0 : Columns.Aggregate(17, (h, c) => unchecked(h * 31 + (c?.GetHashCode() ?? 0)));
-            var r = new {Base = base.GetHashCode(), RowCount, FixedHeight, Columns = columnsHash}.GetHashCode();
+            var r = new {Base = base.GetHashCode(), RowCount, FixedHeight, Columns = Columns == null ? 0 : Columns.Aggregate(17, (h, c) => unchecked(h * 31 + (c?.GetHashCode() ?? 0)))}.GetHashCode();
             return r;
         }
 

@@ -70,7 +70,7 @@ namespace WorkflowLibrary.GeneratedSchemas.IxralioView
         public override int GetHashCode()
         {
             // Tabs hashes by its elements in order, matching the sequence comparison in Equals.
-            var r = new {Base = base.GetHashCode(), Tabs = Tabs?.Aggregate(17, (h, t) => unchecked(h * 31 + (t?.GetHashCode() ?? 0)))}.GetHashCode();
+            var r = new {Base = base.GetHashCode(), Tabs = Tabs == null ? 0 : Tabs.Aggregate(17, (h, t) => unchecked(h * 31 + (t?.GetHashCode() ?? 0)))}.GetHashCode();
             return r;
         }
 
