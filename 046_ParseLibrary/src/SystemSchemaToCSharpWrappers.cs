@@ -396,7 +396,7 @@ namespace ParseLibrary
                 // "\r\n" is listed first, so a CRLF pair splits once on any platform
                 // rather than leaving an empty line between CR and LF. StringSplitOptions.None
                 // keeps blank lines in the description.
-                foreach( var line in description.Split( new string[]{"\r\n", Environment.NewLine, "\r", "\n"}, StringSplitOptions.None) )
+                foreach( var line in description.Split( new string[]{"\r\n", "\r", "\n"}, StringSplitOptions.None) )
                 {
                     sb.AppendLine( "/// " + line );
                 }
@@ -452,7 +452,7 @@ namespace ParseLibrary
                     sb.AppendLine( "/// " + f.OptionalLabel );
                 if( !string.IsNullOrEmpty( f.Description) )
                 {
-                    foreach( var line in f.Description.Split( new string[]{"\r\n", Environment.NewLine, "\r", "\n"}, StringSplitOptions.None) )
+                    foreach( var line in f.Description.Split( new string[]{"\r\n", "\r", "\n"}, StringSplitOptions.None) )
                     {
                         sb.AppendLine( "/// " + line );
                     }

@@ -58,7 +58,7 @@ namespace ParseLibrary.Utilities
             {
                 // Splits on CRLF, CR and LF so every physical line gets the prefix; an empty input
                 // still writes one indented blank line.
-                string[] lines = line.Split(new string[] { "\r\n", Environment.NewLine, "\r", "\n" }, StringSplitOptions.None);
+                string[] lines = line.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
                 foreach (var l in lines)
                 {
                     sb.AppendLine(spaces + l);

@@ -164,7 +164,7 @@ namespace ParseLibrary.Utilities
         {
             // Null or whitespace-only input gives an empty string, not a single prefix.
             if (string.IsNullOrWhiteSpace(text)) { return string.Empty; }
-            var split = text.Split(new string[] { "\r\n", Environment.NewLine, "\r", "\n" }, StringSplitOptions.None);
+            var split = text.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
             var prefixed = split.Select(l => prefixToAdd + l);
             var reslt = string.Join(Environment.NewLine, prefixed);
             return reslt;
