@@ -297,7 +297,9 @@ namespace MELRERO.Virtual.Vim
 			// machines in any subfolder, but not in sibling folders such as "Web2".
 			string searchPath = string.Format(CultureInfo.InvariantCulture, "/{0}/vm/{1}", hostName.Trim('/'), inventoryPathFromHostRoot.Trim('/')); //hostname/vm/folder/folder/folder...
 
-			return allVms.Where(vm => vm.InventoryPath.StartsWith(searchPath.TrimEnd('/') + "/", StringComparison.OrdinalIgnoreCase)).AsReadOnlyList();
+			string folderPrefix = searchPath.TrimEnd('/') + "/";
+
+			return allVms.Where(vm => vm.InventoryPath.StartsWith(folderPrefix, StringComparison.OrdinalIgnoreCase)).AsReadOnlyList();
 		}
 
 		/// <summary>

@@ -237,8 +237,6 @@ namespace MELRERO.UI.Controllers.Machines
             var vcenterRepo = RepositoryFactory.Current.CreateInstance<IVCenterServerRepository>();
             var virtualImageRepository = RepositoryFactory.Current.CreateInstance<IVirtualImageRepository>();
 
-            VirtualInfrastructure existingInfrastructure = null;
-
             // SingleHost models are skipped and null models (failed connections) are ignored, so
             // only Directory and VirtualCenter results are written.
             foreach (var result in inventoryResults.Where(r => r.Server.InventoryModel != null && r.Server.InventoryModel.VirtualServerType != VirtualServerType.SingleHost))
@@ -254,7 +252,7 @@ namespace MELRERO.UI.Controllers.Machines
                 {
                     // The snapshot is reloaded before each vCenter is saved, so it also holds the
                     // hypervisors stored for earlier results of this save.
-                    existingInfrastructure = await FindInfrastructureWithoutImagesAsync().ConfigureAwait(false);
+                    var existingInfrastructure = await FindInfrastructureWithoutImagesAsync().ConfigureAwait(false);
                     await SaveVirtualCentersAsync(vcenterRepo, result, hypervisorRepository, hypervisors, existingInfrastructure, CancellationToken.None).ConfigureAwait(false);
                 }
 
