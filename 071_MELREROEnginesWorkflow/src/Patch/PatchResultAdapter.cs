@@ -219,7 +219,7 @@ namespace MELRERO.Engines.Workflow.Patch
 			if (machineResult.IsServer)
 			{
 				// Remove workstation flag as obviously mutually exclusive
-				patchMachineResult.ServerTypeMask = 2 & patchMachineResult.ServerTypeMask.GetValueOrDefault();
+				patchMachineResult.ServerTypeMask = ~1 & patchMachineResult.ServerTypeMask.GetValueOrDefault();
 			}
 
 			// On a scan error no products are assessed, so AssessedProducts stays unset and no
