@@ -75,9 +75,10 @@ namespace MELRERO.Engines.Workflow.Patch
 
                 // This drops only the shared reference held by this class. Callers still holding
                 // the old scanner keep using it until they release their own references.
+                RefCount<ProtectPatchScanner> newScanner = new RefCount<ProtectPatchScanner>(ProtectPatchScanner.Create(options));
                 _scanner.Release();
                 _currentState = incomingState;
-                _scanner = new RefCount<ProtectPatchScanner>(ProtectPatchScanner.Create(options));
+                _scanner = newScanner;
                 _scanner.AddRef();
                 return _scanner;
             }
