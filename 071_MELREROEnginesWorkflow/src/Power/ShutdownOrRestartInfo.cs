@@ -109,7 +109,7 @@ using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
             }
 
             // An FQDN that is blank or whitespace falls back to the plain name or address.
-            var fqdnOrIp = string.IsNullOrWhiteSpace(fullyQualifiedDomainName) ? nameOrAddress : fullyQualifiedDomainName;
+            var fqdnOrIp = string.IsNullOrWhiteSpace(fullyQualifiedDomainName) ? (string.IsNullOrEmpty(nameOrAddress) ? ipAddress?.ToString() : nameOrAddress) : fullyQualifiedDomainName;
             var connectionName = connectionMethod == ConnectionMethod.Push ? fqdnOrIp : ipAddress?.ToString() ?? nameOrAddress;
 
             return new ShutdownOrRestartInfo(
