@@ -296,6 +296,7 @@ namespace MELRERO.Activation
             // Claiming ownership re-enables the proxy button and reassigns the selected credential
             // to the current user, followed by an entitlement refresh.
             lcBtnProxy.Enabled = true;
+            _currentUserCanAccessCredential = true;
 
             await UserCredentialSelectionChangedAsync().ConfigureAwait(true);
         }
