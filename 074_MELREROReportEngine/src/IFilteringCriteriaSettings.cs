@@ -283,7 +283,7 @@ namespace MELRERO.ReportEngine
                 string expression = currentCriteria.GetExpression();
                 if (null != expression)
                 {
-                    builder.Append(expression);
+                    builder.Append(expression.Replace("{", "{{").Replace("}", "}}"));
                     // {0} marks each joint and is replaced with the link by the final Format.
                     builder.Append("{0}");
                 }
@@ -291,10 +291,13 @@ namespace MELRERO.ReportEngine
 
             foreach (XPathNavigator criteriaGroupNode in nodesChildrenLevel)
             {
-                builder.Append(GetSqlFromXml(criteriaGroupNode, true));
-                // An empty subgroup returns null, so only the {0} is appended and a stray joint
-                // appears.
-                builder.Append("{0}");
+                string subgroupSql = GetSqlFromXml(criteriaGroupNode, true);
+                // An empty subgroup returns null and adds neither text nor a joint.
+                if (!String.IsNullOrEmpty(subgroupSql))
+                {
+                    builder.Append(subgroupSql.Replace("{", "{{").Replace("}", "}}"));
+                    builder.Append("{0}");
+                }
             }
 
             // Remove the last {0}
@@ -317,8 +320,8 @@ namespace MELRERO.ReportEngine
                 builder.Insert(builder.Length, ')');
             }
 
-            // For example "a = 1{0}b = 2" becomes "a = 1 or b = 2". Braces inside values would
-            // break this Format.
+            // For example "a = 1{0}b = 2" becomes "a = 1 or b = 2". Braces inside values are
+            // doubled above so they survive this Format.
             return string.Format(CultureInfo.InvariantCulture, builder.ToString(), " " + link + " ");
         }
         // ReSharper restore PossibleNullReferenceException
