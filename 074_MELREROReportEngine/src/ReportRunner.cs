@@ -52,9 +52,9 @@ namespace MELRERO.ReportEngine
             try
             {
                 // Creates any missing folders before an exporter opens the file; a bare file name
-                // gives an empty directory path, which makes this call throw ArgumentException
-                // rather than an IO error.
-                Directory.CreateDirectory(Path.GetDirectoryName(exportFileName));
+                // gives an empty directory path, so no folder is created for it.
+                var exportDirectory = Path.GetDirectoryName(exportFileName);
+                if (!string.IsNullOrEmpty(exportDirectory)) Directory.CreateDirectory(exportDirectory);
 
                 switch (fileType)
                 {
