@@ -243,7 +243,7 @@ namespace MELRERO.ReportEngine
         {
             return new ScheduledReportDefinition
             {
-                OperationType = ReportCategory.Patch,
+                OperationType = ReportCategory.WindowsPatch,
                 AssemblyName = ReportAssembly,
                 ClassName = "ST.Protect.Reports.RptDeploymentStatusByMachine",
                 Description = Properties.Resources.DeploymentStatusByMachineDescription,
