@@ -74,6 +74,17 @@ namespace MELRERO.CustomPatch.Data
             OnItemChanged(EventArgs.Empty);
         }
 
+        protected override void SetItem(int index, T item)
+        {
+            this[index].ItemChanged -= ItemOnItemChanged;
+
+            base.SetItem(index, item);
+
+            item.ItemChanged += ItemOnItemChanged;
+
+            OnItemChanged(EventArgs.Empty);
+        }
+
         public event EventHandler ItemChanged;
 
         private void ItemOnItemChanged(object sender, EventArgs e)
