@@ -107,6 +107,7 @@ namespace MELRERO.CustomPatch.Data
             // Reuses an existing entry with the same original name, so the stored copy under that
             // unique name is overwritten.
             var customFile = FindFileByFileName(fileName);
+            var isNewFile = customFile == null;
             if (customFile == null)
             {
                 customFile = new CustomFile(fileName, _customFileDirectory);
@@ -133,15 +134,18 @@ namespace MELRERO.CustomPatch.Data
 
             File.Copy(Path.GetFullPath(filePath), newPath, true);
 
-            // Add already recorded a new entry, so a new file may appear twice in the added list.
-            // Rollback handles this because removal and deletion are repeatable.
-            _addedFiles.Add(customFile);
+            // Only a new entry is recorded here; Add already recorded it, so a new file may appear
+            // twice in the added list. Rollback handles this because removal and deletion are repeatable.
+            if (isNewFile)
+            {
+                _addedFiles.Add(customFile);
+            }
         }
 
         public CustomFile FindFileByFileName(string fileName)
         {
-            // Uses an ordinal, case-sensitive match, while CustomFile equality ignores case.
-            return this.FirstOrDefault(file => file.FileName == fileName);
+            // Uses an ordinal, case-insensitive match, like CustomFile equality.
+            return this.FirstOrDefault(file => string.Equals(file.FileName, fileName, StringComparison.OrdinalIgnoreCase));
         }
 
         public void RemoveFile(string fileName)
