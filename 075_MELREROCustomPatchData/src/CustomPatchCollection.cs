@@ -38,8 +38,17 @@ namespace MELRERO.CustomPatch.Data
 
         public void Clear()
         {
-            // Raises no events and leaves each patch's change handler attached.
+            // Detaches each patch's change handler, then raises the collection-changed event.
+            foreach (UserGeneratedPatch patch in _customPatchList)
+            {
+                if (patch != null)
+                {
+                    patch.CustomPatchChanged -= item_OnCustomPatchChanged;
+                }
+            }
+
             _customPatchList.Clear();
+            OnCustomPatchCollectionChanged();
         }
 
         public bool Contains(UserGeneratedPatch item)
@@ -51,18 +60,7 @@ namespace MELRERO.CustomPatch.Data
         {
             Argument.NotNull(array, "array");
 
-            // Subscribes to the patches already in the destination array before copying over them.
-            // The copied patches get no new subscription.
-            foreach (UserGeneratedPatch patch in array)
-            {
-                if (patch != null)
-                {
-                    patch.CustomPatchChanged += item_OnCustomPatchChanged;
-                }
-            }
-
             _customPatchList.CopyTo(array, arrayIndex);
-            OnCustomPatchCollectionChanged();
         }
 
         public int Count
