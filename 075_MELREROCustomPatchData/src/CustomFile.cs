@@ -52,8 +52,16 @@ namespace MELRERO.CustomPatch.Data
         {
             MELRERO.Core.Argument.NotNull(model, "model");
 
-            // Loads the stored copy, so Directory and the unique name must both be set.
-            return CustomPatchFile.LoadFromFile(Path.Combine(_directory, _fileName), model, true).Summary;
+            // Loads the stored copy, so Directory and the unique name must both be set. A stored
+            // copy that is not well-formed XML has no summary, so the file list still opens.
+            try
+            {
+                return CustomPatchFile.LoadFromFile(Path.Combine(_directory, _fileName), model, true).Summary;
+            }
+            catch (InvalidDataException)
+            {
+                return null;
+            }
         }
 
         public void SetFileName(string fileName)

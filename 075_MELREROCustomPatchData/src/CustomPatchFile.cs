@@ -547,9 +547,9 @@ namespace MELRERO.CustomPatch.Data
             }
             catch (XmlException e)
             {
-                // Malformed XML is only traced. The file then stays partially or entirely empty,
-                // while schema failures still propagate.
+                // Malformed XML is traced and then reported as invalid data, like schema failures.
                 Trace.Out().Warning("Failed to load '{0}' due to error '{1}'.", path, e.Message);
+                throw new InvalidDataException(e.Message, e);
             }
         }
 
