@@ -60,7 +60,11 @@ namespace MELRERO.CustomPatch.Data
             get { return _regCheck; }
             set 
             { 
+                if (_regCheck != null)
+                    _regCheck.ItemChanged -= RegistryCheckChanged;
                 _regCheck = value;
+                if (_regCheck != null)
+                    _regCheck.ItemChanged += RegistryCheckChanged;
                 OnCustomProductChanged();
             }
         }
