@@ -55,9 +55,17 @@ namespace MELRERO.CustomPatch.Data
 
         public void Clear()
         {
-            // Clear neither unsubscribes items nor raises any event, so handlers stay attached and
-            // FileChanged does not fire.
+            // Clear unsubscribes all items and raises the collection changed event.
+            foreach (var customProduct in _customProductList)
+            {
+                if (customProduct != null)
+                {
+                    customProduct.CustomProductChanged -= item_OnCustomProductChanged;
+                }
+            }
             _customProductList.Clear();
+
+            OnCustomProductCollectionChanged();
         }
 
         public bool Contains(CustomProduct item)
@@ -68,17 +76,7 @@ namespace MELRERO.CustomPatch.Data
         public void CopyTo(CustomProduct[] array, int arrayIndex)
         {
             Argument.NotNull(array, nameof(array));
-            // Subscribes products already sitting in the destination array, not the copied ones.
-            foreach (var customProduct in array)
-            {
-                if (customProduct != null)
-                {
-                    customProduct.CustomProductChanged += item_OnCustomProductChanged;
-                }
-            }
             _customProductList.CopyTo(array, arrayIndex);
-
-            OnCustomProductCollectionChanged();
         }
 
         public int Count
