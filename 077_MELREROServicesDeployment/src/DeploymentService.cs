@@ -66,6 +66,7 @@ namespace MELRERO.Services.Deployment
 
         private Dictionary<Guid, DeploymentRequest> _activeRequests;
         private TemporaryFile _linuxConfigurationCheckerFile;
+        private bool _linuxConfigurationCheckerWritten;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="DeploymentService"/> class.
@@ -134,24 +135,21 @@ namespace MELRERO.Services.Deployment
 
                 lock (_lock)
                 {
-                    // The checker file is created only on the first call to this instance; later
-                    // calls reuse it and skip this block, including its Linux checks.
+                    // The checker file is created on the first call to this instance and written
+                    // by the first call that has Linux requests; later calls reuse it.
                     if (_linuxConfigurationCheckerFile == null)
                     {
                         _linuxConfigurationCheckerFile = new TemporaryFile("sh");
+                    }
 
-                        // No Linux requests means the else branch runs; its abort acts on the
-                        // empty Linux list, so it only logs, but it also drops the script flag.
-                        if (hasLinuxRequests)
+                    if (hasLinuxRequests && !_linuxConfigurationCheckerWritten)
+                    {
+                        if (File.Exists(ProtectCatalog.LinuxScriptsCatalogPath))
                         {
                             try
                             {
-                                // If the catalog file is missing, nothing is written and Linux
-                                // requests continue with an empty checker file.
-                                if (File.Exists(ProtectCatalog.LinuxScriptsCatalogPath))
-                                {
-                                    ProtectCatalog.WriteLinuxConfigurationCheckerScript(_linuxConfigurationCheckerFile.FilePath);
-                                }
+                                ProtectCatalog.WriteLinuxConfigurationCheckerScript(_linuxConfigurationCheckerFile.FilePath);
+                                _linuxConfigurationCheckerWritten = true;
                             }
                             catch (InvalidDataException exception)
                             {
@@ -166,6 +164,7 @@ namespace MELRERO.Services.Deployment
                         }
                         else
                         {
+                            // A missing catalog fails every Linux request in this batch.
                             linuxConfigurationCheckerScriptExists = false;
                             AbortLinuxDeployments(
                                 linuxDeployRequests,
