@@ -103,10 +103,10 @@ namespace MELRERO.Services.Deployment.Synchronization
             // fully subscribed when the cancellation checks it.
             lock (_lock)
             {
-                // A waiting run has nothing to stop and is completed at once. Only a run in the
-                // Start state reaches the file set, and it relies on _fileSetDownload having
-                // already been assigned by StartOperationAsync.
-                if (!CancelSynchronizedTask())
+                // A waiting run has nothing to stop and is completed at once. A run in the
+                // DownloadInProgress state stops its file set; before StartOperationAsync has
+                // assigned it, the token alone stops the run.
+                if (!CancelSynchronizedTask() && _fileSetDownload != null)
                 {
                     _fileSetDownload.CancelFileSet();
                 }
@@ -269,7 +269,10 @@ namespace MELRERO.Services.Deployment.Synchronization
             catch (Exception ex)
             {
                 Trace.Out().Error(ex);
-                await _tracker.CompleteAsync(OperationStatus.Failed, ex.Message).ConfigureAwait(false);
+                if (_tracker != null)
+                {
+                    await _tracker.CompleteAsync(OperationStatus.Failed, ex.Message).ConfigureAwait(false);
+                }
                 _asyncResult.SetAsCompleted(ex);
             }
         }
@@ -293,10 +296,10 @@ namespace MELRERO.Services.Deployment.Synchronization
 
         private bool CancelSynchronizedTask()
         {
-            // Any state other than Start counts as not yet running, including DownloadWaiting.
+            // Any state other than DownloadInProgress counts as not yet running, including DownloadWaiting.
             var state = _synchronizedOperation.State;
 
-            if (state != OperationState.Start)
+            if (state != OperationState.DownloadInProgress)
             {
                 Trace.Out().Information("Canceled waiting operation - core file download: {0}.", state);
 
@@ -310,14 +313,14 @@ namespace MELRERO.Services.Deployment.Synchronization
         private async Task DownloadDataFilesAsync()
         {
             // Deltas are best effort. With no path or no deltas, Report(FileSetProgressEventArgs)
-            // is never called, so the import and log completion in AllFilesProcessCompleteAsync do
-            // not run from this path.
+            // is never called, so AllFilesProcessCompleteAsync is run directly from this path.
             if (string.IsNullOrEmpty(ProtectCatalog.WindowsPatchCatalogFile.DeltaClientRelativePath) ||
                 ProtectCatalog.WindowsPatchCatalogFile.Deltas.Count == 0)
             {
                 Trace.Out().Information("No deltas defined in the manifest (DeltaClientRelativePath:'{0}', Count:{1})",
                     ProtectCatalog.WindowsPatchCatalogFile.DeltaClientRelativePath,
                     ProtectCatalog.WindowsPatchCatalogFile.Deltas.Count);
+                await AllFilesProcessCompleteAsync().ConfigureAwait(false);
                 return;
             }
 
@@ -558,10 +561,11 @@ namespace MELRERO.Services.Deployment.Synchronization
                 // manifest just downloaded.
                 ProtectCatalog.Refresh();
 
-                // Cancelled here: _asyncResult is not completed on this path, so completion
-                // depends on other code.
+                // Cancelled here: the log and _asyncResult are completed on this path.
                 if (_cancellationToken.IsCancellationRequested)
                 {
+                    await _tracker.CompleteAsync(OperationStatus.Canceled, Resources.Canceled).ConfigureAwait(false);
+                    _asyncResult.SetAsCompleted();
                     return;
                 }
 
@@ -591,6 +595,7 @@ namespace MELRERO.Services.Deployment.Synchronization
                 // download is already waiting; otherwise it is marked DownloadInProgress.
                 var active = threadOperations.Operations.FirstOrDefault(operation =>
                     operation.State == OperationState.Start ||
+                    operation.State == OperationState.DownloadInProgress ||
                     operation.State == OperationState.SyncInProgress ||
                     operation.State == OperationState.DownloadWaiting);
 
