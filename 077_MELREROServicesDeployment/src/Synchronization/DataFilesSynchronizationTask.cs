@@ -107,7 +107,18 @@ namespace MELRERO.Services.Deployment.Synchronization
             var operationName = _dataFiles ? Resources.CoreDefinitionsSync : Resources.PatchDownloadsSync;
             var syncDirectory = _dataFiles ? STEnvironment.DataFilesDirectory : STEnvironment.PatchDirectory;
 
-            var distributionServer = GetDistributionServer();
+            DistributionServer distributionServer;
+            try
+            {
+                distributionServer = GetDistributionServer();
+            }
+            catch (AggregateException aggregateException)
+            {
+                Trace.Out().Error(aggregateException);
+                OperationLogTracker.CreateAndComplete(operationName, OperationType.DistributionServerSync, OperationStatus.Failed, aggregateException.InnerException?.Message);
+                _asyncResult.Complete();
+                return;
+            }
             if (distributionServer == null)
             {
                 var message = string.Format(
@@ -282,12 +293,13 @@ namespace MELRERO.Services.Deployment.Synchronization
 
                 // If there are downloads that need to happen, start a download in its place.
                 waiting = coreFileOperations.Operations.FirstOrDefault(op => op.State == OperationState.DownloadWaiting);
-                // A waiting download takes priority over waiting syncs and is run synchronously
-                // while the lock is held.
+                // A waiting download takes priority over waiting syncs; it is marked in progress
+                // under the lock and started outside it.
                 if (waiting != null)
                 {
                     waiting.State = OperationState.DownloadInProgress;
-                    ((DataFilesDownloadTask)waiting.AsyncTask).StartOperationAsync().Wait();
+                    var downloadTask = (DataFilesDownloadTask)waiting.AsyncTask;
+                    Task.Run(downloadTask.StartOperationAsync);
                     return;
                 }
 
@@ -307,7 +319,8 @@ namespace MELRERO.Services.Deployment.Synchronization
                     else
                     {
                         waiting.State = OperationState.SyncInProgress;
-                        ((DataFilesSynchronizationTask)waiting.AsyncTask).StartOperation();
+                        var syncTask = (DataFilesSynchronizationTask)waiting.AsyncTask;
+                        Task.Run(() => syncTask.StartOperation());
                     }
                     waiting = coreFileOperations.Operations.FirstOrDefault(op => op.State == OperationState.SyncWaiting);
                 }
