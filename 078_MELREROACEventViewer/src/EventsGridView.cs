@@ -271,12 +271,14 @@ namespace MELRERO.AC.EventViewer
             // Selected rows are read in the order GetSelectedRows returns them.
             foreach (int rowIndex in this.gvEvents.GetSelectedRows())
             {
-                var viewModel = (ACEventViewModel)this.gvEvents.GetRow(rowIndex);
-                selectedEventViewModels.Add(viewModel);
+                var viewModel = this.gvEvents.GetRow(rowIndex) as ACEventViewModel;
+                if (viewModel != null)
+                {
+                    selectedEventViewModels.Add(viewModel);
+                }
             }
 
-            // Returning null with no selection lets copy do nothing; a drag passes the null on to
-            // DoDragDrop.
+            // Returning null with no selection lets copy and drag do nothing.
             if (selectedEventViewModels.Count == 0)
             {
                 return null;
@@ -459,9 +461,13 @@ namespace MELRERO.AC.EventViewer
                 if (!dragRect.Contains(e.X, e.Y))
                 {
                     // Start the drag operation.
-                    view.GridControl.DoDragDrop(
-                        AcEventDataModelFromViewModel(),
-                        DragDropEffects.Copy);
+                    var selection = AcEventDataModelFromViewModel();
+                    if (selection != null)
+                    {
+                        view.GridControl.DoDragDrop(
+                            selection,
+                            DragDropEffects.Copy);
+                    }
 
                     // Marking the mouse event handled stops the grid treating the move as a row
                     // selection drag.
