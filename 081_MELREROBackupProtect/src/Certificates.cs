@@ -153,12 +153,15 @@ namespace MELRERO.Backup.Protect
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            // root.pfx must be present: restore has no fallback when it is missing.
-            using (var rootCert = ExtractCertificate(package, "protect/certificates/root.pfx", machineKey: true))
+            // root.pfx is present only when the console was issued locally; otherwise no root is restored.
+            if (package.PartExists("protect/certificates/root.pfx"))
             {
-                var storeName = rootCert.IsSelfSigned() ? StoreName.Root : StoreName.CertificateAuthority;
-                ConsoleCertificateStore.Install(storeName, rootCert);
-                Trace.Out().Information("Installed authority certificate into the '{0}' store.", storeName);
+                using (var rootCert = ExtractCertificate(package, "protect/certificates/root.pfx", machineKey: true))
+                {
+                    var storeName = rootCert.IsSelfSigned() ? StoreName.Root : StoreName.CertificateAuthority;
+                    ConsoleCertificateStore.Install(storeName, rootCert);
+                    Trace.Out().Information("Installed authority certificate into the '{0}' store.", storeName);
+                }
             }
 
             cancellationToken.ThrowIfCancellationRequested();
