@@ -109,7 +109,7 @@ namespace MELRERO.Backup.Protect
                     // Unlock is waited synchronously before rethrowing, so the original exception
                     // surfaces only after the lock is released.
                     using (var releaseTask = RelaseLockAsync(targetProfile.DatabaseName))
-                        releaseTask.Wait(cancellationToken);
+                        releaseTask.Wait();
                     throw;
                 }
             }
