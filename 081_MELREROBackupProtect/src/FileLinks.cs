@@ -234,12 +234,14 @@ namespace MELRERO.Backup.Protect
 			// First we generate the lookup to answer the question of "Who do we have that have the same file name?"
 			ILookup<string, EvaluatedLinkedFile> linkedFilesByFileName = candidateLinkedFiles.ToLookup(
 				file => file.OriginalFileName,
-				EvaluatedLinkedFile.FromLinkedFile);
+				EvaluatedLinkedFile.FromLinkedFile,
+				StringComparer.OrdinalIgnoreCase);
 
 			// Then we pick up the existing keys, create a new hashset and popolate it - this will be used to
 			// generate a unique file name.
 			HashSet<string> uniqueFileNames = new HashSet<string>(
-				linkedFilesByFileName.Select(files => files.Key));
+				linkedFilesByFileName.Select(files => files.Key),
+				StringComparer.OrdinalIgnoreCase);
 
 			// Loop through to find ambiguous names and generate a unique file name for them
 			foreach (var group in linkedFilesByFileName.Where(files => files.Count() > 1))
