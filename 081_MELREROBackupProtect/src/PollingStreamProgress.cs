@@ -60,8 +60,13 @@ namespace MELRERO.Backup.Protect {
 
 		private void Callback(object? state) {
 
-			// Percentage of size reached so far by the stream's position.
-			int currentPercentage = (int)(_stream.Position * 100d / _size);
+			int currentPercentage;
+			lock(_lock) {
+				if(_timer == null)
+					return;
+				// Percentage of size reached so far by the stream's position.
+				currentPercentage = (int)(_stream.Position * 100d / _size);
+			}
 
 			// Reports only steps of at least 2 points, to hold down the number of updates.
 			if((currentPercentage - _lastPercentage) >= 2) {
