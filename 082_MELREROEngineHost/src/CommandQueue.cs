@@ -158,6 +158,9 @@ namespace MELRERO.EngineHost
                     // to Active under the same lock.
                     int index = _queue.FindIndex(item => item.Id == commandId);
                     _queue.RemoveAt(index);
+
+                    if (_queue.Count == 0)
+                        _newWorkAvailable.Reset();
                 }
             }
         }
