@@ -32,12 +32,12 @@ namespace MELRERO.EngineHost
                     _idleDownTimer.Dispose();
                     _idleDownTimer = null;
                 }
-            }
 
-            if (_shutdown != null)
-            {
-                _shutdown.Dispose();
-                _shutdown = null;
+                if (_shutdown != null)
+                {
+                    _shutdown.Dispose();
+                    _shutdown = null;
+                }
             }
         }
 
@@ -74,7 +74,13 @@ namespace MELRERO.EngineHost
         private void OnIdleTimeout(object sender)
         {
             // Runs on a thread pool thread. It may run after Dispose has set _shutdown to null.
-            _shutdown.Set();
+            lock (_lock)
+            {
+                if (_shutdown != null)
+                {
+                    _shutdown.Set();
+                }
+            }
         }
     }
 }
