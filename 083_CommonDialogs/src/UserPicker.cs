@@ -38,6 +38,7 @@ namespace CommonDialogs
             this.m_multipleSelection = true;
             this.m_users = true;
             this.m_groups = true;
+            this.m_builtinSecurityPrinciples = true;
           
             
             
