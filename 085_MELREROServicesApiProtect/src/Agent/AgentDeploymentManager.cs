@@ -224,7 +224,8 @@ namespace MELRERO.Services.Api.Protect.Agent
 
                     if (installStatus.HasFailed)
                     {
-                        _remainingInstallRequests[installStatus.InstallPackageCookie].SetOperationStatus(AgentInstallStatus.WaitingRegistration);
+                        _remainingInstallRequests[installStatus.InstallPackageCookie].SetOperationStatus(AgentStatus.ToAgentInstallStatus(installStatus),
+                            new OperationError(installStatus.DetailedErrorMessage));
                     }
                     else
                     {
@@ -373,7 +374,9 @@ namespace MELRERO.Services.Api.Protect.Agent
             {
                 if (_remainingInstallRequests != null && _remainingInstallRequests.Count == 0)
                 {
-                    operationState = OperationState.Succeeded;
+                    operationState = _agentOperationStatus.Values.Any(item => item.Status != AgentInstallStatus.Succeeded)
+                        ? OperationState.Failed
+                        : OperationState.Succeeded;
                 }
             }
 
