@@ -447,7 +447,7 @@ namespace MELRERO.Services.Api.Protect.Agent
                     taskType: 0,
                     id: id,
                     urlHelper: this));
-                models.AddRange(policy.Tasks.Where(task => task.TaskType != PolicyTaskType.Patch || task.TaskType != PolicyTaskType.Asset).Select(task => AgentPolicyTask.ToModel(task.Id,
+                models.AddRange(policy.Tasks.Where(task => task.TaskType != PolicyTaskType.Patch && task.TaskType != PolicyTaskType.Asset).Select(task => AgentPolicyTask.ToModel(task.Id,
                     task.Name,
                     task.TaskType,
                     id,
