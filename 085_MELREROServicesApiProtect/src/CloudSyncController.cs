@@ -132,15 +132,16 @@ namespace MELRERO.Services.Api.Protect
                 // activationkeys/{keyId}.
                 return this.Created(ActivationKeyIdRouteName, keyId);
             }
-            catch (Cloud.Client.CloudClientException)
+            catch (Cloud.Client.CloudClientNotFoundException ex)
             {
+                Trace.Out().Error(ex);
                 return this.BadRequest(
                     string.Format(
                         CultureInfo.CurrentCulture,
                         Properties.Resources.NotFound_4,
                         new object[] { "ConsoleId", "PolicyId", keyInfo.ConsoleId, keyInfo.PolicyId }));
             }
-            catch (Exception ex) when (ex is TimeoutException || ex is CryptographicException)
+            catch (Exception ex) when (ex is Cloud.Client.CloudClientException || ex is TimeoutException || ex is CryptographicException)
             {
                 Trace.Out().Error(ex);
                 return this.BadRequest(ex.Message);
