@@ -77,7 +77,8 @@ namespace MELRERO.Services.Api.Protect {
                 // so one bad entry never stops the rest.
                 if (filterError is not null) {
                     if (errorPolicy == ErrorPolicy.Default)
-                        actionState.Add(string.Format(CultureInfo.CurrentCulture, Resources.DuplicateFound_2, nameof(DiscoveryFilter), filter.Name));
+                        foreach (var filterMessage in filterError.ActionStateErrors)
+                            actionState.Add(filterMessage);
                     continue;
                 }
                 // This runs only after a successful add, so newDiscoveryFilter is non-null from
