@@ -42,9 +42,14 @@ namespace MELRERO.Services.Api.Protect
                         (actualQuery.Bookmark, actualQuery.Count, actualQuery.OnOrAfter, cancellationToken)
                     .ConfigureAwait(true);
 
-                // The next link reuses this route with only the bookmark, so count and the date
-                // filter are not carried forward into the next page.
-                var nextLink = new Link(Url.Link(BookMarkRouteName, new { bookmark = nextBookmark }));
+                // The next link reuses this route with the bookmark, count and date filter, so the
+                // next page keeps the same query.
+                var nextLink = new Link(Url.Link(BookMarkRouteName, new
+                {
+                    bookmark = nextBookmark,
+                    count = actualQuery.Count,
+                    onOrAfter = actualQuery.OnOrAfter?.ToString("o")
+                }));
                 var results = Results.Create(assessmentExports, new Links { { "next", nextLink } });
                 return Ok(results);
             }
