@@ -172,8 +172,8 @@ namespace MELRERO.Services.Api.Protect.FileDownload
             }
             catch (System.IO.IOException ioEx)
             {
-                // Unlike the other failure paths this one leaves Ended unset, so a failed I/O job
-                // reports the default DateTime as its end time.
+                // Like the other failure paths this one records the end time.
+                _ended = DateTime.UtcNow;
                 Trace.Out().Error(ioEx);
                 _status = PatchDownloadStatus.Failed;
                 _errorMessage = ioEx.Message;
@@ -208,9 +208,8 @@ namespace MELRERO.Services.Api.Protect.FileDownload
                 return new OperationStatus(Operation.PatchDownload, state.Created, state.Ended, operationState, null, CreatePatchDownloadsUri(controller, state), new OperationError(state.ErrorMessage));
             }
 
-            // Cancelled jobs report no percentage, and this path passes default(Operation) where
-            // the failed path passes PatchDownload.
-            return new OperationStatus(default(Operation), state.Created, state.Ended, operationState, operationState == OperationState.Canceled ? default(int?) : PercentComplete(state), CreatePatchDownloadsUri(controller, state));
+            // Cancelled jobs report no percentage.
+            return new OperationStatus(Operation.PatchDownload, state.Created, state.Ended, operationState, operationState == OperationState.Canceled ? default(int?) : PercentComplete(state), CreatePatchDownloadsUri(controller, state));
         }
 
         static Uri CreatePatchDownloadsUri(ApiController controller, SingleFileDownloadManager state)
