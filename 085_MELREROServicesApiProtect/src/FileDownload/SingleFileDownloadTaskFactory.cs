@@ -75,8 +75,8 @@ namespace MELRERO.Services.Api.Protect.FileDownload
         }
 
         /// <summary>
-        /// Only IOException is caught and logged; other exceptions from File.Delete reach the
-        /// completion handler.
+        /// IO, access and path exceptions are caught and logged; other exceptions from File.Delete
+        /// reach the completion handler.
         /// </summary>
         static void TryDeleteFile(string file)
         {
@@ -84,7 +84,7 @@ namespace MELRERO.Services.Api.Protect.FileDownload
             {
                 File.Delete(file);
             }
-            catch (IOException ex)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
             {
                 Trace.Out().Error(ex);
             }
