@@ -286,7 +286,7 @@ namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
         }
 
         /// <summary>
-        /// Approved and ApprovedWithRecommended require a patch group, while None and All forbid
+        /// PatchGroupOnly and PatchGroupPlusVendorCritical require a patch group, while None and All forbid
         /// one. A null PatchDeployment skips this check.
         /// </summary>
         private void ValidatePatchGroup(ICollection<ValidationResult> errors)
@@ -295,8 +295,8 @@ namespace MELRERO.Services.Api.Protect.Models.AgentPolicy
             {
                 switch (PatchDeployment.GetValueOrDefault())
                 {
-                    case WindowsPatchDeployment.Approved:
-                    case WindowsPatchDeployment.ApprovedWithRecommended:
+                    case WindowsPatchDeployment.PatchGroupOnly:
+                    case WindowsPatchDeployment.PatchGroupPlusVendorCritical:
                     {
                         if (ApprovedPatchGroupId == null)
                         {
