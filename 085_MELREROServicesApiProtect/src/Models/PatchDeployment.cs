@@ -109,7 +109,7 @@ namespace MELRERO.Services.Api.Protect.Models
             // If it is the max then, there might be more entries to access so give the next link
             if (deploymentStatuses.Count > query.Count)
             {
-                string nextLink = controller.Url.Link("v1.0_DeploymentsPatch", new { count = query.Count, query.Name, query.CreatedByMe, onOrAfter = query.OnOrAfter?.ToString("o", CultureInfo.InvariantCulture), after = deploymentStatuses.Last().StartedOn.ToString("o", CultureInfo.InvariantCulture), afterGuid = deploymentStatuses.Last().Id });
+                string nextLink = controller.Url.Link("v1.0_DeploymentsPatch", new { count = query.Count, query.Name, query.CreatedByMe, onOrAfter = query.OnOrAfter?.ToString("o", CultureInfo.InvariantCulture), after = deploymentStatuses[query.Count - 1].StartedOn.ToString("o", CultureInfo.InvariantCulture), afterGuid = deploymentStatuses[query.Count - 1].Id });
                 links = new Links { { "next", new Link(nextLink) } };
             }
 
