@@ -93,9 +93,8 @@ namespace MELRERO.Services.Api.Protect.Models
             if (patchDownloads.Count == 0) return Results.Create<PatchDownload>(Array.Empty<PatchDownload>());
             if (!nextUid.HasValue) return Results.Create(patchDownloads);
 
-            // The next link carries only Count and the next uid; Ids, Culture and ErrorPolicy are
-            // not carried into the next page.
-            String nextLink = controller.Url.Link("v1.0_PatchDownloads", new { query.Count, uid = nextUid.Value });
+            // The next link carries Count, Ids, Culture and ErrorPolicy along with the next uid.
+            String nextLink = controller.Url.Link("v1.0_PatchDownloads", new { query.Count, query.Ids, query.Culture, query.ErrorPolicy, uid = nextUid.Value });
             return Results.Create(patchDownloads, new Links { { "next", new Link(nextLink) } });
         }
     }
