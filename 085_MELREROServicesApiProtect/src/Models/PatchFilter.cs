@@ -109,16 +109,16 @@ namespace MELRERO.Services.Api.Protect.Models
             // Validate that patch properties are not specified if PatchGroupFilterType is set to All
             if (PatchGroupFilterType == FilterType.All)
             {
-                // Property, software distribution and vendor settings conflict with All. This
-                // dereferences _patchPropertyFilter without a null check, so it must be set here.
-                if (_patchPropertyFilter .AnySelected() || _softwareDistribution ||
+                // Property, software distribution and vendor settings conflict with All. A null
+                // _patchPropertyFilter counts as no property selected.
+                if (_patchPropertyFilter?.AnySelected() == true || _softwareDistribution ||
                     _vendorFamilyProductFilter?.Included != null || _vendorFamilyProductFilter?.Excluded != null)
                 {
                     results.Add(new ValidationResult(Resources.PatchPropertySoftwareDistributionVendorFamilyProductSettingsNotAllowed,
                                                      new[] { "PatchFilter" }));
                 }
             }
-            else if (!_patchPropertyFilter.AnySelected() && !_softwareDistribution)
+            else if (_patchPropertyFilter?.AnySelected() != true && !_softwareDistribution)
             {
                 // Any filter type other than All needs at least one patch property or software
                 // distribution, or the scan has nothing to select.
