@@ -129,7 +129,7 @@ namespace MELRERO.Services.Api.Protect.Models
 
             PatchGroup[] patchGroupModels = ToPatchGroupModels(controller, patchGroups);
             // The next page starts one past the highest id on this page, for example ids 3, 7 and
-            // 9 give start=10; this relies on ordering by Id, not by UniqueId used for the models.
+            // 9 give start=10; this relies on ordering by Id, which the models also use.
             int last = patchGroups.Max(id => id.Id);
             // Set up a link to get the next back of results.
             string nextLink = controller.Url.Link("v1.0_PatchGroups", new { count = query.Count, start = last + 1 });
@@ -155,10 +155,9 @@ namespace MELRERO.Services.Api.Protect.Models
 
         private static PatchGroup[] ToPatchGroupModels(ApiController controller, IReadOnlyList<PatchGroupDetail> patchGroups)
         {
-            // Models take UniqueId as their Id and for their links, unlike ToPatchGroup which uses
-            // Id.
+            // Models take Id as their Id and for their links, like ToPatchGroup.
             return patchGroups.Select
-                (group => new PatchGroup(group.UniqueId, group.Name, group.Path, BuildLinks(controller, group.UniqueId))).ToArray();
+                (group => new PatchGroup(group.Id, group.Name, group.Path, BuildLinks(controller, group.Id))).ToArray();
         }
     }
 }
