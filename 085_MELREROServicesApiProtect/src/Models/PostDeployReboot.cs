@@ -59,9 +59,8 @@ namespace MELRERO.Services.Api.Protect.Models
                 || this.When == RebootWhenOption.ConfirmTime
                 || this.When == RebootWhenOption.ConfirmTimeRemindUser )
             {
-                // This dereferences Options without a null check. A request that sets a time-based
-                // When must therefore also send Options.
-                if( this._options.EarliestTime == null )
+                // A missing Options is reported the same way as a missing earliest time.
+                if( this._options == null || this._options.EarliestTime == null )
                 {
                     errors.Add( new ValidationResult( string.Format( System.Globalization.CultureInfo.CurrentCulture,
                                                                       Resources.MustBeSpecified_1,
