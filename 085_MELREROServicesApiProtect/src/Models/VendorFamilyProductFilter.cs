@@ -151,10 +151,10 @@ namespace MELRERO.Services.Api.Protect.Models
         }
 
         /// <summary>
-        /// Returns the first non-null array's length, so with vendors present, families and
-        /// products are not counted at all; null everywhere gives 0.
+        /// Returns the total length of the vendor, family and product arrays; a null array
+        /// counts as 0.
         /// </summary>
-        internal int FilterCount() => _vendors?.Length ?? _families?.Length ?? _products?.Length ?? 0;
+        internal int FilterCount() => (_vendors?.Length ?? 0) + (_families?.Length ?? 0) + (_products?.Length ?? 0);
 
         private ValidationResult ValidateFamilies()
         {
