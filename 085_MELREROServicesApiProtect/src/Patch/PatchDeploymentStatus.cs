@@ -71,9 +71,9 @@ namespace MELRERO.Services.Api.Protect.Patch {
         /// <param name="errorMessage">Formatted localized error message</param>
         internal void OnDownloadError(int errorCode, string errorMessage)
         {
-            // Same rule as OnError: Canceled is kept, otherwise the status becomes DownloadFailed
+            // Same rule as OnError: Canceled is kept, otherwise the status becomes DownloadError
             // instead of Failed.
-            _patchDeploymentQueuingStatus = _patchDeploymentQueuingStatus == PatchDeploymentQueuingStatus.Canceled ? PatchDeploymentQueuingStatus.Canceled : PatchDeploymentQueuingStatus.DownloadFailed;
+            _patchDeploymentQueuingStatus = _patchDeploymentQueuingStatus == PatchDeploymentQueuingStatus.Canceled ? PatchDeploymentQueuingStatus.Canceled : PatchDeploymentQueuingStatus.DownloadError;
 
             _operationError = new OperationError(errorCode, errorMessage);
         }
