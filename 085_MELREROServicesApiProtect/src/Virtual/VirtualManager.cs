@@ -39,8 +39,8 @@ namespace MELRERO.Services.Api.Protect.Virtual
             // but not to discovery.
             _cts = new CancellationTokenSource();
             _created = DateTime.UtcNow;
-            // Every instance gets the same empty Guid, so Id cannot tell two runs apart.
-            _id = default(Guid);
+            // Every instance gets its own Guid, so Id tells two runs apart.
+            _id = Guid.NewGuid();
             _status = VirtualInventoryStatus.Running;
             // Cloned so the job keeps its own identity after the request that started it ends;
             // Dispose releases the clone.
@@ -112,8 +112,7 @@ namespace MELRERO.Services.Api.Protect.Virtual
         internal void Start(string connectionString, string name, byte[] certificateThumbprint, int port, EnvelopedCmsUserCredential userCredential, CredentialUser credentialUser, bool isLocal)
         {
             // Fire-and-forget: the caller returns at once and learns the outcome only by polling
-            // status. Faults other than the three caught exception types end the task without
-            // changing _status from Running.
+            // status. Faults of any other exception type are reported as Failed.
             Task.Run(() => FindAndSaveAsync(connectionString, name, certificateThumbprint, port, userCredential, credentialUser, isLocal));
         }
 
@@ -174,6 +173,14 @@ namespace MELRERO.Services.Api.Protect.Virtual
                 _errorMessage = e.Message;
             }
             catch (CryptographicException e)
+            {
+                Trace.Out().Error(e);
+
+                _status = VirtualInventoryStatus.Failed;
+                _errorCode = e.HResult;
+                _errorMessage = e.Message;
+            }
+            catch (Exception e)
             {
                 Trace.Out().Error(e);
 
