@@ -89,10 +89,9 @@ namespace MELRERO.Engines.PowerShell
     /// <returns>true if left and right are equal; otherwise, false.</returns>
     public static bool operator ==(PowerShellModule left, PowerShellModule right)
     {
-      // Two null references count as equal. A non-null left compared with a null right goes to
-      // CompareTo, which rejects a null argument.
+      // Two null references count as equal. A non-null left is never equal to a null right.
       if (ReferenceEquals(left, null)) return ReferenceEquals(right, null);
-      return (left.CompareTo(right) == 0);
+      return !ReferenceEquals(right, null) && (left.CompareTo(right) == 0);
     }
 
     /// <summary>
@@ -105,7 +104,7 @@ namespace MELRERO.Engines.PowerShell
     {
       // Null sorts before every module, so a null left is never greater.
       if (ReferenceEquals(left, null)) return false;
-      return (left.CompareTo(right) > 0);
+      return ReferenceEquals(right, null) || (left.CompareTo(right) > 0);
     }
 
     /// <summary>
@@ -117,7 +116,7 @@ namespace MELRERO.Engines.PowerShell
     public static bool operator !=(PowerShellModule left, PowerShellModule right)
     {
       if (ReferenceEquals(left, null)) return !ReferenceEquals(right, null);
-      return (left.CompareTo(right) != 0);
+      return ReferenceEquals(right, null) || (left.CompareTo(right) != 0);
     }
 
     /// <summary>
@@ -130,7 +129,7 @@ namespace MELRERO.Engines.PowerShell
     {
       // Null is less than any non-null module, and it is not less than another null.
       if (ReferenceEquals(left, null)) return !ReferenceEquals(right, null);
-      return (left.CompareTo(right) < 0);
+      return !ReferenceEquals(right, null) && (left.CompareTo(right) < 0);
     }
 
     /// <summary>
@@ -142,7 +141,7 @@ namespace MELRERO.Engines.PowerShell
     public static bool operator >=(PowerShellModule left, PowerShellModule right)
     {
       if (ReferenceEquals(left, null)) return ReferenceEquals(right, null);
-      return (left.CompareTo(right) >= 0);
+      return ReferenceEquals(right, null) || (left.CompareTo(right) >= 0);
     }
 
     /// <summary>
@@ -155,7 +154,7 @@ namespace MELRERO.Engines.PowerShell
     {
       // Null is less than or equal to anything, including another null.
       if (ReferenceEquals(left, null)) return true;
-      return (left.CompareTo(right) <= 0);
+      return !ReferenceEquals(right, null) && (left.CompareTo(right) <= 0);
     }
 
     #region IEquatable<PowerShellModule> Members
