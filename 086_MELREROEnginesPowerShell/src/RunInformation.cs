@@ -185,13 +185,12 @@ namespace MELRERO.Engines.PowerShell
                 // SSL and the HTTP ports are ignored.
                 if (!String.IsNullOrEmpty(RemotingHttpsPorts))
                 {
-                    // The setters describe these as comma-delimited lists, but the whole string
-                    // goes to TryParse, so a value such as "5986,5987" fails to parse and the port
-                    // becomes 0.
+                    // The setters describe these as comma-delimited lists; PortInfo carries a
+                    // single port, so the first entry of the list is the one parsed.
                     int port;
 
                     //parse the port (if it fails, assume 0)
-                    if (!Int32.TryParse(RemotingHttpsPorts, out port))
+                    if (!Int32.TryParse(RemotingHttpsPorts.Split(',')[0].Trim(), out port))
                     {
                         port = 0;
                     }
@@ -203,7 +202,7 @@ namespace MELRERO.Engines.PowerShell
                     int port;
 
                     //parse the port (if it fails, assume 0)
-                    if (!Int32.TryParse(RemotingHttpPorts, out port))
+                    if (!Int32.TryParse(RemotingHttpPorts.Split(',')[0].Trim(), out port))
                     {
                         port = 0;
                     }
