@@ -82,6 +82,7 @@ namespace MELRERO.Engines.PowerShell
             _isInteractive = false;
             _modifiesTarget = false;
             _isPreOrPostExecution = false;
+            _schemaVersion = CurrentSchemaVersion;
         }
 
         /// <summary>
