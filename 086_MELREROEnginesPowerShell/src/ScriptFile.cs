@@ -98,7 +98,7 @@ namespace MELRERO.Engines.PowerShell
             {
                 string metaData = match.Groups[2].Value;
 
-                using (MemoryStream stream = new MemoryStream(Encoding.ASCII.GetBytes(metaData)))
+                using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(metaData)))
                 using (XmlReader reader = XmlReader.Create(stream))
                 {
                     script.ReadXml(reader);
