@@ -166,10 +166,10 @@ namespace MELRERO.Engines.PowerShell
             {
                 _value = reader.ReadElementString("value");
             }
-            else
-            {
-                reader.ReadEndElement();
-            }
+
+            // Left on the parameter's end tag, from where the callers' ReadToNextSibling finds the
+            // next parameter whether or not the XML is indented.
+            reader.MoveToContent();
         }
 
         /// <summary>
