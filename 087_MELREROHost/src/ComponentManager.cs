@@ -299,7 +299,21 @@ namespace MELRERO.Host
         /// </summary>
         async void OnTimeoutExpired(object state)
         {
-            await _retryTimerLock.WaitAsync().ConfigureAwait(false);
+            var retryTimerLock = _retryTimerLock;
+
+            if (retryTimerLock == null)
+            {
+                return;
+            }
+
+            try
+            {
+                await retryTimerLock.WaitAsync().ConfigureAwait(false);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
 
             try
             {
@@ -307,7 +321,13 @@ namespace MELRERO.Host
             }
             finally
             {
-                _retryTimerLock.Release();
+                try
+                {
+                    retryTimerLock.Release();
+                }
+                catch (ObjectDisposedException)
+                {
+                }
             }
         }
 
