@@ -36,7 +36,7 @@ public static class EnvelopedCmsExtensions
         EnvelopedCms cms = envelopedCms;
         // Recipients are matched only by subject key identifier, compared case-insensitively with
         // the certificate's own identifier.
-        Func<RecipientInfo, bool> fIsSubjKeyIdentifierRecipient = recipient => string.Equals((string) recipient.RecipientIdentifier.Value, X509Certificate2Extensions.GetSubjectKeyIdentifier(accessToCheck), StringComparison.OrdinalIgnoreCase);
+        Func<RecipientInfo, bool> fIsSubjKeyIdentifierRecipient = recipient => recipient.RecipientIdentifier.Type == SubjectIdentifierType.SubjectKeyIdentifier && string.Equals((string) recipient.RecipientIdentifier.Value, X509Certificate2Extensions.GetSubjectKeyIdentifier(accessToCheck), StringComparison.OrdinalIgnoreCase);
         // A message whose recipients use another identifier type never matches here.
         return Enumerable.Any<System.Security.Cryptography.Pkcs.RecipientInfo>(Enumerable.Cast<System.Security.Cryptography.Pkcs.RecipientInfo>((System.Collections.IEnumerable) cms.RecipientInfos), fIsSubjKeyIdentifierRecipient);
     }
