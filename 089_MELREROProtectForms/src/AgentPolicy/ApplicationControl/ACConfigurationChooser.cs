@@ -46,15 +46,15 @@ namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl {
 
 
     /// <summary>
-    /// Null means "always use latest"; otherwise it is the id of the version selected in the
-    /// version list.
+    /// Null means "always use latest" or that no version is selected; otherwise it is the id of the
+    /// version selected in the version list.
     /// </summary>
     internal int? AcConfigurationVersionId {
       get {
         if (stCheckBoxAlwaysUseLatest.Checked) {
           return null;
         }
-        return (cboVersion.SelectedItem as ACConfigurationVersionListItem).Version.Id;
+        return (cboVersion.SelectedItem as ACConfigurationVersionListItem)?.Version.Id;
       }
     }
 
