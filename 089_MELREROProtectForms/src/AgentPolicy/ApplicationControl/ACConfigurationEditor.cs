@@ -76,9 +76,9 @@ namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl
                 CancelSaveAction choice = this._presenter.ConfirmCancellation(this);
                 if (choice == CancelSaveAction.Save)
                 {
-                    // The save runs asynchronously and the close is not cancelled, so the form
-                    // continues closing before the save finishes; a successful save then calls
-                    // Close again with _IsCancelling cleared.
+                    // The save runs asynchronously, so this close is cancelled and the form stays
+                    // open; a successful save then calls Close again with _IsCancelling cleared.
+                    e.Cancel = true;
                     this.btnSave.PerformClick();
                 }
                 else if (choice == CancelSaveAction.Cancel)
