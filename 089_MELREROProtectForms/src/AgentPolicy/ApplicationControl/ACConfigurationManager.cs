@@ -424,9 +424,13 @@ namespace MELRERO.Protect.Forms.AgentPolicy.ApplicationControl
         /// <returns>An async Task</returns>
         private static async Task CopyConfigurationAsync(IWin32Window owner, Guid acUid, string newName, string newComment)
         {
-            // No null check is made on the reloaded configuration or its specific version before
-            // they are copied.
+            // The configuration may have been removed since the list was loaded. A null lookup
+            // result ends the copy silently.
             var actualConfig = await AppControlConfigurationController.FindConfigurationByIdAsync(acUid).ConfigureAwait(true);
+            if (actualConfig == null)
+            {
+                return;
+            }
 
             // Copy the configuration to the new item
             var copiedAcConfig = new ACConfiguration(newName, new Version(1, 1));
