@@ -555,7 +555,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy
                     // limit set in SetControlLimits is restored.
                     numDistributeOverMinutes.Maximum = 999;
                     if (_policy.CheckInRandomMinutes.HasValue)
-                        numDistributeOverMinutes.Value = _policy.CheckInRandomMinutes.Value;
+                        numDistributeOverMinutes.UpgradeValue(_policy.CheckInRandomMinutes.Value);
                     break;
             }
 
