@@ -472,6 +472,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy.Patch
         private void OnEditServicePackClicked()
         {
             ServicePackGroupListItem selectedItem = GetSelectedServicePackGroup();
+            if (selectedItem == null) return;
 
             // The id is remembered so UpdateApprovedServicePacksAsync can reselect this group
             // after the edit.
