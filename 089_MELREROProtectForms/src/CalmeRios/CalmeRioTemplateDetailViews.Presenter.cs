@@ -32,7 +32,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
 			
 			try
 			{
-				using var stream = new MemoryStream(Encoding.ASCII.GetBytes(template.Parameters));
+				using var stream = new MemoryStream(Encoding.UTF8.GetBytes(template.Parameters));
 				using var reader = XmlReader.Create(stream);
 				if (reader.ReadToDescendant("parameter"))
 				{
