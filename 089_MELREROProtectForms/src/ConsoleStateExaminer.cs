@@ -351,7 +351,7 @@ namespace MELRERO.Protect.Forms
             ApplicationValidationErrors applicationValidationErrors = await RunChecksThatCauseApplicationExitAsync(interaction).ConfigureAwait(false);
 
             // For this failure, the user can still continue. ConsoleServiceController.IsServiceRunning() will determine this.
-            bool downloadCredentialDecryptFailed = false;
+            bool downloadCredentialDecryptFailed = applicationValidationErrors.HasFlag(ApplicationValidationErrors.DownloadCredentialDecryptFailed);
             // When DownloadCredentialDecryptFailed is set, the database version, license and core
             // file checks are all skipped and startup falls through to the service check.
             if (!applicationValidationErrors.HasFlag(ApplicationValidationErrors.DownloadCredentialDecryptFailed))
