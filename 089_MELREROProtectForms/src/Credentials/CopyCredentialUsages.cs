@@ -247,7 +247,7 @@ namespace MELRERO.Protect.Forms.Credentials
             // btnHelp
             // 
             btnHelp.AllowFocus = false;
-            btnHelp.DialogResult = DialogResult.Cancel;
+            btnHelp.DialogResult = DialogResult.None;
             resources.ApplyResources(btnHelp, "btnHelp");
             btnHelp.Name = "btnHelp";
             btnHelp.StyleController = pnlCredentials;
