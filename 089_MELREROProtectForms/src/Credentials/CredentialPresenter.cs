@@ -456,7 +456,7 @@ namespace MELRERO.Protect.Forms.Credentials
         private async Task GetDeploymentDefaultCredentialsAsync(IWin32Window owner, CredentialInputState state, CancellationToken cancellationToken)
         {
             // Unlike the scheduler prompt, an invalid deployment credential can be kept. "Use them
-            // anyway" ends the loop without assigning it, and any other answer reopens the
+            // anyway" assigns it and ends the loop, and any other answer reopens the
             // selection.
             while (true)
             {
@@ -468,8 +468,8 @@ namespace MELRERO.Protect.Forms.Credentials
                     }
 
                     EnvelopedCmsUserCredential credential = view.SelectedCredential;
-                    // Only a credential that passes the local logon test is assigned as the
-                    // default.
+                    // A credential that passes the local logon test is assigned as the default
+                    // straight away. One that fails is assigned only if the user confirms.
                     if (_credentialController.TestCredentialsOnLocalMachine(credential) == TestCredentialResult.Ok)
                     {
                         await _credentialController.AssignAsDefaultCredentialsAsync(credential, cancellationToken).ConfigureAwait(true);
@@ -478,6 +478,7 @@ namespace MELRERO.Protect.Forms.Credentials
 
                     if (STMessageBox.ShowActionCancelQuestion(owner, FormResources.InvalidLocalCredentials, FormResources.DeploymentDefaultCredential, TaskDialogButtons.UseThemAnyway) == DialogResult.Yes)
                     {
+                        await _credentialController.AssignAsDefaultCredentialsAsync(credential, cancellationToken).ConfigureAwait(true);
                         break;
                     }
                 }
