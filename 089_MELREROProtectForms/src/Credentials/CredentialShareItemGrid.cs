@@ -34,8 +34,8 @@ namespace MELRERO.Protect.Forms.Credentials
 
 		int IGridProvider.ColumnCount
 		{
-			// The count includes hidden columns, while GetItem indexes visible columns only.
-			get { return this.MainGridView.Columns.Count; }
+			// The count covers visible columns only, matching how GetItem indexes columns.
+			get { return this.MainGridView.VisibleColumns.Count; }
 		}
 
 		IRawElementProviderSimple IGridProvider.GetItem(int row, int column)
