@@ -119,10 +119,14 @@ namespace MELRERO.Protect.Forms.Credentials
         {
             List<IRawElementProviderSimple> selection = new List<IRawElementProviderSimple>();
             // GetSelectedRows returns row handles. If a selected handle refers to a group row,
-            // GetRow returns no CredentialUsageItem and the cast fails.
+            // GetRow returns no CredentialUsageItem and the row is skipped.
             foreach (int i in MainGridView.GetSelectedRows())
             {
-                CredentialUsageItem cui = (CredentialUsageItem) MainGridView.GetRow(i);
+                CredentialUsageItem cui = MainGridView.GetRow(i) as CredentialUsageItem;
+                if (cui == null)
+                {
+                    continue;
+                }
                 selection.Add(new STGridElement<CredentialUsageItem>(this, i, cui.ToFormatted()));
             }
 
