@@ -204,9 +204,9 @@ namespace MELRERO.Protect.Forms.Credentials
                 return;
             }
 
-            // Continuing on any thread here means the following steps are not guaranteed to run on
-            // the UI thread; the sync check and the usage controller call come after it.
-            await _credentialController.ChangeUsagesAsync(allUsages, mergedCredential, cancellationToken).ConfigureAwait(false);
+            // Continuing on the captured context here keeps the following steps on the UI thread;
+            // the sync check and the usage controller call come after it.
+            await _credentialController.ChangeUsagesAsync(allUsages, mergedCredential, cancellationToken).ConfigureAwait(true);
             CheckIfUpdatesRequired(allUsages.Select(u => u.Usage).ToArray());
             // The merged credential is added to the usage controller only once its usages have
             // been changed over.
