@@ -612,9 +612,9 @@ namespace MELRERO.Protect.Forms.Deploy
                 lstAffected.Items.Clear();
 
                 int productIndex = ComboItemIntValue(cmbProducts.SelectedItem);
-                // Only values above 0 are passed to GetProduct here; other values load every
-                // service pack.
-                if (productIndex > 0)
+                // Only values of 0 and above are passed to GetProduct here; "all" (-1) loads
+                // every service pack.
+                if (productIndex >= 0)
                 {
                     ProductWithServicePacks product = _presenter.GetProduct(productIndex);
                     foreach (CustomActionSPFileName item in _presenter.GetAllServicePacksByProduct(product))
@@ -674,7 +674,7 @@ namespace MELRERO.Protect.Forms.Deploy
 
                 // With "all products" (-1), no service packs are listed, and the filter offers
                 // only its "all" entry.
-                if (indexValue > 0)
+                if (indexValue >= 0)
                 {
                     var packs = CustomDeployActionsPresenter.GetNonGoldServicePackKeys(presenter.GetProduct(indexValue));
 
