@@ -95,6 +95,11 @@ namespace MELRERO.Protect.Forms.Deploy
         }
         // Only a scheduled execute date is checked against the staging date; with staging
         // scheduled and execution immediate, at reboot or not done, the stage date alone passes.
+        if (executeType == MELRERO.Data.Protect.Deployments.DeploymentType.Scheduled && this.dtpInstallSchedule.EditValue == null)
+        {
+          STMessageBox.ShowError((IWin32Window) this, FormResources.ScheduledDeploymentNeedsDateTime, FormResources.Deployment);
+          return false;
+        }
         DateTime? executeDate = executeType == MELRERO.Data.Protect.Deployments.DeploymentType.Scheduled ? new DateTime?(this.dtpInstallSchedule.DateTime) : new DateTime?();
         return !executeDate.HasValue || UserPrompt.FutureOperationWarning(this, new DateTime?(this.dtpStageScheduleAt.DateTime), executeDate, FormResources.Deployment, FormResources.Deployment);
       }
@@ -200,9 +205,11 @@ namespace MELRERO.Protect.Forms.Deploy
           this.dtpInstallSchedule.EditValue = (object) executionDate;
           break;
         case MELRERO.Data.Protect.Deployments.DeploymentType.Immediate:
+          this.rbInstall.Checked = true;
           this.rbInstallImmediate.Checked = true;
           break;
         case MELRERO.Data.Protect.Deployments.DeploymentType.AtReboot:
+          this.rbInstall.Checked = true;
           this.rbInstallAtReboot.Checked = true;
           break;
       }
