@@ -298,8 +298,8 @@ namespace MELRERO.Protect.Forms.Email
         }
 
         /// <summary>
-        /// Adds one link per group and recipient pair. An existing matching link, whatever its
-        /// flags, blocks the add. Nothing happens until a current group is set.
+        /// Adds one link per group and recipient pair. An existing matching link blocks the add
+        /// and is no longer flagged deleted. Nothing happens until a current group is set.
         /// </summary>
         private void AddGroup(RecipientItem itemChecked)
         {
@@ -316,6 +316,7 @@ namespace MELRERO.Protect.Forms.Email
                 if ((emailGroup.GroupId == emailGroupLink.GroupId) &&
                      (emailGroup.EmailRecipientId == emailGroupLink.EmailRecipientId))
                 {
+                    emailGroup.LinkDeleted = false;
                     newAdd = false;
                     break;
                 }
