@@ -75,7 +75,7 @@ namespace MELRERO.Protect.Forms.Email
         {
             if (left is null)
             {
-                return right != null;
+                return !(right is null);
             }
 
             return left.CompareTo(right) != 0;
