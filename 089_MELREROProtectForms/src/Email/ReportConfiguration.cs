@@ -190,8 +190,9 @@ namespace MELRERO.Protect.Forms.Email
             {
                 // The rebuild rebinds the grid, which can move focus, so the report that was being
                 // edited is reselected by its id afterwards.
+                var editedReport = _selectedReport;
                 BuildReportTable();
-                gdReports.Select<ReportId, ReportRecipient>(_selectedReport.UniqueId);
+                gdReports.Select<ReportId, ReportRecipient>(editedReport.UniqueId);
             }
         }
 
