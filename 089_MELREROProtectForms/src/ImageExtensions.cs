@@ -667,7 +667,7 @@ namespace MELRERO.Protect.Forms
         {
             { OSType.MacOSX, UI.UserControls.SvgImages.Mac },
             { OSType.Windows, UI.UserControls.SvgImages.Windows },
-            { OSType.Linux, UI.UserControls.SvgImages.Empty },
+            { OSType.Linux, UI.UserControls.SvgImages.Tux },
             { OSType.SuSe, UI.UserControls.SvgImages.Tux },
             { OSType.Unknown, UI.UserControls.SvgImages.Empty },
             { OSType.Other, UI.UserControls.SvgImages.Empty },
