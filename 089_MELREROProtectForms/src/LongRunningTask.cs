@@ -82,10 +82,11 @@ namespace MELRERO.Protect.Forms
 
       Show(parent);
 
-      // The returned task completes only when the run-completed handler sets the event, so
-      // awaiting it waits for the controller to finish; Dispose nulls the event, and the null
-      // check keeps the wait from throwing if the form was disposed first.
-      return Task.Run(() => { _doneEvent?.Wait(); });
+      // The returned task completes only when the run-completed handler or Dispose sets the
+      // event, so awaiting it waits for the controller to finish or the form to close; the task
+      // releases the event once its wait is over.
+      var doneEvent = _doneEvent;
+      return Task.Run(() => { doneEvent.Wait(); doneEvent.Dispose(); });
     }
 
     /// <summary>
@@ -221,12 +222,12 @@ namespace MELRERO.Protect.Forms
     {
       if (disposing)
       {
-        // Marks the form canceled before releasing the wait handle, so errors that arrive late are
+        // Marks the form canceled before signalling the wait handle, so errors that arrive late are
         // suppressed.
         this.SetCanceled();
         if (_doneEvent != null)
         {
-          _doneEvent.Dispose();
+          _doneEvent.Set();
 
           _doneEvent = null;
         }
