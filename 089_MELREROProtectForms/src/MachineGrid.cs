@@ -115,12 +115,12 @@ namespace MELRERO.Protect.Forms
         }
 
         /// <summary>
-        /// Each selected row is cast to Machine, so every row in the view must hold a Machine
-        /// object.
+        /// Each selected row that holds a Machine object is cast to Machine; other selected rows,
+        /// such as group rows, are skipped.
         /// </summary>
         IRawElementProviderSimple [] ISelectionProvider.GetSelection()
         {
-            return MainGridView.GetSelectedRows().Select(row => new STGridElement<Machine>(this, row, 
+            return MainGridView.GetSelectedRows().Where(row => MainGridView.GetRow (row) is Machine).Select(row => new STGridElement<Machine>(this, row, 
                 ((Machine)MainGridView.GetRow (row)).MachineName)).Cast<IRawElementProviderSimple>().ToArray();
         }
 
