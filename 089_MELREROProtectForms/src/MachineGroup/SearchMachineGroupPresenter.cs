@@ -155,6 +155,17 @@ namespace MELRERO.Protect.Forms.MachineGroup
                     continue;
                 }
 
+                // A group that would be left with no discovery filters is neither changed nor
+                // saved. A warning is shown and the loop moves on to the next group, leaving this
+                // group's Details as they were.
+                if (mg.Details.DiscoveryFilterCount <= selectedChildren.OfType<PhysicalSystem>().Select(s => s.Data).Distinct().Count())
+                {
+                    STMessageBox.ShowWarning(owner,
+                        string.Format(CultureInfo.CurrentCulture, FormResources.RemoveMachineGroupMemberWarning_1, mg.Details.ToMachineGroupName()),
+                        FormResources.RemoveFromGroupTitle);
+                    continue;
+                }
+
                 // Selected members are split by concrete type. Virtual systems and physical
                 // systems are removed through separate calls on the same group.
                 mg.Details.RemoveVirtualSystems(
@@ -166,17 +177,6 @@ namespace MELRERO.Protect.Forms.MachineGroup
                     selectedChildren.OfType<PhysicalSystem>()
                         .Select(s => s.Data)
                         .ToArray());
-
-                // A group left with no discovery filters is not saved. A warning is shown and the
-                // loop moves on to the next group, while the items already removed from this
-                // group's Details stay removed in memory.
-                if (mg.Details.DiscoveryFilterCount == 0)
-                {
-                    STMessageBox.ShowWarning(owner,
-                        string.Format(CultureInfo.CurrentCulture, FormResources.RemoveMachineGroupMemberWarning_1, mg.Details.ToMachineGroupName()),
-                        FormResources.RemoveFromGroupTitle);
-                    continue;
-                }
 
                 await MultiUserPresenter.TrySaveAsync(
                         owner,
