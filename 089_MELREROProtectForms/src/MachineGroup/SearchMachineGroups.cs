@@ -454,7 +454,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
                 // Closing the wait form without waiting for it keeps the UI thread from blocking.
                 SplashScreenManager.CloseForm(false);
             }
-            else
+            else if (SplashScreenManager.Default == null || !SplashScreenManager.Default.IsSplashFormVisible)
             {
                 // The wait form locks the parent form while it is shown.
                 SplashScreenManager.ShowForm(this, typeof(BasicWaitForm), false, false, false, ParentFormState.Locked);
