@@ -242,7 +242,8 @@ namespace MELRERO.Protect.Forms.MachineGroup
 
             try
             {
-                VirtualServer server = await VirtualSystemsPresenter.AddServerAsync(parent, _presenter.Servers, _showServerConnectingProgress).ConfigureAwait(true);
+                VirtualSystemsPresenter presenter = _presenter ?? new VirtualSystemsPresenter(Array.Empty<VirtualServer>());
+                VirtualServer server = await VirtualSystemsPresenter.AddServerAsync(parent, presenter.Servers, _showServerConnectingProgress).ConfigureAwait(true);
                 // Null means the user cancelled or adding did not complete.
                 if (server is null)
                 {
