@@ -479,8 +479,8 @@ namespace MELRERO.Protect.Forms.MachineProperties
             // A count of 1 means only the empty entry exists. With no recipients to choose from,
             // both rows start unticked and disabled.
             bool enabled = cmbMachineOwner.Items.Count > 1;
-            chkUpdateMachineOwner.Checked = cmbMachineOwner.Enabled = enabled;
-            chkUpdateMachineAdmin.Checked = cmbMachineAdmin.Enabled = enabled;
+            chkUpdateMachineOwner.Checked = cmbMachineOwner.Enabled = enabled && _presenter.MachineDetails.All(m => m.MachineOwner?.EmailRecipientId == first.MachineOwner?.EmailRecipientId);
+            chkUpdateMachineAdmin.Checked = cmbMachineAdmin.Enabled = enabled && _presenter.MachineDetails.All(m => m.MachineAdministrator?.EmailRecipientId == first.MachineAdministrator?.EmailRecipientId);
         }
 
         /// <summary>
