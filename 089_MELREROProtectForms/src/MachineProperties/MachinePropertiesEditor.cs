@@ -373,7 +373,7 @@ namespace MELRERO.Protect.Forms.MachineProperties
                     {
                         cmbMachineOwner.SelectedIndex = added;
                     }
-                    else if (_machineDetails.MachineOwner != null && _machineDetails.MachineOwner.EmailRecipientId == item.Value)
+                    else if (machineOwnerId == 0 && _machineDetails.MachineOwner != null && _machineDetails.MachineOwner.EmailRecipientId == item.Value)
                     {
                         cmbMachineOwner.SelectedIndex = added;
                     }
@@ -383,7 +383,7 @@ namespace MELRERO.Protect.Forms.MachineProperties
                 {
                     cmbMachineAdmin.SelectedIndex = added;
                 }
-                else if (_machineDetails.MachineAdministrator != null && _machineDetails.MachineAdministrator.EmailRecipientId == item.Value)
+                else if (machineAdminId == 0 && _machineDetails.MachineAdministrator != null && _machineDetails.MachineAdministrator.EmailRecipientId == item.Value)
                 {
                     cmbMachineAdmin.SelectedIndex = added;
                 }
