@@ -90,7 +90,7 @@ namespace MELRERO.Protect.Forms.Main
 					.ImportInitialCatalogDataIfNecessaryAsync(eventAggregator, cancellationToken)
 					.ConfigureAwait(continueOnCapturedContext: false);
 			}
-			catch (Exception ex)
+			catch (Exception ex) when (!(ex is OperationCanceledException && cancellationToken.IsCancellationRequested))
 			{
 				eventAggregator.Publish(new DelegatedExceptionMessage(ex));
 			}
