@@ -45,7 +45,15 @@ namespace MELRERO.Protect.Forms.Main.Charts
             // Refresh messages for other named items are ignored.
             if (receivedEvent.NamedItem == NamedItem.Charts)
             {
-                await RefreshAsync().ConfigureAwait(continueOnCapturedContext: false);
+                try
+                {
+                    await RefreshAsync().ConfigureAwait(continueOnCapturedContext: false);
+                }
+                catch (Exception ex)
+                {
+                    // A failed reload leaves the chart showing its previous model.
+                    Trace.Out().Warning(ex);
+                }
             }
         }
 
