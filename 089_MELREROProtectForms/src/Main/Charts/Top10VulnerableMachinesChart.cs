@@ -35,8 +35,8 @@ namespace MELRERO.Protect.Forms.Main.Charts
                 // maximum unchanged.
                 if (series.Count > 0)
                 {
-                    // This is the largest single value in one series, not the stacked total.
-                    maxPoint = Math.Max(maxPoint, series.Max(x => x.YValue));
+                    // This is the largest stacked total for one label across all series.
+                    maxPoint = Math.Max(maxPoint, model.Series.SelectMany(s => s).GroupBy(x => x.Label).Max(g => g.Sum(x => x.YValue)));
                 }
 
                 control.Series.Add(bars);
