@@ -50,9 +50,21 @@ namespace MELRERO.Protect.Forms.Main
 
 		// while editing, queues the changes
 		// when stopped editing, gets the queue and processes it
-		public Task ProcessPendingChangeMessagesAsync()
+		public async Task ProcessPendingChangeMessagesAsync()
 		{
-			return ReceiveInternalAsync(_queue.Keys.ToArray());
+			try
+			{
+				await ReceiveInternalAsync(_queue.Keys.ToArray()).ConfigureAwait(true);
+			}
+			catch (UserViewableException ex)
+			{
+				StateEventAggregator.Publish(new DelegatedExceptionMessage(ex));
+			}
+			catch (Exception ex)
+			{
+				// The message stays queued and is retried on the next pass.
+				Trace.Out().Warning("Processing policy change failed: '{0}'", ex);
+			}
 		}
 
 		public void Dispose()
