@@ -45,7 +45,15 @@ namespace MELRERO.Protect.Forms.Main
         /// </summary>
         public async void Receive(UpdateCachedPatchModelIfNecessaryMessage receivedEvent)
         {
-            await LoadInternalAsync().ConfigureAwait(true);
+            try
+            {
+                await LoadInternalAsync().ConfigureAwait(true);
+            }
+            catch (Exception ex)
+            {
+                Trace.Out().Warning(ex);
+                Complete();
+            }
         }
 
         private void Complete()
