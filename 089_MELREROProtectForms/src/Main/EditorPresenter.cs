@@ -678,15 +678,20 @@ namespace MELRERO.Protect.Forms.Main
 
             BeginEditing();
 
-            using (var editor = new ACConfigurationEditor())
+            try
             {
-                // The editor is disposed after the edit finishes, and the flag is cleared only
-                // after that. An exception in the edit would leave the flag set.
-                var presenter =  new ACConfigurationEditorPresenter(editor);
-                await presenter.EditConfigurationAsync(_mainForm, receivedEvent.ACConfiguration.Configuration).ConfigureAwait(true);
+                using (var editor = new ACConfigurationEditor())
+                {
+                    // The editor is disposed after the edit finishes, and the flag is cleared only
+                    // after that, even when the edit throws.
+                    var presenter =  new ACConfigurationEditorPresenter(editor);
+                    await presenter.EditConfigurationAsync(_mainForm, receivedEvent.ACConfiguration.Configuration).ConfigureAwait(true);
+                }
             }
-
-            await EndEditingAsync().ConfigureAwait(true);
+            finally
+            {
+                await EndEditingAsync().ConfigureAwait(true);
+            }
             StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.AppControlConfigurations));
         }
 
@@ -831,18 +836,24 @@ namespace MELRERO.Protect.Forms.Main
             // This presenter is passed in so the editor can call PromptOperationAsync and start an
             // agentless operation. OperationStarted then tells the code to open the operations
             // monitor.
-            var editorModel = await MachineGroupPresenter.CreateAsync(group, paths, this).ConfigureAwait(true);
-
-            using (var editor = new MachineGroupEditor(editorModel))
+            try
             {
-                editor.ShowDialog(_mainForm);
+                var editorModel = await MachineGroupPresenter.CreateAsync(group, paths, this).ConfigureAwait(true);
 
-                if (editor.OperationStarted)
+                using (var editor = new MachineGroupEditor(editorModel))
                 {
-                    StateEventAggregator.Publish(new ShowOperationsMonitorMessage());
-                }
+                    editor.ShowDialog(_mainForm);
 
-                StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.MachineGroups));
+                    if (editor.OperationStarted)
+                    {
+                        StateEventAggregator.Publish(new ShowOperationsMonitorMessage());
+                    }
+
+                    StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.MachineGroups));
+                }
+            }
+            finally
+            {
                 await EndEditingAsync().ConfigureAwait(true);
             }
         }
@@ -1075,21 +1086,26 @@ namespace MELRERO.Protect.Forms.Main
 
             // A hypervisor on the message takes priority. Without one, the vCenter server on the
             // message is used to resolve the inventory.
-            var inventoryService = receivedEvent.Hypervisor != null
-                ? await VirtualInventoryResolver.CreateAsync(receivedEvent.Hypervisor, CancellationToken.None).ConfigureAwait(true)
-                : await VirtualInventoryResolver.CreateAsync(receivedEvent.VCenterServer, CancellationToken.None).ConfigureAwait(true);
-
             VirtualServer edited;
-            // The inventory resolver is disposed once the editor closes, before the refresh below.
-            // That is why RefreshVirtualInventoryAsync gets only the edited server and not the
-            // model.
-            using (var model = inventoryService)
+            try
             {
-                var virtualServers = await VirtualServerController.FindAllPersistedServersAsync(CancellationToken.None).ConfigureAwait(true);
-                edited = await VirtualSystemsPresenter.EditServerAsync(_mainForm, model, virtualServers, CancellationToken.None).ConfigureAwait(true);
-            }
+                var inventoryService = receivedEvent.Hypervisor != null
+                    ? await VirtualInventoryResolver.CreateAsync(receivedEvent.Hypervisor, CancellationToken.None).ConfigureAwait(true)
+                    : await VirtualInventoryResolver.CreateAsync(receivedEvent.VCenterServer, CancellationToken.None).ConfigureAwait(true);
 
-            await EndEditingAsync().ConfigureAwait(true);
+                // The inventory resolver is disposed once the editor closes, before the refresh below.
+                // That is why RefreshVirtualInventoryAsync gets only the edited server and not the
+                // model.
+                using (var model = inventoryService)
+                {
+                    var virtualServers = await VirtualServerController.FindAllPersistedServersAsync(CancellationToken.None).ConfigureAwait(true);
+                    edited = await VirtualSystemsPresenter.EditServerAsync(_mainForm, model, virtualServers, CancellationToken.None).ConfigureAwait(true);
+                }
+            }
+            finally
+            {
+                await EndEditingAsync().ConfigureAwait(true);
+            }
 
             // A null result means nothing was saved, so no inventory refresh or list refresh is
             // done.
