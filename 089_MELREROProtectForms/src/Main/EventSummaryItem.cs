@@ -104,7 +104,7 @@ namespace MELRERO.Protect.Forms.Main
                 case SummaryItemCacheKey.PowerStatusScan:
                     return ImageDescriptor.OperationDown16X16;
                 case SummaryItemCacheKey.Deploy:
-                    return ImageDescriptor.Error16X16;
+                    return ImageDescriptor.OperationSuccess16X16;
             }
 
             return ImageDescriptor.Empty;
