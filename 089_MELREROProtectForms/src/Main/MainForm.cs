@@ -257,9 +257,9 @@ namespace MELRERO.Protect.Forms.Main
         {
             base.WndProc(ref msg);
 
-            // Only the query-open message whose LParam equals 1 registers the application for
-            // restart. The window answers 1 so the request is accepted.
-            if (msg.Msg == Win32Constants.WmQueryOpen && msg.LParam == new IntPtr(1))
+            // Only the query-end-session message whose LParam has bit 1 set registers the
+            // application for restart. The window answers 1 so the request is accepted.
+            if (msg.Msg == Win32Constants.WmQueryEndSession && (msg.LParam.ToInt64() & 1) != 0)
             {
                 ApplicationRestart.Register();
                 msg.Result = new IntPtr(1);
