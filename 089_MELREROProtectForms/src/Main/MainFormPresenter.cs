@@ -811,10 +811,12 @@ namespace MELRERO.Protect.Forms.Main
             }
 
             // The check is made against the running product version.
-            var updateInfo = await ProgramUpdateController.CheckForUpdateAsync(STEnvironment.ProductVersion).ConfigureAwait(false);
+            var updateInfo = await ProgramUpdateController.CheckForUpdateAsync(STEnvironment.ProductVersion).ConfigureAwait(true);
             if (updateInfo != null)
             {
-                await ShowAsync(updateInfo, showNoUpdateNotification).ConfigureAwait(true);
+                // The startup check runs without the UI context (MainForm.OnShownInternalNoContextNeededAsync),
+                // so the notices are shown through the form's UI scheduler.
+                await BusinessObjects.ThreadingExtensions.RunOnSchedulerAsync(() => ShowAsync(updateInfo, showNoUpdateNotification), _mainForm.UIScheduler).ConfigureAwait(true);
             }
         }
 
