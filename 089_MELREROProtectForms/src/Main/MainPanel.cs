@@ -391,9 +391,8 @@ namespace MELRERO.Protect.Forms.Main
                         .ConfigureAwait(false)
                     : null;
 
-            // Runs on the UI thread. The loading indicator is stopped only here, so if any fetch
-            // above throws, the spinner started in ReloadAsync stays running until a later reload
-            // succeeds.
+            // Runs on the UI thread. On success the loading indicator is stopped here; if a fetch
+            // above throws a recoverable exception, ReloadAsync stops it instead.
             Post(() =>
             {
                 grpDataVersions.Text = contentSource;
@@ -445,6 +444,7 @@ namespace MELRERO.Protect.Forms.Main
                     }
 
                     ex.Message.Trace().Warning();
+                    StopLoadingIndicator();
                     RecoverableExceptionChecker.PublishError(result, StateEventAggregator.Default);
                 }
                 finally
