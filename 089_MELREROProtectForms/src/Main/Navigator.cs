@@ -93,6 +93,13 @@ namespace MELRERO.Protect.Forms.Main
                     case NamedItem.PatchTemplatesAndGroups:
                         await SelectCategoryAsync(NamedItem.PatchTemplatesAndGroups).ConfigureAwait(true);
                         break;
+                    case NamedItem.NixPatchConfigurations:
+                    case NamedItem.NixPatchScanConfigurations:
+                    case NamedItem.NixPatchDeploymentConfigurations:
+                    case NamedItem.NixPatchGroups:
+                    case NamedItem.NixPatchConfigurationsAndGroups:
+                        await SelectCategoryAsync(NamedItem.NixPatchConfigurationsAndGroups).ConfigureAwait(true);
+                        break;
                     case NamedItem.SecurityProfileGroups:
                     case NamedItem.Policies:
                         await SelectCategoryAsync(NamedItem.PoliciesAndSpGroups).ConfigureAwait(true);
@@ -106,10 +113,10 @@ namespace MELRERO.Protect.Forms.Main
 
         public async void Receive(RefreshEntireNavigatorMessage receivedEvent)
         {
-            BuildMenuCategories();
-            // Rebuilds the section list, then reselects the remembered item so the same panel
+            BuildNavigator();
+            // Rebuilds the section list, then reselects the remembered section so the same panel
             // stays shown.
-            await SelectCategoryAsync(_currentViewItem).ConfigureAwait(true);
+            await SelectCategoryAsync(_currentViewItem == null ? null : FindViewItem(_categories, _currentViewItem.ItemType)).ConfigureAwait(true);
         }
 
         public async void Receive(RefreshItemsMessage receivedEvent)
@@ -370,6 +377,8 @@ namespace MELRERO.Protect.Forms.Main
                 case NamedItem.CommandTemplates:
                     return RefreshCategoryAsync(NamedItem.TemplatesAndOperations);
                 case NamedItem.NixPatchConfigurations:
+                case NamedItem.NixPatchScanConfigurations:
+                case NamedItem.NixPatchDeploymentConfigurations:
                 case NamedItem.NixPatchGroups:
                 case NamedItem.NixPatchConfigurationsAndGroups:
                     return RefreshCategoryAsync(NamedItem.NixPatchConfigurationsAndGroups);
