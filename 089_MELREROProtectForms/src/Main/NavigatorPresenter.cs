@@ -11,8 +11,8 @@ namespace MELRERO.Protect.Forms.Main
     internal static class NavigatorPresenter
     {
         /// <summary>
-        /// When there is no new root or a folder is moved into a folder, the dragged item's old
-        /// parent path is stripped; otherwise the new root is. Example: orig "A\B\C", dragged "A",
+        /// The dragged item's old prefix is stripped, whether or not there is a new root or a
+        /// folder is moved into a folder. Example: orig "A\B\C", dragged "A",
         /// root "X" gives "X\B\C".
         /// </summary>
         internal static string BuildNewFolderPath(string draggedOriginalPath, string newPathRoot, bool folderToFolder, string orig)
@@ -24,7 +24,7 @@ namespace MELRERO.Protect.Forms.Main
             }
             else
             {
-                nodePath = orig.RemoveFirst(newPathRoot).Trim('\\');
+                nodePath = orig.RemoveFirst(draggedOriginalPath).Trim('\\');
             }
 
 
