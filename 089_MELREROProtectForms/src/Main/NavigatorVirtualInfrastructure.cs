@@ -52,9 +52,9 @@ namespace MELRERO.Protect.Forms.Main
                     return false;
                 }
 
-                // Right-click support depends on configuration permission, so users without it
-                // never see the item menu.
-                if (!ClientPermissions.CanModifyConfiguration)
+                // Right-click support depends on configuration or scan permission, so users with
+                // neither never see the item menu.
+                if (!ClientPermissions.CanModifyConfiguration && !ClientPermissions.CanScan)
                 {
                     return false;
                 }
@@ -602,8 +602,8 @@ namespace MELRERO.Protect.Forms.Main
                 return;
             }
 
-            // Without permission to modify configuration, or with an item that has no data, a
-            // right click on a node shows no menu at all.
+            // Without permission to modify configuration or to scan, or with an item that has no
+            // data, a right click on a node shows no menu at all.
             if (SelectedItemSupportsRightClick)
             {
                 // Everything is enabled first, and DisplayVirtualItemMenu then narrows it for the
