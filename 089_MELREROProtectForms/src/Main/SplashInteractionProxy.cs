@@ -76,7 +76,7 @@ namespace MELRERO.Protect.Forms.Main
 
         public Task DisplayNotificationMessageAsync(StateValidationMessageType type, string message)
         {
-            Task task;
+            Task task = null;
             _parentWindow.InvokeIfRequired(() =>
             {
                 // Activating and raising the splash first keeps the prompt from opening behind
@@ -97,7 +97,7 @@ namespace MELRERO.Protect.Forms.Main
                         break;
                 }
             });
-            task = Task.CompletedTask;
+            task = task ?? Task.CompletedTask;
             return task;
         }
 
