@@ -24,12 +24,16 @@ namespace MELRERO.Protect.Forms.Main
 	internal static class UpdatePresenter
 	{
 		/// <summary>
-		/// Close handler for pinned alerts: the alert tag's state must be a result and message
-		/// pair, otherwise the casts throw.
+		/// Close handler for pinned alerts: the suppression is recorded only when the alert tag's
+		/// state is a result and message pair.
 		/// </summary>
 		internal static async void ClosePinnedNotification(object sender, EventArgs e)
 		{
-			await AddToSuppressionAsync(((Tuple<BusinessObjectsAutoUpdate.AutoUpdateResult, BusinessObjectsAutoUpdate.EndOfLifeMessage>)((UserInterfaceControllers.Notification)((XtraBarsAlerter.AlertButtonClickEventArgs)e).Info.Tag).State).Item2).ConfigureAwait(true);
+			var pair = ((UserInterfaceControllers.Notification)((XtraBarsAlerter.AlertButtonClickEventArgs)e).Info.Tag).State as Tuple<BusinessObjectsAutoUpdate.AutoUpdateResult, BusinessObjectsAutoUpdate.EndOfLifeMessage>;
+			if (pair != null)
+			{
+				await AddToSuppressionAsync(pair.Item2).ConfigureAwait(true);
+			}
 
 			if (sender is XtraBarsAlerter.AlertControl alertControl)
 			{
