@@ -309,12 +309,12 @@ namespace MELRERO.Protect.Forms
                                                        CancellationToken cancellationToken) {
             // The selection is read before the delete runs, because the refresh that follows
             // rebinds the grid and the selection is gone by then. The ids sent out after a "delete
-            // all" are the selected rows, not every deleted row.
+            // all" are every deleted row, not only the selected rows.
             IReadOnlyCollection<MELRERO.UI.Controllers.Scans.ScanItem> selected = this.GetSelectedAssetScans();
             // The presenter returns false when nothing was deleted, for example when the user
             // declines. In that case the view is neither refreshed nor are other views notified.
             if (ManualDatabaseMaintenancePresenter.DeleteAllAssetScans(this, assetScans)) {
-                await this.UpdateViewAfterDeleteAsync(SelectScanIds(selected), cancellationToken)
+                await this.UpdateViewAfterDeleteAsync(SelectScanIds(assetScans), cancellationToken)
                     .ConfigureAwait(true);
             }
         }
@@ -323,7 +323,7 @@ namespace MELRERO.Protect.Forms
                                                         CancellationToken cancellationToken) {
             IReadOnlyCollection<MELRERO.UI.Controllers.Deploy.DeploymentItem> selected = this.GetSelectedDeployments();
             if (ManualDatabaseMaintenancePresenter.DeleteAllDeployments(this, deployments)) {
-                await this.UpdateViewAfterDeleteAsync(SelectScanIds(selected), cancellationToken)
+                await this.UpdateViewAfterDeleteAsync(SelectScanIds(deployments), cancellationToken)
                     .ConfigureAwait(true);
             }
         }
@@ -332,7 +332,7 @@ namespace MELRERO.Protect.Forms
                                                        CancellationToken cancellationToken) {
             IReadOnlyCollection<MELRERO.UI.Controllers.Scans.ScanItem> selected = this.GetSelectedPatchScans();
             if (ManualDatabaseMaintenancePresenter.DeleteAllPatchScans(this, scans)) {
-                await this.UpdateViewAfterDeleteAsync(SelectScanIds(selected), cancellationToken)
+                await this.UpdateViewAfterDeleteAsync(SelectScanIds(scans), cancellationToken)
                     .ConfigureAwait(true);
             }
         }
@@ -341,7 +341,7 @@ namespace MELRERO.Protect.Forms
                                                              CancellationToken cancellationToken) {
             IReadOnlyCollection<MELRERO.UI.Controllers.Scans.ScanItem> selected = this.GetSelectedPowerStatusScans();
             if (ManualDatabaseMaintenancePresenter.DeleteAllPowerStatusScans(this, powerStatusScans)) {
-                await this.UpdateViewAfterDeleteAsync(SelectScanIds(selected), cancellationToken)
+                await this.UpdateViewAfterDeleteAsync(SelectScanIds(powerStatusScans), cancellationToken)
                     .ConfigureAwait(true);
             }
         }
