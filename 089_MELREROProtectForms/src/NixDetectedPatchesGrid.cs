@@ -121,6 +121,7 @@ namespace MELRERO.Protect.Forms
             return
                 this.MainGridView.GetSelectedRows()
                     .Select(row => new {row, pc = (DetectedPatchDetailComposite)this.MainGridView.GetRow(row)})
+                    .Where(t => t.pc != null)
                     .Select(t => new STGridElement<DetectedPatchDetailComposite>(this, t.row, t.pc.PatchName))
                     .Cast<IRawElementProviderSimple>()
                     .ToArray();
