@@ -308,10 +308,13 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             SetError(Resources.AgentDidNotRespond);
          }
 
-         // Whichever branch ran, the state is overwritten here, so a warning or error still
-         // reports as CompletedWithError. Status is raised by hand because _state has no notifying
+         // Unless a warning was set, the state is overwritten here, so an error reports as
+         // CompletedWithError. Status is raised by hand because _state has no notifying
          // setter.
-         _state = AgentCommandResultItemState.CommandDidNotReachAgent;
+         if (!CompletedWithWarning)
+         {
+            _state = AgentCommandResultItemState.CommandDidNotReachAgent;
+         }
          PropertyChanged?.Invoke(
             this, new PropertyChangedEventArgs("Status"));
       }
