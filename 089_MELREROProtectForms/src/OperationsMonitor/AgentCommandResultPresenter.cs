@@ -373,7 +373,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             var item =
                 CreateInternal(latestMachines, agent, message.CommandIssued, message.ControllerId);
 
-            item.SetError(message);
+            item?.SetError(message);
 
             return item;
         }

@@ -281,6 +281,12 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
 
         private void AddOrUpdate(AgentCommandResultItem item)
         {
+            // CreateViewItem returns null for a machine that is not loaded; there is no row to add.
+            if (item == null)
+            {
+                return;
+            }
+
             AgentCommandResultItem cursor = _commandResults.FastFind(item.UniqueId);
             if (cursor == null)
             {
