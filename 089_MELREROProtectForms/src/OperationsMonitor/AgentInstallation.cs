@@ -302,7 +302,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
                 if (agentInstallationItem == null)
                 {
                     Trace.Out().Error("Couldn't find task for {0}", agentInstallStatus.ResolvableMachineName);
-                    return;
+                    continue;
                 }
 
                 agentInstallationItem.SetError(agentInstallStatus);
