@@ -46,6 +46,7 @@ public sealed class AsyncDownloadManager : STUserControl
     private readonly TimeSpan _pollInterval = TimeSpan.FromSeconds(2);
     private readonly List<Action> _queuedCallbacks = new();
     private readonly object _synchronizationObject = new();
+    private int _pendingBatches;
 
     public AsyncDownloadManager()
     {
@@ -125,6 +126,7 @@ public sealed class AsyncDownloadManager : STUserControl
             var items = await BuildDownloadItemsAsync(e).ConfigureAwait(false);
             lock (_synchronizationObject)
             {
+                Interlocked.Increment(ref _pendingBatches);
                 Post(AddItems, items);
                 if (e.DownloadCompleteCallback != null)
                 {
@@ -167,6 +169,7 @@ public sealed class AsyncDownloadManager : STUserControl
     private void AddItems(IReadOnlyCollection<DownloadItem> downloads)
     {
         gdDownloadItems.AddOrUpdate(_downloadItems, downloads);
+        Interlocked.Decrement(ref _pendingBatches);
     }
 
     private void AsyncDownloadManagerSizeChanged(object sender, EventArgs e)
@@ -248,30 +251,33 @@ public sealed class AsyncDownloadManager : STUserControl
 
         // Once every item is done, the poller is disposed and nulled so the next batch starts a
         // fresh one.
-        if (AllFilesAreDone)
+        lock (_synchronizationObject)
         {
-            if (_pollingTask != null)
+            if (Volatile.Read(ref _pendingBatches) == 0 && AllFilesAreDone)
             {
-                var lockObject = _synchronizationObject;
-
-                lock (lockObject)
+                if (_pollingTask != null)
                 {
-                    _pollingTask?.Dispose();
-                    _pollingTask = null!;
-                }
-            }
+                    var lockObject = _synchronizationObject;
 
-            lock (_synchronizationObject)
-            {
-                // Callbacks run while the lock is held, so a callback that re-enters this control
-                // on another thread waiting for the same lock would block.
-                foreach (var callback in _queuedCallbacks)
-                {
-                    callback.Invoke();
+                    lock (lockObject)
+                    {
+                        _pollingTask?.Dispose();
+                        _pollingTask = null!;
+                    }
                 }
 
-                // Clearing after invoking ensures each callback fires at most once per completion.
-                _queuedCallbacks.Clear();
+                lock (_synchronizationObject)
+                {
+                    // Callbacks run while the lock is held, so a callback that re-enters this control
+                    // on another thread waiting for the same lock would block.
+                    foreach (var callback in _queuedCallbacks)
+                    {
+                        callback.Invoke();
+                    }
+
+                    // Clearing after invoking ensures each callback fires at most once per completion.
+                    _queuedCallbacks.Clear();
+                }
             }
         }
     }
