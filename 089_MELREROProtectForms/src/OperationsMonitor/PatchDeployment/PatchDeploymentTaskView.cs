@@ -839,8 +839,8 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
                 return;
             }
 
-            // StepProgress.Value is converted with the invariant culture, then clamped to 0..100
-            // and scaled against stepProgress.Max. For example, Value 50 with Max 200 gives a bar
+            // StepProgress.Value is converted with the invariant culture, then scaled against
+            // stepProgress.Max and clamped to 0..100. For example, Value 50 with Max 200 gives a bar
             // value of 25.
             int value = Convert.ToInt32(stepProgress.Value, NumberFormatInfo.InvariantInfo);
 
@@ -851,12 +851,12 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
                 return;
             }
 
-            long toUpdate = value;
-            if (value < 0)
+            long toUpdate = Convert.ToInt64(((double)value / stepProgress.Max) * 100);
+            if (toUpdate < 0)
             {
                 toUpdate = 0;
             }
-            else if (value > 100)
+            else if (toUpdate > 100)
             {
                 toUpdate = 100;
             }
@@ -867,7 +867,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
                 return;
             }
 
-            this._activeBar.Value = Convert.ToInt32(((double)toUpdate / stepProgress.Max) * 100);
+            this._activeBar.Value = (int)toUpdate;
         }
 
         /// <summary>
