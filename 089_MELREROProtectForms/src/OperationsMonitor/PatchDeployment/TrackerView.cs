@@ -629,6 +629,13 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
             // from being created or an old one from being left undisposed.
             lock (_pollerLock)
             {
+                // Dispose marks the view canceled before taking this lock, so no poller is
+                // created once the view is being disposed.
+                if (Canceled)
+                {
+                    return;
+                }
+
                 _poller?.Dispose();
                 _poller = new PollingTask(TimerTickAsync, span, span);
             }
