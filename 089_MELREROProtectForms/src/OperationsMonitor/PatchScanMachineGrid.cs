@@ -153,6 +153,11 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
                e.Column.FieldName, "MachineName", StringComparison.OrdinalIgnoreCase))
          {
             var item = GetItem<PatchScanMachineSummaryItem>(e);
+            if (item == null)
+            {
+               e.Handled = false;
+               return;
+            }
             // The machine name cell is drawn with an icon chosen from the machine type.
             STGridView.DrawCell(item.MachineName, e, item.MachineType.ToImage());
          }
