@@ -650,17 +650,25 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
 
             if (poller != null)
             {
-                // Cancel first so the polling loop can leave its wait, then block until it has
-                // finished; this keeps a late poll from updating the view after completion or
-                // cancel.
+                // Cancel first so the polling loop can leave its wait, then, off the UI thread,
+                // block until it has finished; this keeps a late poll from updating the view after
+                // completion or cancel.
                 _cts.Cancel();
 
                 try
                 {
-                    // Wait blocks the calling thread until the poller task ends.
-                    poller.Wait();
+                    // Wait blocks the calling thread until the poller task ends. The UI thread does
+                    // not wait, because the poller marshals its updates to that thread.
+                    if (InvokeRequired)
+                    {
+                        poller.Wait();
+                    }
                 }
                 catch (OperationCanceledException)
+                {
+                    Trace.Verbose("Canceled");
+                }
+                catch (AggregateException ex) when (ex.InnerExceptions.All(i => i is OperationCanceledException))
                 {
                     Trace.Verbose("Canceled");
                 }
