@@ -386,6 +386,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
 
             if (_cts != null)
             {
+                _cts.Cancel();
                 _cts.Dispose();
                 _cts = null;
             }
