@@ -85,6 +85,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             _resolvableName = machine.VirtualMachine.Name;
             _requestedAction = requestedAction;
             _machineId = machine.MachineUid;
+            _isVirtual = true;
             // A virtual machine row shows its host system's address, not the guest's.
             _ipAddress = machine.VirtualMachine.HostSystem.IPAddress;
             SetStatus(FormResources.StartingDots);
