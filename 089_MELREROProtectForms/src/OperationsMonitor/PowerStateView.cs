@@ -162,7 +162,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             _activeControllers.Increment();
             StartStatusIndicator();
 
-            var controller = PowerStateTaskPresenter.CreateVirtualPowerStateController(virtualMachines, PowerStateAction.Shutdown);
+            var controller = PowerStateTaskPresenter.CreateVirtualPowerStateController(virtualMachines, PowerStateAction.Start);
             AddMachines(virtualMachines, controller.Id, PowerStateAction.Start);
 
             return RunAsync(controller);
@@ -494,7 +494,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
         {
             SubscribeToControllerEvents(controller);
             StartStatusIndicator();
-            uxNoItems.Hide();
+            Send(() => uxNoItems.Hide());
             return controller.RunAsync();
         }
 
