@@ -66,6 +66,11 @@ namespace MELRERO.Protect.Forms.Options
 				Trace.Out().Error(exception);
 				STMessageBox.ShowError(this, FormResources.GenerateCreatingPowerShellFileError, FormResources.SaveErrorCaption);
 			}
+			catch (UnauthorizedAccessException exception)
+			{
+				Trace.Out().Error(exception);
+				STMessageBox.ShowError(this, FormResources.GenerateCreatingPowerShellFileError, FormResources.SaveErrorCaption);
+			}
 			catch (IOException exception)
 			{
 				Trace.Out().Error(exception);
