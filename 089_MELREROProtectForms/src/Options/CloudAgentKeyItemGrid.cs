@@ -70,9 +70,10 @@ namespace MELRERO.Protect.Forms.Options
 
             foreach (var row in MainGridView.GetSelectedRows())
             {
-                // The cast assumes every selected row handle maps to a CloudAgentKeyItem. A group
-                // row would fail here.
-                var item = (CloudAgentKeyItem) MainGridView.GetRow(row);
+                // Rows that do not map to a CloudAgentKeyItem, such as group rows, are skipped.
+                var item = MainGridView.GetRow(row) as CloudAgentKeyItem;
+                if (item == null)
+                    continue;
 
                 // Elements are keyed by the agent key, so identity does not depend on the row's
                 // position.
