@@ -228,7 +228,7 @@ namespace MELRERO.Protect.Forms.Options
           return false;
         }
       }
-      else if(rbDefinitionsCustomShare.Checked)
+      if(rbDefinitionsCustomShare.Checked)
       {
         if(string.IsNullOrEmpty(txtCustomURL.Text.Trim()))
         {
