@@ -540,6 +540,7 @@ namespace MELRERO.Protect.Forms.Options
 					{
 						STMessageBox.ShowError(this, errorMsg, FormResources.Error);
 					}
+					return false;
 				}
 			}
 			catch (TransactionException ex)
