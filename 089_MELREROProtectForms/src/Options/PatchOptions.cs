@@ -176,9 +176,9 @@ namespace MELRERO.Protect.Forms.Options
                 _result.NeedUiRefresh = true;
             }
 
-            // The cast truncates the per-processor value to a whole number before it is
-            // multiplied. For example, 2.5 on 4 processors stores 8, not 10.
-            int threadCount = (int) numMaxThreads.Value * Environment.ProcessorCount;
+            // The per-processor value is multiplied first and the product rounded to a whole
+            // number. For example, 2.5 on 4 processors stores 10.
+            int threadCount = (int) Math.Round(numMaxThreads.Value * Environment.ProcessorCount);
             // Only a real change in thread count sets EngineHostSettingChanged. Re-saving the same
             // value does not flag the engine host.
             if (_environmentSettings.ConsoleThreadPoolCount != threadCount)
