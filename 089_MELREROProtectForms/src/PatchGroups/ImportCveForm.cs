@@ -644,7 +644,7 @@ namespace MELRERO.Protect.Forms.PatchGroups
 
                 // Read is enabled only for a non-blank path to a file that exists now. The check
                 // repeats on every text change.
-                btnReadFile.Enabled = !string.IsNullOrWhiteSpace(txtFile.Text) && File.Exists(txtFile.Text);
+                btnReadFile.Enabled = lcBtnReadFile.Enabled = !string.IsNullOrWhiteSpace(txtFile.Text) && File.Exists(txtFile.Text);
 
                 cmbPatchGroupsWindows.Enabled = _patchesWindows.Count > 0;
                 cmbPatchGroupsLinux.Enabled = _patchesLinux.Count > 0;
