@@ -232,7 +232,22 @@ namespace MELRERO.Protect.Forms.PatchGroups
             }
 
             // An empty file is rejected before the database is touched.
-            ISet<string> possibleQNumbers = PatchScanCommandAdapter.ReadKBsFile(fileName);
+            ISet<string> possibleQNumbers;
+            try
+            {
+                possibleQNumbers = PatchScanCommandAdapter.ReadKBsFile(fileName);
+            }
+            catch (IOException)
+            {
+                STMessageBox.Show(owner, FormResources.ImportErrorReadingFile, FormResources.ImportErrorCaption);
+                return null;
+            }
+            catch (InvalidOperationException)
+            {
+                STMessageBox.Show(owner, FormResources.ImportErrorDecryptingFile, FormResources.ImportErrorCaption);
+                return null;
+            }
+
             if (!possibleQNumbers.AnyFast())
             {
                 string message = string.Format(CultureInfo.CurrentCulture, FormResources.NoValidKBsForImport_1, fileName);
