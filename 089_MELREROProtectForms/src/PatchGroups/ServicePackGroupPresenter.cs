@@ -203,6 +203,10 @@ namespace MELRERO.Protect.Forms.PatchGroups
                     existingGroupItem.SelectedServicePackName = string.Empty;
                     existingGroupItem.SelectedServicePackOrdinal = null;
                     existingGroupItem.UseLatest = true;
+                    foreach (DeployableProduct product in viewItem.AssociatedProducts)
+                    {
+                        _group.AddOrUpdateProduct(product.ProductUid, string.Empty, (byte?)null, true);
+                    }
                 }
                 else if (viewItem.IsExclude)
                 {
