@@ -172,9 +172,10 @@ namespace MELRERO.Protect.Forms
             else
             {
                 this.SetViewOnly(this._scanTemplate.IsSystem);
-                // This is skipped in read-only mode so it does not re-enable the groups
-                // SetViewOnly has just disabled.
-                this.PatchGroupEnableOptions();
+                // This is skipped in read-only mode and for system templates so it does not
+                // re-enable the groups SetViewOnly has just disabled.
+                if (!this._scanTemplate.IsSystem)
+                    this.PatchGroupEnableOptions();
             }
 
             // The busy indicator stops only after every control has been filled and its enabled
