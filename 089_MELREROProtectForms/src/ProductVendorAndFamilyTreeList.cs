@@ -133,14 +133,14 @@ namespace MELRERO.Protect.Forms {
                         ControlExtensions.AccumulateNodeAndParents(productNode, touched, 2);
                     }
 
-                    if (familyIds.Contains(family.Id)) {
+                    if (familyIds.Contains(((Family)family.Tag).Id)) {
                         family.Checked = true;
                         tlVendorFamily.CheckChildrenBasedOnParent(family, null);
                         ControlExtensions.AccumulateNodeAndParents(family, touched, 1);
                     }
                 }
 
-                if (vendorIds.Contains(vendor.Id)) {
+                if (vendorIds.Contains(((ProductVendorHierarchy)vendor.Tag).Id)) {
                     vendor.Checked = true;
                     tlVendorFamily.CheckChildrenBasedOnParent(vendor, null);
                     touched.Add(vendor);
