@@ -134,6 +134,9 @@ namespace MELRERO.Protect.Forms.Reports
             IReadOnlyList<string> distributions = await distributionsTask.ConfigureAwait(true);
             AddDistributions(distributions);
 
+            ReportGalleryPresenter presenter = await presenterTask.ConfigureAwait(true);
+            _reportGalleryPresenter = presenter;
+
             // If the dialog was closed while the lookups were loading, it stops here. No handlers
             // are attached and no report is selected.
             if (Canceled)
@@ -148,13 +151,10 @@ namespace MELRERO.Protect.Forms.Reports
             chkViewCurrentStatus.CheckedChanged += ViewCurrentStatusCheckedChanged;
             tlReports.FocusedNodeChanged += TlReportsFocusedNodeChanged;
             cmbOSDistribution.SelectedIndexChanged += OSDistributionChanged;
-            // SetCurrentReport(null) runs before the presenter is assigned, and that path never
-            // touches _reportGalleryPresenter. Handlers that reach FillDeployments or FillScans
-            // rely on the presenter being assigned by the time a user focuses a report.
+            // The presenter is assigned before these handlers are attached, so handlers that reach
+            // FillDeployments or FillScans always find it. SetCurrentReport(null) never touches
+            // _reportGalleryPresenter.
             SetCurrentReport(null);
-
-            ReportGalleryPresenter presenter = await presenterTask.ConfigureAwait(true);
-            _reportGalleryPresenter = presenter;
         }
 
         protected override Task OnShownAsync()
@@ -500,7 +500,7 @@ namespace MELRERO.Protect.Forms.Reports
                 return;
             }
 
-            btnGenerate.Enabled = btnAdvancedFilters.Enabled = e.Item;
+            btnGenerate.Enabled = btnAdvancedFilters.Enabled = e.Item && tlReports.FocusedNode?.Tag is ReportDefinitionItem;
         }
 
         /// <summary>
