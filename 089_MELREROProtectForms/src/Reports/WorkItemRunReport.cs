@@ -72,7 +72,21 @@ namespace MELRERO.Protect.Forms.Reports
 
             // ConfigureAwait(true) resumes on the captured context so the callback and publish
             // below run there.
-            InMemoryReportResult memoryResult = await ReportDriver.GenerateAndDisplayReportAsync(_reportDefinition.AssemblyName, _reportDefinition.ClassName, _reportOptions, _reportDefinition.DisplayName, _reportState, StateEventAggregator.Default, cancellationToken).ConfigureAwait(true);
+            InMemoryReportResult memoryResult;
+            try
+            {
+                memoryResult = await ReportDriver.GenerateAndDisplayReportAsync(_reportDefinition.AssemblyName, _reportDefinition.ClassName, _reportOptions, _reportDefinition.DisplayName, _reportState, StateEventAggregator.Default, cancellationToken).ConfigureAwait(true);
+            }
+            catch (ReportException ex)
+            {
+                _callback.Invoke(ex.ErrorCode, ReportDriver.ExtractErrorMessage(ex));
+                return Result = ActionResult.Success;
+            }
+            catch (Exception)
+            {
+                _callback.Invoke(ErrorCode.UnexpectedError, string.Empty);
+                throw;
+            }
 
             if (cancellationToken.IsCancellationRequested)
             {
