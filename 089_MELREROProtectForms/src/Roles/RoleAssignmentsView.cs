@@ -192,6 +192,14 @@ internal sealed class RoleAssignmentsView : STForm
       var user1 = account.UserName;
       Trace.Out().Verbose("Domain {0}/{1}, User: {2}", domain, account.Domain, user1);
 
+      var existing = _state.FindUser(domain, user1);
+      if (existing != null && !ReferenceEquals(existing, user))
+         {
+         var message = string.Format(CultureInfo.CurrentCulture, FormResources.User_X_AlreadyExists, string.Format(CultureInfo.InvariantCulture, "{0}\\{1}", domain, user1));
+         STMessageBox.ShowError(this, message, FormResources.AdministerRolesCaption);
+         return;
+         }
+
       user.Role = editor.GetSelectedRole();
       user.Domain = domain;
       user.UserName = user1;
@@ -297,8 +305,8 @@ internal sealed class RoleAssignmentsView : STForm
 
    void GvRolesFocusNodeChanged(object sender, EventArgs e)
       {
-      // Edit and delete are enabled only while a row is selected.
-      var state = gdRoles.GetSelectedEntities<Guid, RoleItem>().FirstOrDefault() != null;
+      // Edit and delete are enabled only while a row is selected and editing is allowed.
+      var state = btnNew.Enabled && gdRoles.GetSelectedEntities<Guid, RoleItem>().FirstOrDefault() != null;
       btnEdit.Enabled = state;
       btnDelete.Enabled = state;
       }
