@@ -138,7 +138,7 @@ namespace MELRERO.Protect.Forms.Roles
         /// </summary>
         protected override Task OnLoadAsync()
         {
-            if (UserReadOnly)
+            if (UserReadOnly || _initialUserReadOnly)
             {
                 txtUser.Enabled = false;
                 btnFindUser.Enabled = false;
