@@ -54,9 +54,13 @@ namespace MELRERO.Protect.Forms {
       catch (Exception ex) {
         // Only exceptions meant for users are shown in a message box. All others are only traced.
         if (ex is UserViewableException) {
-          // ConfigureAwait(false) above means this message box may be shown from a thread-pool
-          // thread rather than the UI thread.
-          STMessageBox.ShowError(_owner, ex.Message, FormResources.DatabaseMaintenance);
+          // ConfigureAwait(false) above means this code may run on a thread-pool thread, so the
+          // message box is shown on the owner's UI thread.
+          if (_owner.InvokeRequired) {
+            _owner.Invoke((MethodInvoker)(() => STMessageBox.ShowError(_owner, ex.Message, FormResources.DatabaseMaintenance)));
+          } else {
+            STMessageBox.ShowError(_owner, ex.Message, FormResources.DatabaseMaintenance);
+          }
         } else {
           Trace.Out().Error(ex);
         }
