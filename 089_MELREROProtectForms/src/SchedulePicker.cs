@@ -1184,6 +1184,9 @@ namespace MELRERO.Protect.Forms
             {
                 return;
             }
+            // The remote schedule is built before the console task is touched, so a choice that
+            // cannot be mapped stops the save before anything is stored.
+            CalvavexSchedule remoteSchedule = CreateCalvavexSchedule();
             if (operation.ScheduleConsole == null)
             {
                 string userEntityId = CredentialOwnerContext.GetCurrent().User.Value;
@@ -1194,13 +1197,12 @@ namespace MELRERO.Protect.Forms
                     CredentialEntityId = userEntityId
                 };
                 // ConfigureAwait(true) keeps the continuation on the UI thread, which is needed
-                // because SaveSchedule and CreateCalvavexSchedule read controls.
+                // because SaveSchedule reads controls.
                 operation.ScheduleConsole = await ScheduledTaskItem.CreateAsync(newTask, StateEventAggregator.Default, CancellationToken.None).ConfigureAwait(true);
             }
             await SaveScheduleAsync(operation.ScheduleConsole).ConfigureAwait(true);
-            // The remote schedule is built after the console task is updated, so both come from
-            // the same control state.
-            operation.SetRemoteSchedule(CreateCalvavexSchedule());
+            // Both the console task and the remote schedule come from the same control state.
+            operation.SetRemoteSchedule(remoteSchedule);
         }
 
         /// <summary>
