@@ -106,9 +106,16 @@ namespace MELRERO.Protect.Forms.ScheduleViewer
                         return;
                     }
 
-                    // After ConfigureAwait(false) the rest may run off the UI thread until the
-                    // next await with ConfigureAwait(true).
-                    EnvironmentSettings settings = await STEnvironment.LoadEnvironmentSettingsAsync().ConfigureAwait(false);
+                    // ConfigureAwait(true) keeps the rest on the UI thread, which reads the
+                    // credential control and closes the form.
+                    EnvironmentSettings settings = await STEnvironment.LoadEnvironmentSettingsAsync().ConfigureAwait(true);
+
+                    // The dialog may have been closed while the settings loaded.
+                    if (Canceled)
+                    {
+                        Trace.Out().Verbose("Canceled");
+                        return;
+                    }
                     
                     // Unassigned or missing details fall back to the console-wide connection
                     // method.
