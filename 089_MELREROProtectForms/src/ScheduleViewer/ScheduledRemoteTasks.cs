@@ -464,11 +464,10 @@ namespace MELRERO.Protect.Forms.ScheduleViewer {
 					await _stClient!.CopyTasksAsync(task, schedule, CancellationToken).ConfigureAwait(true);
 				}
 				else {
-					// ConfigureAwait(false) here means the following lines may run off the UI
-					// thread.
-					var item = await ScheduledTaskItem.CreateAsync(task.Task, StateEventAggregator.Default, CancellationToken).ConfigureAwait(false);
+					// ConfigureAwait(true) here keeps the following lines on the UI thread.
+					var item = await ScheduledTaskItem.CreateAsync(task.Task, StateEventAggregator.Default, CancellationToken).ConfigureAwait(true);
 					var name = string.Format(CultureInfo.CurrentCulture, "{0}-{1}", task.Task.Description, FormResources.TaskCopySuffix);
-					var copy = await item.CreateCopyAsync(task.Task.ScheduledOperation, name, StateEventAggregator.Default, CancellationToken).ConfigureAwait(false);
+					var copy = await item.CreateCopyAsync(task.Task.ScheduledOperation, name, StateEventAggregator.Default, CancellationToken).ConfigureAwait(true);
 
 					// Clear the ID.
 					copy.ScheduledTaskDto!.Id = null;
