@@ -237,10 +237,16 @@ namespace MELRERO.Protect.Forms.SmartFilter
             // Copy replaces _group, so later saves in this dialog write the copy, not the group
             // that was passed in.
             _group = _group.Copy(txtFilterName.Text);
-            await SaveGroupAsync().ConfigureAwait(true);
-
-            DialogResult = DialogResult.OK;
-            Close();
+            var saved = await MultiUserPresenter.TrySaveAsync(
+                this, 
+                SaveGroupAsync, 
+                FormResources.SmartFilter, 
+                _group.Name).ConfigureAwait(true);
+            if(saved)
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
         }
 
         private bool DuplicateFilterName()
