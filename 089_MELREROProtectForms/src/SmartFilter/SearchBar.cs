@@ -91,7 +91,13 @@ namespace MELRERO.Protect.Forms.SmartFilter
             // is raised.
             if (group.Id < 1)
             {
+                var previousValue = cboSmartFilters.EditValue;
                 SelectSmartFilter(group.Name, true);
+                if (Equals(previousValue, cboSmartFilters.EditValue))
+                {
+                    OnSmartFilterChanged(true);
+                }
+
                 return;
             }
 
