@@ -100,7 +100,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
                 await Task.WhenAll(deploymentSettingsRecord, deployDetail).ConfigureAwait(true);
 
                 // When there are no patch deployment settings, the screen is left cleared and the
-                // presenter keeps its earlier deployment record.
+                // new presenter holds no deployment record.
                 if (deploymentSettingsRecord.Result == null)
                 {
                     return;
@@ -147,9 +147,14 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
         private void LnkSendReportToLinkClicked(object sender, EventArgs e)
         {
+            if (this._presenter?.CurrentDeployment == null)
+            {
+                return;
+            }
+
             var scanMachineIds = this.GetAllScanMachineIds();
-            // This relies on a deployment having been bound; CurrentDeployment and DeployMachines
-            // come from the presenter set up in BuildViewAsync.
+            // CurrentDeployment and DeployMachines come from the presenter set up in
+            // BuildViewAsync; nothing is sent while no deployment is bound.
             SendEmailPresenter.SelectEmailRecipients(this.ParentForm, scanMachineIds, this._presenter.CurrentDeployment.Id);
         }
 
