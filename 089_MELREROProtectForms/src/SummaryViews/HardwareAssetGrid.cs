@@ -230,7 +230,11 @@ namespace MELRERO.Protect.Forms.SummaryViews
             // currently sorted and grouped.
             foreach (var rowHandle in rows)
             {
-                var item = (DetectedHardware)MainGridView.GetRow(rowHandle);
+                if (!(MainGridView.GetRow(rowHandle) is DetectedHardware item))
+                {
+                    continue;
+                }
+
                 list.Add(new STGridElement<DetectedHardware>(this, rowHandle, item.QualifiedMachineName));
             }
 
