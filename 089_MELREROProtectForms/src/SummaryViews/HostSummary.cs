@@ -194,8 +194,18 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
             // CancellationToken.None means this lookup cannot be cancelled once started, even if
             // the panel is closed.
-            var server = new VirtualServer(r,
-                await r.FindHostedImagesAsync(CancellationToken.None).ConfigureAwait(true));
+            VirtualServer server;
+
+            try
+            {
+                server = new VirtualServer(r,
+                    await r.FindHostedImagesAsync(CancellationToken.None).ConfigureAwait(true));
+            }
+            catch (Exception ex)
+            {
+                Trace.Out().Warning($"Hosted images lookup failed: {ex.Message}");
+                return;
+            }
 
             RefreshPresenter.Refresh(this, server);
         }
@@ -204,10 +214,17 @@ namespace MELRERO.Protect.Forms.SummaryViews
             object sender,
             EventArgs e)
         {
-            // This runs only after Bind has set a presenter; unlike the refresh handler there is
-            // no null check here.
+            // Like the refresh handler, nothing is scanned until Bind has set a presenter.
             lock (_presenterBinding)
+            {
+                if (_presenter == null)
+                {
+                    Trace.Out().Warning("Nothing to scan.");
+                    return;
+                }
+
                 _presenter.Scan();
+            }
         }
         #endregion
 
