@@ -134,7 +134,12 @@ namespace MELRERO.Protect.Forms.SummaryViews.Logging
 
             foreach (var rowHandle in rows)
             {
-                var item = (EventHistoryLogItem)this.MainGridView.GetRow(rowHandle);
+                var item = this.MainGridView.GetRow(rowHandle) as EventHistoryLogItem;
+                if (item == null)
+                {
+                    continue;
+                }
+
                 // Each selected row is exposed to automation under its formatted text.
                 list.Add(new STGridElement<EventHistoryLogItem>(this, rowHandle, item.ToFormatted()));
             }
