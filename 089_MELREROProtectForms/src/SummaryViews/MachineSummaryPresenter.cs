@@ -268,11 +268,12 @@ namespace MELRERO.Protect.Forms.SummaryViews
                                 // because the query runs against CurrentSmartFilter.
                                 await ReloadSmartFiltersAsync(_view.SearchBar).ConfigureAwait(true);
 
-                                // The cache is cleared only once the smart filter reload has
-                                // finished. If awaiting findMachines then throws, _allMachines
-                                // stays empty while the view keeps the items it last had.
+                                // The cache is cleared only once the smart filter reload and the
+                                // machine fetch have finished. If awaiting findMachines throws,
+                                // _allMachines keeps the machines it last had.
+                                IReadOnlyList<Machine> found = await findMachines.ConfigureAwait(true);
                                 _allMachines.Clear();
-                                foreach (Machine m in await findMachines.ConfigureAwait(true))
+                                foreach (Machine m in found)
                                 {
                                     _allMachines[m] = m;
                                 }
