@@ -139,6 +139,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             // GetItem.
             return MainGridView
                 .GetSelectedRows()
+                .Where(row => MainGridView.GetRow(row) is NixDeploymentHistoryViewItem)
                 .Select(row => new STGridElement<NixDeploymentHistoryViewItem>(
                     this, row, ((NixDeploymentHistoryViewItem)MainGridView.GetRow(row)).ToAutomationFormat()))
                 .Cast<IRawElementProviderSimple>()
