@@ -403,7 +403,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
                                        ? patch.ProductName
                                        : patch.Title;
 
-            if (string.IsNullOrEmpty(lcTxtSummary.Text))
+            if (string.IsNullOrEmpty(lblProductTitle.Text))
             {
                 // Format arguments in order: product name, service pack name, download file name.
                 lblProductTitle.Text = string.Format(System.Globalization.CultureInfo.CurrentCulture, FormResources.XSpaceYDashZ_3, patch.ProductName, patch.ServicePackName, patch.DownloadFileName);
