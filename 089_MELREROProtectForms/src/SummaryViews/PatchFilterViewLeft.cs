@@ -186,6 +186,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
                             patchTypes |= (short)node.PatchTypeValue;
                         }
                         break;
+                    case PatchCategory.None:
                     case PatchCategory.SecurityPatches:
 
                         foreach (PatchScanTemplateSeverityTreeNode severityNode in node.Nodes.OfType<PatchScanTemplateSeverityTreeNode>())
