@@ -180,7 +180,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             FindPatchCompositeAsync(DetectedPatchDetailComposite patch, IReadOnlyCollection<Machine> machines)
         {
             // The model is not null-checked here; with no scan loaded the installed and missing
-            // lookups run against a null model.
+            // lookups return empty lists.
             var model = await FindModelAsync(CancellationToken.None).ConfigureAwait(true);
 
             // The patch lookup and both machine lookups run at once; all three are awaited before
@@ -285,6 +285,12 @@ namespace MELRERO.Protect.Forms.SummaryViews
         private static async Task<IReadOnlyList<Machine>> SelectMachinesAsync(PatchScanViewModel model,
             IReadOnlyCollection<Machine> machines, IKeyedType<DetectedPatchKey> patch, Func<DetectedPatchDetail, bool> selector)
         {
+            if (model is null)
+            {
+                Log.Out().Warning("No model loaded.");
+                return Array.Empty<Machine>();
+            }
+
             var matchingPatch = await model.FindPatchAsync(machines,
                 DownloadPath, patch, selector, StateEventAggregator.Default).ConfigureAwait(false);
 
