@@ -192,6 +192,11 @@ namespace MELRERO.Protect.Forms.SummaryViews
             var machines = await DetectedPatchesController
                 .SelectMachinesWithPatchDetectedAsync(patch, StateEventAggregator.Default, CancellationToken.None)
                 .ConfigureAwait(true);
+            if (!string.Equals(_currentBulletinInView, patch.BulletinId, StringComparison.OrdinalIgnoreCase) ||
+                !string.Equals(_currentKbInView, patch.KB, StringComparison.OrdinalIgnoreCase))
+            {
+                return;
+            }
             SetMachines(machines);
         }
 
