@@ -46,11 +46,15 @@ namespace MELRERO.CustomPatch.Data
         }
 
         /// <summary>
-        /// Items removed by Clear keep their ItemChanged subscription and will still notify this
-        /// collection.
+        /// Items removed by Clear are unsubscribed, so they no longer notify this collection.
         /// </summary>
         protected override void ClearItems()
         {
+            foreach (var item in this)
+            {
+                item.ItemChanged -= ItemOnItemChanged;
+            }
+
             base.ClearItems();
             OnItemChanged(EventArgs.Empty);
         }
