@@ -36,8 +36,15 @@ namespace MELRERO.CustomPatch.Data
 
         public void Clear()
         {
-            // Clear keeps the bulletins' subscriptions and raises no events.
+            // Clear unsubscribes the bulletins and raises the collection changed event.
+            foreach (var customBulletin in _customBulletinList.Where(item => item != null))
+            {
+                customBulletin.CustomBulletinChanged -= item_OnCustomBulletinChanged;
+            }
+
             _customBulletinList.Clear();
+
+            SendOnCustomBulletinCollectionChanged();
         }
 
         public bool Contains(CustomBulletin item)
@@ -45,22 +52,11 @@ namespace MELRERO.CustomPatch.Data
             return _customBulletinList.Contains(item);
         }
 
-        /// <summary>
-        /// Subscribes to the non-null entries already in the target array before copying, and
-        /// raises a collection change.
-        /// </summary>
         public void CopyTo(CustomBulletin[] array, int arrayIndex)
         {
             MELRERO.Core.Argument.NotNull(array, "array");
 
-            foreach (var customBulletin in array.Where(item => item != null))
-            {
-                customBulletin.CustomBulletinChanged += item_OnCustomBulletinChanged;
-            }
-
             _customBulletinList.CopyTo(array, arrayIndex);
-
-            SendOnCustomBulletinCollectionChanged();
         }
 
         public int Count
