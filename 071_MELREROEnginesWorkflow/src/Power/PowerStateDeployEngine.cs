@@ -307,7 +307,7 @@ using ConnectionMethod = MELRERO.Data.Services.Machines.ConnectionMethod;
 
             // The address is determined by the connection method associated with the machine.
             var address = realMachine.ConnectionMethod == ConnectionMethod.StName
-                ? (string.IsNullOrWhiteSpace(realMachine.FullyQualifiedDomainName) ? realMachine.NameOrAddress : realMachine.FullyQualifiedDomainName)
+                ? (string.IsNullOrWhiteSpace(realMachine.FullyQualifiedDomainName) ? (string.IsNullOrEmpty(realMachine.NameOrAddress) && realMachine.IPAddress != null ? realMachine.IPAddress.ToString() : realMachine.NameOrAddress) : realMachine.FullyQualifiedDomainName)
                 : (realMachine.IPAddress != null ? realMachine.IPAddress.ToString() : realMachine.NameOrAddress);
 
             // With StName the FQDN is preferred, falling back to NameOrAddress; otherwise the IP
