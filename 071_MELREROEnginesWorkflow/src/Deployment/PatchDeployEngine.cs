@@ -152,7 +152,7 @@ namespace MELRERO.Engines.Workflow.Deployment
             // address otherwise; with any other method, the IP address is used, falling back to
             // the name or address.
             string nodeName = result.Machine.ConnectionMethod == ConnectionMethod.DNS
-                ? (string.IsNullOrWhiteSpace(result.Machine.FullyQualifiedDomainName) ? result.Machine.NameOrAddress : result.Machine.FullyQualifiedDomainName)
+                ? (string.IsNullOrWhiteSpace(result.Machine.FullyQualifiedDomainName) ? (string.IsNullOrEmpty(result.Machine.NameOrAddress) && result.Machine.IPAddress != null ? result.Machine.IPAddress.ToString() : result.Machine.NameOrAddress) : result.Machine.FullyQualifiedDomainName)
                 : (result.Machine.IPAddress?.ToString() ?? result.Machine.NameOrAddress);
 
 
