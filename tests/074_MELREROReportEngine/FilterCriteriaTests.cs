@@ -1,0 +1,18 @@
+using MELRERO.ReportEngine;
+using Xunit;
+
+namespace Tests.ReportEngine {
+
+    public class FilterCriteriaTests {
+
+        [Fact]
+        public void AFilterWithBracesInAValueAndAnEmptyGroupGivesItsWhereClause() {
+            // A group with one condition and an empty sub-group.
+            var options = new ReportOptions("<ReportOptions><FilterCriteria><CriteriaGroup link=\"and\">"
+                + "<Criteria dsSqlIdentifier=\"cf.value\" dsDelimitAsType=\"STRING\">Team {1}</Criteria>"
+                + "<CriteriaGroup link=\"or\" /></CriteriaGroup></FilterCriteria></ReportOptions>");
+
+            Assert.Equal("WHERE (cf.value = 'Team {1}')", options.CriteriaGroup.GetSqlWhereClause(true));
+        }
+    }
+}
