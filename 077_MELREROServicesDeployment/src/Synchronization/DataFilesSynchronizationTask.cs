@@ -345,9 +345,9 @@ namespace MELRERO.Services.Deployment.Synchronization
             lock (coreFileOperations.Lock)
             {
                 _synchronizedOperation = new RunningOperation(this, _distributionServerId);
-                // An entry in the default state, or a waiting download, means a download owns the
-                // queue, so this sync must wait until EndSynchronizedTask starts it.
-                var waiting = coreFileOperations.Operations.FirstOrDefault(operation => operation.State == default(OperationState) || operation.State == OperationState.DownloadWaiting);
+                // A download in progress, or a waiting download, owns the queue, so this sync must
+                // wait until EndSynchronizedTask starts it.
+                var waiting = coreFileOperations.Operations.FirstOrDefault(operation => operation.State == default(OperationState) || operation.State == OperationState.DownloadInProgress || operation.State == OperationState.DownloadWaiting);
                 if (waiting != null)
                 {
                     // Another operation is ongoing, put this synchronization on wait.
