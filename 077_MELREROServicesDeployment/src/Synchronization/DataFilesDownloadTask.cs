@@ -396,7 +396,8 @@ namespace MELRERO.Services.Deployment.Synchronization
                     else
                     {
                         nextTask.State = OperationState.SyncInProgress;
-                        ((DataFilesSynchronizationTask)nextTask.AsyncTask).StartOperation();
+                        var syncTask = (DataFilesSynchronizationTask)nextTask.AsyncTask;
+                        Task.Run(() => syncTask.StartOperation());
                     }
 
                     nextTask = threadOperations.Operations
