@@ -351,9 +351,8 @@ namespace MELRERO.Engines.PowerShell
 
       try
       {
-        // The parameter XML is read as ASCII, so characters outside ASCII become question marks
-        // before they are parsed.
-        using (var input = new System.IO.MemoryStream(Encoding.ASCII.GetBytes(parameters)))
+        // The parameter XML is read as UTF-8, so characters outside ASCII are kept.
+        using (var input = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(parameters)))
         {
           using (var reader = System.Xml.XmlReader.Create(input))
           {
