@@ -26,5 +26,16 @@ namespace Tests.EngineHost {
                 Assert.Null(queue.Dequeue(new CancellationTokenSource()));
             }
         }
+
+        /// <summary>Cancelling the only queued command leaves no work signalled to the waiting loop.</summary>
+        [Fact]
+        public void CancellingTheOnlyQueuedCommandLeavesNothingToWaitFor() {
+            using (var queue = new CommandQueue()) {
+                Guid command = Guid.NewGuid();
+                queue.Enqueue(command, Guid.NewGuid(), new byte[0]);
+                queue.Cancel(command);
+                Assert.False(queue.WaitForQueuedCommand(TimeSpan.Zero, CancellationToken.None));
+            }
+        }
     }
 }
