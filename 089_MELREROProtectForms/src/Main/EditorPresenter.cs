@@ -706,12 +706,17 @@ namespace MELRERO.Protect.Forms.Main
 
             var template = message.Item as AssetScanTemplate;
 
-            if (template != null)
+            try
             {
-                AssetScanTemplateEditor.EditAssetScanTemplate(_mainForm, template);
+                if (template != null)
+                {
+                    AssetScanTemplateEditor.EditAssetScanTemplate(_mainForm, template);
+                }
             }
-
-            await EndEditingAsync().ConfigureAwait(true);
+            finally
+            {
+                await EndEditingAsync().ConfigureAwait(true);
+            }
             StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.AssetScanTemplates));
         }
 
@@ -732,9 +737,14 @@ namespace MELRERO.Protect.Forms.Main
             {
                 BeginEditing();
 
-                await DeploymentTemplateEditorPresenter.EditDeployTemplateAsync(_mainForm, template, message.Paths).ConfigureAwait(true);
-
-                await EndEditingAsync().ConfigureAwait(true);
+                try
+                {
+                    await DeploymentTemplateEditorPresenter.EditDeployTemplateAsync(_mainForm, template, message.Paths).ConfigureAwait(true);
+                }
+                finally
+                {
+                    await EndEditingAsync().ConfigureAwait(true);
+                }
                 StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.DeploymentTemplates));
             }
         }
@@ -754,16 +764,22 @@ namespace MELRERO.Protect.Forms.Main
 
             BeginEditing();
 
-            using (var editor = new FavoriteEditor())
+            try
             {
-                // The result replaces the local favorite, so ScanNow scans the edited version and
-                // not the one that was loaded.
-                favorite = editor.EditFavorite(_mainForm, favorite);
-
-                if (editor.ScanNow)
+                using (var editor = new FavoriteEditor())
                 {
-                    StateEventAggregator.Publish(new ScanFavoriteMessage(favorite));
+                    // The result replaces the local favorite, so ScanNow scans the edited version and
+                    // not the one that was loaded.
+                    favorite = editor.EditFavorite(_mainForm, favorite);
+
+                    if (editor.ScanNow)
+                    {
+                        StateEventAggregator.Publish(new ScanFavoriteMessage(favorite));
+                    }
                 }
+            }
+            finally
+            {
                 await EndEditingAsync().ConfigureAwait(true);
             }
 
@@ -779,8 +795,14 @@ namespace MELRERO.Protect.Forms.Main
 
             BeginEditing();
 
-            CalmeRioTemplatePresenter.EditCalmeRioTemplate(_mainForm, message.Item as CalmeRioTemplateDetails);
-            await EndEditingAsync().ConfigureAwait(true);
+            try
+            {
+                CalmeRioTemplatePresenter.EditCalmeRioTemplate(_mainForm, message.Item as CalmeRioTemplateDetails);
+            }
+            finally
+            {
+                await EndEditingAsync().ConfigureAwait(true);
+            }
             StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.CalmeRioTemplates));
         }
 
@@ -870,9 +892,14 @@ namespace MELRERO.Protect.Forms.Main
             {
                 BeginEditing();
 
-                await NixPatchDeploymentConfigurationPresenter.EditConfigurationAsync(_mainForm, configuration, message.Paths, CancellationToken.None).ConfigureAwait(true);
-
-                await EndEditingAsync().ConfigureAwait(true);
+                try
+                {
+                    await NixPatchDeploymentConfigurationPresenter.EditConfigurationAsync(_mainForm, configuration, message.Paths, CancellationToken.None).ConfigureAwait(true);
+                }
+                finally
+                {
+                    await EndEditingAsync().ConfigureAwait(true);
+                }
                 StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.NixPatchDeploymentConfigurations));
             }
         }
@@ -904,9 +931,14 @@ namespace MELRERO.Protect.Forms.Main
             {
                 BeginEditing();
 
-                await NixPatchScanConfigurationPresenter.EditConfigurationAsync(_mainForm, configuration, message.Paths, CancellationToken.None).ConfigureAwait(true);
-
-                await EndEditingAsync().ConfigureAwait(true);
+                try
+                {
+                    await NixPatchScanConfigurationPresenter.EditConfigurationAsync(_mainForm, configuration, message.Paths, CancellationToken.None).ConfigureAwait(true);
+                }
+                finally
+                {
+                    await EndEditingAsync().ConfigureAwait(true);
+                }
                 StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.NixPatchScanConfigurations));
             }
         }
@@ -935,12 +967,18 @@ namespace MELRERO.Protect.Forms.Main
                 // save also shows the new group in the navigation.
                 var newGroup = patchGroup.Id < 1;
 
-                var details = await PatchGroupPresenter.CreatePatchGroupAsync(
-                    _mainForm, 
-                    patchGroup, 
-                    Array.Empty<PatchBase>()).ConfigureAwait(true);
-
-                await EndEditingAsync().ConfigureAwait(true);
+                PatchGroupDetail details;
+                try
+                {
+                    details = await PatchGroupPresenter.CreatePatchGroupAsync(
+                        _mainForm, 
+                        patchGroup, 
+                        Array.Empty<PatchBase>()).ConfigureAwait(true);
+                }
+                finally
+                {
+                    await EndEditingAsync().ConfigureAwait(true);
+                }
 
                 if (details != null)
                 {
@@ -970,9 +1008,14 @@ namespace MELRERO.Protect.Forms.Main
             {
                 BeginEditing();
              
-                await PatchScanTemplatePresenter.EditTemplateAsync(_mainForm, patchScanTemplate, message.Paths).ConfigureAwait(true);
-
-                await EndEditingAsync().ConfigureAwait(true);
+                try
+                {
+                    await PatchScanTemplatePresenter.EditTemplateAsync(_mainForm, patchScanTemplate, message.Paths).ConfigureAwait(true);
+                }
+                finally
+                {
+                    await EndEditingAsync().ConfigureAwait(true);
+                }
                 StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.PatchScanTemplates));
             }
         }
@@ -1021,12 +1064,18 @@ namespace MELRERO.Protect.Forms.Main
 
             BeginEditing();
 
-            await presenter.EditPolicyAsync(owner, policy, deleteIfCancelInEditor).ConfigureAwait(true);
+            try
+            {
+                await presenter.EditPolicyAsync(owner, policy, deleteIfCancelInEditor).ConfigureAwait(true);
 
-            // A policy can affect several navigator sections, so the whole navigator is refreshed
-            // instead of one item list.
-            RefreshNavigatorSectionsUsedByPolicies();
-            await EndEditingAsync().ConfigureAwait(true);
+                // A policy can affect several navigator sections, so the whole navigator is refreshed
+                // instead of one item list.
+                RefreshNavigatorSectionsUsedByPolicies();
+            }
+            finally
+            {
+                await EndEditingAsync().ConfigureAwait(true);
+            }
         }
 
         private async Task EditPowerStateTemplateAsync(EditItemMessage message)
@@ -1038,8 +1087,14 @@ namespace MELRERO.Protect.Forms.Main
 
             BeginEditing();
 
-            PowerStateTemplateEditor.EditPowerTemplate(_mainForm, message.Item as PowerRebootOptionsPart);
-            await EndEditingAsync().ConfigureAwait(true);
+            try
+            {
+                PowerStateTemplateEditor.EditPowerTemplate(_mainForm, message.Item as PowerRebootOptionsPart);
+            }
+            finally
+            {
+                await EndEditingAsync().ConfigureAwait(true);
+            }
             StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.PowerScheduleTemplates));
         }
 
@@ -1062,17 +1117,23 @@ namespace MELRERO.Protect.Forms.Main
 
             BeginEditing();
 
-            using (new WaitCursor())
+            try
             {
-                using (var editor = new ServicePackGroupEditor(servicePackGroup))
+                using (new WaitCursor())
                 {
-                    // The modal dialog is shown inside the wait cursor scope, and the flag is
-                    // cleared while the editor is still alive, just before the list refresh.
-                    editor.ShowDialog(_mainForm);
-                    await EndEditingAsync().ConfigureAwait(true);
-                    StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.ServicePackGroups));
+                    using (var editor = new ServicePackGroupEditor(servicePackGroup))
+                    {
+                        // The modal dialog is shown inside the wait cursor scope.
+                        editor.ShowDialog(_mainForm);
+                    }
                 }
             }
+            finally
+            {
+                await EndEditingAsync().ConfigureAwait(true);
+            }
+
+            StateEventAggregator.Publish(new RefreshItemsMessage(NamedItem.ServicePackGroups));
         }
 
         private async Task EditVirtualServerAsync(EditItemMessage receivedEvent)
