@@ -66,9 +66,10 @@ namespace Tests.ProtectForms {
         /// <summary>
         /// Opens MainForm as the console does, clicks the menu item once its presenter is made and pumps until a
         /// form named <paramref name="awaited"/> opens (20 s at most). A timer closes the top modal form each tick;
-        /// the names of the closed forms are returned in order.
+        /// the names of the closed forms are returned in order. A <paramref name="before"/> item is clicked first
+        /// and pumped until its first modal form closes.
         /// </summary>
-        private static List<string> ModalFormsOpenedBy(string menuItem, string awaited) {
+        private static List<string> ModalFormsOpenedBy(string menuItem, string awaited, string before = null) {
             var shown = new List<string>();
             Sta.Run(() => {
                 StateEventAggregator.InitDefault();
@@ -80,6 +81,10 @@ namespace Tests.ProtectForms {
                     PumpUntil(() => Field<object>(form, "_presenter") != null);
                     timer.Tick += (s, e) => { var f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal); if (f != null) { shown.Add(f.GetType().Name); f.Close(); } };
                     timer.Start();
+                    if (before != null) {
+                        Field<DevExpress.XtraBars.BarItem>(form, before).PerformClick();
+                        PumpUntil(() => shown.Count > 0);
+                    }
                     // A message's listener gets it through the aggregator, after the click returns.
                     Field<DevExpress.XtraBars.BarItem>(form, menuItem).PerformClick();
                     PumpUntil(() => shown.Contains(awaited));
@@ -103,5 +108,10 @@ namespace Tests.ProtectForms {
 
         [Fact]
         public void NewNixPatchGroupOpensTheNixPatchGroupEditor() => Assert.Contains("NixPatchGroupView", ModalFormsOpenedBy("miNewNixPatchGroup", "NixPatchGroupView"));
+
+        /// <summary>New > Deployment template ends at the database error; the editors after it still open.</summary>
+        [Fact]
+        public void AnEditorThatFailsDoesNotBlockTheNextEditor() =>
+            Assert.Contains("NixPatchGroupView", ModalFormsOpenedBy("miNewNixPatchGroup", "NixPatchGroupView", before: "miNewDeploymentTemplate"));
     }
 }
