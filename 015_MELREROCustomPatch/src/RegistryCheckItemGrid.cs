@@ -80,10 +80,13 @@ namespace MELRERO.CustomPatch
         {
             var elements = new List<IRawElementProviderSimple>();
 
-            // Each selected row must hold a RegistryCheckItem, or the cast fails.
+            // Selected rows that hold no RegistryCheckItem, such as group rows, are skipped.
             foreach (var rowHandle in MainGridView.GetSelectedRows())
             {
-                var item = (RegistryCheckItem)MainGridView.GetRow(rowHandle);
+                if (!(MainGridView.GetRow(rowHandle) is RegistryCheckItem item))
+                {
+                    continue;
+                }
                 elements.Add(
                     new STGridElement<RegistryCheckItem>(this, rowHandle, item.Key + ":" + item.Data));
             }
