@@ -105,7 +105,10 @@ namespace MELRERO.Protect.Forms
             // sees the script name rather than a row index.
             foreach (var i in MainGridView.GetSelectedRows())
             {
-                var item = (CalmeRioItem)MainGridView.GetRow(i);
+                if (!(MainGridView.GetRow(i) is CalmeRioItem item))
+                {
+                    continue;
+                }
                 items.Add(new STGridElement<CalmeRioItem>(this, i, item.Name));
             }
             return items.ToArray();
