@@ -68,7 +68,10 @@ namespace MELRERO.Protect.Forms.CalmeRios
          var selectedRows = new List<IRawElementProviderSimple>();
          foreach (var row in MainGridView.GetSelectedRows())
          {
-            var viewItem = (ScriptParameterViewItem) MainGridView.GetRow(row);
+            if (!(MainGridView.GetRow(row) is ScriptParameterViewItem viewItem))
+            {
+               continue;
+            }
             // The element name joins parameter, default value and value with commas, so a
             // parameter "Path" with default "C:\" and value "D:\" reads "Path,C:\,D:\".
             selectedRows.Add(new STGridElement<MELRERO.UI.Controllers.Patches.PatchComposite>(this, row, string.Format(CultureInfo.CurrentCulture, "{0},{1},{2}", viewItem.Parameter, viewItem.DefaultValue, viewItem.Value)));
