@@ -105,7 +105,10 @@ namespace MELRERO.Protect.Forms.Credentials
             {
                 // Each selected row handle is mapped back to its bound credential so the
                 // automation element can be named by its display name.
-                var credential = (EnvelopedCmsUserCredentialItem)MainGridView.GetRow(selectedRow);
+                if (!(MainGridView.GetRow(selectedRow) is EnvelopedCmsUserCredentialItem credential))
+                {
+                    continue;
+                }
                 selection.Add(new STGridElement<EnvelopedCmsUserCredentialItem>(this, selectedRow, credential.PresentationName));
             }
             return selection.ToArray();
