@@ -143,9 +143,9 @@ namespace MELRERO.Protect.Forms.Deploy
         /// <exclude />
         IRawElementProviderSimple[] ISelectionProvider.GetSelection()
         {
-            // Each selected row is exposed with the machine name as its automation name; every row
-            // must hold a PatchDeploymentInformationItem or the cast throws.
-            var selection = MainGridView.GetSelectedRows().Select(row => new STGridElement<PatchDeploymentInformationItem>(this, row, ((PatchDeploymentInformationItem)MainGridView.GetRow(row)).ScanMachineName));
+            // Each selected row is exposed with the machine name as its automation name; a row
+            // that holds no PatchDeploymentInformationItem, such as a group row, is skipped.
+            var selection = MainGridView.GetSelectedRows().Where(row => MainGridView.GetRow(row) is PatchDeploymentInformationItem).Select(row => new STGridElement<PatchDeploymentInformationItem>(this, row, ((PatchDeploymentInformationItem)MainGridView.GetRow(row)).ScanMachineName));
             return selection.Cast<IRawElementProviderSimple>().ToArray();
         }
 
