@@ -78,7 +78,10 @@ namespace MELRERO.Protect.Forms
 			var items = new List<IRawElementProviderSimple>();
 			foreach (var row in MainGridView.GetSelectedRows())
 			{
-				var deploy = (DeploymentItem) MainGridView.GetRow(row);
+				if (!(MainGridView.GetRow(row) is DeploymentItem deploy))
+				{
+					continue;
+				}
 				// Each selected row becomes an element named by the deployment item's name.
 				items.Add(new STGridElement<DeploymentItem>(this, row, deploy.Name));
 			}
