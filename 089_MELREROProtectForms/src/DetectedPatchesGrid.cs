@@ -149,6 +149,7 @@ namespace MELRERO.Protect.Forms
 			// Each selected row index is kept with its patch so the element can carry both the row
 			// and a name.
 			return MainGridView.GetSelectedRows()
+				             .Where(row => MainGridView.GetRow(row) is DetectedPatchDetailComposite)
 				             .Select(row => new
 				             {
 					             row,
