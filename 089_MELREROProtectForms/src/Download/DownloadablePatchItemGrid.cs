@@ -116,11 +116,13 @@ namespace MELRERO.Protect.Forms.Download
         {
             var result = new List<IRawElementProviderSimple>();
             // Each selected row handle becomes one automation element keyed by the row's file
-            // name, so the cast assumes every selected row is a DownloadablePatchItem and not a
-            // group row.
+            // name; group rows hold no DownloadablePatchItem and are skipped.
             foreach (var selectedRow in MainGridView.GetSelectedRows())
             {
-                var item = (DownloadablePatchItem)MainGridView.GetRow(selectedRow);
+                if (!(MainGridView.GetRow(selectedRow) is DownloadablePatchItem item))
+                {
+                    continue;
+                }
                 result.Add(new STGridElement<DownloadablePatchItem>(this, selectedRow, item.FileName));
             }
 
