@@ -120,7 +120,10 @@ public sealed class ManagedGroupMemberGrid : STGrid, ISTGridProvider
         var selection = new List<IRawElementProviderSimple>();
         foreach(var i in MainGridView.GetSelectedRows())
         {
-            var row = (ManagedGroupMember) MainGridView.GetRow(i);
+            if (!(MainGridView.GetRow(i) is ManagedGroupMember row))
+            {
+                continue;
+            }
             // Each selected row handle becomes an automation element named after the member.
             selection.Add(new STGridElement<ManagedGroupMember>(this, i, row.Name));
         }
