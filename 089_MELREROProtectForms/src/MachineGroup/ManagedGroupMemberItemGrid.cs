@@ -133,9 +133,11 @@ namespace MELRERO.Protect.Forms.MachineGroup
             var rowHandles = new List<IRawElementProviderSimple>();
             foreach (var rowHandle in MainGridView.GetSelectedRows())
             {
-                // Assumes every selected row handle maps to a member item; group rows would not
-                // cast.
-                var item = (ManagedGroupMemberItem)MainGridView.GetRow(rowHandle);
+                // Group rows hold no member item and are skipped.
+                if (!(MainGridView.GetRow(rowHandle) is ManagedGroupMemberItem item))
+                {
+                    continue;
+                }
                 rowHandles.Add(new STGridElement<ManagedGroupMemberItem>(this, rowHandle, item.Name));
             }
 
