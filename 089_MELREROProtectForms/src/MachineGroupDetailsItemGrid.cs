@@ -95,9 +95,11 @@ namespace MELRERO.Protect.Forms
             // that handle, and its Name is the element name.
             foreach (var rowHandle in this.MainGridView.GetSelectedRows())
             {
-                // The cast needs every selected row to be a MachineGroupDetailsItem; any other row
-                // object throws.
-                var item = (MachineGroupDetailsItem)this.MainGridView.GetRow(rowHandle);
+                // Rows that hold no MachineGroupDetailsItem, such as group rows, are skipped.
+                if (!(this.MainGridView.GetRow(rowHandle) is MachineGroupDetailsItem item))
+                {
+                    continue;
+                }
                 elements.Add(new STGridElement<MachineGroupDetailsItem>(this, rowHandle, item.Name));
             }
 
