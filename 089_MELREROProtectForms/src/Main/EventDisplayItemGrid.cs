@@ -128,8 +128,11 @@ namespace MELRERO.Protect.Forms.Main
             // text.
             foreach (var selectedRow in mainView.GetSelectedRows())
             {
-                // The cast assumes every row bound to this grid is an IEventDisplayItem.
-                var item = (IEventDisplayItem)mainView.GetRow(selectedRow);
+                // Rows that hold no IEventDisplayItem, such as group rows, are skipped.
+                if (!(mainView.GetRow(selectedRow) is IEventDisplayItem item))
+                {
+                    continue;
+                }
                 list.Add(new STGridElement<IEventDisplayItem>(this, selectedRow, item.Text));
             }
 
