@@ -94,10 +94,13 @@ namespace MELRERO.Protect.Forms
 
             foreach (var iRow in MainGridView.GetSelectedRows())
             {
-                var row = (ManagedMachineDetailsItem)MainGridView.GetRow(iRow);
+                if (!(MainGridView.GetRow(iRow) is ManagedMachineDetailsItem row))
+                {
+                    continue;
+                }
 
-                // Each selected row is reported under its DNS name; a row index from
-                // GetSelectedRows is assumed to map to a ManagedMachineDetailsItem.
+                // Each selected row is reported under its DNS name; rows that hold no
+                // ManagedMachineDetailsItem, such as group rows, are skipped above.
                 selection.Add(new STGridElement<ManagedMachineDetailsItem>(this, iRow, row.DnsName));
             }
 
