@@ -96,10 +96,13 @@ namespace MELRERO.Protect.Forms
 
             foreach (var iRow in MainGridView.GetSelectedRows())
             {
-                var row = (PackageItem) MainGridView.GetRow(iRow);
+                if (!(MainGridView.GetRow(iRow) is PackageItem row))
+                {
+                    continue;
+                }
 
                 // Selected packages are named by their automation format rather than a single
-                // field, and each selected row is assumed to be a PackageItem.
+                // field; rows that hold no PackageItem, such as group rows, are skipped above.
                 selection.Add(new STGridElement<PackageItem>(this, iRow, row.ToAutomationFormat()));
             }
 
