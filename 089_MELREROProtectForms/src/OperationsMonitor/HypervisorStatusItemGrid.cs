@@ -87,7 +87,10 @@ public sealed class HypervisorStatusItemGrid : STGrid, ISTGridProvider
         var selection = new List<IRawElementProviderSimple>();
         foreach (int row in this.MainGridView.GetSelectedRows())
         {
-            var item = (HypervisorStatusItem) this.MainGridView.GetRow(row);
+            if (!(this.MainGridView.GetRow(row) is HypervisorStatusItem item))
+            {
+                continue;
+            }
             // Each selected element is named "HostName:Status"; a host listed with two statuses
             // therefore yields two distinctly named entries.
             selection.Add(new STGridElement<HypervisorStatusItem>(this, row, item.HostName + ":" + item.Status));
