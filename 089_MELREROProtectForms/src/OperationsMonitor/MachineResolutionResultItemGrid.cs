@@ -139,7 +139,10 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
 
             foreach (var rowHandle in rows)
             {
-                MachineResolutionResultItem item = (MachineResolutionResultItem)MainGridView.GetRow(rowHandle);
+                if (!(MainGridView.GetRow(rowHandle) is MachineResolutionResultItem item))
+                {
+                    continue;
+                }
 
                 selected.Add(new STGridElement<MachineResolutionResultItem>(this, rowHandle, item.MachineName));
             }
