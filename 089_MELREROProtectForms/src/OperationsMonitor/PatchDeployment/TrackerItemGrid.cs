@@ -117,7 +117,10 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
             // is named by its machine name.
             foreach (var hndl in MainGridView.GetSelectedRows())
             {
-                var item = (TrackerItem)MainGridView.GetRow(hndl);
+                if (!(MainGridView.GetRow(hndl) is TrackerItem item))
+                {
+                    continue;
+                }
                 selection.Add(new STGridElement<TrackerItem>(this, hndl, item.MachineName));
             }
             return selection.ToArray();
