@@ -137,9 +137,11 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
 
             foreach (int i in MainGridView.GetSelectedRows())
             {
-                // The direct cast assumes each selected row handle maps to a PowerStateItem, so a
-                // group row handle here would fail the cast.
-                var item = (PowerStateItem) MainGridView.GetRow(i);
+                // A group row handle maps to no PowerStateItem and is skipped.
+                if (!(MainGridView.GetRow(i) is PowerStateItem item))
+                {
+                    continue;
+                }
                 // Each selected row is named as machine name, a colon, then requested action, so
                 // two rows with the same machine and action get the same name.
                 selectedRows.Add(new STGridElement<MELRERO.UI.Controllers.Patches.PatchComposite>(this, i, item.MachineName + ":" + item.RequestedAction));
