@@ -72,7 +72,10 @@ namespace MELRERO.Protect.Forms.PatchGroups
       // Selected row handles come from the view, so the order follows the grid's sort and filter.
       foreach (int selectedRowHandle in MainGridView.GetSelectedRows())
       {
-        var row = (PatchItem) MainGridView.GetRow(selectedRowHandle);
+        if (!(MainGridView.GetRow(selectedRowHandle) is PatchItem row))
+        {
+          continue;
+        }
         list.Add(new STGridElement<PatchItem>(this, selectedRowHandle, row.ToAutomationFormat()));
       }
       return list.ToArray();
