@@ -69,8 +69,11 @@ public sealed class RolesGrid : STGrid, ISTGridProvider, ISelectionProvider, IRa
         List<IRawElementProviderSimple> selection = new List<IRawElementProviderSimple>();
         foreach (int row in MainGridView.GetSelectedRows())
         {
-            // The cast assumes every selected row handle maps to a RoleItem row.
-            var item = (RoleItem)MainGridView.GetRow(row);
+            // Rows that hold no RoleItem, such as group rows, are skipped.
+            if (!(MainGridView.GetRow(row) is RoleItem item))
+            {
+                continue;
+            }
             // Each selected element is keyed as user and role joined by a colon, so a row is
             // identified by that pair, not only by its index.
             selection.Add(new STGridElement<RoleItem>(this, row, item.User + ":" + item.Role));
