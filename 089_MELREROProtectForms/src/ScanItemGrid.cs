@@ -82,7 +82,10 @@ namespace MELRERO.Protect.Forms
 			var items = new List<IRawElementProviderSimple>();
 			foreach (var row in MainGridView.GetSelectedRows())
 			{
-				var scanItem = (ScanItem) MainGridView.GetRow(row);
+				if (!(MainGridView.GetRow(row) is ScanItem scanItem))
+				{
+					continue;
+				}
 				// Each selected row becomes an element named by the scan item's name.
 				items.Add(new STGridElement<ScanItem>(this, row, scanItem.Name));
 			}
