@@ -146,9 +146,11 @@ namespace MELRERO.Protect.Forms
       var selectedItems = new List<IRawElementProviderSimple>();
       foreach (int rowHandle in this.MainGridView.GetSelectedRows())
       {
-        // Each selected row is cast straight to PowerShellResultItem; a row of any other type
-        // throws here.
-        var resultKey = (PowerShellResultItem)this.MainGridView.GetRow(rowHandle);
+        // A row that holds no PowerShellResultItem, such as a group row, is skipped.
+        if (!(this.MainGridView.GetRow(rowHandle) is PowerShellResultItem resultKey))
+        {
+          continue;
+        }
         // The element name joins target type and run date with a colon, for example "Machine:"
         // followed by the date text.
         selectedItems.Add(new STGridElement<PowerShellResultItem>(this, rowHandle, resultKey.TargetType + ":" + resultKey.RunDate));
