@@ -90,10 +90,13 @@ namespace MELRERO.Protect.Forms.SummaryViews
         {
             var items = new List<IRawElementProviderSimple>();
             // Selected row handles map to elements named by console name; a row that is not a
-            // CloudConsoleItem makes the cast throw.
+            // CloudConsoleItem, such as a group row, is skipped.
             foreach (var row in MainGridView.GetSelectedRows())
             {
-                var cloudConsoleItem = (CloudConsoleItem)MainGridView.GetRow(row);
+                if (!(MainGridView.GetRow(row) is CloudConsoleItem cloudConsoleItem))
+                {
+                    continue;
+                }
                 items.Add(new STGridElement<CloudConsoleItem>(this, row, cloudConsoleItem.ConsoleName));
             }
             return items.ToArray();
