@@ -53,7 +53,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             // Every selected row contributes its link, so several selected rows open several
             // pages.
             var urls = MainGridView.GetSelectedRows()
-                .Select(row => (CveRatingItem)MainGridView.GetRow(row))
+                .Select(row => MainGridView.GetRow(row)).OfType<CveRatingItem>()
                 .Select(pc => pc.Link).ToArray();
 
             // Links open on a worker thread, keeping the automation call from waiting on browser
@@ -124,7 +124,10 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
             foreach (var row in MainGridView.GetSelectedRows())
             {
-                var cveRatingItem = (CveRatingItem)MainGridView.GetRow(row);
+                if (!(MainGridView.GetRow(row) is CveRatingItem cveRatingItem))
+                {
+                    continue;
+                }
                 items.Add(new STGridElement<CveRatingItem>(this, row, cveRatingItem.CveId));
             }
 
