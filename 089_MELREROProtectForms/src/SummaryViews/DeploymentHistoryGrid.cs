@@ -108,6 +108,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
 			// automation format, so the array reflects the selection at the moment of the call.
 			return MainGridView.
 				GetSelectedRows().
+				Where(row => MainGridView.GetRow(row) is DeploymentHistoryViewItem).
 				Select(row => new STGridElement<DeploymentHistoryViewItem>(this, row, ((DeploymentHistoryViewItem)MainGridView.GetRow(row)).ToAutomationFormat())).
 				Cast<IRawElementProviderSimple>().
 				ToArray();
