@@ -136,7 +136,10 @@ public sealed class EventHistoryLogStepItemGrid : STGrid, ISTGridProvider
 
         foreach (var handle in this.MainGridView.GetSelectedRows())
         {
-            var item = (EventHistoryLogStepItem)this.MainGridView.GetRow(handle);
+            if (!(this.MainGridView.GetRow(handle) is EventHistoryLogStepItem item))
+            {
+                continue;
+            }
             // The accessible name is Status followed directly by Name, with no separator.
             items.Add(new STGridElement<EventHistoryLogStepItem>(this, handle, item.Status + item.Name));
         }
