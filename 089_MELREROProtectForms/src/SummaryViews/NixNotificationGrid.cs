@@ -101,9 +101,10 @@ namespace MELRERO.Protect.Forms.SummaryViews
         IRawElementProviderSimple[] ISelectionProvider.GetSelection()
         {
             // Each selected row becomes an element named by its item's Name; a row with no item
-            // behind it would throw here.
+            // behind it, such as a group row, is skipped.
             return
                 MainGridView.GetSelectedRows()
+                .Where(row => MainGridView.GetRow(row) is NixNotificationItem)
                 .Select(row => new { row, pc = (NixNotificationItem)MainGridView.GetRow(row) })
                 .Select(t => new STGridElement<NixNotificationItem>(this, t.row, t.pc.Name))
                 .Cast<IRawElementProviderSimple>()
