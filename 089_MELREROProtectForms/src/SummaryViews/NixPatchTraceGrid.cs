@@ -76,7 +76,8 @@ namespace MELRERO.Protect.Forms.SummaryViews
       var selection = MainGridView.GetSelectedRows();
 
       // Each selected row is cast to its trace item and exposed under the item's Name.
-      return selection.Select(row => (row, NixPatchTraceItem: (NixPatchTraceItem) MainGridView.GetRow(row)))
+      return selection.Where(row => MainGridView.GetRow(row) is NixPatchTraceItem)
+                      .Select(row => (row, NixPatchTraceItem: (NixPatchTraceItem) MainGridView.GetRow(row)))
                       .Select(t => new STGridElement<NixPatchTraceItem>(this, t.row, t.NixPatchTraceItem.Name)).Cast<IRawElementProviderSimple>()
                       .ToArray();
     }
