@@ -67,7 +67,10 @@ namespace MELRERO.Protect.Forms.SummaryViews
             var retval = new List<IRawElementProviderSimple>();
             foreach (var row in this.MainGridView.GetSelectedRows())
             {
-                var entry = (RegistryEntry)this.MainGridView.GetRow(row);
+                if (!(this.MainGridView.GetRow(row) is RegistryEntry entry))
+                {
+                    continue;
+                }
                 // Each selected row is exposed under its path and registry value joined by a
                 // colon, for example "Software\App:Version".
                 retval.Add(new STGridElement<RegistryEntry>(this, row, entry.Path + ":" + entry.RegistryValue));
