@@ -107,7 +107,10 @@ namespace MELRERO.Protect.Forms.SummaryViews
             // Each selected row is exposed to automation under its software name.
             foreach (var rowHandle in rows)
             {
-                var item = (DetectedSoftwareItem)MainGridView.GetRow(rowHandle);
+                if (!(MainGridView.GetRow(rowHandle) is DetectedSoftwareItem item))
+                {
+                    continue;
+                }
                 list.Add(new STGridElement<DetectedSoftwareItem>(this, rowHandle, item.SoftwareName));
             }
 
