@@ -128,7 +128,10 @@ namespace MELRERO.Activation
 			// comma-joined key, expiry and status.
 			foreach (int rowHandle in MainGridView.GetSelectedRows())
 			{
-				var item = (STActivationItem) MainGridView.GetRow(rowHandle);
+				if (!(MainGridView.GetRow(rowHandle) is STActivationItem item))
+				{
+					continue;
+				}
 				results.Add(new STGridElement<STActivationItem>(this, rowHandle, item.ToAutomationFormat()));
 			}
 
