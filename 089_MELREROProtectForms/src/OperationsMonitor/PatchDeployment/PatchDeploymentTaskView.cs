@@ -401,6 +401,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
 
                 if (this._cts != null)
                 {
+                    this._cts.Cancel();
                     this._cts.Dispose();
                     this._cts = null;
                 }
