@@ -782,6 +782,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
                 this.StopListening();
                 if (_cts != null)
                 {
+                    _cts.Cancel();
                     _cts.Dispose();
                     _cts = null;
                 }
