@@ -163,13 +163,18 @@ namespace MELRERO.Protect.Forms.Options
             }
 
             var script = LoadInstallAgentResource();
-            // Only these two exception types are caught and reported. Any other exception
+            // Only these exception types are caught and reported. Any other exception
             // propagates to the caller.
             try
             {
                 File.WriteAllText(filename, script);
             }
             catch (InvalidOperationException error)
+            {
+                Trace.Out().Error(error);
+                STMessageBox.ShowError(this, FormResources.GenerateCreatingPowerShellFileError, FormResources.SaveErrorCaption);
+            }
+            catch (UnauthorizedAccessException error)
             {
                 Trace.Out().Error(error);
                 STMessageBox.ShowError(this, FormResources.GenerateCreatingPowerShellFileError, FormResources.SaveErrorCaption);
