@@ -121,7 +121,8 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             // automation element named after that row's machine.
             foreach (var rowIndex in MainGridView.GetSelectedRows())
             {
-                var item = (MachinePowerStatusResultItem)MainGridView.GetRow(rowIndex);
+                if (!(MainGridView.GetRow(rowIndex) is MachinePowerStatusResultItem item))
+                    continue;
 
                 selectedItems.Add(new STGridElement<MachinePowerStatusResultItem>(
                     this,
