@@ -618,7 +618,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             {
                 // Each selected row handle is read back as a FileTestItem, and its Name labels the
                 // automation element.
-                var row = (FileTestItem) this.MainGridView.GetRow(item);
+                if (this.MainGridView.GetRow(item) is not FileTestItem row) continue;
                 selection.Add(new STGridElement<FileTestItem>(this, item, row.Name));
             }
 
