@@ -118,7 +118,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
       foreach (var row in MainGridView.GetSelectedRows())
       {
-        var item = (PatchComposite) MainGridView.GetRow(row);
+        if (MainGridView.GetRow(row) is not PatchComposite item) continue;
 
         // The element name joins bulletin and KB, e.g. "MS17-010:4012212", because neither alone
         // names a row.
