@@ -170,10 +170,21 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
             // RefreshClicked is raised before the hosted images are looked up, so page listeners
             // see the click even when FindHostedImagesAsync later fails or takes a long time.
-            RefreshPresenter.Refresh(this, 
-                                     new VirtualServer(
-                                                       e.Item,
-                                                       await e.Item.FindHostedImagesAsync().ConfigureAwait(true)));
+            VirtualServer server;
+
+            try
+            {
+                server = new VirtualServer(
+                                           e.Item,
+                                           await e.Item.FindHostedImagesAsync().ConfigureAwait(true));
+            }
+            catch (Exception ex)
+            {
+                Trace.Out().Warning($"Hosted images lookup failed: {ex.Message}");
+                return;
+            }
+
+            RefreshPresenter.Refresh(this, server);
         }
 
         /// <summary>
