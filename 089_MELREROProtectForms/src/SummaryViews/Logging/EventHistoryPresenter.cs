@@ -84,11 +84,11 @@ internal sealed class EventHistoryPresenter : SummaryPresenter
         Task<EventHistoryLogModel> findModel = this.FindModelAsync();
         await this.ReloadSmartFiltersAsync(this._view.SearchBar).ConfigureAwait(true);
 
-        // Cleared only after the smart filter reload has been awaited, so while it runs the old
-        // events stay in place.
-        this._allEvents.Clear();
         // Awaited before filtering because the smart filter runs over this result.
         var operationLogModel = await findModel.ConfigureAwait(true); // Other operations require this result.
+        // Cleared only after the smart filter reload and the query have been awaited, so a failed
+        // query leaves the old events in place.
+        this._allEvents.Clear();
         this._modelErrorStatus = operationLogModel.ErrorStatus;
         Trace.Out().Verbose("result count = {0}", operationLogModel.Items.Count);
 
