@@ -111,7 +111,10 @@ namespace MELRERO.Protect.Forms.Credentials
 			var selectedElements = new System.Collections.Generic.List<IRawElementProviderSimple>();
 			foreach (int row in this.MainGridView.GetSelectedRows())
 			{
-				var item = (CredentialShareItem)this.MainGridView.GetRow(row);
+				if (!(this.MainGridView.GetRow(row) is CredentialShareItem item))
+				{
+					continue;
+				}
 				// Selected rows are exposed by user name, so a screen reader announces the user
 				// rather than the cell in focus.
 				selectedElements.Add(new STGridElement<CredentialShareItem>(this, row, item.UserName));
