@@ -307,10 +307,8 @@ namespace MELRERO.Protect.Forms
 
         private async Task DeleteAllAssetScansAsync(IReadOnlyCollection<MELRERO.UI.Controllers.Scans.ScanItem> assetScans,
                                                        CancellationToken cancellationToken) {
-            // The selection is read before the delete runs, because the refresh that follows
-            // rebinds the grid and the selection is gone by then. The ids sent out after a "delete
-            // all" are every deleted row, not only the selected rows.
-            IReadOnlyCollection<MELRERO.UI.Controllers.Scans.ScanItem> selected = this.GetSelectedAssetScans();
+            // The ids sent out after a "delete all" are every deleted row, not only the selected
+            // rows.
             // The presenter returns false when nothing was deleted, for example when the user
             // declines. In that case the view is neither refreshed nor are other views notified.
             if (ManualDatabaseMaintenancePresenter.DeleteAllAssetScans(this, assetScans)) {
@@ -321,7 +319,6 @@ namespace MELRERO.Protect.Forms
 
         private async Task DeleteAllDeploymentsAsync(IReadOnlyList<MELRERO.UI.Controllers.Deploy.DeploymentItem> deployments,
                                                         CancellationToken cancellationToken) {
-            IReadOnlyCollection<MELRERO.UI.Controllers.Deploy.DeploymentItem> selected = this.GetSelectedDeployments();
             if (ManualDatabaseMaintenancePresenter.DeleteAllDeployments(this, deployments)) {
                 await this.UpdateViewAfterDeleteAsync(SelectScanIds(deployments), cancellationToken)
                     .ConfigureAwait(true);
@@ -330,7 +327,6 @@ namespace MELRERO.Protect.Forms
 
         private async Task DeleteAllPatchScansAsync(IReadOnlyCollection<MELRERO.UI.Controllers.Scans.ScanItem> scans,
                                                        CancellationToken cancellationToken) {
-            IReadOnlyCollection<MELRERO.UI.Controllers.Scans.ScanItem> selected = this.GetSelectedPatchScans();
             if (ManualDatabaseMaintenancePresenter.DeleteAllPatchScans(this, scans)) {
                 await this.UpdateViewAfterDeleteAsync(SelectScanIds(scans), cancellationToken)
                     .ConfigureAwait(true);
@@ -339,7 +335,6 @@ namespace MELRERO.Protect.Forms
 
         private async Task DeleteAllPowerStatusScansAsync(IReadOnlyCollection<MELRERO.UI.Controllers.Scans.ScanItem> powerStatusScans,
                                                              CancellationToken cancellationToken) {
-            IReadOnlyCollection<MELRERO.UI.Controllers.Scans.ScanItem> selected = this.GetSelectedPowerStatusScans();
             if (ManualDatabaseMaintenancePresenter.DeleteAllPowerStatusScans(this, powerStatusScans)) {
                 await this.UpdateViewAfterDeleteAsync(SelectScanIds(powerStatusScans), cancellationToken)
                     .ConfigureAwait(true);
