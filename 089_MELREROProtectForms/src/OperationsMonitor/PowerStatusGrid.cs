@@ -122,7 +122,9 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
             foreach (var rowIndex in MainGridView.GetSelectedRows())
             {
                 if (!(MainGridView.GetRow(rowIndex) is MachinePowerStatusResultItem item))
+                {
                     continue;
+                }
 
                 selectedItems.Add(new STGridElement<MachinePowerStatusResultItem>(
                     this,

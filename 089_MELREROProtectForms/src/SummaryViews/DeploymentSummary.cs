@@ -618,7 +618,10 @@ namespace MELRERO.Protect.Forms.SummaryViews
             {
                 // Each selected row handle is read back as a FileTestItem, and its Name labels the
                 // automation element.
-                if (this.MainGridView.GetRow(item) is not FileTestItem row) continue;
+                if (!(this.MainGridView.GetRow(item) is FileTestItem row))
+                {
+                    continue;
+                }
                 selection.Add(new STGridElement<FileTestItem>(this, item, row.Name));
             }
 

@@ -118,7 +118,10 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
       foreach (var row in MainGridView.GetSelectedRows())
       {
-        if (MainGridView.GetRow(row) is not PatchComposite item) continue;
+        if (!(MainGridView.GetRow(row) is PatchComposite item))
+        {
+          continue;
+        }
 
         // The element name joins bulletin and KB, e.g. "MS17-010:4012212", because neither alone
         // names a row.
