@@ -234,10 +234,10 @@ namespace UIFramework.CircularBuffer
             switch (direction)
             {
                 case Direction.Back:
-                    pathFound = SetAtBack(item);
+                    pathFound = SetAt(item, CanGoBack, Back);
                     break;
                 case Direction.Forward:
-                    pathFound = SetAtForward(item);
+                    pathFound = SetAt(item, CanGoForward, Forward);
                     break;
             }
 
@@ -245,11 +245,11 @@ namespace UIFramework.CircularBuffer
         }
 
         /// <summary>
-        /// Steps back until an item equal to the target is returned; when the target is not on the
-        /// back path, the position is left as it was and false is returned. Items are compared
-        /// with Equals, so a null item throws.
+        /// Steps with move (Back or Forward) until an item equal to the target is returned; when
+        /// the target is not on that path, the position is left as it was and false is returned.
+        /// Items are compared with Equals, so a null item throws.
         /// </summary>
-        private bool SetAtBack(T item)
+        private bool SetAt(T item, Func<bool> canMove, Func<T> move)
         {
             if (m_Buffer.Contains(item))
             {
@@ -259,43 +259,14 @@ namespace UIFramework.CircularBuffer
                 
                 do
                 {
-                    if (!CanGoBack())
+                    if (!canMove())
                     {
                         // Not on this path: stay where navigation was.
                         m_CurrentPos = startPos;
                         m_Count = startCount;
                         return false;
                     }
-                    currentItem = Back();
-                } while (currentItem.Equals(item) != true);
-
-                return true;
-            }
-            
-            return false;
-        }
-
-        /// <summary>
-        /// Same as SetAtBack but moving forward.
-        /// </summary>
-        private bool SetAtForward(T item)
-        {
-            if (m_Buffer.Contains(item))
-            {
-                T currentItem;
-                int startPos = m_CurrentPos;
-                int startCount = m_Count;
-                
-                do
-                {
-                    if (!CanGoForward())
-                    {
-                        // Not on this path: stay where navigation was.
-                        m_CurrentPos = startPos;
-                        m_Count = startCount;
-                        return false;
-                    }
-                    currentItem = Forward();
+                    currentItem = move();
                 } while (currentItem.Equals(item) != true);
 
                 return true;
