@@ -31,15 +31,15 @@ namespace MELRERO.Protect.Forms.Main.Charts
                     bars.Points.Add(new SeriesPoint(chartPoint.Label, chartPoint.YValue));
                 });
 
-                // Max throws on an empty sequence, so empty series are skipped and leave the axis
-                // maximum unchanged.
-                if (series.Count > 0)
-                {
-                    // This is the largest stacked total for one label across all series.
-                    maxPoint = Math.Max(maxPoint, model.Series.SelectMany(s => s).GroupBy(x => x.Label).Max(g => g.Sum(x => x.YValue)));
-                }
-
                 control.Series.Add(bars);
+            }
+
+            // The axis is sized to the largest stacked total for one label across all series. Max
+            // throws on an empty sequence, so with no points the axis maximum stays 0.
+            var points = model.Series.SelectMany(s => s).ToList();
+            if (points.Count > 0)
+            {
+                maxPoint = Math.Max(maxPoint, points.GroupBy(x => x.Label).Max(g => g.Sum(x => x.YValue)));
             }
 
             control.Series[0].LegendText = FormResources.MissingPatches;
