@@ -144,13 +144,13 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
         private async Task BindAsync(PatchComposite patch)
         {
-            WindowsPatchCatalog model = await CatalogDataController.FindWindowsPatchCatalogAsync(StateEventAggregator.Default).ConfigureAwait(false);
+            WindowsPatchCatalog model = await CatalogDataController.FindWindowsPatchCatalogAsync(StateEventAggregator.Default).ConfigureAwait(true);
             Bind(patch, model);
         }
 
         private async Task BindAsync(DetectedPatchDetail patch)
         {
-            WindowsPatchCatalog model = await CatalogDataController.FindWindowsPatchCatalogAsync(StateEventAggregator.Default).ConfigureAwait(false);
+            WindowsPatchCatalog model = await CatalogDataController.FindWindowsPatchCatalogAsync(StateEventAggregator.Default).ConfigureAwait(true);
             Bind(PatchMapper.CreatePatchComposite(patch, model), model);
         }
 
@@ -189,7 +189,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             Task<IReadOnlyList<Machine>> installed = MachineController.FindMachinesWithPatchInstalledAsync(productId, machineIds, cancellationToken: cancellationToken);
             Task<IReadOnlyList<Machine>> missing = MachineController.FindMachinesWithPatchMissingAsync(productId, machineIds, cancellationToken: cancellationToken);
 
-            await Task.WhenAll(new[] { installed, missing }).ConfigureAwait(false);
+            await Task.WhenAll(new[] { installed, missing }).ConfigureAwait(true);
 
             foreach (Machine machine in installed.Result) machine.SourceQuery = FormResources.Installed;
             foreach (Machine machine in missing.Result) machine.SourceQuery = patch.IsServicePack ? FormResources.ProductLevelMissing : FormResources.Missing;
