@@ -132,14 +132,12 @@ namespace MELRERO.Protect.Forms.SummaryViews
                 return;
             }
 
-            // The single-run prompt names the folder of the first selected row, which may come
-            // from a different run than the one being deleted if rows from other consoles were
-            // selected first.
+            // The single-run prompt names the folder of the one local run that will be deleted.
             var prompt = (distinctRuns.Count == 1)
                              ? string.Format(
                                  CultureInfo.CurrentCulture,
                                  FormResources.PromptDeleteScriptRun_1,
-                                 results.First().RunResultFolder)
+                                 distinctRuns.Values.First().RunResultFolder)
                              : string.Format(
                                  CultureInfo.CurrentCulture,
                                  FormResources.PromptDeleteXScriptRuns_1,
