@@ -103,7 +103,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         /// </summary>
         private async void DtpResultsSinceEditValueChanged(object sender, EventArgs e)
         {
-            await _presenter.UpdateViewByCutoffAsync(dtpResultsSince.Value).ConfigureAwait(true);
+            await (_presenter?.UpdateViewByCutoffAsync(dtpResultsSince.Value) ?? Task.CompletedTask).ConfigureAwait(true);
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         /// </summary>
         private async void DtpResultsSinceKeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && _presenter is not null)
             {
                 await _presenter.UpdateViewByCutoffAsync(dtpResultsSince.Value).ConfigureAwait(true);
             }
