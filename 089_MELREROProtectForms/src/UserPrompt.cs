@@ -120,7 +120,10 @@ namespace MELRERO.Protect.Forms
 			if (result == viewButton.ButtonId)
 				return BackgroundTasksAction.ViewBackgroundTasks;
 
-			return BackgroundTasksAction.Exit;
+			if (result == exitButton.ButtonId)
+				return BackgroundTasksAction.Exit;
+
+			return BackgroundTasksAction.ContinueWorking;
 		}
 
 		/// <summary>
