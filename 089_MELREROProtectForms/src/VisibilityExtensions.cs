@@ -120,18 +120,18 @@ namespace MELRERO.Protect.Forms
     internal static void SetVisibility(this BarSubItem item, bool visible)
     {
       Argument.NotNull(item, nameof(item));
-      // Besides hiding the item, its shortcut is stashed in Tag, or Tag is set to null when there
-      // is none.
+      // When hiding the item, its shortcut is stashed in Tag; an item that has none, for example
+      // because it is already hidden, keeps what Tag holds.
       item.Visibility = visible ? BarItemVisibility.Always : BarItemVisibility.Never;
-      item.Tag = item.ItemShortcut == BarShortcut.Empty
-        ? null
+      item.Tag = visible || item.ItemShortcut == BarShortcut.Empty
+        ? item.Tag
         : item.ItemShortcut;
 
       if (visible)
       {
-        // Tag was just set from the current shortcut, so this restores that same shortcut, or null
-        // when it was empty.
-        item.ItemShortcut = item.Tag as BarShortcut;
+        // This restores the shortcut stashed when the item was hidden, or keeps the current one
+        // when none was stashed.
+        item.ItemShortcut = item.Tag as BarShortcut ?? item.ItemShortcut;
       }
       else
       {
@@ -150,13 +150,13 @@ namespace MELRERO.Protect.Forms
       Argument.NotNull(item, nameof(item));
       // Same behaviour as the BarSubItem overload, applied to a general BarItem.
       item.Visibility = visible ? BarItemVisibility.Always : BarItemVisibility.Never;
-      item.Tag = item.ItemShortcut == BarShortcut.Empty
-        ? null
+      item.Tag = visible || item.ItemShortcut == BarShortcut.Empty
+        ? item.Tag
         : item.ItemShortcut;
 
       if (visible)
       {
-        item.ItemShortcut = item.Tag as BarShortcut;
+        item.ItemShortcut = item.Tag as BarShortcut ?? item.ItemShortcut;
       }
       else
       {
