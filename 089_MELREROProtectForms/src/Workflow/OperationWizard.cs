@@ -176,9 +176,9 @@ namespace MELRERO.Protect.Forms.Workflow
             }
 
             TargetMachines targetMachines = new TargetMachines(machines);
-            // Unlike the edit path, this uses ConfigureAwait(false). The presenter may therefore
-            // be created and prompted off the UI thread.
-            string description = await TargetMachinesDescriptionBuilder.BuildStringSummaryAsync(targetMachines).ConfigureAwait(false);
+            // Like the edit path, this uses ConfigureAwait(true), so the presenter is created and
+            // prompted on the UI thread.
+            string description = await TargetMachinesDescriptionBuilder.BuildStringSummaryAsync(targetMachines).ConfigureAwait(true);
             WakeOnLanPresenter presenter = new WakeOnLanPresenter(_view, new WakeOnLanTask(targetMachines, description));
             await presenter.PromptWakeOnLanAsync(cancellationToken).ConfigureAwait(true);
         }
