@@ -106,7 +106,7 @@ namespace MELRERO.Protect.Forms.Workflow
 
             rbStageDoNot.Checked = true;
             rbInstallImmediate.Checked = true;
-            rbInstall.Checked = false;
+            rbInstallDoNot.Checked = true;
 
             // The install group stays disabled until a stage option other than "do not stage" is
             // chosen; RbStageWhenCheckedChanged enables it.
@@ -605,12 +605,12 @@ namespace MELRERO.Protect.Forms.Workflow
                 {
                     case ScheduleType.RunNow:
                         dtpInstallSchedule.MinDate = dtpStageScheduleAt.MinDate = uxPatchSchedule.RunOnceMinValue;
-                        break;
+                        goto default;
 
                     // A run-once schedule with no date yet leaves the bounds unchanged.
                     case ScheduleType.RunOnce when runOnceDateTime.HasValue:
                         dtpInstallSchedule.MinDate = dtpStageScheduleAt.MinDate = runOnceDateTime.Value;
-                        break;
+                        goto default;
 
                     case ScheduleType.Recurring:
                         // Recurring schedules use hour offsets instead of fixed dates, so only the
