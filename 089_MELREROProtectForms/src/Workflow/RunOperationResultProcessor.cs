@@ -128,9 +128,9 @@ namespace MELRERO.Protect.Forms.Workflow
                 return Tuple.Create(true, finalOperation);
             }
 
-            // ConfigureAwait(false) means the code after this may run off the UI thread, including
+            // ConfigureAwait(true) keeps the code after this on the UI thread, including
             // the notification call.
-            if (await OperationPresenter.TryScheduleConsoleTaskAsync(finalOperation, cancellationToken).ConfigureAwait(false))
+            if (await OperationPresenter.TryScheduleConsoleTaskAsync(finalOperation, cancellationToken).ConfigureAwait(true))
             {
                 var form = owner.FindNearestForm();
 
