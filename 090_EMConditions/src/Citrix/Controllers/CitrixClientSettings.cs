@@ -160,13 +160,13 @@ namespace EMConditions.Citrix.Controllers
                 name = name + "Client type is \"" + citrixType + "\"";
             }
             // After the dialog closes, an unused operator is stored as "None", not "Any", so this
-            // test does not skip it. The text then reads: Client version is None "".
-            if (citrixVerOperator != "Any")
+            // test skips both values.
+            if (citrixVerOperator != "Any" && citrixVerOperator != "None")
             {
                 name += (name != "") ? ", " : "";
                 name += String.Format("Client version is {0} \"{1}\"", citrixVerOperator, citrixVersion);
             }
-            if (citrixEncryptionOperator != "Any")
+            if (citrixEncryptionOperator != "Any" && citrixEncryptionOperator != "None")
             {
                 name += (name != "") ? ", " : "";
                 name += String.Format("Client encryption level is {0} \"{1}\"", citrixEncryptionOperator, citrixEncryption);
