@@ -84,12 +84,12 @@ namespace EMConditions.Client.Controllers
 
         private void AddCustomValidation()
         {
-            // ConnectionNameControl holds the "port" value. It may be left empty; otherwise
+            // PortValueControl holds the "port" value. It may be left empty; otherwise
             // ValidatePort checks it, and the message shows the allowed range 0 to 65535.
-            AddEditor(this.m_View.ConnectionNameControl, ValidationType.Number, string.Format(CultureInfo.InvariantCulture, Resources.CommonAllowedRangeMessage, 0, 65535), ValidationOptions.AllowNull, CommonClasses.ADHelper.ValidatePort);
-            // PortValueControl holds the "address" value. It is required and is checked with
+            AddEditor(this.m_View.PortValueControl, ValidationType.Number, string.Format(CultureInfo.InvariantCulture, Resources.CommonAllowedRangeMessage, 0, 65535), ValidationOptions.AllowNull, CommonClasses.ADHelper.ValidatePort);
+            // ConnectionNameControl holds the "address" value. It is required and is checked with
             // ADHelper.ValidateIP.
-            AddEditor(this.m_View.PortValueControl, ValidationType.Regular, Resources.CommonErrorMessage, ValidationOptions.None, CommonClasses.ADHelper.ValidateIP);
+            AddEditor(this.m_View.ConnectionNameControl, ValidationType.Regular, Resources.CommonErrorMessage, ValidationOptions.None, CommonClasses.ADHelper.ValidateIP);
         }
 
         /// <summary>
@@ -101,18 +101,18 @@ namespace EMConditions.Client.Controllers
             var portProperty = PropertyHelper.CreateProperty(PropertyHelper.GetActionFromProperties(this.m_Properties, true).ActionProperties, "port");
 
             //Bind text property to the Port property
-            m_View.ConnectionNameControl.DataBindings.Add("Text", portProperty, "Value", false, DataSourceUpdateMode.OnPropertyChanged);
+            m_View.PortValueControl.DataBindings.Add("Text", portProperty, "Value", false, DataSourceUpdateMode.OnPropertyChanged);
 
             //Create IP Address Property
             var addressProperty = PropertyHelper.CreateProperty(PropertyHelper.GetActionFromProperties(this.m_Properties, true).ActionProperties, "address");
 
             //Bind text property to the IP Address property
-            m_View.PortValueControl.DataBindings.Add("Text", addressProperty, "Value", false, DataSourceUpdateMode.OnPropertyChanged);
+            m_View.ConnectionNameControl.DataBindings.Add("Text", addressProperty, "Value", false, DataSourceUpdateMode.OnPropertyChanged);
 
             // Each editor is validated when it loses focus, using the rules registered for it in
             // AddCustomValidation.
-            m_View.ConnectionNameControl.LostFocus += Port_LostFocus;
-            m_View.PortValueControl.LostFocus += IPAddress_LostFocus;
+            m_View.PortValueControl.LostFocus += Port_LostFocus;
+            m_View.ConnectionNameControl.LostFocus += IPAddress_LostFocus;
         }
 
         private void IPAddress_LostFocus(object sender, EventArgs e)
