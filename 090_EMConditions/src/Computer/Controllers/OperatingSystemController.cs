@@ -82,7 +82,7 @@ namespace EMConditions.Computer.Controllers
             catch (Exception)
             {
                 // Any parse or lookup failure falls back to the built-in lists. _osNames then
-                // stays null, and GetOsNames is called with it in BindControls.
+                // stays null, and GetOsNames falls back to the default versions in BindControls.
                 LoadDefaults();
             }
 
@@ -174,7 +174,7 @@ namespace EMConditions.Computer.Controllers
 
         private ICollection GetOsNames(string version)
         {
-            var items = _osNames;
+            var items = _osNames ?? osDefaults;
             // "Windows Server 2008" is offered only while it is the stored version; a null version
             // keeps the full list.
             if (version != null && !version.Equals("Windows Server 2008", StringComparison.CurrentCultureIgnoreCase))
