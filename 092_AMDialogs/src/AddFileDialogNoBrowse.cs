@@ -18,9 +18,13 @@ public class AddFileDialogNoBrowse : DevExpress.XtraEditors.XtraForm
    /// </summary>
    public string FileName
    {
-      // Setting FileName changes only the stored value, not the text in the edit box.
+      // Setting FileName changes both the stored value and the text in the edit box.
       get => fileName;
-      set => fileName = value;
+      set
+      {
+         fileNameControl.Text = value;
+         fileName = value;
+      }
    }
 
    /// <summary>
