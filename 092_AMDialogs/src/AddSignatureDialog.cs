@@ -460,10 +460,9 @@ namespace AM.Dialogs
         private void editArguments_EditValueChanged(object sender, EventArgs e)
         {
             var text = editArguments.Text;
-            // Writing the trimmed text back raises EditValueChanged again. The second pass finds
-            // the text already trimmed, so the loop ends there.
+            // The trimmed text is stored without being written back, so the editor keeps spaces
+            // while the user types.
             Arguments = text.Trim();
-            editArguments.Text = Arguments;
         }
 
         /// <summary>
@@ -486,6 +485,13 @@ namespace AM.Dialogs
             // Any change to the path text drops the list from an earlier multi-select. FileNames
             // is rebuilt from the control text on validation.
             FileNames.Clear();
+
+            // A path typed by the user no longer matches the shown hash.
+            if (fileNameControl.ContainsFocus)
+            {
+                Hash = string.Empty;
+                Version = string.Empty;
+            }
         }
 
         /// <summary>
