@@ -480,7 +480,24 @@ namespace AM.Dialogs
 				}
 				isValid = false;
 			}
+			catch (FormatException ex)
+			{
+				SetLimitNumberError(ex);
+				isValid = false;
+			}
+			catch (OverflowException ex)
+			{
+				SetLimitNumberError(ex);
+				isValid = false;
+			}
 			return isValid;
+		}
+
+		private void SetLimitNumberError(Exception ex)
+		{
+			int parsed;
+			Control box = Int32.TryParse(txtTotalLimit.Text, System.Globalization.NumberStyles.Integer, System.Globalization.NumberFormatInfo.CurrentInfo, out parsed) ? (Control)txtUserLimit : txtTotalLimit;
+			errorProvider.SetError(box, ex.Message);
 		}
 
 		// Description: validate the total limit text box
@@ -499,6 +516,16 @@ namespace AM.Dialogs
 				// Cancelling keeps focus in the box until the value is within range.
 				e.Cancel = true;
 			}
+			catch (FormatException ex)
+			{
+				errorProvider.SetError(textBox, ex.Message);
+				e.Cancel = true;
+			}
+			catch (OverflowException ex)
+			{
+				errorProvider.SetError(textBox, ex.Message);
+				e.Cancel = true;
+			}
 		}
 		private void userLimit_Validating(object sender, CancelEventArgs e)
 		{
@@ -512,6 +539,16 @@ namespace AM.Dialogs
 			{
 				Phrase phrase = Phrase.IntegerGreaterThanEqualToError(ex.AomAttribute.Properties["minvalue"]);
 				errorProvider.SetError(textBox, (string)phrase);
+				e.Cancel = true;
+			}
+			catch (FormatException ex)
+			{
+				errorProvider.SetError(textBox, ex.Message);
+				e.Cancel = true;
+			}
+			catch (OverflowException ex)
+			{
+				errorProvider.SetError(textBox, ex.Message);
 				e.Cancel = true;
 			}
 		}
@@ -549,6 +586,16 @@ namespace AM.Dialogs
 				error.Append(maxVal);
 				error.Append(")");
 				errorProvider.SetError(textBox, error.ToString());
+				e.Cancel = true;
+			}
+			catch (FormatException ex)
+			{
+				errorProvider.SetError(textBox, ex.Message);
+				e.Cancel = true;
+			}
+			catch (OverflowException ex)
+			{
+				errorProvider.SetError(textBox, ex.Message);
 				e.Cancel = true;
 			}
 		}
