@@ -156,7 +156,8 @@ namespace AM.Dialogs
 		/// </summary>
 		private void BrowseInstalledServices_Load(object sender, System.EventArgs e)
 		{
-            this.installedServicesList.DataSource = this._installedServicesListDataSet.Tables[0];
+            if (this._installedServicesListDataSet != null)
+                this.installedServicesList.DataSource = this._installedServicesListDataSet.Tables[0];
 			// The designer turns multi-select on, so single selection applies only when the caller
 			// asks for it.
 			if (IsSingleSelect)
