@@ -104,9 +104,13 @@ namespace AM.Dialogs
                     // With the comments box unused, the grid is stretched down to where the
                     // comments box ends so the space is not left empty.
                     this.grid.Height += this.editComments.Bottom - this.grid.Bottom;
-                    // Live changes share the review layout but without the OK button, so nothing
-                    // is confirmed from this mode.
+                    // Live changes share the review layout but without the OK button or the comments
+                    // and user boxes, so nothing is confirmed from this mode.
                     this.InitializeForReview();
+                    this.labelComments.Visible = false;
+                    this.editComments.Visible = false;
+                    this.labelUser.Visible = false;
+                    this.textUser.Visible = false;
                     break;
                 case ChangeTrackingDialogMode.ConfigurationHistory:
                     this.buttonOK.Visible = false;
