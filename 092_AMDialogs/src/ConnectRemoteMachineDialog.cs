@@ -146,25 +146,23 @@ namespace AM.Dialogs
         }
 
         /// <summary>
-        /// Enables connect without checking the computer name, so connect can be pressed with an
-        /// empty name until the name box is edited again.
+        /// Enables connect only when the computer name box is not empty.
         /// </summary>
         private void rbtnLocalAccount_Click(object sender, EventArgs e)
         {
             txtUsername.Enabled = false;
             txtPassword.Enabled = false;
-            connectButton.Enabled = true;
+            connectButton.Enabled = computerNameControl.Text.Length > 0;
         }
 
         /// <summary>
-        /// Re-evaluates only the user name here; the computer name is checked again when either
-        /// text box changes.
+        /// Enables connect only when both the computer name and the user name are not empty.
         /// </summary>
         private void rbtnUserCredentials_Click(object sender, EventArgs e)
         {
             txtUsername.Enabled = true;
             txtPassword.Enabled = true;
-            if (txtUsername.Text.Length > 0)
+            if ((txtUsername.Text.Length > 0) && (computerNameControl.Text.Length > 0))
             {
                 connectButton.Enabled = true;
             }
