@@ -425,10 +425,13 @@ namespace AM.Dialogs
         private void ArgumentsTextEdit_EditValueChanged(object sender, EventArgs e)
         {
             string arguments = this.editArguments.Text;
-            // The trimmed text is written back so the box and Arguments stay equal; writing it
-            // raises this handler again, which then finds nothing left to trim.
+            // The trimmed text is written back only while the box is not being typed in, so the
+            // box and Arguments stay equal without removing spaces the user is still typing.
             this.Arguments = arguments.Trim();
-            this.editArguments.Text = this.Arguments;
+            if (!this.editArguments.ContainsFocus)
+            {
+                this.editArguments.Text = this.Arguments;
+            }
         }
 
         private void BrowseBtn_Click(object sender, ButtonPressedEventArgs e)
