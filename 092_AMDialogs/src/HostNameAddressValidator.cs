@@ -52,11 +52,11 @@ namespace AM.Dialogs
             strPort = "";
             strPath = "";
 
-            // Only the first ':' and the first '/' are used. "h:80/p" gives host "h", port "80",
-            // path "/p"; "h/p:1" gives host "h", port "1" and no path.
+            // Only the first ':' and the first '/' are used, and the ':' only when it comes before the '/'.
+            // "h:80/p" gives host "h", port "80", path "/p"; "h/p:1" gives host "h", no port and path "/p:1".
             var nIndex1 = strTrimmedInAddress.IndexOf(':');
             var nIndex2 = strTrimmedInAddress.IndexOf('/');
-            if (nIndex1 != -1)
+            if (nIndex1 != -1 && (nIndex2 == -1 || nIndex1 < nIndex2))
             {
                 strHost = strHost.Substring(0, nIndex1);
                 strPort = strTrimmedInAddress.Substring(nIndex1 + 1);
