@@ -36,7 +36,14 @@ namespace AM.Dialogs
                 apps.AddRange(GetProgramsFromRegistryKey(RegistryHive.LocalMachine, machineName, REG_KEY_HKLM_64, RegistryView.Registry64));
 
                 // Anything found in HKCU in this function aren't actually per user, and they aren't readable by a standard user
-                apps.AddRange(GetProgramsFromRegistryKey(RegistryHive.CurrentUser, machineName, REG_KEY_HKLM_32, RegistryView.Registry32));
+                // The current user hive cannot be opened on a remote machine; it is skipped there.
+                try
+                {
+                    apps.AddRange(GetProgramsFromRegistryKey(RegistryHive.CurrentUser, machineName, REG_KEY_HKLM_32, RegistryView.Registry32));
+                }
+                catch (Exception)
+                {
+                }
 
                 // We distinct by application name and version
                 return apps.DistinctBy(p => new { p.ApplicationName, p.Version }).ToList();
