@@ -124,7 +124,7 @@ namespace AM.Dialogs.NativeInterop
                         var appType = new byte[] {0};
 
                         if( UnpackageFields(pPackagedAppsInfo, appType, displayName, packageName, publisherID, publisher,
-                                publisherDisplayName, version, logoPath, logoBackground, 1024) == 0 )
+                                version, publisherDisplayName, logoPath, logoBackground, 1024) == 0 )
                         {
                             var app = new LogoWindowsStoreApp
                             {
