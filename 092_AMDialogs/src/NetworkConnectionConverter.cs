@@ -34,7 +34,7 @@ namespace AM.Dialogs
             // x.x.x.x/mychip.domain.com- Internet address
             // x.x.x.x/mychip.domain.com:Port/share - Internet as Uri with named port
 
-            var bHasPort = path.IndexOf(':') > -1;
+            var bHasPort = path.IndexOf(':') > -1 && (path.IndexOf('\\') < 0 || path.IndexOf(':') < path.IndexOf('\\'));
             var bHasResource = path.IndexOf('\\') > -1;
 
             var strAddress = string.Empty;
