@@ -57,6 +57,7 @@ namespace AM.Dialogs
             // these defaults as the final state.
             SetDefaultOptions();
             SetSelfElevationOptions();
+            cbMakeAccessible_CheckedChanged_1(this, EventArgs.Empty);
             SetResources();
             HelpRequested += SelfElevationOptionsDialog_HelpRequested;
         }
