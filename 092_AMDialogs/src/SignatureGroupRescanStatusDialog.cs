@@ -361,6 +361,7 @@ namespace AM.Dialogs
             {
                 XtraMessageBox.Show(e.Error.Message, DialogResources.ErrorDialogCaption,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Enabled = true;
             }
             else
             {
@@ -387,8 +388,8 @@ namespace AM.Dialogs
             var v = gridControl1.MainView as DevExpress.XtraGrid.Views.Base.ColumnView;
             if (v == null) return;
 
-            // FocusedRowHandle is used directly as an index into filesNotFound.
-            var fn = filesNotFound[v.FocusedRowHandle];
+            // The focused row is resolved through the view to its bound entry.
+            var fn = v.GetRow(v.FocusedRowHandle) as SignatureGroupRescanFileStatus;
             if (fn == null) return;
 
             using (var openFileDialog1 = new OpenFileDialog())
@@ -599,7 +600,7 @@ namespace AM.Dialogs
             {
                 foreach (var row in rowsToRemove)
                 {
-                    // rowsToRemove holds focused row handles, which are used as indexes into
+                    // rowsToRemove holds data source indexes, which are used as indexes into
                     // filesNotFound.
                     var sig = filesNotFound[row].Signature;
                     if (sig == null) continue;
@@ -668,7 +669,7 @@ namespace AM.Dialogs
             {
                 if (v != null)
                 {
-                    rowsToRemove.Add(v.FocusedRowHandle);
+                    rowsToRemove.Add(v.GetDataSourceRowIndex(v.FocusedRowHandle));
                     btnRemoveFromConfig.Enabled = true;
                 }
             }
@@ -676,8 +677,8 @@ namespace AM.Dialogs
             {
                 if (v != null)
                 {
-                    // List.Remove drops only the first matching handle.
-                    rowsToRemove.Remove(v.FocusedRowHandle);
+                    // List.Remove drops only the first matching index.
+                    rowsToRemove.Remove(v.GetDataSourceRowIndex(v.FocusedRowHandle));
                 }
                 if (rowsToRemove.Count == 0)
                 {
