@@ -441,6 +441,7 @@ namespace AM.Dialogs
                         // Only the edited row is re-verified. Its status text and colour come from
                         // the new result.
                         GetVerifyStatus(selectedItems[0]);
+                        this.gridControlCertificatesList.RefreshDataSource();
                     }
                 }
             }
