@@ -36,6 +36,7 @@ namespace AM.Dialogs.Wizards
         private EventHandler<EventArgs> pageBusyEventHandler;
         private EventHandler<PageValidEventArgs> pageValidEventHandler;
         private bool paused;
+        private bool restartPending;
         private BackgroundWorker workerThread;
 
         #endregion Instance Variables
@@ -87,6 +88,7 @@ namespace AM.Dialogs.Wizards
         public override void CancelButtonClick()
         {
             // This assumes CreatePage has already run, because workerThread is only created there.
+            restartPending = false;
             if( workerThread.IsBusy )
                 workerThread.CancelAsync();
         }
@@ -122,6 +124,7 @@ namespace AM.Dialogs.Wizards
             {
                 // Cancel is requested before disposing. The progress and completion handlers check
                 // the page, because they can still fire after this point.
+                restartPending = false;
                 workerThread.CancelAsync();
 
                 page.Dispose();
@@ -137,7 +140,8 @@ namespace AM.Dialogs.Wizards
             // ReviewFiles one for one.
             var index = parent.SignatureFiles.Count;
 
-            invalidSig = false;
+            if( index == 0 )
+                invalidSig = false;
 
             while( workerThread.CancellationPending == false && index < numSigs )
             {
@@ -199,7 +203,10 @@ namespace AM.Dialogs.Wizards
             // This is set only here and not on resume, so the elapsed time in the estimate
             // includes any time spent paused.
             generationStartTime = DateTime.Now;
-            workerThread.RunWorkerAsync();
+            if( workerThread.IsBusy )
+                restartPending = true;
+            else
+                workerThread.RunWorkerAsync();
 
             page.StopButtonEnabled = true;
             paused = false;
@@ -213,14 +220,18 @@ namespace AM.Dialogs.Wizards
 
             if( paused == false )
             {
-                // BackgroundWorker.RunWorkerAsync throws InvalidOperationException if the
-                // cancelled run has not completed yet.
-                workerThread.RunWorkerAsync();
+                // If the cancelled run has not completed yet, the new run starts when it
+                // completes.
+                if( workerThread.IsBusy )
+                    restartPending = true;
+                else
+                    workerThread.RunWorkerAsync();
                 page.StopButtonText = language.GetString("SigGroupWizardPauseText");
                 PageBusy();
             }
             else
             {
+                restartPending = false;
                 workerThread.CancelAsync();
                 page.StopButtonText = language.GetString("SigGroupWizardResumeText");
                 PageValid();
@@ -308,10 +319,25 @@ namespace AM.Dialogs.Wizards
             // Completion can arrive after the page is destroyed or disposed.
             if( page != null && !page.IsDisposed )
             {
+                var restart = restartPending;
+                restartPending = false;
+                if( restart && e.Error == null )
+                {
+                    workerThread.RunWorkerAsync();
+                    return;
+                }
+
                 // A cancelled run, from pause or cancel, clears the estimate. A finished run
                 // forces the bar to 100 in case the last report was lower.
                 if( e.Cancelled )
                     page.TimeRemainingText = string.Empty;
+                else if( e.Error != null )
+                {
+                    page.TimeRemainingText = string.Empty;
+                    XtraMessageBox.Show(e.Error.Message,
+                        language.GetString("SigWizardInvalidSignatureCaption"), MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
+                }
                 else
                 {
                     page.ProgressBarPosition = 100;
