@@ -607,11 +607,12 @@ namespace EMConsole.Controllers
                 var actions = ActionBaseCollection.ManufactureInstance(true);
                 plugInAction.ConfigurationContext = new ConfigurationContext(selectedData.SelectedEventBranch);
                 
+                // This kind of plug-in shows no dialog. Its actions are appended to the selected action
+                // or branch, and the result is OK once the commit succeeds.
+                plugInAction.ActionAppend(actions);
                 // Set the enabled states on the new actions.
                 ConfigurationHelpers.SetEnabledStates(actions, (selectedData.SelectedAction == null) ? selectedData.SelectedEventBranch.Enabled : selectedData.SelectedAction.Enabled);
-                // This kind of plug-in shows no dialog. It appends straight to the selected action
-                // or branch, and the result is OK once the commit succeeds.
-                plugInAction.ActionAppend((selectedData.SelectedAction == null) ? selectedData.SelectedEventBranch.Actions : selectedData.SelectedAction.Actions);
+                ((selectedData.SelectedAction == null) ? selectedData.SelectedEventBranch.Actions : selectedData.SelectedAction.Actions).AppendCollection(actions);
 
                 selectedData.SelectedEventBranch.TransactionManager.Commit();
                 result = DialogResult.OK;
