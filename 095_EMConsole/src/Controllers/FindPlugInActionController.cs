@@ -136,7 +136,15 @@ namespace EMConsole.Controllers
 		var plugInFiles = Directory.GetFiles(plugInActionDir, searchOption);
 		foreach(var currentFile in plugInFiles)
 		{
-		    this.FindPluginsInFile(currentFile);
+		    try
+		    {
+			this.FindPluginsInFile(currentFile);
+		    }
+		    catch (FileNotFoundException ex)
+		    {
+			Trace.WriteLine(string.Format(CultureInfo.CurrentCulture,
+			    "{0} was not found", ex.FileName));
+		    }
 		}
 	    }
 	    catch (DirectoryNotFoundException ex)
