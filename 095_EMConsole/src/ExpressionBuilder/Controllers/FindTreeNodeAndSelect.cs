@@ -47,8 +47,11 @@ namespace EMConsole.ExpressionBuilder.Controllers
 		{
 			this._ExpandedNodes.ForEach(node => { node.Expanded = false; });
 			this._TreeList.FocusedNode = this._FoundNode;
-			// If no matching node was found, _FoundNode is null and this line throws.
-			this._FoundNode.Selected = true;
+			// If no matching node was found, _FoundNode is null and nothing is selected.
+			if (this._FoundNode != null)
+			{
+				this._FoundNode.Selected = true;
+			}
 			this._TreeList.EndUpdate();
 			base.FinalizeOperation();
 		}
