@@ -394,9 +394,9 @@ namespace EMConsole.Ribbons
         {
             get
             {
-                // PersonalizationHomeCategory returns rpManage, not rpPersonalizationHome. Callers
-                // that use this property get the Manage page.
-                return rpManage;
+                // PersonalizationHomeCategory returns rpPersonalizationHome. Callers that use this
+                // property get the personalization home page.
+                return rpPersonalizationHome;
             }
         }
         /// <summary>
