@@ -54,7 +54,7 @@ namespace MELRERO.Services.Import.ApplicationControl
 				raisedOn: acEvent.Time,
 				userName: acEvent.UserName,
 				eventId: Convert.ToInt16( acEvent.EventId ),
-				machineName: string.Equals( acEvent.MachineName, "Anonymous", StringComparison.Ordinal ) ? acEvent.MachineName : null,
+				machineName: string.Equals( acEvent.MachineName, "Anonymous", StringComparison.Ordinal ) ? null : acEvent.MachineName,
 				processId: acEvent.ProcessId,
 				commonPath: fullPath,
 				environmentVariablePath: environmentVariablePath,
