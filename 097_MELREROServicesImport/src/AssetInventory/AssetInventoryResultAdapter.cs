@@ -120,7 +120,7 @@ namespace MELRERO.Services.Import.AssetInventory
             {
                 var softwareTitle = new SoftwareTitle(softwareAsset.ProductCode)
                 {
-                    DisplayVersion = _nonPrintableCharRemover.Replace(softwareAsset.DisplayVersion, string.Empty),
+                    DisplayVersion = replaceNonPrintableCharacter(softwareAsset.DisplayVersion, string.Empty),
                     MsiVersionNumber = softwareAsset.MsiVersionNumber,
                     Name = _nonPrintableCharRemover.Replace(softwareAsset.Name, string.Empty),
                     Publisher = replaceNonPrintableCharacter(softwareAsset.Publisher, string.Empty)
