@@ -316,14 +316,18 @@ namespace MELRERO.Services.Import.BatchImporter
                 // whole import pipeline, so we need to ignore it and try next time.
                 Trace.Out().Error(expectedException, resultFile.Name);
 
-                // The file is still in the processing set, so returning here alone does not make
-                // the next poll pick it up.
+                // Cleanup in the initial state leaves the file in the folder and drops it from the
+                // processing set, so the next poll picks it up again.
+                resultFile.State = ResultState.InitialUnknown;
+                _batchAccumulators[accumulator].Cleanup(new[] { resultFile });
                 return;
             }
             catch (DbAccessLayerException expectedException)
             {
                 // Assume the delivery queue can't connect to the database. We'll retry this file later.
                 Trace.Out().Error(expectedException, resultFile.Name);
+                resultFile.State = ResultState.InitialUnknown;
+                _batchAccumulators[accumulator].Cleanup(new[] { resultFile });
 
                 return;
             }
