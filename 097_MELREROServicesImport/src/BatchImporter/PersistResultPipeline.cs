@@ -184,9 +184,14 @@ namespace MELRERO.Services.Import.BatchImporter
             }
             catch (AggregateException exception)
             {
-                // Only the first inner exception is examined. An ArgumentException wrapping a
-                // critical exception is rethrown; other faults are swallowed without a trace.
+                // Only the first inner exception is examined. A critical exception, or an
+                // ArgumentException wrapping one, is rethrown; other faults are swallowed without a trace.
                 Exception innerException = exception.Flatten().InnerExceptions[0];
+
+                if (innerException.IsCritical())
+                {
+                    throw;
+                }
 
                 if (innerException is ArgumentException)
                 {
