@@ -46,8 +46,9 @@ namespace MELRERO.Services.Import.Patch
         {
             // The patch status is optional; without it only the machine-level update is recorded.
             if (!dto.PatchStatus.HasValue) return;
+            DeploymentResult patchResult = (int)dto.PatchStatus.Value == (int)TrackingDeploymentResults.AuditingProgress ? DeploymentResult.Auditing : (DeploymentResult)dto.PatchStatus;
             var update = new PatchDeploymentStatusUpdate(dto.DeploymentId, dto.MachineId, (DeploymentState)dto.OverallState,
-                dto.Sequence, (DeploymentResult)dto.PatchStatus, dto.Timestamp);
+                dto.Sequence, patchResult, dto.Timestamp);
 
             this._persistModel.AddOrUpdate(update);
         }
