@@ -56,20 +56,20 @@ namespace MELRERO.Services.Import.Patch
         }
 
         /// <summary>
-        /// Forces bit 0x2 on and bit 0x1 off for a server, or the reverse otherwise. The ^ only
-        /// clears a bit that was set: for a server with mask 0x3 the result is 0x2, but with mask
-        /// 0x2 it becomes 0x3.
+        /// Forces bit 0x2 on and bit 0x1 off for a server, or the reverse otherwise. The &amp; ~
+        /// clears a bit whether or not it was set: for a server with mask 0x3 or 0x2 the result
+        /// is 0x2.
         /// </summary>
         static int FixupServerTypeMask(bool isServer, int serverTypeMask)
         {
             if (isServer)
             {
                 serverTypeMask |= 0x00000002;
-                serverTypeMask ^= 0x00000001;
+                serverTypeMask &= ~0x00000001;
             }
             else
             {
-                serverTypeMask ^= 0x00000002;
+                serverTypeMask &= ~0x00000002;
                 serverTypeMask |= 0x00000001;
             }
 
