@@ -429,6 +429,9 @@ namespace MELRERO.Services.Import.Serializers
                 case AssetTypeDto.Boolean:
                     value = xmlReader.GetAttributeAsBoolean("val");
                     break;
+                case AssetTypeDto.Char16:
+                    value = XmlConvert.ToChar(xmlReader.GetAttributeAsString("val"));
+                    break;
             }
 
             // Moves back from the attribute so the caller's Read continues from the element
