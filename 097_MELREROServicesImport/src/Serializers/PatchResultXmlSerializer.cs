@@ -54,7 +54,7 @@ namespace MELRERO.Services.Import.Serializers
 			// The first Product element is the operating system. Its language becomes the machine
 			// default that later products use when their own LangID is missing.
 			var assessedOs = ParseAssessedOperatingSystem(reader);
-			if (!assessedOs.AssessedProductLevelDto.Language.HasValue) {
+			if (!assessedOs.AssessedProductLevelDto.Language.HasValue || assessedOs.AssessedProductLevelDto.Language.Value == 0) {
 				throw new InvalidDataException(Resources.UnableToDetermineOSLcid);
 			}
 			result.Machine.LanguageLcid = assessedOs.AssessedProductLevelDto.Language.Value;
@@ -129,12 +129,13 @@ namespace MELRERO.Services.Import.Serializers
 			}
 
 			// A language of 0 here makes a missing or zero LangID fall back to 0. The caller then
-			// rejects the operating system, because Language is only left unset when LangID fails
-			// to parse as hex.
+			// rejects the operating system when its language is unset or 0.
+			bool ignore = reader.GetOptionalAttributeAsBoolean("Ignore").GetValueOrDefault();
+			reader.MoveToElement();
+
 			var assessedProduct = ParseAssessedProduct(reader, 0);
 			assessedProduct.IsOperatingSystem = true;
 
-			bool ignore = reader.GetOptionalAttributeAsBoolean("Ignore").GetValueOrDefault();
 			reader.ReadToNextSibling("Product");
 			return new AssessedProductLevel(ignore, assessedProduct);
 		}
@@ -157,8 +158,8 @@ namespace MELRERO.Services.Import.Serializers
 			int productLangId = 0;
 			// LangID is hexadecimal, so "409" gives 1033. A nonzero value that parses is used as
 			// is. A missing or zero value falls back to the machine language. A value that fails
-			// to parse leaves Language unset, because TryParse has set productLangId to 0 and the
-			// else branch sees that.
+			// to parse falls back too, because TryParse has set productLangId to 0 and the else
+			// branch sees that.
 			if (!string.IsNullOrEmpty(langAttrValue) && Int32.TryParse(langAttrValue, NumberStyles.HexNumber, NumberFormatInfo.InvariantInfo, out productLangId) && productLangId != 0) {
 				product.Language = productLangId;
 			} else if (productLangId == 0) {
@@ -386,11 +387,11 @@ namespace MELRERO.Services.Import.Serializers
 		{
 			var softwareAssets = new List<SoftwareDto>();
 
-			// Each location's product list is read. A location with no product ends the whole
-			// scan, not just that location.
+			// Each location's product list is read. A location with no product is skipped, and
+			// the scan goes on with the next location.
 			while (reader.ReadToFollowing("location")) {
 				if (!reader.ReadToDescendant("product"))
-					break;
+					continue;
 
 				for (; reader.NodeType == XmlNodeType.Element && reader.Name == "product"; reader.ReadToNextSibling("product")) {
 					SoftwareDto software = new SoftwareDto();
