@@ -456,19 +456,19 @@ namespace AMConsole.Controllers
             if (this._view.GridView.IsGroupRow(parentRowHandle))
             {
                 // Example: for the group text "[#image]User Rules", Substring(6) gives "e]User
-                // Rules". Matching then depends on Contains against the full type name.
+                // Rules". Matching uses the grid row's own object rather than this text.
                 selectedListName = this._view.GridView.GetGroupRowDisplayText(parentRowHandle).Substring(6).Trim();
             }
 
             // search through the data source since items from multiple rules may be shared
             var count = this._bindableSource.Count;
-            // The first rule with the same name whose type name contains the group text wins. If
+            // The rule with the same name that is the grid row's own object wins. If
             // nothing matches, index 0 is returned, which selects the first rule in the source.
             for (int dataSourceRowIndex = 0; dataSourceRowIndex < count; dataSourceRowIndex++)
             {
                 if (name == this._bindableSource[dataSourceRowIndex].Name)
                 {
-                    if (this._bindableSource[dataSourceRowIndex].GetType().ToString().Contains(selectedListName))
+                    if (ReferenceEquals(this._bindableSource[dataSourceRowIndex], summaryDataSource.GetRow(selectedRowIndex)))
                     {
                         rowIndex = dataSourceRowIndex;
                         break;
@@ -619,7 +619,7 @@ namespace AMConsole.Controllers
             foreach (Rule rule in selectedRules)
             {
                 var gRule = rule as GroupRule;
-                if (gRule != null)
+                if (gRule != null && !this._groupEveryoneRuleSelected)
                 {
                     // ok now we know if it's a group rule
                     this.ToggleRemoveCommandForEveryoneGroupRule(gRule);
@@ -789,12 +789,12 @@ namespace AMConsole.Controllers
                 // go through the datasource and try to find it
                 for (int dataSourceIdx = 0; dataSourceIdx < this._bindableSource.Count; dataSourceIdx++)
                 {
-                    // The return value is used both as a row handle and as an index into the
-                    // source. The focus ends on the last matching entry.
-                    int gridIdx = summaryView.GetDataSourceRowIndex(dataSourceIdx);
+                    // The row handle for this source index is the one focused. The focus ends on
+                    // the last matching entry.
+                    int gridIdx = summaryView.GetRowHandle(dataSourceIdx);
                     if (gridIdx > -1) // exists in the gridview
                     {
-                        if (this._bindableSource[gridIdx] == newItem)  // check for matching references
+                        if (this._bindableSource[dataSourceIdx] == newItem)  // check for matching references
                         {
                             summaryView.FocusedRowHandle = gridIdx;
                         }
