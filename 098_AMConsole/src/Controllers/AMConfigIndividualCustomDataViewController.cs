@@ -93,6 +93,7 @@ namespace AMConsole.Controllers
             if (this._view != null)
             {
                 this.data.PropertyChanged -= new PropertyChangedEventHandler(this.Rule_PropertyChanged);
+                this.data.Changing -= new AomObjectBase.onChangeDelegate(this.Rule_PropertyChanging);
                 this.UnloadExpressionBuilder();
                 this.data.PolicyChangeRequestRuleSettings.PropertyChanged -=
                                             new PropertyChangedEventHandler(this.PolicyChangeRequestRuleSettings_PropertyChanged);
