@@ -387,7 +387,6 @@ namespace AMConsole.Controllers
                     // so an OK with no change adds no undo entry.
                     using (var transaction = selectedRule.TransactionManager.BeginMonitoredTransaction((string)transactionName))
                     {
-                        selectedRule.TransactionManager.BeginTransaction((string)transactionName);
                         dlg.HelpRequested += dlg_HelpRequested;
 						if(DialogResult.OK == dlg.ShowDialog(_view))
 						{
