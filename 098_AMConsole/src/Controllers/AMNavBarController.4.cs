@@ -36,6 +36,7 @@ namespace AMConsole.Controllers
                     // Opens the context menu at the centre of the focused row, as if it had been
                     // right-clicked there.
                     var info = m_view.TreeList.ViewInfo.RowsInfo[node];
+                    if (info == null) return;
                     var pt = new Point((info.Bounds.Left + info.Bounds.Right) / 2,
                                        (info.Bounds.Top + info.Bounds.Bottom) / 2);
                     ShowContextMenu(pt.X, pt.Y);
