@@ -438,7 +438,7 @@ namespace AMConsole.Controllers
             var retval = dlg.PerformAction(null, null);
 
             //update the rule node's text after the rename
-            if (!shared)
+            if (!shared && currentRuleNode != null)
                 currentRuleNode.SetValue(0, ((dynamic)dlg.OldRule).Name);
 
             this.EnableWaitCursor(false);
