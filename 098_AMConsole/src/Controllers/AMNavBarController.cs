@@ -93,7 +93,7 @@ namespace AMConsole.Controllers
 									// rule never share one instance. A clash found by the
 									// collection's Add lands in the catch below and the item is
 									// reported as a duplicate, not added.
-									RuleItem newRuleItem = CloneAndEnableRuleItem(item);
+									RuleItem newRuleItem = CloneAndEnableRuleItem(ruleItem);
 
 									if (ruleItem is File)
 									{
@@ -341,20 +341,35 @@ namespace AMConsole.Controllers
 											}
 											else
 											{
-												ProcessTerminationControl newPtc = CloneAndEnableRuleItem(ptc) as ProcessTerminationControl;
+												try
+												{
+													ProcessTerminationControl newPtc = CloneAndEnableRuleItem(ptc) as ProcessTerminationControl;
 
-												if (ruleItem is File)
-												{
-													currentRule.UserRightsRules.URMProcessTerminationFiles.Add(newPtc);
+													if (ruleItem is File)
+													{
+														currentRule.UserRightsRules.URMProcessTerminationFiles.Add(newPtc);
+														addedItems.Add(ruleItem);
+													}
+													else if (ruleItem is Folder)
+													{
+														currentRule.UserRightsRules.URMProcessTerminationFolders.Add(newPtc);
+														addedItems.Add(ruleItem);
+													}
+													else
+													{
+														m_specialErrorTextInvalidDrop = (string)Phrase.ProcessRulesDoNotSupportAllSystemControlsDropText;
+														m_invalidDragDropItems.Add(ruleItem);
+													}
 												}
-												else if (ruleItem is Folder)
+												catch (AomMapClashingKeyException earg)
 												{
-													currentRule.UserRightsRules.URMProcessTerminationFolders.Add(newPtc);
-												}
-												else
-												{
-													m_specialErrorTextInvalidDrop = (string)Phrase.ProcessRulesDoNotSupportAllSystemControlsDropText;
-													m_invalidDragDropItems.Add(ruleItem);
+													//Duplicate object, cannot be added
+													RuleItem duplicateItem = earg.ClashingObject as RuleItem;
+
+													if (duplicateItem != null)
+													{
+														duplicateList.Add(duplicateItem);
+													}
 												}
 											}
 										}
