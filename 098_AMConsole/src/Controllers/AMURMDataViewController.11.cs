@@ -74,7 +74,7 @@ namespace AMConsole.Controllers
                 }
                 // The built-in restrict entry is added only when the keyed lookup returns a
                 // policy.
-                AM.URMPolicy oBuiltinRestrict = this.m_config.URMPolicies["516A5D5B-685C-49C3-A4FC-3A54BF6CC392\\BUILTINADMIN"];
+                AM.URMPolicy oBuiltinRestrict = this.m_config.URMPolicies["516A5D5B-685C-49C3-A4FC-3A54BF6CC392\\BUILTINADMINRESTRICT"];
                 if (!(oBuiltinRestrict == null)) {
                     AMURMDataView_StandardApplicationPolicyItems.Add(new ImageComboBoxItem(AM.Language.Phrase.BuiltinRestrict, oBuiltinRestrict.Name));
                 }
