@@ -719,9 +719,15 @@ namespace AMConsole.Controllers
 
         private ApplicationGroup GetApplicationGroupByIndex(int index)
         {
-            // The row handle is used directly as a source index here, without
-            // GetDataSourceRowIndex.
-            return m_bindableSource[index];
+            // The row handle is mapped to a source index with GetDataSourceRowIndex. A handle
+            // with no data row behind it gives null.
+            ColumnView gridView = m_View.AppGroupsControl.MainView as ColumnView;
+            if (gridView == null)
+            { return null; }
+            int sourceIndex = gridView.GetDataSourceRowIndex(index);
+            if (sourceIndex < 0 || sourceIndex >= m_bindableSource.Count)
+            { return null; }
+            return m_bindableSource[sourceIndex];
         }
 
         private List<ApplicationGroup> GetSelectedApplicationGroups()
