@@ -85,6 +85,7 @@ namespace AMConsole.MessageBoxSettings.Logo
 
             MemoryStream = new MemoryStream();
             MemoryStream.Write(data, 0, data.Length);
+            MemoryStream.Position = 0;
 
             // Image.FromStream needs its stream kept open for the life of the image, so
             // MemoryStream is kept as a property rather than disposed here.
