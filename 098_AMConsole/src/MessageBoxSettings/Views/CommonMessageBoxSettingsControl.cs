@@ -79,14 +79,25 @@ namespace AMConsole.MessageBoxSettings.Views
 
         private void btnPreview_Click(object sender, EventArgs e)
         {
-            // Convert.ToInt32 throws if the width or height text is empty or not a number.
+            // The width and height text must be whole numbers before a preview can be shown.
+            int width;
+            int height;
+            bool widthValid = int.TryParse(txtWidth.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out width);
+            bool heightValid = int.TryParse(txtHeight.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out height);
+            this.txtWidth.ErrorText = widthValid ? string.Empty : "Enter a whole number.";
+            this.txtHeight.ErrorText = heightValid ? string.Empty : "Enter a whole number.";
+            if (!widthValid || !heightValid)
+            {
+                return;
+            }
+
             using (var previewDialog = new MessageSettingsGlobalPreviewDialog(
                 this.PreviewMessageType, 
                 this.txtCaption.Text,
                 this.txtBanner.Text,
                 this.memoEditMessageBody.Text, 
-                Convert.ToInt32(txtWidth.Text, CultureInfo.InvariantCulture), 
-                Convert.ToInt32(txtHeight.Text, CultureInfo.InvariantCulture),
+                width, 
+                height,
                 LogoStorage.Instance.LogoImage))
             {
                 // Once the preview closes, its final size is copied back, so resizing the preview
