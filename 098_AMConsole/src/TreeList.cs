@@ -95,7 +95,8 @@ namespace AMConsole
             {
                 // Compares column 0 with a culture-sensitive, case-sensitive match; a null cell
                 // value throws here.
-                if (string.Equals(node.GetValue(0).ToString(), _nodeWantedName, StringComparison.CurrentCulture))
+                if (node.HasAsParent(_parentNode) &&
+                    string.Equals(node.GetValue(0).ToString(), _nodeWantedName, StringComparison.CurrentCulture))
                 {
                     foundNode = node;
                     // Stops the walk at the first match, so FoundNode is the earliest matching
