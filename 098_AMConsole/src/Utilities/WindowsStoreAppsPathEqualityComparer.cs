@@ -25,7 +25,7 @@ namespace AMConsole.Utilities
             }
 
             // A null instance hashes to 0. Otherwise the hash comes from Path.
-            return obj.Path.GetHashCode();
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(obj.Path);
         }
     }
 }
