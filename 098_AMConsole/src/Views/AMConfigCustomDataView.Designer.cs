@@ -91,7 +91,7 @@ namespace AMConsole.Views
                     return;
                 }
 
-                int index = rows[0];
+                int index = gridView.FocusedRowHandle;
                 this.CustomRuleNameChanged?.Invoke(sender, new GroupNameEditorValidateEventArgs(index, e));
             }
         }
