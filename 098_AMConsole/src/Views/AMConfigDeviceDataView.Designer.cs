@@ -88,7 +88,7 @@ namespace AMConsole.Views
                     return;
                 }
 
-                int index = rows[0];
+                int index = gridView.FocusedRowHandle;
                 this.DeviceRuleNameChanged?.Invoke(sender, new GroupNameEditorValidateEventArgs(index, e));
             }
         }
