@@ -126,15 +126,15 @@ namespace AMConsole.Views
                 DevExpress.XtraGrid.Views.Base.ColumnView view = this.GridViewControl.MainView as DevExpress.XtraGrid.Views.Base.ColumnView;
                 if (view != null)
                 {
-                    // The grid allows multi-select, so this can return several handles; only the
-                    // first is reported, which need not be the row being edited.
+                    // The grid allows multi-select, so this can return several handles; the
+                    // focused row, which is the row being edited, is reported instead.
                     int[] selectedRowHandles = view.GetSelectedRows();
 
                     // row handle of to-be-edited row
                     //
                     if (selectedRowHandles.Length > 0)
                     {
-                        int selectedRowHandle = selectedRowHandles[0];
+                        int selectedRowHandle = view.FocusedRowHandle;
 
                         // invoke event handler to compare with older principal/group name
                         //
