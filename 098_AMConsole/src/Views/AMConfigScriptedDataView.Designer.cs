@@ -46,7 +46,7 @@ namespace AMConsole.Views
 					int[] handles = cv.GetSelectedRows();
 					if (handles.Length > 0)
 					{
-						ScriptedRuleNameChanged(sender, new GroupNameEditorValidateEventArgs(handles[0], e));
+						ScriptedRuleNameChanged(sender, new GroupNameEditorValidateEventArgs(cv.FocusedRowHandle, e));
 					}
 				}
 			}
