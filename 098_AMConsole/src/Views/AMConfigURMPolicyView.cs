@@ -144,12 +144,11 @@ namespace AMConsole.Views
             // non-ColumnView, no edit is reported.
             if (activeView != null)
             {
-                // GetSelectedRows is read before the focused column is checked, so one row handle
-                // covers both kinds of edit. With MultiSelect on, the first selected handle is
-                // reported, which need not be the row under the editor; an empty selection makes
-                // index zero throw.
+                // The row handle is read before the focused column is checked, so one row handle
+                // covers both kinds of edit. The focused row is the row under the editor, whatever
+                // the selection holds.
                 int[] selectedRows = activeView.GetSelectedRows();
-                int selectedRow = selectedRows[0];
+                int selectedRow = activeView.FocusedRowHandle;
 
                 // editing a rule description?
                 if (this.MainGrid.FocusedColumn == this.descriptionColumn)
