@@ -169,13 +169,15 @@ namespace AMConsole.Views
                     return;
                 }
 
-                // RemoveMultiple takes the selected grid row handles as one comma-separated
-                // string, e.g. rows 0, 2 and 5 give "0,2,5". Handles are sent as they are, not
-                // mapped to data-source indexes as in the single-row message.
+                // RemoveMultiple takes the selected rows as one comma-separated
+                // string, e.g. rows 0, 2 and 5 give "0,2,5". Handles are mapped to data-source
+                // indexes, as in the single-row message, and sorted, as RemoveMultiple requires.
+                var dataSourceIndexes = Array.ConvertAll(selectedRows, view.GetDataSourceRowIndex);
+                Array.Sort(dataSourceIndexes);
                 var sb = new StringBuilder();
-                foreach (var row in selectedRows)
+                foreach (var index in dataSourceIndexes)
                 {
-                    sb.Append(row);
+                    sb.Append(index);
                     sb.Append(",");
                 }
 
