@@ -1273,6 +1273,7 @@ namespace AM.ObjectModel
             Bravitor.AM.Template newTemp = newObject as Bravitor.AM.Template;
             bool bOldValue = UpgradedConfig;
             onUpgrade86To88(oldTemp.Configuration, newTemp.Configuration);
+            Upgrade86RuleTo88(oldTemp.Rule, newTemp.Rule);
             UpgradedConfig = bOldValue;
         }
 
