@@ -4,6 +4,7 @@ namespace AM.ObjectModel.Extensions
     using System.Collections.Generic;
     using System.DirectoryServices.AccountManagement;
     using System.Linq;
+    using System.Security;
     using Bravitor.AM;
 
     /// <summary>
@@ -151,6 +152,9 @@ namespace AM.ObjectModel.Extensions
                 group = IsGroup(sid, name);
             }
 
+            name = SecurityElement.Escape(name);
+            sid = SecurityElement.Escape(sid);
+
             if (group)
             {
                 if (useRegEx)
@@ -265,6 +269,7 @@ namespace AM.ObjectModel.Extensions
         private static string GetHostNameCondition(Device device)
         {
             string result = string.Empty;
+            string host = SecurityElement.Escape(device.Host);
             MatchType deviceHostNameCheckType = MatchType.MatchEqual;
             // The regex flag takes priority over wildcard detection, so a regex containing "*"
             // still emits RegExp and not Query.
@@ -283,15 +288,15 @@ namespace AM.ObjectModel.Extensions
             {
                 if (deviceHostNameCheckType == MatchType.MatchQuery)
                 {
-                    result = string.Format(ComputerNameAction, Guid.NewGuid().ToString(), Matches, device.Host, Query, string.Empty, device.Host);
+                    result = string.Format(ComputerNameAction, Guid.NewGuid().ToString(), Matches, host, Query, string.Empty, host);
                 }
                 else if (deviceHostNameCheckType == MatchType.MatchRegExp)
                 {
-                    result = string.Format(ComputerNameAction, Guid.NewGuid().ToString(), Matches, device.Host, RegEx, string.Empty, device.Host);
+                    result = string.Format(ComputerNameAction, Guid.NewGuid().ToString(), Matches, host, RegEx, string.Empty, host);
                 }
                 else
                 {
-                    result = string.Format(ComputerNameAction, Guid.NewGuid().ToString(), IsEqualTo, device.Host, Equal, device.Host, string.Empty);
+                    result = string.Format(ComputerNameAction, Guid.NewGuid().ToString(), IsEqualTo, host, Equal, host, string.Empty);
                 }
             }
 
@@ -299,15 +304,15 @@ namespace AM.ObjectModel.Extensions
             {
                 if (deviceHostNameCheckType == MatchType.MatchQuery)
                 {
-                    result += string.Format(ConnectingDeviceNameAction, Guid.NewGuid().ToString(), Matches, device.Host, Query, string.Empty, device.Host);
+                    result += string.Format(ConnectingDeviceNameAction, Guid.NewGuid().ToString(), Matches, host, Query, string.Empty, host);
                 }
                 else if (deviceHostNameCheckType == MatchType.MatchRegExp)
                 {
-                    result += string.Format(ConnectingDeviceNameAction, Guid.NewGuid().ToString(), Matches, device.Host, RegEx, string.Empty, device.Host);
+                    result += string.Format(ConnectingDeviceNameAction, Guid.NewGuid().ToString(), Matches, host, RegEx, string.Empty, host);
                 }
                 else
                 {
-                    result += string.Format(ConnectingDeviceNameAction, Guid.NewGuid().ToString(), IsEqualTo, device.Host, Equal, device.Host, string.Empty);
+                    result += string.Format(ConnectingDeviceNameAction, Guid.NewGuid().ToString(), IsEqualTo, host, Equal, host, string.Empty);
                 }
             }
 
@@ -359,6 +364,7 @@ namespace AM.ObjectModel.Extensions
         private static string GetComputerGroupCondition(Device device)
         {
             string result = string.Empty;
+            string host = SecurityElement.Escape(device.Host);
             var hasWildcard = false;
             string includeSubs = False;
 
@@ -378,11 +384,11 @@ namespace AM.ObjectModel.Extensions
             {
                 if (hasWildcard)
                 {
-                    result = string.Format(ComputerGroupMembershipAction, Guid.NewGuid().ToString(), Matches, device.Host, Query, string.Empty, device.Host, includeSubs);
+                    result = string.Format(ComputerGroupMembershipAction, Guid.NewGuid().ToString(), Matches, host, Query, string.Empty, host, includeSubs);
                 }
                 else
                 {
-                    result = string.Format(ComputerGroupMembershipAction, Guid.NewGuid().ToString(), IsEqualTo, device.Host, Equal, device.Host, string.Empty, includeSubs);
+                    result = string.Format(ComputerGroupMembershipAction, Guid.NewGuid().ToString(), IsEqualTo, host, Equal, host, string.Empty, includeSubs);
                 }
             }
 
@@ -390,11 +396,11 @@ namespace AM.ObjectModel.Extensions
             {
                 if (hasWildcard)
                 {
-                    result += string.Format(ConnectingDeviceComputerGroupMembershipAction, Guid.NewGuid().ToString(), Matches, device.Host, Query, string.Empty, device.Host, includeSubs);
+                    result += string.Format(ConnectingDeviceComputerGroupMembershipAction, Guid.NewGuid().ToString(), Matches, host, Query, string.Empty, host, includeSubs);
                 }
                 else
                 {
-                    result += string.Format(ConnectingDeviceComputerGroupMembershipAction, Guid.NewGuid().ToString(), IsEqualTo, device.Host, Equal, device.Host, string.Empty, includeSubs);
+                    result += string.Format(ConnectingDeviceComputerGroupMembershipAction, Guid.NewGuid().ToString(), IsEqualTo, host, Equal, host, string.Empty, includeSubs);
                 }
             }
 
@@ -404,6 +410,7 @@ namespace AM.ObjectModel.Extensions
         private static string GetOUMembershipCondition(Device device)
         {
             string result = string.Empty;
+            string host = SecurityElement.Escape(device.Host);
             var hasWildcard = false;
             string includeSubs = False;
 
@@ -421,11 +428,11 @@ namespace AM.ObjectModel.Extensions
             {
                 if (hasWildcard)
                 {
-                    result = string.Format(ComputerOUMembershipAction, Guid.NewGuid().ToString(), Matches, device.Host, Query, string.Empty, includeSubs, device.Host);
+                    result = string.Format(ComputerOUMembershipAction, Guid.NewGuid().ToString(), Matches, host, Query, string.Empty, includeSubs, host);
                 }
                 else
                 {
-                    result = string.Format(ComputerOUMembershipAction, Guid.NewGuid().ToString(), IsEqualTo, device.Host, Equal, device.Host, includeSubs, string.Empty);
+                    result = string.Format(ComputerOUMembershipAction, Guid.NewGuid().ToString(), IsEqualTo, host, Equal, host, includeSubs, string.Empty);
                 }
             }
 
@@ -433,11 +440,11 @@ namespace AM.ObjectModel.Extensions
             {
                 if (hasWildcard)
                 {
-                    result += string.Format(ConnectingDeviceOUMembershipAction, Guid.NewGuid().ToString(), Matches, device.Host, Query, string.Empty, includeSubs, device.Host);
+                    result += string.Format(ConnectingDeviceOUMembershipAction, Guid.NewGuid().ToString(), Matches, host, Query, string.Empty, includeSubs, host);
                 }
                 else
                 {
-                    result += string.Format(ConnectingDeviceOUMembershipAction, Guid.NewGuid().ToString(), IsEqualTo, device.Host, Equal, device.Host, includeSubs, string.Empty);
+                    result += string.Format(ConnectingDeviceOUMembershipAction, Guid.NewGuid().ToString(), IsEqualTo, host, Equal, host, includeSubs, string.Empty);
                 }
             }
 
