@@ -157,9 +157,14 @@ namespace AM.ObjectModel.Extensions
         private static void GetCagGatewayConditions(bool enableIPAndPortBasedBlocking, UrlFilterIPAndPortToBlockCollection ipsAndPortsToBlock, out List<string> cagList)
         {
             // The list is always replaced, so the caller's pre-created list is discarded. The
-            // result is empty when the collection is empty, and one condition is produced per
-            // entry, in collection order.
+            // result is empty when blocking is off or the collection is empty; otherwise one
+            // condition is produced per entry, in collection order.
             cagList = new List<string>();
+            if (!enableIPAndPortBasedBlocking)
+            {
+                return;
+            }
+
             foreach (UrlFilterIPAndPortToBlock block in ipsAndPortsToBlock)
             {
                 string tempXml = string.Empty;
@@ -178,9 +183,14 @@ namespace AM.ObjectModel.Extensions
         /// <param name="connectionList">out: the returned connecting device conditions</param>
         private static void GetConnectionConditions(bool enableConnectingDeviceBasedBlocking, UrlFilterConnectingDeviceBlockCollection connectingDevicesToBlock, out List<string> connectionList)
         {
-            // Same shape as GetCagGatewayConditions: the list is always rebuilt, and one condition
-            // is produced per entry, in collection order.
+            // Same shape as GetCagGatewayConditions: the list is always rebuilt, and while blocking
+            // is on one condition is produced per entry, in collection order.
             connectionList = new List<string>();
+            if (!enableConnectingDeviceBasedBlocking)
+            {
+                return;
+            }
+
             foreach (UrlFilterConnectingDeviceToBlock block in connectingDevicesToBlock)
             {
                 string tempXml = string.Empty;
