@@ -208,6 +208,10 @@ namespace MELRERO.Services.VirtualDeployment
             {
                 await _trackingClient.UpdateDeploymentStatusAsync(machineDeploymentStatuses, CancellationToken.None).ConfigureAwait(false);
             }
+            catch (Exception e) when (e is TimeoutException || e is CommunicationException)
+            {
+                Trace.Out().Error(e);
+            }
             catch (AggregateException e)
             {
                 Trace.Out().Error(e);
@@ -230,6 +234,10 @@ namespace MELRERO.Services.VirtualDeployment
             {
                 await _trackingClient.UpdateDeploymentStatusAsync(new[] { machineDeploymentStatus }, CancellationToken.None).ConfigureAwait(false);
             }
+            catch (Exception e) when (e is TimeoutException || e is CommunicationException)
+            {
+                Trace.Out().Error(e);
+            }
             catch (AggregateException e)
             {
                 Trace.Out().Error(e);
@@ -246,6 +254,10 @@ namespace MELRERO.Services.VirtualDeployment
             try
             {
                 await _trackingClient.UpdateDeploymentStatusAsync(patchDeployments, CancellationToken.None).ConfigureAwait(false);
+            }
+            catch (Exception e) when (e is TimeoutException || e is CommunicationException)
+            {
+                Trace.Out().Error(e);
             }
             catch (AggregateException e)
             {
@@ -356,14 +368,21 @@ namespace MELRERO.Services.VirtualDeployment
                     // overdue after 10:30.
                     if (value.Value.StartTime.AddMinutes(value.Value.MaxDeploymentMinutes) < DateTime.UtcNow)
                     {
-                        // An overdue deployment that never got a gate is not aborted here. It is
+                        // An overdue deployment that never got a gate but has a host is not aborted here. It is
                         // marked Expired and handed to StartJobAsync with the gate count
                         // overridden, so it still gets its turn.
                         if (value.Value.Workflow.State == WorkflowState.PreDeploy || value.Value.Workflow.State == WorkflowState.WaitingForGate)
                         {
                             // Mark expired and return a deployment waiting for a gate
                             value.Value.Workflow.MajorState = MajorState.Expired;
-                            deploymentsWaitingForGates.Add(value.Value);
+                            if (value.Value.HostName == null)
+                            {
+                                deploymentsToAbort.Add(value.Value);
+                            }
+                            else
+                            {
+                                deploymentsWaitingForGates.Add(value.Value);
+                            }
                         }
                         else if (value.Value.StartTime.AddMinutes(value.Value.MaxDeploymentMinutes).Add(AbortTimeout) < DateTime.UtcNow)
                         {
@@ -430,7 +449,10 @@ namespace MELRERO.Services.VirtualDeployment
             catch (Exception e)
             {
                 Trace.Out().Error(e);
-                throw;
+                if (e.IsCritical())
+                {
+                    throw;
+                }
             }
             // The timer is one-shot, with Timeout.Infinite as its period, and is rearmed only
             // after a check finishes. This keeps checks from overlapping.
@@ -535,12 +557,15 @@ namespace MELRERO.Services.VirtualDeployment
         private async Task StartJobAsync(VirtualMachineState virtualMachineState, bool overrideGateCount)
         {
             EsxGate esxGate;
-            // The gates dictionary is read and written here without _lock.
-            if (!_esxGates.TryGetValue(virtualMachineState.HostName, out esxGate))
+            // The gates dictionary is read and written here under _lock.
+            lock (_lock)
             {
-                Trace.Out().Verbose("Add new dictionary '{0}'.", virtualMachineState.HostName);
-                esxGate = new EsxGate(virtualMachineState.HostName);
-                _esxGates.Add(virtualMachineState.HostName, esxGate);
+                if (!_esxGates.TryGetValue(virtualMachineState.HostName, out esxGate))
+                {
+                    Trace.Out().Verbose("Add new dictionary '{0}'.", virtualMachineState.HostName);
+                    esxGate = new EsxGate(virtualMachineState.HostName);
+                    _esxGates.Add(virtualMachineState.HostName, esxGate);
+                }
             }
 
             // A true override enters the gate even when the host is at its limit. It is used for
@@ -559,10 +584,15 @@ namespace MELRERO.Services.VirtualDeployment
                         virtualMachineState.TransitionTo(WorkflowState.ManagePreDeploySnapshot);
                         break;
                     // Anything other than PostDeploy or Failed at this point, including Expired,
-                    // is aborted. The abort releases the gate slot through
-                    // RemoveActiveDeploymentAsync.
+                    // is aborted. The gate slot is released here, because
+                    // RemoveActiveDeploymentAsync releases none for a deployment still waiting.
                     default:
+                        lock (_lock)
+                        {
+                            esxGate.ExitGate();
+                        }
                         await DeploymentAbortedAsync(TrackerStatus.TsErrorInvalidWorkflowState, virtualMachineState, string.Format(CultureInfo.CurrentCulture, "Invalid state ({0})", virtualMachineState.Workflow.MajorState)).ConfigureAwait(false);
+                        await StartGatedJobsAsync(virtualMachineState.HostName).ConfigureAwait(false);
                         break;
                 }
             }
