@@ -163,7 +163,7 @@ namespace MELRERO.Services.VirtualDeployment
 
                 // A faulted channel means the client cannot receive the result, so the reservation
                 // is removed and false is returned instead of leaving a slot held.
-                if (!UnRegisterForFaults(OperationContext.Current.Channel))
+                if (!UnRegisterForFaults(OperationContext.Current.Channel) && reserved)
                 {
                     Trace.Out().Error("Channel faulted, removing deployment - {0} {1}.", virtualMachineState.VirtualServer,
                         virtualMachineState.VirtualMachineInventoryPath);
