@@ -30,9 +30,11 @@ namespace MELRERO.Services.VirtualDeployment
 
 				// The exit code is read only after the process has exited, and any non-zero code
 				// becomes a VixException carrying the standard error text.
+				var errorTask = process.StandardError.ReadToEndAsync();
+				result = process.StandardOutput.ReadToEnd();
 				process.WaitForExit();
 
-				string error = process.StandardError.ReadToEnd();
+				string error = errorTask.Result;
 
 				if (process.ExitCode != 0)
 				{
@@ -45,8 +47,6 @@ namespace MELRERO.Services.VirtualDeployment
 				{
 					Trace.Out().Warning("{0}", error);
 				}
-
-				result = process.StandardOutput.ReadToEnd();
 			}
 
 			// The helper returns the system root first and, optionally, a registry value,
@@ -77,9 +77,11 @@ namespace MELRERO.Services.VirtualDeployment
 					throw new VixException(VixResult.Fail, string.Format(System.Globalization.CultureInfo.CurrentCulture, "Failed to start {0}", Vix));
 				}
 
+				var errorTask = process.StandardError.ReadToEndAsync();
+				process.StandardOutput.ReadToEnd();
 				process.WaitForExit();
 
-				string error = process.StandardError.ReadToEnd();
+				string error = errorTask.Result;
 
 				if (process.ExitCode != 0)
 				{
