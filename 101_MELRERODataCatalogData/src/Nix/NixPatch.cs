@@ -179,6 +179,10 @@ namespace MELRERO.Data.CatalogData.Nix
             var patchId = reader.GetAttributeAsInt32("id");
             var patchGuid = patchId.CreateUid();
             string name = reader.GetOptionalAttributeAsString("name");
+            if (string.IsNullOrEmpty(name))
+            {
+                name = patchId.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
             string vendorSeverity = string.Intern(reader.GetAttributeAsString("severity"));
             // An unknown severity is logged and severity keeps the None set by the failed parse.
             if (!TryParsePatchVendorSeverities(vendorSeverity, out var severity))
