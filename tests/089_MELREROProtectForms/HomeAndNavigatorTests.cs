@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using MELRERO.Protect.Forms;
 using MELRERO.Protect.Forms.Main;
 using MELRERO.UI.UserControls;
 using Xunit;
@@ -32,5 +33,15 @@ namespace Tests.ProtectForms {
         [Fact]
         public void FolderDroppedOnATemplateMovesItsContentsUnderTheTargetFolder() =>
             Assert.Equal(@"X\B\C", NavigatorPresenter.BuildNewFolderPath("A", "X", false, @"A\B\C"));
+
+        /// <summary>A menu item that the licence hides, at start and again at a licence change, has its shortcut back once shown.</summary>
+        [Fact]
+        public void AMenuItemHiddenAndShownAgainKeepsItsShortcut() {
+            var item = new DevExpress.XtraBars.BarButtonItem { ItemShortcut = new DevExpress.XtraBars.BarShortcut(Keys.F5) };
+            item.SetVisibility(false);
+            item.SetVisibility(false);
+            item.SetVisibility(true);
+            Assert.Equal(Keys.F5, item.ItemShortcut.Key);
+        }
     }
 }
