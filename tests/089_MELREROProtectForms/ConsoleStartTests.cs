@@ -7,8 +7,11 @@ using System.Windows.Forms;
 using MELRERO.BusinessObjects.FileDownload;
 using MELRERO.Protect.Forms;
 using MELRERO.Protect.Forms.Main;
+using MELRERO.Protect.Forms.Workflow;
 using MELRERO.UI.Controllers.Configuration;
 using MELRERO.UI.Controllers.Credentials;
+using MELRERO.UI.Controllers.Scheduling;
+using MELRERO.UI.Controllers.Tasks;
 using MELRERO.UI.UserControls;
 using Xunit;
 
@@ -113,5 +116,23 @@ namespace Tests.ProtectForms {
         [Fact]
         public void AnEditorThatFailsDoesNotBlockTheNextEditor() =>
             Assert.Contains("NixPatchGroupView", ModalFormsOpenedBy("miNewNixPatchGroup", "NixPatchGroupView", before: "miNewDeploymentTemplate"));
+
+        /// <summary>Patch scan: staging now without touching the install choice saves a deployment that installs nothing.</summary>
+        [Fact]
+        public void StagingNowWithoutAnInstallChoiceSavesNoInstall() => Sta.Run(() => {
+            StateEventAggregator.InitDefault();
+            using (var form = new Form())
+            using (var configuration = new PatchWorkflowConfiguration()) {
+                form.Controls.Add(configuration);
+                form.Show();
+                Application.DoEvents();
+                Field<DevExpress.XtraEditors.CheckEdit>(configuration, "rbStageNow").Checked = true;
+                var scan = new PatchScan(new TargetMachines(), "Scan");
+
+                configuration.SaveDeploymentOptionsAsync(scan, System.Threading.CancellationToken.None).Wait();
+
+                Assert.Equal(MELRERO.Data.Protect.Deployments.DeploymentType.None, scan.DeploymentSetting.ExecutionSpecification.ExecutionType);
+            }
+        });
     }
 }
