@@ -74,7 +74,7 @@ namespace AM.Dialogs
 
             try
             {
-                if (nIndex1 != -1)
+                if (nIndex1 != -1 && (nIndex2 == -1 || nIndex1 < nIndex2))
                 {
                     strHost = strHost.Substring(0, nIndex1);
                     strPort = strTrimmedInAddress.Substring(nIndex1 + 1);
