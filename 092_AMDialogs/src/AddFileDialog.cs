@@ -414,14 +414,13 @@ namespace AM.Dialogs
         }
 
         /// <summary>
-        /// Arguments are stored trimmed. Writing the text back fires this handler again, but the
-        /// trimmed value is unchanged, so it settles after the second pass.
+        /// Arguments are stored trimmed without being written back, so the editor keeps spaces
+        /// while the user types.
         /// </summary>
         private void editArguments_EditValueChanged(object sender, EventArgs e)
         {
             string strText = editArguments.Text;
             Arguments = strText.Trim();
-            editArguments.Text = Arguments;
         }
 
         private void fileMetadata_PopulateEditorMetadata()
