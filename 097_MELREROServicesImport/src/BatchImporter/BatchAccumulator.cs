@@ -93,9 +93,10 @@ namespace MELRERO.Services.Import.BatchImporter
                 }
 
                 // Compares the result count inside the file with the batch's remaining file slots,
-                // so a file that would overflow the batch forces the current batch out first, even
-                // if it is empty.
-                if (deserializedContents.Results.Length > _batch.RemainingAvailableResults)
+                // so a file that would overflow the batch forces the current batch out first; an
+                // empty batch is kept for the file.
+                if (deserializedContents.Results.Length > _batch.RemainingAvailableResults
+                    && _batch.RemainingAvailableResults < _batch.MaxBatchSize)
                 {
                     DisableTimer(); // if a batch is about to go off, don't let the timer overlap.
                     OnBatchReady();
