@@ -34,9 +34,12 @@ namespace MELRERO.Services.Import.BatchImporter
         /// <returns>An awaitable <see cref="Task"/>.</returns>
         public async Task ShutdownAsync(TimeSpan timeout)
         {
-            // The result of WaitAsync is ignored, so on timeout Shutdown runs and Release is
-            // called without the permit having been taken.
-            await _dispatcherLock.WaitAsync(timeout).ConfigureAwait(false);
+            // On timeout the permit was not taken, so neither Shutdown nor Release is called.
+            if (!await _dispatcherLock.WaitAsync(timeout).ConfigureAwait(false))
+            {
+                Trace.Out().Warning("Timed out waiting for the dispatcher lock; the dispatcher was not shut down.");
+                return;
+            }
             try
             {
                 _dispatcher?.Shutdown();
