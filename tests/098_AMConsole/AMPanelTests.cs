@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using AM;
+using AM.ObjectModel.DataStructureManagers;
+using AMConsole.Controllers;
 using AMConsole.Panel;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraTreeList;
@@ -22,5 +26,23 @@ namespace Tests.AMConsole {
             Assert.True(All(view).OfType<TreeList>().Any(t => t.Nodes.Count > 0));
             view.Close();
         }
+
+        [Fact]
+        public void AClosedCustomRuleScreenLetsTheRuleBeRenamed() => Sta.Run(() => {
+            // The screen asks the clipboard whether it can paste; Mono answers null when it is empty.
+            Clipboard.SetText("x");
+            var view = (RibbonForm)PanelFactory.Create().View;
+            var config = (Configuration)((ValroTro.Aom.BranchManagement.IBranchManager)new ConfigurationManager()).ManufactureInstance();
+            var rule = config.CustomRules.New(true);
+            var screen = new AMConfigIndividualCustomDataViewController(config, AMNavBarController.Current, rule);
+            screen.Create(rule);
+            screen.WireRibbon();
+            screen.OnLoadView(null, EventArgs.Empty);
+            screen.Destroy();
+
+            rule.Name = "Renamed";
+            Assert.Equal("Renamed", rule.Name);
+            view.Close();
+        });
     }
 }
