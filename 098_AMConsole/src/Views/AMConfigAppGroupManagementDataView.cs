@@ -182,7 +182,7 @@ public class AMConfigAppGroupManagementDataView : XtraUserControl
     private void OnValidatingEditor(object sender, BaseContainerValidateEditorEventArgs e)
     {
         // Only the name column raises AppGroupNameEditorClosed, and only when something
-        // subscribes. The event carries the first selected row handle and the original editor
+        // subscribes. The event carries the focused row handle and the original editor
         // args, so the subscriber can set Valid and ErrorText on the same args the grid reads
         // back.
         if (AppGroupNameEditorClosed != null && appGroupsMainView.FocusedColumn == groupNameColumn)
@@ -194,12 +194,12 @@ public class AMConfigAppGroupManagementDataView : XtraUserControl
         
             if (gridView != null)
             {
-                // MultiSelect is on, so several rows may be selected. Only the first handle
-                // returned is passed on.
+                // MultiSelect is on, so several rows may be selected. The focused row, the
+                // one being edited, is passed on.
                 var selectedItems = gridView.GetSelectedRows();
                 if (selectedItems.Length != 0)
                 {
-                    selectedItem = selectedItems[0];
+                    selectedItem = gridView.FocusedRowHandle;
                 }
             }
             // The editor args are shared, not copied. Changes the subscriber makes take effect in
