@@ -47,9 +47,9 @@ namespace MELRERO.Services.Import.BatchImporter
 
         private static DataContractSerializer CreateDataContractSerializer()
         {
-            // The serializer is built for StatusResultBatch, while DeserializeResults casts what
-            // it reads to TDataContract.
-            return new DataContractSerializer(typeof(StatusResultBatch<TDataContract>));
+            // The serializer is built for TDataContract, the single object that DeserializeResults
+            // reads and wraps in a batch.
+            return new DataContractSerializer(typeof(TDataContract));
         }
 
         StatusResultBatch<TDataContract> DeserializeResults(Stream resultStream)
