@@ -480,12 +480,7 @@ namespace AM.Dialogs
 				}
 				isValid = false;
 			}
-			catch (FormatException ex)
-			{
-				SetLimitNumberError(ex);
-				isValid = false;
-			}
-			catch (OverflowException ex)
+			catch (Exception ex) when (ex is FormatException || ex is OverflowException)
 			{
 				SetLimitNumberError(ex);
 				isValid = false;
@@ -516,12 +511,7 @@ namespace AM.Dialogs
 				// Cancelling keeps focus in the box until the value is within range.
 				e.Cancel = true;
 			}
-			catch (FormatException ex)
-			{
-				errorProvider.SetError(textBox, ex.Message);
-				e.Cancel = true;
-			}
-			catch (OverflowException ex)
+			catch (Exception ex) when (ex is FormatException || ex is OverflowException)
 			{
 				errorProvider.SetError(textBox, ex.Message);
 				e.Cancel = true;
@@ -541,12 +531,7 @@ namespace AM.Dialogs
 				errorProvider.SetError(textBox, (string)phrase);
 				e.Cancel = true;
 			}
-			catch (FormatException ex)
-			{
-				errorProvider.SetError(textBox, ex.Message);
-				e.Cancel = true;
-			}
-			catch (OverflowException ex)
+			catch (Exception ex) when (ex is FormatException || ex is OverflowException)
 			{
 				errorProvider.SetError(textBox, ex.Message);
 				e.Cancel = true;
@@ -588,12 +573,7 @@ namespace AM.Dialogs
 				errorProvider.SetError(textBox, error.ToString());
 				e.Cancel = true;
 			}
-			catch (FormatException ex)
-			{
-				errorProvider.SetError(textBox, ex.Message);
-				e.Cancel = true;
-			}
-			catch (OverflowException ex)
+			catch (Exception ex) when (ex is FormatException || ex is OverflowException)
 			{
 				errorProvider.SetError(textBox, ex.Message);
 				e.Cancel = true;

@@ -203,13 +203,22 @@ namespace AM.Dialogs.Wizards
             // This is set only here and not on resume, so the elapsed time in the estimate
             // includes any time spent paused.
             generationStartTime = DateTime.Now;
+            StartRun();
+
+            page.StopButtonEnabled = true;
+            paused = false;
+        }
+
+        /// <summary>
+        /// Starts a run, or, if a cancelled run has not completed yet, starts it when that run
+        /// completes.
+        /// </summary>
+        private void StartRun()
+        {
             if( workerThread.IsBusy )
                 restartPending = true;
             else
                 workerThread.RunWorkerAsync();
-
-            page.StopButtonEnabled = true;
-            paused = false;
         }
 
         private void page_StopButtonClick(object sender, EventArgs e)
@@ -220,12 +229,7 @@ namespace AM.Dialogs.Wizards
 
             if( paused == false )
             {
-                // If the cancelled run has not completed yet, the new run starts when it
-                // completes.
-                if( workerThread.IsBusy )
-                    restartPending = true;
-                else
-                    workerThread.RunWorkerAsync();
+                StartRun();
                 page.StopButtonText = language.GetString("SigGroupWizardPauseText");
                 PageBusy();
             }
