@@ -448,17 +448,6 @@ namespace AMConsole.Controllers
             // This assumes that column index 1 holds the rule name.
             string nameColumnName = ((GridView) this._view.SummaryGrid.MainView).Columns[1].FieldName;
             var name = summaryDataSource.GetRowCellValue(selectedRowIndex, nameColumnName).ToString();
-            string selectedListName = string.Empty;
-
-            // ok, we've got the name, now lets obtain the value of its group title so we can
-            // get the rule's full name which is unique
-            int parentRowHandle = this._view.GridView.GetParentRowHandle(selectedRowIndex);
-            if (this._view.GridView.IsGroupRow(parentRowHandle))
-            {
-                // Example: for the group text "[#image]User Rules", Substring(6) gives "e]User
-                // Rules". Matching uses the grid row's own object rather than this text.
-                selectedListName = this._view.GridView.GetGroupRowDisplayText(parentRowHandle).Substring(6).Trim();
-            }
 
             // search through the data source since items from multiple rules may be shared
             var count = this._bindableSource.Count;

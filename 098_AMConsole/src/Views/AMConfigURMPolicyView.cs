@@ -147,7 +147,6 @@ namespace AMConsole.Views
                 // The row handle is read before the focused column is checked, so one row handle
                 // covers both kinds of edit. The focused row is the row under the editor, whatever
                 // the selection holds.
-                int[] selectedRows = activeView.GetSelectedRows();
                 int selectedRow = activeView.FocusedRowHandle;
 
                 // editing a rule description?
