@@ -178,7 +178,7 @@ namespace MELRERO.Protect.Reports
                                             machineName);
 
             int patchLevel = Fields["patchLevel"].GetFieldValue();
-            switch ( (ItemType)DbNullConvert.ToEnum(Fields["itemType"].Value, ItemType.Invalid) )
+            switch ( DbNullConvert.ToEnum(Fields["itemType"].Value, ItemType.Invalid) )
             {
                 case ItemType.InstalledUnknownDateFound:
                     imgType.Image = SvgImages.CheckGreen.ConvertToPrintImage();
@@ -215,7 +215,7 @@ namespace MELRERO.Protect.Reports
                 return;
             }
 
-            imgType.Image = ReportExtensions.GetPatchStatusImage((ItemType)DbNullConvert.ToEnum(Fields["itemType"].Value, ItemType.Invalid),
+            imgType.Image = ReportExtensions.GetPatchStatusImage(DbNullConvert.ToEnum(Fields["itemType"].Value, ItemType.Invalid),
                                                                  Fields["patchLevel"].GetFieldPatchLevelType());
             if ( Fields["patchLevel"].GetFieldPatchLevelType() == PatchLevel.Patch )
             {
@@ -281,7 +281,7 @@ namespace MELRERO.Protect.Reports
                     txtBulletinID.Visible = false;
                     txtPatchKBs.Visible = false;
 
-                    txtProductName.Text = (ItemType)DbNullConvert.ToEnum(Fields["itemType"].Value, ItemType.Invalid) == ItemType.Unknown
+                    txtProductName.Text = DbNullConvert.ToEnum(Fields["itemType"].Value, ItemType.Invalid) == ItemType.Unknown
                                               ? String.Format(CultureInfo.CurrentCulture, MELRERO.Protect.Reports.Properties.Resources.MissingLevel_2, txtBulletinID.Text, txtPatchKBs.Text) : String.Empty;
                 }
             }

@@ -1043,7 +1043,7 @@ namespace MELRERO.Protect.Reports
                 return;
             }
 
-            txtScanName.Text = _useAggregate ? Resources.AggregatedReport : ReportExtensions.GetScanTitle(((object)Fields["ScanName"].Value).ToString(), Fields["ScanDate"].Value);
+            txtScanName.Text = _useAggregate ? Resources.AggregatedReport : ReportExtensions.GetScanTitle(Fields["ScanName"].Value.ToString(), Fields["ScanDate"].Value);
         }
 
         private static string ReportSource()

@@ -234,7 +234,7 @@ namespace UIFramework.Controllers
 					currentViewController.Destroy();
 				}
 				mainviewController.ClearMainViewPanel();
-				if (((NodeEventArgs)e).Node != null)
+				if (e.Node != null)
 				{
 					try
 					{
@@ -252,10 +252,10 @@ namespace UIFramework.Controllers
 					// The view controller comes from the node Tag first, then from the
 					// "ViewController" column. A node with neither only raises the after-change
 					// callback and leaves the panel empty.
-					currentViewController = ((NodeEventArgs)e).Node.Tag as IViewController;
+					currentViewController = e.Node.Tag as IViewController;
 					if (currentViewController == null)
 					{
-						currentViewController = ((NodeEventArgs)e).Node["ViewController"] as IViewController;
+						currentViewController = e.Node["ViewController"] as IViewController;
 						if (currentViewController == null)
 						{
 							AfterFocusedNodeChanged(e);
@@ -264,7 +264,7 @@ namespace UIFramework.Controllers
 					}
 					try
 					{
-						object obj = ((NodeEventArgs)e).Node["Object"];
+						object obj = e.Node["Object"];
 						currentViewController.Create(obj);
 					}
 					catch (Exception e2)

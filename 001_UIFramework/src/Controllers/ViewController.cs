@@ -205,14 +205,14 @@ namespace UIFramework.Controllers
                     EditorContainer container = control as EditorContainer;
                     if (container != null)
                     {
-                        container.MenuManager = ribbonController.BarManager as IDXMenuManager;
+                        container.MenuManager = ribbonController.BarManager;
                     }
                     else
                     {
                         BaseEdit edit = control as BaseEdit;
                         if (edit != null)
                         {
-                            edit.MenuManager = ribbonController.BarManager as IDXMenuManager;
+                            edit.MenuManager = ribbonController.BarManager;
                         }
                     }
                 }

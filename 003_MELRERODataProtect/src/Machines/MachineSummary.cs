@@ -442,7 +442,7 @@ namespace MELRERO.Data.Protect.Machines
 		{
             // A PING status and a null status both read as NotInstalled; any other value is cast
             // straight through.
-            return _accessor.AgentStatus.HasValue ? (AgentInstallState)(((AgentInstallState)_accessor.AgentStatus.Value) == AgentInstallState.PING ? AgentInstallState.NotInstalled : (AgentInstallState)_accessor.AgentStatus) : AgentInstallState.NotInstalled;
+            return _accessor.AgentStatus.HasValue ? (((AgentInstallState)_accessor.AgentStatus.Value) == AgentInstallState.PING ? AgentInstallState.NotInstalled : (AgentInstallState)_accessor.AgentStatus) : AgentInstallState.NotInstalled;
 		}
 
 		/// <summary>

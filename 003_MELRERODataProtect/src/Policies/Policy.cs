@@ -803,7 +803,7 @@ namespace MELRERO.Data.Protect.Policies
             {
                 // Each task is copied under its own name, so names stay unique within the copy as
                 // in the source. Every copy is marked new so it is inserted on save.
-                var newTask = (PatchTask) originTaskBase.Copy(originTaskBase.Name, newPolicy.Uid);
+                var newTask = originTaskBase.Copy(originTaskBase.Name, newPolicy.Uid);
 
                 newPolicy._windowsPatchTasks.Add(newTask.Id, newTask);
                 newPolicy._newTasks.Add(newTask.Id, newTask);
@@ -815,7 +815,7 @@ namespace MELRERO.Data.Protect.Policies
             // copy linux patch tasks
             foreach (var originTaskBase in _linuxPatchTasks.Values)
             {
-                var newTask = (LinuxPatchTask) originTaskBase.Copy(originTaskBase.Name, newPolicy.Uid);
+                var newTask = originTaskBase.Copy(originTaskBase.Name, newPolicy.Uid);
 
                 newPolicy._linuxPatchTasks.Add(newTask.Id, newTask);
                 newPolicy._newTasks.Add(newTask.Id, newTask);
@@ -825,7 +825,7 @@ namespace MELRERO.Data.Protect.Policies
             // copy asset tasks
             foreach (var originTaskBase in _assetTasks.Values)
             {
-                var newTask = (AssetTask) originTaskBase.Copy(originTaskBase.Name, newPolicy.Uid);
+                var newTask = originTaskBase.Copy(originTaskBase.Name, newPolicy.Uid);
 
                 newPolicy._assetTasks.Add(newTask.Id, newTask);
                 newPolicy._newTasks.Add(newTask.Id, newTask);
@@ -835,7 +835,7 @@ namespace MELRERO.Data.Protect.Policies
             // copy power tasks
             foreach (var originTaskBase in _powerTasks.Values)
             {
-                var newTask = (PowerTask) originTaskBase.Copy(originTaskBase.Name, newPolicy.Uid);
+                var newTask = originTaskBase.Copy(originTaskBase.Name, newPolicy.Uid);
 
                 newPolicy._powerTasks.Add(newTask.Id, newTask);
                 newPolicy._newTasks.Add(newTask.Id, newTask);
