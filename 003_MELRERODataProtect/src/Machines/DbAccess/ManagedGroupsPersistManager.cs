@@ -258,10 +258,10 @@ namespace MELRERO.Data.Protect.Machines.DbAccess
             {
                 await ExecuteNonQueryAsync(cmd, true, cancellationToken).ConfigureAwait(false);
         
-                var return1 = cmd.Parameters["@pversion"].Value is DBNull ? null : (byte[]) cmd.Parameters["@pversion"].Value;
-                var return2 = (bool) cmd.Parameters["@pIsSystem"].Value;
-                var return3 = (int) cmd.Parameters["@pAffectedRows"].Value;
-                return (return1, return2, return3);
+                var newVersion = cmd.Parameters["@pversion"].Value is DBNull ? null : (byte[]) cmd.Parameters["@pversion"].Value;
+                var isSystem = (bool) cmd.Parameters["@pIsSystem"].Value;
+                var affectedRows = (int) cmd.Parameters["@pAffectedRows"].Value;
+                return (newVersion, isSystem, affectedRows);
             }
         }
 
@@ -306,9 +306,9 @@ namespace MELRERO.Data.Protect.Machines.DbAccess
             {
                 await ExecuteNonQueryAsync(cmd, true, cancellationToken).ConfigureAwait(false);
         
-                var return1 = (int) cmd.Parameters["@pAffectedRows"].Value;
-                var return2 = (bool) cmd.Parameters["@pIsReadOnly"].Value;
-                return (return1, return2);
+                var affectedRows = (int) cmd.Parameters["@pAffectedRows"].Value;
+                var isReadOnly = (bool) cmd.Parameters["@pIsReadOnly"].Value;
+                return (affectedRows, isReadOnly);
             }
         }
 
@@ -320,9 +320,9 @@ namespace MELRERO.Data.Protect.Machines.DbAccess
             {
                 await ExecuteNonQueryAsync(cmd, true, cancellationToken).ConfigureAwait(false);
         
-                var return1 = (int) cmd.Parameters["@pAffectedRows"].Value;
-                var return2 = (bool) cmd.Parameters["@pIsReadOnly"].Value;
-                return (return1, return2);
+                var affectedRows = (int) cmd.Parameters["@pAffectedRows"].Value;
+                var isReadOnly = (bool) cmd.Parameters["@pIsReadOnly"].Value;
+                return (affectedRows, isReadOnly);
             }
         }
 
