@@ -69,8 +69,8 @@ namespace MELRERO.Data.Protect.Virtual
                 var persist = new HypervisorPersistManager(conn);
                 var historicalResult = await persist.DeleteHistoricalVirtualDataAsync(cutoff, DeleteBatchSize, cancellationToken)
                     .ConfigureAwait(continueOnCapturedContext: false);
-                var persist2 = new VirtualOwnershipPersistManager(conn);
-                var cleanupResult = await persist2.DeleteUnreferencedVirtualDataAsync(DeleteBatchSize, cancellationToken)
+                var ownershipPersist = new VirtualOwnershipPersistManager(conn);
+                var cleanupResult = await ownershipPersist.DeleteUnreferencedVirtualDataAsync(DeleteBatchSize, cancellationToken)
                     .ConfigureAwait(continueOnCapturedContext: false);
                 // Both results are summed component-wise: items 1 and 3 of each go into the first
                 // count, items 2 and 4 into the second. For example (10,2,5,1) and (3,0,4,0) give
@@ -112,8 +112,8 @@ namespace MELRERO.Data.Protect.Virtual
             {
                 await conn.OpenAsync(cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 
-                var persist1 = new HypervisorResultPersistManager(conn);
-                resultSet = await persist1.SelectByHypervisorIdsAsync(ids, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+                var resultPersist = new HypervisorResultPersistManager(conn);
+                resultSet = await resultPersist.SelectByHypervisorIdsAsync(ids, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
                 // No result rows means nothing to link, so the bulletin queries are skipped.
                 if (resultSet.Item1.Count == 0)
                     return Array.Empty<HypervisorResult>();
@@ -153,15 +153,15 @@ namespace MELRERO.Data.Protect.Virtual
         /// </summary>
         private static async Task<Tuple<DetectedBulletin[], BulletinDeployment[]>> FindDetectedBulletinsAsync(Connection conn, IdCollection ids, CancellationToken cancellationToken)
         {
-            var persist2 = new DetectedBundlePersistManager(conn);
-            var detectedBundleResults = await persist2.SelectByHypervisorIdsAsync(ids, cancellationToken)
+            var bundlePersist = new DetectedBundlePersistManager(conn);
+            var detectedBundleResults = await bundlePersist.SelectByHypervisorIdsAsync(ids, cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
             var detectedBundles = DetectedBundle.Bind(detectedBundleResults.Item1, detectedBundleResults.Item2);
 
-            var persist3 = new DetectedBulletinPersistManager(conn);
-            var deployments = await persist3.SelectByHypervisorIdsAsync(ids, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
-            var detectedBulletins = DetectedBulletin.Bind(deployments.Item1, deployments.Item2, detectedBundles);
-            var bulletinDeployments = BulletinDeployment.Bind(deployments.Item3, detectedBulletins);
+            var bulletinPersist = new DetectedBulletinPersistManager(conn);
+            var detectedBulletinResults = await bulletinPersist.SelectByHypervisorIdsAsync(ids, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+            var detectedBulletins = DetectedBulletin.Bind(detectedBulletinResults.Item1, detectedBulletinResults.Item2, detectedBundles);
+            var bulletinDeployments = BulletinDeployment.Bind(detectedBulletinResults.Item3, detectedBulletins);
             return Tuple.Create(detectedBulletins, bulletinDeployments);
         }
 
