@@ -32,7 +32,7 @@ namespace MELRERO.Protect.Reports
 			{
 				XmlResolver = null
 			};
-			XmlNode xmlNode;
+			XmlNode criteriaRoot;
 			using (var stringReader = new StringReader("<CriteriaGroup link=\"and\"/>"))
 			{
 				using (var reader = XmlReader.Create(stringReader, new XmlReaderSettings
@@ -43,89 +43,89 @@ namespace MELRERO.Protect.Reports
 					this._settingsXmlDoc.Load(reader);
 				}
 			}
-			xmlNode = this._settingsXmlDoc.SelectSingleNode("CriteriaGroup");
+			criteriaRoot = this._settingsXmlDoc.SelectSingleNode("CriteriaGroup");
 			// The scan list is skipped only when the aggregate option is visible and checked. In
 			// every other case scan IDs are filtered as usual.
-			bool flag = this.layoutControlItem16.Visibility == LayoutVisibility.Always;
-			if ((flag && !this.optUseAggregate.Checked) || !flag)
+			bool aggregateOptionVisible = this.layoutControlItem16.Visibility == LayoutVisibility.Always;
+			if ((aggregateOptionVisible && !this.optUseAggregate.Checked) || !aggregateOptionVisible)
 			{
-				this.AppendInKeyCriteria("scanID", this.lstScans, this.optScanNamesInclude.Checked, xmlNode);
+				this.AppendInKeyCriteria("scanID", this.lstScans, this.optScanNamesInclude.Checked, criteriaRoot);
 			}
-			this.AppendInKeyCriteria("pdID", this.lstDeployments, this.optDeploymentsInclude.Checked, xmlNode);
+			this.AppendInKeyCriteria("pdID", this.lstDeployments, this.optDeploymentsInclude.Checked, criteriaRoot);
 			if (this.lstUsers.CheckedItems.Count > 0)
 			{
 				// Creator names are matched on scanUser only when the report metadata marks that
 				// item as filterable. Otherwise they are matched on pdUserName.
-				string text = (this._metaNav.SelectSingleNode("ReportMetadata/FilterItems/FilterItem[@dsName='scanUser' and @dsAllowFilter='1']") != null) ? "scanUser" : "pdUserName";
-				this.AppendInValueCriteria(text, this.lstUsers, this.optCreatorsInclude.Checked, xmlNode);
+				string creatorColumn = (this._metaNav.SelectSingleNode("ReportMetadata/FilterItems/FilterItem[@dsName='scanUser' and @dsAllowFilter='1']") != null) ? "scanUser" : "pdUserName";
+				this.AppendInValueCriteria(creatorColumn, this.lstUsers, this.optCreatorsInclude.Checked, criteriaRoot);
 			}
 			// A single-date filter needs a comparison picked in the combo box. The between option
 			// adds a date criterion with no further check here.
 			if ((this.optDatesSingle.Checked && this.cboDatesSingle.SelectedItem != null) || this.optDatesBetween.Checked)
 			{
-				this.AppendDateCriteria(this._metaNav, xmlNode);
+				this.AppendDateCriteria(this._metaNav, criteriaRoot);
 			}
-			this.AppendInKeyCriteria("patchBulletinID", this.lstBulletinIDs, this.optBulletinIDsInclude.Checked, xmlNode);
-			this.AppendInKeyCriteria("patchQNumbers", this.lstKbs, this.optQNumbersInclude.Checked, xmlNode);
-			this.AppendSeverities(xmlNode);
+			this.AppendInKeyCriteria("patchBulletinID", this.lstBulletinIDs, this.optBulletinIDsInclude.Checked, criteriaRoot);
+			this.AppendInKeyCriteria("patchQNumbers", this.lstKbs, this.optQNumbersInclude.Checked, criteriaRoot);
+			this.AppendSeverities(criteriaRoot);
 			// The outer test needs AllowItemTypeFilter before checked result types count. The
 			// counter below does not check it. So with comments set and result types checked but
 			// item-type filtering off, a nested "and" group is made that holds only the comment
 			// criterion.
 			if (!string.IsNullOrEmpty(this.txtPatchComment.Text) || this.chkPatchesOnlyWithComments.Checked || (this.lstPatchResultType.CheckedItems.Count > 0 && this.AllowItemTypeFilter))
 			{
-				int num = 0;
+				int activePatchPartCount = 0;
 				if (!string.IsNullOrEmpty(this.txtPatchComment.Text) || this.chkPatchesOnlyWithComments.Checked)
 				{
-					num++;
+					activePatchPartCount++;
 				}
 				if (this.lstPatchResultType.CheckedItems.Count > 0)
 				{
-					num++;
+					activePatchPartCount++;
 				}
-				XmlNode xmlNode2;
+				XmlNode patchCriteriaParent;
 				// A sub-group is made only when both the comment part and the result-type part are
 				// active. With one part, its criteria go straight into the root.
-				if (num > 1)
+				if (activePatchPartCount > 1)
 				{
-					XmlElement xmlElement = this._settingsXmlDoc.CreateElement("CriteriaGroup");
-					xmlNode2 = xmlElement;
-					xmlNode.AppendChild(xmlElement);
-					xmlElement.SetAttribute("link", "and");
+					XmlElement patchGroup = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+					patchCriteriaParent = patchGroup;
+					criteriaRoot.AppendChild(patchGroup);
+					patchGroup.SetAttribute("link", "and");
 				}
 				else
 				{
-					xmlNode2 = xmlNode;
+					patchCriteriaParent = criteriaRoot;
 				}
 				// Free comment text takes priority over "only with comments". When both are set,
 				// only the LIKE prefix match is emitted.
 				if (!string.IsNullOrEmpty(this.txtPatchComment.Text))
 				{
-					XmlElement xmlElement2 = this._settingsXmlDoc.CreateElement("Criteria");
-					xmlElement2.SetAttribute("dsName", "pspplAnnotation");
-					xmlElement2.SetAttribute("dsOperator", "LIKE");
+					XmlElement patchCommentCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+					patchCommentCriteria.SetAttribute("dsName", "pspplAnnotation");
+					patchCommentCriteria.SetAttribute("dsOperator", "LIKE");
 					// Single quotes are doubled and the text is wrapped as a SQL literal with a
 					// trailing wildcard, so the match is on the prefix. For example, O'Neil
 					// becomes 'O''Neil%'.
-					xmlElement2.InnerText = "'" + this.txtPatchComment.Text.Replace("'", "''") + "%'";
-					xmlNode2.AppendChild(xmlElement2);
+					patchCommentCriteria.InnerText = "'" + this.txtPatchComment.Text.Replace("'", "''") + "%'";
+					patchCriteriaParent.AppendChild(patchCommentCriteria);
 				}
 				else if (this.chkPatchesOnlyWithComments.Checked)
 				{
 					// "Has a comment" means both not equal to an empty string and not null, so the
 					// two criteria share an inner "and" group.
-					XmlElement xmlElement3 = this._settingsXmlDoc.CreateElement("CriteriaGroup");
-					xmlElement3.SetAttribute("link", "and");
-					XmlElement xmlElement4 = this._settingsXmlDoc.CreateElement("Criteria");
-					xmlElement4.SetAttribute("dsName", "pspplAnnotation");
-					xmlElement4.SetAttribute("dsOperator", "<>");
-					xmlElement4.InnerText = "''";
-					xmlElement3.AppendChild(xmlElement4);
-					xmlElement4 = this._settingsXmlDoc.CreateElement("Criteria");
-					xmlElement4.SetAttribute("dsName", "pspplAnnotation");
-					xmlElement4.SetAttribute("dsOperator", "IS NOT NULL");
-					xmlElement3.AppendChild(xmlElement4);
-					xmlNode2.AppendChild(xmlElement3);
+					XmlElement patchHasCommentGroup = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+					patchHasCommentGroup.SetAttribute("link", "and");
+					XmlElement patchHasCommentCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+					patchHasCommentCriteria.SetAttribute("dsName", "pspplAnnotation");
+					patchHasCommentCriteria.SetAttribute("dsOperator", "<>");
+					patchHasCommentCriteria.InnerText = "''";
+					patchHasCommentGroup.AppendChild(patchHasCommentCriteria);
+					patchHasCommentCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+					patchHasCommentCriteria.SetAttribute("dsName", "pspplAnnotation");
+					patchHasCommentCriteria.SetAttribute("dsOperator", "IS NOT NULL");
+					patchHasCommentGroup.AppendChild(patchHasCommentCriteria);
+					patchCriteriaParent.AppendChild(patchHasCommentGroup);
 				}
 				if (this.lstPatchResultType.CheckedItems.Count > 0 && this.AllowItemTypeFilter)
 				{
@@ -137,123 +137,123 @@ namespace MELRERO.Protect.Reports
 					{
 						formatString = "( 1, {0} )";
 					}
-					this.AppendInCriteria(new KeyCriteria("itemType", true, false), this.lstPatchResultType, this.optPatchResultTypeInclude.Checked, xmlNode2, formatString);
+					this.AppendInCriteria(new KeyCriteria("itemType", true, false), this.lstPatchResultType, this.optPatchResultTypeInclude.Checked, patchCriteriaParent, formatString);
 				}
 			}
-			this.AppendInValueCriteria("smachDomainName", this.lstDomains, this.optDomainsInclude.Checked, xmlNode);
+			this.AppendInValueCriteria("smachDomainName", this.lstDomains, this.optDomainsInclude.Checked, criteriaRoot);
 			// The range counts only when both ends are valid addresses. Ends are not ordered here,
 			// so a From that is higher than To gives an empty include range.
 			if (this.optUseRange.Checked && IPValidation.IsValidIPAddress(this.IPRangeTo.Text) && IPValidation.IsValidIPAddress(this.IPRangeFrom.Text))
 			{
-				XmlElement xmlElement5 = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+				XmlElement ipRangeGroup = this._settingsXmlDoc.CreateElement("CriteriaGroup");
 				// Include means From <= ip <= To, so the two bounds are joined with "and". Exclude
 				// means ip < From or ip > To, so they are joined with "or".
-				xmlElement5.SetAttribute("link", this.optIPInclude.Checked ? "and" : "or");
-				xmlNode.AppendChild(xmlElement5);
-				XmlElement xmlElement6 = this._settingsXmlDoc.CreateElement("Criteria");
-				xmlElement6.SetAttribute("dsName", "ipAddress");
-				XmlElement xmlElement7 = this._settingsXmlDoc.CreateElement("Criteria");
-				xmlElement7.SetAttribute("dsName", "ipAddress");
+				ipRangeGroup.SetAttribute("link", this.optIPInclude.Checked ? "and" : "or");
+				criteriaRoot.AppendChild(ipRangeGroup);
+				XmlElement ipRangeFromCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+				ipRangeFromCriteria.SetAttribute("dsName", "ipAddress");
+				XmlElement ipRangeToCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+				ipRangeToCriteria.SetAttribute("dsName", "ipAddress");
 				if (this.optIPInclude.Checked)
 				{
-					xmlElement6.SetAttribute("dsOperator", ">=");
+					ipRangeFromCriteria.SetAttribute("dsOperator", ">=");
 					// Addresses are compared as the binary strings from ToBinaryString, not as the
 					// dotted text.
-					xmlElement6.InnerText = this.IPRangeFrom.ToBinaryString();
-					xmlElement7.SetAttribute("dsOperator", "<=");
-					xmlElement7.InnerText = this.IPRangeTo.ToBinaryString();
+					ipRangeFromCriteria.InnerText = this.IPRangeFrom.ToBinaryString();
+					ipRangeToCriteria.SetAttribute("dsOperator", "<=");
+					ipRangeToCriteria.InnerText = this.IPRangeTo.ToBinaryString();
 				}
 				else
 				{
-					xmlElement6.SetAttribute("dsOperator", "<");
-					xmlElement6.InnerText = this.IPRangeFrom.ToBinaryString();
-					xmlElement7.SetAttribute("dsOperator", ">");
-					xmlElement7.InnerText = this.IPRangeTo.ToBinaryString();
+					ipRangeFromCriteria.SetAttribute("dsOperator", "<");
+					ipRangeFromCriteria.InnerText = this.IPRangeFrom.ToBinaryString();
+					ipRangeToCriteria.SetAttribute("dsOperator", ">");
+					ipRangeToCriteria.InnerText = this.IPRangeTo.ToBinaryString();
 				}
-				xmlElement5.AppendChild(xmlElement6);
-				xmlElement5.AppendChild(xmlElement7);
+				ipRangeGroup.AppendChild(ipRangeFromCriteria);
+				ipRangeGroup.AppendChild(ipRangeToCriteria);
 			}
 			if (this.optUseAddress.Checked && IPValidation.IsValidIPAddress(this.IPAddressOnly.Text))
 			{
-				XmlElement xmlElement8 = this._settingsXmlDoc.CreateElement("Criteria");
-				xmlElement8.SetAttribute("dsName", "ipAddress");
+				XmlElement ipAddressCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+				ipAddressCriteria.SetAttribute("dsName", "ipAddress");
 				if (this.optIPInclude.Checked)
 				{
-					xmlElement8.SetAttribute("dsOperator", "=");
-					xmlElement8.InnerText = this.IPAddressOnly.ToBinaryString();
+					ipAddressCriteria.SetAttribute("dsOperator", "=");
+					ipAddressCriteria.InnerText = this.IPAddressOnly.ToBinaryString();
 				}
 				else
 				{
-					xmlElement8.SetAttribute("dsOperator", "<>");
-					xmlElement8.InnerText = this.IPAddressOnly.ToBinaryString();
+					ipAddressCriteria.SetAttribute("dsOperator", "<>");
+					ipAddressCriteria.InnerText = this.IPAddressOnly.ToBinaryString();
 				}
-				xmlNode.AppendChild(xmlElement8);
+				criteriaRoot.AppendChild(ipAddressCriteria);
 			}
-			this.AppendInKeyCriteria("consoleID", this.lstConsoles, this.optConsolesInclude.Checked, xmlNode);
-			this.AppendInValueCriteria("smachName", this.lstMachineNames, this.optMachinesInclude.Checked, xmlNode);
-			this.AppendInKeyCriteria("mmKey", this.lstManagedMachines, this.optManagedMachinesInclude.Checked, xmlNode);
+			this.AppendInKeyCriteria("consoleID", this.lstConsoles, this.optConsolesInclude.Checked, criteriaRoot);
+			this.AppendInValueCriteria("smachName", this.lstMachineNames, this.optMachinesInclude.Checked, criteriaRoot);
+			this.AppendInKeyCriteria("mmKey", this.lstManagedMachines, this.optManagedMachinesInclude.Checked, criteriaRoot);
 			// The machine-property section starts when any of these is set, including "only with
 			// comments". The counter below skips that checkbox, so comment-only alone still counts
 			// as one part and goes straight into the root.
 			if (!string.IsNullOrEmpty(this.txtComment.Text) || this.chkMachineOnlyComments.Checked || this.lstOperatingSystems.CheckedItems.Count > 0 || this.lstMachineTypes.CheckedItems.Count > 0 || !this.optMachinesAll.Checked)
 			{
-				XmlNode xmlNode3;
-				int num2 = 0;
+				XmlNode machineCriteriaParent;
+				int activeMachinePartCount = 0;
 				if (!string.IsNullOrEmpty(this.txtComment.Text))
 				{
-					num2++;
+					activeMachinePartCount++;
 				}
 				if (this.lstOperatingSystems.CheckedItems.Count > 0)
 				{
-					num2++;
+					activeMachinePartCount++;
 				}
 				if (this.lstMachineTypes.CheckedItems.Count > 0)
 				{
-					num2++;
+					activeMachinePartCount++;
 				}
 				if (!this.optMachinesAll.Checked)
 				{
-					num2++;
+					activeMachinePartCount++;
 				}
 				// When more than one machine-property part is active, they are joined in an "or"
 				// group. So a machine passes if it meets any one of them.
-				if (num2 > 1)
+				if (activeMachinePartCount > 1)
 				{
-					XmlElement xmlElement9 = this._settingsXmlDoc.CreateElement("CriteriaGroup");
-					xmlElement9.SetAttribute("link", "or");
-					xmlNode3 = xmlElement9;
-					xmlNode.AppendChild(xmlElement9);
+					XmlElement machineGroup = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+					machineGroup.SetAttribute("link", "or");
+					machineCriteriaParent = machineGroup;
+					criteriaRoot.AppendChild(machineGroup);
 				}
 				else
 				{
-					xmlNode3 = xmlNode;
+					machineCriteriaParent = criteriaRoot;
 				}
 				if (!string.IsNullOrEmpty(this.txtComment.Text))
 				{
-					XmlElement xmlElement10 = this._settingsXmlDoc.CreateElement("Criteria");
-					xmlElement10.SetAttribute("dsName", "mmDescription");
-					xmlElement10.SetAttribute("dsOperator", "LIKE");
-					xmlElement10.InnerText = "'" + this.txtComment.Text.Replace("'", "''") + "%'";
-					xmlNode3.AppendChild(xmlElement10);
+					XmlElement machineCommentCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+					machineCommentCriteria.SetAttribute("dsName", "mmDescription");
+					machineCommentCriteria.SetAttribute("dsOperator", "LIKE");
+					machineCommentCriteria.InnerText = "'" + this.txtComment.Text.Replace("'", "''") + "%'";
+					machineCriteriaParent.AppendChild(machineCommentCriteria);
 				}
 				else if (this.chkMachineOnlyComments.Checked)
 				{
-					XmlElement xmlElement11 = this._settingsXmlDoc.CreateElement("CriteriaGroup");
-					xmlElement11.SetAttribute("link", "and");
-					XmlElement xmlElement12 = this._settingsXmlDoc.CreateElement("Criteria");
-					xmlElement12.SetAttribute("dsName", "mmDescription");
-					xmlElement12.SetAttribute("dsOperator", "<>");
-					xmlElement12.InnerText = "''";
-					xmlElement11.AppendChild(xmlElement12);
-					xmlElement12 = this._settingsXmlDoc.CreateElement("Criteria");
-					xmlElement12.SetAttribute("dsName", "mmDescription");
-					xmlElement12.SetAttribute("dsOperator", "IS NOT NULL");
-					xmlElement11.AppendChild(xmlElement12);
-					xmlNode3.AppendChild(xmlElement11);
+					XmlElement machineHasCommentGroup = this._settingsXmlDoc.CreateElement("CriteriaGroup");
+					machineHasCommentGroup.SetAttribute("link", "and");
+					XmlElement machineHasCommentCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+					machineHasCommentCriteria.SetAttribute("dsName", "mmDescription");
+					machineHasCommentCriteria.SetAttribute("dsOperator", "<>");
+					machineHasCommentCriteria.InnerText = "''";
+					machineHasCommentGroup.AppendChild(machineHasCommentCriteria);
+					machineHasCommentCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+					machineHasCommentCriteria.SetAttribute("dsName", "mmDescription");
+					machineHasCommentCriteria.SetAttribute("dsOperator", "IS NOT NULL");
+					machineHasCommentGroup.AppendChild(machineHasCommentCriteria);
+					machineCriteriaParent.AppendChild(machineHasCommentGroup);
 				}
 				if (this.lstOperatingSystems.CheckedItems.Count > 0)
 				{
-					this.AppendInNullableKeyCriteria("mmOSID", this.lstOperatingSystems, this.optOperatingSystemsInclude.Checked, xmlNode3);
+					this.AppendInNullableKeyCriteria("mmOSID", this.lstOperatingSystems, this.optOperatingSystemsInclude.Checked, machineCriteriaParent);
 				}
 				if (this.lstMachineTypes.CheckedItems.Count > 0)
 				{
@@ -261,37 +261,37 @@ namespace MELRERO.Protect.Reports
 					// against smachServerType. For example, keys 1 and 4 give mask 5. Include
 					// emits "& 5 <> 0" and exclude emits "& 5 = 0". This only works if the keys
 					// are distinct single bits.
-					int num3 = this.lstMachineTypes.SelectCheckedValues<KeyValuePairInt>().Sum((KeyValuePairInt nkp) => nkp.Key);
-					XmlElement xmlElement13 = this._settingsXmlDoc.CreateElement("Criteria");
-					xmlElement13.SetAttribute("dsName", "smachServerType");
-					xmlElement13.SetAttribute("dsOperator", "&");
+					int machineTypeMask = this.lstMachineTypes.SelectCheckedValues<KeyValuePairInt>().Sum((KeyValuePairInt nkp) => nkp.Key);
+					XmlElement machineTypeCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+					machineTypeCriteria.SetAttribute("dsName", "smachServerType");
+					machineTypeCriteria.SetAttribute("dsOperator", "&");
 					if (this.optMachineTypesInclude.Checked)
 					{
-						xmlElement13.InnerText = num3.ToString() + " <> 0 ";
+						machineTypeCriteria.InnerText = machineTypeMask.ToString() + " <> 0 ";
 					}
 					else
 					{
-						xmlElement13.InnerText = num3.ToString() + " = 0 ";
+						machineTypeCriteria.InnerText = machineTypeMask.ToString() + " = 0 ";
 					}
-					xmlNode3.AppendChild(xmlElement13);
+					machineCriteriaParent.AppendChild(machineTypeCriteria);
 				}
 				if (!this.optMachinesAll.Checked)
 				{
-					XmlElement xmlElement14 = this._settingsXmlDoc.CreateElement("Criteria");
-					xmlElement14.SetAttribute("dsName", "smachNotFoundReasonErrorNum");
+					XmlElement scannedStateCriteria = this._settingsXmlDoc.CreateElement("Criteria");
+					scannedStateCriteria.SetAttribute("dsName", "smachNotFoundReasonErrorNum");
 					// A not-found error number of 0 marks a machine as scanned. Any other value
 					// marks it as not scanned.
 					if (this.optMachinesScanned.Checked)
 					{
-						xmlElement14.SetAttribute("dsOperator", "=");
-						xmlElement14.InnerText = "0";
+						scannedStateCriteria.SetAttribute("dsOperator", "=");
+						scannedStateCriteria.InnerText = "0";
 					}
 					else
 					{
-						xmlElement14.SetAttribute("dsOperator", "<>");
-						xmlElement14.InnerText = "0";
+						scannedStateCriteria.SetAttribute("dsOperator", "<>");
+						scannedStateCriteria.InnerText = "0";
 					}
-					xmlNode3.AppendChild(xmlElement14);
+					machineCriteriaParent.AppendChild(scannedStateCriteria);
 				}
 			}
 			if (this.lstProducts.CheckedItems.Count > 0)
@@ -299,12 +299,12 @@ namespace MELRERO.Protect.Reports
 				// View-by key 0 filters on prodID. Any other key filters on spplID, so the IDs
 				// checked in the list must match the current view.
 				string key = ((((KeyValuePairInt)this.cboViewProductBy.SelectedItem).Key == 0) ? "prodID" : "spplID");
-				this.AppendInKeyCriteria(key, this.lstProducts, this.optProductsInclude.Checked, xmlNode);
+				this.AppendInKeyCriteria(key, this.lstProducts, this.optProductsInclude.Checked, criteriaRoot);
 			}
-			this.AppendInKeyCriteria("spID", this.clbProductLevels, this.rbProductLevelInclude.Checked, xmlNode);
+			this.AppendInKeyCriteria("spID", this.clbProductLevels, this.rbProductLevelInclude.Checked, criteriaRoot);
 			// An empty root means no filter at all. Callers see null rather than an empty criteria
 			// group.
-			if (xmlNode.ChildNodes.Count == 0)
+			if (criteriaRoot.ChildNodes.Count == 0)
 			{
 				this._settingsXmlDoc = null;
 			}
