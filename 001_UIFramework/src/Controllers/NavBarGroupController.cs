@@ -158,8 +158,8 @@ namespace UIFramework.Controllers
 			// When the new controller lacks SupportsNavigation, history is suspended while
 			// SetCurrentNode moves focus, so the automatic node change is not recorded as a step.
 			// It is resumed only in the same case.
-			bool flag = SupportsNavigation(currentNavBarViewController);
-			if (!flag)
+			bool supportsNavigation = SupportsNavigation(currentNavBarViewController);
+			if (!supportsNavigation)
 			{
 				navigationHistory.Suspend();
 			}
@@ -169,7 +169,7 @@ namespace UIFramework.Controllers
 			}
 			currentNavBarViewController.View.TreeList.FocusedNodeChanged += NavBarViewFocusedNodeChangedEventHandler;
 			currentNavBarViewController.SetCurrentNode();
-			if (!flag)
+			if (!supportsNavigation)
 			{
 				navigationHistory.Resume();
 			}
@@ -540,18 +540,18 @@ namespace UIFramework.Controllers
 				currentViewController.EndEditor();
 			}
 			// The list holds at most maxVisibleTransactionList entries. With 20 and 25 pending
-			// redos, the loop stops after 20, and the 21st pass makes num -1.
+			// redos, the loop stops after 20, and the 21st pass makes remaining -1.
 			int count = maxVisibleTransactionList;
-			foreach (Record redoTransactionsInStackOrder2 in config.TransactionManager.RedoTransactionsInStackOrder)
+			foreach (Record redoRecord in config.TransactionManager.RedoTransactionsInStackOrder)
 			{
-				int num = count - 1;
-				count = num;
-				if (num < 0)
+				int remaining = count - 1;
+				count = remaining;
+				if (remaining < 0)
 				{
 					break;
 				}
-				Record redoTransactionsInStackOrder = redoTransactionsInStackOrder2;
-				yield return new Ribbons.Command.SimpleCommand("commandRedo", redoTransactionsInStackOrder.Description, delegate
+				Record redoTransaction = redoRecord;
+				yield return new Ribbons.Command.SimpleCommand("commandRedo", redoTransaction.Description, delegate
 				{
 					if (!performingAction)
 					{
@@ -565,7 +565,7 @@ namespace UIFramework.Controllers
 							// The index is looked up at click time, so it tracks changes to the
 							// stack. Redo(index + 1) replays every entry up to and including the
 							// chosen one; the newest entry is index 0, so one step is redone.
-							int index = config.TransactionManager.RedoTransactionsInStackOrder.IndexOf(redoTransactionsInStackOrder);
+							int index = config.TransactionManager.RedoTransactionsInStackOrder.IndexOf(redoTransaction);
 							config.TransactionManager.Redo(index + 1);
 						}
 						finally
@@ -706,16 +706,16 @@ namespace UIFramework.Controllers
 				currentViewController.EndEditor();
 			}
 			int count = maxVisibleTransactionList;
-			foreach (Record undoTransactionsInStackOrder2 in config.TransactionManager.UndoTransactionsInStackOrder)
+			foreach (Record undoRecord in config.TransactionManager.UndoTransactionsInStackOrder)
 			{
-				int num = count - 1;
-				count = num;
-				if (num < 0)
+				int remaining = count - 1;
+				count = remaining;
+				if (remaining < 0)
 				{
 					break;
 				}
-				Record undoTransactionsInStackOrder = undoTransactionsInStackOrder2;
-				yield return new Ribbons.Command.SimpleCommand("commandUndo", undoTransactionsInStackOrder.Description, delegate
+				Record undoTransaction = undoRecord;
+				yield return new Ribbons.Command.SimpleCommand("commandUndo", undoTransaction.Description, delegate
 				{
 					if (!performingAction)
 					{
@@ -728,7 +728,7 @@ namespace UIFramework.Controllers
 							}
 							// Undo receives the record itself rather than an index, which depends
 							// on the manager undoing back to that record.
-							config.TransactionManager.Undo(undoTransactionsInStackOrder);
+							config.TransactionManager.Undo(undoTransaction);
 						}
 						finally
 						{
