@@ -66,12 +66,12 @@ namespace UIFramework.Ribbons.Command
         private PopupMenu BuildMenu(CommandSet commandSet, Control control)
         {
             List<object> itemsToClean = new List<object>();
-            PopupMenu key = this.BuildMenuRecursive(commandSet, control, itemsToClean);
+            PopupMenu menu = this.BuildMenuRecursive(commandSet, control, itemsToClean);
             // Add throws on a duplicate key, but each build creates a new popup, so keys stay
             // distinct.
-            this.m_menuItemsToClean.Add(key, itemsToClean);
-            key.CloseUp += new EventHandler(this.menu_CloseUp);
-            return key;
+            this.m_menuItemsToClean.Add(menu, itemsToClean);
+            menu.CloseUp += new EventHandler(this.menu_CloseUp);
+            return menu;
         }
 
         /// <summary>
@@ -87,9 +87,9 @@ namespace UIFramework.Ribbons.Command
             {
                 return null;
             }
-            PopupMenu item = new PopupMenu(manager);
-            itemsToClean.Add(item);
-            bool flag = true;
+            PopupMenu menu = new PopupMenu(manager);
+            itemsToClean.Add(menu);
+            bool noSeparatorPending = true;
             foreach (CommandNode node in commandSet)
             {
                 Command c = node as Command;
@@ -97,7 +97,7 @@ namespace UIFramework.Ribbons.Command
                 {
                     // An item already registered under the command name supplies caption and
                     // glyphs instead of the node.
-                    BarItem existingItem = item.Manager.Items[node.CommandName];
+                    BarItem existingItem = menu.Manager.Items[node.CommandName];
                     if (existingItem == null)
                     {
                         bi = new BarButtonItem();
@@ -145,11 +145,11 @@ namespace UIFramework.Ribbons.Command
                         };
                     }
                     bi.Enabled = node.Enabled;
-                    BarItemLink link = item.AddItem(bi);
-                    if (!flag)
+                    BarItemLink link = menu.AddItem(bi);
+                    if (!noSeparatorPending)
                     {
                         link.BeginGroup = true;
-                        flag = true;
+                        noSeparatorPending = true;
                     }
                     CheckCommand cc = node as CheckCommand;
                     if (cc != null)
@@ -169,13 +169,13 @@ namespace UIFramework.Ribbons.Command
                     }
                     continue;
                 }
-                CommandSet commandSet2 = node as CommandSet;
-                if (commandSet2 != null)
+                CommandSet childSet = node as CommandSet;
+                if (childSet != null)
                 {
-                    BarItem item3 = item.Manager.Items[node.CommandName];
+                    BarItem existingSubItem = menu.Manager.Items[node.CommandName];
                     BarSubItem subItem = new BarSubItem();
                     AddBarItemForClean(subItem, itemsToClean, node.CommandName);
-                    if (item3 == null)
+                    if (existingSubItem == null)
                     {
                         if (node.Caption.Length > 0)
                         {
@@ -190,36 +190,36 @@ namespace UIFramework.Ribbons.Command
                     }
                     else
                     {
-                        subItem.Caption = item3.Caption;
-                        subItem.LargeGlyph = item3.LargeGlyph;
-                        subItem.Glyph = item3.Glyph;
-                        subItem.LargeGlyphDisabled = item3.LargeGlyphDisabled;
-                        subItem.GlyphDisabled = item3.GlyphDisabled;
+                        subItem.Caption = existingSubItem.Caption;
+                        subItem.LargeGlyph = existingSubItem.LargeGlyph;
+                        subItem.Glyph = existingSubItem.Glyph;
+                        subItem.LargeGlyphDisabled = existingSubItem.LargeGlyphDisabled;
+                        subItem.GlyphDisabled = existingSubItem.GlyphDisabled;
                     }
                     // The nested popup only collects links; its items are moved into the sub item,
                     // and the popup itself is still disposed at close-up through the clean-up
                     // list.
-                    foreach (BarItemLink link2 in this.BuildMenuRecursive(commandSet2, control, itemsToClean).ItemLinks)
+                    foreach (BarItemLink childLink in this.BuildMenuRecursive(childSet, control, itemsToClean).ItemLinks)
                     {
-                        subItem.AddItem(link2.Item);
+                        subItem.AddItem(childLink.Item);
                     }
                     // A sub menu with no entries is disabled even if its node is enabled.
                     subItem.Enabled = node.Enabled && (subItem.ItemLinks.Count != 0);
-                    BarItemLink link3 = item.AddItem(subItem);
-                    if (!flag)
+                    BarItemLink subItemLink = menu.AddItem(subItem);
+                    if (!noSeparatorPending)
                     {
-                        link3.BeginGroup = true;
-                        flag = true;
+                        subItemLink.BeginGroup = true;
+                        noSeparatorPending = true;
                     }
                     subItem.Popup += new EventHandler(this.FireSubMenuPopup);
                     continue;
                 }
                 if (node is CommandSeparator)
                 {
-                    flag = false;
+                    noSeparatorPending = false;
                 }
             }
-            return item;
+            return menu;
         }
 
         protected BarManager FindBarManager(Control control)
