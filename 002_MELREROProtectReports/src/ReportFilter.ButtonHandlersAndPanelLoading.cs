@@ -639,7 +639,7 @@ namespace MELRERO.Protect.Reports
 		{
 			this.lstMachineNames.BeginUpdate();
 			this.lstMachineNames.Items.Clear();
-			HashSet<string> hashSet;
+			HashSet<string> checkedMachines;
 			// Key 1 restores checks from the scanned set and key 2 from the unscanned set. Any
 			// other key uses a case-insensitive union of both. The shared sets are used directly
 			// for keys 1 and 2, so their own comparer applies there.
@@ -647,31 +647,31 @@ namespace MELRERO.Protect.Reports
 			{
 				if (key != 2)
 				{
-					hashSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-					hashSet.UnionWith(this._checkedScannedMachines);
-					hashSet.UnionWith(this._checkedUnscannedMachines);
+					checkedMachines = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+					checkedMachines.UnionWith(this._checkedScannedMachines);
+					checkedMachines.UnionWith(this._checkedUnscannedMachines);
 				}
 				else
 				{
-					hashSet = this._checkedUnscannedMachines;
+					checkedMachines = this._checkedUnscannedMachines;
 				}
 			}
 			else
 			{
-				hashSet = this._checkedScannedMachines;
+				checkedMachines = this._checkedScannedMachines;
 			}
 			object[] items = ReportFilterController.FindScanMachineNames(key);
 			this.lstMachineNames.Items.AddRange(items);
 			// The index counts along the enumerated values, so it assumes SelectValues returns
 			// every item in list order.
-			int num = 0;
+			int index = 0;
 			foreach (StringListItem stringListItem in this.lstMachineNames.SelectValues<StringListItem>())
 			{
-				if (hashSet.Contains(stringListItem.KeyAsString))
+				if (checkedMachines.Contains(stringListItem.KeyAsString))
 				{
-					this.lstMachineNames.CheckItemAt(num);
+					this.lstMachineNames.CheckItemAt(index);
 				}
-				num++;
+				index++;
 			}
 			this.lstMachineNames.EndUpdate();
 		}

@@ -661,7 +661,7 @@ namespace MELRERO.Protect.Reports
         private string AggregateSource()
         {
             var scanMachineIds = new StringBuilder();
-            var num = 1;
+            var sortOrder = 1;
 
             var switchList = new SwitchFieldCollection();
 
@@ -670,8 +670,8 @@ namespace MELRERO.Protect.Reports
                 scanMachineIds.Append(row["smachID"]?.ToString() + ",");
 
                 // Console Sort
-                switchList.Add(row["smachID"].ToString(), num.ToString(NumberFormatInfo.InvariantInfo));
-                num++;
+                switchList.Add(row["smachID"].ToString(), sortOrder.ToString(NumberFormatInfo.InvariantInfo));
+                sortOrder++;
             }
 
             var scanMachineFilter = string.Empty;

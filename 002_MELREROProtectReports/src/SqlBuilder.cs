@@ -367,28 +367,28 @@ namespace MELRERO.Protect.Reports
 					"\t\tWHEN {0} THEN {1}   ", field.Key, field.Value));
 			}
 
-			StringBuilder switch1 = new StringBuilder();
+			StringBuilder caseBuilder = new StringBuilder();
 			// When columnNameSwitched is null, the concatenation gives an empty string and leaves
 			// a bare "CASE", so each Key must then be a full condition.
-			switch1.Append("\tCASE " + columnNameSwitched + "   ");
-			switch1.Append(whens);
+			caseBuilder.Append("\tCASE " + columnNameSwitched + "   ");
+			caseBuilder.Append(whens);
 			// Any value that no WHEN matches gives null.
-			switch1.Append("\t\tELSE null   ");
-			switch1.Append("\tEND");
-			string switch2 = switch1.ToString();
+			caseBuilder.Append("\t\tELSE null   ");
+			caseBuilder.Append("\tEND");
+			string caseExpression = caseBuilder.ToString();
 
-			// Always true here, because switch1 always holds the CASE and END text.
-			if (switch2.Length > 0)
+			// Always true here, because caseBuilder always holds the CASE and END text.
+			if (caseExpression.Length > 0)
 			{
 				if (columnNameResult != null)
 				{
 					// Like the sum fields, this ends with a comma and the "   " line marker, so
 					// RemoveLastComma can strip it if it is the last column.
-					AppendFormat("{0} as [{1}],   ", switch2, columnNameResult);
+					AppendFormat("{0} as [{1}],   ", caseExpression, columnNameResult);
 				}
 				else
 				{
-					Append(switch2 + ",   ");
+					Append(caseExpression + ",   ");
 				}
 			}
 		}
