@@ -778,45 +778,45 @@ namespace MELRERO.Protect.Reports
         private static ChartConfig ExecuteNonAggregateReader(InformationGroup informationGroupScanStatus, InformationGroup informationGroupMachineStatus, SqlCommand cmd)
         {
             ChartConfig chartScanStatus;
-            using (var reader1 = cmd.ExecuteReader())
+            using (var reader = cmd.ExecuteReader())
             {
                 chartScanStatus = new ChartConfig(Resources.ScanStatusChart, ChartType.Pie) { DisplayZeroValues = false };
                 var machinesScanned = 0;
-                var machinesFoundInvalidOS = 0;
+                var machinesNotFoundSystemNotFound = 0;
                 var machineFoundAdminRightsAbsent = 0;
-                var machinesFoundNoSecureAccess = 0;
+                var machinesNotFound = 0;
                 var machinesNotFoundPortUnavailable = 0;
                 var machinesNotFoundUnavailable = 0;
                 var machinesNotFoundRegistryAccessDenied = 0;
                 var machinesNotFoundFilesystemAccessDenied = 0;
-                var machinesNotFoundArmedNodeCountReached = 0;
-                var machinesNotFoundLicenseKeyDeactivated = 0;
+                var machinesNotFoundInvalidOS = 0;
+                var machinesNotFoundScanLicenseExceeded = 0;
                 var machinesNotFoundAccessDenied = 0;
                 var machinesNotFoundDeleted = 0;
-                if (reader1.Read())
+                if (reader.Read())
                 {
-                    machinesScanned = ReportExtensions.GetFieldValue(reader1["MachineScanned"]);
-                    machinesFoundNoSecureAccess = ReportExtensions.GetFieldValue(reader1["MachineNotFound"]);
-                    machineFoundAdminRightsAbsent = ReportExtensions.GetFieldValue(reader1["AdminRights"]);
-                    machinesFoundInvalidOS = ReportExtensions.GetFieldValue(reader1["SystemNotFound"]);
-                    machinesNotFoundPortUnavailable = ReportExtensions.GetFieldValue(reader1["PortsUnavailable"]);
-                    machinesNotFoundUnavailable = ReportExtensions.GetFieldValue(reader1["MachineUnavailable"]);
-                    machinesNotFoundRegistryAccessDenied = ReportExtensions.GetFieldValue(reader1["UnableToReadRegistry"]);
-                    machinesNotFoundFilesystemAccessDenied = ReportExtensions.GetFieldValue(reader1["SystemRootDenied"]);
-                    machinesNotFoundArmedNodeCountReached = ReportExtensions.GetFieldValue(reader1["InvalidOperatingSystem"]);
-                    machinesNotFoundLicenseKeyDeactivated = ReportExtensions.GetFieldValue(reader1["ScanLicenseExceeded"]);
-                    machinesNotFoundAccessDenied = ReportExtensions.GetFieldValue(reader1["AccessDenied"]);
-                    machinesNotFoundDeleted = ReportExtensions.GetFieldValue(reader1["MachineDeleted"]);
+                    machinesScanned = ReportExtensions.GetFieldValue(reader["MachineScanned"]);
+                    machinesNotFound = ReportExtensions.GetFieldValue(reader["MachineNotFound"]);
+                    machineFoundAdminRightsAbsent = ReportExtensions.GetFieldValue(reader["AdminRights"]);
+                    machinesNotFoundSystemNotFound = ReportExtensions.GetFieldValue(reader["SystemNotFound"]);
+                    machinesNotFoundPortUnavailable = ReportExtensions.GetFieldValue(reader["PortsUnavailable"]);
+                    machinesNotFoundUnavailable = ReportExtensions.GetFieldValue(reader["MachineUnavailable"]);
+                    machinesNotFoundRegistryAccessDenied = ReportExtensions.GetFieldValue(reader["UnableToReadRegistry"]);
+                    machinesNotFoundFilesystemAccessDenied = ReportExtensions.GetFieldValue(reader["SystemRootDenied"]);
+                    machinesNotFoundInvalidOS = ReportExtensions.GetFieldValue(reader["InvalidOperatingSystem"]);
+                    machinesNotFoundScanLicenseExceeded = ReportExtensions.GetFieldValue(reader["ScanLicenseExceeded"]);
+                    machinesNotFoundAccessDenied = ReportExtensions.GetFieldValue(reader["AccessDenied"]);
+                    machinesNotFoundDeleted = ReportExtensions.GetFieldValue(reader["MachineDeleted"]);
 
                     var seriesScanStatus = new StSeries();
                     seriesScanStatus.Add(Resources.MachineFoundSuccessfulScan.GetStringWithColon(), machinesScanned.ToString(NumberFormatInfo.InvariantInfo), machinesScanned, "ForestGreen");
                     seriesScanStatus.Add(Resources.AccessDenied.GetStringWithColon(), machinesNotFoundAccessDenied.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundAccessDenied, "Red");
                     seriesScanStatus.Add(Resources.MachineNotFoundAdminRights.GetStringWithColon(), machineFoundAdminRightsAbsent.ToString(NumberFormatInfo.InvariantInfo), machineFoundAdminRightsAbsent);
-                    seriesScanStatus.Add(Resources.MachineNotFoundInvalidOperatingSystem.GetStringWithColon(), machinesNotFoundArmedNodeCountReached.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundArmedNodeCountReached);
+                    seriesScanStatus.Add(Resources.MachineNotFoundInvalidOperatingSystem.GetStringWithColon(), machinesNotFoundInvalidOS.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundInvalidOS);
                     seriesScanStatus.Add(Resources.MachineNotFoundMachineUnavailable.GetStringWithColon(), machinesNotFoundUnavailable.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundUnavailable);
                     seriesScanStatus.Add(Resources.MachineNotFoundPortsUnavailable.GetStringWithColon(), machinesNotFoundPortUnavailable.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundPortUnavailable);
-                    seriesScanStatus.Add(Resources.MachineNotFoundScanLicenseExceeded.GetStringWithColon(), machinesNotFoundLicenseKeyDeactivated.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundLicenseKeyDeactivated);
-                    seriesScanStatus.Add(Resources.MachineNotFoundSystemNotFound.GetStringWithColon(), machinesFoundInvalidOS.ToString(NumberFormatInfo.InvariantInfo), machinesFoundInvalidOS);
+                    seriesScanStatus.Add(Resources.MachineNotFoundScanLicenseExceeded.GetStringWithColon(), machinesNotFoundScanLicenseExceeded.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundScanLicenseExceeded);
+                    seriesScanStatus.Add(Resources.MachineNotFoundSystemNotFound.GetStringWithColon(), machinesNotFoundSystemNotFound.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundSystemNotFound);
                     seriesScanStatus.Add(Resources.MachineNotFoundSystemRootDenied.GetStringWithColon(), machinesNotFoundFilesystemAccessDenied.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundFilesystemAccessDenied);
                     seriesScanStatus.Add(Resources.MachineNotFoundUnableToReadRegistry.GetStringWithColon(), machinesNotFoundRegistryAccessDenied.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundRegistryAccessDenied);
                     seriesScanStatus.Add(Resources.MachineNotFoundDeletedMachine.GetStringWithColon(), machinesNotFoundDeleted.ToString(NumberFormatInfo.InvariantInfo), machinesNotFoundDeleted);
@@ -827,17 +827,17 @@ namespace MELRERO.Protect.Reports
                 informationGroupScanStatus.Get("machineFoundSuccessfulScan").Value = machinesScanned;
                 informationGroupScanStatus.Get("machineNotFoundAdminRights").Value = machineFoundAdminRightsAbsent;
                 informationGroupScanStatus.Get("machineNotFoundAccessDenied").Value = machinesNotFoundAccessDenied;
-                informationGroupScanStatus.Get("machineNotFoundInvalidOperatingSystem").Value = machinesNotFoundArmedNodeCountReached;
+                informationGroupScanStatus.Get("machineNotFoundInvalidOperatingSystem").Value = machinesNotFoundInvalidOS;
                 informationGroupScanStatus.Get("machineNotFoundMachineUnavailable").Value = machinesNotFoundUnavailable;
                 informationGroupScanStatus.Get("machineNotFoundPortsUnavailable").Value = machinesNotFoundPortUnavailable;
-                informationGroupScanStatus.Get("machineNotFoundScanLicenseExceeded").Value = machinesNotFoundLicenseKeyDeactivated;
-                informationGroupScanStatus.Get("machineNotFoundSystemNotFound").Value = machinesFoundInvalidOS;
+                informationGroupScanStatus.Get("machineNotFoundScanLicenseExceeded").Value = machinesNotFoundScanLicenseExceeded;
+                informationGroupScanStatus.Get("machineNotFoundSystemNotFound").Value = machinesNotFoundSystemNotFound;
                 informationGroupScanStatus.Get("machineNotFoundSystemRootDenied").Value = machinesNotFoundFilesystemAccessDenied;
                 informationGroupScanStatus.Get("machineNotFoundUnableToReadRegistry").Value = machinesNotFoundRegistryAccessDenied;
                 informationGroupScanStatus.Get("machineNotFoundMachineDeleted").Value = machinesNotFoundDeleted;
 
                 informationGroupMachineStatus.Get("MachinesScanned").Value = machinesScanned;
-                informationGroupMachineStatus.Get("MachinesNotScanned").Value = machinesFoundNoSecureAccess;
+                informationGroupMachineStatus.Get("MachinesNotScanned").Value = machinesNotFound;
             }
 
             return chartScanStatus;
