@@ -193,10 +193,10 @@ namespace MELRERO.Protect.Reports
             var fieldScanName = Fields["ScanName"].Value;
             if (fieldScanName != null)
             {
-                string machineGroup = fieldScanName.ToString();
+                string storedScanName = fieldScanName.ToString();
                 // When a scan has an empty name, the scan date (without seconds) stands in for it,
                 // e.g. "date - user".
-                if (string.IsNullOrEmpty(machineGroup))
+                if (string.IsNullOrEmpty(storedScanName))
                 {
                     string scanDate = Fields["ScanDate"].Value.ToDateTimeNoSecondsString();
                     scanName = string.Format(CultureInfo.CurrentCulture, "{0} - {1}", scanDate, Fields["scanUser"].Value);
@@ -206,11 +206,11 @@ namespace MELRERO.Protect.Reports
                     // Backslashes are stripped only when the name holds an escaped quote, so
                     // "Weekly \'A\'" shows as "Weekly 'A'". Every backslash in such a name is
                     // removed.
-                    if(machineGroup.Contains("\\'"))
+                    if(storedScanName.Contains("\\'"))
                     {
-                        machineGroup = machineGroup.Replace("\\", "");
+                        storedScanName = storedScanName.Replace("\\", "");
                     }
-                    scanName = string.Format(CultureInfo.CurrentCulture, "{0} - {1}", machineGroup, Fields["scanUser"].Value);
+                    scanName = string.Format(CultureInfo.CurrentCulture, "{0} - {1}", storedScanName, Fields["scanUser"].Value);
                 }
             }
 

@@ -76,9 +76,9 @@ namespace MELRERO.Protect.Reports.Iava
         {
             _reportTemplate = new ReportTemplate(this, _reportOptions);
             string queryText = _reportOptions.UseAggregate ? QueryResourceManager.GetQueryResource("Iava.Queries.PatchDeploymentPercentageByMachine.Aggregate.sql") : QueryResourceManager.GetQueryResource("Iava.Queries.PatchDeploymentPercentageByMachine.sql");
-            string quantityFilter = _reportOptions.CriteriaGroup.GetSqlWhereClause(false);
-            quantityFilter = !string.IsNullOrEmpty(quantityFilter) ? String.Format(CultureInfo.InvariantCulture, " AND ({0})", quantityFilter) : string.Empty;
-            string query = String.Format(CultureInfo.InvariantCulture, queryText, QueryResourceManager.BuildPatchFilter(_patchBulletinIdClause, _patchKBsClause, true), quantityFilter);
+            string criteriaFilter = _reportOptions.CriteriaGroup.GetSqlWhereClause(false);
+            criteriaFilter = !string.IsNullOrEmpty(criteriaFilter) ? String.Format(CultureInfo.InvariantCulture, " AND ({0})", criteriaFilter) : string.Empty;
+            string query = String.Format(CultureInfo.InvariantCulture, queryText, QueryResourceManager.BuildPatchFilter(_patchBulletinIdClause, _patchKBsClause, true), criteriaFilter);
             DataSet dataSet = new DataSet { Locale = CultureInfo.InvariantCulture };
             using (SqlCommand command = new SqlCommand(query, dbConnection))
             {

@@ -72,7 +72,7 @@ namespace MELRERO.Data.Protect.Machines
         /// </summary>
         internal static List<MachineResolutionParameters> Bind(IList<MachineResolutionParametersAccessor> resolutionParameters, IReadOnlyDictionary<int, EnvelopedCmsUserCredential> credentialsByMachineId)
         {
-            var discoveryFilters = new List<MachineResolutionParameters>(resolutionParameters.Count);
+            var boundParameters = new List<MachineResolutionParameters>(resolutionParameters.Count);
 
             foreach(var resolutionParameterAccessor in resolutionParameters)
             {
@@ -80,10 +80,10 @@ namespace MELRERO.Data.Protect.Machines
                 if(resolutionParameterAccessor.MachineId.HasValue)
                     credentialsByMachineId.TryGetValue(resolutionParameterAccessor.MachineId.Value, out userCredential);
 
-                discoveryFilters.Add(new MachineResolutionParameters(resolutionParameterAccessor, userCredential));
+                boundParameters.Add(new MachineResolutionParameters(resolutionParameterAccessor, userCredential));
             }
 
-            return discoveryFilters;
+            return boundParameters;
         }
     }
 }
