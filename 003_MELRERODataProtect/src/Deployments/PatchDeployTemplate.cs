@@ -1358,27 +1358,27 @@ namespace MELRERO.Data.Protect.Deployments
             RebootInteractionOptions rebootInteractionOption = RebootInteractionOptions.None;
             // Each bit is tested on its own. For example, a stored 5 (4 + 1) maps to
             // AllowCancelReboot and AllowExtension. Bits above 16 are ignored.
-            if ((numericalInteractionOptions.Value & 4) == 4)
+            if ((numericalInteractionOptions.Value & (int)RebootInteractionOptions.AllowCancelReboot) == (int)RebootInteractionOptions.AllowCancelReboot)
             {
                 rebootInteractionOption |= RebootInteractionOptions.AllowCancelReboot;
             }
 
-            if ((numericalInteractionOptions.Value & 2) == 2)
+            if ((numericalInteractionOptions.Value & (int)RebootInteractionOptions.AllowCancelTimeout) == (int)RebootInteractionOptions.AllowCancelTimeout)
             {
                 rebootInteractionOption |= RebootInteractionOptions.AllowCancelTimeout;
             }
 
-            if ((numericalInteractionOptions.Value & 1) == 1)
+            if ((numericalInteractionOptions.Value & (int)RebootInteractionOptions.AllowExtension) == (int)RebootInteractionOptions.AllowExtension)
             {
                 rebootInteractionOption |= RebootInteractionOptions.AllowExtension;
             }
 
-            if ((numericalInteractionOptions.Value & 8) == 8)
+            if ((numericalInteractionOptions.Value & (int)RebootInteractionOptions.AllowNoTimeout) == (int)RebootInteractionOptions.AllowNoTimeout)
             {
                 rebootInteractionOption |= RebootInteractionOptions.AllowNoTimeout;
             }
 
-            if ((numericalInteractionOptions.Value & 16) == 16)
+            if ((numericalInteractionOptions.Value & (int)RebootInteractionOptions.NoRestart) == (int)RebootInteractionOptions.NoRestart)
             {
                 rebootInteractionOption |= RebootInteractionOptions.NoRestart;
             }

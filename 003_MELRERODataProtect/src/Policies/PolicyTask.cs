@@ -412,37 +412,37 @@ namespace MELRERO.Data.Protect.Policies
 			// (1 + 4) gives Sunday and Tuesday, and mask 0 gives None.
 			var selection = SelectedWeekdays.None;
 
-			if ((weekdayMask & 1) != 0)
+			if ((weekdayMask & (int)SelectedWeekdays.Sunday) != 0)
 			{
 				selection |= SelectedWeekdays.Sunday;
 			}
 
-			if ((weekdayMask & 2) != 0)
+			if ((weekdayMask & (int)SelectedWeekdays.Monday) != 0)
 			{
 				selection |= SelectedWeekdays.Monday;
 			}
 
-			if ((weekdayMask & 4) != 0)
+			if ((weekdayMask & (int)SelectedWeekdays.Tuesday) != 0)
 			{
 				selection |= SelectedWeekdays.Tuesday;
 			}
 
-			if ((weekdayMask & 8) != 0)
+			if ((weekdayMask & (int)SelectedWeekdays.Wednesday) != 0)
 			{
 				selection |= SelectedWeekdays.Wednesday;
 			}
 
-			if ((weekdayMask & 16) != 0)
+			if ((weekdayMask & (int)SelectedWeekdays.Thursday) != 0)
 			{
 				selection |= SelectedWeekdays.Thursday;
 			}
 
-			if ((weekdayMask & 32) != 0)
+			if ((weekdayMask & (int)SelectedWeekdays.Friday) != 0)
 			{
 				selection |= SelectedWeekdays.Friday;
 			}
 
-			if ((weekdayMask & 64) != 0)
+			if ((weekdayMask & (int)SelectedWeekdays.Saturday) != 0)
 			{
 				selection |= SelectedWeekdays.Saturday;
 			}
