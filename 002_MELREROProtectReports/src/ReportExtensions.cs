@@ -932,16 +932,16 @@ namespace MELRERO.Protect.Reports
         {
             switch (severityId)
             {
-                case 1:
+                case (int)ReportMsSeverity.Critical:
                     return Properties.Resources.SeverityCritical;
 
-                case 2:
+                case (int)ReportMsSeverity.Important:
                     return Properties.Resources.SeverityImportant;
 
-                case 3:
+                case (int)ReportMsSeverity.Moderate:
                     return Properties.Resources.SeverityModerate;
 
-                case 4:
+                case (int)ReportMsSeverity.Low:
                     return Properties.Resources.SeverityLow;
 
                 default:

@@ -133,7 +133,7 @@ namespace MELRERO.Protect.Reports
 					// When result type key 2 is checked, the IN list is formatted with an extra
 					// literal 1 ahead of the checked values. So item type 1 is always matched
 					// alongside them.
-					if (this.lstPatchResultType.SelectCheckedValues<KeyValuePairInt>().Any((KeyValuePairInt nkp) => nkp.Key == 2))
+					if (this.lstPatchResultType.SelectCheckedValues<KeyValuePairInt>().Any((KeyValuePairInt nkp) => nkp.Key == (int)ReportPatchResult.Informational))
 					{
 						formatString = "( 1, {0} )";
 					}

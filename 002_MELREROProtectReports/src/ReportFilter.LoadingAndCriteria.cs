@@ -455,7 +455,7 @@ namespace MELRERO.Protect.Reports
 		private void AppendSeverities(XmlNode criteriaRoot)
 		{
 			// Severity is nullable, so NULL is compared as 255 through ISNULL.
-			AppendInNullableKeyCriteria("pspplMSSeverity", 255, lstMSSeverities, optMSSeverityInclude.Checked, criteriaRoot);
+			AppendInNullableKeyCriteria("pspplMSSeverity", (int)ReportMsSeverity.NotSet, lstMSSeverities, optMSSeverityInclude.Checked, criteriaRoot);
 		}
 
 		private void BindControlEvents()
