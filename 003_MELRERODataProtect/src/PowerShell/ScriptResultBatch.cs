@@ -82,23 +82,23 @@ namespace MELRERO.Data.Protect.PowerShell
 			Argument.NotNull(machine, "machine");
 			// Later calls for the same name and domain get the first machine object back, and the
 			// steps below update that shared instance rather than the argument.
-			MachineResult orAdd = _machines.GetOrAdd(new MachineKey(machine.Name, machine.Domain), machine);
+			MachineResult batchMachine = _machines.GetOrAdd(new MachineKey(machine.Name, machine.Domain), machine);
 			// Uses the canonical machine's virtual machine, so a later call's VirtualMachine value
 			// is ignored for a machine already in the batch.
-			_virtualMachineResultBatch.MergeOrAddVirtualMachine(orAdd, orAdd.VirtualMachine);
-			orAdd.Platform = _platforms.GetOrAdd(machine.Platform, machine.Platform);
+			_virtualMachineResultBatch.MergeOrAddVirtualMachine(batchMachine, batchMachine.VirtualMachine);
+			batchMachine.Platform = _platforms.GetOrAdd(machine.Platform, machine.Platform);
 			if (credentialAccess != null)
 			{
 				// The last credential seen for a machine wins.
-				_machineCredentials.AddOrUpdate(orAdd, credentialAccess, (MachineResult machineKey, CredentialAccess existingCredential) => credentialAccess);
+				_machineCredentials.AddOrUpdate(batchMachine, credentialAccess, (MachineResult machineKey, CredentialAccess existingCredential) => credentialAccess);
 			}
 			if (machine.OperatingSystem != null)
 			{
 				// When the machine has no operating system, the canonical instance keeps whatever
 				// it already had.
-				orAdd.OperatingSystem = _osLevels.GetOrAdd(machine.OperatingSystem.UniqueId, machine.OperatingSystem);
+				batchMachine.OperatingSystem = _osLevels.GetOrAdd(machine.OperatingSystem.UniqueId, machine.OperatingSystem);
 			}
-			ScriptResultPersistModel scriptResultPersistModel = new ScriptResultPersistModel(run, orAdd, displayResult, ended);
+			ScriptResultPersistModel scriptResultPersistModel = new ScriptResultPersistModel(run, batchMachine, displayResult, ended);
 			// The model is returned even when TryAdd fails on a duplicate id, though the batch
 			// then holds only the earlier one.
 			_results.TryAdd(resultId, scriptResultPersistModel);
@@ -121,11 +121,11 @@ namespace MELRERO.Data.Protect.PowerShell
 			// MergeOrAddScan makes runs share a single scan instance, whose UniqueId becomes the
 			// run key.
 			ScriptRunPersistModel scriptRunPersistModel = new ScriptRunPersistModel(_scanBatcher.MergeOrAddScan(scan), scriptReference, ended, executionType, concurrency);
-			ScriptRunPersistModel orAdd = _runs.GetOrAdd(scriptRunPersistModel.Uid, scriptRunPersistModel);
+			ScriptRunPersistModel batchRun = _runs.GetOrAdd(scriptRunPersistModel.Uid, scriptRunPersistModel);
 			// When the run already existed, UpdateState keeps whichever state has the later Ended
 			// time.
-			orAdd.UpdateState(scriptRunPersistModel);
-			return orAdd;
+			batchRun.UpdateState(scriptRunPersistModel);
+			return batchRun;
 		}
 
 		/// <summary>
@@ -139,11 +139,11 @@ namespace MELRERO.Data.Protect.PowerShell
 		{
 			Argument.NotNull(run, "run");
 			// Only runs already in the batch can be updated; UpdateState never inserts a run.
-			if (!_runs.TryGetValue(run.Uid, out var value))
+			if (!_runs.TryGetValue(run.Uid, out var batchRun))
 			{
 				throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Resources.ScriptRunNotInResultBatch_1, run.Uid));
 			}
-			value.UpdateState(run);
+			batchRun.UpdateState(run);
 		}
 
 		/// <summary>
@@ -156,59 +156,59 @@ namespace MELRERO.Data.Protect.PowerShell
 			Argument.NotNull(resultIds, "resultIds");
 			// Gather machines, runs and virtual machines from the removed results, then keep only
 			// those no remaining result still uses.
-			HashSet<MachineKey> hashSet = new HashSet<MachineKey>();
-			HashSet<Guid> hashSet2 = new HashSet<Guid>();
-			HashSet<VirtualMachineModel> hashSet3 = new HashSet<VirtualMachineModel>();
+			HashSet<MachineKey> unwantedMachines = new HashSet<MachineKey>();
+			HashSet<Guid> unwantedRuns = new HashSet<Guid>();
+			HashSet<VirtualMachineModel> unwantedVirtualMachines = new HashSet<VirtualMachineModel>();
 			foreach (Guid resultId in resultIds)
 			{
-				if (_results.TryRemove(resultId, out var value))
+				if (_results.TryRemove(resultId, out var removedResult))
 				{
-					hashSet.Add(value.MachineKey);
-					hashSet2.Add(value.RunId);
-					if (value.VirtualMachineModel != null)
+					unwantedMachines.Add(removedResult.MachineKey);
+					unwantedRuns.Add(removedResult.RunId);
+					if (removedResult.VirtualMachineModel != null)
 					{
-						hashSet3.Add(value.VirtualMachineModel);
+						unwantedVirtualMachines.Add(removedResult.VirtualMachineModel);
 					}
 				}
 			}
-			HashSet<VirtualServerModel> hashSet4 = new HashSet<VirtualServerModel>(from vm in hashSet3
+			HashSet<VirtualServerModel> unwantedVirtualServers = new HashSet<VirtualServerModel>(from vm in unwantedVirtualMachines
 				where vm.VirtualServer != null
 				select vm.VirtualServer);
 			// Anything a surviving result still references is taken out of the removal sets, so
 			// shared machines, runs and servers stay.
-			foreach (ScriptResultPersistModel value2 in _results.Values)
+			foreach (ScriptResultPersistModel remainingResult in _results.Values)
 			{
-				hashSet.Remove(value2.MachineKey);
-				hashSet2.Remove(value2.RunId);
-				if (value2.VirtualMachineModel != null)
+				unwantedMachines.Remove(remainingResult.MachineKey);
+				unwantedRuns.Remove(remainingResult.RunId);
+				if (remainingResult.VirtualMachineModel != null)
 				{
-					hashSet3.Remove(value2.VirtualMachineModel);
-					hashSet4.Remove(value2.VirtualMachineModel.VirtualServer);
+					unwantedVirtualMachines.Remove(remainingResult.VirtualMachineModel);
+					unwantedVirtualServers.Remove(remainingResult.VirtualMachineModel.VirtualServer);
 				}
 			}
-			HashSet<OperatingSystem> hashSet5 = new HashSet<OperatingSystem>();
-			foreach (MachineKey item in hashSet)
+			HashSet<OperatingSystem> unwantedOperatingSystems = new HashSet<OperatingSystem>();
+			foreach (MachineKey machineKey in unwantedMachines)
 			{
 				// Every key here came from a removed result, so the machine is expected to be
 				// present.
-				_machines.TryRemove(item, out var value3);
-				if (value3.OperatingSystem != null)
+				_machines.TryRemove(machineKey, out var removedMachine);
+				if (removedMachine.OperatingSystem != null)
 				{
-					hashSet5.Add(value3.OperatingSystem.UniqueId);
+					unwantedOperatingSystems.Add(removedMachine.OperatingSystem.UniqueId);
 				}
-				_machineCredentials.TryRemove(value3, out CredentialAccess _);
+				_machineCredentials.TryRemove(removedMachine, out CredentialAccess _);
 			}
 			// An OS is dropped only when no remaining machine still uses it.
-			hashSet5.ExceptWith((from machine in _machines.Values
+			unwantedOperatingSystems.ExceptWith((from machine in _machines.Values
 				select machine.OperatingSystem).Where((OperatingSystem os) => os != null));
-			foreach (OperatingSystem item2 in hashSet5)
+			foreach (OperatingSystem operatingSystem in unwantedOperatingSystems)
 			{
-				_osLevels.TryRemove(item2.UniqueId, out OperatingSystem _);
+				_osLevels.TryRemove(operatingSystem.UniqueId, out OperatingSystem _);
 			}
 			// Runs with no results left are removed, together with scans that no remaining run
 			// uses.
-			RemoveScans(hashSet2);
-			_virtualMachineResultBatch.Remove(hashSet3, hashSet4);
+			RemoveScans(unwantedRuns);
+			_virtualMachineResultBatch.Remove(unwantedVirtualMachines, unwantedVirtualServers);
 		}
 
 		/// <summary>
@@ -230,17 +230,17 @@ namespace MELRERO.Data.Protect.PowerShell
 			await SaveMachinesAsync(connectionString, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 			// Lazy; PrepareInsert runs during the bulk merge, after SaveScansAsync has assigned
 			// scan ids.
-			IEnumerable<PowerShellRunAccessor> accessors = _runs.Values.Select((ScriptRunPersistModel run) => run.PrepareInsert());
+			IEnumerable<PowerShellRunAccessor> runAccessors = _runs.Values.Select((ScriptRunPersistModel run) => run.PrepareInsert());
 			using CommittableTransaction tx = TransactionFactory.CreateCommittableTransaction();
 			using (Connection conn = new Connection(connectionString))
 			{
 				await conn.OpenAsync(tx, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 				PowerShellRunPersistManager powerShellRunPersistManager = new PowerShellRunPersistManager(conn);
-				await powerShellRunPersistManager.BulkMergeAsync(accessors, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+				await powerShellRunPersistManager.BulkMergeAsync(runAccessors, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 				// Evaluated after runs are merged, so PrepareInsert picks up the run ids.
-				IEnumerable<PowerShellResultAccessor> accessors2 = _results.Values.Select((ScriptResultPersistModel result) => result.PrepareInsert());
+				IEnumerable<PowerShellResultAccessor> resultAccessors = _results.Values.Select((ScriptResultPersistModel result) => result.PrepareInsert());
 				PowerShellResultPersistManager powerShellResultPersistManager = new PowerShellResultPersistManager(conn);
-				await powerShellResultPersistManager.BulkMergeAsync(accessors2, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+				await powerShellResultPersistManager.BulkMergeAsync(resultAccessors, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 				// Runs, results, credentials, statistics and import records commit together in one
 				// transaction; a failure here leaves the earlier committed steps in place.
 				await SaveCredentialsAsync(conn, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
@@ -265,20 +265,20 @@ namespace MELRERO.Data.Protect.PowerShell
 
 		private void RemoveScans(IEnumerable<Guid> unwantedRuns)
 		{
-			HashSet<Guid> hashSet = new HashSet<Guid>();
+			HashSet<Guid> unwantedScans = new HashSet<Guid>();
 			foreach (Guid unwantedRun in unwantedRuns)
 			{
 				// Every id here comes from a removed result's RunId, so the run is expected to be
 				// present.
-				_runs.TryRemove(unwantedRun, out var value);
-				hashSet.Add(value.ScanResult.UniqueId);
+				_runs.TryRemove(unwantedRun, out var removedRun);
+				unwantedScans.Add(removedRun.ScanResult.UniqueId);
 			}
-			foreach (ScriptRunPersistModel value2 in _runs.Values)
+			foreach (ScriptRunPersistModel remainingRun in _runs.Values)
 			{
 				// Scans still used by a remaining run are kept.
-				hashSet.Remove(value2.ScanResult.UniqueId);
+				unwantedScans.Remove(remainingRun.ScanResult.UniqueId);
 			}
-			_scanBatcher.Remove(hashSet);
+			_scanBatcher.Remove(unwantedScans);
 		}
 
 		/// <summary>
