@@ -331,11 +331,11 @@ namespace UIFramework.Ribbons.Command
         private void menu_CloseUp(object sender, EventArgs e)
         {
             // The sender is the root popup, because this handler is attached only in BuildMenu.
-            PopupMenu key = (PopupMenu) sender;
-            BarManager manager = key.Manager;
-            foreach (object obj2 in this.m_menuItemsToClean[key])
+            PopupMenu menu = (PopupMenu) sender;
+            BarManager manager = menu.Manager;
+            foreach (object createdObject in this.m_menuItemsToClean[menu])
             {
-                BarItem item = obj2 as BarItem;
+                BarItem item = createdObject as BarItem;
                 if (item != null)
                 {
                     // Items are taken out of the manager's collection rather than disposed;
@@ -343,13 +343,13 @@ namespace UIFramework.Ribbons.Command
                     manager.Items.Remove(item);
                     continue;
                 }
-                PopupMenu menu2 = obj2 as PopupMenu;
-                if (menu2 != null)
+                PopupMenu popup = createdObject as PopupMenu;
+                if (popup != null)
                 {
-                    menu2.Dispose();
+                    popup.Dispose();
                 }
             }
-            this.m_menuItemsToClean.Remove(key);
+            this.m_menuItemsToClean.Remove(menu);
         }
 
         /// <summary>
