@@ -89,8 +89,7 @@ namespace MELRERO.Data.Protect.Deployments
         {
             var result = accessors.Select(accessor =>
             {
-                var deploymentstatus = new DeployCompletionStatus(accessor);
-                return deploymentstatus;
+                return new DeployCompletionStatus(accessor);
             });
 
             return result.ToArray();

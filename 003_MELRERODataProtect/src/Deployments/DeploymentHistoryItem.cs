@@ -111,8 +111,7 @@ namespace MELRERO.Data.Protect.Deployments
 		{
 			IEnumerable<DeploymentHistoryItem> result = deploymentHistoryItemAccessors.Select(accessor =>
 				{
-					var deploymentHistoryInformation = new DeploymentHistoryItem(accessor);
-					return deploymentHistoryInformation;
+					return new DeploymentHistoryItem(accessor);
 				});
 
 			return result.ToArray();

@@ -63,8 +63,7 @@ namespace MELRERO.Data.Protect.PowerShell
                 tuple = await manager.SelectSinceAsync(cutoff, cancellationToken).ConfigureAwait(false);
             }
 
-            var ret = PowerShellRunResult.Bind(tuple.scanAccessors, tuple.powerShellRunAccessors, tuple.powerShellMachineAccessors);
-            return ret;
+            return PowerShellRunResult.Bind(tuple.scanAccessors, tuple.powerShellRunAccessors, tuple.powerShellMachineAccessors);
         }
 
         public async Task RemoveAsync(int scanId, CancellationToken cancellationToken)
@@ -121,8 +120,7 @@ namespace MELRERO.Data.Protect.PowerShell
                 powerShellRunAccessors = await manager.UpdateDeletedAndSelectAsync(cutoff, runsToKeep, consoleId, cancellationToken).ConfigureAwait(false);
             }
 
-            var ret = PowerShellRunResult.Bind(powerShellRunAccessors);
-            return ret;
+            return PowerShellRunResult.Bind(powerShellRunAccessors);
         }
     }
 }

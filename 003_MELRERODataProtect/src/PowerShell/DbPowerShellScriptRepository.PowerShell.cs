@@ -60,8 +60,7 @@ namespace MELRERO.Data.Protect.PowerShell
                 var manager = new PowerShellScriptPersistManager(conn);
                 accessor = await manager.SelectObjectAsync(new PowerShellScriptKey(id), cancellationToken).ConfigureAwait(false);
             }
-            var ret = PowerShellScript.Bind(accessor);
-            return ret;
+            return PowerShellScript.Bind(accessor);
         }
 
         /// <summary>
@@ -76,8 +75,7 @@ namespace MELRERO.Data.Protect.PowerShell
                 var manager = new PowerShellScriptPersistManager(conn);
                 accessor = await manager.SelectByUidAsync(uid, cancellationToken).ConfigureAwait(false);
             }
-            var ret = PowerShellScript.Bind(accessor);
-            return ret;
+            return PowerShellScript.Bind(accessor);
         }
 
         public async Task<IReadOnlyList<PowerShellScript>> FindAsync(CancellationToken cancellationToken)
@@ -89,8 +87,7 @@ namespace MELRERO.Data.Protect.PowerShell
                 var manager = new PowerShellScriptPersistManager(conn);
                 accessors = await manager.SelectAllAsync(cancellationToken).ConfigureAwait(false);
             }
-            var ret = PowerShellScript.Bind(accessors);
-            return ret;
+            return PowerShellScript.Bind(accessors);
         }
 
         public async Task IncrementUsageCountAsync(Guid uid, CancellationToken cancellationToken)

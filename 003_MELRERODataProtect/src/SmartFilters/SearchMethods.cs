@@ -852,8 +852,7 @@ namespace MELRERO.Data.Protect.SmartFilters
         /// </summary>
         public static bool GreaterThan(string instance, string search)
         {
-            bool returnValue = string.Compare(search, instance, StringComparison.OrdinalIgnoreCase) < 0;
-            return returnValue;
+            return string.Compare(search, instance, StringComparison.OrdinalIgnoreCase) < 0;
         }
 
         /// <summary>
@@ -862,8 +861,7 @@ namespace MELRERO.Data.Protect.SmartFilters
         /// </summary>
         public static bool LessThan(string instance, string search)
         {
-            bool returnValue = string.Compare(search, instance, StringComparison.OrdinalIgnoreCase) > 0;
-            return returnValue;
+            return string.Compare(search, instance, StringComparison.OrdinalIgnoreCase) > 0;
         }
 
         /// <summary>
@@ -871,15 +869,13 @@ namespace MELRERO.Data.Protect.SmartFilters
         /// </summary>
         public static bool Is(string instance, string search)
         {
-            bool returnValue = string.Equals(instance ?? string.Empty, search ?? string.Empty, StringComparison.OrdinalIgnoreCase);
-            return returnValue;
+            return string.Equals(instance ?? string.Empty, search ?? string.Empty, StringComparison.OrdinalIgnoreCase);
         }
 
         public static bool IsNot(string instance, string search)
         {
             instance = instance ?? string.Empty;
-            bool returnValue = !Is(instance, search);
-            return returnValue;
+            return !Is(instance, search);
         }
 
         /// <summary>
@@ -890,14 +886,12 @@ namespace MELRERO.Data.Protect.SmartFilters
         {
             instance = instance ?? string.Empty;
             search = search ?? string.Empty;
-            bool returnValue = instance.IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0;
-            return returnValue;
+            return instance.IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         public static bool DoesNotContain(string instance, string search)
         {
-            bool returnValue = !Contains(instance, search);
-            return returnValue;
+            return !Contains(instance, search);
         }
 
         /// <summary>
@@ -916,8 +910,7 @@ namespace MELRERO.Data.Protect.SmartFilters
                 return false;
             }
 
-            bool returnValue = instance.StartsWith(search, StringComparison.OrdinalIgnoreCase);
-            return returnValue;
+            return instance.StartsWith(search, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -935,8 +928,7 @@ namespace MELRERO.Data.Protect.SmartFilters
                 return false;
             }
 
-            bool returnValue = instance.EndsWith(search, StringComparison.OrdinalIgnoreCase);
-            return returnValue;
+            return instance.EndsWith(search, StringComparison.OrdinalIgnoreCase);
         }
 
         public static bool WithinThePastDays(string instance, string search)

@@ -100,8 +100,7 @@ namespace MELRERO.Data.Protect.Summaries
 			var result = accessors
 				.Select(
 					accessor => {
-						var stats = new MachineStatistics(accessor);
-						return stats;
+						return new MachineStatistics(accessor);
 					})
 				.ToArray();
 			return result;
@@ -111,8 +110,7 @@ namespace MELRERO.Data.Protect.Summaries
 			var result = accessors
 				.Select(
 					accessor => {
-						var stats = new MachineStatistics(accessor);
-						return stats;
+						return new MachineStatistics(accessor);
 					})
 				.ToArray();
 			return result;
@@ -122,8 +120,7 @@ namespace MELRERO.Data.Protect.Summaries
 			var result = accessors
 				.Select(
 					accessor => {
-						var stats = new MachineStatistics(accessor);
-						return stats;
+						return new MachineStatistics(accessor);
 					})
 				.ToArray();
 			return result;

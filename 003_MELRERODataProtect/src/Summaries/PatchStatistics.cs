@@ -61,8 +61,7 @@ namespace MELRERO.Data.Protect.Summaries
 			var result = accessors
 				.Select(
 					acc => {
-						var stats = new PatchStatistics(acc);
-						return stats;
+						return new PatchStatistics(acc);
 					})
 				.ToArray();
 			return result;
@@ -72,8 +71,7 @@ namespace MELRERO.Data.Protect.Summaries
 			var result = accessors
 				.Select(
 					acc => {
-						var stats = new PatchStatistics(acc);
-						return stats;
+						return new PatchStatistics(acc);
 					})
 				.ToArray();
 			return result;

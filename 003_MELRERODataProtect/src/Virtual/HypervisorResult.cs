@@ -317,8 +317,7 @@ namespace MELRERO.Data.Protect.Virtual
 
             var (vcServerAccessors, hypervisorAccessors) = await selectVirtualInfrastructureTask;
             var vCenterServers = VCenterServer.Bind(vcServerAccessors);
-            var hypervisors = Hypervisor.Bind(hypervisorAccessors, vCenterServers);
-            return hypervisors;
+            return Hypervisor.Bind(hypervisorAccessors, vCenterServers);
         }
 
         private readonly HypervisorResultAccessor _accessor;

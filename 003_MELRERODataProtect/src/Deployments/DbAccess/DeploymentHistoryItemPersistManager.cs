@@ -39,8 +39,7 @@ namespace MELRERO.Data.Protect.Deployments.DbAccess
             // it.
             using (SqlCommand cmd = CreateSelectByMachineIdsAndDateRangeCommand(machineIds, from, to))
             {
-                IList<DeploymentHistoryItemAccessor> list = await base.PopulateListAsync<DeploymentHistoryItemAccessor>(cmd, cancellationToken).ConfigureAwait(false);
-                return list;
+                return await base.PopulateListAsync<DeploymentHistoryItemAccessor>(cmd, cancellationToken).ConfigureAwait(false);
             }
         }
 

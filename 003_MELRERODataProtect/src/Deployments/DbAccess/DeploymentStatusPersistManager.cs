@@ -42,8 +42,7 @@ namespace MELRERO.Data.Protect.Deployments.DbAccess
             Validation.ValidateNullableParameter(name, nameof(name), 255);
             using (SqlCommand cmd = CreateSelectByCreatorNameOnOrBeforeOnOrAfterAndCountCommand(count, creatorName, name, onOrAfter, onOrBefore, nextIdWithOnOrBefore))
             {
-                IList<DeploymentStatusAccessor> list = await base.PopulateListAsync<DeploymentStatusAccessor>(cmd, cancellationToken).ConfigureAwait(false);
-                return list;
+                return await base.PopulateListAsync<DeploymentStatusAccessor>(cmd, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -55,8 +54,7 @@ namespace MELRERO.Data.Protect.Deployments.DbAccess
         {
             using (SqlCommand cmd = CreateSelectByUidCommand(uid))
             {
-                DeploymentStatusAccessor accessor = await base.PopulateObjectAsync<DeploymentStatusAccessor>(cmd, cancellationToken).ConfigureAwait(false);
-                return accessor;
+                return await base.PopulateObjectAsync<DeploymentStatusAccessor>(cmd, cancellationToken).ConfigureAwait(false);
             }
         }
 

@@ -49,8 +49,7 @@ namespace MELRERO.Data.Protect.Machines.DbAccess
 
             using (SqlCommand cmd = CreateSelectAllMachineSummariesByNameOrIPCommand(nameSelection, iPAddressSelection, credentialAccessSubjectKeyIdentifier))
             {
-                IList<MachineSummaryAccessor> accessors = await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
-                return accessors;
+                return await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -86,8 +85,7 @@ namespace MELRERO.Data.Protect.Machines.DbAccess
 
             using (SqlCommand cmd = CreateSelectAllMachineSummariesWithMissingPatchCommand(machineIds, pspplId, credentialAccessSubjectKeyIdentifier))
             {
-                IList<MachineSummaryAccessor> accessors = await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
-                return accessors;
+                return await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -121,8 +119,7 @@ namespace MELRERO.Data.Protect.Machines.DbAccess
 
             using (SqlCommand cmd = CreateSelectAllMachineSummariesWithInstalledPatchCommand(machineIds, pspplId, credentialAccessSubjectKeyIdentifier))
             {
-                IList<MachineSummaryAccessor> accessors = await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
-                return accessors;
+                return await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -152,8 +149,7 @@ namespace MELRERO.Data.Protect.Machines.DbAccess
 
             using (SqlCommand cmd = CreateSelectAllMachineSummariesWithInstalledBulletinCommand(patchBulletinId, credentialAccessSubjectKeyIdentifier))
             {
-                IList<MachineSummaryAccessor> accessors = await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
-                return accessors;
+                return await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
             }
         }
 
@@ -182,8 +178,7 @@ namespace MELRERO.Data.Protect.Machines.DbAccess
 
             using (SqlCommand cmd = CreateSelectAllMachineSummariesWithMissingBulletinCommand(patchBulletinId, credentialAccessSubjectKeyIdentifier))
             {
-                IList<MachineSummaryAccessor> accessors = await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
-                return accessors;
+                return await base.PopulateListAsync<MachineSummaryAccessor>(cmd, cancellationToken).ConfigureAwait(false);
             }
         }
 
