@@ -148,9 +148,9 @@ namespace MELRERO.Data.Protect.Virtual
         {
             get
             {
-                long? totalDiskSpaceInBytes = _accessor.TotalDiskSpace;
-                long BytesPerGB = 1L << 10;
-                return totalDiskSpaceInBytes / BytesPerGB;
+                long? totalDiskSpaceInKilobytes = _accessor.TotalDiskSpace;
+                long KilobytesPerMegabyte = 1L << 10;
+                return totalDiskSpaceInKilobytes / KilobytesPerMegabyte;
             }
         }
 
