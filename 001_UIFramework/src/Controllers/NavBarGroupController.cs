@@ -267,9 +267,9 @@ namespace UIFramework.Controllers
 						object obj = e.Node["Object"];
 						currentViewController.Create(obj);
 					}
-					catch (Exception e2)
+					catch (Exception createException)
 					{
-						if (ExceptionHandler.ShouldRethrow(e2))
+						if (ExceptionHandler.ShouldRethrow(createException))
 						{
 							throw;
 						}
@@ -288,13 +288,13 @@ namespace UIFramework.Controllers
 					}
 				}
 			}
-			catch (Exception e3)
+			catch (Exception exception)
 			{
-				if (ExceptionHandler.ShouldRethrow(e3))
+				if (ExceptionHandler.ShouldRethrow(exception))
 				{
 					throw;
 				}
-				ExtendedMessageBoxController.Show(navbargroupView.NavBarControl, e3.Message, Resources.ConsoleError, MessageBoxButtons.OK, MessageBoxIcon.Hand, e3);
+				ExtendedMessageBoxController.Show(navbargroupView.NavBarControl, exception.Message, Resources.ConsoleError, MessageBoxButtons.OK, MessageBoxIcon.Hand, exception);
 			}
 			AfterFocusedNodeChanged(e);
 		}

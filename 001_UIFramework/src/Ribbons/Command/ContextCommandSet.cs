@@ -113,13 +113,13 @@ namespace UIFramework.Ribbons.Command
                         }
                         bi.Glyph = node.Glyph;
                         bi.LargeGlyph = node.LargeGlyph;
-                        GalleryCommand command2 = node as GalleryCommand;
-                        if (command2 != null)
+                        GalleryCommand galleryCommand = node as GalleryCommand;
+                        if (galleryCommand != null)
                         {
-                            bi.Glyph = command2.ItemImage;
+                            bi.Glyph = galleryCommand.ItemImage;
                             // This sets the tag of the set being shown, not of the created item,
                             // so the last gallery command built wins.
-                            base.Tag = command2.Tag;
+                            base.Tag = galleryCommand.Tag;
                         }
                         bi.ItemClick += delegate (object source, ItemClickEventArgs e) {
                             c.Execute(source, e);
