@@ -297,12 +297,12 @@ namespace MELRERO.Data.Protect.PowerShell
 				return list;
 			}
 			// Run ids must be unique, or ToDictionary throws.
-			Dictionary<int, PowerShellRunAccessor> dictionary = runs.ToDictionary((PowerShellRunAccessor dic) => dic.Id);
+			Dictionary<int, PowerShellRunAccessor> runsById = runs.ToDictionary((PowerShellRunAccessor run) => run.Id);
 			foreach (ScansAccessor scan in scans)
 			{
 				// Each scan must have a run with the same id, since a run's Id is its scan's Id; a
 				// missing run throws KeyNotFoundException.
-				PowerShellRunAccessor powerShellRunAccessor = dictionary[scan.ScanID];
+				PowerShellRunAccessor powerShellRunAccessor = runsById[scan.ScanID];
 				// The lookup is built again for each scan, which costs one pass over the results
 				// per scan; a run with no results gets an empty list.
 				ILookup<int, PowerShellMachineResultAccessor> lookup = results.ToLookup((PowerShellMachineResultAccessor result) => result.PowerShellRunId);

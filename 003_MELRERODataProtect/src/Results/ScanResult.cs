@@ -173,10 +173,10 @@ namespace MELRERO.Data.Protect.Results {
         internal static Task BulkMergeAsync(Connection connection, IEnumerable<ScanResult> scans, CancellationToken cancellationToken) {
             // Keyed by Guid, so two scans with the same Guid in the input make ToDictionary throw
             // instead of being merged.
-            var dictionary = scans.ToDictionary(scanResult => scanResult.UniqueId, scanResult => scanResult._accessor);
+            var accessorsByUid = scans.ToDictionary(scanResult => scanResult.UniqueId, scanResult => scanResult._accessor);
             
             var persistManager = new ScansPersistManager(connection);
-            return persistManager.BulkMergeAsync(dictionary, cancellationToken);
+            return persistManager.BulkMergeAsync(accessorsByUid, cancellationToken);
         }
 
         internal static Task UpdateStatisticsAsync(Connection connection, IEnumerable<ScanResult> scans, CancellationToken cancellationToken) {
