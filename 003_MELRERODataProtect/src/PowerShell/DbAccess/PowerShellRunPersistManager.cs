@@ -88,7 +88,7 @@ namespace MELRERO.Data.Protect.PowerShell.DbAccess
             }
         }
 
-        internal async Task<(IList<MELRERO.Data.Protect.Scans.DbAccess.ScansAccessor> arg1, IList<PowerShellRunAccessor> arg2, IList<PowerShellMachineResultAccessor> arg3)> SelectSinceAsync(DateTime? cuttoffDate, CancellationToken cancellationToken)
+        internal async Task<(IList<MELRERO.Data.Protect.Scans.DbAccess.ScansAccessor> scanAccessors, IList<PowerShellRunAccessor> powerShellRunAccessors, IList<PowerShellMachineResultAccessor> powerShellMachineAccessors)> SelectSinceAsync(DateTime? cuttoffDate, CancellationToken cancellationToken)
         {
             using (SqlCommand cmd = CreateSelectSinceCommand(cuttoffDate))
             {
