@@ -100,9 +100,9 @@ namespace UEM
 			}
 			// Reset runs before ArrayView is attached, so the array view is not cleared by it.
 			instance.Reset();
-			AomArray<RunConditionReference> restfulrpratitin;
-			restfulrpratitin=AomArray<RunConditionReference>.ManufactureInstance(true);
-			instance.ArrayView = restfulrpratitin;
+			AomArray<RunConditionReference> arrayView;
+			arrayView=AomArray<RunConditionReference>.ManufactureInstance(true);
+			instance.ArrayView = arrayView;
 			return instance;
 		}
 

@@ -99,9 +99,9 @@ namespace UEM
 			}
 			// Reset runs before ArrayView is attached.
 			instance.Reset();
-			AomArray<RunNodeReference> restfulrpratitin;
-			restfulrpratitin=AomArray<RunNodeReference>.ManufactureInstance(true);
-			instance.ArrayView = restfulrpratitin;
+			AomArray<RunNodeReference> arrayView;
+			arrayView=AomArray<RunNodeReference>.ManufactureInstance(true);
+			instance.ArrayView = arrayView;
 			return instance;
 		}
 
