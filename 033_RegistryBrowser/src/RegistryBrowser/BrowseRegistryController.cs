@@ -733,7 +733,7 @@ namespace RegistryBrowser
                 if (numberOfSubKeys > 0)
                 {
                     StringBuilder sb = new StringBuilder(256);
-                    List<string> srajic = new List<string>();
+                    List<string> rearrangedKeys = new List<string>();
 
                     for (int i = 0; i < numberOfSubKeys; i++)
                     {
@@ -741,10 +741,10 @@ namespace RegistryBrowser
                         // in/out; indices that fail are skipped instead of stopping the loop.
                         int sizeofName = sb.Capacity;
                         if (RegEnumKeyEx(HKEY_LOCAL_MACHINE, i, sb, out sizeofName, null, null, null, null) == 0)
-                            srajic.Add(sb.ToString());
+                            rearrangedKeys.Add(sb.ToString());
                     }
 
-                    RearrangedKeyList = srajic.ToArray();
+                    RearrangedKeyList = rearrangedKeys.ToArray();
                 }
             }
             // Null when every path fails.
