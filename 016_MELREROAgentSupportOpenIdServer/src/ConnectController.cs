@@ -86,9 +86,9 @@ namespace MELRERO.AgentSupport.OpenIdServer
                     }, Request.GetConfiguration().Formatters.JsonFormatter);
                     return ResponseMessage(responseFmt);
                 }
-                var ipAddress = new Site(new Uri(Uri.UnescapeDataString(creds[0])));
-                var passwordAddress = Uri.UnescapeDataString(creds[1]);
-                var validationResult = await _validator.ValidateAsync(ipAddress, passwordAddress, scope, cancellationToken).ConfigureAwait(true);
+                var site = new Site(new Uri(Uri.UnescapeDataString(creds[0])));
+                var password = Uri.UnescapeDataString(creds[1]);
+                var validationResult = await _validator.ValidateAsync(site, password, scope, cancellationToken).ConfigureAwait(true);
                 if (validationResult.Status != ClientValidationStatus.NoError)
                 {
                     Error error = validationResult.Status != ClientValidationStatus.InvalidCredentials ? new Error
