@@ -260,14 +260,14 @@ namespace MELRERO.Services.Agent.Protect
 
         private static async Task ValidateManualRequestAuthorizationAsync(string passphrase, CancellationToken cancellationToken)
         {
-            EnvironmentSettings nexus = await STEnvironment.LoadEnvironmentSettingsAsync(cancellationToken).ConfigureAwait(false);
+            EnvironmentSettings environmentSettings = await STEnvironment.LoadEnvironmentSettingsAsync(cancellationToken).ConfigureAwait(false);
 
             // A passphrase is refused outright when the feature is disabled, before the hash is
             // checked.
-            if (nexus.AgentSupportSettings.PassphraseEnabled == false)
+            if (environmentSettings.AgentSupportSettings.PassphraseEnabled == false)
                 throw new ServiceStoreException(Resources.PassphraseNotEnabled);
 
-            if (!AgentPassphraseValidation.IsValid(nexus.AgentSupportSettings.PassphraseHash, passphrase))
+            if (!AgentPassphraseValidation.IsValid(environmentSettings.AgentSupportSettings.PassphraseHash, passphrase))
                 throw new ServiceStoreException(Resources.WrongPassphrase);
         }
     }
