@@ -85,7 +85,7 @@ namespace UEM {
         /// transaction, unlike the Action property setters.
         /// </summary>
         public new NodeBase this [int index] {
-            get { return m_collection[index] as NodeBase; }
+            get { return m_collection[index]; }
             set { m_collection[index] = value; }
         }        
          

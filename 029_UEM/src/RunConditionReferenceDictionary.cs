@@ -51,7 +51,7 @@ namespace UEM
 
 		protected override object GetKeyProperty(AomObjectBase o)
 		{
-			return (object)(((RunConditionReference)o).ReusableConditionNode);
+			return ((RunConditionReference)o).ReusableConditionNode;
 		}
 
 		protected override AomObjectBase ManufactureElementInstance()

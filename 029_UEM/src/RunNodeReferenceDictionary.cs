@@ -51,7 +51,7 @@ namespace UEM
 
 		protected override object GetKeyProperty(AomObjectBase o)
 		{
-			return (object)(((RunNodeReference)o).ResuableNode);
+			return ((RunNodeReference)o).ResuableNode;
 		}
 
 		protected override AomObjectBase ManufactureElementInstance()

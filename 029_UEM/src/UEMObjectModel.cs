@@ -222,7 +222,7 @@ namespace UEM
 				PropertyArgs args = new PropertyArgs( this, PreTriggerSchemaName, true, value, oldValue, empty );
 				// OnChanging fires before any mutation, so a handler that throws leaves the old
 				// branch in place and still subscribed.
-				OnChanging( (AomObjectBase) this, args );
+				OnChanging( this, args );
 
 				// Stop listening to the outgoing child before it is replaced, so its events no
 				// longer reach this node.
@@ -253,7 +253,7 @@ namespace UEM
 					// The changed event is reported as Added, both when assigning a branch and
 					// when clearing it to null.
 					args.Type = ValroTro.Aom.Events.Action.Added;
-					OnChanged( (AomObjectBase) this, args );
+					OnChanged( this, args );
 					OnPropertyChanged( PreTriggerSchemaName );
 					if ( transactionManager != null )
 					{
@@ -405,7 +405,7 @@ namespace UEM
 				m_objects.TryGetValue( EventsSchemaName, out oldValue );
 				empty = IsObjectNull( EventsSchemaName );
 				PropertyArgs args = new PropertyArgs( this, EventsSchemaName, true, value, oldValue, empty );
-				OnChanging( (AomObjectBase) this, args );
+				OnChanging( this, args );
 
 				if ( oldValue != null )
 				{
@@ -432,7 +432,7 @@ namespace UEM
 						transactionManager.BeginTransaction();
 					}
 					args.Type = ValroTro.Aom.Events.Action.Added;
-					OnChanged( (AomObjectBase) this, args );
+					OnChanged( this, args );
 					OnPropertyChanged( EventsSchemaName );
 					if ( transactionManager != null )
 					{

@@ -148,7 +148,7 @@ namespace UEM
                         {
                             string guid;
 
-                            ValroTro.Aom.Schema.GUID.CreateGUIDStringFromString((string)att.Default, out guid);
+                            ValroTro.Aom.Schema.GUID.CreateGUIDStringFromString(att.Default, out guid);
                             // The converted default is cached in m_attributes. Later reads then
                             // take the fast path, and later sets see a stored old value, so they
                             // report usedefault as false. This write raises no change event.

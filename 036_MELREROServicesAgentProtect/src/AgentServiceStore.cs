@@ -79,7 +79,7 @@ namespace MELRERO.Services.Agent.Protect
             // Requests addressed to any other console are rejected outright.
             if (STEnvironment.ConsoleId != consoleId.ConsoleId)
             {
-                throw new ArgumentOutOfRangeException(nameof(consoleId), string.Format(CultureInfo.CurrentCulture, "Unexpected console id '{0}'", (object)consoleId));
+                throw new ArgumentOutOfRangeException(nameof(consoleId), string.Format(CultureInfo.CurrentCulture, "Unexpected console id '{0}'", consoleId));
             }
 
             // make sure the request is from a registered agent

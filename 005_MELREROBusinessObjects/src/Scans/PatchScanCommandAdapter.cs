@@ -88,7 +88,7 @@ namespace MELRERO.BusinessObjects.Scans
             var collection = new CustomFileCollection(STEnvironment.CustomPatchConfigFilePath);
             // Only custom patch files marked enabled in the custom patch configuration file are
             // passed on.
-            return new PatchGeneralOptions(allowUseOfGeneratedShares, (IEnumerable<string>)collection.SelectAllEnabledFiles(), licenseInfo.IsContentSubscriptionExpired, licenseInfo.MaxMachines, licenseInfo.MaxServers, template?.Name ?? "Rescan", template?.Id ?? 0, ProtectCatalog.WindowsPatchDataPath);
+            return new PatchGeneralOptions(allowUseOfGeneratedShares, collection.SelectAllEnabledFiles(), licenseInfo.IsContentSubscriptionExpired, licenseInfo.MaxMachines, licenseInfo.MaxServers, template?.Name ?? "Rescan", template?.Id ?? 0, ProtectCatalog.WindowsPatchDataPath);
         }
 
         /// <summary>

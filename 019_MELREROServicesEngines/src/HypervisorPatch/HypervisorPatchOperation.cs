@@ -101,9 +101,8 @@ namespace MELRERO.Services.Engines.HypervisorPatch
             Argument.NotNull(config, nameof(config));
             Argument.NotNull(resultSink, nameof(resultSink));
 
-            // The deploy DTO is cast to the service DTO to read the inventory credential, which
-            // means the deploy config is also a service config.
-            using (var operation = new HypervisorPatchOperation(config, resultSink, runUid, runName, ((HypervisorPatchServiceDto)config).InventoryServerCredential))
+            // The deploy DTO is a service DTO, so it carries the inventory credential itself.
+            using (var operation = new HypervisorPatchOperation(config, resultSink, runUid, runName, config.InventoryServerCredential))
             {
                 await operation.ScanAndDeployAsync(config, cancellationToken).ConfigureAwait(false);
             }

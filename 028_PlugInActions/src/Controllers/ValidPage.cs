@@ -782,8 +782,8 @@ namespace PlugInActions.Controllers
       // The ValidatingEditor handler is not detached here.
       foreach (BaseEdit editor in m_Editors.Keys)
       {
-        // The cast is safe because BaseEdit derives from Control.
-        Control c = (Control)editor;
+        // BaseEdit derives from Control.
+        Control c = editor;
         c.GotFocus -= new EventHandler(OnEditorGotFocus);
         c.LostFocus -= new EventHandler(OnEditorLostFocus);
         c.EnabledChanged -= new EventHandler(OnEditorEnabledChanged);

@@ -48,7 +48,7 @@ namespace PlugInActions.Extensions {
 			string propertyValue = currentFocusedNode.Name;
 
 			if (currentFocusedNode is UEM.Action && ((UEM.Action)currentFocusedNode).Identifier.Equals("UEM.Action.RunCondition"))
-				propertyValue = ((UEM.NodeBase)((UEM.Action)currentFocusedNode).RunConditionNodes.ArrayView[0].RunConditionNode).Name;
+				propertyValue = ((UEM.Action)currentFocusedNode).RunConditionNodes.ArrayView[0].RunConditionNode.Name;
 
 			if (currentFocusedNode is UEM.Action && ((UEM.Action)currentFocusedNode).Identifier.Equals("UEM.Action.RunNode"))
 				propertyValue = ((UEM.Action)currentFocusedNode).RunNodes.ArrayView[0].RunNode.Name;

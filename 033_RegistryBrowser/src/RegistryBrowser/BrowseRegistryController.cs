@@ -295,7 +295,7 @@ namespace RegistryBrowser
             {
                 theComputerPicker.MultipleSelection = false;
 
-                if (theComputerPicker.DoModal((IWin32Window)m_View) == DialogResult.OK)
+                if (theComputerPicker.DoModal(m_View) == DialogResult.OK)
                 {
                     try
                     {
