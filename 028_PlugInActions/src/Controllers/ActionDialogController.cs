@@ -290,8 +290,7 @@ namespace PlugInActions.Controllers
         return;
       }
 
-      // Despite its name, this flag is true when a page fails validation.
-      bool isPageValid = false;
+      bool isPageInvalid = false;
 
       foreach (XtraTabPage tabPage in m_ActionDialog.TabControl.TabPages)
       {
@@ -304,14 +303,14 @@ namespace PlugInActions.Controllers
             if (!testPage.Valid())
             {
               m_ActionDialog.TabControl.SelectedTabPage = tabPage;
-              isPageValid = true;
+              isPageInvalid = true;
               break;
             }
           }
         }
       }
 
-      if (!isPageValid)
+      if (!isPageInvalid)
       {
         // The action gets its own veto only when every page has passed validation. A true result
         // keeps the dialog open.
