@@ -262,10 +262,9 @@ namespace MELRERO.Services.Administration.Maintenance
         /// </summary>
         private static void CreateMonthlyDayOfWeekPlusXTriggers(TaskDefinition taskDefinition, WeeksOfMonth weeksOfMonth, DaysOfWeek daysOfWeek, TimeSpan timeOfDay, TimeSpan plusX, int numberOfTriggers)
         {
-            // Despite its name this holds today; the 1st of the month is built from it on the next
-            // line.
-            DateTime firstOfCurrentMonth = DateTime.Today;
-            DateTime dateToCheck = new DateTime(firstOfCurrentMonth.Year, firstOfCurrentMonth.Month, 1);
+            // The 1st of the month is built from today on the next line.
+            DateTime today = DateTime.Today;
+            DateTime dateToCheck = new DateTime(today.Year, today.Month, 1);
             int triggersCreated = 0;
             while (triggersCreated < numberOfTriggers)
             {
