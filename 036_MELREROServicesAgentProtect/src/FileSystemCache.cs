@@ -63,13 +63,12 @@ namespace MELRERO.Services.Agent.Protect
             return entry;
         }
 
-        protected void RemoveEntriesByAge(DateTime maxAllowedAge)
+        protected void RemoveEntriesByAge(DateTime oldestAllowedWriteTime)
         {
             var rootDirectory = new DirectoryInfo(_rootDirectory);
-            // Compares write times against a cutoff instant; despite the parameter name, it is not
-            // a duration.
+            // Compares write times against a cutoff instant, not a duration.
             var entriesTooOld = rootDirectory.EnumerateFiles("*", SearchOption.AllDirectories)
-                                             .Where(info => info.LastWriteTimeUtc < maxAllowedAge);
+                                             .Where(info => info.LastWriteTimeUtc < oldestAllowedWriteTime);
             foreach (var entry in entriesTooOld)
             {
                 Remove(entry);
