@@ -46,7 +46,7 @@ namespace MELRERO.Engines.MachineResolver
         {
           // No candidate addresses could be found, so the machine is reported with error 201 and
           // nothing is probed.
-          resolver.PublishResult(excluder, resultCreator, new RealMachine(machine.Name, machine.Address, machine.ExtendedProperties), ResolutionExceptionFactory.Create(201));
+          resolver.PublishResult(excluder, resultCreator, new RealMachine(machine.Name, machine.Address, machine.ExtendedProperties), ResolutionExceptionFactory.Create(ResolutionErrorCode.NetworkProblem));
           return;
         }
       }
@@ -192,8 +192,8 @@ namespace MELRERO.Engines.MachineResolver
       if (_firstError == null)
       {
         _firstError = addresses.ConnectionRefused
-          ? ResolutionExceptionFactory.Create(261, new SocketException((int)System.Net.Sockets.SocketError.ConnectionRefused))
-          : ResolutionExceptionFactory.Create(235, new TimeoutException());
+          ? ResolutionExceptionFactory.Create(ResolutionErrorCode.ConnectionRefused, new SocketException((int)System.Net.Sockets.SocketError.ConnectionRefused))
+          : ResolutionExceptionFactory.Create(ResolutionErrorCode.SystemNotFound, new TimeoutException());
       }
 
       return null;

@@ -38,7 +38,7 @@ namespace MELRERO.Engines.MachineResolver
     public static ResolutionException CreateFailedToEnumerate(String item, Exception innerException)
     {
       // Code 100 stores the failing item under the "item" key.
-      return ResolutionException.Create(100, innerException, Tuple.Create("item", (Object)item));
+      return ResolutionException.Create(ResolutionErrorCode.FailedToEnumerate, innerException, Tuple.Create("item", (Object)item));
     }
 
     /// <summary>
@@ -50,7 +50,7 @@ namespace MELRERO.Engines.MachineResolver
     public static ResolutionException CreateLogOnFailure(String item, Exception innerException)
     {
       // Code 106 marks a logon failure and stores the failing item under "item".
-      return ResolutionException.Create(106, innerException, Tuple.Create("item", (Object)item));
+      return ResolutionException.Create(ResolutionErrorCode.LogOnFailure, innerException, Tuple.Create("item", (Object)item));
     }
 
     /// <summary>
@@ -62,7 +62,7 @@ namespace MELRERO.Engines.MachineResolver
     public static ResolutionException CreateNameMismatch(String expectedName, String foundName)
     {
       // Code 270 stores both names so the mismatch can be reported.
-      return ResolutionException.Create(270, Tuple.Create("expectedName", (Object)expectedName), Tuple.Create("foundName", (Object)foundName));
+      return ResolutionException.Create(ResolutionErrorCode.MachineMismatch, Tuple.Create("expectedName", (Object)expectedName), Tuple.Create("foundName", (Object)foundName));
     }
   }
 }

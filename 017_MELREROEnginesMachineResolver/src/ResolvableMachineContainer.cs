@@ -94,7 +94,7 @@ namespace MELRERO.Engines.MachineResolver
                 {
                     // Error codes 452 and 106 are reported as invalid credentials; every other
                     // resolution error is reported as native.
-                    if (e.ErrorCode == 452 || e.ErrorCode == 106)
+                    if (e.ErrorCode == ResolutionErrorCode.UnableToConnect || e.ErrorCode == ResolutionErrorCode.LogOnFailure)
                     {
                         Trace.Out().Error(e);
                         resolver.PublishResult(new ContainerResolutionResult(container.ExtendedProperties, e, ResolutionResultCode.InvalidCredential));

@@ -60,7 +60,7 @@ namespace MELRERO.Engines.MachineResolver
                 Trace.Out().Error(@"Credential not set '{0}'", machine.Name);
                 // A missing credential is reported with code 106 so the container maps it to an
                 // invalid-credential result.
-                throw ResolutionExceptionFactory.Create(106, new Win32Exception(5));
+                throw ResolutionExceptionFactory.Create(ResolutionErrorCode.LogOnFailure, new Win32Exception(5));
             }
 
             var producer = new ResolvableNixMachine();
@@ -76,14 +76,14 @@ namespace MELRERO.Engines.MachineResolver
                 catch (SshException e)
                 {
                     Trace.Out().Error(@"Failure getting hostname '{0}' - {1} {2}", machine.Name, e.Message, e.InnerException?.Message);
-                    throw ResolutionExceptionFactory.Create(452);
+                    throw ResolutionExceptionFactory.Create(ResolutionErrorCode.UnableToConnect);
                 }
             }
 
             if (producer._error)
             {
                 Trace.Out().Error(@"Failure running script on '{0}'", machine.Name);
-                throw ResolutionExceptionFactory.Create(452);
+                throw ResolutionExceptionFactory.Create(ResolutionErrorCode.UnableToConnect);
             }
 
             try
@@ -93,7 +93,7 @@ namespace MELRERO.Engines.MachineResolver
             catch (ArgumentException e)
             {
                 Trace.Out().Error(@"{0} {1} {2}", machine.Name, e.Message, producer._scriptResponse);
-                throw ResolutionExceptionFactory.Create(-1, e);
+                throw ResolutionExceptionFactory.Create(ResolutionErrorCode.GenericResolutionException, e);
             }
 
             Trace.Out().Verbose("Machine name: {0}, IP address: {1}, domain: {2}, OS version: {3}.",

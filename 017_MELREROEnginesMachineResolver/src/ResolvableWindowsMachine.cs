@@ -315,7 +315,7 @@ namespace MELRERO.Engines.MachineResolver
                     (this._domainName == null && !IsValidDomainOrWorkgroupName(wkstaInfo.wki100_langroup)))
                 {
                     Trace.Out().Warning("Invalid name - {0}, {1}, {2}", nameOrAddress, wkstaInfo.wki100_computername, wkstaInfo.wki100_langroup);
-                    throw ResolutionExceptionFactory.Create(235);
+                    throw ResolutionExceptionFactory.Create(ResolutionErrorCode.SystemNotFound);
                 }
 
                 (string hostname, bool hostnameSecurityError) = GetHostname(nameOrAddress);
@@ -328,11 +328,11 @@ namespace MELRERO.Engines.MachineResolver
                 // _address, and 102 otherwise.
                 if (_hostEntry != null && _address != null && !_hostEntry.AddressList.Any(address => _address.Equals(address)))
                 {
-                    throw ResolutionExceptionFactory.Create(101, new Win32Exception((int)result));
+                    throw ResolutionExceptionFactory.Create(ResolutionErrorCode.InvalidDnsEntry, new Win32Exception((int)result));
                 }
                 else
                 {
-                    throw ResolutionExceptionFactory.Create(102, new Win32Exception((int)result));
+                    throw ResolutionExceptionFactory.Create(ResolutionErrorCode.EndpointNotAvailable, new Win32Exception((int)result));
                 }
             }
             else if (result == 5) //  access denied, let's try the next credential
@@ -358,7 +358,7 @@ namespace MELRERO.Engines.MachineResolver
             // Machines reporting this type bit are rejected with the same code as an invalid name.
             if (temp[0x800])
             {
-                throw ResolutionExceptionFactory.Create(235);
+                throw ResolutionExceptionFactory.Create(ResolutionErrorCode.SystemNotFound);
             }
             temp[0x1] = dsInfo.MachineRole == NativeMethods.DSROLE_MACHINE_ROLE.DsRole_RoleMemberWorkstation || dsInfo.MachineRole == NativeMethods.DSROLE_MACHINE_ROLE.DsRole_RoleStandaloneWorkstation;
             // The server bit is always the inverse of the workstation bit, so exactly one of them
@@ -421,11 +421,11 @@ namespace MELRERO.Engines.MachineResolver
                         {
                             if (triedCredentialFirst)
                             {
-                                throw ResolutionExceptionFactory.Create(106, new Win32Exception(5));
+                                throw ResolutionExceptionFactory.Create(ResolutionErrorCode.LogOnFailure, new Win32Exception(5));
                             }
                             else
                             {
-                                throw ResolutionExceptionFactory.Create(452, new Win32Exception(5));
+                                throw ResolutionExceptionFactory.Create(ResolutionErrorCode.UnableToConnect, new Win32Exception(5));
                             }
                         }
                         // Retries once without a credential; a second access denied then throws
@@ -495,11 +495,11 @@ namespace MELRERO.Engines.MachineResolver
                         {
                             if (triedCredentialFirst)
                             {
-                                throw ResolutionExceptionFactory.Create(106, new Win32Exception(5));
+                                throw ResolutionExceptionFactory.Create(ResolutionErrorCode.LogOnFailure, new Win32Exception(5));
                             }
                             else
                             {
-                                throw ResolutionExceptionFactory.Create(452, new Win32Exception(5));
+                                throw ResolutionExceptionFactory.Create(ResolutionErrorCode.UnableToConnect, new Win32Exception(5));
                             }
                         }
                         attemptedCredential = null;
@@ -549,7 +549,7 @@ namespace MELRERO.Engines.MachineResolver
             // reported as a logon failure.
             if (machineInfo.HostNameSecurityError)
             {
-                throw ResolutionExceptionFactory.Create(106, new Win32Exception(5));
+                throw ResolutionExceptionFactory.Create(ResolutionErrorCode.LogOnFailure, new Win32Exception(5));
             }
             else
             {
