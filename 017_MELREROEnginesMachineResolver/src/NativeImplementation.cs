@@ -27,7 +27,7 @@ namespace MELRERO.Engines.MachineResolver
                 using (bufferHandle)
                 {
                     // Error 2 with a buffer returned is treated as success and the buffer is read.
-                    if ((returnValue == 2) && (bufferHandle != null))
+                    if ((returnValue == NativeMethods.ERROR_FILE_NOT_FOUND) && (bufferHandle != null))
                     {
                         Trace.Out().Warning("Ignoring 'file not found' error from DsRoleGetPrimaryDomainInformation - {0}", machineNameOrIPAddress);
                         returnValue = 0;
@@ -42,10 +42,10 @@ namespace MELRERO.Engines.MachineResolver
 
                 // Only these RPC error codes are retried, up to five times with a 1 ms pause; any
                 // other failure stops at once.
-                if ((returnValue != 1722)
-                    && (returnValue != 1723)
-                    && (returnValue != 1726)
-                    && (returnValue != 1727))
+                if ((returnValue != NativeMethods.RPC_S_SERVER_UNAVAILABLE)
+                    && (returnValue != NativeMethods.RPC_S_SERVER_TOO_BUSY)
+                    && (returnValue != NativeMethods.RPC_S_CALL_FAILED)
+                    && (returnValue != NativeMethods.RPC_S_CALL_FAILED_DNE))
                 {
                     break;
                 }
@@ -79,10 +79,10 @@ namespace MELRERO.Engines.MachineResolver
 
                 // Same retry rule as the domain role query: only these RPC errors, up to five
                 // attempts.
-                if ((returnValue != 1722)
-                    && (returnValue != 1723)
-                    && (returnValue != 1726)
-                    && (returnValue != 1727))
+                if ((returnValue != NativeMethods.RPC_S_SERVER_UNAVAILABLE)
+                    && (returnValue != NativeMethods.RPC_S_SERVER_TOO_BUSY)
+                    && (returnValue != NativeMethods.RPC_S_CALL_FAILED)
+                    && (returnValue != NativeMethods.RPC_S_CALL_FAILED_DNE))
                 {
                     break;
                 }
@@ -115,10 +115,10 @@ namespace MELRERO.Engines.MachineResolver
                 }
 
                 // Same retry rule: only these RPC errors, up to five attempts.
-                if ((returnValue != 1722)
-                    && (returnValue != 1723)
-                    && (returnValue != 1726)
-                    && (returnValue != 1727))
+                if ((returnValue != NativeMethods.RPC_S_SERVER_UNAVAILABLE)
+                    && (returnValue != NativeMethods.RPC_S_SERVER_TOO_BUSY)
+                    && (returnValue != NativeMethods.RPC_S_CALL_FAILED)
+                    && (returnValue != NativeMethods.RPC_S_CALL_FAILED_DNE))
                 {
                     break;
                 }

@@ -322,7 +322,7 @@ namespace MELRERO.Engines.MachineResolver
 
                 return new MachineInfo(wkstaInfo.wki100_computername, hostname, dsInfo, serverTypes, new Version((int)wkstaInfo.wki100_ver_major, (int)wkstaInfo.wki100_ver_minor), hostnameSecurityError);
             }
-            else if (result == 53) //  remote computer down
+            else if (result == NativeMethods.ERROR_BAD_NETPATH) //  remote computer down
             {
                 // Error 53 gives code 101 when DNS returned addresses that do not include
                 // _address, and 102 otherwise.
@@ -335,7 +335,7 @@ namespace MELRERO.Engines.MachineResolver
                     throw ResolutionExceptionFactory.Create(ResolutionErrorCode.EndpointNotAvailable, new Win32Exception((int)result));
                 }
             }
-            else if (result == 5) //  access denied, let's try the next credential
+            else if (result == NativeMethods.ERROR_ACCESS_DENIED) //  access denied, let's try the next credential
             {
                 return null;
             }
