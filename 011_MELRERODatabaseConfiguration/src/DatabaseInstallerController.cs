@@ -374,9 +374,7 @@ namespace MELRERO.DatabaseConfiguration
 				}
 			}
 
-			Task install = ExecuteInstallAsync(initialTitle, message, completionMessage, completionTitle, cancellationToken);
-
-			return install;
+			return ExecuteInstallAsync(initialTitle, message, completionMessage, completionTitle, cancellationToken);
 		}
 
 		void OnError(Exception error, Action onInstallComplete)

@@ -266,8 +266,7 @@ namespace MELRERO.CustomPatch
             var xmlErrors = CustomPatchFileValidator.Validate(_windowsPatchData, new[] { _currentFile });
             if (bulletinAdditionalErrors != null)
             {
-                var combinedErrors = xmlErrors.Concat(bulletinAdditionalErrors).ToArray();
-                return combinedErrors;
+                return xmlErrors.Concat(bulletinAdditionalErrors).ToArray();
             }
 
             return xmlErrors;

@@ -175,9 +175,7 @@ namespace MELRERO.Engines.MachineResolver
 
             cancellationToken.ThrowIfCancellationRequested();
 
-            var ipHostEntry = await GetDnsEntryAsync(endPointName, cancellationToken).ConfigureAwait(false);
-
-            return ipHostEntry;
+            return await GetDnsEntryAsync(endPointName, cancellationToken).ConfigureAwait(false);
         }
     }
 }

@@ -450,9 +450,7 @@ using AomObject = ValroTro.Aom.Generic.AomObject;
 			get
 			{
 				// ToLocalTime only shifts the value for display; the stored value stays UTC.
-				DateTime dtValue = this.LastAccessed.ToLocalTime();
-
-				return dtValue;
+				return this.LastAccessed.ToLocalTime();
 			}
 			set
 			{

@@ -206,9 +206,7 @@ namespace MELRERO.CA
 
             details.AppendLine();
 
-            var results = new ValidationResult(TestResult.Fail, testName, details.ToString());
-
-            return results;
+            return new ValidationResult(TestResult.Fail, testName, details.ToString());
         }
 
         /// <summary>

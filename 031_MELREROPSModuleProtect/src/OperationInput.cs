@@ -81,8 +81,7 @@ namespace MELRERO.PSModule.Protect {
 				return OperationInput.CreateResolvableMachine(endpointName, machineCredentialLookup, credential, defaultCred, actualConnectionMethod);
 			}
 			var machines = input.EndpointNames.Select(CreateResolvableMachine).ToArray();
-			var machinegrp = new ResolvableMachineGroup(machines);
-			return machinegrp;
+			return new ResolvableMachineGroup(machines);
 		}
 
 		internal static async Task<DiscoveryFilterResult> ToResolverGroupInputsAsync(OperationInput input, CancellationToken cancellationToken)
@@ -119,8 +118,7 @@ namespace MELRERO.PSModule.Protect {
 				return new DiscoveryFilterResult([], []);
 
 			var credentialFacade = UserCertificateManagerAdapter.Create();
-			var result = await DiscoveryFilterResolver.ResolveAsync(groupIds, UserRegistryConfigurationSettings.BrowseListOnly, credential, credentialFacade.GetCurrent(), null, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await DiscoveryFilterResolver.ResolveAsync(groupIds, UserRegistryConfigurationSettings.BrowseListOnly, credential, credentialFacade.GetCurrent(), null, cancellationToken).ConfigureAwait(false);
 		}
 
 		private static async Task<IReadOnlyList<int>> ValidateMachineGroupNamesAsync(OperationInput input, CancellationToken cancellationToken)

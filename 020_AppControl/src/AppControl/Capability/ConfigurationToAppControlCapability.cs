@@ -27,8 +27,7 @@ namespace AppControl.Capability
             // by ResolveFile.
             var content = Document.Parse(config, fileName, ResolveFile);
             var jsonizer = new Jsonizer { Beautify = true };
-            var json = jsonizer.Jsonize(content);
-            return json;
+            return jsonizer.Jsonize(content);
         }
 
         /// <summary>
