@@ -274,7 +274,7 @@ namespace MELRERO.Deployment.Protect
 
             // A test-deploy template is stored under the test-deploy display name with no template
             // ID, so it is not linked to a saved policy.
-            deployment.TemplateName = template.TestDeploy ? Resources.TestDeploy : ((PolicyPart)template).Name;
+            deployment.TemplateName = template.TestDeploy ? Resources.TestDeploy : template.Name;
             deployment.TemplateId = template.TestDeploy ? null : new int?(template.Id);
 
             // When no Windows identity is supplied, the legacy creator name is recorded instead.

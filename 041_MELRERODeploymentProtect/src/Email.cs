@@ -33,7 +33,7 @@ namespace MELRERO.Deployment.Protect
             {
                 // A database failure is logged and treated as disabled, so a deployment never
                 // fails for lack of settings.
-                Trace.Out().Error((Exception)ex, Properties.Resources.EmailSettingsFailedToLoad);
+                Trace.Out().Error(ex, Properties.Resources.EmailSettingsFailedToLoad);
             }
             return false;
         }

@@ -334,7 +334,7 @@ namespace ParseLibrary
             {
                 using (JsonObject subJObject = jArray.BeginObject())
                 {
-                    JsonizeObject((CompositeInstance)instance, subJObject);
+                    JsonizeObject(instance, subJObject);
                 }
             }
         }
@@ -355,7 +355,7 @@ namespace ParseLibrary
                     // readers can tell the types apart.
                     using (JsonObject subsubJObject = subJObject.BeginObject(instance.OfSpecificClass.Name))
                     {
-                        JsonizeObject((CompositeInstance)instance, subsubJObject);
+                        JsonizeObject(instance, subsubJObject);
                     }
                 }
             }

@@ -403,7 +403,7 @@ namespace ParseLibrary
                     }
 
                     // SingleOrDefault throws if two candidate classes share this name.
-                    i.OfSpecificClass = (Klass)i.CompositeField.GetPossibleConcreteClasses().SingleOrDefault(k => k.Name == t.Text);
+                    i.OfSpecificClass = i.CompositeField.GetPossibleConcreteClasses().SingleOrDefault(k => k.Name == t.Text);
                     if (i.OfSpecificClass == null)
                     {
                         t.AddError(ErrorNumber.Unexpected, "not one of the possible class types" + Environment.NewLine + i.CompositeField.GetHintText(true));
