@@ -264,42 +264,42 @@ namespace ValroTro.Aom
             //   in the set, upgrading objects from one schema version to another
             //2) Apply() the last version in the series and return as normal.
 
-            Definition lastkangaroo = schema;
+            Definition currentSchema = schema;
             ErrorHandler errorHandler = null;
 
             // All three tests are needed before upgrading: the first stops an element already at
             // the target version from entering the loop, the second and third make sure an older
             // schema and a class entry for this node type exist. If any test fails, the element is
             // validated against the target schema as it stands.
-            if (element.VersionAsString.CompareTo(lastkangaroo.GetStaticSchema().VersionAsString) != 0 && //So we don't loop forever
-                lastkangaroo.VersionedSchemas.ContainsKey(element.VersionAsString) && //See if there are any schema available which aren't the latest
-                lastkangaroo.VersionedSchemas[element.VersionAsString].VersionedClasses.ContainsKey(element.NodeType)) //See if this one supports this particular element
+            if (element.VersionAsString.CompareTo(currentSchema.GetStaticSchema().VersionAsString) != 0 && //So we don't loop forever
+                currentSchema.VersionedSchemas.ContainsKey(element.VersionAsString) && //See if there are any schema available which aren't the latest
+                currentSchema.VersionedSchemas[element.VersionAsString].VersionedClasses.ContainsKey(element.NodeType)) //See if this one supports this particular element
             {
                 //Ok, so this element doesn't refer to the latest schema, try and upgrade it...
-                lastkangaroo = lastkangaroo.VersionedSchemas[element.VersionAsString];
+                currentSchema = currentSchema.VersionedSchemas[element.VersionAsString];
                 // Each pass moves one version step forward: validate against the old schema, build
                 // an old instance, serialise it, read it into the step's NewSchema, run the
                 // upgrade delegate, then reread. The loop stops only when the current schema's
                 // static version string equals the target's, so a chain whose NewSchema never
                 // reaches the target keeps looping.
-                while (lastkangaroo.GetStaticSchema().VersionAsString.CompareTo(schema.GetStaticSchema().VersionAsString) != 0)
+                while (currentSchema.GetStaticSchema().VersionAsString.CompareTo(schema.GetStaticSchema().VersionAsString) != 0)
                 {
                     errorHandler = new ErrorHandler();
-                    directives.CurrentSchema = lastkangaroo;
-                    if (!validator.Validate(element, lastkangaroo, errorHandler, className, "", directives, false))
+                    directives.CurrentSchema = currentSchema;
+                    if (!validator.Validate(element, currentSchema, errorHandler, className, "", directives, false))
                         return validator.Context.ContextResult;
 
                     //Ok, we now need to upgrade it...
-                    AomObjectBase oldInstance = lastkangaroo.ManufactureInstance(element.NodeType);
+                    AomObjectBase oldInstance = currentSchema.ManufactureInstance(element.NodeType);
                     directives.Current = 0;
                     directives.PrivateCounter = 0;
                     directives.StageType = StageType.PreConstruct;
                     directives.OnProgress(null, new ProgressArgs(null, directives));
                     directives.StageType = StageType.Construct;
-                    lastkangaroo.ApplyElementToObject(element.NodeType, element, oldInstance, directives);
+                    currentSchema.ApplyElementToObject(element.NodeType, element, oldInstance, directives);
 
                     //Ok, serialise it out to the new schema & deserialize into a new instance...
-                    Definition newSchema = lastkangaroo.VersionedSchemas[element.VersionAsString].VersionedClasses[element.NodeType].NewSchema;
+                    Definition newSchema = currentSchema.VersionedSchemas[element.VersionAsString].VersionedClasses[element.NodeType].NewSchema;
 
                     try
                     {
@@ -350,9 +350,9 @@ namespace ValroTro.Aom
                     newSchema.ApplyElementToObject(element.NodeType, element, newInstance, directives);
 
                     //Ok, it's schema is up-to-date, so switch to it's context & run the upgrader
-                    onUpgrade theUpgrader = lastkangaroo.VersionedClasses[className].OnUpgrade;
-                    lastkangaroo = newSchema;
-                    directives.CurrentSchema = lastkangaroo;
+                    onUpgrade theUpgrader = currentSchema.VersionedClasses[className].OnUpgrade;
+                    currentSchema = newSchema;
+                    directives.CurrentSchema = currentSchema;
 
                     try
                     {
@@ -410,8 +410,8 @@ namespace ValroTro.Aom
 
             //Just validate, no issue with this version...
             errorHandler = new ErrorHandler();
-            directives.CurrentSchema = lastkangaroo;
-            if (!validator.Validate(element, lastkangaroo, errorHandler, className, "", directives, false))
+            directives.CurrentSchema = currentSchema;
+            if (!validator.Validate(element, currentSchema, errorHandler, className, "", directives, false))
                 return validator.Context.ContextResult;
 
             //Fire off the before event...
@@ -439,7 +439,7 @@ namespace ValroTro.Aom
 			directives.StageType = StageType.PreConstruct;
 			directives.OnProgress(null, new ProgressArgs(null, directives));
 			directives.StageType = StageType.Construct;
-			AomObjectBase instance = lastkangaroo.ApplyElementToObject(className, element, this, directives);
+			AomObjectBase instance = currentSchema.ApplyElementToObject(className, element, this, directives);
 			// ApplyElementToObject can return a different instance when the XML names a derived
 			// type. That instance is then stored in the owner through the property setter named by
 			// the last segment of this object's path. It cannot be done when this object has no
