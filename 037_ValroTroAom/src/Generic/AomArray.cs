@@ -3078,16 +3078,16 @@ namespace ValroTro.Aom.Generic
                 throw new InvalidOperationException("You cannot call NextKey on a non-indexed array. ");
             }
             #endregion Sanity checking
-            string agob2Type = Indexes[m_indexProperty].IndexDefinition.Type;
+            string indexType = Indexes[m_indexProperty].IndexDefinition.Type;
 
-            if (agob2Type == "guid")
+            if (indexType == "guid")
             {
                 String newGUID = "";
                 ValroTro.Aom.Schema.GUID.CreateGUIDStringFromString("*", out newGUID);
 
                 return newGUID;
             }
-            else if (agob2Type == "time")
+            else if (indexType == "time")
             {
                 DateTime name = AomDateTime.ReadTime(DateTime.Now);
                 // Time keys start at the current time and move forward 1 ms until free. Each step
@@ -3098,7 +3098,7 @@ namespace ValroTro.Aom.Generic
                 }
                 return (object)name;
             }
-            else if (agob2Type == "datetime")
+            else if (indexType == "datetime")
             {
                 // Datetime keys start at the current UTC time and move forward 1 ms until free.
                 DateTime name = DateTime.Now.ToUniversalTime();
@@ -3108,7 +3108,7 @@ namespace ValroTro.Aom.Generic
                 }
                 return (object)name;
             }
-            else if (agob2Type == "integer8")
+            else if (indexType == "integer8")
             {
                 sbyte name = (sbyte)NamingServiceCounter;
                 sbyte start = (sbyte)NamingServiceCounter;
@@ -3126,7 +3126,7 @@ namespace ValroTro.Aom.Generic
                 NamingServiceCounter = (ulong)name;
                 return (object)name;
             }
-            else if (agob2Type == "uinteger8")
+            else if (indexType == "uinteger8")
             {
                 byte name = (byte)NamingServiceCounter;
                 byte start = (byte)NamingServiceCounter;
@@ -3140,7 +3140,7 @@ namespace ValroTro.Aom.Generic
                 NamingServiceCounter = name;
                 return (object)name;
             }
-            else if (agob2Type == "integer16")
+            else if (indexType == "integer16")
             {
                 System.Int16 name = (System.Int16)NamingServiceCounter;
                 System.Int16 start = (System.Int16)NamingServiceCounter;
@@ -3154,7 +3154,7 @@ namespace ValroTro.Aom.Generic
                 NamingServiceCounter = (ulong)name;
                 return (object)name;
             }
-            else if (agob2Type == "uinteger16")
+            else if (indexType == "uinteger16")
             {
                 System.UInt16 name = (System.UInt16)NamingServiceCounter;
                 System.UInt16 start = (System.UInt16)NamingServiceCounter;
@@ -3168,7 +3168,7 @@ namespace ValroTro.Aom.Generic
                 NamingServiceCounter = name;
                 return (object)name;
             }
-            else if (agob2Type == "integer32")
+            else if (indexType == "integer32")
             {
                 int name = (Int32)NamingServiceCounter;
                 int start = (Int32)NamingServiceCounter;
@@ -3182,7 +3182,7 @@ namespace ValroTro.Aom.Generic
                 NamingServiceCounter = (ulong)name;
                 return (object)name;
             }
-            else if (agob2Type == "uinteger32")
+            else if (indexType == "uinteger32")
             {
                 UInt32 name = (UInt32)NamingServiceCounter;
                 UInt32 start = (UInt32)NamingServiceCounter;
@@ -3196,7 +3196,7 @@ namespace ValroTro.Aom.Generic
                 NamingServiceCounter = name;
                 return (object)name;
             }
-            else if (agob2Type == "integer64")
+            else if (indexType == "integer64")
             {
                 System.Int64 name = (Int64)NamingServiceCounter;
                 System.Int64 start = (Int64)NamingServiceCounter;
@@ -3210,7 +3210,7 @@ namespace ValroTro.Aom.Generic
                 NamingServiceCounter = (ulong)name;
                 return (object)name;
             }
-            else if (agob2Type == "uinteger64")
+            else if (indexType == "uinteger64")
             {
                 ulong name = NamingServiceCounter;
                 ulong start = NamingServiceCounter;
@@ -3224,7 +3224,7 @@ namespace ValroTro.Aom.Generic
                 NamingServiceCounter = name;
                 return (object)name;
             }
-            else if (agob2Type == "string")
+            else if (indexType == "string")
             {
                 ValroTro.Aom.Schema.Structures.AomClass theClass = AomSchemaDefinition.GetStaticSchema().Classes[AomSchemaClassName];
                 // String keys use the class's namingservicepattern property when it has one. "*"

@@ -173,9 +173,9 @@ namespace ValroTro.Aom.MacroGeneration
                 if (this.GenerateContextState)
                 {
                     // if first event, then add state for all children.
-                    Application appheld = context as Application;
+                    Application application = context as Application;
                     bool bFirstInsertion = false;
-                    if (appheld != null)
+                    if (application != null)
                     {
                         string strOriginalScopePath = "";
                         if (eventArgs != null)
@@ -183,7 +183,7 @@ namespace ValroTro.Aom.MacroGeneration
                         // Each consumer branch gets a state fragment that rebuilds its full XML as
                         // a string literal, one concatenation per line. This seeds the generated
                         // script with the branch state before the first recorded edit.
-                        foreach (BranchRecord branch in appheld.Branches)
+                        foreach (BranchRecord branch in application.Branches)
                         {
                             if (branch.BranchType == BranchType.Consumer)
                             {
@@ -1539,14 +1539,14 @@ namespace ValroTro.Aom.MacroGeneration
             {
                 RemoteMethod commandRemoteMethod = (RemoteMethod)args.CommandObject;
                 Dictionary<string, string> placeHolders = new Dictionary<string, string>();
-                MethodArgs iceecap = commandRemoteMethod.MethodArgs;
+                MethodArgs methodArgs = commandRemoteMethod.MethodArgs;
                 placeHolders["applicationvariablename"] = Publisher.GetMacroContextAsString(args.Context);
-                placeHolders["taskMonitor"] = Publisher.GetMacroContextAsString(iceecap.TaskMonitor);
-                string strPath = iceecap.Source.QueryPath();
+                placeHolders["taskMonitor"] = Publisher.GetMacroContextAsString(methodArgs.TaskMonitor);
+                string strPath = methodArgs.Source.QueryPath();
                 // A source without a TransactionManager gets its branch name prefixed to the path,
                 // so the path resolves from the application context.
-                if (iceecap.Source.TransactionManager == null)
-                    strPath = iceecap.BranchName + this.PathSeparator + strPath;
+                if (methodArgs.Source.TransactionManager == null)
+                    strPath = methodArgs.BranchName + this.PathSeparator + strPath;
                 placeHolders["path"] = this.DetermineRealPath(this.GetObjectPath(placeHolders["applicationvariablename"], strPath));
                 placeHolders["pathnocontext"] = this.DetermineRealPath(this.GetObjectPath(null, strPath));
                 placeHolders["methodname"] = commandRemoteMethod.AomMethod.Alias;
@@ -1557,7 +1557,7 @@ namespace ValroTro.Aom.MacroGeneration
                 {
                     AomParameter parameter = commandRemoteMethod.AomMethod.Parameters[str];
                     placeHolders["parametername"] = str;
-                    placeHolders["parametervalue"] = iceecap.NamedParameters[str];
+                    placeHolders["parametervalue"] = methodArgs.NamedParameters[str];
                     // Parameter values longer than 128 characters are replaced by a length note,
                     // for example "... big string (300) characters ...". This check runs before
                     // the string check, so long strings are never emitted literally. Non-string
@@ -1584,13 +1584,13 @@ namespace ValroTro.Aom.MacroGeneration
             {
                 LocalMethod localMethod = (LocalMethod)args.CommandObject;
                 Dictionary<string, string> placeHolders = new Dictionary<string, string>();
-                MethodArgs iceecap = localMethod.MethodArgs;
+                MethodArgs methodArgs = localMethod.MethodArgs;
                 placeHolders["applicationvariablename"] = Publisher.GetMacroContextAsString(args.Context);
-                placeHolders["taskMonitor"] = Publisher.GetMacroContextAsString(iceecap.TaskMonitor);
+                placeHolders["taskMonitor"] = Publisher.GetMacroContextAsString(methodArgs.TaskMonitor);
 
                 QueryPathArgs aomPath1;
-                string strPath = iceecap.Source.QueryPath(out aomPath1);
-                if (iceecap.Source.TransactionManager == null)
+                string strPath = methodArgs.Source.QueryPath(out aomPath1);
+                if (methodArgs.Source.TransactionManager == null)
                     strPath = aomPath1.BranchName + this.PathSeparator + strPath;
                 placeHolders["path"] = this.DetermineRealPath(this.GetObjectPath(placeHolders["applicationvariablename"], strPath));
                 placeHolders["pathnocontext"] = this.DetermineRealPath(this.GetObjectPath(null, strPath));
@@ -1602,7 +1602,7 @@ namespace ValroTro.Aom.MacroGeneration
                 {
                     AomParameter parameter = localMethod.AomMethod.Parameters[str];
                     placeHolders["parametername"] = str;
-                    placeHolders["parametervalue"] = iceecap.NamedParameters[str];
+                    placeHolders["parametervalue"] = methodArgs.NamedParameters[str];
                     if (placeHolders["parametervalue"].Length > 128)
                     {
                         placeHolders["parametervalue"] = this.GetSafeStringLiteral("... big string (" + placeHolders["parametervalue"].Length.ToString() + ") characters ...");

@@ -488,10 +488,10 @@ namespace ValroTro.Aom.MacroGeneration.UI
         {
             bool endOnSameLine = false;
 
-            int igrf = m_LocalText.IndexOf('\n', pos);
-            if (igrf > 0)
+            int lineFeedPos = m_LocalText.IndexOf('\n', pos);
+            if (lineFeedPos > 0)
             {
-                if (m_LocalText.IndexOf(endMark, pos) < igrf)
+                if (m_LocalText.IndexOf(endMark, pos) < lineFeedPos)
                 {
                     endOnSameLine = true;
                 }
