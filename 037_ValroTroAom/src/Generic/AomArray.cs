@@ -2130,9 +2130,9 @@ namespace ValroTro.Aom.Generic
         #region GenericListEnumerator
         public IEnumerator<T> GetEnumerator()
         {
-            foreach (T satanMyFriend in m_collection)
+            foreach (T item in m_collection)
             {
-                yield return satanMyFriend;
+                yield return item;
             }
         }
         #endregion GenericListEnumerator

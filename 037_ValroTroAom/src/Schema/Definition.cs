@@ -238,11 +238,11 @@ namespace ValroTro.Aom.Schema
             // by BuildInheritanceLists, and until that runs no name will be found.
             foreach (AomClass parentClass in theClass.InheritanceList)
             {
-                AomAttribute temp_abc;
-                parentClass.Attributes.TryGetValue(attributeName, out temp_abc);
-                if (temp_abc != null)
+                AomAttribute parentAttribute;
+                parentClass.Attributes.TryGetValue(attributeName, out parentAttribute);
+                if (parentAttribute != null)
                 {
-                    attributeDefinition = temp_abc;
+                    attributeDefinition = parentAttribute;
                     return true;
                 }
             }

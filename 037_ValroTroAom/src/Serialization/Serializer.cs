@@ -453,8 +453,8 @@ namespace ValroTro.Aom.Serialization
 						try
 						{
 							string foundAncestorClass;
-							bool hasNugget;
-							theSchema.DetermineAncestry(rootSchemaClassType, elementName, out elementAncestory, out foundAncestorClass, out hasNugget);
+							bool isCollection;
+							theSchema.DetermineAncestry(rootSchemaClassType, elementName, out elementAncestory, out foundAncestorClass, out isCollection);
 						}
 						catch (Exception){
 							throw new NonRelatedClassTypeException(elementName, rootSchemaClassType, theSchema);

@@ -1239,24 +1239,24 @@ namespace ValroTro.Aom.UI.QuickUI
         /// <returns></returns>
         public bool IsTypeInInheritanceHierarchy(Type t, Type typeToFind)
         {
-            Type TymPe					= t;
+            Type currentType					= t;
 
-            while (TymPe != null)
+            while (currentType != null)
             {
                 // Types are matched by full name rather than Type identity. A base type loaded
                 // from a different copy of the assembly still counts as Application.
-                if (typeToFind.FullName.CompareTo(TymPe.FullName) == 0)
+                if (typeToFind.FullName.CompareTo(currentType.FullName) == 0)
                 {
                     break;
                 }
 
                 // Climbs BaseType until object's base, which is null. Null means the name was
                 // never found.
-                TymPe					= TymPe.BaseType;
+                currentType					= currentType.BaseType;
             }
 
             // If we don't find it, return false.
-            if (TymPe == null)
+            if (currentType == null)
             {
                 return false;
             }
@@ -4177,9 +4177,9 @@ namespace ValroTro.Aom.UI.QuickUI
             {
                 // Pasting builds a new parameter object of the same class from the clipboard XML
                 // and shows it in place of the old one.
-                AomObjectBase isItToo		= paramObj.AomSchemaDefinition.InstantiateObject(paramObj.AomSchemaClassName, Clipboard.GetText());
+                AomObjectBase pastedObject		= paramObj.AomSchemaDefinition.InstantiateObject(paramObj.AomSchemaClassName, Clipboard.GetText());
 
-                this.propertyGridParameters.SelectedObject = isItToo;
+                this.propertyGridParameters.SelectedObject = pastedObject;
             }
             catch (Exception ee)
             {
