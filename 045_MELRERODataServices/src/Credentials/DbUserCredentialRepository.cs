@@ -68,9 +68,9 @@ namespace MELRERO.Data.Services.Credentials
 
             (IList<DbAccess.CredentialAccessor> credAccessors, IList<DbAccess.CredentialAccessAccessor> accessAccessors, IList<DbAccess.CredentialUsageAccessor> usageAccessors) results;
 
-            using (var queryer = _conn.AcquireConnection())
+            using (var conn = _conn.AcquireConnection())
             {
-                await queryer.OpenAsync(cancellationToken).ConfigureAwait(false);
+                await conn.OpenAsync(cancellationToken).ConfigureAwait(false);
 
                 var keysReq = (from usageKey in usageKeys
                               select new DbAccess.CredentialUsageKeyAccessor
@@ -80,7 +80,7 @@ namespace MELRERO.Data.Services.Credentials
                                   SubjectKeyIdentifier = usageKey.User.ToByteArray()
                               }).ToArray();
 
-                var credRepo = new DbAccess.CredentialPersistManager(queryer);
+                var credRepo = new DbAccess.CredentialPersistManager(conn);
 
                 results = await credRepo.SelectByUsagesAsync(keysReq, cancellationToken).ConfigureAwait(false);
             }
