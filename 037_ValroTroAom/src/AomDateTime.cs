@@ -74,8 +74,7 @@ namespace ValroTro.Aom
 
 				// The result is always tagged as UTC, whatever zone the text came from; an invalid
 				// day such as 2023-02-30 throws here and is rewrapped.
-				System.DateTime result = new System.DateTime(year, month, day, date.Hour, date.Minute, date.Second, date.Millisecond, System.DateTimeKind.Utc);
-				return result;
+				return new System.DateTime(year, month, day, date.Hour, date.Minute, date.Second, date.Millisecond, System.DateTimeKind.Utc);
 			}
 			catch (System.Exception ex)
 			{
@@ -144,8 +143,7 @@ namespace ValroTro.Aom
 
 				// Out-of-range values such as 25:00 throw here and are rewrapped as a
 				// FormatException.
-				System.DateTime result = new System.DateTime(1, 1, 1, hour, minute, second, millisecond, System.DateTimeKind.Utc);
-				return result;
+				return new System.DateTime(1, 1, 1, hour, minute, second, millisecond, System.DateTimeKind.Utc);
 			}
 			catch (System.Exception ex)
 			{

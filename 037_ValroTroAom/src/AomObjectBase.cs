@@ -495,8 +495,7 @@ namespace ValroTro.Aom
             // External resources named in the XML text are not resolved.
             xmlReader.XmlResolver = null;
 
-            ValidatorResult validatorResult = _InternalParseXmlHelper(takeLock,fireEvents,schema,className,xmlReader,throwOnError,directives);
-            return validatorResult;
+            return _InternalParseXmlHelper(takeLock,fireEvents,schema,className,xmlReader,throwOnError,directives);
         }
 
         public string GetXml(string id, bool writeNullValues)

@@ -76,8 +76,7 @@ namespace MELRERO.AgentSupport.Api
 
             // Same identity binding as certificate issue: the entity is built from the token info.
             var result = await _service.SynchronizeAsync(request.ToEntity(agentTokenInfo), cancellationToken).ConfigureAwait(true);
-            var model = result.ToModel();
-            return model;
+            return result.ToModel();
         }
 
         public async Task UpdateAgentCertificateAsync(IPrincipal caller, string consoleId, string agentId, UpdateAgentCertificateRequest request, CancellationToken cancellationToken)

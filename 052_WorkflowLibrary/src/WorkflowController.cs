@@ -333,14 +333,12 @@ namespace WorkflowLibrary
 			if (uiField is ParseLibrary.GeneratedSchemas.OneOrMore)
 			{
 				var uiList = (ParseLibrary.GeneratedSchemas.OneOrMore)uiField;
-				var uiDataClass = this.ixralioUi.Class.FirstOrDefault(c => c.Name == uiList.ClassName);
-				return uiDataClass;
+				return this.ixralioUi.Class.FirstOrDefault(c => c.Name == uiList.ClassName);
 			}
 			else if (uiField is ParseLibrary.GeneratedSchemas.Many)
 			{
 				var uiList = (ParseLibrary.GeneratedSchemas.Many)uiField;
-				var uiDataClass = this.ixralioUi.Class.FirstOrDefault(c => c.Name == uiList.ClassName);
-				return uiDataClass;
+				return this.ixralioUi.Class.FirstOrDefault(c => c.Name == uiList.ClassName);
 			}
 
 			return null;

@@ -138,8 +138,7 @@ namespace MELRERO.Deployment.Protect.Scheduling
             var ranAs = xmlNode.SelectSingleNode("UserToRunAs")?.InnerText;
             var command = xmlNode.SelectSingleNode("Command")?.InnerText;
             var workingDirectory = xmlNode.SelectSingleNode("WorkingDirectory")?.InnerText;
-            var logItem = new LogItem(jobName, taskId, scheduleType, runtime, status, console, creator, ranAs, command, workingDirectory);
-            return logItem;
+            return new LogItem(jobName, taskId, scheduleType, runtime, status, console, creator, ranAs, command, workingDirectory);
         }
     }
 }

@@ -148,13 +148,11 @@ namespace MELRERO.Data.Services.Credentials
 		{
 			if (entityId is int)
 			{
-				var entityIdAsInteger = (int) entityId;
-				return entityIdAsInteger;
+				return (int) entityId;
 			}
 			if (entityId is byte)
 			{
-				var entityIdAsInteger = (byte) entityId;
-				return entityIdAsInteger;
+				return (byte) entityId;
 			}
 			return null;
 		}

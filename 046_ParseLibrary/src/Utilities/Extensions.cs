@@ -117,8 +117,7 @@ namespace ParseLibrary.Utilities
         public static T
         ParseEnum<T>(this string value)
         {
-            var v = (T)Enum.Parse(typeof(T), value ,true);
-            return v;
+            return (T)Enum.Parse(typeof(T), value ,true);
         }
     }
 }

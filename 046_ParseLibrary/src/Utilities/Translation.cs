@@ -45,8 +45,7 @@ namespace ParseLibrary.Utilities
                     symbols[i] = symbol.Substring(0, 1).ToUpper() + symbol.Substring(1);
                 }
             }
-            var pascal = string.Join("", symbols);
-            return pascal;
+            return string.Join("", symbols);
         }
 
         public static string ToCamel(string editorSymbol)
@@ -71,8 +70,7 @@ namespace ParseLibrary.Utilities
                     symbols[i] = symbol;
                 }
             }
-            var pascal = string.Join("", symbols);
-            return pascal;
+            return string.Join("", symbols);
         }
 
         public static string ToEditorSymbol(string name)
@@ -166,8 +164,7 @@ namespace ParseLibrary.Utilities
             if (string.IsNullOrWhiteSpace(text)) { return string.Empty; }
             var split = text.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
             var prefixed = split.Select(l => prefixToAdd + l);
-            var reslt = string.Join(Environment.NewLine, prefixed);
-            return reslt;
+            return string.Join(Environment.NewLine, prefixed);
         }
     }
 }

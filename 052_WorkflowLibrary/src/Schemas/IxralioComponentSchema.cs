@@ -37,8 +37,7 @@ namespace WorkflowLibrary.Schemas
 
         ISchemaController ISchemaMaker.Make()
         {
-            var result = new SchemaController(Make(), SchemaText);
-            return result;
+            return new SchemaController(Make(), SchemaText);
         }
 
         private static List<ValidationError> Validate(CompositeInstance root)

@@ -20,8 +20,7 @@ namespace WorkflowLibrary.Schemas
 
         public ParseLibrary.Schema Make()
         {
-            var sc = SystemSchema.ParseUserSchema(SchemaText, SchemaName, null, null);
-            return sc;
+            return SystemSchema.ParseUserSchema(SchemaText, SchemaName, null, null);
         }
 
         #region ISchemaMaker implementation

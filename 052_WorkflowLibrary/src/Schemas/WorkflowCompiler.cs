@@ -149,8 +149,7 @@ namespace WorkflowLibrary.Schemas
 
         public string ToJson(RulesEngineConfiguration rec)
         {
-            string json = recJsonizer.Jsonize(rec._Instance);
-            return json;
+            return recJsonizer.Jsonize(rec._Instance);
         }
         #endregion Public methods
 
