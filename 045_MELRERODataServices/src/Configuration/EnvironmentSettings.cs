@@ -95,15 +95,11 @@ namespace MELRERO.Data.Services.Configuration
             _dataRollupSettings.SetIntervalInternal(new TimeSpan(properties.SelectValue(DataRollupInterval, DataRollupSettings.DefaultInterval.Ticks)));
             _dataRollupSettings.KeepImportedFiles = properties.SelectValue(DataRollupKeepImportedFiles, false);
             _dataRollupSettings.MaxResultAge = new TimeSpan(properties.SelectValue(DataRollupMaxResultAge, DataRollupSettings.DefaultMaxResultAge.Ticks));
-            // The 3121 default is repeated in the skip test in ToPropertyBag, and both places must
-            // change together.
-            _dataRollupSettings.Port = properties.SelectValue(DataRollupPort, 3121);
+            _dataRollupSettings.Port = properties.SelectValue(DataRollupPort, DataRollupSettings.DefaultPort);
             _dataRollupSettings.ReceiveEnabled = properties.SelectValue(DataRollupReceiveEnabled, false);
 
             _distributionServerSettings.LastPatchSyncUpdatedOn = properties.SelectValue(DistributionServerLastPatchSyncUpdatedOn, DistributionServerSettings.DefaultLastPatchSyncUpdatedOn);
-            // 5368709120 is 5 × 1024³ bytes (5 GiB). The same literal is repeated in ToPropertyBag
-            // and must stay equal to this one.
-            _distributionServerSettings.MaxDownloadSize = properties.SelectValue(DistributionServerDownloadSize, 5368709120L);
+            _distributionServerSettings.MaxDownloadSize = properties.SelectValue(DistributionServerDownloadSize, DistributionServerSettings.DefaultDownloadSize);
             _distributionServerSettings.PatchSyncAssessmentInterval = new TimeSpan(properties.SelectValue(DistributionServerPatchSyncAssessmentInterval, DistributionServerSettings.DefaultPatchSyncAssessmentInterval.Ticks));
 
             _powerShellSettings.ApiTimeout = new TimeSpan(properties.SelectValue(PowerShellApiTimeout, CalmeRioSettings.DefaultApiTimeout.Ticks));
@@ -190,14 +186,14 @@ namespace MELRERO.Data.Services.Configuration
                 properties.AddOrUpdate(DataRollupKeepImportedFiles, _dataRollupSettings.KeepImportedFiles);
             if (_dataRollupSettings.MaxResultAge != DataRollupSettings.DefaultMaxResultAge)
                 properties.AddOrUpdate(DataRollupMaxResultAge, _dataRollupSettings.MaxResultAge.Ticks);
-            if (_dataRollupSettings.Port != 3121)
+            if (_dataRollupSettings.Port != DataRollupSettings.DefaultPort)
                 properties.AddOrUpdate(DataRollupPort, _dataRollupSettings.Port);
             if (_dataRollupSettings.ReceiveEnabled)
                 properties.AddOrUpdate(DataRollupReceiveEnabled, _dataRollupSettings.ReceiveEnabled);
 
             if (_distributionServerSettings.LastPatchSyncUpdatedOn != DistributionServerSettings.DefaultLastPatchSyncUpdatedOn)
                 properties.AddOrUpdate(DistributionServerLastPatchSyncUpdatedOn, _distributionServerSettings.LastPatchSyncUpdatedOn);
-            if (_distributionServerSettings.MaxDownloadSize != 5368709120L)
+            if (_distributionServerSettings.MaxDownloadSize != DistributionServerSettings.DefaultDownloadSize)
                 properties.AddOrUpdate(DistributionServerDownloadSize, _distributionServerSettings.MaxDownloadSize);
             if (_distributionServerSettings.PatchSyncAssessmentInterval != DistributionServerSettings.DefaultPatchSyncAssessmentInterval)
                 properties.AddOrUpdate(DistributionServerPatchSyncAssessmentInterval, _distributionServerSettings.PatchSyncAssessmentInterval.Ticks);

@@ -41,18 +41,14 @@ namespace MELRERO.Data.Services.Maintenance
             _databaseMaintenanceSettings.RebuildIndexes =
                 properties.SelectValue<bool>(DbRebuildIndexes, false);
 
-            // The fallback of 90 here must stay equal to the 90 compared in ACEventsToPropertyBag,
-            // or an unsaved default would load as a different value.
             _historicalDataCleanupSettings.ACEvents.DaysToKeep =
-                properties.SelectValue(HistoricalACEventsDaysToKeep, 90);
+                properties.SelectValue(HistoricalACEventsDaysToKeep, EntitySettings.DefaultDaysToKeep);
 
             _historicalDataCleanupSettings.ACEvents.DaysToKeepEnabled =
                 properties.SelectValue<bool>(HistoricalACEventsDaysToKeepEnabled, false);
 
-            // 1000000 must match HistoricalDataSettings.DefaultACEventsToKeep, which ToPropertyBag
-            // compares against when deciding whether to write this key.
             _historicalDataCleanupSettings.ACEvents.EntitiesToKeep =
-                properties.SelectValue(HistoricalACEventsMaxEventsToKeep, 1000000);
+                properties.SelectValue(HistoricalACEventsMaxEventsToKeep, HistoricalDataSettings.DefaultACEventsToKeep);
 
             // AC events are the only category whose count limit defaults to enabled; the other
             // categories default to false.
@@ -60,49 +56,49 @@ namespace MELRERO.Data.Services.Maintenance
                 properties.SelectValue(HistoricalACEventsMaxEventsToKeepEnabled, true);
 
             _historicalDataCleanupSettings.AssetScan.DaysToKeep =
-                properties.SelectValue(HistoricalAssetScanDaysToKeep, 90);
+                properties.SelectValue(HistoricalAssetScanDaysToKeep, EntitySettings.DefaultDaysToKeep);
 
             _historicalDataCleanupSettings.AssetScan.DaysToKeepEnabled =
                 properties.SelectValue<bool>(HistoricalAssetScanDaysToKeepEnabled, false);
 
             _historicalDataCleanupSettings.AssetScan.EntitiesToKeep =
-                properties.SelectValue(HistoricalAssetScanEntitiesToKeep, 100);
+                properties.SelectValue(HistoricalAssetScanEntitiesToKeep, EntitySettings.DefaultEntitiesToKeep);
 
             _historicalDataCleanupSettings.AssetScan.EntitiesToKeepEnabled =
                 properties.SelectValue<bool>(HistoricalAssetScanEntitiesToKeepEnabled, false);
 
             _historicalDataCleanupSettings.HypervisorScan.DaysToKeep =
-                properties.SelectValue(HistoricalHypervisorScanDaysToKeep, 90);
+                properties.SelectValue(HistoricalHypervisorScanDaysToKeep, EntitySettings.DefaultDaysToKeep);
 
             _historicalDataCleanupSettings.HypervisorScan.DaysToKeepEnabled =
                 properties.SelectValue<bool>(HistoricalHypervisorScanDaysToKeepEnabled, false);
 
             _historicalDataCleanupSettings.OperationLog.DaysToKeep =
-                properties.SelectValue(HistoricalOperationLogDaysToKeep, 90);
+                properties.SelectValue(HistoricalOperationLogDaysToKeep, EntitySettings.DefaultDaysToKeep);
 
             _historicalDataCleanupSettings.OperationLog.DaysToKeepEnabled =
                 properties.SelectValue<bool>(HistoricalOperationLogDaysToKeepEnabled, false);
 
             _historicalDataCleanupSettings.PatchScan.DaysToKeep =
-                properties.SelectValue(HistoricalPatchScanDaysToKeep, 90);
+                properties.SelectValue(HistoricalPatchScanDaysToKeep, EntitySettings.DefaultDaysToKeep);
 
             _historicalDataCleanupSettings.PatchScan.DaysToKeepEnabled =
                 properties.SelectValue<bool>(HistoricalPatchScanDaysToKeepEnabled, false);
 
             _historicalDataCleanupSettings.PatchScan.EntitiesToKeep =
-                properties.SelectValue(HistoricalPatchScanEntitiesToKeep, 100);
+                properties.SelectValue(HistoricalPatchScanEntitiesToKeep, EntitySettings.DefaultEntitiesToKeep);
 
             _historicalDataCleanupSettings.PatchScan.EntitiesToKeepEnabled =
                 properties.SelectValue<bool>(HistoricalPatchScanEntitiesToKeepEnabled, false);
 
             _historicalDataCleanupSettings.PowerShell.DaysToKeep =
-                properties.SelectValue(HistoricalPowerShellDaysToKeep, 90);
+                properties.SelectValue(HistoricalPowerShellDaysToKeep, EntitySettings.DefaultDaysToKeep);
 
             _historicalDataCleanupSettings.PowerShell.DaysToKeepEnabled =
                 properties.SelectValue<bool>(HistoricalPowerShellDaysToKeepEnabled, false);
 
             _historicalDataCleanupSettings.PowerShell.EntitiesToKeep =
-                properties.SelectValue(HistoricalPowerShellEntitiesToKeep, 100);
+                properties.SelectValue(HistoricalPowerShellEntitiesToKeep, EntitySettings.DefaultEntitiesToKeep);
 
             _historicalDataCleanupSettings.PowerShell.EntitiesToKeepEnabled =
                 properties.SelectValue<bool>(HistoricalPowerShellEntitiesToKeepEnabled, false);
@@ -193,9 +189,7 @@ namespace MELRERO.Data.Services.Maintenance
 
         private void ACEventsToPropertyBag(PropertyBag properties)
         {
-            // 90 must match the fallback in the constructor and EntitySettings.DefaultDaysToKeep,
-            // otherwise a saved value could load differently.
-            if (_historicalDataCleanupSettings.ACEvents.DaysToKeep != 90)
+            if (_historicalDataCleanupSettings.ACEvents.DaysToKeep != EntitySettings.DefaultDaysToKeep)
             {
                 properties.AddOrUpdate(HistoricalACEventsDaysToKeep, _historicalDataCleanupSettings.ACEvents.DaysToKeep);
             }
@@ -216,7 +210,7 @@ namespace MELRERO.Data.Services.Maintenance
 
         private void AssetScanToPropertyBag(PropertyBag properties)
         {
-            if (_historicalDataCleanupSettings.AssetScan.DaysToKeep != 90)
+            if (_historicalDataCleanupSettings.AssetScan.DaysToKeep != EntitySettings.DefaultDaysToKeep)
             {
                 properties.AddOrUpdate(HistoricalAssetScanDaysToKeep, _historicalDataCleanupSettings.AssetScan.DaysToKeep);
             }
@@ -226,8 +220,7 @@ namespace MELRERO.Data.Services.Maintenance
                 properties.AddOrUpdate(HistoricalAssetScanDaysToKeepEnabled, true);
             }
 
-            // 100 must match the constructor fallback and EntitySettings.DefaultEntitiesToKeep.
-            if (_historicalDataCleanupSettings.AssetScan.EntitiesToKeep != 100)
+            if (_historicalDataCleanupSettings.AssetScan.EntitiesToKeep != EntitySettings.DefaultEntitiesToKeep)
             {
                 properties.AddOrUpdate(HistoricalAssetScanEntitiesToKeep, _historicalDataCleanupSettings.AssetScan.EntitiesToKeep);
             }
@@ -242,7 +235,7 @@ namespace MELRERO.Data.Services.Maintenance
         /// </summary>
         private void HypervisorScanToPropertyBag(PropertyBag properties)
         {
-            if (_historicalDataCleanupSettings.HypervisorScan.DaysToKeep != 90)
+            if (_historicalDataCleanupSettings.HypervisorScan.DaysToKeep != EntitySettings.DefaultDaysToKeep)
             {
                 properties.AddOrUpdate(HistoricalHypervisorScanDaysToKeep, _historicalDataCleanupSettings.HypervisorScan.DaysToKeep);
             }
@@ -257,7 +250,7 @@ namespace MELRERO.Data.Services.Maintenance
         /// </summary>
         private void OperationLogToPropertyBag(PropertyBag properties)
         {
-            if (_historicalDataCleanupSettings.OperationLog.DaysToKeep != 90)
+            if (_historicalDataCleanupSettings.OperationLog.DaysToKeep != EntitySettings.DefaultDaysToKeep)
             {
                 properties.AddOrUpdate(HistoricalOperationLogDaysToKeep, _historicalDataCleanupSettings.OperationLog.DaysToKeep);
             }
@@ -269,7 +262,7 @@ namespace MELRERO.Data.Services.Maintenance
 
         private void PatchScanToPropertyBag(PropertyBag properties)
         {
-            if (_historicalDataCleanupSettings.PatchScan.DaysToKeep != 90)
+            if (_historicalDataCleanupSettings.PatchScan.DaysToKeep != EntitySettings.DefaultDaysToKeep)
             {
                 properties.AddOrUpdate(HistoricalPatchScanDaysToKeep, _historicalDataCleanupSettings.PatchScan.DaysToKeep);
             }
@@ -278,7 +271,7 @@ namespace MELRERO.Data.Services.Maintenance
                 properties.AddOrUpdate(HistoricalPatchScanDaysToKeepEnabled, true);
             }
 
-            if (_historicalDataCleanupSettings.PatchScan.EntitiesToKeep != 100)
+            if (_historicalDataCleanupSettings.PatchScan.EntitiesToKeep != EntitySettings.DefaultEntitiesToKeep)
             {
                 properties.AddOrUpdate(HistoricalPatchScanEntitiesToKeep, _historicalDataCleanupSettings.PatchScan.EntitiesToKeep);
             }
@@ -290,7 +283,7 @@ namespace MELRERO.Data.Services.Maintenance
 
         private void PowerShellToPropertyBag(PropertyBag properties)
         {
-            if (_historicalDataCleanupSettings.PowerShell.DaysToKeep != 90)
+            if (_historicalDataCleanupSettings.PowerShell.DaysToKeep != EntitySettings.DefaultDaysToKeep)
             {
                 properties.AddOrUpdate(HistoricalPowerShellDaysToKeep, _historicalDataCleanupSettings.PowerShell.DaysToKeep);
             }
@@ -299,7 +292,7 @@ namespace MELRERO.Data.Services.Maintenance
                 properties.AddOrUpdate(HistoricalPowerShellDaysToKeepEnabled, true);
             }
 
-            if (_historicalDataCleanupSettings.PowerShell.EntitiesToKeep != 100)
+            if (_historicalDataCleanupSettings.PowerShell.EntitiesToKeep != EntitySettings.DefaultEntitiesToKeep)
             {
                 properties.AddOrUpdate(HistoricalPowerShellEntitiesToKeep, _historicalDataCleanupSettings.PowerShell.EntitiesToKeep);
             }

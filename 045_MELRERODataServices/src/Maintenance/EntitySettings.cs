@@ -7,8 +7,7 @@ namespace MELRERO.Data.Services.Maintenance
     public sealed class EntitySettings
     {
         /// <summary>
-        /// DbMaintenanceSettings hard-codes these same numbers (90 and 100) as load fallbacks and
-        /// save checks; change both together.
+        /// DbMaintenanceSettings uses these as load fallbacks and save checks.
         /// </summary>
         public const int DefaultDaysToKeep = 90;
         public const int DefaultEntitiesToKeep = 100;
