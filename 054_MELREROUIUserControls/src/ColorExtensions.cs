@@ -39,12 +39,12 @@ namespace MELRERO.UI.UserControls
             float LinearInterpolate(float value1, float value2) => value1 + (value2 - value1) * amount;
 
             // Extract the RGB values from the source and target colors.
-            float r1 = (int)(color.R);
-            float g1 = (int)(color.G);
-            float b1 = (int)(color.B);
-            float r2 = (int)(to.R);
-            float g2 = (int)(to.G);
-            float b2 = (int)(to.B);
+            float r1 = color.R;
+            float g1 = color.G;
+            float b1 = color.B;
+            float r2 = to.R;
+            float g2 = to.G;
+            float b2 = to.B;
 
             // Linearly interpolate the RGB values to find the color that is
             // the requested amount between the target and source colors.

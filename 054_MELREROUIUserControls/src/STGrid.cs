@@ -643,7 +643,7 @@ namespace MELRERO.UI.UserControls {
                 return;
             // The event source is an element built from Name, so automation tools match the grid
             // by its control name.
-            AutomationInteropProvider.RaiseAutomationPropertyChangedEvent((IRawElementProviderSimple)new AutomationIdElement(Name)
+            AutomationInteropProvider.RaiseAutomationPropertyChangedEvent(new AutomationIdElement(Name)
                 , new AutomationPropertyChangedEventArgs(ExpandCollapsePatternIdentifiers.ExpandCollapseStateProperty
                     , oldValue, _expandCollapseState));
         }

@@ -76,7 +76,7 @@ namespace MELRERO.Services.Messaging.Email
                 }
                 catch (SmtpException ex)
                 {
-                    Trace.Out().Error((Exception)ex);
+                    Trace.Out().Error(ex);
                 }
             }
         }

@@ -35,7 +35,7 @@ namespace MELRERO.UI.Controllers.Machines
         /// An error number of zero means no error and is exposed as null, so the grid shows an
         /// empty cell instead of 0.
         /// </summary>
-        public short? ErrorNumber => (short?)_machine.ErrorNumber == 0
+        public short? ErrorNumber => _machine.ErrorNumber == 0
                                          ? null
                                          : _machine.ErrorNumber;
 

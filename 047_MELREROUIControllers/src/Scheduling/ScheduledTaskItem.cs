@@ -624,7 +624,7 @@ public sealed class ScheduledTaskItem : IKeyedType<string>
             if (deployDetail.TemplateId.HasValue)
             {
                 var template = await DeploymentTemplatesController.FindAsync(deployDetail.TemplateId.Value, cancellationToken).ConfigureAwait(false);
-                _templateName = template is null ? Properties.Resources.TemplateDoesntExist : ((PolicyPart)template).Name.ToDeploymentTemplateName(((PolicyPart)template).Uid);
+                _templateName = template is null ? Properties.Resources.TemplateDoesntExist : template.Name.ToDeploymentTemplateName(template.Uid);
             }
             else
             {

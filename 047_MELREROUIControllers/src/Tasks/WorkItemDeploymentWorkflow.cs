@@ -57,7 +57,7 @@ namespace MELRERO.UI.Controllers.Tasks
 
             // Success is reported once scheduling or staging returns; any failure surfaces as an
             // exception instead.
-            return (ActionResult)(Result = ActionResult.Completed);
+            return Result = ActionResult.Completed;
         }
 
         #endregion

@@ -76,7 +76,7 @@ namespace MELRERO.UI.Controllers.Tasks
             {
                 Cancel();
 
-                return (ActionResult)(Result = ActionResult.Failed);
+                return Result = ActionResult.Failed;
             }
 
             using (Trace.Out().Operation())
@@ -119,13 +119,13 @@ namespace MELRERO.UI.Controllers.Tasks
                             // early check does.
                             Cancel();
 
-                            return (ActionResult)(Result = ActionResult.Failed);
+                            return Result = ActionResult.Failed;
                         }
                     }
                 }
             }
 
-            return (ActionResult)(Result = ActionResult.Completed);
+            return Result = ActionResult.Completed;
         }
 
         #endregion

@@ -5,8 +5,7 @@ using System.Linq;
 namespace ChangeTracking.HistoryLogging
 {
     /// <summary>
-    /// Pairs the old and new lists through a strategy that also serves as the equality comparer;
-    /// the cast throws if the strategy does not implement IEqualityComparer&lt;T&gt;.
+    /// Pairs the old and new lists through a strategy that also serves as the equality comparer.
     /// </summary>
     public class ListComparer<T>
     {
@@ -56,7 +55,7 @@ namespace ChangeTracking.HistoryLogging
         public IEnumerable<T> GetItemsAdded()
         {
             return (from newItem in _newList
-                    where !_oldList.Contains(newItem, (IEqualityComparer<T>)_comparer)
+                    where !_oldList.Contains(newItem, _comparer)
                     select newItem
                    );
         }
@@ -64,7 +63,7 @@ namespace ChangeTracking.HistoryLogging
         public IEnumerable<T> GetItemsRemoved()
         {
             return (from oldItem in _oldList
-                    where !_newList.Contains(oldItem, (IEqualityComparer<T>)_comparer)
+                    where !_newList.Contains(oldItem, _comparer)
                     select oldItem
                    );
         }
@@ -79,7 +78,7 @@ namespace ChangeTracking.HistoryLogging
         public IEnumerable<T> GetUnchangedItems()
         {
             return (from newItem in _newList
-                    where _oldList.Contains(newItem, (IEqualityComparer<T>)_comparer)
+                    where _oldList.Contains(newItem, _comparer)
                     select newItem
                    );
         }

@@ -51,7 +51,7 @@ namespace MELRERO.Agent.Client.Protect.Policy
                 }
             }
 
-            return new LinuxPatchCapability((IReadOnlyCollection<ScheduledLinuxPatchOperation>)scheduledOperations, (IReadOnlyCollection<LinuxPatchOperation>)adHocOperations, (IReadOnlyCollection<InstallPackageIdentifier>)packageIdentifierTasks);
+            return new LinuxPatchCapability(scheduledOperations, adHocOperations, packageIdentifierTasks);
         }
 
         private static DeploymentConfiguration CreateDeploymentConfiguration(PatchDeploymentConfiguration patchDeploymentConfiguration)

@@ -99,7 +99,7 @@ namespace AM.EcaWorkflowGenerator.Workflow
                 try
                 {
                     var systemSchemaConditionTask =
-                        IxralioComponent.CreateFromText(conditionSchema.OriginalSchemaText, "") as IxralioComponent;
+                        IxralioComponent.CreateFromText(conditionSchema.OriginalSchemaText, "");
 
                     foreach (var task in systemSchemaConditionTask.Task_OfTypeCondition)
                     {
