@@ -172,8 +172,8 @@ namespace MELRERO.ReportEngine
                 // If it's a "CriteriaGroup" then will return the name of the first "Criteria" node
                 // from the current
                 navigator.MoveToChild("Criteria", String.Empty);
-                string armkey = navigator.GetAttribute("dsName", String.Empty);
-                return !String.IsNullOrEmpty(armkey) ? armkey : String.Empty;
+                string dataSourceName = navigator.GetAttribute("dsName", String.Empty);
+                return !String.IsNullOrEmpty(dataSourceName) ? dataSourceName : String.Empty;
             }
         }
 
