@@ -79,7 +79,7 @@ namespace MELRERO.Engines.Workflow.Patch
             // present or absent, but only those flagged as rescan items.
             var reportablePatches = results.ProductsResult.SelectMany(product => product.NotMissingAndInstalledPatches.Concat(product.MissingPatches), (product, patch) => new { Product = product, Patch = patch }).Where(productPatch => productPatch.Patch.IsRescanItem).ToArray();
             // ToDictionary throws if two rescan items share a ScanItemId.
-            var production = rescanMachine.RescanItems.ToDictionary(i => i.ScanItemId);
+            var rescanItemsById = rescanMachine.RescanItems.ToDictionary(i => i.ScanItemId);
             var builtPatchStatus = new List<PatchDeploymentStatus>(reportablePatches.Length);
 
             foreach (var productPatch in reportablePatches)
@@ -89,7 +89,7 @@ namespace MELRERO.Engines.Workflow.Patch
 
                 // When the id was not requested, deployReq stays null and only a product with no
                 // instance name can match it.
-                production.TryGetValue(patchId, out var deployReq);
+                rescanItemsById.TryGetValue(patchId, out var deployReq);
                 var overallState = OverallTrackerState.Unknown;
                 // Any install state other than installed or not installed stays in doubt with an
                 // unknown overall state.
