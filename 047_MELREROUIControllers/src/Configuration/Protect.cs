@@ -26,7 +26,7 @@ namespace MELRERO.UI.Controllers.Configuration
         public static ISet<string> AssetPowerAndCalmeRioTemplateCollapsedNodes
         {
             get { return ConvertToSet(_uiSection.Value.NavigatorOptions.AssetPowerAndCalmeRioTemplateCollapsedNodes); }
-            set { _uiSection.Value.NavigatorOptions.AssetPowerAndCalmeRioTemplateCollapsedNodes = ConvertToCommaDelimitedStringCollection(value); }
+            set { _uiSection.Value.NavigatorOptions.AssetPowerAndCalmeRioTemplateCollapsedNodes = ConvertToTabDelimitedStringCollection(value); }
         }
 
         public static bool AutoCloseRefreshFiles
@@ -86,7 +86,7 @@ namespace MELRERO.UI.Controllers.Configuration
         public static ISet<string> MachineGroupCollapsedNodes
         {
             get { return ConvertToSet(_uiSection.Value.NavigatorOptions.MachineGroupCollapsedNodes); }
-            set { _uiSection.Value.NavigatorOptions.MachineGroupCollapsedNodes = ConvertToCommaDelimitedStringCollection(value); }
+            set { _uiSection.Value.NavigatorOptions.MachineGroupCollapsedNodes = ConvertToTabDelimitedStringCollection(value); }
         }
 
         public static Rectangle MainFormRestoreBounds
@@ -123,19 +123,19 @@ namespace MELRERO.UI.Controllers.Configuration
         public static ISet<string> NixPatchDeployConfigurationCollapsedNodes
         {
             get { return ConvertToSet(_uiSection.Value.NavigatorOptions.NixPatchDeployConfigurationCollapsedNodes); }
-            set { _uiSection.Value.NavigatorOptions.NixPatchDeployConfigurationCollapsedNodes = ConvertToCommaDelimitedStringCollection(value); }
+            set { _uiSection.Value.NavigatorOptions.NixPatchDeployConfigurationCollapsedNodes = ConvertToTabDelimitedStringCollection(value); }
         }
 
         public static ISet<string> NixPatchGroupCollapsedNodes
         {
             get { return ConvertToSet(_uiSection.Value.NavigatorOptions.NixPatchGroupCollapsedNodes); }
-            set { _uiSection.Value.NavigatorOptions.NixPatchGroupCollapsedNodes = ConvertToCommaDelimitedStringCollection(value); }
+            set { _uiSection.Value.NavigatorOptions.NixPatchGroupCollapsedNodes = ConvertToTabDelimitedStringCollection(value); }
         }
 
         public static ISet<string> NixPatchScanConfigurationCollapsedNodes
         {
             get { return ConvertToSet(_uiSection.Value.NavigatorOptions.NixPatchScanConfigurationCollapsedNodes); }
-            set { _uiSection.Value.NavigatorOptions.NixPatchScanConfigurationCollapsedNodes = ConvertToCommaDelimitedStringCollection(value); }
+            set { _uiSection.Value.NavigatorOptions.NixPatchScanConfigurationCollapsedNodes = ConvertToTabDelimitedStringCollection(value); }
         }
 
         public static Rectangle NixPatchViewRestoreBounds
@@ -153,19 +153,19 @@ namespace MELRERO.UI.Controllers.Configuration
         public static ISet<string> PatchDeployTemplateCollapsedNodes
         {
             get { return ConvertToSet(_uiSection.Value.NavigatorOptions.PatchDeployTemplateCollapsedNodes); }
-            set { _uiSection.Value.NavigatorOptions.PatchDeployTemplateCollapsedNodes = ConvertToCommaDelimitedStringCollection(value); }
+            set { _uiSection.Value.NavigatorOptions.PatchDeployTemplateCollapsedNodes = ConvertToTabDelimitedStringCollection(value); }
         }
 
         public static ISet<string> PatchGroupCollapsedNodes
         {
             get { return ConvertToSet(_uiSection.Value.NavigatorOptions.PatchGroupCollapsedNodes); }
-            set { _uiSection.Value.NavigatorOptions.PatchGroupCollapsedNodes = ConvertToCommaDelimitedStringCollection(value); }
+            set { _uiSection.Value.NavigatorOptions.PatchGroupCollapsedNodes = ConvertToTabDelimitedStringCollection(value); }
         }
 
         public static ISet<string> PatchScanTemplateCollapsedNodes
         {
             get { return ConvertToSet(_uiSection.Value.NavigatorOptions.PatchScanTemplateCollapsedNodes); }
-            set { _uiSection.Value.NavigatorOptions.PatchScanTemplateCollapsedNodes = ConvertToCommaDelimitedStringCollection(value); }
+            set { _uiSection.Value.NavigatorOptions.PatchScanTemplateCollapsedNodes = ConvertToTabDelimitedStringCollection(value); }
         }
 
         public static Rectangle PatchViewRestoreBounds
@@ -408,11 +408,10 @@ namespace MELRERO.UI.Controllers.Configuration
         }
 
         /// <summary>
-        /// Despite its name, this builds a TabDelimitedStringCollection. The stored text of a
-        /// collapsed-node set therefore uses that collection's separator. A null set is stored as
-        /// an empty collection.
+        /// The stored text of a collapsed-node set uses TabDelimitedStringCollection's separator. A
+        /// null set is stored as an empty collection.
         /// </summary>
-        private static TabDelimitedStringCollection ConvertToCommaDelimitedStringCollection(ISet<string> value)
+        private static TabDelimitedStringCollection ConvertToTabDelimitedStringCollection(ISet<string> value)
         {
             TabDelimitedStringCollection strings = new TabDelimitedStringCollection();
             if (value != null)
