@@ -76,9 +76,8 @@ namespace MELRERO.UI.UserControls
         /// <summary>
         /// Gets whether at least one of the two password boxes is empty.
         /// </summary>
-        private bool IsExactlyOnePasswordEmpty
+        private bool IsEitherPasswordEmpty
         {
-            // Despite the name, this is true when either box is empty, including when both are.
             get { return PasswordEmpty || IsVerifyPasswordEmpty; }
         }
 
@@ -365,7 +364,7 @@ namespace MELRERO.UI.UserControls
             {
                 lblDoNotMatch.ApplyErrorStyle();
             }
-            else if (!IsExactlyOnePasswordEmpty && (txtVerifyPassword.PasswordLength != txtPassword.PasswordLength))
+            else if (!IsEitherPasswordEmpty && (txtVerifyPassword.PasswordLength != txtPassword.PasswordLength))
             {
                 message = Resources.PasswordsNotTheSameLength;
                 lblDoNotMatch.ApplyErrorStyle();
