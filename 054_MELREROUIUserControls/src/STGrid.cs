@@ -305,7 +305,7 @@ namespace MELRERO.UI.UserControls {
                     if(excludeFromDefaults != null && excludeFromDefaults.Contains(column))
                         continue;
 
-                    // Setup sorting/grouping & default appearance - DDEXC-1470
+                    // Setup sorting/grouping & default appearance
                     column.FieldNameSortGroup = column.FieldName;
 
                     // Custom sort mode routes sorting through the view's custom sort handling.
@@ -344,7 +344,7 @@ namespace MELRERO.UI.UserControls {
                     column.OptionsFilter.EndUpdate();
                 }
 
-                // Ensure that the first column is visible - DDEXC-1493                
+                // Ensure that the first column is visible
                 gridView.LeftCoord = 0;
             } finally {
                 // EndDataUpdate runs even if a column fails, so the view is never left frozen.
