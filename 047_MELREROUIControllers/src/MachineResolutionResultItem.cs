@@ -349,7 +349,7 @@ namespace MELRERO.UI.Controllers
             {
                 // A VMware error code of 1 means offline. A VMwareResolutionException with another
                 // code falls through to the ResolutionException check below.
-                if (vMwareResolutionException.ErrorCode == 1)
+                if (vMwareResolutionException.ErrorCode == VMwareResolutionErrorCode.VirtualMachineOffline)
                 {
                     return PowerState.Offline;
                 }
@@ -360,9 +360,9 @@ namespace MELRERO.UI.Controllers
             {
                 // Only these three resolution error codes count as offline; every other error
                 // gives Unkown.
-                if (resolutionException.ErrorCode == 102 ||
-                    resolutionException.ErrorCode == 201 ||
-                    resolutionException.ErrorCode == 235)
+                if (resolutionException.ErrorCode == ResolutionErrorCode.EndpointNotAvailable ||
+                    resolutionException.ErrorCode == ResolutionErrorCode.NetworkProblem ||
+                    resolutionException.ErrorCode == ResolutionErrorCode.SystemNotFound)
                 {
                     return PowerState.Offline;
                 }

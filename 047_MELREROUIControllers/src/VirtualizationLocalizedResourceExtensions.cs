@@ -28,65 +28,65 @@ namespace MELRERO.UI.Controllers
         {
             switch (errorCode)
             {
-            case -7:
+            case VimErrorCodes.CannotQueryRecentTasks:
                 return Resources.CannotQueryRecentTasks;
-            case -29:
+            case VimErrorCodes.DisconnectFailed:
                 return Resources.DisconnectFailed;
-            case -25:
+            case VimErrorCodes.ErrorRebootingHost:
                 return Resources.ErrorRebootingHost;
-            case -18:
+            case VimErrorCodes.HostInInvalidState:
                 return Resources.HostInInvalidState;
-            case -3:
+            case VimErrorCodes.HostNotAvailable:
                 return Resources.HostNotAvailable;
-            case -5:
+            case VimErrorCodes.HostNotConnected:
                 return Resources.HostNotConnected;
-            case -14:
+            case VimErrorCodes.HostPatchInstallError:
                 return Resources.HostPatchInstallError;
-            case -15:
+            case VimErrorCodes.HostPatchScanError:
                 return Resources.HostPatchScanError;
-            case -16:
+            case VimErrorCodes.HostPatchStageError:
                 return Resources.HostPatchStageError;
-            case -17:
+            case VimErrorCodes.HostPatchUninstallError:
                 return Resources.HostPatchUninstallError;
-            case -19:
+            case VimErrorCodes.HostSystemNotInitialized:
                 return Resources.HostSystemNotInitialized;
-            case -20:
+            case VimErrorCodes.HostUuidError:
                 return Resources.HostUuidError;
-            case -2:
+            case VimErrorCodes.InvalidCredentials:
                 return Resources.InvalidCredentials;
-            case -9:
+            case VimErrorCodes.InvalidPowerState:
                 return Resources.InvalidPowerState;
-            case -10:
+            case VimErrorCodes.InvalidState:
                 return Resources.InvalidState;
-            case -4:
+            case VimErrorCodes.InvalidUserNameFormat:
                 return Resources.InvalidUserNameFormat;
-            case -6:
+            case VimErrorCodes.ItemNotFound:
                 return Resources.ItemNotFound;
-            case -21:
+            case VimErrorCodes.MachineAlreadyOff:
                 return Resources.MachineIsAlreadyOff;
-            case -22:
+            case VimErrorCodes.MachineAlreadyOn:
                 return Resources.MachineIsAlreadyOn;
-            case -32:
+            case VimErrorCodes.NoPermission:
                 return Resources.NoPermission;
-            case -23:
+            case VimErrorCodes.PowerOffInvalidState:
                 return Resources.PowerOffNotPossibleNow;
-            case -24:
+            case VimErrorCodes.PowerOffNotSupported:
                 return Resources.PowerOffNotSupported;
-            case -11:
+            case VimErrorCodes.RuntimeFault:
                 return Resources.RuntimeError;
-            case -12:
+            case VimErrorCodes.TaskInProgress:
                 return Resources.TaskIsInProgress;
-            case -13:
+            case VimErrorCodes.ToolsUnavailable:
                 return Resources.VMwareToolsNotAvailable;
-            case -8:
+            case VimErrorCodes.UnableToDetermineHostSystemParent:
                 return Resources.UnableToDetermineHostSystemParent;
-            case -27:
+            case VimErrorCodes.UnexpectedErrorEnteringMaintenanceMode:
                 return Resources.ErrorEnteringMaintenanceMode;
-            case -26:
+            case VimErrorCodes.UnexpectedErrorGettingDataStores:
                 return Resources.ErrorGettingDataStores;
-            case -28:
+            case VimErrorCodes.UnexpectedErrorGettingVirtualMachines:
                 return Resources.ErrorGettingVMs;
-            case -31:
+            case VimErrorCodes.InvalidCertificateThumbprint:
                 return Resources.ErrorInvalidServerCertificate;
 
             // Unknown codes fall back to the bare number, so the message still shows something,

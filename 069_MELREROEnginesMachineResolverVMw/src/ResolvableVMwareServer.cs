@@ -148,7 +148,7 @@ public sealed class ResolvableVMwareServer : ContainerResolvableEntity
 
       // Connection error code -31 is reported as an invalid certificate, and every other
       // connection failure as unable to connect.
-      if (exception.ErrorCode == -31) throw VMwareResolutionExceptionFactory.CreateInvalidCertificate(this._serverName, exception);
+      if (exception.ErrorCode == VirtualServerErrorCode.InvalidCertificateThumbprint) throw VMwareResolutionExceptionFactory.CreateInvalidCertificate(this._serverName, exception);
 
       throw VMwareResolutionExceptionFactory.CreateUnableToConnect(this._serverName, exception);
     }

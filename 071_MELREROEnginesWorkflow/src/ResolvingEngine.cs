@@ -222,14 +222,14 @@ namespace MELRERO.Engines.Workflow
             {
                 switch (resolutionException.ErrorCode)
                 {
-                    case 4:
-                    case 5:
-                    case 106:
-                    case 201:
-                    case 235:
-                    case 261:
-                    case 270:
-                    case 452:
+                    case ResolutionErrorCode.Filtered:
+                    case ResolutionErrorCode.Excluded:
+                    case ResolutionErrorCode.LogOnFailure:
+                    case ResolutionErrorCode.NetworkProblem:
+                    case ResolutionErrorCode.SystemNotFound:
+                    case ResolutionErrorCode.ConnectionRefused:
+                    case ResolutionErrorCode.MachineMismatch:
+                    case ResolutionErrorCode.UnableToConnect:
                         return resolutionException.ErrorCode;
                 }
             }

@@ -35,7 +35,7 @@ namespace MELRERO.Engines.Workflow.PowerStatus
             {
                 // Only these VMware error codes are treated as the machine being off; other VMware
                 // errors still reach the generic check below.
-                if ((resolutionException.ErrorCode == 1) || (resolutionException.ErrorCode == 9))
+                if ((resolutionException.ErrorCode == VMwareResolutionErrorCode.VirtualMachineOffline) || (resolutionException.ErrorCode == VMwareResolutionErrorCode.OfflineOperationsNotSupported))
                     return PowerStateDto.Offline;
             }
 
@@ -44,7 +44,7 @@ namespace MELRERO.Engines.Workflow.PowerStatus
             {
                 // These generic resolution codes also count as off; any other error leaves the
                 // state Unknown.
-                if ((otherresolutionException.ErrorCode == 102) || (otherresolutionException.ErrorCode == 201) || (otherresolutionException.ErrorCode == 235))
+                if ((otherresolutionException.ErrorCode == ResolutionErrorCode.EndpointNotAvailable) || (otherresolutionException.ErrorCode == ResolutionErrorCode.NetworkProblem) || (otherresolutionException.ErrorCode == ResolutionErrorCode.SystemNotFound))
                     return PowerStateDto.Offline;
             }
 
