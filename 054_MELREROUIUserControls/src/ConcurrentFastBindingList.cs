@@ -286,8 +286,7 @@ namespace MELRERO.UI.UserControls
         /// <param name="items">The items to add to list.</param>
         /// <returns>A new <see cref="ConcurrentFastBindingList{TKey,TValue}"/> with the given key function and collection.</returns>
         internal static ConcurrentFastBindingList<TKey, TValue> Create(Func<TValue, TKey> keyFunc, IEnumerable<TValue> items) {
-            var newList = new ConcurrentFastBindingList<TKey, TValue>(keyFunc, items);
-            return newList;
+            return new ConcurrentFastBindingList<TKey, TValue>(keyFunc, items);
         }
     }
 

@@ -26,8 +26,7 @@ namespace MELRERO.CustomPatch.Data
 		{
 			try
 			{
-				var result = CustomPatchFile.LoadFromFile(customFile, model, true);
-				return result;
+				return CustomPatchFile.LoadFromFile(customFile, model, true);
 			}
 			catch (ArgumentException ae)
 			{

@@ -110,8 +110,7 @@ namespace MELRERO.UI.Controllers.Configuration
             {
                 var usingCert = credentialController.UserCertificateManagerAdapter.GetForService();
                 var repo = RepositoryFactory.Current.CreateInstance<IDistributionServerRepository>();
-                var task = repo.FindModelAsync(usingCert, cancellationToken);
-                return task;
+                return repo.FindModelAsync(usingCert, cancellationToken);
             }, cancellationToken);
         }
 

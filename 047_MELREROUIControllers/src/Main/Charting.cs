@@ -104,8 +104,7 @@ namespace MELRERO.UI.Controllers.Main
                 new STPoint {Label = Resources.AgentInstalled, XValue = 1, YValue = results.AgentCount},
                 new STPoint {Label = Resources.Agentless, XValue = 2, YValue = results.AgentlessCount},
             };
-            var stChartModel = new ChartModel(series1);
-            return stChartModel;
+            return new ChartModel(series1);
         }
 
         public static async Task<ChartModel> FetchMissingPatchesByAgeRangeChartDataAsync(CancellationToken cancellationToken)
@@ -124,8 +123,7 @@ namespace MELRERO.UI.Controllers.Main
                 new STPoint {Label = Resources.HighRisk, XValue = 3, YValue = results.HighRiskCount},
                 new STPoint {Label = Resources.CriticalRisk, XValue = 4, YValue = results.CriticalRiskCount},
             };
-            var stChartModel = new ChartModel(series1);
-            return stChartModel;
+            return new ChartModel(series1);
         }
 
         public static async Task<ChartModel> FetchMissingPatchesBySeverityChartDataAsync(CancellationToken cancellationToken)
@@ -140,8 +138,7 @@ namespace MELRERO.UI.Controllers.Main
             results = SortBySeverityAndCount(results);
             var series1 = new STPointCollection();
             series1.AddRange(results.Select((patch) => new STPoint {Label = patch.Severity.SeverityToString(), XValue = (int)patch.Severity, YValue = patch.MissingCount}));
-            var chartModel = new ChartModel(series1);
-            return chartModel;
+            return new ChartModel(series1);
         }
 
         public static async Task<ChartModel> FetchOSDistributionChartDataAsync(CancellationToken cancellationToken)
@@ -160,8 +157,7 @@ namespace MELRERO.UI.Controllers.Main
             // the square of the list size.
             series1.AddRange(resultsAsList.Select(machine => new STPoint {Label = BuildOSString(machine.OSName, machine.ProductLevel), XValue = resultsAsList.IndexOf(machine), YValue = machine.Occurrences}));
 
-            var stChartModel = new ChartModel(series1);
-            return stChartModel;
+            return new ChartModel(series1);
         }
 
         public static async Task<ChartModel> FetchTop10MissingPatchesChartDataAsync(CancellationToken cancellationToken)
@@ -176,8 +172,7 @@ namespace MELRERO.UI.Controllers.Main
             List<PatchStatistics> pSorted = top10Data.OrderBy(ps => ps.MissingCount)
                 .ToList();
             patchesSeries.AddRange(pSorted.Select(patch => new STPoint {Label = patch.BulletinId, XValue = pSorted.IndexOf(patch), YValue = patch.MissingCount}));
-            var stChartModel = new ChartModel(patchesSeries);
-            return stChartModel;
+            return new ChartModel(patchesSeries);
         }
 
         public static async Task<ChartModel> FetchTop10VulnerableMachinesChartDataAsync(CancellationToken cancellationToken)
@@ -199,8 +194,7 @@ namespace MELRERO.UI.Controllers.Main
                 seriesMissingSPs.Add(new STPoint {Label = ms.MachineName, XValue = i, YValue = ms.MissingServicePackCount});
             }
 
-            var stChartModel = new ChartModel(seriesMissingPatches, seriesMissingSPs);
-            return stChartModel;
+            return new ChartModel(seriesMissingPatches, seriesMissingSPs);
         }
 
         #endregion Dashboard
@@ -237,8 +231,7 @@ namespace MELRERO.UI.Controllers.Main
                     series3.Add(new STPoint {Label = dateString, XValue = i, YValue = results[i].MissingServicePackCount});
                 }
 
-                var stChartModel = new ChartModel(series1, series2, series3);
-                return stChartModel;
+                return new ChartModel(series1, series2, series3);
             });
         }
 

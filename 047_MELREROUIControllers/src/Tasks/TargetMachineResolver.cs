@@ -67,8 +67,7 @@ namespace MELRERO.UI.Controllers.Tasks
         internal static async Task<TargetMachineResolver> CreateAsync(TargetMachines targetMachines, EnvelopedCmsUserCredential? defaultCredential, CancellationToken cancellationToken)
         {
             var discoveryFilterResult = await ResolvableEntitiesAdapter.ConvertAsync(targetMachines, defaultCredential, cancellationToken).ConfigureAwait(false);
-            var resolver = new TargetMachineResolver(discoveryFilterResult.ResolvableMachineGroups, discoveryFilterResult.ContainerResolutionResults, cancellationToken);
-            return resolver;
+            return new TargetMachineResolver(discoveryFilterResult.ResolvableMachineGroups, discoveryFilterResult.ContainerResolutionResults, cancellationToken);
         }
 
         /// <summary>
