@@ -433,8 +433,8 @@ namespace MELRERO.UI.Controllers.Tasks
                 // A null result means cancellation was seen during resolution and Cancel has
                 // already been called. The run returns without contacting the orchestrator, and
                 // the finally block still decrements the usage count.
-                var authority = await FlattenMachinesAsync(cancellationToken).ConfigureAwait(false);
-                if (authority == null)
+                var discoveryFilterResult = await FlattenMachinesAsync(cancellationToken).ConfigureAwait(false);
+                if (discoveryFilterResult == null)
                 {
                     return;
                 }
@@ -443,8 +443,8 @@ namespace MELRERO.UI.Controllers.Tasks
                 ConnectToMachineTaskDispatcher();
                 // Both payloads are protected with LocalMachine scope, so only a process on this
                 // machine can read them back.
-                var authorityData = CommandSerializer.Serialize(
-                    ResolvableMachineGroup.ConvertResolvableMachineGroups(authority.ResolvableMachineGroups),
+                var serializedMachineGroups = CommandSerializer.Serialize(
+                    ResolvableMachineGroup.ConvertResolvableMachineGroups(discoveryFilterResult.ResolvableMachineGroups),
                     DataProtectionScope.LocalMachine);
 
                 var engineData = CommandSerializer.Serialize(
@@ -460,10 +460,10 @@ namespace MELRERO.UI.Controllers.Tasks
                 // machines.
                 await _machineTaskDispatcher.RunAsync(
                     _runUid,
-                    authorityData,
+                    serializedMachineGroups,
                     _scanOptions.UseGlobalExclusion,
                     engineData,
-                    authority.ContainerResolutionResults.Count).ConfigureAwait(false);
+                    discoveryFilterResult.ContainerResolutionResults.Count).ConfigureAwait(false);
 
                 // Dispose sets the event and then nulls the field. This check keeps a run that
                 // ends after disposal from dereferencing a null event.
