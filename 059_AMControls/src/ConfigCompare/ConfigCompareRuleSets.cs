@@ -1147,14 +1147,14 @@ namespace AM.Controls.ConfigCompare
         private static void CompareSelfElevation(SelfElevationRules ruleA, SelfElevationRules ruleB, TreeListNode parentNode)
         {
             var selfElevationNode = ConfigComparison.TreelistCompare.AppendNode(new object[] { ConfigComparerDescriptions.SelfElevation }, parentNode);
-            var elevationEnabled = Guid.NewGuid();
-            CompareSelfElevationOptions(ruleA, ruleB, elevationEnabled);
+            var optionsChangeId = Guid.NewGuid();
+            CompareSelfElevationOptions(ruleA, ruleB, optionsChangeId);
 
             // Checks whether any record was written under the options id. An unused Guid leaves
             // the tag null.
-            if (ConfigComparison._modifiedItems.Any(A => A.Item1.Equals(elevationEnabled)))
+            if (ConfigComparison._modifiedItems.Any(A => A.Item1.Equals(optionsChangeId)))
             {
-                selfElevationNode.Tag = elevationEnabled;
+                selfElevationNode.Tag = optionsChangeId;
             }
 
             foreach (var control in ruleA.SelfElevationFiles)
@@ -1209,43 +1209,43 @@ namespace AM.Controls.ConfigCompare
         /// only its new value, e.g. "SelfElevation:False", and leaves its old value as the raw
         /// boolean.
         /// </summary>
-        private static void CompareSelfElevationOptions(SelfElevationRules ruleA, SelfElevationRules ruleB, Guid elevationEnabled)
+        private static void CompareSelfElevationOptions(SelfElevationRules ruleA, SelfElevationRules ruleB, Guid optionsChangeId)
         {
             if (!ruleA.SelfElevationEnabled.Equals(ruleB.SelfElevationEnabled))
             {
-                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.SelfElevation, ruleA.SelfElevationEnabled, string.Format(CultureInfo.CurrentCulture, "{0}:{1}", ConfigComparerDescriptions.SelfElevation, ruleB.SelfElevationEnabled)));
+                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(optionsChangeId, ConfigComparerDescriptions.SelfElevation, ruleA.SelfElevationEnabled, string.Format(CultureInfo.CurrentCulture, "{0}:{1}", ConfigComparerDescriptions.SelfElevation, ruleB.SelfElevationEnabled)));
             }
 
             // Trusted ownership checking is compared on its own, so a change to it alone, with
             // MakeAccessible equal, still produces a row.
             if (!ruleA.MakeAccessible.Equals(ruleB.MakeAccessible))
             {
-                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.MakeItemsAllowed, ruleA.MakeAccessible, ruleB.MakeAccessible));
+                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(optionsChangeId, ConfigComparerDescriptions.MakeItemsAllowed, ruleA.MakeAccessible, ruleB.MakeAccessible));
             }
 
             if (!ruleA.TrustedOwnershipChecking.Equals(ruleB.TrustedOwnershipChecking))
             {
-                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.TrustedOwnershipChecking, ruleA.TrustedOwnershipChecking, ruleB.TrustedOwnershipChecking));
+                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(optionsChangeId, ConfigComparerDescriptions.TrustedOwnershipChecking, ruleA.TrustedOwnershipChecking, ruleB.TrustedOwnershipChecking));
             }
 
             if (!ruleA.ApplyToChildProcesses.Equals(ruleB.ApplyToChildProcesses))
             {
-                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.ApplyToChildProcesses, ruleA.ApplyToChildProcesses, ruleB.ApplyToChildProcesses));
+                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(optionsChangeId, ConfigComparerDescriptions.ApplyToChildProcesses, ruleA.ApplyToChildProcesses, ruleB.ApplyToChildProcesses));
             }
 
             if (!ruleA.ApplyToOpenSave.Equals(ruleB.ApplyToOpenSave))
             {
-                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.ApplyToCommonDialogs, ruleA.ApplyToOpenSave, ruleB.ApplyToOpenSave));
+                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(optionsChangeId, ConfigComparerDescriptions.ApplyToCommonDialogs, ruleA.ApplyToOpenSave, ruleB.ApplyToOpenSave));
             }
 
             if (!ruleA.ChangeOwnershipToAdmin.Equals(ruleB.ChangeOwnershipToAdmin))
             {
-                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.ChangeOwnershipToAdmin, ruleA.ChangeOwnershipToAdmin, ruleB.ChangeOwnershipToAdmin));
+                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(optionsChangeId, ConfigComparerDescriptions.ChangeOwnershipToAdmin, ruleA.ChangeOwnershipToAdmin, ruleB.ChangeOwnershipToAdmin));
             }
 
             if (!ruleA.HideRunAs.Equals(ruleB.HideRunAs))
             {
-                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(elevationEnabled, ConfigComparerDescriptions.HideRunAs, ruleA.HideRunAs, ruleB.HideRunAs));
+                ConfigComparison._modifiedItems.Add(new Tuple<Guid, string, object, object>(optionsChangeId, ConfigComparerDescriptions.HideRunAs, ruleA.HideRunAs, ruleB.HideRunAs));
             }
         }
 
