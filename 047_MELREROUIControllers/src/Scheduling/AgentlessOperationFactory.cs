@@ -193,7 +193,7 @@ public static class AgentlessOperationFactory
 
             // Patch type ID 2 in any bulletin of an included group marks the scan as software
             // distribution.
-            isSoftwareDistribution = groups.SelectMany(g => g.Bulletins).Any(bulletin => bulletin.PatchTypeId == 2);
+            isSoftwareDistribution = groups.SelectMany(g => g.Bulletins).Any(bulletin => bulletin.PatchTypeId == (int)PatchCategory.SoftwareDistribution);
         }
 
         return !isSoftwareDistribution || confirmSoftwareDistribution();
