@@ -234,7 +234,7 @@ namespace MELRERO.Engines.Workflow
                 }
             }
 
-            return 201;
+            return ResolutionErrorCode.NetworkProblem;
         }
 
         private static string ResolutionResultToErrorMessage(ResolutionResult result)
