@@ -4,8 +4,8 @@ using Newtonsoft.Json.Converters;
 
 namespace MELRERO.Services.Api.Protect.Models.Export
 {
-	using Currency = MELRERO.Data.Protect.Deployments.DeploymentResult;
-	using SystemState = MELRERO.Data.Protect.Deployments.DeploymentState;
+	using DeploymentResult = MELRERO.Data.Protect.Deployments.DeploymentResult;
+	using DeploymentState = MELRERO.Data.Protect.Deployments.DeploymentState;
 
 	/// <summary>
 	/// Read-only snapshot of one deployment step's status for export; every value is fixed at
@@ -15,16 +15,16 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 	{
 		readonly string _message;
 		readonly int? _nativeCode;
-		readonly SystemState _overallState;
+		readonly DeploymentState _overallState;
 		readonly short _sequence;
-		readonly Currency _status;
+		readonly DeploymentResult _status;
 		readonly DateTime _statusTime;
 
 		internal MachineDeploymentStatus(
 			string message,
 			int? nativeCode,
-			SystemState overallState,
-			Currency status,
+			DeploymentState overallState,
+			DeploymentResult status,
 			DateTime statusTime,
 			short sequence)
 		{
@@ -51,7 +51,7 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 		/// definition can read it.
 		/// </summary>
 		[JsonConverter(typeof(StringEnumConverter))]
-		public SystemState OverallState
+		public DeploymentState OverallState
 		{
 			get { return _overallState; }
 		}
@@ -62,7 +62,7 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 		}
 
 		[JsonConverter(typeof(StringEnumConverter))]
-		public Currency Status
+		public DeploymentResult Status
 		{
 			get { return _status; }
 		}

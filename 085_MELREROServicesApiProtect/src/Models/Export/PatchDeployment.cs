@@ -6,8 +6,8 @@ using MELRERO.Data.Protect.Deployments;
 namespace MELRERO.Services.Api.Protect.Models.Export
 {
 	using DTO = MELRERO.Engines.ResultEntities.Patch.PatchDeploymentDto;
-	using Currency = MELRERO.Data.Protect.Deployments.DeploymentResult;
-	using SystemState = MELRERO.Data.Protect.Deployments.DeploymentState;
+	using DeploymentResult = MELRERO.Data.Protect.Deployments.DeploymentResult;
+	using DeploymentState = MELRERO.Data.Protect.Deployments.DeploymentState;
 
 	/// <summary>
 	/// Export form of a single patch deployment record; immutable once built.
@@ -16,18 +16,18 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 	{
 		readonly string _deployedServicePackName;
 		readonly Guid _deploymentId;
-		readonly Currency _deployStatus;
+		readonly DeploymentResult _deployStatus;
 		readonly DateTime? _installEnd;
 		readonly DateTime? _installStart;
 		readonly DateTime? _lastUpdated;
 		readonly int? _nativeCode;
-		readonly SystemState _overallState;
+		readonly DeploymentState _overallState;
 		readonly DateTime? _scheduledTime;
 		readonly short _sequence;
 		readonly string _targetPath;
 
 		internal PatchDeployment(
-			Currency deployStatus,
+			DeploymentResult deployStatus,
 			string deployedServicePackName,
 			Guid deploymentId,
 			DateTime? lastUpdated,
@@ -35,7 +35,7 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 			DateTime? installStart,
 			DateTime? installEnd,
 			int? nativeCode,
-			SystemState overallState,
+			DeploymentState overallState,
 			DateTime? scheduledTime,
 			short sequence)
 		{
@@ -63,7 +63,7 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 		}
 
 		[JsonConverter(typeof(StringEnumConverter))]
-		public Currency DeployStatus
+		public DeploymentResult DeployStatus
 		{
 			get { return _deployStatus; }
 		}
@@ -92,7 +92,7 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 		/// Unlike DeployStatus, this has no StringEnumConverter, so it serializes as its numeric
 		/// value.
 		/// </summary>
-		public SystemState OverallState
+		public DeploymentState OverallState
 		{
 			get { return _overallState; }
 		}
@@ -120,7 +120,7 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 		internal static PatchDeployment FromDto(DTO dto)
 		{
 			var deploy = new PatchDeployment(
-				(Currency)dto.DeployStatus,
+				(DeploymentResult)dto.DeployStatus,
 				dto.DeployedServicePackName,
 				dto.DeploymentId,
 				dto.LastUpdated,
@@ -128,7 +128,7 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 				dto.InstallStart,
 				dto.InstallEnd,
 				dto.NativeCode,
-				(SystemState)dto.OverallState,
+				(DeploymentState)dto.OverallState,
 				dto.ScheduledTime,
 				dto.Sequence);
 			return deploy;
