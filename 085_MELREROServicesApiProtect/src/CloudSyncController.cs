@@ -245,18 +245,18 @@ namespace MELRERO.Services.Api.Protect
                     return this.NotFound();
                 }
 
-                var cakei = await client.FindActivationKeyInfoAsync(id, cancellationToken).ConfigureAwait(true);
+                var activationKeyInfo = await client.FindActivationKeyInfoAsync(id, cancellationToken).ConfigureAwait(true);
                 // A null from the cloud means no key has this id.
-                if (cakei == null)
+                if (activationKeyInfo == null)
                 {
                     return this.NotFound();
                 }
 
                 // The returned info carries no id of its own, so the key is rebuilt with the id
                 // from the route.
-                var cak = new CloudActivationKey(id, cakei);
+                var activationKey = new CloudActivationKey(id, activationKeyInfo);
 
-                return this.Ok(Models.CloudSync.AgentActivationKey.ToModel(cak, this));
+                return this.Ok(Models.CloudSync.AgentActivationKey.ToModel(activationKey, this));
             }
             catch (Exception ex) when (ex is Cloud.Client.CloudClientException || ex is TimeoutException || ex is CryptographicException)
             {
@@ -386,10 +386,10 @@ namespace MELRERO.Services.Api.Protect
                     return this.BadRequest(Properties.Resources.CloudCredDoesNotExist);
                 }
 
-                var cakeis = await client.FindActivationKeysAsync(cancellationToken).ConfigureAwait(true);
+                var activationKeys = await client.FindActivationKeysAsync(cancellationToken).ConfigureAwait(true);
 
                 // ToResults wraps the whole list returned by the cloud. No paging is applied here.
-                return this.Ok(Models.CloudSync.AgentActivationKey.ToResults(cakeis, this));
+                return this.Ok(Models.CloudSync.AgentActivationKey.ToResults(activationKeys, this));
             }
             catch (Exception ex) when (ex is Cloud.Client.CloudClientException || ex is TimeoutException || ex is CryptographicException)
             {
