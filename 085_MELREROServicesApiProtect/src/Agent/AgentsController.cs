@@ -284,13 +284,13 @@ namespace MELRERO.Services.Api.Protect.Agent
 
                 // The value is the agent's listening port, which can no longer be null after the
                 // check above. It is passed as the endpoint's port argument.
-                var doNotSendStatusFlag = agent.ListeningPort.GetValueOrDefault();
+                var listeningPort = agent.ListeningPort.GetValueOrDefault();
 
                 var agentCommandManager = new AgentControlManager();
 
                 // The DNS name is preferred and the machine name is used only when no DNS name is
                 // recorded.
-                var listeningAgentEndpoint = new AgentEndpoint(agent.DnsName ?? agent.MachineName, doNotSendStatusFlag, agent.AgentId);
+                var listeningAgentEndpoint = new AgentEndpoint(agent.DnsName ?? agent.MachineName, listeningPort, agent.AgentId);
                 var state = await agentCommandManager.FindAgentStatusAsync(listeningAgentEndpoint, cancellationToken).ConfigureAwait(true);
 
                 return this.Ok(ListeningAgentStatus.ToModel(agent, state, this));
