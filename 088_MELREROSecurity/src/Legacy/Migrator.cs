@@ -139,7 +139,7 @@ public sealed class Migrator : IMigrator
 
     private static List<(CredentialAccessor cred, byte[][] accesses)> MigrateCredentials(SecurityIdentifier user, WindowsIdentity windowsIdentity, IReadOnlyCollection<UserCredentialAccessor> legacyCredentials)
     {
-        List<(CredentialAccessor cred, byte[][] accesses)> vbablds = new List<(CredentialAccessor, byte[][])>(legacyCredentials.Count);
+        List<(CredentialAccessor cred, byte[][] accesses)> migratedCredentials = new List<(CredentialAccessor, byte[][])>(legacyCredentials.Count);
         X509Certificate2 consoleCert = null;
         // Built once and shared by every credential shared with the service, since the user and
         // service identifiers are the same for all of them.
@@ -189,7 +189,7 @@ public sealed class Migrator : IMigrator
                         // service.
                         accesses = cmsRecipients ??= new[] { userOnlyCms[0], consoleCert.GetSubjectKeyIdentifier().FromHexString() };
                     }
-                    vbablds.Add((cred, accesses));
+                    migratedCredentials.Add((cred, accesses));
                 }
             }
         }
@@ -200,7 +200,7 @@ public sealed class Migrator : IMigrator
             consoleCert?.Dispose();
         }
 
-        return vbablds;
+        return migratedCredentials;
     }
 
     private static async Task MigrateCredentialsForUserAsync(SecurityIdentifier user, WindowsIdentity windowsIdentity, CancellationToken cancellationToken)
