@@ -95,7 +95,7 @@ namespace MELRERO.Services.Api.Protect
           return items.OrderPatchesByDirection((PatchMetadata item) =>
           {
             Family family = PatchMetadataFilterExtensions.FindPatchFamily(item, catalog);
-            return (int?)family?.Id;
+            return family?.Id;
           }, isAscending);
         case OrderByPatchMetadataProperty.FamilyName:
           return items.OrderPatchesByDirection((PatchMetadata item) =>
@@ -125,7 +125,7 @@ namespace MELRERO.Services.Api.Protect
           return items.OrderPatchesByDirection((PatchMetadata item) =>
           {
             ProductVendorHierarchy productVendorHierarchy = PatchMetadataFilterExtensions.FindPatchVendor(item, catalog);
-            return (int?)productVendorHierarchy?.Id;
+            return productVendorHierarchy?.Id;
           }, isAscending);
         case OrderByPatchMetadataProperty.VendorName:
           return items.OrderPatchesByDirection((PatchMetadata item) =>

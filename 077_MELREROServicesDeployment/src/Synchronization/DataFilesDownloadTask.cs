@@ -329,7 +329,7 @@ namespace MELRERO.Services.Deployment.Synchronization
                 ProtectCatalog.WindowsPatchCatalogFile.DeltaClientRelativePath,
                 ProtectCatalog.WindowsPatchCatalogFile.Deltas);
 
-            Trace.Out().Information("Delta count to download: {0}", (deltaSet as FileSet).TotalFiles);
+            Trace.Out().Information("Delta count to download: {0}", deltaSet.TotalFiles);
             // Reuses the download locations cached by FindConsoleDownloadLocationsAsync, so they
             // are fetched only once per run.
             var builder = new DownloadSourceBuilder(await FindConsoleDownloadLocationsAsync(_cancellationToken).ConfigureAwait(false));

@@ -41,7 +41,7 @@ namespace MELRERO.Services.Deployment.Tracker
         /// </summary>
         private static MachineDeploymentStatusDto[] ToDataContract(
           IEnumerable<MachineDeploymentStatus> machineDeploymentStatus) =>
-        machineDeploymentStatus.Select((Func<MachineDeploymentStatus, MachineDeploymentStatusDto>)(dto => new MachineDeploymentStatusDto()
+        machineDeploymentStatus.Select(dto => new MachineDeploymentStatusDto()
         {
             DeploymentId = dto.DeploymentId,
             MachineId = dto.MachineId,
@@ -52,14 +52,14 @@ namespace MELRERO.Services.Deployment.Tracker
             PatchStatus = dto.PatchStatus.HasValue ? new Int32?((Int32)dto.PatchStatus.GetValueOrDefault()) : new Int32?(),
             Status = (Int32)dto.Status,
             Timestamp = dto.Timestamp
-        })).ToArray();
+        }).ToArray();
 
         /// <summary>
         /// Patch statuses carry no message. ToArray materializes the input once before sending.
         /// </summary>
         private static PatchDeploymentStatusDto[] ToDataContract(
           IEnumerable<PatchDeploymentStatus> patchDeploymentStatus) =>
-          patchDeploymentStatus.Select((Func<PatchDeploymentStatus, PatchDeploymentStatusDto>)(dto => new PatchDeploymentStatusDto()
+          patchDeploymentStatus.Select(dto => new PatchDeploymentStatusDto()
           {
               DeploymentId = dto.DeploymentId,
               MachineId = dto.MachineId,
@@ -69,6 +69,6 @@ namespace MELRERO.Services.Deployment.Tracker
               Sequence = dto.Sequence,
               Status = (Int32)dto.Status,
               Timestamp = dto.Timestamp
-          })).ToArray();
+          }).ToArray();
     }
 }

@@ -162,7 +162,7 @@ namespace MELRERO.Services.Api.Protect.Models
             return template.CustomActions
                 .Select(
                     action =>
-                        ToCustomAction(controller, ((PolicyPart)template).Uid, action)).ToList();
+                        ToCustomAction(controller, template.Uid, action)).ToList();
         }
     } //------------------------------------------------------------ end class
 }

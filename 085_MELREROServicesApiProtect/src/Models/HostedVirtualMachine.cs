@@ -101,9 +101,7 @@ namespace MELRERO.Services.Api.Protect.Models
 
         internal static HostedVirtualMachine ToHostedVirtualSystem(int groupId, HostedVirtualSystem hostedVm, ApiController controller)
         {
-            // The hosting server is cast to DiscoveryFilter; a hosting server of another type
-            // would throw InvalidCastException.
-            return new HostedVirtualMachine(hostedVm.Id, ((MELRERO.Data.Protect.Machines.DiscoveryFilter)hostedVm.HostingServer).Name, ((MELRERO.Data.Protect.Machines.DiscoveryFilter)hostedVm.HostingServer).Category, hostedVm.OnlineCredential?.Uid, hostedVm.InventoryPath, hostedVm.Note, BuildLinks(groupId, hostedVm.Id, controller));
+            return new HostedVirtualMachine(hostedVm.Id, hostedVm.HostingServer.Name, hostedVm.HostingServer.Category, hostedVm.OnlineCredential?.Uid, hostedVm.InventoryPath, hostedVm.Note, BuildLinks(groupId, hostedVm.Id, controller));
         }
 
         internal static Results<HostedVirtualMachine> ToResults(QueryInput query, int id, System.Collections.Generic.IReadOnlyList<HostedVirtualSystem> filters, ApiController controller)
