@@ -48,7 +48,7 @@ namespace MELRERO.Backup.Protect.DbAccess
             }
             set
             {
-                MELRERO.Data.DbAccessLayer.Validation.ValidateParameter(value, "relayName", 100);
+                MELRERO.Data.DbAccessLayer.Validation.ValidateParameter(value, "relayName", RelayNameLength);
                 this._data.RelayName = value;
             }
         }
@@ -61,7 +61,7 @@ namespace MELRERO.Backup.Protect.DbAccess
             }
             set
             {
-                MELRERO.Data.DbAccessLayer.Validation.ValidateNullableParameter(value, "relayConsolePath", 4000);
+                MELRERO.Data.DbAccessLayer.Validation.ValidateNullableParameter(value, "relayConsolePath", RelayConsolePathLength);
                 this._data.RelayConsolePath = value;
             }
         }
@@ -86,7 +86,7 @@ namespace MELRERO.Backup.Protect.DbAccess
             }
             set
             {
-                MELRERO.Data.DbAccessLayer.Validation.ValidateNullableParameter(value, "relayClientPath", 4000);
+                MELRERO.Data.DbAccessLayer.Validation.ValidateNullableParameter(value, "relayClientPath", RelayClientPathLength);
                 this._data.RelayClientPath = value;
             }
         }
