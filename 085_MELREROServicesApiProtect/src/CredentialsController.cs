@@ -746,16 +746,16 @@ namespace MELRERO.Services.Api.Protect
                     return this.BadRequest();
                 }
 
-                EnvelopedCmsUserCredential credential_ = await this.FindCredentialByIdAsync(id, cancellationToken).ConfigureAwait(true);
+                EnvelopedCmsUserCredential existingCredential = await this.FindCredentialByIdAsync(id, cancellationToken).ConfigureAwait(true);
 
-                if (credential_ == null)
+                if (existingCredential == null)
                 {
                     return this.NotFound();
                 }
 
                 var windowsIdentity = (WindowsIdentity)User.Identity;
                 // Only owners are allowed to update the entire credential
-                if (credential_.Owner != windowsIdentity.ToCredentialOwner())
+                if (existingCredential.Owner != windowsIdentity.ToCredentialOwner())
                 {
                     return this.Unauthorized();
                 }
@@ -770,7 +770,7 @@ namespace MELRERO.Services.Api.Protect
 
                 // Update
                 IEnvelopedCmsUserCredentialBuilder builder = new EnvelopedCmsUserCredentialBuilder(_credentialFacade.UserCertificateManagerAdapter)
-                    .From(credential_)
+                    .From(existingCredential)
                     .SetName(credential.Name)
                     .SetCredential(credential.UserName, secureData);
 
