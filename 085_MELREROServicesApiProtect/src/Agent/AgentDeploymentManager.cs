@@ -504,8 +504,7 @@ namespace MELRERO.Services.Api.Protect.Agent
                 // above never enter the remaining set.
                 _remainingInstallRequests = _agentOperationStatus.Values.Where(a =>
                                                                                 {
-                                                                                    bool contain = remainingDeploymentContextIds.Contains(a.Id);
-                                                                                    return contain;
+                                                                                    return remainingDeploymentContextIds.Contains(a.Id);
                                                                                 })
                                                                  .ToDictionary(item => item.Id);
 
