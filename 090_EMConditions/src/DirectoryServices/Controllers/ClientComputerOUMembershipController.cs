@@ -180,10 +180,10 @@ namespace EMConditions.DirectoryServices.Controllers
             // does not undo the edits made here.
             m_View.Match.DataBindings.Add("Text", OUName, "Value", false, DataSourceUpdateMode.OnPropertyChanged);
             m_View.Query.DataBindings.Add("Text", query, "Value", false, DataSourceUpdateMode.OnPropertyChanged);
-            Binding b2BInputName = new Binding("Checked", subOUs, "Value", false, DataSourceUpdateMode.OnPropertyChanged);
-            b2BInputName.Format += new ConvertEventHandler(subOUsBindings_Format);
-            b2BInputName.Parse += new ConvertEventHandler(subOUsBindings_Parse);
-            m_View.IncludeSubOUs.DataBindings.Add(b2BInputName);
+            Binding subOUsBindings = new Binding("Checked", subOUs, "Value", false, DataSourceUpdateMode.OnPropertyChanged);
+            subOUsBindings.Format += new ConvertEventHandler(subOUsBindings_Format);
+            subOUsBindings.Parse += new ConvertEventHandler(subOUsBindings_Parse);
+            m_View.IncludeSubOUs.DataBindings.Add(subOUsBindings);
 
             m_View.Match.ButtonClick += Match_ButtonClick;
         }
