@@ -55,7 +55,7 @@ namespace MELRERO.Services.Api.Protect
 
                 // Filtered lookups ignore the caller's paging: the count is forced to 1000 and the
                 // start cleared, so at most 1000 matches come back.
-                actualQuery.Count = 1000;
+                actualQuery.Count = QueryInput.MaxCount;
                 actualQuery.Start = null;
                 (IReadOnlyList<BulletinKBKey> specification, IReadOnlyList<string> unknownIds) =
                     await BulletinKbSpecificationBuilder.CreateBulletinKbSpecAsync(
