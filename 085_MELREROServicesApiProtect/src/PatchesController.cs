@@ -144,13 +144,11 @@ namespace MELRERO.Services.Api.Protect
                 return Array.Empty<Vulnerability>();
             }
 
-            IReadOnlyList<Vulnerability> approvedBulletins2 = await Vulnerability.ToVulnerabilitiesAsync(
+            return await Vulnerability.ToVulnerabilitiesAsync(
                     controller,
                     approvedBulletins,
                     cancellationToken)
                 .ConfigureAwait(false);
-
-            return approvedBulletins2;
         }
 
         /// <summary>
@@ -175,13 +173,11 @@ namespace MELRERO.Services.Api.Protect
                 return Array.Empty<Vulnerability>();
             }
 
-            IReadOnlyList<Vulnerability> approvedBulletins2 = await Vulnerability.ToVulnerabilitiesAsync(
+            return await Vulnerability.ToVulnerabilitiesAsync(
                     this,
                     patches,
                     cancellationToken)
                 .ConfigureAwait(false);
-
-            return approvedBulletins2;
         }
 
         private async Task<ApprovedPatch> FindInternalAsync(
