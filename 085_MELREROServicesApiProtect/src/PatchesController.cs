@@ -71,7 +71,7 @@ namespace MELRERO.Services.Api.Protect
                     return BadRequest(string.Format(CultureInfo.CurrentCulture, Properties.Resources.InvalidIdInput_1, String.Join(",", unknownIds)));
                 }
 
-                IReadOnlyList<Vulnerability> approvedBulletins1 = await FindVulnerabilitiesAsync(
+                IReadOnlyList<Vulnerability> filteredBulletins = await FindVulnerabilitiesAsync(
                     this,
                     _connectionString,
                     actualQuery.Count,
@@ -79,7 +79,7 @@ namespace MELRERO.Services.Api.Protect
                     specification,
                     cancellationToken).ConfigureAwait(true);
 
-                return Ok(BulletinKBCveMapping.ToResults(approvedBulletins1, unknownIds, actualQuery, this, RouteName));
+                return Ok(BulletinKBCveMapping.ToResults(filteredBulletins, unknownIds, actualQuery, this, RouteName));
             }
             catch (ContentNotLoadedException ex)
             {
