@@ -25,7 +25,7 @@ namespace MELRERO.Services.Api.Protect {
     internal sealed class DiscoveryFilterAdapter
     {
         #region Fields
-        private readonly IReadOnlyDictionary<Guid, UserCredential> _credentialDictionary2;
+        private readonly IReadOnlyDictionary<Guid, UserCredential> _credentialsById;
         
         private readonly ManagedGroupDetails _managedGroupDetails;
 
@@ -38,11 +38,11 @@ namespace MELRERO.Services.Api.Protect {
 
         private DiscoveryFilterAdapter(
             ManagedGroupDetails managedGroupDetails,
-            IReadOnlyDictionary<Guid, UserCredential> credentialDictionary2,
+            IReadOnlyDictionary<Guid, UserCredential> credentialsById,
             VirtualInfrastructure virtualInfrastructure
             )
         {
-            _credentialDictionary2 = credentialDictionary2;
+            _credentialsById = credentialsById;
             _managedGroupDetails = managedGroupDetails;
             _virtualInfrastructure = virtualInfrastructure;
         }
@@ -92,7 +92,7 @@ namespace MELRERO.Services.Api.Protect {
                 if (filter.AdminCredentialId.HasValue) {
                     if (adminAllowed) {
                         
-                        if (_credentialDictionary2.TryGetValue(filter.AdminCredentialId.Value, out var credential)) {
+                        if (_credentialsById.TryGetValue(filter.AdminCredentialId.Value, out var credential)) {
                             newDiscoveryFilter.SetAdminCredentials(credential);
                         }
                         else {
@@ -108,7 +108,7 @@ namespace MELRERO.Services.Api.Protect {
                 if (filter.ContainerCredentialId.HasValue) {
                     if (containerAllowed) {
                         
-                        if (_credentialDictionary2.TryGetValue(filter.ContainerCredentialId.Value, out var credential)) {
+                        if (_credentialsById.TryGetValue(filter.ContainerCredentialId.Value, out var credential)) {
                             newDiscoveryFilter.SetContainerCredentials(credential);
                         }
                         else {
@@ -152,10 +152,10 @@ namespace MELRERO.Services.Api.Protect {
 
         internal static DiscoveryFilterAdapter Create(
             ManagedGroupDetails managedGroupDetails,
-            IReadOnlyDictionary<Guid, UserCredential> credentialDictionary2,
+            IReadOnlyDictionary<Guid, UserCredential> credentialsById,
             VirtualInfrastructure virtualInfrastructure
             ) {
-            return new DiscoveryFilterAdapter(managedGroupDetails, credentialDictionary2, virtualInfrastructure);
+            return new DiscoveryFilterAdapter(managedGroupDetails, credentialsById, virtualInfrastructure);
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace MELRERO.Services.Api.Protect {
 
                     if (candidateVm.AdminCredentialId.HasValue) {
 
-                        if (_credentialDictionary2.TryGetValue(candidateVm.AdminCredentialId.Value, out var credential)) {
+                        if (_credentialsById.TryGetValue(candidateVm.AdminCredentialId.Value, out var credential)) {
                             details.SetOnlineCredential(credential);
                         }
                         else {
