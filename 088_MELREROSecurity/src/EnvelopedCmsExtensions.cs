@@ -38,6 +38,6 @@ public static class EnvelopedCmsExtensions
         // the certificate's own identifier.
         Func<RecipientInfo, bool> fIsSubjKeyIdentifierRecipient = recipient => recipient.RecipientIdentifier.Type == SubjectIdentifierType.SubjectKeyIdentifier && string.Equals((string) recipient.RecipientIdentifier.Value, X509Certificate2Extensions.GetSubjectKeyIdentifier(accessToCheck), StringComparison.OrdinalIgnoreCase);
         // A message whose recipients use another identifier type never matches here.
-        return Enumerable.Any<System.Security.Cryptography.Pkcs.RecipientInfo>(Enumerable.Cast<System.Security.Cryptography.Pkcs.RecipientInfo>((System.Collections.IEnumerable) cms.RecipientInfos), fIsSubjKeyIdentifierRecipient);
+        return Enumerable.Any<System.Security.Cryptography.Pkcs.RecipientInfo>(Enumerable.Cast<System.Security.Cryptography.Pkcs.RecipientInfo>(cms.RecipientInfos), fIsSubjKeyIdentifierRecipient);
     }
 }

@@ -123,7 +123,7 @@ public static class PasswordAdapter
         envelopedCms1.Decrypt(extraStore);
         // Recipients are rebuilt from scratch, so any earlier recipient not listed here loses
         // access.
-        return ToEnvelopedCms(ToSecureData(envelopedCms, certificateToDecrypt), Enumerable.ToArray<X509Certificate2>((IEnumerable<X509Certificate2>) recipients));
+        return ToEnvelopedCms(ToSecureData(envelopedCms, certificateToDecrypt), Enumerable.ToArray<X509Certificate2>(recipients));
     }
 
     private static ZeroMemoryByteArray Decode(byte[] content)
