@@ -79,14 +79,14 @@ public static class PasswordAdapter
     {
         MELRERO.Core.Argument.NotNullOrEmpty<byte[]>(envelopedCms, nameof (envelopedCms));
         MELRERO.Core.Argument.NotNull<X509Certificate2>(recipient, nameof (recipient));
-        EnvelopedCms envelopedCms1 = new EnvelopedCms();
-        envelopedCms1.Decode(envelopedCms);
+        EnvelopedCms decodedCms = new EnvelopedCms();
+        decodedCms.Decode(envelopedCms);
         X509Certificate2Collection extraStore = new X509Certificate2Collection(recipient);
         // Only the given certificate is offered as extra key material for decryption; a
         // certificate it cannot match makes Decrypt throw.
-        envelopedCms1.Decrypt(extraStore);
+        decodedCms.Decrypt(extraStore);
         // Undoes EncodeIfEmpty, so a stored two-byte marker comes back as an empty secret.
-        using (ZeroMemoryByteArray secureMessage = Decode(envelopedCms1.ContentInfo.Content))
+        using (ZeroMemoryByteArray secureMessage = Decode(decodedCms.ContentInfo.Content))
             return new SecureData(secureMessage);
     }
 
@@ -115,12 +115,12 @@ public static class PasswordAdapter
         MELRERO.Core.Argument.NotNull<byte[]>(envelopedCms, nameof (envelopedCms));
         MELRERO.Core.Argument.NotNull<X509Certificate2>(certificateToDecrypt, nameof (certificateToDecrypt));
         MELRERO.Core.Argument.NotNull<IReadOnlyCollection<X509Certificate2>>(recipients, nameof (recipients));
-        EnvelopedCms envelopedCms1 = new EnvelopedCms();
-        envelopedCms1.Decode(envelopedCms);
+        EnvelopedCms decodedCms = new EnvelopedCms();
+        decodedCms.Decode(envelopedCms);
         X509Certificate2Collection extraStore = new X509Certificate2Collection(certificateToDecrypt);
         // This decrypt checks that the certificate can open the message; the content is then
         // decoded again by ToSecureData.
-        envelopedCms1.Decrypt(extraStore);
+        decodedCms.Decrypt(extraStore);
         // Recipients are rebuilt from scratch, so any earlier recipient not listed here loses
         // access.
         return ToEnvelopedCms(ToSecureData(envelopedCms, certificateToDecrypt), Enumerable.ToArray<X509Certificate2>(recipients));
