@@ -166,9 +166,9 @@ namespace MELRERO.Services.Deployment.Tracker
                     }
                     // Test rollouts get no real rescan. A completed status is submitted for them
                     // directly.
-                    foreach (DeploymentRescanModel model2 in models.Where(IsTestDeployment))
+                    foreach (DeploymentRescanModel testModel in models.Where(IsTestDeployment))
                     {
-                        await SendTestDeployCompleteStatusAsync(model2.DeploymentTrackingInfoList[0], _cts.Token).ConfigureAwait(continueOnCapturedContext: false);
+                        await SendTestDeployCompleteStatusAsync(testModel.DeploymentTrackingInfoList[0], _cts.Token).ConfigureAwait(continueOnCapturedContext: false);
                     }
                 }
             }
