@@ -85,30 +85,30 @@ namespace MELRERO.Services.Api.Protect.Models
             {
                 // A single CVE is wrapped in a one-element array so it goes through the same check
                 // as the list form.
-                var message2 = Validator.Validate(new[] { _cve }, nameof(Cve));
+                var cveResult = Validator.Validate(new[] { _cve }, nameof(Cve));
 
-                if (message2 != null)
+                if (cveResult != null)
                 {
-                    results.Add(message2);
+                    results.Add(cveResult);
                 }
             }
 
             if (_cves != null)
             {
-                var message3 = Validator.Validate(_cves, nameof(Cves));
+                var cvesResult = Validator.Validate(_cves, nameof(Cves));
 
-                if (message3 != null)
+                if (cvesResult != null)
                 {
-                    results.Add(message3);
+                    results.Add(cvesResult);
                 }
 
                 // The list is checked both for its contents and for its length, and each failure
                 // adds its own result.
-                message3 = Validator.ValidateLength(_cves, nameof(Cves));
+                cvesResult = Validator.ValidateLength(_cves, nameof(Cves));
 
-                if (message3 != null)
+                if (cvesResult != null)
                 {
-                    results.Add(message3);
+                    results.Add(cvesResult);
                 }
             }
 
