@@ -94,10 +94,10 @@ namespace MELRERO.AC.EventViewer
       {
         DateTime? customTimeBegin = this.CustomTimeBegin;
         // A missing bound is passed as null, so the format string shows an empty slot for it.
-        object obj1 = customTimeBegin.HasValue ? (object) customTimeBegin.GetValueOrDefault().ToLocalTime().ToString( "G", (IFormatProvider) CultureInfo.CurrentCulture ) : (object) null;
+        object beginText = customTimeBegin.HasValue ? (object) customTimeBegin.GetValueOrDefault().ToLocalTime().ToString( "G", (IFormatProvider) CultureInfo.CurrentCulture ) : (object) null;
         customTimeBegin = this.CustomTimeEnd;
-        object obj2 = customTimeBegin.HasValue ? (object) customTimeBegin.GetValueOrDefault().ToLocalTime().ToString( "G", (IFormatProvider) CultureInfo.CurrentCulture ) : (object) null;
-        return string.Format( (IFormatProvider) CultureInfo.CurrentCulture, Resources.CustomTimePeriodFullName_2, obj1, obj2 );
+        object endText = customTimeBegin.HasValue ? (object) customTimeBegin.GetValueOrDefault().ToLocalTime().ToString( "G", (IFormatProvider) CultureInfo.CurrentCulture ) : (object) null;
+        return string.Format( (IFormatProvider) CultureInfo.CurrentCulture, Resources.CustomTimePeriodFullName_2, beginText, endText );
       }
     }
 
