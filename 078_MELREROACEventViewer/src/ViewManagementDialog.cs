@@ -114,10 +114,9 @@ namespace MELRERO.AC.EventViewer
       if( viewIdToSelect.HasValue )
       {
         BaseListBoxControl lbViews = this.lbViews;
-        int? nullable = viewIdToSelect;
-        int num1 = nullable.Value;
-        int num2 = items.FindIndex( (Predicate<ViewComboItem>) (x => x.View.Id == num1) );
-        lbViews.SelectedIndex = num2;
+        int viewId = viewIdToSelect.Value;
+        int index = items.FindIndex( (Predicate<ViewComboItem>) (x => x.View.Id == viewId) );
+        lbViews.SelectedIndex = index;
       }
       ViewManagementDialog.UpdateListBoxSelection( this.lbViews );
       (( BaseListBoxControl ) this.lbViews).EndUpdate();
