@@ -176,13 +176,13 @@ namespace MELRERO.Services.Deployment.Tracker
             {
                 Trace.Out().Information("Canceled.");
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
                 // Critical exceptions are rethrown from an async void method, which ends the
                 // process. Other errors are logged, and the timer is still re-armed.
-                if (ex2.IsCritical())
+                if (ex.IsCritical())
                     throw;
-                Trace.Out().Error(ex2);
+                Trace.Out().Error(ex);
             }
             finally
             {
