@@ -96,7 +96,7 @@ namespace MELRERO.Services.Deployment
                 {
                     foreach (var workItem in _activeRequests.Values)
                     {
-                        ((IDisposable)workItem).Dispose();
+                        workItem.Dispose();
                     }
 
                     _activeRequests.Clear();

@@ -78,12 +78,12 @@ namespace MELRERO.Services.Import.AssetInventory
                     var assetDefinition = new AssetDefinition(deviceDto.Class, assetValue.Name, (MELRERO.Data.Protect.AssetInventory.Device.AssetType)assetValue.AssetType, assetValue.OrderIndex);
                     // Scalar definitions store the first list entry; array definitions store no
                     // single value and get the non-null entries added below.
-                    var value = assetDefinition.ValueType.IsArrayType() ? null : ((object[])assetValue.ValueList)[0];
+                    var value = assetDefinition.ValueType.IsArrayType() ? null : assetValue.ValueList[0];
                     var detected = _persistModel.AddDetectedDevice(assetDefinition, deviceDto.Instance, value, scanMachineModel);
 
                     if (assetDefinition.ValueType.IsArrayType())
                     {
-                        detected.AddValueList(((object[])assetValue.ValueList).Where(item => item != null));
+                        detected.AddValueList(assetValue.ValueList.Where(item => item != null));
                     }
                 }
                 var netInterface = NetworkInterfaceAdapater.Map(deviceDto, ref instance);
@@ -94,7 +94,7 @@ namespace MELRERO.Services.Import.AssetInventory
                 }
             }
 
-            ((ScanResultBatch)_persistModel).AddNetworkInterface(netInterfaces, scanMachineModel);
+            _persistModel.AddNetworkInterface(netInterfaces, scanMachineModel);
         }
 
         private void MapDetectedSoftware(

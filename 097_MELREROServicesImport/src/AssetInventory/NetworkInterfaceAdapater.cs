@@ -51,8 +51,8 @@ namespace MELRERO.Services.Import.AssetInventory
 
                 // The value list is assumed to be an object array of strings. An empty list is
                 // skipped, and only its first entry is used except for IPAddress.
-                string assetStringValue = ((object[]) assetValue.ValueList).Length > 0
-                    ? (string) ((object[]) assetValue.ValueList)[0]
+                string assetStringValue = assetValue.ValueList.Length > 0
+                    ? (string) assetValue.ValueList[0]
                     : null;
 
                 if (assetStringValue == null)
@@ -66,7 +66,7 @@ namespace MELRERO.Services.Import.AssetInventory
                         // Every address entry is examined, so an adapter keeps one IPv4 and one
                         // IPv6 address.
                         addressesByType =
-                            NetworkInterfaceAdapater.ParseIPAddresses(((object[]) assetValue.ValueList).Cast<string>());
+                            NetworkInterfaceAdapater.ParseIPAddresses(assetValue.ValueList.Cast<string>());
                         break;
                     case "IPSubnet":
                         if (!IPAddress.TryParse(assetStringValue, out subnetMask))

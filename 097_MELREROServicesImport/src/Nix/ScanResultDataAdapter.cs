@@ -129,7 +129,7 @@ namespace MELRERO.Services.Import.Nix
                 AddDeploymentAndImportAuditIfMissing(serializedDeployment,
                                                      deployment,
                                                      scanMachineModel,
-                                                     ((ResolutionEntityDto)machineResult).Id);
+                                                     machineResult.Id);
             }
         }
 
