@@ -43,7 +43,7 @@ using System.Web.Http;
 using DataProtectionScope = System.Security.Cryptography.DataProtectionScope;
 using Resources = MELRERO.Services.Api.Protect.Properties.Resources;
 using Scan = MELRERO.Services.Api.Protect.Models.Scan;
-using TransactionException = MELRERO.Data.DbAccessLayer.TransactionDeadlockException;
+using TransactionDeadlockException = MELRERO.Data.DbAccessLayer.TransactionDeadlockException;
 
 namespace MELRERO.Services.Api.Protect
 {
@@ -108,7 +108,7 @@ namespace MELRERO.Services.Api.Protect
                         deleted = await DeleteInternalAsync(id, scanType, cancellationToken).ConfigureAwait(true);
                         break;
                     }
-                    catch (TransactionException dex)
+                    catch (TransactionDeadlockException dex)
                     {
                         // On the final attempt the deadlock is rethrown, and the outer handler
                         // turns it into 409 Conflict. Earlier attempts are only logged as
@@ -128,7 +128,7 @@ namespace MELRERO.Services.Api.Protect
                 Trace.Out().Error(nfex);
                 return NotFound();
             }
-            catch (TransactionException tdex)
+            catch (TransactionDeadlockException tdex)
             {
                 Trace.Out().Error(tdex);
                 return Conflict();
