@@ -336,13 +336,11 @@ namespace MELRERO.Backup.Protect {
 
 			// Newest first, so when the size cap is hit the oldest recent files are the ones
 			// dropped.
-			var recentFiles = Directory.EnumerateFiles(storePath)
+			return Directory.EnumerateFiles(storePath)
 				.Select(filePath => new FileInfo(filePath))
 				.OrderByDescending(info => info.LastAccessTimeUtc)
 				.Where(info => info.LastAccessTimeUtc >= cuttoff)
 				.TakeWhile(info => (totalSize += info.Length) <= maxTotalSize);
-
-			return recentFiles;
 		}
 
 		private static IEnumerable<string> FindRelatedLanaguageFiles(

@@ -302,11 +302,9 @@ namespace MELRERO.Engines.PowerShell
       var addresses = DnsExtensions.GetHostAddresses(String.Empty);
 
       // We should only have one address for the console.
-      var console = new RealMachine(EnvironmentExtensions.GetComputerName(), null, addresses[0], null, addresses,
+      return new RealMachine(EnvironmentExtensions.GetComputerName(), null, addresses[0], null, addresses,
         EnvironmentExtensions.MachineDomainOrWorkgroup, null, ConnectionMethod.Default, unchecked((ServerFilterTypes)(-1)),
         new Platform(OSType.Windows, 0, null, null), null);
-
-      return console;
     }
 
     private void RunConsoleBeginOrEnd(Boolean isBegin)

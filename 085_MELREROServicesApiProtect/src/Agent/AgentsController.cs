@@ -470,9 +470,7 @@ namespace MELRERO.Services.Api.Protect.Agent
                 await conn.OpenAsync(cancellationToken).ConfigureAwait(false);
 
                 var repo = RepositoryFactory.Current.CreateInstance<IAgentRepository>(conn);
-                var result = await repo.FindAsync(id, cancellationToken).ConfigureAwait(false);
-
-                return result;
+                return await repo.FindAsync(id, cancellationToken).ConfigureAwait(false);
             }
         }
 

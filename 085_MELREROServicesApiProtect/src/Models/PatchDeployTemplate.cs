@@ -179,11 +179,10 @@ namespace MELRERO.Services.Api.Protect.Models
             // count.
             var nextQueryLink = controller.Url.Link( "v1.0_PatchDeployTemplates", new { count = query.Count, id = nextQueryId } );
 
-            var results = Results.Create( models, new Links
+            return Results.Create( models, new Links
                                                   {
                                                       { "next", new Link( nextQueryLink ) }
                                                   } );
-            return results;
         }
 
         /// <summary>

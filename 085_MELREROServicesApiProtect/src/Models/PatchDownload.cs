@@ -81,9 +81,7 @@ namespace MELRERO.Services.Api.Protect.Models
             // An empty culture becomes null so the route leaves the segment out instead of
             // emitting an empty value.
             String selfLink = controller.Url.Link("v1.0_PatchDownloads_Id", new { id, cultureName = String.IsNullOrEmpty(cultureName) ? null : cultureName });
-            var links = new Links { { "self", new Link(selfLink) } };
-
-            return links;
+            return new Links { { "self", new Link(selfLink) } };
         }
 
         internal static Results<PatchDownload> ToResult(DownloadQueryInput query, ApiController controller, Guid? nextUid,

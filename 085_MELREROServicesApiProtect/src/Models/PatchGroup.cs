@@ -144,13 +144,12 @@ namespace MELRERO.Services.Api.Protect.Models
             string self = controller.Url.Link("v1.0_PatchGroups_Id", new { id });
             string patches = controller.Url.Link("v1.0_PatchGroups_Patches", new { id });
             string usedby = controller.Url.Link("v1.0_PatchGroups_UsedBy", new { id });
-            Links links = new Links
+            return new Links
             {
                 { "self", new Link(self) },
                 { "patches", new Link(patches) },
                 { "usedby", new Link(usedby) }
             };
-            return links;
         }
 
         private static PatchGroup[] ToPatchGroupModels(ApiController controller, IReadOnlyList<PatchGroupDetail> patchGroups)

@@ -207,9 +207,7 @@ namespace MELRERO.Services.Api.Protect.Models
         private static Links BuildLinks(ApiController controller, Guid id)
         {
             String selfLink = controller.Url.Link("v1.0_PatchMetadata_Id", new { id });
-            var links = new Links { { "self", new Link(selfLink) } };
-
-            return links;
+            return new Links { { "self", new Link(selfLink) } };
         }
     }
 }

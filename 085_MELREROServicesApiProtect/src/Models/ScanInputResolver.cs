@@ -120,14 +120,12 @@ namespace MELRERO.Services.Api.Protect.Models
 
             // The machines are built while impersonating the caller; ToArray forces the query to
             // run inside the impersonated scope rather than later outside it.
-            var resolverGroup = new ResolvableMachineGroup(WindowsIdentity.RunImpersonated(identity.AccessToken, () =>
+            return new ResolvableMachineGroup(WindowsIdentity.RunImpersonated(identity.AccessToken, () =>
                 (from endpointName in resolverInput.EndpointNames
                  select
                      CreateResolvableMachine(
                         endpointName, actualConnectionMethod, machineCredentialLookup, credentialUser, credential, defaultCred))
                     .ToArray()));
-
-            return resolverGroup;
         }
 
         private static ResolvableMachine CreateResolvableMachine(
@@ -156,13 +154,11 @@ namespace MELRERO.Services.Api.Protect.Models
                 overrides[STEnvironment.CredentialUidPropertyDescriptor.Path] = credentialToUse.Uid;
             }
 
-            var machine = new ResolvableMachine(
+            return new ResolvableMachine(
                 endpointName,
                 credentialToUse?.ToCredential(),
                 (MELRERO.Data.Services.Machines.ConnectionMethod)connectionMethod,
                 overrides);
-
-            return machine;
         }
 
         private static async Task<DiscoveryFilterResult> EvaluateAndExpandMachineGroupsAsync(
@@ -205,9 +201,7 @@ namespace MELRERO.Services.Api.Protect.Models
 
             // The search is limited to credentials that belong to the given user, so an id owned
             // by another user yields null.
-            EnvelopedCmsUserCredential userCred = creds.FirstOrDefault(x => object.Equals(x.Uid, credentialid));
-
-            return userCred;
+            return creds.FirstOrDefault(x => object.Equals(x.Uid, credentialid));
         }
 
         private static async Task<EnvelopedCmsUserCredential> FindUserCredentialAsync(

@@ -119,7 +119,7 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 		/// </summary>
 		internal static PatchDeployment FromDto(DTO dto)
 		{
-			var deploy = new PatchDeployment(
+			return new PatchDeployment(
 				(DeploymentResult)dto.DeployStatus,
 				dto.DeployedServicePackName,
 				dto.DeploymentId,
@@ -131,7 +131,6 @@ namespace MELRERO.Services.Api.Protect.Models.Export
 				(DeploymentState)dto.OverallState,
 				dto.ScheduledTime,
 				dto.Sequence);
-			return deploy;
 		}
 	}
 }

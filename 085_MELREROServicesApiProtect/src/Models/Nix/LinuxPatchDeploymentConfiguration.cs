@@ -222,12 +222,11 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 			var linkUsedByHref = controller.Url.Link("v1.0_Linux_Deployment_Configuration_UsedBy", new { id = configuration.Uid });
 			Link linkUsedBy = new Link(linkUsedByHref);
 
-			var links = new Links
+			return new Links
 			{
 				{"self", linkSelf},
 				{"usedby", linkUsedBy}
 			};
-			return links;
 		}
 		#endregion
 	}

@@ -136,13 +136,12 @@ namespace MELRERO.Services.Api.Protect.Models.Nix
 			var linkPatches = new Link(linkPatchesHref);
 			var linkUsedByHref = controller.Url.Link("v1.0_LinuxPatchGroups_UsedBy", new { id });
 			var linkUsedBy = new Link(linkUsedByHref);
-			var links = new Links
+			return new Links
 			{
 				{"self", linkSelf},
 				{"patches", linkPatches},
 				{"usedby", linkUsedBy}
 			};
-			return links;
 		}
 	}
 }
