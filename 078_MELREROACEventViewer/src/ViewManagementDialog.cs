@@ -63,11 +63,11 @@ namespace MELRERO.AC.EventViewer
       // logic error.
       if( selectedView == null )
         throw new InvalidOperationException( nameof( selectedView ) );
-      bool flag = this.ViewDeleteAsync != null;
+      bool reload = this.ViewDeleteAsync != null;
       // The list is reloaded only when a callback exists and reports success.
-      if( flag )
-        flag = await this.ViewDeleteAsync( this, selectedView.View ).ConfigureAwait( true );
-      if( !flag )
+      if( reload )
+        reload = await this.ViewDeleteAsync( this, selectedView.View ).ConfigureAwait( true );
+      if( !reload )
         return;
       await this.UpdateViewListAsync().ConfigureAwait( true );
     }
@@ -78,10 +78,10 @@ namespace MELRERO.AC.EventViewer
       ViewComboItem selectedView = selectedItem as ViewComboItem;
       if( selectedView == null )
         throw new InvalidOperationException( nameof( selectedView ) );
-      bool flag = this.ViewRenameAsync != null;
-      if( flag )
-        flag = await this.ViewRenameAsync( this, selectedView.View ).ConfigureAwait( true );
-      if( !flag )
+      bool reload = this.ViewRenameAsync != null;
+      if( reload )
+        reload = await this.ViewRenameAsync( this, selectedView.View ).ConfigureAwait( true );
+      if( !reload )
         return;
       // The id is captured before reload so the renamed view stays selected after re-sorting by
       // its new name.
@@ -93,9 +93,9 @@ namespace MELRERO.AC.EventViewer
 
     private void UpdateButtonState()
     {
-      bool flag = (( BaseListBoxControl ) this.lbViews).SelectedItem != null;
-      (( Control ) this.btnDelete).Enabled = flag;
-      (( Control ) this.btnRename).Enabled = flag;
+      bool hasSelection = (( BaseListBoxControl ) this.lbViews).SelectedItem != null;
+      (( Control ) this.btnDelete).Enabled = hasSelection;
+      (( Control ) this.btnRename).Enabled = hasSelection;
     }
 
     private Task UpdateViewListAsync() => this.UpdateViewListAsync( new int?() );
