@@ -366,12 +366,12 @@ namespace MELRERO.Protect.Forms
         }
 
         /// <summary>
-        /// Determines whether the supplied user time is valid i.e. it's not unset and it's
-        /// not more than 4 minutes in the future.
+        /// Determines whether the supplied user time is too soon for a console task i.e. it's set
+        /// and not more than 4 minutes in the future (a past time counts as too soon).
         /// </summary>
-        /// <param name="scheduledTime">The time to validate.</param>
-        /// <returns>True on valid, False otherwise.</returns>
-        internal static bool IsValidConsoleTaskTime(this DateTime? scheduledTime)
+        /// <param name="scheduledTime">The time to check.</param>
+        /// <returns>True when the time is set and too soon, False otherwise.</returns>
+        internal static bool IsTooSoonForConsoleTask(this DateTime? scheduledTime)
         {
             return scheduledTime.HasValue && scheduledTime.Value <= DateTime.Now.AddMinutes(4);
         }

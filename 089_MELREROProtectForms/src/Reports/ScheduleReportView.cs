@@ -170,7 +170,7 @@ namespace MELRERO.Protect.Forms.Reports
                 }
 
                 // The message shown for a true result is the one about the five-minute window.
-                if (runAt.IsValidConsoleTaskTime())
+                if (runAt.IsTooSoonForConsoleTask())
                 {
                     errorMessage = FormResources.ScheduledOperationWithinFiveMinutes;
                     return false;

@@ -397,7 +397,7 @@ namespace MELRERO.Protect.Forms.Workflow
             }
 
             // The run-once time is rejected whenever this extension returns true.
-            if (runOnceDateTime.IsValidConsoleTaskTime())
+            if (runOnceDateTime.IsTooSoonForConsoleTask())
             {
                 STMessageBox.ShowError(this, FormResources.ScheduledOperationWithinFiveMinutes, FormResources.Schedule);
                 return false;

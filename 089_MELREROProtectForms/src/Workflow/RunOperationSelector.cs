@@ -721,7 +721,7 @@ namespace MELRERO.Protect.Forms.Workflow
 
             // A true result here is treated as a time that is too close. The user gets the "within
             // five minutes" error and the run is blocked.
-            if (ViewExtensions.IsValidConsoleTaskTime(scheduledTime))
+            if (ViewExtensions.IsTooSoonForConsoleTask(scheduledTime))
             {
                 STMessageBox.ShowError(this, FormResources.ScheduledOperationWithinFiveMinutes, FormResources.Schedule);
                 return false;
