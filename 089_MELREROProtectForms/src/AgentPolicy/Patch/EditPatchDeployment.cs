@@ -148,13 +148,13 @@ namespace MELRERO.Protect.Forms.AgentPolicy.Patch {
     internal void UpdateDeploymentList(PolicyController controller) {
       // Only deployment template parts are listed, sorted with system items before user items,
       // using the names in ForbiddenItemNames.DeploymentTemplates.
-      var itemgataQuery = controller.GetPartsByType(PolicyPartType.PatchDeploymentTemplate, Configuration.Protect.UserNameForCreatedItems).SortBySystemThenUserItems(ForbiddenItemNames.DeploymentTemplates);
+      var deploymentTemplateParts = controller.GetPartsByType(PolicyPartType.PatchDeploymentTemplate, Configuration.Protect.UserNameForCreatedItems).SortBySystemThenUserItems(ForbiddenItemNames.DeploymentTemplates);
 
       // With no template chosen yet, Guid.Empty is passed as the selection id, so the chooser
       // binds its list with no matching id.
       Guid id = _deploymentOptions?.Uid ?? Guid.Empty;
 
-      ppcDeployOptions.Bind(from part in itemgataQuery
+      ppcDeployOptions.Bind(from part in deploymentTemplateParts
                             select new MELRERO.Protect.Forms.PolicyPartItem(part), id);
     }
 
