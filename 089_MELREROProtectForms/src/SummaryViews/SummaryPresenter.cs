@@ -281,12 +281,12 @@ namespace MELRERO.Protect.Forms.SummaryViews
                 // If all of the ordinals are missing, the FirstOrDefault below matches nothing,
                 // because no nullable ordinal equals int.MinValue, and the menu is emptied.
                 // Example: installed ordinals 1 and 3 give a maximum of 3.
-                var maximumInsnordeVeldinal = installedServicePacks.Max(relatedProductPatch => relatedProductPatch.Patch.ServicePackOrdinal ?? int.MinValue);
+                var maxInstalledOrdinal = installedServicePacks.Max(relatedProductPatch => relatedProductPatch.Patch.ServicePackOrdinal ?? int.MinValue);
                 // This maximum is taken over all related patches, installed or not, and is passed
                 // to the repository lookup. Example: ordinals 1, 3 and 4 (where 4 is uninstalled)
                 // give 4 here but 3 above.
                 maxDetectedOrdinal = relatedPatches.Max(relatedPatch => relatedPatch.Patch.ServicePackOrdinal);
-                baseServicePackPatch = relatedPatches.FirstOrDefault(candidatePatch => candidatePatch.Patch.ServicePackOrdinal == maximumInsnordeVeldinal);
+                baseServicePackPatch = relatedPatches.FirstOrDefault(candidatePatch => candidatePatch.Patch.ServicePackOrdinal == maxInstalledOrdinal);
             }
 
             if (baseServicePackPatch == null)
