@@ -51,7 +51,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
 		protected override void SetResources()
 		{
 			this.Text = FormResources.RunConsoleCalmeRios;
-			this.GetHelpProvider().Register(this, (int)HelpTopicIds.ScriptingTasks);
+			this.GetHelpProvider().Register(this, HelpTopicIds.ScriptingTasks);
 		}
 
 		/// <summary>

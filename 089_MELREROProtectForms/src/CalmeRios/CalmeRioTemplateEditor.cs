@@ -69,7 +69,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
     protected override void SetResources()
     {
       btnHelp.SetImage(SvgImages.Help);
-      GetHelpProvider().Register(this, (int)HelpTopicIds.ConfigureCALMERIOsTemplate);
+      GetHelpProvider().Register(this, HelpTopicIds.ConfigureCALMERIOsTemplate);
     }
 
     /// <summary>
@@ -183,7 +183,7 @@ namespace MELRERO.Protect.Forms.CalmeRios
     /// <param name="e">Event arguments.</param>
     private void BtnHelpClick(object sender, EventArgs e)
     {
-      HelpController.ShowHelp((int)HelpTopicIds.ConfigureCALMERIOsTemplate);
+      HelpController.ShowHelp(HelpTopicIds.ConfigureCALMERIOsTemplate);
     }
 
     /// <summary>

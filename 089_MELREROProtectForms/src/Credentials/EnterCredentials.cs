@@ -101,7 +101,7 @@ namespace MELRERO.Protect.Forms.Credentials
                        ? _state.Caption
                        : FormResources.DefineCredential;
 
-            GetHelpProvider().Register( this, (int) HelpTopicIds.Credentials );
+            GetHelpProvider().Register( this, HelpTopicIds.Credentials );
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace MELRERO.Protect.Forms.Credentials
 
         private void LnkMoreLinkClicked( object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e )
         {
-            HelpController.ShowHelp( (int) HelpTopicIds.CredentialsPermissions );
+            HelpController.ShowHelp( HelpTopicIds.CredentialsPermissions );
         }
 
         private void SaveClick( object sender, EventArgs e )

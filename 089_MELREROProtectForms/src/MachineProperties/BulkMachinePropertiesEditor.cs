@@ -125,7 +125,7 @@ namespace MELRERO.Protect.Forms.MachineProperties
 
         protected override void SetResources()
         {
-            GetHelpProvider().Register(this, (int)HelpTopicIds.BulkMachinePropertiesEditor);
+            GetHelpProvider().Register(this, HelpTopicIds.BulkMachinePropertiesEditor);
             btnHelp.SetImage(SvgImages.Help);
             cboCriticality.BeginUpdate();
             cboCriticality.Items.Clear();
@@ -145,7 +145,7 @@ namespace MELRERO.Protect.Forms.MachineProperties
             cmbConnectionMethod.EndUpdate();
             fpHelpMeChooseConnectionMethod.SetMoreInfoLinkAction(() =>
             {
-                HelpController.ShowHelp((int)HelpTopicIds.ConnectionMethod);
+                HelpController.ShowHelp(HelpTopicIds.ConnectionMethod);
             });
         }
 

@@ -59,7 +59,7 @@ namespace MELRERO.Protect.Forms.Main
         }
         protected override void SetResources()
         {
-            GetHelpProvider().Register(this, (int)HelpTopicIds.Console);
+            GetHelpProvider().Register(this, HelpTopicIds.Console);
         }
 
         #endregion

@@ -157,7 +157,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             object sender,
             EventArgs e)
         {
-            HelpController.ShowHelp((int)HelpTopicIds.MainHypervisor);
+            HelpController.ShowHelp(HelpTopicIds.MainHypervisor);
         }
 
         /// <summary>

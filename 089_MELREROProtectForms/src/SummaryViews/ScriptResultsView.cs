@@ -73,7 +73,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
 
         protected override void SetResources()
         {
-            GetHelpProvider().Bind(this, (int)HelpTopicIds.ITAAssessmentScriptResults);
+            GetHelpProvider().Bind(this, HelpTopicIds.ITAAssessmentScriptResults);
 
             // The export caption is formatted with the current culture from a resource template,
             // so it follows localization.
