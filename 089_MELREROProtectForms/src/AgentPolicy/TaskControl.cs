@@ -162,7 +162,7 @@ namespace MELRERO.Protect.Forms.AgentPolicy
             if (STMessageBox.ShowDeleteQuestion(this, string.Format(System.Globalization.CultureInfo.CurrentCulture, FormResources.TaskPromptForDelete_1, TaskName), FormResources.DeleteTask) == DialogResult.Yes)
             {
                 // e comes from the button click and is passed on unchanged to subscribers.
-                OnTaskDeleted(this, (EventArgs)e!);
+                OnTaskDeleted(this, e!);
             }
         }
 
