@@ -209,7 +209,7 @@ namespace MELRERO.Protect.Forms
 
         internal void CustomDrawGroupRow (RowObjectCustomDrawEventArgs e)
         {
-            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow (e, (GridView) MainGridView, GetImage (
+            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow (e, MainGridView, GetImage (
                 e.Info as GridGroupRowInfo));
         }
 

@@ -48,7 +48,7 @@ namespace MELRERO.Protect.Forms
             // grouped.
             STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(
                 e,
-                (GridView)this.MainGridView,
+                this.MainGridView,
                 GetImage(e.Info as GridGroupRowInfo));
         }
 

@@ -40,7 +40,7 @@ namespace MELRERO.Protect.Forms.Download
             Argument.NotNull(e, "e");
             // Group rows grouped by Status show that status icon, while other groupings pass a
             // null image.
-            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, (GridView)MainGridView, GetImage(e.Info as GridGroupRowInfo));
+            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, MainGridView, GetImage(e.Info as GridGroupRowInfo));
         }
 
         /// <summary>

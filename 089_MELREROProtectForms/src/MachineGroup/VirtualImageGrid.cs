@@ -73,7 +73,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
 
             // The group row takes the same icon as the cell in the grouped column, so grouping by
             // Name or tools status keeps the row icons.
-            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, (GridView) MainGridView,
+            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, MainGridView,
                 GetImage(e.Info as GridGroupRowInfo));
         }
 

@@ -53,7 +53,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
 
             // The group row shows the same icon that the grouped column's cells show.
             STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e,
-                (DevExpress.XtraGrid.Views.Grid.GridView) MainGridView,
+                MainGridView,
                 GetImage(e.Info as GridGroupRowInfo));
         }
 

@@ -37,7 +37,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
       {
          get
          {
-            return ((DevExpress.XtraGrid.Views.Grid.GridView)MainGridView).Columns.Count;
+            return MainGridView.Columns.Count;
          }
       }
       [SuppressMessage(
@@ -55,7 +55,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
       {
          get
          {
-            return ((DevExpress.XtraGrid.Views.Base.BaseView)MainGridView).RowCount;
+            return MainGridView.RowCount;
          }
       }
       [SuppressMessage(
@@ -175,7 +175,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
          // Group rows get a machine-type icon only when grouped by MachineName; for any other
          // column GetImage returns null.
          STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(
-            e, (GridView)MainGridView, GetImage(e.Info as GridGroupRowInfo));
+            e, MainGridView, GetImage(e.Info as GridGroupRowInfo));
       }
 
 

@@ -50,7 +50,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
 
             // When the group row info is not a GridGroupRowInfo, the cast yields null, and
             // GetImage reads e.Column without checking for it.
-            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, (GridView)MainGridView, GetImage(e.Info as GridGroupRowInfo));
+            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, MainGridView, GetImage(e.Info as GridGroupRowInfo));
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
 
             // The image comes from the group row's column, so only rows grouped by power status
             // get an icon; other groupings pass a null image.
-            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, (GridView)MainGridView,
+            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, MainGridView,
                 GetImage(e.Info as GridGroupRowInfo));
         }
 

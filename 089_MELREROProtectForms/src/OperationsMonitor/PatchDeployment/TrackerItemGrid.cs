@@ -54,7 +54,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
             Argument.NotNull(e, nameof(e));
             // GetImage returns null for group columns other than MachineName or State, so those
             // group rows are painted without an icon.
-            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, (GridView)MainGridView, GetImage(e.Info as GridGroupRowInfo));
+            STGridGroupRowPainter.CustomDrawSubjectColumnGroupRow(e, MainGridView, GetImage(e.Info as GridGroupRowInfo));
         }
 
         protected override void WndProc(ref Message m)
