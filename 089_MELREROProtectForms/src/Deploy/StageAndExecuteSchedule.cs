@@ -90,14 +90,14 @@ namespace MELRERO.Protect.Forms.Deploy
       {
         if (this.dtpStageScheduleAt.EditValue == null)
         {
-          STMessageBox.ShowError((IWin32Window) this, FormResources.ScheduledStagingNeedsDateTime, FormResources.Deployment);
+          STMessageBox.ShowError(this, FormResources.ScheduledStagingNeedsDateTime, FormResources.Deployment);
           return false;
         }
         // Only a scheduled execute date is checked against the staging date; with staging
         // scheduled and execution immediate, at reboot or not done, the stage date alone passes.
         if (executeType == MELRERO.Data.Protect.Deployments.DeploymentType.Scheduled && this.dtpInstallSchedule.EditValue == null)
         {
-          STMessageBox.ShowError((IWin32Window) this, FormResources.ScheduledDeploymentNeedsDateTime, FormResources.Deployment);
+          STMessageBox.ShowError(this, FormResources.ScheduledDeploymentNeedsDateTime, FormResources.Deployment);
           return false;
         }
         DateTime? executeDate = executeType == MELRERO.Data.Protect.Deployments.DeploymentType.Scheduled ? new DateTime?(this.dtpInstallSchedule.DateTime) : new DateTime?();
@@ -107,7 +107,7 @@ namespace MELRERO.Protect.Forms.Deploy
       {
         if (this.dtpInstallSchedule.EditValue == null)
         {
-          STMessageBox.ShowError((IWin32Window) this, FormResources.ScheduledDeploymentNeedsDateTime, FormResources.Deployment);
+          STMessageBox.ShowError(this, FormResources.ScheduledDeploymentNeedsDateTime, FormResources.Deployment);
           return false;
         }
         DateTime? stageDate = stagingType == MELRERO.Data.Protect.Deployments.StageType.Scheduled ? new DateTime?(this.dtpStageScheduleAt.DateTime) : new DateTime?();
@@ -127,11 +127,11 @@ namespace MELRERO.Protect.Forms.Deploy
       this.dtpStageScheduleAt.MinDate = dtCurrTime.AddMinutes(5.0);
       // Pickers start empty so a scheduled choice without a picked date is caught in IsValid
       // rather than silently using the minimum.
-      this.dtpStageScheduleAt.EditValue = (object) null;
+      this.dtpStageScheduleAt.EditValue = null;
       this.dtpStageScheduleAt.Enabled = false;
       this.rbInstallImmediate.Checked = true;
       this.dtpInstallSchedule.MinDate = dtCurrTime.AddMinutes(6.0);
-      this.dtpInstallSchedule.EditValue = (object) null;
+      this.dtpInstallSchedule.EditValue = null;
       this.dtpInstallSchedule.Enabled = false;
       return Task.CompletedTask;
     }
@@ -202,7 +202,7 @@ namespace MELRERO.Protect.Forms.Deploy
           // install" choice selected and the when-options disabled.
           this.rbInstall.Checked = true;
           this.rbInstallSchedule.Checked = true;
-          this.dtpInstallSchedule.EditValue = (object) executionDate;
+          this.dtpInstallSchedule.EditValue = executionDate;
           break;
         case MELRERO.Data.Protect.Deployments.DeploymentType.Immediate:
           this.rbInstall.Checked = true;
@@ -236,7 +236,7 @@ namespace MELRERO.Protect.Forms.Deploy
           break;
         case MELRERO.Data.Protect.Deployments.StageType.Scheduled:
           this.rbStageScheduleAt.Checked = true;
-          this.dtpStageScheduleAt.EditValue = (object) stageDate;
+          this.dtpStageScheduleAt.EditValue = stageDate;
           break;
       }
       this.dtpStageScheduleAt.Enabled = this.rbStageScheduleAt.Checked;
@@ -247,7 +247,7 @@ namespace MELRERO.Protect.Forms.Deploy
       EventHandler<ExecuteOptionEventArgs> executeOptionChanged = this.ExecuteOptionChanged;
       if (executeOptionChanged == null)
         return;
-      executeOptionChanged((object) this, new ExecuteOptionEventArgs(this.rbInstallDoNot.Checked, this.rbInstallAtReboot.Checked));
+      executeOptionChanged(this, new ExecuteOptionEventArgs(this.rbInstallDoNot.Checked, this.rbInstallAtReboot.Checked));
     }
 
     private void RbInstallOptionCheckChanged(object sender, EventArgs e)
