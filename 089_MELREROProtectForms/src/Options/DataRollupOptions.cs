@@ -140,8 +140,8 @@ namespace MELRERO.Protect.Forms.Options
             }
 
             txtRollupHostname.Text = _environmentSettings.RollupServerName;
-            ((SpinEdit)numRollupPort).UpgradeValue(_environmentSettings.RollupServerPort);
-            ((SpinEdit)numRollupIntervalMinutes).UpgradeValue(_environmentSettings.RollupInterval.TotalMinutes);
+            numRollupPort.UpgradeValue(_environmentSettings.RollupServerPort);
+            numRollupIntervalMinutes.UpgradeValue(_environmentSettings.RollupInterval.TotalMinutes);
 
             // A registered target is locked and can only be changed through Edit or Unregister.
             txtRollupHostname.Enabled = !isRegistered;

@@ -384,7 +384,7 @@ namespace MELRERO.Protect.Forms.Options
         private async Task UpdateCredentialListsAsync(object sender)
         {
             var controls = new[] { this.uxEmailServiceCredentials };
-            foreach (var control in ((IEnumerable<AssignCredential>)controls).Where(c => !ReferenceEquals(sender, c)))
+            foreach (var control in controls.Where(c => !ReferenceEquals(sender, c)))
             {
                 await control.SetCredentialsAndSelectAsync(
                     control.SelectedCredential,

@@ -21,7 +21,7 @@ namespace MELRERO.Protect.Forms.Reports {
         }
 
         public ReportCategory Category {
-            get { return ((BaseReportDefinition)_definition).OperationType; }
+            get { return _definition.OperationType; }
         }
 
         public ManualReportDefinition Definition {
@@ -29,7 +29,7 @@ namespace MELRERO.Protect.Forms.Reports {
         }
 
         public string Description {
-            get { return ((BaseReportDefinition)_definition).Description; }
+            get { return _definition.Description; }
         }
 
         [Localizable(true)]
