@@ -262,10 +262,10 @@ namespace MELRERO.Protect.Forms
 
 			var title = FormResources.DeleteSelectedFiles;
 			var instruction = string.Format(CultureInfo.CurrentCulture, FormResources.YouHaveSelectedXToDelete_1, itemCount);
-			var percipient = count > 1
+			var patchPhrase = count > 1
 				? FormResources.ThesePatches
 				: FormResources.ThisPatch;
-			var note = string.Format(CultureInfo.CurrentCulture, FormResources.AllLanguagesWillBeDeleted, percipient);
+			var note = string.Format(CultureInfo.CurrentCulture, FormResources.AllLanguagesWillBeDeleted, patchPhrase);
 			var deleteButton = TaskDialogButtons.DeleteNoUndo;
 
 			var answer = TaskDialog.ShowStandardButtons(owner, title, instruction, note, deleteButton, TaskDialogButtons.Cancel);
