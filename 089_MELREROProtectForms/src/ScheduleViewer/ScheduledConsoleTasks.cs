@@ -606,14 +606,14 @@ namespace MELRERO.Protect.Forms.ScheduleViewer
         {
             bool userCanScan = ClientPermissions.CanScan;
             bool userCanDeploy = ClientPermissions.CanDeploy;
-            // Despite its name, this holds the report-only role. It is combined with scan and
-            // deploy permission below to decide whether the reports tab is kept.
-            bool userCanReport = SecurityRoles.IsPatchReportOnly;
+            // The report-only role is combined with scan and deploy permission below to decide
+            // whether the reports tab is kept.
+            bool userIsReportOnly = SecurityRoles.IsPatchReportOnly;
             bool userCanConfig = ClientPermissions.CanModifyConfiguration;
 
             // The reports tab is visible to anyone who can scan or deploy, or who has the
             // report-only role.
-            bool userCanReportOnly = userCanScan || userCanDeploy || userCanReport;
+            bool userCanSeeReports = userCanScan || userCanDeploy || userIsReportOnly;
 
             if (!userCanScan)
             {
@@ -625,7 +625,7 @@ namespace MELRERO.Protect.Forms.ScheduleViewer
                 navTypes.RemovePage(tpPatchDeployments);
             }
 
-            if (!userCanReportOnly)
+            if (!userCanSeeReports)
             {
                 navTypes.RemovePage(tpReports);
             }
