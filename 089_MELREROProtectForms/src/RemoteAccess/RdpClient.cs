@@ -189,10 +189,9 @@ namespace MELRERO.Protect.Forms.RemoteAccess
 
         private async void ViewerOnDisconnected(Object sender, IMsTscAxEvents_OnDisconnectedEvent e)
         {
-            // These literals equal DisconnectReasonLocalNotError, DisconnectReasonRemoteByUser and
-            // DisconnectReasonByServer, so a local, user-initiated or server-side disconnect
-            // closes the window without an error box and never reaches the retry logic.
-            if (e.discReason == 2 || e.discReason == 3 || e.discReason == 1)
+            // A local, user-initiated or server-side disconnect closes the window without an
+            // error box and never reaches the retry logic.
+            if (e.discReason == DisconnectReasonRemoteByUser || e.discReason == DisconnectReasonByServer || e.discReason == DisconnectReasonLocalNotError)
             {
                 SendCloseMessage();
                 return;
