@@ -32,9 +32,7 @@ namespace MELRERO.Protect.Forms
 			// Rejects out-of-range row or column before the element lookup.
 			ViewExtensions.ValidateGetItem(this, row, column);
 
-			IRawElementProviderSimple result = FindElement<int, DeploymentItem>(row, column);
-
-			return result;
+			return FindElement<int, DeploymentItem>(row, column);
 		}
 
 		int IGridProvider.RowCount => MainGridView.RowCount;

@@ -307,13 +307,12 @@ namespace MELRERO.Protect.Forms
         /// </summary>
         private static PatchSearchInput GetSelectedPatchTypes()
         {
-            var filters = new PatchSearchInput(
+            return new PatchSearchInput(
                 0,
                 new MELRERO.Engines.Policy.Capabilities.Patch.PatchSeverity[1],
                 new MELRERO.Engines.Policy.Capabilities.Patch.PatchSeverity[1],
                 false, 
                 UI.Controllers.Configuration.Protect.PatchViewShowServicePacks);
-            return filters;
         }
 
         private IReadOnlyList<ProductVersion> GetSelectedProductVersions()

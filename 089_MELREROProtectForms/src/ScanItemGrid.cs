@@ -36,9 +36,7 @@ namespace MELRERO.Protect.Forms
 			// Rejects out-of-range row or column before the element lookup.
 			ViewExtensions.ValidateGetItem(this, row, column);
 
-			IRawElementProviderSimple result = FindElement<int, ScanItem>(row, column);
-
-			return result;
+			return FindElement<int, ScanItem>(row, column);
 		}
 
 		int IGridProvider.RowCount => MainGridView.RowCount;

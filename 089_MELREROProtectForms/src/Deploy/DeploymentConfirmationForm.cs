@@ -225,8 +225,7 @@ namespace MELRERO.Protect.Forms.Deploy
         private PatchDeployTemplate GetSelectedDeploymentTemplate()
         {
             var templateItem = (PatchDeploymentTemplateSummaryItem) cmbDeployTemplates.SelectedItem;
-            var template = (PatchDeployTemplate) templateItem?.Data;
-            return template;
+            return (PatchDeployTemplate) templateItem?.Data;
         }
 
         private async Task<DeploymentTemplate> GetSelectedDeploymentTemplateAsync()

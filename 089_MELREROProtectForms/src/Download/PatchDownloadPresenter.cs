@@ -249,8 +249,7 @@ namespace MELRERO.Protect.Forms.Download
 		internal static string FindCultureDisplayName(System.Collections.Generic.IEnumerable<MELRERO.Data.CatalogData.PatchPackaging.ContentLanguage> supportedLanguages, DownloadablePatch fileInformation)
 		{
 			// Returns null when no supported language lists the patch culture among its regions.
-			var name = supportedLanguages.FirstOrDefault(sl => sl.Regions.Any(culture => fileInformation.Culture.Equals(culture)))?.Name;
-			return name;
+			return supportedLanguages.FirstOrDefault(sl => sl.Regions.Any(culture => fileInformation.Culture.Equals(culture)))?.Name;
 		}
 
 		/// <summary>

@@ -411,9 +411,7 @@ namespace MELRERO.Protect.Forms.Email
 
         internal int[] GetSelectedRecipientIds()
         {
-            var result = CheckedItems.Select(recipient => recipient.Id).ToArray();
-
-            return result;
+            return CheckedItems.Select(recipient => recipient.Id).ToArray();
         }
 
         internal void HideCloseButton()

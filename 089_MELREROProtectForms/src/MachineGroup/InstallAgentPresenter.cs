@@ -78,12 +78,11 @@ namespace MELRERO.Protect.Forms.MachineGroup
 
             // The Where call has already dropped everything that is not a PhysicalSystem. OfType
             // then only changes the element type so that Data can be read.
-            var supportedFilters = machineGroupMembersForAgentInstallation
+            return machineGroupMembersForAgentInstallation
                 .Where(AgentInstallationAllowed)
                 .OfType<PhysicalSystem>()
                 .Select(system => system.Data)
                 .ToArray();
-            return supportedFilters;
         }
     }
 }

@@ -860,8 +860,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
 
         private IReadOnlyCollection<ManagedGroupMember> GetSelectedDiscoveryFilters()
         {
-            var selectedItems = gdDiscoveryFilters.GetSelectedEntities<string, ManagedGroupMember>();
-            return selectedItems;
+            return gdDiscoveryFilters.GetSelectedEntities<string, ManagedGroupMember>();
         }
 
         /// <summary>
@@ -1163,8 +1162,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
 
             using (new WaitCursor())
             {
-                var result = await _presenter.SaveCurrentManagedGroupAsync(cancellationToken).ConfigureAwait(true);
-                return result;
+                return await _presenter.SaveCurrentManagedGroupAsync(cancellationToken).ConfigureAwait(true);
             }
         }
 

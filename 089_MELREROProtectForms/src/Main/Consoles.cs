@@ -140,8 +140,7 @@ namespace MELRERO.Protect.Forms.Main
         {
             var selectedItem = GetSelectedViewItem();
             // Returns null when no console has the selected item's Id.
-            var selectedConsole = _consoleIdentities.FirstOrDefault(ci => ci.Id == selectedItem.Value);
-            return selectedConsole;
+            return _consoleIdentities.FirstOrDefault(ci => ci.Id == selectedItem.Value);
         }
 
         private ComboBoxItem<int> GetSelectedViewItem()

@@ -494,9 +494,7 @@ namespace MELRERO.Protect.Forms.Main
         private static string ShowPatchPercentage(int managedCount, int totalCount)
         {
             float result = totalCount == 0 ? 0.0F : (float)managedCount / (float)totalCount;
-            string text = ViewExtensions.FormatAsIntegerPercent(FormResources.PatchMachinesAssessed_1, result);
-
-            return text;
+            return ViewExtensions.FormatAsIntegerPercent(FormResources.PatchMachinesAssessed_1, result);
         }
 
         private void StartLoadingIndicator()

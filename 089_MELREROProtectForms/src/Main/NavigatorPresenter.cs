@@ -29,8 +29,7 @@ namespace MELRERO.Protect.Forms.Main
 
 
             // An empty root yields a leading backslash, which is not trimmed here.
-            var path = string.Format(CultureInfo.InvariantCulture, @"{0}\{1}", newPathRoot, nodePath);
-            return path;
+            return string.Format(CultureInfo.InvariantCulture, @"{0}\{1}", newPathRoot, nodePath);
         }
 
         /// <summary>
@@ -41,8 +40,7 @@ namespace MELRERO.Protect.Forms.Main
         {
             var newPath = newPathRoot.Trim('\\');
             var nodePath = originalFullPath.RemoveFirst(originalPath).Trim('\\');
-            var path = string.Format(CultureInfo.InvariantCulture, @"{0}\{1}", newPath, nodePath).Trim('\\');
-            return path;
+            return string.Format(CultureInfo.InvariantCulture, @"{0}\{1}", newPath, nodePath).Trim('\\');
         }
 
 

@@ -419,8 +419,7 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
         /// </summary>
         private PowerStateItem FindExistingViewItem(Guid controllerId, Guid machineId)
         {
-            var item = _items.FirstOrDefault(task => task.ControllerId == controllerId && task.UniqueId == machineId);
-            return item;
+            return _items.FirstOrDefault(task => task.ControllerId == controllerId && task.UniqueId == machineId);
         }
 
         /// <summary>
@@ -429,15 +428,13 @@ namespace MELRERO.Protect.Forms.OperationsMonitor
         /// </summary>
         private PowerStateItem FindExistingViewItem(Guid controllerId, int machineId)
         {
-            var item = _items.FirstOrDefault(task => task.ControllerId == controllerId &&
+            return _items.FirstOrDefault(task => task.ControllerId == controllerId &&
                                                                        task.ManagedMachineId == machineId);
-            return item;
         }
 
         private PowerStateItem[] FindExistingViewItems(Guid controllerId)
         {
-            var items = _items.Where(task => task.ControllerId == controllerId).ToArray();
-            return items;
+            return _items.Where(task => task.ControllerId == controllerId).ToArray();
         }
 
         private void GvPowerStateTasksCustomDrawCell(object sender, RowCellCustomDrawEventArgs e)

@@ -345,8 +345,7 @@ namespace MELRERO.Protect.Forms.Options
         private static HashSet<string> LoadPreviousAliases()
         {
             var allNames = ConsoleCertificateManager.FindConsoleCertificateSubjectAlternativeNames().GetAllNames();
-            var existing = new HashSet<string>(allNames, StringComparer.OrdinalIgnoreCase);
-            return existing;
+            return new HashSet<string>(allNames, StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>

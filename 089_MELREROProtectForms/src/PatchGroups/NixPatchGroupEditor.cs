@@ -371,9 +371,7 @@ namespace MELRERO.Protect.Forms.PatchGroups {
         }
 
         private IReadOnlyCollection<PatchItem> GetSelectedAllPatchItems() {
-            IReadOnlyCollection<PatchItem> selectedPatchItems =
-                gdAllPatches.GetSelectedEntities<Guid, PatchItem>();
-            return selectedPatchItems;
+            return gdAllPatches.GetSelectedEntities<Guid, PatchItem>();
         }
 
         private ValueTuple<IReadOnlyCollection<PatchType>, IReadOnlyCollection<PatchSeverity>>
@@ -409,9 +407,7 @@ namespace MELRERO.Protect.Forms.PatchGroups {
         }
 
         private IReadOnlyCollection<PatchItem> GetSelectedIncludedPatchItems() {
-            IReadOnlyCollection<PatchItem> selectedPatchItems =
-                gdIncludedPatches.GetSelectedEntities<Guid, PatchItem>();
-            return selectedPatchItems;
+            return gdIncludedPatches.GetSelectedEntities<Guid, PatchItem>();
         }
 
         private void PopulatePatchTypeList() {

@@ -25,7 +25,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
         {
             // Products that share an end-of-life link collapse to one Uri. Empty or missing links
             // are skipped, and each remaining link must be absolute.
-            var hashSet = patches
+            return patches
     .SelectMany(patch => patch.SelectProducts(patchState.Model))
     .Distinct()
     .Select(product => product.EndOfLifeLocation)
@@ -33,8 +33,6 @@ namespace MELRERO.Protect.Forms.SummaryViews
     .Distinct()
     .Select(x => UriPool.Select(x, UriKind.Absolute))
     .ToHashSet();
-
-            return hashSet;
         }
         internal static Task<List<string>> BuildDistinctProductListAsync(WindowsPatchCatalog model, IEnumerable<PatchComposite> patches)
         {

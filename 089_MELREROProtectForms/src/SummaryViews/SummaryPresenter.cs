@@ -1020,8 +1020,7 @@ namespace MELRERO.Protect.Forms.SummaryViews
             var cred = await UI.Controllers.Credentials.CredentialController.Create()
                          .FindDefaultCredentialAsync(cancellationToken).ConfigureAwait(false);
 
-            var groupController = await MachineGroupController.CreateAsync(group.Name, cred, cancellationToken).ConfigureAwait(false);
-            return groupController;
+            return await MachineGroupController.CreateAsync(group.Name, cred, cancellationToken).ConfigureAwait(false);
         }
 
         private static bool PromptForExportFilename(IWin32Window owner, IReadOnlyCollection<BusinessObjects.Patch.PatchBase> patches, out string fileName)
