@@ -56,10 +56,10 @@ namespace MELRERO.Protect.Forms.MachineGroup
             else if (string.Equals(e.Column.FieldName, nameof(CachedVirtualMachine.ToolsVersionStatusText),
                          StringComparison.OrdinalIgnoreCase))
             {
-                var visual = MainGridView.GetItem<CachedVirtualMachine>(e);
+                var virtualMachine = MainGridView.GetItem<CachedVirtualMachine>(e);
                 // The icon comes from the status value, not the text, so localized status text
                 // never changes which image is shown.
-                STGridView.DrawCell(visual.ToolsVersionStatusText, e, visual.ToolsVersionStatusValue.ToImage());
+                STGridView.DrawCell(virtualMachine.ToolsVersionStatusText, e, virtualMachine.ToolsVersionStatusValue.ToImage());
             }
         }
 
