@@ -335,11 +335,11 @@ namespace MELRERO.Protect.Forms.SummaryViews
                                                 _allMachines.Remove(current);
                                             }
                                         }
-                                        foreach (Machine current2 in updated)
+                                        foreach (Machine updatedMachine in updated)
                                         {
                                             // This adds a machine, or replaces the stale instance
                                             // with the fresh one under the same key.
-                                            _allMachines[current2] = current2;
+                                            _allMachines[updatedMachine] = updatedMachine;
                                         }
                                     }, CancellationToken.None);
             return updated;
