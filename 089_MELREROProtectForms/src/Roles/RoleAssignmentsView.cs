@@ -189,20 +189,20 @@ internal sealed class RoleAssignmentsView : STForm
       // The domain is cut to 15 characters before storing and before the duplicate lookup; for
       // example, a 20-character domain keeps only its first 15.
       var domain = account.Domain.Chop(15);
-      var user1 = account.UserName;
-      Trace.Out().Verbose("Domain {0}/{1}, User: {2}", domain, account.Domain, user1);
+      var userName = account.UserName;
+      Trace.Out().Verbose("Domain {0}/{1}, User: {2}", domain, account.Domain, userName);
 
-      var existing = _state.FindUser(domain, user1);
+      var existing = _state.FindUser(domain, userName);
       if (existing != null && !ReferenceEquals(existing, user))
          {
-         var message = string.Format(CultureInfo.CurrentCulture, FormResources.User_X_AlreadyExists, string.Format(CultureInfo.InvariantCulture, "{0}\\{1}", domain, user1));
+         var message = string.Format(CultureInfo.CurrentCulture, FormResources.User_X_AlreadyExists, string.Format(CultureInfo.InvariantCulture, "{0}\\{1}", domain, userName));
          STMessageBox.ShowError(this, message, FormResources.AdministerRolesCaption);
          return;
          }
 
       user.Role = editor.GetSelectedRole();
       user.Domain = domain;
-      user.UserName = user1;
+      user.UserName = userName;
 
       BuildGrid();
       _isDirty = true;
