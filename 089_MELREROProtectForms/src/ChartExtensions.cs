@@ -58,10 +58,10 @@ namespace MELRERO.Protect.Forms
                 view.PointMarkerOptions.Kind = MarkerKind.Circle;
             }
  
-            var view2 = series.View as LineSeriesView;
-            if(view2 != null)
+            var lineView = series.View as LineSeriesView;
+            if(lineView != null)
             {
-                view2.MarkerVisibility = DevExpress.Utils.DefaultBoolean.True;
+                lineView.MarkerVisibility = DevExpress.Utils.DefaultBoolean.True;
             }
  
             return series;
