@@ -347,9 +347,9 @@ namespace MELRERO.Data.CatalogData.PatchPackaging
             // dropped.
             LazyInitializer.EnsureInitialized<Tuple<Dictionary<ContentCultureInfo, Uri>, Dictionary<ContentCultureInfo, Uri>>>(ref this._languageUrls, delegate
             {
-                var dictionary = new Dictionary<ContentCultureInfo, Uri>();
+                var languageUrls = new Dictionary<ContentCultureInfo, Uri>();
                 
-                var dictionary2 = new Dictionary<ContentCultureInfo, Uri>();
+                var generalizedLanguageUrls = new Dictionary<ContentCultureInfo, Uri>();
 
                 foreach (var patchDownloadDescriptor in this._downloadFiles)
                 {
@@ -368,18 +368,18 @@ namespace MELRERO.Data.CatalogData.PatchPackaging
                         {
                             // Every region of the language gets the same URL. When two descriptors
                             // cover one region, the later descriptor in _downloadFiles wins.
-                            dictionary[contentCultureInfo] = vendorUri;
+                            languageUrls[contentCultureInfo] = vendorUri;
                         }
 
                         // The generalized map keeps one entry per language, keyed by its first
                         // region. A language with no regions throws here.
                         var key = contentLanguage.Regions[0];
                         
-                        dictionary2[key] = vendorUri;
+                        generalizedLanguageUrls[key] = vendorUri;
                     }
                 }
 
-                return Tuple.Create(dictionary, dictionary2);
+                return Tuple.Create(languageUrls, generalizedLanguageUrls);
             });
         }
     }
