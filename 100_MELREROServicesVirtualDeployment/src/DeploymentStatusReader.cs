@@ -194,19 +194,19 @@ namespace MELRERO.Services.VirtualDeployment
             // to local time.
             DateTime                timeStamp     = DateTime.Parse(deploymentData[5], CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
             TrackerStatus?          patchResult   = !String.IsNullOrEmpty(deploymentData[8]) ? (TrackerStatus?) int.Parse(deploymentData[8], CultureInfo.InvariantCulture) : (TrackerStatus?) null;    
-            MachineDeploymentStatus status2 = new MachineDeploymentStatus(deploymentId, machineId, (TrackerStatus) status, patchStatus, message, (OverallTrackerState) overallState, sequence, timeStamp, patchResult);
+            MachineDeploymentStatus machineDeploymentStatus = new MachineDeploymentStatus(deploymentId, machineId, (TrackerStatus) status, patchStatus, message, (OverallTrackerState) overallState, sequence, timeStamp, patchResult);
             
-            Trace.Out().Verbose("{0}|{1}|{2}|{3}|{4}|{5:o}|{6}|{7}|{8}|{9}<", currentMessageType, status2.DeploymentId, status2.MachineId, (int) status2.Status, (int) status2.OverallState, status2.Timestamp, status2.Message, status2.NativeCode, (int) status2.PatchStatus.GetValueOrDefault(), status2.Sequence);
+            Trace.Out().Verbose("{0}|{1}|{2}|{3}|{4}|{5:o}|{6}|{7}|{8}|{9}<", currentMessageType, machineDeploymentStatus.DeploymentId, machineDeploymentStatus.MachineId, (int) machineDeploymentStatus.Status, (int) machineDeploymentStatus.OverallState, machineDeploymentStatus.Timestamp, machineDeploymentStatus.Message, machineDeploymentStatus.NativeCode, (int) machineDeploymentStatus.PatchStatus.GetValueOrDefault(), machineDeploymentStatus.Sequence);
 
             // The flag is overwritten by every machine record, so it reflects only the most recent
             // one. A later non-final record clears it again.
-            _deploymentComplete = ((status2.Status == TrackerStatus.Finished) || (status2.OverallState == OverallTrackerState.Cancelled) || (status2.OverallState == OverallTrackerState.Failed));
+            _deploymentComplete = ((machineDeploymentStatus.Status == TrackerStatus.Finished) || (machineDeploymentStatus.OverallState == OverallTrackerState.Cancelled) || (machineDeploymentStatus.OverallState == OverallTrackerState.Failed));
 
             // A finishing, cancelled or failed record is never queued, so the parent service
             // receives no machine record for that final state.
             if(DeploymentComplete == false)
             {
-                _machineDeploymentStatusQueue.Enqueue(status2);
+                _machineDeploymentStatusQueue.Enqueue(machineDeploymentStatus);
             }
         }
 
@@ -227,11 +227,11 @@ namespace MELRERO.Services.VirtualDeployment
             TrackerStatus         status           = (TrackerStatus) int.Parse(deploymentData[4], CultureInfo.InvariantCulture);
             OverallTrackerState   overallState     = (OverallTrackerState) int.Parse(deploymentData[5], CultureInfo.InvariantCulture);
             DateTime              timeStamp        = DateTime.Parse(deploymentData[7], CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
-            PatchDeploymentStatus status2          = new PatchDeploymentStatus(deploymentId, machineId, nativeCode, overallState, patchId, sequence, status, timeStamp);
+            PatchDeploymentStatus patchDeploymentStatus = new PatchDeploymentStatus(deploymentId, machineId, nativeCode, overallState, patchId, sequence, status, timeStamp);
 
-            _patchDeploymentStatusQueue.Enqueue(status2);
+            _patchDeploymentStatusQueue.Enqueue(patchDeploymentStatus);
 
-            Trace.Out().Verbose("{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7:o}|{8}<", currentMessageType, status2.DeploymentId, status2.MachineId, status2.PatchId, (int) status2.Status, (int) status2.OverallState, status2.Sequence, status2.Timestamp, status2.NativeCode);
+            Trace.Out().Verbose("{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7:o}|{8}<", currentMessageType, patchDeploymentStatus.DeploymentId, patchDeploymentStatus.MachineId, patchDeploymentStatus.PatchId, (int) patchDeploymentStatus.Status, (int) patchDeploymentStatus.OverallState, patchDeploymentStatus.Sequence, patchDeploymentStatus.Timestamp, patchDeploymentStatus.NativeCode);
         }
 
         /// <summary>
