@@ -381,16 +381,16 @@ namespace Teltero.AM
 
 				// The first read creates and stores a dictionary, so a get changes object state
 				// without raising Changed or opening a transaction.
-				DeviceDictionary something = DeviceDictionary.ManufactureInstance();
-				if (something != null)
+				DeviceDictionary devices = DeviceDictionary.ManufactureInstance();
+				if (devices != null)
 				{
 					// Subscribe to events on the child Devices
-					m_objects[DevicesSchemaName] = something;
-					this.SubscribeToChildObject(DevicesSchemaName, something);
+					m_objects[DevicesSchemaName] = devices;
+					this.SubscribeToChildObject(DevicesSchemaName, devices);
 				}
 
 				// May or may not be null
-				return (DeviceDictionary)something;
+				return (DeviceDictionary)devices;
 
 			}
 		}
