@@ -38,15 +38,15 @@ namespace Brisafen.AM
 			/// </summary>
 			static public new PDMReportingServer ManufactureInstance()
 			{
-				PDMReportingServer cache = null;
+				PDMReportingServer instance = null;
 				// Check if we have a dynamic subclass of PDMReportingServer, if we do use that, else just use an AM.PDMReportingServer
 				if (PDMReportingServer.SubClassAssembly != null && PDMReportingServer.SubClassName != null && PDMReportingServer.SubClassName.Length > 0)
 				{
 					// An unknown SubClassName gives a null type here and fails before the explicit
 					// null check.
 					Type myType = PDMReportingServer.SubClassAssembly.GetType(PDMReportingServer.SubClassName);
-					cache = myType.InvokeMember("ManufactureInstance", BindingFlags.InvokeMethod, null, null, null) as PDMReportingServer;
-					if (cache == null)
+					instance = myType.InvokeMember("ManufactureInstance", BindingFlags.InvokeMethod, null, null, null) as PDMReportingServer;
+					if (instance == null)
 					{
 						// Do Nothing:
 						// We let the code generator auto-generate any required dependancies using the InvokeMemberMethod
@@ -57,17 +57,17 @@ namespace Brisafen.AM
 				}
 				else
 				{
-					cache = new PDMReportingServer();
+					instance = new PDMReportingServer();
 				}
-				if (cache == null)
+				if (instance == null)
 				{
 					// "ERROR: Failed to create an instance of class PDMReportingServer"
 					throw new AomApplicationException("ERROR: Failed to create an instance of class PDMReportingServer");
 				}
 
-				cache.Reset();
+				instance.Reset();
 
-				return cache;
+				return instance;
 			}
 		#endregion
 

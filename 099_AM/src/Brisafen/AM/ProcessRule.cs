@@ -35,7 +35,7 @@ namespace Brisafen.AM
 			/// </summary>
 			static public new ProcessRule ManufactureInstance()
 			{
-				ProcessRule cache = null;
+				ProcessRule instance = null;
 				// Check if we have a dynamic subclass of ProcessRule, if we do use that, else just use an AM.ProcessRule
 				if (ProcessRule.SubClassAssembly != null && ProcessRule.SubClassName != null && ProcessRule.SubClassName.Length > 0)
 				{
@@ -46,8 +46,8 @@ namespace Brisafen.AM
 					// The subclass must have a static, parameterless ManufactureInstance that
 					// returns a ProcessRule. Any other return type gives null here and leads to
 					// the throw below.
-					cache = myType.InvokeMember("ManufactureInstance", BindingFlags.InvokeMethod, null, null, null) as ProcessRule;
-					if (cache == null)
+					instance = myType.InvokeMember("ManufactureInstance", BindingFlags.InvokeMethod, null, null, null) as ProcessRule;
+					if (instance == null)
 					{
 						// Do Nothing:
 						// We let the code generator auto-generate any required dependancies using the InvokeMemberMethod
@@ -58,11 +58,11 @@ namespace Brisafen.AM
 				}
 				else
 				{
-					cache = new ProcessRule();
+					instance = new ProcessRule();
 				}
 				// This is reached only through the subclass path, since the plain constructor
 				// cannot give null.
-				if (cache == null)
+				if (instance == null)
 				{
 					// "ERROR: Failed to create an instance of class ProcessRule"
 					throw new AomApplicationException("ERROR: Failed to create an instance of class ProcessRule");
@@ -70,9 +70,9 @@ namespace Brisafen.AM
 
 				// Reset is applied to both the subclass and the plain instance, so every caller
 				// gets an object in its reset state.
-				cache.Reset();
+				instance.Reset();
 
-				return cache;
+				return instance;
 			}
 		#endregion
 

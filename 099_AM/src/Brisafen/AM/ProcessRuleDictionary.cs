@@ -61,15 +61,15 @@ namespace Brisafen.AM
 			/// </summary>
 			static public new ProcessRuleDictionary ManufactureInstance()
 			{
-				ProcessRuleDictionary cache = null;
+				ProcessRuleDictionary instance = null;
 				// Check if we have a dynamic subclass of ProcessRuleDictionary, if we do use that, else just use an AM.ProcessRuleDictionary
 				if (ProcessRuleDictionary.SubClassAssembly != null && ProcessRuleDictionary.SubClassName != null && ProcessRuleDictionary.SubClassName.Length > 0)
 				{
 					Type myType = ProcessRuleDictionary.SubClassAssembly.GetType(ProcessRuleDictionary.SubClassName);
 					// Unlike the element factory, the subclass factory is called with one
 					// argument, false.
-					cache = myType.InvokeMember("ManufactureInstance", BindingFlags.InvokeMethod, null, null, new object[]{false}) as ProcessRuleDictionary;
-					if (cache == null)
+					instance = myType.InvokeMember("ManufactureInstance", BindingFlags.InvokeMethod, null, null, new object[]{false}) as ProcessRuleDictionary;
+					if (instance == null)
 					{
 						// Do Nothing:
 						// We let the code generator auto-generate any required dependancies using the InvokeMemberMethod
@@ -82,9 +82,9 @@ namespace Brisafen.AM
 				{
 		    		// Keys compare with InvariantCultureIgnoreCase, so "process rule (1)" and
 		    		// "Process Rule (1)" are the same key and cannot both exist.
-		    		cache = new ProcessRuleDictionary(StringComparer.InvariantCultureIgnoreCase);
+		    		instance = new ProcessRuleDictionary(StringComparer.InvariantCultureIgnoreCase);
 				}
-				if (cache == null)
+				if (instance == null)
 				{
 					// "ERROR: Failed to create an instance of class ProcessRuleDictionary"
 					throw new AomApplicationException("ERROR: Failed to create an instance of class ProcessRuleDictionary");
@@ -92,12 +92,12 @@ namespace Brisafen.AM
 
 				// The reset comes before the array view is attached, so the new view is not
 				// touched by Reset.
-				cache.Reset();
+				instance.Reset();
 				
 				AomArray<ProcessRule> data = AomArray<ProcessRule>.ManufactureInstance(true);
-		    	cache.ArrayView = data;
+		    	instance.ArrayView = data;
 
-				return cache;
+				return instance;
 			}
 		#endregion
 
