@@ -341,13 +341,13 @@ namespace Brisafen.AM
                 {
                     return ((UrlFilterBlockedUrlCollection)(childObject));
                 }
-                UrlFilterBlockedUrlCollection authoritative = UrlFilterBlockedUrlCollection.ManufactureInstance();
-                if ((authoritative != null))
+                UrlFilterBlockedUrlCollection newChildObject = UrlFilterBlockedUrlCollection.ManufactureInstance();
+                if ((newChildObject != null))
                 {
-                    m_objects[BlockedUrlsSchemaName] = authoritative;
-                    this.SubscribeToChildObject(BlockedUrlsSchemaName, authoritative);
+                    m_objects[BlockedUrlsSchemaName] = newChildObject;
+                    this.SubscribeToChildObject(BlockedUrlsSchemaName, newChildObject);
                 }
-                return authoritative;
+                return newChildObject;
             }
             set
             {
@@ -433,13 +433,13 @@ namespace Brisafen.AM
                 {
                     return ((UrlFilterIPAndPortToBlockCollection)(childObject));
                 }
-                UrlFilterIPAndPortToBlockCollection authoritative = UrlFilterIPAndPortToBlockCollection.ManufactureInstance();
-                if ((authoritative != null))
+                UrlFilterIPAndPortToBlockCollection newChildObject = UrlFilterIPAndPortToBlockCollection.ManufactureInstance();
+                if ((newChildObject != null))
                 {
-                    m_objects[IPsAndPortsToBlockSchemaName] = authoritative;
-                    this.SubscribeToChildObject(IPsAndPortsToBlockSchemaName, authoritative);
+                    m_objects[IPsAndPortsToBlockSchemaName] = newChildObject;
+                    this.SubscribeToChildObject(IPsAndPortsToBlockSchemaName, newChildObject);
                 }
-                return authoritative;
+                return newChildObject;
             }
             set
             {
@@ -517,13 +517,13 @@ namespace Brisafen.AM
                 {
                     return ((UrlFilterConnectingDeviceBlockCollection)(childObject));
                 }
-                UrlFilterConnectingDeviceBlockCollection authoritative = UrlFilterConnectingDeviceBlockCollection.ManufactureInstance();
-                if ((authoritative != null))
+                UrlFilterConnectingDeviceBlockCollection newChildObject = UrlFilterConnectingDeviceBlockCollection.ManufactureInstance();
+                if ((newChildObject != null))
                 {
-                    m_objects[ConnectingDevicesToBlockSchemaName] = authoritative;
-                    this.SubscribeToChildObject(ConnectingDevicesToBlockSchemaName, authoritative);
+                    m_objects[ConnectingDevicesToBlockSchemaName] = newChildObject;
+                    this.SubscribeToChildObject(ConnectingDevicesToBlockSchemaName, newChildObject);
                 }
-                return authoritative;
+                return newChildObject;
             }
             set
             {
