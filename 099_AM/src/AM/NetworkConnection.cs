@@ -717,14 +717,14 @@ public class NetworkConnection : RuleItem
             }
 
             // If we get this far then we are not store an entry for this enum, the value is therefore the same as the default.
-            AomEnum theStorage;
+            AomEnum schemaEnum;
 
             // Get the default value from the schema definition.
-            if( AMSchema.Definition.Static.Enums.TryGetValue( "AM.NetworkConnection.AddressType", out theStorage ) )
+            if( AMSchema.Definition.Static.Enums.TryGetValue( "AM.NetworkConnection.AddressType", out schemaEnum ) )
             {
                 // The schema default goes through the same parse, so it must name or number a
                 // defined member.
-                return (NetworkConnectionType) Enum.Parse( typeof(NetworkConnectionType), theStorage.Value.ToString() );
+                return (NetworkConnectionType) Enum.Parse( typeof(NetworkConnectionType), schemaEnum.Value.ToString() );
             }
 
             throw new System.ApplicationException("ERROR: The enum 'AM.NetworkConnection.AddressType' is not defined in the static schema AM.AMSchema.Definition.Static. This can only happen if there is a problem with the code generator or you have manually modified the code. "); 
@@ -746,15 +746,15 @@ public class NetworkConnection : RuleItem
             // Check to see if an entry exists for this enum - may not if is has never been assigned.
             if( !m_enums.TryGetValue("AddressType", out theOldValue) )
             {
-                AomEnum theStorage;
+                AomEnum schemaEnum;
 
                 // Get the default value from the schema definition.
-                if( AMSchema.Definition.Static.Enums.TryGetValue( "AM.NetworkConnection.AddressType", out theStorage ) )
+                if( AMSchema.Definition.Static.Enums.TryGetValue( "AM.NetworkConnection.AddressType", out schemaEnum ) )
                 {
                     allFromDefaults = true;
                     // The old value is stored as the enum type, matching the type of the new value
                     // in the change args.
-                    theOldValue = (NetworkConnectionType) Enum.Parse( typeof(NetworkConnectionType), theStorage.Value.ToString() );
+                    theOldValue = (NetworkConnectionType) Enum.Parse( typeof(NetworkConnectionType), schemaEnum.Value.ToString() );
                 }
             }
 
