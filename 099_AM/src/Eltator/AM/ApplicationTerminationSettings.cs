@@ -87,11 +87,11 @@ namespace Eltator.AM
              && SubClassName != null 
              && SubClassName.Length>0 )
          {
-            Type Productor  = SubClassAssembly.GetType(SubClassName);
+            Type SubClassType  = SubClassAssembly.GetType(SubClassName);
             // The subclass's static ManufactureInstance is called with no arguments. The result is
             // cast with "as", so a result of the wrong type becomes null and is caught by the
             // check below.
-            Retval  =  Productor.InvokeMember( 
+            Retval  =  SubClassType.InvokeMember( 
                           "ManufactureInstance",
                           BindingFlags.InvokeMethod,
                           null,

@@ -72,10 +72,10 @@ namespace Eltator.AM
              && SubClassName != null 
              && SubClassName.Length>0 )
          {
-            Type Productor  = SubClassAssembly.GetType(SubClassName);
+            Type SubClassType  = SubClassAssembly.GetType(SubClassName);
             // The subclass's static ManufactureInstance is invoked with no arguments. Casting with
             // "as" turns a result of the wrong type into null, which the check below rejects.
-            Retval  =  Productor.InvokeMember( 
+            Retval  =  SubClassType.InvokeMember( 
                           "ManufactureInstance",
                           BindingFlags.InvokeMethod,
                           null,
