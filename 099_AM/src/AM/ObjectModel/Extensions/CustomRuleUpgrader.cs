@@ -185,8 +185,7 @@ namespace AM.ObjectModel.Extensions
 
         private static string GetBranchSetup()
         {
-            string result = string.Format(StartupXml, Guid.NewGuid().ToString());
-            return result;
+            return string.Format(StartupXml, Guid.NewGuid().ToString());
         }
 
         /// <summary>

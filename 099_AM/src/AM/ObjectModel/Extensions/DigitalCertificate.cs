@@ -81,8 +81,7 @@ namespace AM.ObjectModel.Extensions
         public bool Verify(bool onlineVerification)
         {
             X509ChainStatus[] errorStatuses;
-            var result = Verify(onlineVerification, out errorStatuses);
-            return result;
+            return Verify(onlineVerification, out errorStatuses);
         }
     }
 }

@@ -69,8 +69,7 @@ namespace AM.ObjectModel.Extensions
         {
             // Every branch gets a fresh GUID as its LinkID, so two upgrades of the same protocol
             // never produce identical XML.
-            string tempXml = string.Format(StartupXml, Guid.NewGuid().ToString());
-            return tempXml;
+            return string.Format(StartupXml, Guid.NewGuid().ToString());
         }
 
         /// <summary>
