@@ -243,9 +243,7 @@ namespace MELRERO.Services.VirtualDeployment
             // patch progress before any machine state change.
             if(_patchDeploymentStatusQueue.Count > 0)
             {
-                Task task = VirtualDeploymentManager.VirtualDeployment.SendPatchDeploymentStatusAsync(_patchDeploymentStatusQueue);
-
-                await task.ConfigureAwait(false);
+                await VirtualDeploymentManager.VirtualDeployment.SendPatchDeploymentStatusAsync(_patchDeploymentStatusQueue).ConfigureAwait(false);
 
                 // Clearing only after the await completes means a send that throws leaves the
                 // queue intact for the next call.
@@ -254,9 +252,7 @@ namespace MELRERO.Services.VirtualDeployment
 
             if(_machineDeploymentStatusQueue.Count > 0)
             {
-                Task task = VirtualDeploymentManager.VirtualDeployment.SendMachineDeploymentStatusAsync(_machineDeploymentStatusQueue);
-
-                await task.ConfigureAwait(false);
+                await VirtualDeploymentManager.VirtualDeployment.SendMachineDeploymentStatusAsync(_machineDeploymentStatusQueue).ConfigureAwait(false);
 
                 _machineDeploymentStatusQueue.Clear();
             }
