@@ -806,7 +806,7 @@ namespace AM.ObjectModel
 
             // The rule is looked up by oldRule.Name, so this is used only for rule kinds whose map
             // key is Name.
-            Eltator.AM.Rule newRuleL = (Eltator.AM.Rule)(newRule.Item(oldRule.Name));
+            Eltator.AM.Rule newRuleL = newRule.Item(oldRule.Name);
 
             if (accessible == true)
             {
