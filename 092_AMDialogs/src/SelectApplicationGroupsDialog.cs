@@ -416,7 +416,7 @@ namespace AM.Dialogs
 
         private void SetResources()
         {
-            helpButton.SetImage((Image)DialogResources.Active_help_16);
+            helpButton.SetImage(DialogResources.Active_help_16);
         }
 
         /// <summary>

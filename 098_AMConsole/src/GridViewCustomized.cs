@@ -45,7 +45,7 @@ namespace AMConsole.Views
             // Assumes every item Tag is a GridStringId; an item with another Tag or none makes the
             // cast throw.
             IEnumerable<DXMenuItem> customMenuItemsEnum =
-                ((DXSubMenuItem) (menu)).Items.Where(item => (GridStringId) item.Tag == id);
+                menu.Items.Where(item => (GridStringId) item.Tag == id);
             // An id matched by none or by several items returns null, so nothing is changed.
             if (customMenuItemsEnum.Count() == 1)
                 return (customMenuItemsEnum.First());

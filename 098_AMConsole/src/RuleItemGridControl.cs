@@ -32,7 +32,7 @@ namespace AMConsole.Views
         {
             // Validation runs before the lookup, so a row or column out of range is rejected
             // before any element search.
-            ValidateGetItem((IGridProvider)this, row, column);
+            ValidateGetItem(this, row, column);
             return FindElement<object>(row, column);
         }
 

@@ -2065,37 +2065,37 @@ namespace AMConsole.Controllers
 			if (ruleType == typeof(UserRule))
 			{
 				UserRule tmpRule = UserRule.ManufactureInstance(); tmpRule.ParseXml(xml);
-				sourceRuleKey = (tmpRule as UserRule).Name;
+				sourceRuleKey = tmpRule.Name;
 			}
 			else if (ruleType == typeof(GroupRule))
 			{
 				GroupRule tmpRule = GroupRule.ManufactureInstance(); tmpRule.ParseXml(xml);
-				sourceRuleKey = (tmpRule as GroupRule).Name;
+				sourceRuleKey = tmpRule.Name;
 			}
 			else if (ruleType == typeof(ScriptedRule))
 			{
 				ScriptedRule tmpRule = ScriptedRule.ManufactureInstance(); tmpRule.ParseXml(xml);
-				sourceRuleKey = (tmpRule as ScriptedRule).Name;
+				sourceRuleKey = tmpRule.Name;
 			}
 			else if (ruleType == typeof(DeviceRule))
 			{
 				DeviceRule tmpRule = DeviceRule.ManufactureInstance(); tmpRule.ParseXml(xml);
-				sourceRuleKey = (tmpRule as DeviceRule).Name;
+				sourceRuleKey = tmpRule.Name;
 			}
 			else if (ruleType == typeof(CustomRule))
 			{
 				CustomRule tmpRule = CustomRule.ManufactureInstance(); tmpRule.ParseXml(xml);
-				sourceRuleKey = (tmpRule as CustomRule).Name;
+				sourceRuleKey = tmpRule.Name;
 			}
 			else if (ruleType == typeof(ProcessRule))
 			{
 				ProcessRule tmpRule = ProcessRule.ManufactureInstance(); tmpRule.ParseXml(xml);
-				sourceRuleKey = (tmpRule as ProcessRule).Name;
+				sourceRuleKey = tmpRule.Name;
 			}
 			else if (ruleType == typeof(ApplicationGroup))
 			{
 				ApplicationGroup tmpRuleItem = ApplicationGroup.ManufactureInstance(); tmpRuleItem.ParseXml(xml);
-				sourceRuleKey = (tmpRuleItem as ApplicationGroup).Path;
+				sourceRuleKey = tmpRuleItem.Path;
 			}
 
 			return sourceRuleKey;

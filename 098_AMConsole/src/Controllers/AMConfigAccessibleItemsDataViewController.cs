@@ -880,7 +880,7 @@ namespace AMConsole.Controllers
         {
             // Unbound values are read from the bound collection by list index, so the grid must be
             // bound to this same collection.
-            var item = m_bindableSource[e.ListSourceRowIndex] as RuleItem;
+            var item = m_bindableSource[e.ListSourceRowIndex];
 
             if (string.Equals(e.Column.Name, @"colCustomPath", StringComparison.Ordinal))
             {
@@ -1286,44 +1286,44 @@ namespace AMConsole.Controllers
             {
                 var tempRule = UserRule.ManufactureInstance();
                 tempRule.ParseXml(xml);
-                ruleKey = (tempRule as UserRule).Name;
+                ruleKey = tempRule.Name;
             }
             else if (ruleType == typeof(GroupRule))
             {
                 var tempRule = GroupRule.ManufactureInstance();
                 tempRule.ParseXml(xml);
-                ruleKey = (tempRule as GroupRule).Name;
+                ruleKey = tempRule.Name;
             }
             else if (ruleType == typeof(ScriptedRule))
             {
                 var tempRule = ScriptedRule.ManufactureInstance();
                 tempRule.ParseXml(xml);
-                ruleKey = (tempRule as ScriptedRule).Name;
+                ruleKey = tempRule.Name;
             }
             else if (ruleType == typeof(DeviceRule))
             {
                 var tempRule = DeviceRule.ManufactureInstance();
                 tempRule.ParseXml(xml);
-                ruleKey = (tempRule as DeviceRule).Name;
+                ruleKey = tempRule.Name;
             }
             else if (ruleType == typeof(CustomRule))
             {
                 var tempRule = CustomRule.ManufactureInstance();
                 tempRule.ParseXml(xml);
-                ruleKey = (tempRule as CustomRule).Name;
+                ruleKey = tempRule.Name;
             }
             else if (ruleType == typeof(ApplicationGroup))
             {
                 var tempItem = ApplicationGroup.ManufactureInstance();
                 tempItem.ParseXml(xml);
                 // Application groups are keyed by Path, while rules are keyed by Name.
-                ruleKey = (tempItem as ApplicationGroup).Path;
+                ruleKey = tempItem.Path;
             }
             else if (ruleType == typeof(ProcessRule))
             {
                 var tempRule = ProcessRule.ManufactureInstance();
                 tempRule.ParseXml(xml);
-                ruleKey = (tempRule as ProcessRule).Name;
+                ruleKey = tempRule.Name;
             }
 
             return ruleKey;
@@ -1526,7 +1526,7 @@ namespace AMConsole.Controllers
                             if (cutOperation)
                             {
                                 // Remove from source
-                                var sourceGrp = sourceGroup as ApplicationGroup;
+                                var sourceGrp = sourceGroup;
                                 // Files and signatures are looked up in the source group by
                                 // CommandLine, while the other item types are looked up by Path.
                                 var originalFile = sourceGrp.Files.Item(file.CommandLine);
@@ -1544,7 +1544,7 @@ namespace AMConsole.Controllers
                             if (cutOperation)
                             {
                                 // Remove from source
-                                var sourceGrp = sourceGroup as ApplicationGroup;
+                                var sourceGrp = sourceGroup;
                                 var originalSig = sourceGrp.SignatureFiles.Item(signature.CommandLine);
                                 if (originalSig != null)
                                 {
@@ -1560,7 +1560,7 @@ namespace AMConsole.Controllers
                             if (cutOperation)
                             {
                                 // Remove from source
-                                var sourceGrp = sourceGroup as ApplicationGroup;
+                                var sourceGrp = sourceGroup;
                                 var originalCon = sourceGrp.NetworkConnections.Item(connection.Path);
                                 if (originalCon != null)
                                 {
@@ -1574,7 +1574,7 @@ namespace AMConsole.Controllers
                             itemsAdded++;
                             if (cutOperation)
                             {
-                                var sourceGrp = sourceGroup as ApplicationGroup;
+                                var sourceGrp = sourceGroup;
                                 var originalDrive = sourceGrp.Drives.Item(drive.Path);
                                 if (originalDrive != null)
                                 {
@@ -1589,7 +1589,7 @@ namespace AMConsole.Controllers
 
                             if (cutOperation)
                             {
-                                var sourceGrp = sourceGroup as ApplicationGroup;
+                                var sourceGrp = sourceGroup;
                                 var originalFolder = sourceGrp.Folders.Item(folder.Path);
                                 if (originalFolder != null)
                                 {
@@ -1603,7 +1603,7 @@ namespace AMConsole.Controllers
                             itemsAdded++;
                             if (cutOperation)
                             {
-                                var sourceGrp = sourceGroup as ApplicationGroup;
+                                var sourceGrp = sourceGroup;
                                 var originalApp = sourceGrp.WindowsStoreApps.Item(app.Path);
                                 if (originalApp != null)
                                 {
@@ -1617,7 +1617,7 @@ namespace AMConsole.Controllers
                             itemsAdded++;
                             if (cutOperation)
                             {
-                                var sourceGrp = sourceGroup as ApplicationGroup;
+                                var sourceGrp = sourceGroup;
                                 var originalPublisher = sourceGrp.WindowsStorePublishers.Item(publisher.Path);
                                 if (originalPublisher != null)
                                 {

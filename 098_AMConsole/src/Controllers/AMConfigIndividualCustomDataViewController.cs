@@ -536,43 +536,43 @@ namespace AMConsole.Controllers
             {
                 UserRule rule = UserRule.ManufactureInstance();
                 rule.ParseXml(xml);
-                key = (rule as UserRule).Name;
+                key = rule.Name;
             }
             else if (ruleType == typeof(GroupRule))
             {
                 GroupRule rule = GroupRule.ManufactureInstance();
                 rule.ParseXml(xml);
-                key = (rule as GroupRule).Name;
+                key = rule.Name;
             }
             else if (ruleType == typeof(ScriptedRule))
             {
                 ScriptedRule rule = ScriptedRule.ManufactureInstance();
                 rule.ParseXml(xml);
-                key = (rule as ScriptedRule).Name;
+                key = rule.Name;
             }
             else if (ruleType == typeof(DeviceRule))
             {
                 DeviceRule rule = DeviceRule.ManufactureInstance();
                 rule.ParseXml(xml);
-                key = (rule as DeviceRule).Name;
+                key = rule.Name;
             }
             else if (ruleType == typeof(CustomRule))
             {
                 CustomRule rule = CustomRule.ManufactureInstance();
                 rule.ParseXml(xml);
-                key = (rule as CustomRule).Name;
+                key = rule.Name;
             }
             else if (ruleType == typeof(ApplicationGroup))
             {
                 ApplicationGroup rule = ApplicationGroup.ManufactureInstance();
                 rule.ParseXml(xml);
-                key = (rule as ApplicationGroup).Path;
+                key = rule.Path;
             }
             else if (ruleType == typeof(ProcessRule))
             {
                 ProcessRule rule = ProcessRule.ManufactureInstance();
                 rule.ParseXml(xml);
-                key = (rule as ProcessRule).Name;
+                key = rule.Name;
             }
 
             return key;

@@ -493,37 +493,37 @@ namespace AMConsole.Controllers {
             if (ruleType == typeof(UserRule)) {
                 UserRule clipboardSourceRule = UserRule.ManufactureInstance();
                 clipboardSourceRule.ParseXml(xml);
-                key = (clipboardSourceRule as UserRule).Name;
+                key = clipboardSourceRule.Name;
             }
             else if (ruleType == typeof(GroupRule)) {
                 GroupRule clipboardSourceRule = GroupRule.ManufactureInstance();
                 clipboardSourceRule.ParseXml(xml);
-                key = (clipboardSourceRule as GroupRule).Name;
+                key = clipboardSourceRule.Name;
             }
             else if (ruleType == typeof(ScriptedRule)) {
                 ScriptedRule clipboardSourceRule = ScriptedRule.ManufactureInstance();
                 clipboardSourceRule.ParseXml(xml);
-                key = (clipboardSourceRule as ScriptedRule).Name;
+                key = clipboardSourceRule.Name;
             }
             else if (ruleType == typeof(DeviceRule)) {
                 DeviceRule clipboardSourceRule = DeviceRule.ManufactureInstance();
                 clipboardSourceRule.ParseXml(xml);
-                key = (clipboardSourceRule as DeviceRule).Name;
+                key = clipboardSourceRule.Name;
             }
             else if (ruleType == typeof(CustomRule)) {
                 CustomRule clipboardSourceRule = CustomRule.ManufactureInstance();
                 clipboardSourceRule.ParseXml(xml);
-                key = (clipboardSourceRule as CustomRule).Name;
+                key = clipboardSourceRule.Name;
             }
             else if (ruleType == typeof(ApplicationGroup)) {
                 ApplicationGroup clipboardSourceRule = ApplicationGroup.ManufactureInstance();
                 clipboardSourceRule.ParseXml(xml);
-                key = (clipboardSourceRule as ApplicationGroup).Path;
+                key = clipboardSourceRule.Path;
             }
             else if (ruleType == typeof(ProcessRule)) {
                 ProcessRule clipboardSourceRule = ProcessRule.ManufactureInstance();
                 clipboardSourceRule.ParseXml(xml);
-                key = (clipboardSourceRule as ProcessRule).Name;
+                key = clipboardSourceRule.Name;
             }
 
             return key;
@@ -1155,7 +1155,7 @@ namespace AMConsole.Controllers {
 
         private void individualProcessRulesGridControl_CustomUnboundColumnData(object sender,
                                                                                CustomColumnDataEventArgs e) {
-            RuleItem ruleItem = m_bindableSource[e.ListSourceRowIndex] as RuleItem;
+            RuleItem ruleItem = m_bindableSource[e.ListSourceRowIndex];
 
             if (string.Compare(e.Column.Name, "colCustomPath", StringComparison.Ordinal) == 0) {
                 e.Value = ruleItem.Path;

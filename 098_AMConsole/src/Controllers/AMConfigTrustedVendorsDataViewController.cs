@@ -480,7 +480,7 @@ namespace AMConsole.Controllers
                 {
                     foreach (int selectedRow in selectedRows)
                     {
-                        certificates.Add(data.ArrayView[view.GetDataSourceRowIndex(selectedRow)] as RuleItem);
+                        certificates.Add(data.ArrayView[view.GetDataSourceRowIndex(selectedRow)]);
                     }
                 }
             }
@@ -1295,37 +1295,37 @@ namespace AMConsole.Controllers
             {
                 AM.UserRule sourceRule = AM.UserRule.ManufactureInstance();
                 sourceRule.ParseXml(xml);
-                ukey = (sourceRule as AM.UserRule).Name;
+                ukey = sourceRule.Name;
             }
             else if (ruleType == typeof(AM.GroupRule))
             {
                 AM.GroupRule sourceRule = AM.GroupRule.ManufactureInstance();
                 sourceRule.ParseXml(xml);
-                ukey = (sourceRule as AM.GroupRule).Name;
+                ukey = sourceRule.Name;
             }
             else if (ruleType == typeof(AM.ScriptedRule))
             {
                 AM.ScriptedRule sourceRule = AM.ScriptedRule.ManufactureInstance();
                 sourceRule.ParseXml(xml);
-                ukey = (sourceRule as AM.ScriptedRule).Name;
+                ukey = sourceRule.Name;
             }
             else if (ruleType == typeof(AM.DeviceRule))
             {
                 AM.DeviceRule sourceRule = AM.DeviceRule.ManufactureInstance();
                 sourceRule.ParseXml(xml);
-                ukey = (sourceRule as AM.DeviceRule).Name;
+                ukey = sourceRule.Name;
             }
             else if (ruleType == typeof(AM.CustomRule))
             {
                 AM.CustomRule sourceRule = AM.CustomRule.ManufactureInstance();
                 sourceRule.ParseXml(xml);
-                ukey = (sourceRule as AM.CustomRule).Name;
+                ukey = sourceRule.Name;
             }
             else if (ruleType == typeof(AM.ProcessRule))
             {
                 AM.ProcessRule sourceRule = AM.ProcessRule.ManufactureInstance();
                 sourceRule.ParseXml(xml);
-                ukey = (sourceRule as AM.ProcessRule).Name;
+                ukey = sourceRule.Name;
             }
             return ukey;
         }

@@ -308,7 +308,7 @@ namespace AMConsole.Controllers
                             // Each addition copies the policy taken from that rule's first
                             // matching entry, so the new control grants the same control-panel
                             // rights as the existing one.
-                            UninstallControl uninstallControl = UninstallControl.ManufactureInstance() as UninstallControl;
+                            UninstallControl uninstallControl = UninstallControl.ManufactureInstance();
                             uninstallControl.DisplayName = "Quamenia*";
                             uninstallControl.Publisher = "Quamenia*";
                             uninstallControl.Version = "*";
@@ -506,7 +506,7 @@ namespace AMConsole.Controllers
             // Starts at the main view's active control and descends through nested containers
             // until it reaches a control that is not a container, or one with no active child.
             // This returns null if the main view has no active control.
-            Control control = ((ContainerControl)_mainView).ActiveControl;
+            Control control = _mainView.ActiveControl;
 
             while (control != null)
             {
@@ -583,12 +583,12 @@ namespace AMConsole.Controllers
             this.m_application.Configuration.TransactionManager.CustomRollback += this.TransactionManager_CustomRollback;
 
             // Finish by wiring up to the main form.
-            ((XtraForm)this._mainView).Icon = Resources.applicationManager;
-            ((Form)this._mainView).FormClosing += this.OnMainViewFormClosing;
-            ((Control)this._mainView).HelpRequested += mainView_HelpRequested;
-            ((RibbonForm)this._mainView).RibbonAlwaysAtBack = FeatureVisibility.ApplicationTitleBarEnabled;
-            ((RibbonForm)this._mainView).RibbonVisibility = FeatureVisibility.RibbonBarEnabled ? RibbonVisibility.Visible : RibbonVisibility.Hidden;
-            ((RibbonForm)this._mainView).StatusBar.Visible = FeatureVisibility.RibbonStatusBarEnabled;
+            this._mainView.Icon = Resources.applicationManager;
+            this._mainView.FormClosing += this.OnMainViewFormClosing;
+            this._mainView.HelpRequested += mainView_HelpRequested;
+            this._mainView.RibbonAlwaysAtBack = FeatureVisibility.ApplicationTitleBarEnabled;
+            this._mainView.RibbonVisibility = FeatureVisibility.RibbonBarEnabled ? RibbonVisibility.Visible : RibbonVisibility.Hidden;
+            this._mainView.StatusBar.Visible = FeatureVisibility.RibbonStatusBarEnabled;
         }
 
         private static void AomObjectModelPrepareLocalization()
@@ -630,10 +630,10 @@ namespace AMConsole.Controllers
             BarEditItem customRuleMarqueeItem = _ribbonController.GetControl("beiCustomRuleMarqueeProgress") as BarEditItem;
             if (customRuleMarqueeItem != null)
             {
-                if (((Control)this._mainView).InvokeRequired)
+                if (this._mainView.InvokeRequired)
                 {
                     UpdateCustomRuleInitMarqueeBarDelegate del = new UpdateCustomRuleInitMarqueeBarDelegate(UpdateCustomRuleInitMarqueeBar);
-                    ((Control)_mainView).Invoke(del, new object[] { busy });
+                    _mainView.Invoke(del, new object[] { busy });
                 }
                 else
                 {
@@ -797,7 +797,7 @@ namespace AMConsole.Controllers
             {
                 string title = Resources.CannotSaveExportConfigCaption;
                 string message = Resources.CannotSaveExportConfigText;
-                DevExpress.XtraEditors.XtraMessageBox.Show((IWin32Window)_mainView, message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DevExpress.XtraEditors.XtraMessageBox.Show(_mainView, message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return !foundDefaultRules;
         }
@@ -823,7 +823,7 @@ namespace AMConsole.Controllers
         private void On_bbiDebug_AomTxDebug_Click(object sender, EventArgs e)
         {
             QuickUndoRedoForm form = new QuickUndoRedoForm(this.m_application.Configuration.TransactionManager);
-            form.Show((IWin32Window)_mainView);
+            form.Show(_mainView);
         }
 
         /// <summary>
@@ -836,7 +836,7 @@ namespace AMConsole.Controllers
         {
             QuickXmlForm form = new QuickXmlForm();
             form.Initialize(this.m_application.Configuration);
-            form.Show((IWin32Window)_mainView);
+            form.Show(_mainView);
         }
 
         /// <summary>
@@ -858,7 +858,7 @@ namespace AMConsole.Controllers
         {
             // Disposed of by Form.
             Debug_SnippetCreator tester = new Debug_SnippetCreator(this.m_application, this.m_documentManager);
-            tester.Show((IWin32Window)_mainView);
+            tester.Show(_mainView);
         }
 
         /// <summary>
@@ -972,7 +972,7 @@ namespace AMConsole.Controllers
                 // assignments below. If nothing differs, or the dialog is cancelled, the
                 // transaction is rolled back, so no empty undo step is recorded.
                 folders.TransactionManager.BeginTransaction(this.language.GetString("ModifyArchivingText"));
-                if (dialog.ShowDialog((IWin32Window)_mainView) == DialogResult.OK)
+                if (dialog.ShowDialog(_mainView) == DialogResult.OK)
                 {
                     string newFolderCollectionXml = folders.Xml;
                     // The dialog's "don't archive if exists" option is the inverse of
@@ -1057,7 +1057,7 @@ namespace AMConsole.Controllers
                 // The transaction opens before the dialog, because the dialog edits the
                 // FileExtensions collection in place. A rollback undoes those in-place edits.
                 this.m_application.Configuration.DefaultRules.TransactionManager.BeginTransaction("Change Extension Filtering Settings");
-                if (DialogResult.OK == dialog.ShowDialog((IWin32Window)_mainView))
+                if (DialogResult.OK == dialog.ShowDialog(_mainView))
                 {
                     // The extension XML is compared ignoring case. A change in letter case alone,
                     // with the same scope and enabled flag, is treated as no change and rolled
@@ -1145,7 +1145,7 @@ namespace AMConsole.Controllers
         /// </summary>
         private void InternalExit()
         {
-            (this._mainView as Form).Close();
+            this._mainView.Close();
         }
 
         #endregion
@@ -1235,7 +1235,7 @@ namespace AMConsole.Controllers
                     {
                         waitDialogController.Close();
                     };
-                    waitDialogController.ShowDialog((IWin32Window)_mainView);
+                    waitDialogController.ShowDialog(_mainView);
                     // The DoWork handler is detached after the dialog returns, so the worker does
                     // not keep a reference to this controller.
                     waitDialogController.BackgroundWorker.DoWork -= WaitForSchemaDiscoveryToComplete;
@@ -1378,7 +1378,7 @@ namespace AMConsole.Controllers
             // (case-sensitive match).
             var engineeringKey = m_application.Configuration.EngineeringKeys.SingleOrDefault(s => s.Name.Equals("BrowserExtensionInstallHive", StringComparison.Ordinal));
             // Valdidate value, default to "HKCU and HKLM"
-            int runAs = (int)(int.Parse("2", System.Globalization.CultureInfo.CurrentCulture)); // default to "both"
+            int runAs = int.Parse("2", System.Globalization.CultureInfo.CurrentCulture); // default to "both"
 
             if (engineeringKey != null)
             {
@@ -1397,7 +1397,7 @@ namespace AMConsole.Controllers
                     runAs = 2;
                 }
 
-                if (runAs < 0 || runAs > (int)(int.Parse("2", System.Globalization.CultureInfo.CurrentCulture)))
+                if (runAs < 0 || runAs > int.Parse("2", System.Globalization.CultureInfo.CurrentCulture))
                 {
                     runAs = 2;
                 }

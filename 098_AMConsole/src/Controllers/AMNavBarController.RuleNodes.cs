@@ -59,7 +59,7 @@ namespace AMConsole.Controllers
 		private void On_bbi_AddDeviceRule_Click(object sender, EventArgs e)
 		{
 			var r = m_config.DeviceRules.New(true);
-			TreeListNode newRuleNode = m_view.TreeList.FindNodeByFieldValue("Name", r.Name) as TreeListNode;
+			TreeListNode newRuleNode = m_view.TreeList.FindNodeByFieldValue("Name", r.Name);
 			if (newRuleNode != null)
 			{
 				m_view.TreeList.SetFocusedNode(newRuleNode);
@@ -81,7 +81,7 @@ namespace AMConsole.Controllers
 		private void On_bbi_AddProcessRule_Click(object sender, EventArgs e)
 		{
 			var r = m_config.ProcessRules.New(true);
-			TreeListNode newRuleNode = m_view.TreeList.FindNodeByFieldValue("Name", r.Name) as TreeListNode;
+			TreeListNode newRuleNode = m_view.TreeList.FindNodeByFieldValue("Name", r.Name);
 			if (newRuleNode != null)
 			{
 				m_view.TreeList.SetFocusedNode(newRuleNode);

@@ -343,7 +343,7 @@ namespace AMConsole.Controllers
 											{
 												try
 												{
-													ProcessTerminationControl newPtc = CloneAndEnableRuleItem(ptc) as ProcessTerminationControl;
+													ProcessTerminationControl newPtc = CloneAndEnableRuleItem(ptc);
 
 													if (ruleItem is File)
 													{
@@ -399,13 +399,13 @@ namespace AMConsole.Controllers
 												else if (ruleItem is File)
 												{
 													ProcessTerminationControl newUc =
-														CloneAndEnableRuleItem(ptc) as ProcessTerminationControl;
+														CloneAndEnableRuleItem(ptc);
 													currentRule.UserRightsRules.URMProcessTerminationFiles.Add(newUc);
 												}
 												else if (ruleItem is Folder)
 												{
 													ProcessTerminationControl newUc =
-														CloneAndEnableRuleItem(ptc) as ProcessTerminationControl;
+														CloneAndEnableRuleItem(ptc);
 													currentRule.UserRightsRules.URMProcessTerminationFolders.Add(newUc);
 												}
 												else
@@ -463,7 +463,7 @@ namespace AMConsole.Controllers
 											}
 											else if (ruleItem is Folder)
 											{
-												newRuleItemPolicy.KeyPath = ((RuleItem)ruleItem).Path;
+												newRuleItemPolicy.KeyPath = ruleItem.Path;
 												URMRuleItemPolicy cloneRuleItemPolicy = (URMRuleItemPolicy)newRuleItemPolicy.Clone();
 												currentRule.UserRightsRules.URMFolders.Add(cloneRuleItemPolicy);
 											}

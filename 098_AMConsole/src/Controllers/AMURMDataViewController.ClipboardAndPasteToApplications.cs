@@ -50,7 +50,7 @@ namespace AMConsole.Controllers
         private void OnChangeState(object sender, EventArgs e)
         {
             CommandExecuteEventArgs args = e as CommandExecuteEventArgs;
-            if (args != null && ((CommandNode)args.Command).Tag != null)
+            if (args != null && args.Command.Tag != null)
             {
                 // GetSelectedItems always fills the list, so an empty selection just skips the
                 // transaction.
@@ -58,7 +58,7 @@ namespace AMConsole.Controllers
                 GetSelectedItems(out selectedItems);
                 if (selectedItems.Count > 0)
                 {
-                    bool newEnabledState = (bool)((CommandNode)args.Command).Tag;
+                    bool newEnabledState = (bool)args.Command.Tag;
 
                     string textForTransaction;
                     // A single item gets a message naming that application; several items share
@@ -302,7 +302,7 @@ namespace AMConsole.Controllers
             string foundRuleKey = string.Empty;
             if (ruleType == typeof(UserRule))
             {
-                UserRule rule = UserRule.ManufactureInstance() as UserRule;
+                UserRule rule = UserRule.ManufactureInstance();
                 rule.ParseXml(xml);
                 foundRuleKey = rule.Name;
             }
@@ -314,31 +314,31 @@ namespace AMConsole.Controllers
             }
             else if (ruleType == typeof(ScriptedRule))
             {
-                ScriptedRule rule = ScriptedRule.ManufactureInstance() as ScriptedRule;
+                ScriptedRule rule = ScriptedRule.ManufactureInstance();
                 rule.ParseXml(xml);
                 foundRuleKey = rule.Name;
             }
             else if (ruleType == typeof(DeviceRule))
             {
-                DeviceRule rule = DeviceRule.ManufactureInstance() as DeviceRule;
+                DeviceRule rule = DeviceRule.ManufactureInstance();
                 rule.ParseXml(xml);
                 foundRuleKey = rule.Name;
             }
             else if (ruleType == typeof(CustomRule))
             {
-                CustomRule rule = CustomRule.ManufactureInstance() as CustomRule;
+                CustomRule rule = CustomRule.ManufactureInstance();
                 rule.ParseXml(xml);
                 foundRuleKey = rule.Name;
             }
             else if (ruleType == typeof(ProcessRule))
             {
-                ProcessRule rule = ProcessRule.ManufactureInstance() as ProcessRule;
+                ProcessRule rule = ProcessRule.ManufactureInstance();
                 rule.ParseXml(xml);
                 foundRuleKey = rule.Name;
             }
             else if (ruleType == typeof(ApplicationGroup))
             {
-                ApplicationGroup appGroup = ApplicationGroup.ManufactureInstance() as ApplicationGroup;
+                ApplicationGroup appGroup = ApplicationGroup.ManufactureInstance();
                 appGroup.ParseXml(xml);
                 foundRuleKey = appGroup.Path;
             }

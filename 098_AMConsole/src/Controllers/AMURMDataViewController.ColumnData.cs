@@ -183,9 +183,9 @@ namespace AMConsole.Controllers
                 // assigned, so the cell stays blank rather than repeating boilerplate text.
                 if ((oApplicationRuleItem.Application is ApplicationGroupReference))
                 {
-                    if (!((ApplicationGroupReference)(oApplicationRuleItem.Application as ApplicationGroupReference)).GroupObject.Description.Equals(AM.Language.Phrase.DefaultAppGroupDescription))
+                    if (!(oApplicationRuleItem.Application as ApplicationGroupReference).GroupObject.Description.Equals(AM.Language.Phrase.DefaultAppGroupDescription))
                     {
-                        e.Value = ((ApplicationGroupReference)(oApplicationRuleItem.Application as ApplicationGroupReference)).GroupObject.Description;
+                        e.Value = (oApplicationRuleItem.Application as ApplicationGroupReference).GroupObject.Description;
                     }
                 }
                 else
@@ -220,7 +220,7 @@ namespace AMConsole.Controllers
         {
             // The local functions below capture both e and this rule item, so they assign e.Value
             // directly.
-            var oRuleItem = this.selfElevationBindableSource[e.ListSourceRowIndex] as AM.RuleItem;
+            var oRuleItem = this.selfElevationBindableSource[e.ListSourceRowIndex];
 
             if (String.Compare(e.Column.Name, "colCustomPath", true, System.Globalization.CultureInfo.CurrentCulture) == 0)
             {

@@ -387,7 +387,7 @@ namespace AMConsole.Controllers
                 AppletTreeItem item = node["Itself"] as AppletTreeItem;
                 if (item != null)
                 {
-                    URMRuleItem t = (URMRuleItem)item.Tag;
+                    URMRuleItem t = item.Tag;
                     if (t != null)
                     {
                         selectedItems.Add(t);
@@ -436,14 +436,14 @@ namespace AMConsole.Controllers
                     // the children and they're missing
                     foreach (AppletTreeItem child in item.ChildrenApplets)
                     {
-                        URMRuleItem t = (URMRuleItem)child.Tag;
+                        URMRuleItem t = child.Tag;
                         if (t != null)
                         {
                             selectedItems.Add(t);
                         }
                     }
 
-                    URMRuleItem item1 = (URMRuleItem)item.Tag;
+                    URMRuleItem item1 = item.Tag;
                     if (item1 != null)
                     {
                         selectedItems.Add(item1);
@@ -474,7 +474,7 @@ namespace AMConsole.Controllers
                             AppletTreeItem parentItem = parentNode["Itself"] as AppletTreeItem;
                             if (parentItem != null)
                             {
-                                URMRuleItem t = (URMRuleItem)parentItem.Tag;
+                                URMRuleItem t = parentItem.Tag;
                                 if (t != null && selectedItems.IndexOf(t) == -1)
                                 {
                                     selectedItems.Add(t);
@@ -506,7 +506,7 @@ namespace AMConsole.Controllers
                         AppletTreeItem parentItem = parentNode["Itself"] as AppletTreeItem;
                         if (parentItem != null)
                         {
-                            URMRuleItem t = (URMRuleItem)parentItem.Tag;
+                            URMRuleItem t = parentItem.Tag;
                             // Checking IndexOf stops the parent being added once for each selected
                             // sibling.
                             if (t != null && selectedItems.IndexOf(t) == -1)
@@ -534,7 +534,7 @@ namespace AMConsole.Controllers
                         AppletTreeItem childItem = childNode["Itself"] as AppletTreeItem;
                         if (childItem != null)
                         {
-                            URMRuleItem urlRuleItem = (URMRuleItem)childItem.Tag;
+                            URMRuleItem urlRuleItem = childItem.Tag;
                             if (urlRuleItem != null)
                             {
                                 childrenURMRuleItems.Add(urlRuleItem);
@@ -558,7 +558,7 @@ namespace AMConsole.Controllers
                 AppletTreeItem item = node["Itself"] as AppletTreeItem;
                 if (item != null)
                 {
-                    URMRuleItem t = (URMRuleItem)item.Tag;
+                    URMRuleItem t = item.Tag;
                     if (t != null)
                     {
                         selectedItems.Add(t);

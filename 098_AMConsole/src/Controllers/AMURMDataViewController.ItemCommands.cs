@@ -562,7 +562,7 @@ namespace AMConsole.Controllers
         {
             var ruleItems = new List<RuleItem>();
             ruleItems.Add(file);
-            APItemHelpers.EditFiles((IWin32Window)View, APItemListType.URMSelfElevationItems, ruleItems, tab, m_config.SupportedSelfElevationItems);
+            APItemHelpers.EditFiles(View, APItemListType.URMSelfElevationItems, ruleItems, tab, m_config.SupportedSelfElevationItems);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace AMConsole.Controllers
         /// <param name="e"></param>
         public override void OnLoadView(object sender, EventArgs e)
         {
-            AMURMDataView view = m_view as AMURMDataView;
+            AMURMDataView view = m_view;
             //Banner Caption
             view.BannerCaption = (string)Phrase.URMBannerText(data.Name);
             view.OnFileDropped += view_OnFileDropped;

@@ -582,7 +582,7 @@ namespace AMConsole.Controllers
                 if (!(data is ProcessRule))
                 {
                     m_view.selfElevationGridControl.KeyDown -= SelfElevationGridViewControl_KeyDown;
-                    (((GridControl)m_view.selfElevationGridControl).MainView as ColumnView).CustomUnboundColumnData -= new CustomColumnDataEventHandler(SelfElevationColumnView_CustomUnboundColumnData);
+                    (m_view.selfElevationGridControl.MainView as ColumnView).CustomUnboundColumnData -= new CustomColumnDataEventHandler(SelfElevationColumnView_CustomUnboundColumnData);
                 }
 
                 m_view.TooltipGetActiveObject -= new ToolTipControllerGetActiveObjectInfoEventHandler(m_applicationsGridController.TooltipGetActiveObject);

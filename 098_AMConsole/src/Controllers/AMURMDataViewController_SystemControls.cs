@@ -424,7 +424,7 @@ namespace AMConsole.Controllers
                                 if (clipboardObj.FromSourceList == AMClipboardObject.DraggingFromSourceList.GroupCollection)
                                 {
                                     string groupKey = FindSourceRuleKey(clipboardObj.SourceRuleType, clipboardObj.SourceRule);
-                                    ApplicationGroup itemGroup = m_config.ApplicationGroups[groupKey] as ApplicationGroup;
+                                    ApplicationGroup itemGroup = m_config.ApplicationGroups[groupKey];
                                     File groupFile = itemGroup.Files[file.CommandLine];
                                     if (groupFile != null)
                                     {
@@ -464,7 +464,7 @@ namespace AMConsole.Controllers
                                 if (clipboardObj.FromSourceList == AMClipboardObject.DraggingFromSourceList.GroupCollection)
                                 {
                                     string groupKey = FindSourceRuleKey(clipboardObj.SourceRuleType, clipboardObj.SourceRule);
-                                    ApplicationGroup itemGroup = m_config.ApplicationGroups[groupKey] as ApplicationGroup;
+                                    ApplicationGroup itemGroup = m_config.ApplicationGroups[groupKey];
                                     Folder groupFolder = itemGroup.Folders[folder.ItemKey];
                                     if (groupFolder != null)
                                     {

@@ -407,9 +407,9 @@ namespace AMConsole.Controllers
         private void _gridView_RowCellStyle(object sender, RowCellStyleEventArgs e)
         {
             Color disabledText = CommonSkins.GetSkin(this._gridView).Colors[CommonColors.DisabledText];
-            if (((CustomRowCellEventArgs)e).Column.Name == RuleItemGridController.ColumnNameDescription)
+            if (e.Column.Name == RuleItemGridController.ColumnNameDescription)
             {
-                Object row = this._gridView.GetRow(((CustomRowCellEventArgs)e).RowHandle);
+                Object row = this._gridView.GetRow(e.RowHandle);
                 if (row is URMRuleItemPolicy rip)
                 {
                     if (rip.Application.Enabled == false)
@@ -516,7 +516,7 @@ namespace AMConsole.Controllers
                 // not match this column, so policy links go to the options and policy columns and
                 // item links go to the path and host columns. A SystemControl and a Device are
                 // always drawn as enabled.
-                object row = ((ColumnView)e.Column.View).GetRow(e.RowHandle);
+                object row = e.Column.View.GetRow(e.RowHandle);
                 URMRuleItemPolicy rip = row as URMRuleItemPolicy;
                 if (rip != null)
                 {

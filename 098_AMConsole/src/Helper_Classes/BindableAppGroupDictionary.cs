@@ -202,7 +202,7 @@ namespace AMConsole.Helper_Classes
 
             foreach (var appGroup in _appGroupDictionary)
             {
-                ((IList<ApplicationGroup>)this).Add(appGroup);
+                Add(appGroup);
             }
         }
 

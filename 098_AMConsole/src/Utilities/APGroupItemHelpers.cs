@@ -71,7 +71,7 @@ namespace AMConsole.Utilities
                     var updatedSelectedGroups = dialog.SelectedGroups;
                     // Removals run before additions and updates. The lookup that follows then sees
                     // only the references that survive.
-                    foreach (ApplicationGroupReference originalGroup in (ApplicationGroupReferenceDictionary)initialSelectedGroups)
+                    foreach (ApplicationGroupReference originalGroup in initialSelectedGroups)
                     {
                         string originalGroupName = originalGroup.Group;
                         if (!updatedSelectedGroups.ContainsKey(originalGroupName))
@@ -263,7 +263,7 @@ namespace AMConsole.Utilities
                 if (dialog.ShowDialog(view) == DialogResult.OK)
                 {
                     var updatedSelectedGroups = dialog.SelectedGroups;
-                    foreach (URMRuleItemPolicy originalItem in (URMRuleItemPolicyDictionary)initialSelectedGroups)
+                    foreach (URMRuleItemPolicy originalItem in initialSelectedGroups)
                     {
                         ApplicationGroupReference originalRef = (ApplicationGroupReference)originalItem.Application;
                         string originalGroupName = originalRef.Group;

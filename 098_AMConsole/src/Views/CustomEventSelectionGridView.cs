@@ -60,7 +60,7 @@ namespace AMConsole.Views
                EventDefinition rowEventDefinition = (EventDefinition)node;
                // The id is formatted with the current culture, so number formatting follows the
                // user's regional settings.
-               strEventId = (string.Format(CultureInfo.CurrentCulture, "{0}", (object)rowEventDefinition.EventID));
+               strEventId = (string.Format(CultureInfo.CurrentCulture, "{0}", rowEventDefinition.EventID));
            }
            return strEventId;
        }
