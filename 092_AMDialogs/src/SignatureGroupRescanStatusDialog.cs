@@ -472,15 +472,15 @@ namespace AM.Dialogs
                             }
                             else
                             {
-                                var URMRI = sig.Owner as URMRuleItemPolicy;
-                                if (URMRI != null)
+                                var ruleItemPolicy = sig.Owner as URMRuleItemPolicy;
+                                if (ruleItemPolicy != null)
                                 {
                                     // A URM item is removed through its owning dictionary. Other
                                     // owner types are left untouched.
-                                    var URMRIP = URMRI.Owner as URMRuleItemPolicyDictionary;
-                                    if (URMRIP != null)
+                                    var policyDictionary = ruleItemPolicy.Owner as URMRuleItemPolicyDictionary;
+                                    if (policyDictionary != null)
                                     {
-                                        URMRIP.Remove(URMRI);
+                                        policyDictionary.Remove(ruleItemPolicy);
                                     }
                                 }
                             }
@@ -612,13 +612,13 @@ namespace AM.Dialogs
                     }
                     else
                     {
-                        var URMRI = sig.Owner as URMRuleItemPolicy;
-                        if (URMRI != null)
+                        var ruleItemPolicy = sig.Owner as URMRuleItemPolicy;
+                        if (ruleItemPolicy != null)
                         {
-                            var URMRIP = URMRI.Owner as URMRuleItemPolicyDictionary;
-                            if (URMRIP != null)
+                            var policyDictionary = ruleItemPolicy.Owner as URMRuleItemPolicyDictionary;
+                            if (policyDictionary != null)
                             {
-                                URMRIP.Remove(URMRI);
+                                policyDictionary.Remove(ruleItemPolicy);
                             }
                         }
                     }
