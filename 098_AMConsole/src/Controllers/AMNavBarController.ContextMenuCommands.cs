@@ -201,10 +201,10 @@ namespace AMConsole.Controllers
             individualUserGroupRuleContextMenu.Add(_remove);
 
             //CUSTOM/DEVICE TRUST CONTEXT MENU NAVIGATIONS
-            SimpleCommand _renameCustomDevicT = new SimpleCommand(m_language.GetString("ContextRenameRule"), OnRenameRule);
+            SimpleCommand _renameCustomDevice = new SimpleCommand(m_language.GetString("ContextRenameRule"), OnRenameRule);
 
             individualCustomDeviceRuleContextMenu = new ContextCommandSet(GetType().Name + "individualCustomDeviceRuleContextMenu");
-            individualCustomDeviceRuleContextMenu.Add(_renameCustomDevicT);
+            individualCustomDeviceRuleContextMenu.Add(_renameCustomDevice);
             individualCustomDeviceRuleContextMenu.Add(_remove);
 
             //SCRIPTED NAVIGATIONS
