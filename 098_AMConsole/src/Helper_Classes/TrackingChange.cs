@@ -98,8 +98,7 @@ namespace AMConsole.Helper_Classes
         {
             // Add stores the object as AfterObject. Reading BeforeId on this change dereferences a
             // null BeforeObject.
-            var change = new TrackingChange(path) { ChangeType = TrackingChangeType.Add, AfterObject = addedObject, Disabled = disabled };
-            return change;
+            return new TrackingChange(path) { ChangeType = TrackingChangeType.Add, AfterObject = addedObject, Disabled = disabled };
         }
 
         /// <summary>
@@ -113,8 +112,7 @@ namespace AMConsole.Helper_Classes
         /// <returns>The newly created instance of TrackingChange.</returns>
         internal static TrackingChange MakeChangeOrSet(bool isSet, string path, string theNewValue, string theOldValue, bool disabled)
         {
-            var change = new TrackingChange(path) { ChangeType = isSet ? TrackingChangeType.Set : TrackingChangeType.Change, newValue = theNewValue, oldValue = theOldValue, Disabled = disabled };
-            return change;
+            return new TrackingChange(path) { ChangeType = isSet ? TrackingChangeType.Set : TrackingChangeType.Change, newValue = theNewValue, oldValue = theOldValue, Disabled = disabled };
         }
 
         /// <summary>
@@ -128,8 +126,7 @@ namespace AMConsole.Helper_Classes
         internal static TrackingChange MakeDelete(AomObjectBase deletedObject, string path, string key, bool disabled)
         {
             // For a delete, the old key is kept in newValue, so NewValueText shows the key.
-            var change = new TrackingChange(path) { ChangeType = TrackingChangeType.Delete, BeforeObject = deletedObject, newValue = key, Disabled = disabled};
-            return change;
+            return new TrackingChange(path) { ChangeType = TrackingChangeType.Delete, BeforeObject = deletedObject, newValue = key, Disabled = disabled};
         }
 
         /// <summary>
