@@ -164,8 +164,7 @@ namespace DevExpress.XtraGrid
 		public virtual BaseView CreateView(string name)
 		{
 			var registrator = AvailableViews[name];
-			var view = registrator != null ? registrator.CreateView(this) : new GridView(this);
-			return view;
+			return registrator != null ? registrator.CreateView(this) : new GridView(this);
 		}
 
 		public void BeginInit()

@@ -50,8 +50,7 @@ namespace DevExpress.XtraScheduler
         /// <summary>A new appointment holding the same values.</summary>
         public Appointment Copy()
         {
-            var c = (Appointment)MemberwiseClone();
-            return c;
+            return (Appointment)MemberwiseClone();
         }
 
         internal void Assign(Appointment source)
