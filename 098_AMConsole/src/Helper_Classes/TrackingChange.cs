@@ -311,10 +311,10 @@ namespace AMConsole.Helper_Classes
             }
 
             // Escape markup characters..
-            string lozenge = new string('\u00a3', 1);
-            path = path.Replace(lozenge, lozenge + lozenge);
-            path = path.Replace("[", lozenge + "[");
-            path = path.Replace("]", lozenge + "]");
+            string escapeMark = new string('\u00a3', 1);
+            path = path.Replace(escapeMark, escapeMark + escapeMark);
+            path = path.Replace("[", escapeMark + "[");
+            path = path.Replace("]", escapeMark + "]");
 
             // Replace .Item("region") with [: region]
             path = ReplaceWithFriendlyText(path);
