@@ -209,7 +209,7 @@ namespace AMConsole.Controllers
 
             // Group rows and other non-data rows have negative handles. The check for a handle
             // above -1 sends them to the add menu, as if empty space had been clicked.
-            if (((DevExpress.XtraGrid.Views.Base.ColumnView)m_view.selfElevationGrid).IsValidRowHandle(hitInfo.RowHandle) && (hitInfo.RowHandle > -1))
+            if (m_view.selfElevationGrid.IsValidRowHandle(hitInfo.RowHandle) && (hitInfo.RowHandle > -1))
             {
                 this.copyCommand.Enabled = true;
                 this.cutCommand.Enabled = true;
