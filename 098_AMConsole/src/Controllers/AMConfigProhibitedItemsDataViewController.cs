@@ -1526,13 +1526,12 @@ namespace AMConsole.Controllers
                             if (cutOperation)
                             {
                                 // Remove from source
-                                var sourceGrp = sourceGroup;
                                 // Files and signatures are looked up in the source group by
                                 // CommandLine, while the other item types are looked up by Path.
-                                var originalFile = sourceGrp.Files.Item(file.CommandLine);
+                                var originalFile = sourceGroup.Files.Item(file.CommandLine);
                                 if (originalFile != null)
                                 {
-                                    sourceGrp.Files.Remove(originalFile);
+                                    sourceGroup.Files.Remove(originalFile);
                                 }
                             }
                         }
@@ -1544,11 +1543,10 @@ namespace AMConsole.Controllers
                             if (cutOperation)
                             {
                                 // Remove from source
-                                var sourceGrp = sourceGroup;
-                                var originalSig = sourceGrp.SignatureFiles.Item(signature.CommandLine);
+                                var originalSig = sourceGroup.SignatureFiles.Item(signature.CommandLine);
                                 if (originalSig != null)
                                 {
-                                    sourceGrp.SignatureFiles.Remove(originalSig);
+                                    sourceGroup.SignatureFiles.Remove(originalSig);
                                 }
                             }
                         }
@@ -1560,11 +1558,10 @@ namespace AMConsole.Controllers
                             if (cutOperation)
                             {
                                 // Remove from source
-                                var sourceGrp = sourceGroup;
-                                var originalCon = sourceGrp.NetworkConnections.Item(connection.Path);
+                                var originalCon = sourceGroup.NetworkConnections.Item(connection.Path);
                                 if (originalCon != null)
                                 {
-                                    sourceGrp.NetworkConnections.Remove(originalCon);
+                                    sourceGroup.NetworkConnections.Remove(originalCon);
                                 }
                             }
                         }
@@ -1574,11 +1571,10 @@ namespace AMConsole.Controllers
                             itemsAdded++;
                             if (cutOperation)
                             {
-                                var sourceGrp = sourceGroup;
-                                var originalDrive = sourceGrp.Drives.Item(drive.Path);
+                                var originalDrive = sourceGroup.Drives.Item(drive.Path);
                                 if (originalDrive != null)
                                 {
-                                    sourceGrp.Drives.Remove(originalDrive);
+                                    sourceGroup.Drives.Remove(originalDrive);
                                 }
                             }
                         }
@@ -1589,11 +1585,10 @@ namespace AMConsole.Controllers
 
                             if (cutOperation)
                             {
-                                var sourceGrp = sourceGroup;
-                                var originalFolder = sourceGrp.Folders.Item(folder.Path);
+                                var originalFolder = sourceGroup.Folders.Item(folder.Path);
                                 if (originalFolder != null)
                                 {
-                                    sourceGrp.Folders.Remove(originalFolder);
+                                    sourceGroup.Folders.Remove(originalFolder);
                                 }
                             }
                         }
@@ -1603,11 +1598,10 @@ namespace AMConsole.Controllers
                             itemsAdded++;
                             if (cutOperation)
                             {
-                                var sourceGrp = sourceGroup;
-                                var originalApp = sourceGrp.WindowsStoreApps.Item(app.Path);
+                                var originalApp = sourceGroup.WindowsStoreApps.Item(app.Path);
                                 if (originalApp != null)
                                 {
-                                    sourceGrp.WindowsStoreApps.Remove(originalApp);
+                                    sourceGroup.WindowsStoreApps.Remove(originalApp);
                                 }
                             }
                         }
@@ -1617,11 +1611,10 @@ namespace AMConsole.Controllers
                             itemsAdded++;
                             if (cutOperation)
                             {
-                                var sourceGrp = sourceGroup;
-                                var originalPublisher = sourceGrp.WindowsStorePublishers.Item(publisher.Path);
+                                var originalPublisher = sourceGroup.WindowsStorePublishers.Item(publisher.Path);
                                 if (originalPublisher != null)
                                 {
-                                    sourceGrp.WindowsStorePublishers.Remove(originalPublisher);
+                                    sourceGroup.WindowsStorePublishers.Remove(originalPublisher);
                                 }
                             }
                         }
