@@ -68,17 +68,17 @@ namespace MELRERO.UI.UserControls
         var gpNode = pNode.ParentNode;
         // Unchecked nodes are counted across the whole subtree of pNode, so pNode is checked only
         // when every descendant is checked.
-        int num = SelectUncheckedNodes(pNode.Nodes).Count;
-        pNode.Checked = num == 0;
+        int uncheckedCount = SelectUncheckedNodes(pNode.Nodes).Count;
+        pNode.Checked = uncheckedCount == 0;
         if (gpNode != null)
         {
-          num = SelectUncheckedNodes(gpNode.Nodes).Count;
-          gpNode.Checked = num == 0;
+          uncheckedCount = SelectUncheckedNodes(gpNode.Nodes).Count;
+          gpNode.Checked = uncheckedCount == 0;
           if (gpNode.ParentNode != null)
           {
             // Stops at the great-grandparent, so any ancestors higher up are left as they were.
-            num = SelectUncheckedNodes(gpNode.ParentNode.Nodes).Count;
-            gpNode.ParentNode.Checked = num == 0;
+            uncheckedCount = SelectUncheckedNodes(gpNode.ParentNode.Nodes).Count;
+            gpNode.ParentNode.Checked = uncheckedCount == 0;
           }
         }
       }

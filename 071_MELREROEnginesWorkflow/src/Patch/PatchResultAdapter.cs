@@ -98,46 +98,46 @@ namespace MELRERO.Engines.Workflow.Patch
 			// Each property is added only when it differs from its sentinel default (empty string,
 			// -1 or Guid.Empty), so absent settings never appear in the result.
 			var list = new List<ExtendedProperty>(capacity: 5);
-			var value = propertyBag.SelectValue("MachineGroupName", string.Empty);
-			if (!string.IsNullOrEmpty(value))
+			var machineGroupName = propertyBag.SelectValue("MachineGroupName", string.Empty);
+			if (!string.IsNullOrEmpty(machineGroupName))
 			{
-				list.Add(new ExtendedProperty("MachineGroupName", value));
+				list.Add(new ExtendedProperty("MachineGroupName", machineGroupName));
 			}
 
-			int valueOrDefault = propertyBag.SelectValue("managedListId", -1);
-			if (valueOrDefault != -1)
+			int managedListId = propertyBag.SelectValue("managedListId", -1);
+			if (managedListId != -1)
 			{
-				list.Add(new ExtendedProperty("managedListId", valueOrDefault));
+				list.Add(new ExtendedProperty("managedListId", managedListId));
 			}
 
-			int num = propertyBag.SelectValue("MachineGroupId", -1);
-			if (num != -1)
+			int machineGroupId = propertyBag.SelectValue("MachineGroupId", -1);
+			if (machineGroupId != -1)
 			{
-				list.Add(new ExtendedProperty("MachineGroupId", num));
+				list.Add(new ExtendedProperty("MachineGroupId", machineGroupId));
 			}
 
-			var value2 = propertyBag.SelectValue("CredentialUser", string.Empty);
-			if (!string.IsNullOrEmpty(value2))
+			var credentialUser = propertyBag.SelectValue("CredentialUser", string.Empty);
+			if (!string.IsNullOrEmpty(credentialUser))
 			{
-				list.Add(new ExtendedProperty("CredentialUser", value2));
+				list.Add(new ExtendedProperty("CredentialUser", credentialUser));
 			}
 
-			var valueOrDefault2 = propertyBag.SelectValue("CredentialUid", Guid.Empty);
-			if (valueOrDefault2 != Guid.Empty)
+			var credentialUid = propertyBag.SelectValue("CredentialUid", Guid.Empty);
+			if (credentialUid != Guid.Empty)
 			{
-				list.Add(new ExtendedProperty("CredentialUid", valueOrDefault2));
+				list.Add(new ExtendedProperty("CredentialUid", credentialUid));
 			}
 
 			// The virtual server credential only exists for hosted VMs, and it is read from the
 			// VM's own properties rather than from the supplied bag.
 			if (this._hostedVm != null)
 			{
-				var valueOrDefault3 =
+				var virtualServerCredentialUid =
 					this._hostedVm.ExtendedProperties.SelectValue("VirtualServerCredentialUid", Guid.Empty);
-				if (valueOrDefault3 != Guid.Empty)
+				if (virtualServerCredentialUid != Guid.Empty)
 				{
 					// Pass over the value expecting it to be correctly formatted GUID by the caller
-					list.Add(new ExtendedProperty("VirtualServerCredentialUid", valueOrDefault3));
+					list.Add(new ExtendedProperty("VirtualServerCredentialUid", virtualServerCredentialUid));
 				}
 			}
 
