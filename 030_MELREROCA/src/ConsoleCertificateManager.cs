@@ -99,36 +99,31 @@ namespace MELRERO.CA
         /// <returns>True if a certificate exists, otherwise False.</returns>
         public static bool ConsoleCertificateInstalled(string issuingThumbprint)
         {
-            bool flag;
             using (ConsoleCertificateManager consoleCertificateManager = new ConsoleCertificateManager())
             {
-                X509Certificate2 value = consoleCertificateManager.FindConsoleCertificateInternal(true);
-                if (value == null)
+                X509Certificate2 consoleCertificate = consoleCertificateManager.FindConsoleCertificateInternal(true);
+                if (consoleCertificate == null)
                 {
-                    flag = false;
-                    return flag;
+                    return false;
                 }
                 // A null thumbprint means any valid console certificate is enough.
                 if (issuingThumbprint == null)
                 {
-                    flag = true;
-                    return flag;
+                    return true;
                 }
                 // The chain is searched element by element, so a match on the console certificate
                 // itself, an intermediate or the root all count.
-                var chain = value.GetCertificateChain(true);
+                var chain = consoleCertificate.GetCertificateChain(true);
                 foreach (var certificate in chain)
                 {
                     if (!string.Equals(certificate.Thumbprint, issuingThumbprint, StringComparison.OrdinalIgnoreCase))
                     {
                         continue;
                     }
-                    flag = true;
-                    return flag;
+                    return true;
                 }
-                flag = false;
+                return false;
             }
-            return flag;
         }
 
         /// <summary>
