@@ -389,20 +389,20 @@ namespace MELRERO.Backup.Protect.DbAccess
         private static DbAccessLayerException TranslateErrors(IList<SqlError> errors, string message)
         {
             SqlError error = errors[0];
-            int num = error.Number;
-            if (num == 3621)
+            int errorNumber = error.Number;
+            if (errorNumber == 3621)
             {
                 if (errors.Count > 1)
                 {
                     error = errors[1];
-                    num = error.Number;
+                    errorNumber = error.Number;
                 }
                 else
                 {
                     return new DbAccessLayerException(string.Format(CultureInfo.CurrentCulture, Properties.Resources.GenericDataAccessLayerException_1, message));
                 }
             }
-            switch (num)
+            switch (errorNumber)
             {
                 case -2:
                     if (error.Server != null)

@@ -413,23 +413,23 @@ namespace MELRERO.Protect.Forms.Workflow
         /// </summary>
         private void LoadDeployTemplateSetting(IEnumerable<PatchDeploymentTemplateItem> deploymentTemplates, int selectedDeployTemplateId, DeploymentOptions deploymentOptions)
         {
-            int num;
+            int deployTemplateId;
             if (selectedDeployTemplateId > 0)
             {
-                num = selectedDeployTemplateId;
+                deployTemplateId = selectedDeployTemplateId;
             }
             else
             {
-                num = deploymentOptions?.DefaultDeploymentTemplateId ?? 0;
+                deployTemplateId = deploymentOptions?.DefaultDeploymentTemplateId ?? 0;
                 SummaryItem selecteditem = cmbDeploymentTemplates.SelectedItem as SummaryItem;
                 if (selecteditem != null)
                 {
-                    num = selecteditem.SummaryId;
+                    deployTemplateId = selecteditem.SummaryId;
                 }
             }
 
             cmbDeploymentTemplates.Fill(deploymentTemplates.ToDeployTemplateSummaryItems());
-            cmbDeploymentTemplates.SelectSummaryItem(num);
+            cmbDeploymentTemplates.SelectSummaryItem(deployTemplateId);
         }
 
         private void LoadExecuteSettings(ExecutionSpecification deploySpec)

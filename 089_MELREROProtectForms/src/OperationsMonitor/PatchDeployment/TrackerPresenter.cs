@@ -216,18 +216,18 @@ namespace MELRERO.Protect.Forms.OperationsMonitor.PatchDeployment
 			_machineCache.Clear();
 			foreach (MachineDeploymentModel item in model.MachineDeploymentModels)
 			{
-				DeploymentTarget? obj = model.FindTargetsByScanMachineId(item.ScanMachineId).FirstOrDefault();
-				if (obj != null)
+				DeploymentTarget? machine = model.FindTargetsByScanMachineId(item.ScanMachineId).FirstOrDefault();
+				if (machine != null)
 				{
-					IReadOnlyList<DeploymentTrackingInfo> readOnlyList = findPatches(item);
+					IReadOnlyList<DeploymentTrackingInfo> patches = findPatches(item);
 					// Counts only the patches whose status shows they have executed.
-					int num = readOnlyList.Count((DeploymentTrackingInfo p) => p.Status.HasExecuted());
-					HashSet<DeploymentIdentity> hashSet = new HashSet<DeploymentIdentity>();
-					foreach (DeploymentTrackingInfo patch in readOnlyList)
+					int executedPatches = patches.Count((DeploymentTrackingInfo p) => p.Status.HasExecuted());
+					HashSet<DeploymentIdentity> associatedDeployments = new HashSet<DeploymentIdentity>();
+					foreach (DeploymentTrackingInfo patch in patches)
 					{
-						hashSet.Add(new DeploymentIdentity(model.FindUid(patch.DeploymentId), patch.DeploymentId));
+						associatedDeployments.Add(new DeploymentIdentity(model.FindUid(patch.DeploymentId), patch.DeploymentId));
 					}
-					_machineCache[item.ScanMachineId] = new MachineDeploymentStatusItem(obj, item.MachineDeploymentStatuses, num, readOnlyList, hashSet);
+					_machineCache[item.ScanMachineId] = new MachineDeploymentStatusItem(machine, item.MachineDeploymentStatuses, executedPatches, patches, associatedDeployments);
 				}
 			}
 			_machineView.Bind(MachineCache);
