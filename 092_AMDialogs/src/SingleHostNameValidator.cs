@@ -17,38 +17,38 @@ namespace AM.Dialogs
         public static bool IsValidName(string path)
         {
             // A null path throws NullReferenceException on Length; an empty string returns false.
-            bool flag = false;
-            flag = path.Length > 0;
-            if (flag)
+            bool isValid = false;
+            isValid = path.Length > 0;
+            if (isValid)
             {
                 // The first character must be a letter, digit, hyphen or underscore; up to 254
                 // more may also include dots.
                 string regexPattern = @"([-0-9a-zA-Z_]{1})([-0-9a-zA-Z._]{0,254})";
-                flag = !path.Contains(@"""");
-                if (flag)
+                isValid = !path.Contains(@"""");
+                if (isValid)
                 {
-                    flag = IsValidName(path, regexPattern);
+                    isValid = IsValidName(path, regexPattern);
                 }
-                if (flag)
+                if (isValid)
                 {
                     // Rejects names that begin with the punycode prefix; the prefix elsewhere in
                     // the name is allowed.
-                    flag = path.IndexOf(@"xn--", StringComparison.Ordinal) != (0);
+                    isValid = path.IndexOf(@"xn--", StringComparison.Ordinal) != (0);
                 }
             }
-            return flag;
+            return isValid;
         }
 
         private static bool IsValidName(string path, string regexPattern)
         {
-            bool flag = Regex.IsMatch(path, regexPattern);
-            if (flag)
+            bool isValid = Regex.IsMatch(path, regexPattern);
+            if (isValid)
             {
                 // The whole string must equal the first match, so "host!" fails even though "host"
                 // matches.
-                flag = Regex.Match(path, regexPattern).Value.Equals(path);
+                isValid = Regex.Match(path, regexPattern).Value.Equals(path);
             }
-            return flag;
+            return isValid;
         }
         #endregion
     }

@@ -18,17 +18,17 @@ namespace AM.Dialogs
         public static bool IsValidAddress(string path)
         {
             // A null path throws NullReferenceException on Length; an empty string returns false.
-            bool flag = false;
-            flag = path.Length > 0;
-            if (flag)
+            bool isValid = false;
+            isValid = path.Length > 0;
+            if (isValid)
             {
                 string regexPattern = @"([0-9]{1,7}\.[0-9]{1,7}\.[0-9]{1,7}\.[0-9]{1,7})";
-                flag = !path.Contains(@"""");
-                if (flag)
+                isValid = !path.Contains(@"""");
+                if (isValid)
                 {
-                    flag = IsValidAddress(path, regexPattern);
+                    isValid = IsValidAddress(path, regexPattern);
                 }
-                if (flag)
+                if (isValid)
                 {
                     var splits = new[] { '.' };
                     string[] addressParts = path.Split(splits, 4, StringSplitOptions.RemoveEmptyEntries);
@@ -38,23 +38,23 @@ namespace AM.Dialogs
                         var exclusions = new[] { '?', '*', '-' };
                         if ((addressPart.IndexOfAny(exclusions) == -1) && (Convert.ToInt32(addressPart,NumberFormatInfo.InvariantInfo) > 255))
                         {
-                            flag = false;
+                            isValid = false;
                             break;
                         }
                     }
                 }
             }
-            return flag;
+            return isValid;
         }
 
         private static bool IsValidAddress(string path, string regexPattern)
         {
-            bool flag = Regex.IsMatch(path, regexPattern);
-            if (flag)
+            bool isValid = Regex.IsMatch(path, regexPattern);
+            if (isValid)
             {
-                flag = Regex.Match(path, regexPattern).Value.Equals(path);
+                isValid = Regex.Match(path, regexPattern).Value.Equals(path);
             }
-            return flag;
+            return isValid;
         }
         #endregion
     }

@@ -17,24 +17,24 @@ namespace AM.Dialogs
         public static bool IsValidPath(string path)
         {
             // A null path throws NullReferenceException on Length; an empty string returns false.
-            bool flag = false;
-            flag = path.Length > 0;
-            if (flag)
+            bool isValid = false;
+            isValid = path.Length > 0;
+            if (isValid)
             {
                 //double backslash followed by stuff that isnt any other stuff.
                 string regexPattern = @"\\\\([^~!'#$^&()=+{}|;',\[\]<>/]*)";
-                flag = !path.Contains(@"""");
-                if (flag)
+                isValid = !path.Contains(@"""");
+                if (isValid)
                 {
-                    flag = IsValidPath(path, regexPattern);
+                    isValid = IsValidPath(path, regexPattern);
                 }
             }
             //if path is just \\ then it is not valid unc path
-            if(flag && path.Length == 2)
+            if(isValid && path.Length == 2)
             {
-                flag = false;
+                isValid = false;
             }
-            return flag;
+            return isValid;
         }
 
 
@@ -72,12 +72,12 @@ namespace AM.Dialogs
 
         private static bool IsValidPath(string path, string regexPattern)
         {
-            bool flag = Regex.IsMatch(path, regexPattern);
-            if (flag)
+            bool isValid = Regex.IsMatch(path, regexPattern);
+            if (isValid)
             {
-                flag = Regex.Match(path, regexPattern).Value.Equals(path);
+                isValid = Regex.Match(path, regexPattern).Value.Equals(path);
             }
-            return flag;
+            return isValid;
         }
     }
 }

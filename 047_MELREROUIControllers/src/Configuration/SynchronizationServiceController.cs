@@ -34,8 +34,8 @@ namespace MELRERO.UI.Controllers.Configuration
             var current = await FindScheduledDownloadsAsync(eventAggregator).ConfigureAwait(false);
             // The existing list is read back first because SetDownloadConfigurationAsync replaces
             // the whole configuration. Sending only the new tasks would drop the existing ones.
-            var current2 = await current.SelectDownloadsAsync(eventAggregator, cancellationToken).ConfigureAwait(false);
-            var all = new List<ScheduledTaskItem>(current2);
+            var currentDownloads = await current.SelectDownloadsAsync(eventAggregator, cancellationToken).ConfigureAwait(false);
+            var all = new List<ScheduledTaskItem>(currentDownloads);
             // Nothing removes duplicates, so a task already present and also passed in is sent
             // twice.
             all.AddRange(newScheduledTasks);
@@ -51,8 +51,8 @@ namespace MELRERO.UI.Controllers.Configuration
             // As with downloads, a failed read gives an empty list, and the save then replaces the
             // stored syncs with only the new tasks.
             var current = await FindScheduledSyncsAsync(eventAggregator).ConfigureAwait(false);
-            var current2 = await current.SelectSyncsAsync(eventAggregator, cancellationToken).ConfigureAwait(false);
-            var all = new List<ScheduledTaskItem>(current2);
+            var currentSyncs = await current.SelectSyncsAsync(eventAggregator, cancellationToken).ConfigureAwait(false);
+            var all = new List<ScheduledTaskItem>(currentSyncs);
             all.AddRange(newScheduledTasks);
             await SetSyncConfigurationAsync(all, eventAggregator).ConfigureAwait(false);
         }

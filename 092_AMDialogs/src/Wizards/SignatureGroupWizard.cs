@@ -48,8 +48,8 @@ namespace AM.Dialogs.Wizards
                 using (WizardController wizardController = new WizardController())
                 {
                     AM.Language.LanguageSupport languageSupport = new AM.Language.LanguageSupport();
-                    string str = languageSupport.GetString("SignatureWizardWindowTitle");
-                    string str1 = languageSupport.GetString("SignatureWizardTitle");
+                    string windowTitle = languageSupport.GetString("SignatureWizardWindowTitle");
+                    string wizardTitle = languageSupport.GetString("SignatureWizardTitle");
                     // Only the examine-process page is built without a reference to this object,
                     // so it reports the chosen process through its NextPageRequested event
                     // instead.
@@ -69,7 +69,7 @@ namespace AM.Dialogs.Wizards
                     wizardController.AddPage(signatureGroupWizardSigGenPageController);
                     wizardController.AddPage(signatureGroupWizardCompletePageController);
                     // Blocks until the wizard closes, and its result is returned to the caller.
-                    dialogResult = wizardController.ShowWizard(str, str1, string.Empty);
+                    dialogResult = wizardController.ShowWizard(windowTitle, wizardTitle, string.Empty);
                     return dialogResult;
                 }
             }
