@@ -101,6 +101,14 @@ namespace EMConditions.Registry.Helpers
             {
                 return string.Empty;
             }
+            catch (FormatException)
+            {
+                return string.Empty;
+            }
+            catch (OverflowException)
+            {
+                return string.Empty;
+            }
         }
 
         /// <summary>
