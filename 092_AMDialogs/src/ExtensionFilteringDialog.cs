@@ -128,10 +128,11 @@ namespace AM.Dialogs
         private void cbExclude_CheckedChanged(object sender, System.EventArgs e)
         {
             DevExpress.XtraEditors.CheckEdit tmpControl = sender as DevExpress.XtraEditors.CheckEdit;
-            if (tmpControl != null)
+            if (tmpControl != null && tmpControl.Checked)
             {
                 // Both radio boxes share this handler, and it runs for the box being cleared as
-                // well as the one being checked. Each box's Tag ("0" for exclude, "1" for include)
+                // well as the one being checked; only the checked box sets the scope, whichever
+                // event comes last. Each box's Tag ("0" for exclude, "1" for include)
                 // is cast straight to FileExtensionFilteringScope, so the tags must match the enum
                 // values.
                 this._Scope = (FileExtensionFilteringScope)Convert.ToInt32(tmpControl.Tag,
