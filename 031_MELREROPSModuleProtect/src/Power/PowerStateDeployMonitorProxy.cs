@@ -82,7 +82,7 @@ namespace MELRERO.PSModule.Protect.Power
                 case PowerStateDeployStatusType.Abort:
                 case PowerStateDeployStatusType.Info:
                     // Has no affect on internal state
-                    return;
+                    break;
                 case PowerStateDeployStatusType.Failed:
                     _failed.TryAdd(message.MachineId, message.MachineId);
                     _active.TryRemove(message.MachineId, out Guid _);
@@ -96,7 +96,7 @@ namespace MELRERO.PSModule.Protect.Power
                     break;
             }
 
-            // Only the counted status types reach the queue.
+            // Every status type reaches the queue.
             _progressMessages.Enqueue(new PowerStateDeployProgressMessage(message));
         }
 
