@@ -29,9 +29,13 @@ namespace MELRERO.UI.Controllers.Configuration
             CancellationToken cancellationToken)
         {
             Argument.NotNull(newScheduledTasks, nameof(newScheduledTasks));
-            // If the read fails, this yields an empty model after publishing a Get message. The
-            // save below would then write only the new tasks, replacing whatever the service held.
-            var current = await FindScheduledDownloadsAsync(eventAggregator).ConfigureAwait(false);
+            // If the read fails, a Get message is published and nothing is saved, so the tasks the
+            // service holds stay as they are.
+            var current = await TryFindScheduledTasksAsync(client => client.FindDownloadConfigurationAsync(), eventAggregator).ConfigureAwait(false);
+            if (current == null)
+            {
+                return;
+            }
             // The existing list is read back first because SetDownloadConfigurationAsync replaces
             // the whole configuration. Sending only the new tasks would drop the existing ones.
             var currentDownloads = await current.SelectDownloadsAsync(eventAggregator, cancellationToken).ConfigureAwait(false);
@@ -48,9 +52,13 @@ namespace MELRERO.UI.Controllers.Configuration
             CancellationToken cancellationToken)
         {
             Argument.NotNull(newScheduledTasks, nameof(newScheduledTasks));
-            // As with downloads, a failed read gives an empty list, and the save then replaces the
-            // stored syncs with only the new tasks.
-            var current = await FindScheduledSyncsAsync(eventAggregator).ConfigureAwait(false);
+            // As with downloads, a failed read publishes a Get message and nothing is saved, so the
+            // stored syncs stay as they are.
+            var current = await TryFindScheduledTasksAsync(client => client.FindSynchronizationConfigurationAsync(), eventAggregator).ConfigureAwait(false);
+            if (current == null)
+            {
+                return;
+            }
             var currentSyncs = await current.SelectSyncsAsync(eventAggregator, cancellationToken).ConfigureAwait(false);
             var all = new List<ScheduledTaskItem>(currentSyncs);
             all.AddRange(newScheduledTasks);
@@ -281,6 +289,29 @@ namespace MELRERO.UI.Controllers.Configuration
                         PropertiesController.GetApplicationName()),
                     exception2);
             }
+        }
+
+        private static async Task<ScheduleTaskItemModel> TryFindScheduledTasksAsync(
+            System.Func<SynchronizationClient, Task<ScheduledTaskDto[]>> find,
+            IEventAggregator eventAggregator)
+        {
+            try
+            {
+                using (var client = new SynchronizationClient(EndpointConfigurationName, new EndpointAddress(STEnvironment.SynchronizationServiceUri)))
+                {
+                    return new ScheduleTaskItemModel(await find(client).ConfigureAwait(false));
+                }
+            }
+            catch (CommunicationException)
+            {
+                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.Get));
+            }
+            catch (System.TimeoutException)
+            {
+                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.Get));
+            }
+
+            return null;
         }
 
         /// <summary>
