@@ -72,12 +72,16 @@ namespace EMConditions.Citrix.Controllers
             _Bindings.BindRadioButtonGroup("vDiskMode", action, _View.vDiskMode);
 
             // The caching option is wired up and shown only in the Agents console; elsewhere
-            // IsCached keeps its view default and no controller exists.
+            // IsCached is hidden and no controller exists.
             if(_ParentConsole == ParentConsole.Agents)
             {
                 _IsCachedController = new IsCachedController(_View.IsCached, action);
                 _View.IsCached.Visible = true;
-            }                
+            }
+            else
+            {
+                _View.IsCached.Visible = false;
+            }
         }
 
         private readonly ParentConsole _ParentConsole;
