@@ -26,6 +26,8 @@ namespace AM.Dialogs
     public class AdvancedCertificateOptionsDialog : XtraForm
     {
         private DigitalCertificate certificate;
+        private int m_originalErrorIgnoreFlags;
+        private bool m_originalEnforceExpiryDate;
         private bool m_supressTextEditing;
 
 
@@ -61,7 +63,15 @@ namespace AM.Dialogs
         public DigitalCertificate Certificate
         {
             get { return certificate; }
-            set { certificate = value; }
+            set
+            {
+                certificate = value;
+                if (value != null)
+                {
+                    m_originalErrorIgnoreFlags = value.ErrorIgnoreFlags;
+                    m_originalEnforceExpiryDate = value.EnforceExpiryDate;
+                }
+            }
         }
 
         // ****************************************************************************
@@ -305,6 +315,22 @@ namespace AM.Dialogs
         }
 
         // ****************************************************************************
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Closing without OK gives the caller's certificate back as it was assigned,
+            // including flag bits that no check box represents. The flags go last: the expiry
+            // box is bound to the certificate, and its change runs a verify that writes the mask.
+            if (this.DialogResult != DialogResult.OK && this.Certificate != null)
+            {
+                this.Certificate.EnforceExpiryDate = this.m_originalEnforceExpiryDate;
+                this.Certificate.ErrorIgnoreFlags = this.m_originalErrorIgnoreFlags;
+            }
+
+
+            base.OnFormClosed(e);
+        }
+
+        // ****************************************************************************
         private void checkChanged(object sender, EventArgs e)
         {
             this.PerformVerify();
@@ -342,9 +368,9 @@ namespace AM.Dialogs
             // copy.
             AM.ObjectModel.Extensions.DigitalCertificate verificationCert =
                 new AM.ObjectModel.Extensions.DigitalCertificate(this.Certificate);
-            // The mask from the check boxes is written back to Certificate on every verify. The
-            // caller's certificate therefore already holds the user's choices, whichever button
-            // closes the dialog.
+            // The mask from the check boxes is written back to Certificate on every verify, so a
+            // mask the caller sets before Load is kept. Closing without OK puts back the values
+            // the certificate had when it was assigned.
             this.Certificate.ErrorIgnoreFlags = (int)this.IgnoreErrorMask;
             verificationCert.ErrorIgnoreFlags = this.Certificate.ErrorIgnoreFlags;
             // The expiry setting is read from the check box rather than from Certificate. The
