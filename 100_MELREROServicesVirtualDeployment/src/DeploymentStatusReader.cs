@@ -120,15 +120,28 @@ namespace MELRERO.Services.VirtualDeployment
                     // records are never parsed twice.
                     stream.BaseStream.Seek(_virtualMachineState.PingbackFileOffset, SeekOrigin.Begin);
 
-                    string currentLine;
-                    while((currentLine = stream.ReadLine()) != null)
+                    string text   = stream.ReadToEnd();
+                    long   offset = stream.BaseStream.Position - stream.CurrentEncoding.GetByteCount(text);
+                    int    lineStart = 0;
+                    while(lineStart < text.Length)
                     {
+                        int    lineEnd     = text.IndexOf('\n', lineStart);
+                        int    nextStart   = lineEnd >= 0 ? lineEnd + 1 : text.Length;
+                        string currentLine = text.Substring(lineStart, nextStart - lineStart).TrimEnd('\r', '\n');
+                        // An unterminated last line is taken when it holds a whole record; a
+                        // shorter one may still be being written, so it is left for the next poll.
+                        if(lineEnd < 0 && currentLine.Split(new[] {'|'}).Length != 9)
+                        {
+                            break;
+                        }
                         Trace.Out().Verbose("{0}", currentLine);
                         ParseLine(currentLine);
                         // The offset advances after each line parses, so a line that throws is
-                        // read again on the next poll. Position is the underlying stream's, which
-                        // can run past the line just returned because the reader buffers ahead.
-                        _virtualMachineState.PingbackFileOffset = stream.BaseStream.Position;
+                        // read again on the next poll. It counts only the bytes of the lines
+                        // handled.
+                        offset += stream.CurrentEncoding.GetByteCount(text.Substring(lineStart, nextStart - lineStart));
+                        _virtualMachineState.PingbackFileOffset = offset;
+                        lineStart = nextStart;
                     }
                 }
                 catch(Exception exception)
