@@ -69,15 +69,14 @@ namespace MELRERO.PSModule.Protect.Power
         }
 
         /// <summary>
-        /// Info is dropped before counting and queueing; other types update the tallies, then get
-        /// queued.
+        /// Info leaves the tallies alone; other types update them. Every type is then queued.
         /// </summary>
         internal void OnProgress(RemotePowerStateEventArgs message)
         {
             switch (message.StatusType)
             {
                 case PowerStateStatusType.Info:
-                    return;
+                    break;
                 case PowerStateStatusType.Failed:
                     _failed.TryAdd(message.MachineId, message.MachineId);
                     _active.TryRemove(message.MachineId, out int _);
