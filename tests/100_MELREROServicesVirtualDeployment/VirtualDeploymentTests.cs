@@ -14,7 +14,11 @@ namespace Tests.VirtualDeployment {
 
         private sealed class Tracker : ITrackingClient {
             public Exception Error;
-            public Task UpdateDeploymentStatusAsync(IEnumerable<PatchDeploymentStatus> statuses, CancellationToken token) => Error == null ? Task.CompletedTask : Task.FromException(Error);
+            public readonly List<long> PatchIds = new List<long>();
+            public Task UpdateDeploymentStatusAsync(IEnumerable<PatchDeploymentStatus> statuses, CancellationToken token) {
+                foreach (var status in statuses) PatchIds.Add(status.PatchId);
+                return Error == null ? Task.CompletedTask : Task.FromException(Error);
+            }
             public Task UpdateDeploymentStatusAsync(IEnumerable<MachineDeploymentStatus> statuses, CancellationToken token) => Error == null ? Task.CompletedTask : Task.FromException(Error);
         }
 
@@ -52,6 +56,21 @@ namespace Tests.VirtualDeployment {
             var state = Reserve(DateTime.UtcNow.AddHours(-2));
             await (Task)typeof(VirtualDeploymentManager).GetMethod("CheckDeploymentsAsync", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_manager, null);
             Assert.True(_manager.ReserveDeployment(state));
+        }
+
+        [Fact]
+        public async Task ARecordStillBeingWrittenIsReadOnTheNextPoll() {
+            var state = new VirtualMachineState();
+            var file = Path.Combine(_folder, "status.vd.txt");
+            var record = "0|" + Guid.NewGuid() + "|1|{0}|1|1||2024-01-01T00:00:00Z|\n";
+            var full = string.Format(record, 101) + string.Format(record, 102);
+            File.WriteAllText(file, full.Substring(0, full.Length - 30));
+            File.SetLastWriteTimeUtc(file, new DateTime(2024, 1, 1, 0, 0, 0, DateTimeKind.Utc));
+            await new DeploymentStatusReader(file, state).MonitorStatusAsync();
+            File.WriteAllText(file, full);
+            File.SetLastWriteTimeUtc(file, new DateTime(2024, 1, 1, 0, 1, 0, DateTimeKind.Utc));
+            await new DeploymentStatusReader(file, state).MonitorStatusAsync();
+            Assert.Equal(new long[] { 101, 102 }, _tracker.PatchIds);
         }
     }
 }
