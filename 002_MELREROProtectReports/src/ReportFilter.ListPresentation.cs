@@ -288,7 +288,7 @@ namespace MELRERO.Protect.Reports
                 cmdUncheckAllOperatingSystems.Enabled = false;
             }
 
-            if (AllowScanResultTypeFilter)
+            if (HideScanResultTypeFilter)
             {
                 lcPlMachineResultType.SetVisibility(false);
             }

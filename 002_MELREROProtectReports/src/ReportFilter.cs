@@ -623,8 +623,8 @@ namespace MELRERO.Protect.Reports
             get { return (IsPatch() && _metaNav.SelectSingleNode(@"ReportMetadata/FilterItems/FilterItem[@dsName='patchQNumbers' and @dsAllowFilter='1']") != null); }
         }
 
-        /// <summary>Controls if the scan result type filter is shown.</summary>
-        private bool AllowScanResultTypeFilter
+        /// <summary>True when the report does not allow the scan result type filter, whose panel is then hidden.</summary>
+        private bool HideScanResultTypeFilter
         {
             get { return (_metaNav.SelectSingleNode(@"ReportMetadata/FilterItems/FilterItem[@dsName='smachNotFoundReasonErrorNum' and @dsAllowFilter='1']") == null); }
         }
