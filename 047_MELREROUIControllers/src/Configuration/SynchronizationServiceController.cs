@@ -73,28 +73,8 @@ namespace MELRERO.UI.Controllers.Configuration
         /// </summary>
         public static async Task<ScheduleTaskItemModel> FindScheduledDownloadsAsync(IEventAggregator eventAggregator)
         {
-            try
-            {
-                // The endpoint settings come from the "SynchronizationService" client
-                // configuration, and the address comes from STEnvironment at each call.
-                using (var client = new SynchronizationClient(EndpointConfigurationName, new EndpointAddress(STEnvironment.SynchronizationServiceUri)))
-                {
-                    var scheduleTaskPropertiesArray = await client.FindDownloadConfigurationAsync().ConfigureAwait(false);
-                    return new ScheduleTaskItemModel(scheduleTaskPropertiesArray);
-                }
-            }
-            catch (CommunicationException)
-            {
-                // The aggregator may be null. The failure is then silent and only the empty result
-                // is returned.
-                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.Get));
-            }
-            catch (System.TimeoutException)
-            {
-                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.Get));
-            }
-
-            return new ScheduleTaskItemModel(Enumerable.Empty<ScheduledTaskDto>());
+            return await TryFindScheduledTasksAsync(client => client.FindDownloadConfigurationAsync(), eventAggregator).ConfigureAwait(false)
+                ?? new ScheduleTaskItemModel(Enumerable.Empty<ScheduledTaskDto>());
         }
 
         /// <summary>
@@ -102,24 +82,8 @@ namespace MELRERO.UI.Controllers.Configuration
         /// </summary>
         public static async Task<ScheduleTaskItemModel> FindScheduledSyncsAsync(IEventAggregator eventAggregator)
         {
-            try
-            {
-                using (var client = new SynchronizationClient(EndpointConfigurationName, new EndpointAddress(STEnvironment.SynchronizationServiceUri)))
-                {
-                    var scheduleTaskPropertiesArray = await client.FindSynchronizationConfigurationAsync().ConfigureAwait(false);
-                    return new ScheduleTaskItemModel(scheduleTaskPropertiesArray);
-                }
-            }
-            catch (CommunicationException)
-            {
-                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.Get));
-            }
-            catch (System.TimeoutException)
-            {
-                eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.Get));
-            }
-
-            return new ScheduleTaskItemModel(Enumerable.Empty<ScheduledTaskDto>());
+            return await TryFindScheduledTasksAsync(client => client.FindSynchronizationConfigurationAsync(), eventAggregator).ConfigureAwait(false)
+                ?? new ScheduleTaskItemModel(Enumerable.Empty<ScheduledTaskDto>());
         }
 
         public static async Task<IReadOnlyList<ScheduledTaskItem>> FindSyncScheduledSyncsAsync(IEventAggregator eventAggregator, CancellationToken cancellationToken)
@@ -291,12 +255,18 @@ namespace MELRERO.UI.Controllers.Configuration
             }
         }
 
+        /// <summary>
+        /// Reads one schedule through a fresh client. A CommunicationException or TimeoutException
+        /// publishes a Get message and gives null.
+        /// </summary>
         private static async Task<ScheduleTaskItemModel> TryFindScheduledTasksAsync(
             System.Func<SynchronizationClient, Task<ScheduledTaskDto[]>> find,
             IEventAggregator eventAggregator)
         {
             try
             {
+                // The endpoint settings come from the "SynchronizationService" client
+                // configuration, and the address comes from STEnvironment at each call.
                 using (var client = new SynchronizationClient(EndpointConfigurationName, new EndpointAddress(STEnvironment.SynchronizationServiceUri)))
                 {
                     return new ScheduleTaskItemModel(await find(client).ConfigureAwait(false));
@@ -304,6 +274,7 @@ namespace MELRERO.UI.Controllers.Configuration
             }
             catch (CommunicationException)
             {
+                // The aggregator may be null. The failure is then silent.
                 eventAggregator?.Publish(new ConsoleServiceMessage(ServiceOperation.Get));
             }
             catch (System.TimeoutException)
