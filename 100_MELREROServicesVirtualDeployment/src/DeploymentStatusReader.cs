@@ -23,6 +23,11 @@ namespace MELRERO.Services.VirtualDeployment
         #region Member Data
 
         /// <summary>
+        /// Both record kinds carry this many pipe-separated fields.
+        /// </summary>
+        private const int RecordFieldCount = 9;
+
+        /// <summary>
         /// Path of the status file; it is opened anew on each parse, so the reader holds no handle
         /// between polls.
         /// </summary>
@@ -127,10 +132,11 @@ namespace MELRERO.Services.VirtualDeployment
                     {
                         int    lineEnd     = text.IndexOf('\n', lineStart);
                         int    nextStart   = lineEnd >= 0 ? lineEnd + 1 : text.Length;
-                        string currentLine = text.Substring(lineStart, nextStart - lineStart).TrimEnd('\r', '\n');
+                        string rawLine     = text.Substring(lineStart, nextStart - lineStart);
+                        string currentLine = rawLine.TrimEnd('\r', '\n');
                         // An unterminated last line is taken when it holds a whole record; a
                         // shorter one may still be being written, so it is left for the next poll.
-                        if(lineEnd < 0 && currentLine.Split(new[] {'|'}).Length != 9)
+                        if(lineEnd < 0 && currentLine.Split(new[] {'|'}).Length != RecordFieldCount)
                         {
                             break;
                         }
@@ -139,7 +145,7 @@ namespace MELRERO.Services.VirtualDeployment
                         // The offset advances after each line parses, so a line that throws is
                         // read again on the next poll. It counts only the bytes of the lines
                         // handled.
-                        offset += stream.CurrentEncoding.GetByteCount(text.Substring(lineStart, nextStart - lineStart));
+                        offset += stream.CurrentEncoding.GetByteCount(rawLine);
                         _virtualMachineState.PingbackFileOffset = offset;
                         lineStart = nextStart;
                     }
@@ -162,7 +168,7 @@ namespace MELRERO.Services.VirtualDeployment
             // count, including an empty line, is skipped silently rather than rejected.
             string[] deploymentData = data.Split(new[] {'|'});
 
-            if(deploymentData.Length == 9)
+            if(deploymentData.Length == RecordFieldCount)
             {
                 // A non-numeric type field throws FormatException here; an unknown number throws
                 // below. Either way the whole parse stops at this line.
