@@ -326,7 +326,6 @@ namespace AM.Dialogs
                 this.Certificate.ErrorIgnoreFlags = this.m_originalErrorIgnoreFlags;
             }
 
-
             base.OnFormClosed(e);
         }
 
