@@ -204,10 +204,10 @@ namespace MELRERO.Net.Ssh
         }
 
         // Event handler: OnSSHServerAuthentication
-        // We don't care about server authentication and need enable it
+        // The host's first key is recorded and a changed one refused, which fails the log on
         private void SexecOnErrorOnSshServerAuthentication(object sender, SexecSSHServerAuthenticationEventArgs e)
         {
-            e.Accept = true;
+            e.Accept = KnownHosts.Accept(_connectionConfiguration.HostNameOrAddress, _connectionConfiguration.Port, e.KeyAlgorithm, e.Fingerprint);
         }
 
         // Event handler: OnStderr
