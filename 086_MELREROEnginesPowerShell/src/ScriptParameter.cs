@@ -1,9 +1,8 @@
 using System;
-using System.Collections;
+using System.Collections.ObjectModel;
 using System.Globalization;
 using System.IO;
 using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -105,30 +104,17 @@ namespace MELRERO.Engines.PowerShell
         {
             string script = string.Format(CultureInfo.InvariantCulture, "${0} = {1}", parameterName, parameterValue);
 
-            using (Runspace runspace = JalreNix.OpenRunspace(null, null))
-            using (System.Management.Automation.PowerShell powerShell = System.Management.Automation.PowerShell.Create())
+            // The assignment is only parsed, not run, so a command or subexpression in the value
+            // is not executed here.
+            Collection<PSParseError> errors;
+            PSParser.Tokenize(script, out errors);
+
+            if (errors.Count == 0)
             {
-                powerShell.Runspace = runspace;
-                powerShell.AddScript(script);
-
-                try
-                {
-                    powerShell.Invoke();
-                }
-                catch (ParseException exc)
-                {
-                    return exc.Message;
-                }
-
-                ArrayList errors = (ArrayList)runspace.SessionStateProxy.GetVariable("error");
-
-                if (errors == null || errors.Count == 0)
-                {
-                    return null;
-                }
-
-                return JalreNix.GetFirstErrorString(errors);
+                return null;
             }
+
+            return errors[0].Message;
         }
 
         #region IXmlSerializable implementation
