@@ -6,12 +6,12 @@ namespace MELRERO.Data.Protect.AssetInventory.Device
     {
 #pragma warning disable CC0032 // Variable boolean expressions
         /// <summary>
-        /// Relies on every list type being declared at or after Int8List in AssetType, with all
+        /// Relies on every list type being declared at or after StringList in AssetType, with all
         /// single types before it; reordering the enum breaks this test.
         /// </summary>
         public static Boolean IsArrayType(this AssetType assetType)
         {
-            return (Int32)assetType >= (Int32)AssetType.Int8List;
+            return (Int32)assetType >= (Int32)AssetType.StringList;
         }
 #pragma warning restore CC0032 // Variable boolean expressions
 
