@@ -64,9 +64,10 @@ namespace MELRERO.Data.Protect.DistributionServers
             Argument.NotNull( distributionServer, nameof( distributionServer ) );
 
             // The transaction is created before the connection is opened because OpenAsync enlists
-            // the connection in it; disposing it without a commit rolls the insert back.
-            using( CommittableTransaction tx = TransactionFactory.CreateCommittableTransaction() )
+            // the connection in it; disposing it without a commit rolls the insert back. A
+            // connection already enlisted leaves tx null, so the caller's transaction decides.
             using( Connection conn = _conn.AcquireConnection() )
+            using( CommittableTransaction tx = conn.Enlisted ? null : TransactionFactory.CreateCommittableTransaction() )
             {
                 await conn.OpenAsync( tx, cancellationToken ).ConfigureAwait( continueOnCapturedContext: false );
 
@@ -75,7 +76,9 @@ namespace MELRERO.Data.Protect.DistributionServers
 
                 // Commit runs last, so an exception or cancellation during the insert leaves
                 // nothing persisted.
-                await tx.CommitAsync().ConfigureAwait( continueOnCapturedContext: false );
+                if( tx != null ) {
+                    await tx.CommitAsync().ConfigureAwait( continueOnCapturedContext: false );
+                }
             }
         }
 
@@ -173,8 +176,8 @@ namespace MELRERO.Data.Protect.DistributionServers
         {
             Argument.NotNull( distributionServer, nameof( distributionServer ) );
 
-            using( CommittableTransaction tx = TransactionFactory.CreateCommittableTransaction() )
             using( Connection conn = _conn.AcquireConnection() )
+            using( CommittableTransaction tx = conn.Enlisted ? null : TransactionFactory.CreateCommittableTransaction() )
             {
                 await conn.OpenAsync( tx, cancellationToken ).ConfigureAwait( continueOnCapturedContext: false );
 
@@ -183,7 +186,9 @@ namespace MELRERO.Data.Protect.DistributionServers
                 // server are ignored.
                 await serverMgr.DeleteByIdAsync( distributionServer.Id, cancellationToken ).ConfigureAwait( continueOnCapturedContext: false );
 
-                await tx.CommitAsync().ConfigureAwait( continueOnCapturedContext: false );
+                if( tx != null ) {
+                    await tx.CommitAsync().ConfigureAwait( continueOnCapturedContext: false );
+                }
             }
         }
 
@@ -199,15 +204,17 @@ namespace MELRERO.Data.Protect.DistributionServers
                 return;
             }
 
-            using( CommittableTransaction tx = TransactionFactory.CreateCommittableTransaction() )
             using( Connection conn = _conn.AcquireConnection() )
+            using( CommittableTransaction tx = conn.Enlisted ? null : TransactionFactory.CreateCommittableTransaction() )
             {
                 await conn.OpenAsync( tx, cancellationToken ).ConfigureAwait( continueOnCapturedContext: false );
 
                 RelayServerPersistManager serverMgr = new RelayServerPersistManager( conn );
                 await serverMgr.UpdateObjectAsync( new RelayServerKey( entity.Id ), entity.Accessor, cancellationToken ).ConfigureAwait( continueOnCapturedContext: false );
 
-                await tx.CommitAsync().ConfigureAwait( continueOnCapturedContext: false );
+                if( tx != null ) {
+                    await tx.CommitAsync().ConfigureAwait( continueOnCapturedContext: false );
+                }
             }
         }
 
