@@ -138,10 +138,12 @@ namespace MELRERO.Management.Cli
                     {
                         // Use the existing, preferred certificate, if it has a private key. 
                         issuingCertificate = ConsoleCertificateManager.FindRootCertificate(RootCertificateSelection.Current);
-                        // A root that is found means nothing else is done, and this returns before
-                        // the console certificate check. The empty catch treats a missing root the
-                        // same as a null result: both fall through and create a new root.
-                        if (issuingCertificate != null)
+                        // A root that is found with a valid console certificate under it means
+                        // nothing else is done. A root found without one is kept, and the console
+                        // certificate check below issues a new console certificate from it. The
+                        // empty catch treats a missing root the same as a null result: both fall
+                        // through and create a new root.
+                        if (issuingCertificate != null && ConsoleCertificateManager.ConsoleCertificateInstalled(issuingCertificate.Thumbprint))
                         {
                             WriteAndLog(Resources.ConsoleAndIssuingCertificateAlreadyExist);
                             return;
@@ -151,9 +153,12 @@ namespace MELRERO.Management.Cli
                     {
                     }
 
-                    WriteAndLog(Resources.CouldNotFindIssuingCertificate);
-                    issuingCertificate = ConsoleCertificateManager.CreateRootCertificate(RootCertificateSelection.Current);
-                    WriteAndLog(Resources.NewIssuingCertificateCreated);
+                    if (issuingCertificate == null)
+                    {
+                        WriteAndLog(Resources.CouldNotFindIssuingCertificate);
+                        issuingCertificate = ConsoleCertificateManager.CreateRootCertificate(RootCertificateSelection.Current);
+                        WriteAndLog(Resources.NewIssuingCertificateCreated);
+                    }
                 }
                 else
                 {
