@@ -82,9 +82,9 @@ namespace MELRERO.Deployment.Protect
                 CultureInfo.CurrentCulture, Resources.VerifyingDistinctPatches_1, distinct.Length));
             eventAggregator?.Publish(message);
 
-            // Results are looked up by file name. The dictionary comparer is case sensitive, so an
-            // entry whose name differs only in case from the representative one would not be
-            // found.
+            // Results are looked up by file name. The dictionary comparer ignores case, as the
+            // distinct selection does, so an entry whose name differs only in case from the
+            // representative one finds its result.
             var results = await CheckSignaturesAsync(distinct, cancellationToken).ConfigureAwait(false);
 
             var validStatuses = new List<long>();
@@ -131,7 +131,7 @@ namespace MELRERO.Deployment.Protect
             // All files are verified in parallel, each on a thread pool task.
             return (await Task.WhenAll(distinct.Select(entry =>
                     VerifyFileSignatureAsync(entry, _downloadPath, cancellationToken)))
-                .ConfigureAwait(false)).ToDictionary(c => c.Item1, c => c.Item2);
+                .ConfigureAwait(false)).ToDictionary(c => c.Item1, c => c.Item2, StringComparer.OrdinalIgnoreCase);
         }
 
         private async Task RecordMachineFailuresAsync(IReadOnlyCollection<PatchDeploymentEntry> deploymentEntries,
