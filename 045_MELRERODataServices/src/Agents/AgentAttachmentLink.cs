@@ -4,18 +4,18 @@ namespace MELRERO.Data.Services.Agents
     public sealed class AgentAttachmentLink
     {
         /// <summary>
-        /// Each new link starts unacknowledged. The flag is cleared on the accessor itself, so it
-        /// also overwrites the value of an accessor loaded from the data layer.
+        /// A link loaded from the data layer keeps its stored acknowledged state; only a new link
+        /// starts unacknowledged.
         /// </summary>
         internal AgentAttachmentLink(AgentAttachmentAccessor accessor)
         {
             _accessor = accessor;
-            _accessor.Acknowledged = false;
         }
 
         public AgentAttachmentLink(AgentIdentity agentIdentity, Guid attachmentUid)
             : this(new AgentAttachmentAccessor())
         {
+            _accessor.Acknowledged = false;
             // The agent is stored by its identity digest, and the AgentId property rebuilds an
             // identity from that digest.
             _accessor.AgentId = agentIdentity.GetDigest();
