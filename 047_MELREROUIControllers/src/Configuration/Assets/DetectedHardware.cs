@@ -83,40 +83,40 @@ namespace MELRERO.UI.Controllers.Configuration.Assets
                     break;
                 // Char, Float, Double and the integer types are listed here as array cases; this
                 // branch is only reached when IsArrayType is true for the type.
-                case AssetType.Char16:
+                case AssetType.Char16List:
                     _displayValue = GetListDisplay<Char>(_value);
                     break;
                 case AssetType.DateTimeList:
                     _displayValue = FormatListDiplayString(_value.GetValueList<DateTime>());
                     break;
-                case AssetType.Real32:
+                case AssetType.Real32List:
                     _displayValue = GetListDisplay<Single>(_value);
                     break;
-                case AssetType.Real64:
+                case AssetType.Real64List:
                     _displayValue = GetListDisplay<Double>(_value);
                     break;
-                case AssetType.Int8:
+                case AssetType.Int8List:
                     _displayValue = FormatListDiplayString(_value.GetInt8ValueList());
                     break;
-                case AssetType.UInt8:
+                case AssetType.UInt8List:
                     _displayValue = GetListDisplay<Byte>(_value);
                     break;
-                case AssetType.Int16:
+                case AssetType.Int16List:
                     _displayValue = GetListDisplay<Int16>(_value);
                     break;
-                case AssetType.Int32:
+                case AssetType.Int32List:
                     _displayValue = GetListDisplay<Int32>(_value);
                     break;
-                case AssetType.Int64:
+                case AssetType.Int64List:
                     _displayValue = FormatListDiplayString(_value.GetValueList<Int64>());
                     break;
-                case AssetType.UInt16:
+                case AssetType.UInt16List:
                     _displayValue = FormatListDiplayString(_value.GetUInt16ValueList());
                     break;
-                case AssetType.UInt32:
+                case AssetType.UInt32List:
                     _displayValue = FormatListDiplayString(_value.GetUInt32ValueList());
                     break;
-                case AssetType.UInt64:
+                case AssetType.UInt64List:
                     _displayValue = FormatListDiplayString(_value.GetUInt64ValueList());
                     break;
                 case AssetType.StringList:
