@@ -31,13 +31,12 @@ namespace UEM.DataStructureManagers
             // Create an empty configuration manufactured from factory.
             Configuration theObject = Configuration.ManufactureInstance();
 
+            // Runs before the caller's XML is parsed: InitializeDataStructure parses the default
+            // configuration's XML into the same object, and the caller's values must win over it.
+            InitializeDataStructure( theObject );
+
             // Now parse the xml into the already setup object registrants
             validatorResult = theObject.ParseXml( xml );
-
-            // Runs after the caller's XML has been parsed. InitializeDataStructure then parses the
-            // default configuration's XML into the same object, so the order of these two steps
-            // decides which values win.
-            InitializeDataStructure( theObject );
 
             // Cast the return value back to a level it was currently at.
             return theObject;
@@ -52,10 +51,10 @@ namespace UEM.DataStructureManagers
             // Create an empty configuration manufactured from factory. No calling code will receive any parsing errors.
             Configuration theObject = Configuration.ManufactureInstance();
 
+            InitializeDataStructure( theObject );
+
             // Now parse the xml into the already setup object registrants
             validatorResult = theObject.ParseXml( xml );
-
-            InitializeDataStructure( theObject );
 
             // Cast the return value back to a level it was currently at.
             return theObject;
@@ -67,9 +66,9 @@ namespace UEM.DataStructureManagers
 
             Configuration theObject = Configuration.ManufactureInstance();
 
-            validatorResult = theObject.ParseXml( xmlReader );
-
             InitializeDataStructure( theObject );
+
+            validatorResult = theObject.ParseXml( xmlReader );
 
             return theObject;
         }
