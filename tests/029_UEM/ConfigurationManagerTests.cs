@@ -1,0 +1,22 @@
+using ValroTro.Aom.BranchManagement;
+using Xunit;
+
+namespace Tests.UEMConfiguration {
+
+    public class ConfigurationManagerTests {
+
+        [Fact]
+        public void AnAuditingConfigurationMadeFromXmlKeepsTheLogFileGivenInIt() {
+            var given = Common.Auditing.Configuration.ManufactureInstance();
+            given.SendToFileLog = true;
+            given.LocalFileLogName = "C:\\Logs\\Events.csv";
+
+            IBranchManager manager = new UEM.DataStructureManagers.AuditingConfigurationManager();
+            var made = (Common.Auditing.Configuration)manager.ManufactureInstance(given.Xml);
+
+            Assert.True(made.SendToFileLog);
+            Assert.Equal("C:\\Logs\\Events.csv", made.LocalFileLogName);
+        }
+
+    }
+}
