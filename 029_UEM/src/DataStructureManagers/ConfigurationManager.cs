@@ -19,17 +19,17 @@ namespace UEM.DataStructureManagers
 
         AomObjectBase IBranchManager.ManufactureInstance(string xml, out ValidatorResult validatorResult)
         {
-            // Assigned from ParseXml, which runs before the defaults are applied.
+            // Assigned from ParseXml, which runs after the defaults are applied.
             validatorResult = null;
 
             // Create an empty configuration manufactured from factory.
             Configuration theObject = Configuration.ManufactureInstance();
 
-            // Now parse the xml into the already setup object registrants
-            validatorResult = theObject.ParseXml(xml);
-
             // Now set up the registrant components. No need to supply any callbacks here because the Xml parsing already does this
             InitializeDataStructure(theObject);
+
+            // Now parse the xml into the already setup object registrants
+            validatorResult = theObject.ParseXml(xml);
 
             // Cast the return value back to a level it was currently at.
             return theObject;
@@ -44,11 +44,11 @@ namespace UEM.DataStructureManagers
             //   Drop the parser result on the floor
             Configuration theObject = Configuration.ManufactureInstance();
 
-            // Now parse the xml into the already setup object registrants
-            validatorResult = theObject.ParseXml(xml);
-
             // Now set up the registrant components. No need to supply any callbacks here because the Xml parsing already does this
             InitializeDataStructure(theObject);
+
+            // Now parse the xml into the already setup object registrants
+            validatorResult = theObject.ParseXml(xml);
 
             // Cast the return value back to a level it was currently at.
             return theObject;
@@ -60,11 +60,11 @@ namespace UEM.DataStructureManagers
 
             Configuration theObject = Configuration.ManufactureInstance();
 
-            // The caller owns the reader. It is read here but not closed.
-            validatorResult = theObject.ParseXml(xmlReader);
-
             // Now set up the registrant components. No need to supply any callbacks here because the Xml parsing already does this
             InitializeDataStructure(theObject);
+
+            // The caller owns the reader. It is read here but not closed.
+            validatorResult = theObject.ParseXml(xmlReader);
 
             return theObject;
         }
