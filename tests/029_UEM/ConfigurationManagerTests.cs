@@ -18,5 +18,18 @@ namespace Tests.UEMConfiguration {
             Assert.Equal("C:\\Logs\\Events.csv", made.LocalFileLogName);
         }
 
+        [Fact]
+        public void AConfigurationMadeFromXmlKeepsTheSettingsGivenInIt() {
+            var given = UEM.Configuration.ManufactureInstance();
+            given.FriendlyName = "Sales desktops";
+            given.TrackingEnabled = true;
+
+            IBranchManager manager = new UEM.DataStructureManagers.ConfigurationManager();
+            var made = (UEM.Configuration)manager.ManufactureInstance(given.Xml);
+
+            Assert.Equal("Sales desktops", made.FriendlyName);
+            Assert.Equal(given.ConfigurationID, made.ConfigurationID);
+            Assert.True(made.TrackingEnabled);
+        }
     }
 }
