@@ -315,25 +315,25 @@ namespace Common.Deployment.Schema
         /// Retrieves and caches an in-memory reference to the specified type.
         /// If the type is not found, a null reference is returned.
         /// </summary>
-        /// <remarks>In a multithreaded environment you may receive duplicate, albeit identical
-        /// instances or mixed in and out of cache results, but it will not matter since the types match.</remarks>
+        /// <remarks>The cache is shared by every thread, so it is read and written under its lock.</remarks>
         private System.Type GetType(string name)
         {
             System.Type theTypeReference;
 
-            // A null result is cached too. A name that failed to resolve once returns null from
-            // the cache without calling Type.GetType again.
-            if (m_typeCache.TryGetValue(name, out theTypeReference))
+            lock (m_typeCache)
             {
+                // A null result is cached too. A name that failed to resolve once returns null from
+                // the cache without calling Type.GetType again.
+                if (m_typeCache.TryGetValue(name, out theTypeReference))
+                {
+                    return theTypeReference;
+                }
+
+                theTypeReference = System.Type.GetType(name);
+                m_typeCache[name] = theTypeReference;
+
                 return theTypeReference;
             }
-
-            theTypeReference = System.Type.GetType(name);
-            // The indexer is used rather than Add, so two threads storing the same name overwrite
-            // each other instead of throwing on a duplicate key.
-            m_typeCache[name] = theTypeReference;
-
-            return theTypeReference;
         }
 
         /// <summary>
