@@ -2376,18 +2376,21 @@ namespace UEMObjects.Schema
         private Type GetType(string name)
         {
             Type type;
-            // The cache keeps failed lookups too, because a null Type is stored at 2250. Once a
-            // name misses, it is never resolved again for the life of the process.
-            if (m_typeCache.TryGetValue(name, out type))
+            lock (m_typeCache)
             {
+                // The cache keeps failed lookups too, because a null Type is stored at 2250. Once a
+                // name misses, it is never resolved again for the life of the process.
+                if (m_typeCache.TryGetValue(name, out type))
+                {
+                    return type;
+                }
+
+                type = Type.GetType(name);
+                // The indexer is used rather than Add, so storing a name that is already present
+                // overwrites the entry instead of throwing.
+                m_typeCache[name] = type;
                 return type;
             }
-
-            type = Type.GetType(name);
-            // The indexer is used rather than Add, so storing a name that is already present
-            // overwrites the entry instead of throwing.
-            m_typeCache[name] = type;
-            return type;
         }
 
         /// <summary>
