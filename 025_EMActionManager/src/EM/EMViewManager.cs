@@ -43,8 +43,8 @@ namespace EMActionManager.EM
         private Application _App;
         private Branch _branchCollection;
         /// <summary>
-        /// Created only on the first Init, so it keeps pointing at the first temporary branch even
-        /// after later Init calls replace _branchCollection and _App.
+        /// Created anew by every Init with _branchCollection and _App, so it points at the current
+        /// temporary branch.
         /// </summary>
         private EMPlugInActionController.SelectedConfigurationData _ConfigurationData;
         private IExpressionBuilderPage _expBuilder;
@@ -432,11 +432,7 @@ namespace EMActionManager.EM
             _plugInActionController.UpdatePlugins();
             _plugInActionController.AttachView( this );
             _branchCollection = GenerateTemporaryBranchCollection();
-
-            if(_ConfigurationData == null)
-            {
-                _ConfigurationData = new EMPlugInActionController.SelectedConfigurationData(_branchCollection);
-            }
+            _ConfigurationData = new EMPlugInActionController.SelectedConfigurationData(_branchCollection);
         }
 
         private bool InvokePlugin( IWin32Window owner, RibbonController ribbon, string actionId, ref string data )
