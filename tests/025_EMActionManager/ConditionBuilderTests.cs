@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using EMActionManager.Controllers;
+using EMActionManager.EM;
 using EMConsole.ExpressionBuilder.View;
 using PlugInActions.Interfaces;
 using PlugInActions.Views;
@@ -56,6 +57,27 @@ namespace Tests.EMActionManager {
 
                 Assert.Equal(new[] { nameof(ActionDialog) }, opened);
                 Assert.Contains("Identifier=\"UEM.Condition.ColorDepth\"", builder.UemConfigXml);
+            }
+        }
+
+        [Fact]
+        public void ABuilderBuiltAgainWritesItsConditionsIntoTheConfigurationItNowHolds() {
+            const string expression = "<Branch ClassName=\"UEM.Branch.0000\" EventType=\"UserLogOff\"><Actions ClassName=\"UEM.ActionBaseCollection.0000\">"
+                + "<Action ClassName=\"UEM.Action.0000\" Identifier=\"UEM.Condition.ColorDepth\" ActionType=\"268435456\" Name=\"Colour depth\" Enabled=\"True\" EventType=\"UserLogOff\">"
+                + "<ActionProperties ClassName=\"UEM.ActionPropertyCollection.0000\"><ActionProperty ClassName=\"UEM.ActionProperty.0000\" Name=\"Operator\" PropertyType=\"String\" Value=\"Equal\" />"
+                + "<ActionProperty ClassName=\"UEM.ActionProperty.0000\" Name=\"ColourDepth\" PropertyType=\"String\" Value=\"16 Colors\" /></ActionProperties></Action></Actions></Branch>";
+            using (var form = new Form())
+            using (var ribbon = new AMEMRibbonController()) {
+                ribbon.Init(new DummyRibbonHost());
+                using (var manager = new EMViewManager(ribbon, form)) {
+                    Assert.True(manager.InitExpressionBuilder(expression));
+                    Assert.True(manager.InitExpressionBuilder(expression));
+
+                    string xml = manager.GetUemConfigXml();
+
+                    Assert.Contains("Identifier=\"UEM.Condition.ColorDepth\"", xml);
+                    Assert.Equal(xml, ((UEM.Configuration)manager.MainConfiguration).User.Events.Logoff.Branches.Single().Xml);
+                }
             }
         }
     }
