@@ -157,6 +157,9 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
 					ArgumentNullException("codeArgs");
 			}
 
+			//if the event has been precommitted and it should be removed lets get it
+			string precommittingComment = this.MakePrecommittingEventComment(codeArgs, "' ");
+
 			// print the comment and the text
 
 			string str = "";
@@ -164,11 +167,11 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
 			{
 				// The comment is placed straight before the text with no separator, so any line
 				// break must come from the comment itself.
-				str = codeArgs.Comment + codeArgs.Text + "\r\n";
+				str = codeArgs.Comment + precommittingComment + "\r\n";
 			}
 			else
 			{
-				str = codeArgs.Text + "\r\n";
+				str = precommittingComment + "\r\n";
 			}
 			return str;
 		}
