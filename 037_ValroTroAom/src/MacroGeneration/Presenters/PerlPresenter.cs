@@ -141,15 +141,17 @@ namespace ValroTro.Aom.MacroGeneration.Presenters
                 throw new ArgumentNullException("codeArgs");
             string retVal = "";
 
-            // Precommitting handling is not applied; the text is shown as generated.
+            //if the event has been precommitted and it should be removed lets get it
+            string precommittingComment = this.MakePrecommittingEventComment(codeArgs, "# ");
+
             if (this.GenerateComments)
             {
-                retVal = codeArgs.Comment + codeArgs.Text + "\r\n";
+                retVal = codeArgs.Comment + precommittingComment + "\r\n";
             }
             else
             {
                 // Print the code
-                retVal = codeArgs.Text + "\r\n";
+                retVal = precommittingComment + "\r\n";
             }
 
             return retVal;
