@@ -13,6 +13,11 @@ namespace Tests.ValroTroAom {
             public string TextFor(GeneratedFragmentArgs fragment) { return GetTextForArgs(fragment); }
         }
 
+        private class PerlShown : PerlPresenter {
+            public PerlShown() : base(new PerlSyntaxHighlightEdit(), "WLM.Configuration.1", "Configuration") { }
+            public string TextFor(GeneratedFragmentArgs fragment) { return GetTextForArgs(fragment); }
+        }
+
         private static GeneratedFragmentArgs PrecommittingStep(string code) {
             return new GeneratedFragmentArgs(null, code, GeneratedFragmentType.Code) { Comment = "", Characteristics = Characteristics.Precommitting };
         }
@@ -26,6 +31,16 @@ namespace Tests.ValroTroAom {
 
             presenter.GeneratePrecommittingStepsAsComments = true;
             Assert.Equal("' Configuration.SendToFileLog = True\r\n\r\n", presenter.TextFor(PrecommittingStep("Configuration.SendToFileLog = True")));
+        }
+
+        [Fact]
+        public void APerlPrecommittingStepIsDroppedOrCommentedOutAsThePresenterIsSet() {
+            var presenter = new PerlShown();
+
+            Assert.Equal("\r\n", presenter.TextFor(PrecommittingStep("$Configuration->{SendToFileLog} = 1;")));
+
+            presenter.GeneratePrecommittingStepsAsComments = true;
+            Assert.Equal("# $Configuration->{SendToFileLog} = 1;\r\n\r\n", presenter.TextFor(PrecommittingStep("$Configuration->{SendToFileLog} = 1;")));
         }
     }
 }
