@@ -38,10 +38,10 @@ namespace AM.ObjectModel.DataStructureManagers
             // If ParseXml throws, the out value stays null.
             validatorResult = null;
             Configuration theObject = Configuration.ManufactureInstance();
-            // The parse result is returned to the caller, but InitializeDataStructure still runs
-            // afterwards whatever that result says.
-            validatorResult = theObject.ParseXml(xml);
+            // Runs before the caller's XML is parsed: InitializeDataStructure parses the default
+            // configuration's XML into the same object, and the caller's values must win over it.
             InitializeDataStructure(theObject);
+            validatorResult = theObject.ParseXml(xml);
             return theObject;
         }
 
@@ -56,8 +56,8 @@ namespace AM.ObjectModel.DataStructureManagers
             Configuration theObject = Configuration.ManufactureInstance();
             // Same as the overload above, except the validator result is dropped. Parse problems
             // are not reported to the caller.
-            validatorResult = theObject.ParseXml(xml);
             InitializeDataStructure(theObject);
+            validatorResult = theObject.ParseXml(xml);
             return theObject;
         }
 
@@ -71,8 +71,8 @@ namespace AM.ObjectModel.DataStructureManagers
         {
             validatorResult = null;
             Configuration theObject = Configuration.ManufactureInstance();
-            validatorResult = theObject.ParseXml(xmlReader);
             InitializeDataStructure(theObject);
+            validatorResult = theObject.ParseXml(xmlReader);
             return theObject;
         }
 
@@ -99,8 +99,8 @@ namespace AM.ObjectModel.DataStructureManagers
             // target object. They are not copied property by property.
             Configuration defaultObject = Configuration.ManufactureInstance();
             DefaultConfigurationSetup(defaultObject);
-            // Runs after any XML given to ManufactureInstance has been parsed, so the defaults are
-            // applied last.
+            // Runs before any XML given to ManufactureInstance is parsed, so the caller's values
+            // are applied over the defaults.
             theConfiguration.ParseXml(defaultObject.Xml);
         }
 
