@@ -27,8 +27,8 @@ namespace AM.ObjectModel.DataStructureManagers
 		    // ManufactureInstance or ParseXml throws.
 		    validatorResult = null; 
             Configuration configuration = Configuration.ManufactureInstance();
-            validatorResult = configuration.ParseXml(xml);
             InitializeDataStructure(configuration); 
+            validatorResult = configuration.ParseXml(xml);
 		    return configuration;
 	    }
 
@@ -38,8 +38,8 @@ namespace AM.ObjectModel.DataStructureManagers
 		    // overload with the out parameter.
 		    ValroTro.Aom.ValidatorResult validatorResult = null; 
             Configuration configuration = Configuration.ManufactureInstance();
-            validatorResult = configuration.ParseXml(xml); 
             InitializeDataStructure(configuration); 
+            validatorResult = configuration.ParseXml(xml); 
 		    return configuration; 		
 	    }
 
@@ -47,8 +47,8 @@ namespace AM.ObjectModel.DataStructureManagers
 	    {
 		    validatorResult = null; 
             Configuration configuration = Configuration.ManufactureInstance();
-            validatorResult = configuration.ParseXml(xmlReader);
             InitializeDataStructure(configuration); 
+            validatorResult = configuration.ParseXml(xmlReader);
 		    return configuration; 
 	    }
 
@@ -100,8 +100,8 @@ namespace AM.ObjectModel.DataStructureManagers
             DefaultConfigurationSetup(configurationDefault);
             // Defaults are merged into the live object by parsing the default object's XML, so
             // they pass through the transaction manager set up above rather than being assigned
-            // directly. On the XML overloads this runs after the caller's XML has already been
-            // parsed.
+            // directly. On the XML overloads this runs before the caller's XML is parsed, so the
+            // caller's values win over the defaults.
             configuration.ParseXml(configurationDefault.Xml);
             #endregion
 
