@@ -40,16 +40,16 @@ namespace AM.ObjectModel.DataStructureManagers
 		}
 
 		/// <summary>
-		/// Parses the given XML first, then applies the defaults. Parse problems are only reported
-		/// through validatorResult and never stop the defaults being applied.
+		/// Applies the defaults first, then parses the given XML over them. Parse problems are only
+		/// reported through validatorResult.
 		/// </summary>
 		AomObjectBase IBranchManager.ManufactureInstance(String xml, out ValidatorResult validatorResult)
 		{
 			validatorResult = null;
 
 			Configuration theConfig = Configuration.ManufactureInstance();
-			validatorResult = theConfig.ParseXml(xml);
 			InitializeDataStructure(theConfig);
+			validatorResult = theConfig.ParseXml(xml);
 
 			return theConfig;
 		}
@@ -63,23 +63,23 @@ namespace AM.ObjectModel.DataStructureManagers
 			ValidatorResult validatorResult = null;
 
 			Configuration theConfig = Configuration.ManufactureInstance();
-			validatorResult = theConfig.ParseXml(xml);
 			InitializeDataStructure(theConfig);
+			validatorResult = theConfig.ParseXml(xml);
 
 			return theConfig;
 		}
 
 		/// <summary>
-		/// Reader variant of the XML overload, with the same order: parse first, then apply the
-		/// defaults.
+		/// Reader variant of the XML overload, with the same order: apply the defaults first, then
+		/// parse.
 		/// </summary>
 		AomObjectBase IBranchManager.ManufactureInstance(XmlTextReader xmlReader, out ValidatorResult validatorResult)
 		{
 			validatorResult = null;
 
 			Configuration theConfig = Configuration.ManufactureInstance();
-			validatorResult = theConfig.ParseXml(xmlReader);
 			InitializeDataStructure(theConfig);
+			validatorResult = theConfig.ParseXml(xmlReader);
 
 			return theConfig;
 		}
