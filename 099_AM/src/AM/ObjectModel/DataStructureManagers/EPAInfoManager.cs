@@ -21,8 +21,8 @@ namespace AM.ObjectModel.DataStructureManagers
             // Set first so the out parameter is assigned even if parsing throws.
             validatorResult = null;
             EPAInfo epaInfo = EPAInfo.ManufactureInstance();
-            validatorResult = epaInfo.ParseXml(xml);
             InitializeDataStructure(epaInfo);
+            validatorResult = epaInfo.ParseXml(xml);
             return epaInfo;
         }
 
@@ -32,8 +32,8 @@ namespace AM.ObjectModel.DataStructureManagers
             ValroTro.Aom.ValidatorResult validatorResult = null;
 
             EPAInfo epaInfo = EPAInfo.ManufactureInstance();
-            validatorResult = epaInfo.ParseXml(xml);
             InitializeDataStructure(epaInfo);
+            validatorResult = epaInfo.ParseXml(xml);
             return epaInfo;
         }
 
@@ -41,8 +41,8 @@ namespace AM.ObjectModel.DataStructureManagers
         {
             validatorResult = null;
             EPAInfo epaInfo = EPAInfo.ManufactureInstance();
-            validatorResult = epaInfo.ParseXml(xmlReader);
             InitializeDataStructure(epaInfo);
+            validatorResult = epaInfo.ParseXml(xmlReader);
             return epaInfo;
         }
 
