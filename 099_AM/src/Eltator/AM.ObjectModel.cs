@@ -28,14 +28,17 @@ namespace Eltator
         private Type GetType(string name)
         {
             Type type;
-            if (m_typeCache.TryGetValue(name, out type))
-                return type;
+            lock (m_typeCache)
+            {
+                if (m_typeCache.TryGetValue(name, out type))
+                    return type;
 
-            // Type.GetType with a name that is not assembly-qualified searches only the calling
-            // assembly and mscorlib, so generated classes must live in this assembly to be found.
-            type = Type.GetType(name);
-            m_typeCache[name] = type;
-            return type;
+                // Type.GetType with a name that is not assembly-qualified searches only the calling
+                // assembly and mscorlib, so generated classes must live in this assembly to be found.
+                type = Type.GetType(name);
+                m_typeCache[name] = type;
+                return type;
+            }
         }
 
         /// <summary>
