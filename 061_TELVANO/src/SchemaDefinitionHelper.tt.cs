@@ -824,15 +824,18 @@ namespace TELVANO
 		private System.Type GetType(string name)
 		{
 			System.Type typeObject;
-			if (m_typeCache.TryGetValue(name, out typeObject))
+			lock (m_typeCache)
 			{
+				if (m_typeCache.TryGetValue(name, out typeObject))
+				{
+					return typeObject;
+				}
+				// Type.GetType returns null when the name cannot be resolved. That null is cached
+				// below along with successful results.
+				typeObject = System.Type.GetType(name);
+				m_typeCache[name] = typeObject;
 				return typeObject;
 			}
-			// Type.GetType returns null when the name cannot be resolved. That null is cached
-			// below along with successful results.
-			typeObject = System.Type.GetType(name);
-			m_typeCache[name] = typeObject;
-			return typeObject;
 		}
 		/// <summary>
 		/// Creates an object for a class name by calling that type's static ManufactureInstance
