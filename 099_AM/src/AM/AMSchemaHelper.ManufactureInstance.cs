@@ -34,24 +34,27 @@ namespace AM
 		}
 
 		/// <summary>
-		/// The cache is static and shared by every helper instance, and the Dictionary is not
-		/// locked, so concurrent first lookups are unsynchronised.
+		/// The cache is static and shared by every helper instance, so it is read and written
+		/// under its lock.
 		/// </summary>
 		private static System.Collections.Generic.Dictionary<string, System.Type> m_typeCache = new System.Collections.Generic.Dictionary<string, System.Type>();
 
 		private System.Type GetType( string name )
 		{
 			System.Type t;
-			if( m_typeCache.TryGetValue( name, out t ) )
+			lock( m_typeCache )
 			{
+				if( m_typeCache.TryGetValue( name, out t ) )
+				{
+					return t;
+				}
+
+				// A null result is cached too, so an unknown class name keeps returning null without
+				// repeating the lookup.
+				t = System.Type.GetType( name );
+				m_typeCache[ name ] = t;
 				return t;
 			}
-
-			// A null result is cached too, so an unknown class name keeps returning null without
-			// repeating the lookup.
-			t = System.Type.GetType( name );
-			m_typeCache[ name ] = t;
-			return t;
 		}
 	}
 }
