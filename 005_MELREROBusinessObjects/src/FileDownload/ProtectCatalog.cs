@@ -531,9 +531,8 @@ namespace MELRERO.BusinessObjects.FileDownload
 		{
 			Argument.NotNull(platform, nameof(platform));
 
-			// For Linux the version is always "7", so this overload can only resolve
-			// major-version-7 installers.
-			return GetPlatformAgentInstaller(platform.OSType, platform.OSType == OSType.Linux ? "7" : null, platform.Distribution, platform.Architecture);
+			// For Linux the platform's own version picks the installer's major version.
+			return GetPlatformAgentInstaller(platform.OSType, platform.OSType == OSType.Linux ? platform.PlatformVersion : null, platform.Distribution, platform.Architecture);
 		}
 
 		/// <summary>
