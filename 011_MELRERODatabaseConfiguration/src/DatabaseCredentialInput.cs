@@ -156,12 +156,13 @@ namespace MELRERO.DatabaseConfiguration
                 // The handler stays off for the whole load, so filling in a stored connection
                 // string never raises CredentialsChanged or clears errors.
                 cmbAuthMode.SelectedIndexChanged -= CmbAuthModeSelectedIndexChanged;
-                this.AuthenticationMode = targetAuthentication;
-                // Runs after the mode is set, so a specific Windows user mode on a local instance
-                // is reset to integrated sign-in before the fields are shown.
+                // The list is built for the stored server before the mode is set, so a specific
+                // Windows user mode is kept on a remote server and is reset to integrated sign-in
+                // on a local instance, whatever server the list was built for before.
                 SetAvailableAuthenticationTypes(!DatabaseInstallerController.IsWellKnownLocalInstance(expression.DataSource));
-                // Read back rather than reusing targetAuthentication, since the rebuild above may
-                // have changed it.
+                this.AuthenticationMode = targetAuthentication;
+                // Read back rather than reusing targetAuthentication, since the setter above may
+                // have fallen back to integrated sign-in.
                 AuthenticationMode mode = this.AuthenticationMode;
                 ToggleAuthenticationDisplay(mode);
                 // Integrated sign-in keeps the fields empty; ToggleAuthenticationDisplay has just
