@@ -193,13 +193,13 @@ namespace MELRERO.Protect.Reports
 			this.AppendInValueCriteria("smachName", this.lstMachineNames, this.optMachinesInclude.Checked, criteriaRoot);
 			this.AppendInKeyCriteria("mmKey", this.lstManagedMachines, this.optManagedMachinesInclude.Checked, criteriaRoot);
 			// The machine-property section starts when any of these is set, including "only with
-			// comments". The counter below skips that checkbox, so comment-only alone still counts
-			// as one part and goes straight into the root.
+			// comments". Comment text and "only with comments" count as one part, as in the patch
+			// section, so comment-only alone goes straight into the root.
 			if (!string.IsNullOrEmpty(this.txtComment.Text) || this.chkMachineOnlyComments.Checked || this.lstOperatingSystems.CheckedItems.Count > 0 || this.lstMachineTypes.CheckedItems.Count > 0 || !this.optMachinesAll.Checked)
 			{
 				XmlNode machineCriteriaParent;
 				int activeMachinePartCount = 0;
-				if (!string.IsNullOrEmpty(this.txtComment.Text))
+				if (!string.IsNullOrEmpty(this.txtComment.Text) || this.chkMachineOnlyComments.Checked)
 				{
 					activeMachinePartCount++;
 				}
