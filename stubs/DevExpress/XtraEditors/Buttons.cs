@@ -427,7 +427,7 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemCheckEdit : RepositoryItem
+    public class BaseRepositoryItemCheckEdit : RepositoryItem
     {
         private string _caption = "Check";
         private CheckStyles _checkStyle;
@@ -465,7 +465,7 @@ namespace DevExpress.XtraEditors.Repository
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
-            if (item is RepositoryItemCheckEdit c)
+            if (item is BaseRepositoryItemCheckEdit c)
             {
                 _caption = c._caption; _checkStyle = c._checkStyle; _radioGroupIndex = c._radioGroupIndex; AllowGrayed = c.AllowGrayed;
                 ValueChecked = c.ValueChecked; ValueUnchecked = c.ValueUnchecked; ValueGrayed = c.ValueGrayed; GlyphAlignment = c.GlyphAlignment;
@@ -473,7 +473,7 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
     }
-    public class BaseRepositoryItemCheckEdit : RepositoryItemCheckEdit { }
+    public class RepositoryItemCheckEdit : BaseRepositoryItemCheckEdit { }
     public class CheckBoxOptions
     {
         public CheckBoxStyle Style { get; set; }
