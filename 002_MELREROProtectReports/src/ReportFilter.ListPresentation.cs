@@ -431,8 +431,9 @@ namespace MELRERO.Protect.Reports
                 optDatesAll.Checked = true;
             }
 
-            // Every include/exclude pair is reset to include, and the range option is selected, so
-            // an unchecked list means no restriction in include mode.
+            // Every include/exclude pair is reset to include, and the range option and all machines
+            // (scanned or not) are selected, so an unchecked list means no restriction in include
+            // mode and the scanned state adds no criterion.
             optBulletinIDsInclude.Checked = true;
             optCreatorsInclude.Checked = true;
             optDeploymentsInclude.Checked = true;
@@ -450,6 +451,7 @@ namespace MELRERO.Protect.Reports
             optIPInclude.Checked = true;
             optUseRange.Checked = true;
             optConsolesInclude.Checked = true;
+            optMachinesAll.Checked = true;
         }
 
         /// <summary>
