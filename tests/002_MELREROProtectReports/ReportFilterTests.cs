@@ -22,6 +22,8 @@ namespace Tests.ProtectReports {
 
         static T Field<T>(ReportFilter filter, string name) => (T)typeof(ReportFilter).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(filter);
 
+        static string SettingsXml(ReportFilter filter) => (string)typeof(ReportFilter).GetProperty("SettingsXml", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(filter);
+
         /// <summary>Opens the dialog as ReportDriver does; once it shows a filter panel, the user acts on it.</summary>
         static DialogResult Open(ReportFilter filter, Action user) {
             // The form's load is timed through the console's aggregator, which the console makes at its start.
@@ -63,6 +65,17 @@ namespace Tests.ProtectReports {
                 Assert.Same(Field<Control>(filter, "plMachineProperties"), front);
                 Assert.Equal(front.Parent.ClientSize, front.Size);
                 Assert.Equal("Only with comments", Field<CheckEdit>(filter, "chkMachineOnlyComments").Properties.Caption);
+            }
+        });
+
+        /// <summary>OK on the dialog as it opens adds no criteria: its machines' scanned state starts at "All".</summary>
+        [Fact]
+        public void TheReportFilterDialogLeftAsItOpensAddsNoCriteria() => Sta.Run(() => {
+            using (var filter = new ReportFilter()) {
+                var result = Open(filter, () => Field<SimpleButton>(filter, "btnOK").PerformClick());
+
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal("", SettingsXml(filter));
             }
         });
     }
