@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
+using System.Xml;
 using DevExpress.XtraEditors;
 using MELRERO.Protect.Reports;
 using MELRERO.ReportEngine;
@@ -76,6 +78,25 @@ namespace Tests.ProtectReports {
 
                 Assert.Equal(DialogResult.OK, result);
                 Assert.Equal("", SettingsXml(filter));
+            }
+        });
+
+        /// <summary>"Only with comments" and one other machine property go in the machine "or" group together.</summary>
+        [Fact]
+        public void OnlyWithCommentsAndAMachineTypeAreJoinedInTheMachineOrGroup() => Sta.Run(() => {
+            using (var filter = new ReportFilter()) {
+                var result = Open(filter, () => {
+                    Field<CheckEdit>(filter, "chkMachineOnlyComments").Checked = true;
+                    Field<CheckedListBoxControl>(filter, "lstMachineTypes").SetItemChecked(0, true);
+                    Field<SimpleButton>(filter, "btnOK").PerformClick();
+                });
+
+                Assert.Equal(DialogResult.OK, result);
+                var settings = new XmlDocument();
+                settings.LoadXml(SettingsXml(filter));
+                var machineGroup = Assert.Single(settings.SelectNodes("/CriteriaGroup[@link='and']/*").Cast<XmlElement>());
+                Assert.Equal("or", machineGroup.GetAttribute("link"));
+                Assert.Equal(2, machineGroup.SelectNodes("CriteriaGroup[Criteria/@dsName='mmDescription'] | Criteria[@dsName='smachServerType']").Count);
             }
         });
     }
