@@ -31,9 +31,9 @@ internal static class DetectedPatchDetailPresenter
         // Any deployment result takes precedence over the scan state, which is then ignored.
         if (deploymentState.HasValue)
         {
-            // AlreadyInstalled and UninstallSuccessful both show as installed; every other result
+            // AlreadyInstalled shows as installed; every other result, an uninstall among them,
             // shows the deployment status text.
-            return deploymentState.Value == DeploymentResult.AlreadyInstalled || deploymentState.Value == DeploymentResult.Uninstalled
+            return deploymentState.Value == DeploymentResult.AlreadyInstalled
                 ? new DetectedPatchState(Resources.PatchInstalled, ImageDescriptor.PatchInstalled)
                 : new DetectedPatchState(deploymentState.GetDeploymentStatus(isUninstall), ImageDescriptor.PatchExecuted);
         }
