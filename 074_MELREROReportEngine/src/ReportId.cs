@@ -32,10 +32,10 @@ namespace MELRERO.ReportEngine {
 		DeploymentStatusByDeployment = 18,
 		WindowsDeploymentStatusByMachine = 19,
 		/// <summary>
-		/// DeploymentStatusByMachine is also 14, so it is a third name for the same value as the
-		/// two executive summary members.
+		/// DeploymentStatusByMachine is also 19, a second name for WindowsDeploymentStatusByMachine,
+		/// as ExecutiveSummary is for WindowsExecutiveSummary.
 		/// </summary>
-		DeploymentStatusByMachine = 14,
+		DeploymentStatusByMachine = 19,
 		PatchStatusSummary = 20,
 		PatchStatusDetail = 21,
 		TopTenMissingPatches = 22,
