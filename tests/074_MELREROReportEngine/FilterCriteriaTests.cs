@@ -14,5 +14,13 @@ namespace Tests.ReportEngine {
 
             Assert.Equal("WHERE (cf.value = 'Team {1}')", options.CriteriaGroup.GetSqlWhereClause(true));
         }
+
+        [Fact]
+        public void TheDeploymentStatusByMachineIdFindsTheDeploymentStatusByMachineReport() {
+            // The report runner picks the first definition whose id equals the requested one.
+            var definition = System.Linq.Enumerable.First(ManualReportDefinitions.ReportDefinitions, d => d.Id == ReportId.DeploymentStatusByMachine);
+
+            Assert.Equal("MELRERO.Protect.Reports.RptDeploymentStatusByMachine", definition.ClassName);
+        }
     }
 }
