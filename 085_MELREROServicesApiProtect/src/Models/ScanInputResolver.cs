@@ -278,11 +278,11 @@ namespace MELRERO.Services.Api.Protect.Models
 
                 ICredentialFacade credentialFacade = CredentialFacade.Create();
 
-                // Only credentials the caller has assigned to these machines by endpoint name are
+                // Only machine credentials the caller has assigned to these matched machines are
                 // fetched.
                 IReadOnlyList<UserCredentialUsage> credentialUsages = await credentialFacade.FindUsagesAsync(
                     credentialFacade.UserCertificateManagerAdapter.GetFor(identity.User),
-                    UserCredentialUsageType.EndpointName,
+                    UserCredentialUsageType.Machine,
                     matchedEndpointIdsByName.Values,
                     cancellationToken).ConfigureAwait(false);
 
