@@ -496,11 +496,11 @@ namespace MELRERO.Services.Api.Protect
                     return NotFound();
                 }
 
+                // Remove the policy first, so a failed delete keeps its credential usage
+                await policy.DeleteAsync(cancellationToken).ConfigureAwait(true);
+
                 // Remove usage on the credential associated to the policy
                 await RemoveCredentialUsageAsync(policy, cancellationToken).ConfigureAwait(true);
-
-                // Remove the policy
-                await policy.DeleteAsync(cancellationToken).ConfigureAwait(true);
                 return StatusCode(System.Net.HttpStatusCode.NoContent);
             }
             catch (Exception e) when (
