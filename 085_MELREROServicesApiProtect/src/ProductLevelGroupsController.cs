@@ -276,8 +276,8 @@ namespace MELRERO.Services.Api.Protect
                     .CreateInstance<IServicePackGroupRepository>(conn)
                     .FindRelatedPoliciesAsync(id, cancellationToken)
                     .ConfigureAwait(continueOnCapturedContext: false);
-                // Every related policy is reported with the same summary type, PublisherGroup.
-                return policies.Select(policy => new UsedBy(policy.Name, SummaryType.PublisherGroup)).ToArray();
+                // Every related policy is reported with the agent policy summary type.
+                return policies.Select(policy => new UsedBy(policy.Name, SummaryType.Policy)).ToArray();
             }
         }
     }
