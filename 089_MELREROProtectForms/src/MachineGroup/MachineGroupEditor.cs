@@ -302,7 +302,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
         /// new group that has no name, no wildcard servers and no filters is not saved, because
         /// there is nothing to save yet. The removal then goes ahead.
         /// </summary>
-        private async void BeforeServersRemoved(object sender, System.ComponentModel.CancelEventArgs e)
+        private async Task BeforeServersRemoved(object sender, System.ComponentModel.CancelEventArgs e)
         {
             string deleteAndSave = FormResources.SaveAndDeleteVirtualServers;
             string deleteDescriptionSave = FormResources.DeleteSelectedServersFromMachineGroup;
@@ -325,8 +325,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
                 return;
             }
 
-            // Because this handler is async void, e.Cancel is set after the first await. The
-            // raiser sees it only if it reads the flag after the handler's continuation has run.
+            // The raiser awaits this handler, so it reads e.Cancel only after the save has ended.
             if (!await SaveMachineGroupAsync(CancellationToken.None).ConfigureAwait(true))
             {
                 e.Cancel = true;

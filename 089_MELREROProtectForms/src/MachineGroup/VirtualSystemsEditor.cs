@@ -74,7 +74,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
         internal event EventHandler<VirtualServerCollectionEventArgs> ServersAdded;
         internal event EventHandler<VirtualServerCollectionEventArgs> ServersRemoved;
         internal event EventHandler<MELRERO.Core.GenericEventArgs<VirtualServer>> VirtualServerCredentialsChanged;
-        internal event EventHandler<CancelEventArgs> BeforeServersRemoved;
+        internal event Func<object, CancelEventArgs, Task> BeforeServersRemoved;
 
         protected override void LoadLayout()
         {
@@ -184,7 +184,7 @@ namespace MELRERO.Protect.Forms.MachineGroup
         private async void BtnDeleteServerClick(object sender, [NotNull] ItemClickEventArgs e)
         {
             var args = new CancelEventArgs();
-            BeforeServersRemoved?.Invoke(this, args);
+            await (BeforeServersRemoved?.Invoke(this, args) ?? Task.CompletedTask).ConfigureAwait(true);
             if (args.Cancel)
             {
                 return;
