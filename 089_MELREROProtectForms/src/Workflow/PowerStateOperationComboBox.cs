@@ -33,7 +33,7 @@ namespace MELRERO.Protect.Forms.Workflow
         }
 
         /// <summary>
-        /// Rewritten by AddTemplatesToView, so a value set here can be cleared on the next fill.
+        /// Kept across fills; AddTemplatesToView narrows it for each operation without changing it.
         /// </summary>
         [Browsable(true)]
         [Category("Data")]
@@ -69,11 +69,10 @@ namespace MELRERO.Protect.Forms.Workflow
             bool canDeploy     = MELRERO.Licensing.Protect.ClientPermissions.CanDeploy;
             bool isOperation   = operation.RestrictOperationToCurrentType;
 
-            // Once false, this stays false on later calls unless the operation is wake-on-LAN. It
-            // is always false when the operation is not limited to managed machines. For example,
-            // true followed by a non-WoL task on unmanaged machines gives false, and a later
-            // non-WoL task on managed machines stays false.
-            _allowWakeOnLan = (_allowWakeOnLan || isWol) && operation.IsOnlyManagedMachines;
+            // Decided per fill from the configured setting, so an operation on unmanaged machines
+            // does not hide the wake-on-LAN entry from later operations on managed machines. It is
+            // always false when the operation is not limited to managed machines.
+            bool allowWakeOnLan = (_allowWakeOnLan || isWol) && operation.IsOnlyManagedMachines;
 
             if (canDeploy)
             {
@@ -105,7 +104,7 @@ namespace MELRERO.Protect.Forms.Workflow
                         selectedIndex = currentIndex;
                 }
 
-                if (_allowWakeOnLan && MeetsRestriction(isOperation, isWol))
+                if (allowWakeOnLan && MeetsRestriction(isOperation, isWol))
                 {
                     currentIndex = Add(new SummaryItem(
                         new WakeOnLanSummary(FormResources.WakeOnLanRequest),
