@@ -257,10 +257,6 @@ namespace MELRERO.Protect.Forms.RemoteAccess
 		/// <param name="cancellationToken">Token.</param>
 		private async Task SetCredentialsAsync(EnvelopedCmsUserCredential machineCredential, CancellationToken cancellationToken)
 		{
-			// The saved choice is restored first so that the lack of a machine credential can
-			// override it with Prompt right after.
-			RestoreLastUsedCredentialSetting();
-
 			var hasMachineCredential = machineCredential != null;
 			if (!hasMachineCredential)
 				rbPromptForCredential.Checked = true;
@@ -277,6 +273,11 @@ namespace MELRERO.Protect.Forms.RemoteAccess
 				uxAssignCredentials.Enabled = rbManagedCredential.Checked;
 				rbManagedCredential.Enabled = true;
 			}
+
+			// The saved choice is restored last, once each option's enabled state is known, so
+			// a saved managed choice outlives the missing machine credential's Prompt above,
+			// while a saved machine choice without a machine credential leaves Prompt in place.
+			RestoreLastUsedCredentialSetting();
 		}
 
 		/// <summary>Enable the credential selection only when a managed credential is to be used.</summary>
