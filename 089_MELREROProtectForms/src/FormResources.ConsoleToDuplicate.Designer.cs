@@ -1135,6 +1135,12 @@ namespace MELRERO.Protect.Forms {
             }
         }
         
+        internal static string Downloaded {
+            get {
+                return ResourceManager.GetString("Downloaded", resourceCulture);
+            }
+        }
+        
         internal static string DownloadFromCustomShareWarning {
             get {
                 return ResourceManager.GetString("DownloadFromCustomShareWarning", resourceCulture);

@@ -41,7 +41,7 @@ namespace MELRERO.Protect.Forms.Download
 				{
 					return FormResources.NotDownloaded;
 				}
-				return FormResources.Download;
+				return FormResources.Downloaded;
 			}
 		}
 
