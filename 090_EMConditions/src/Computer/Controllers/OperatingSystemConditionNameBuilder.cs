@@ -130,8 +130,8 @@ namespace EMConditions.Computer.Controllers
                     return;
                 }
 
-                // The not-equal case uses this single format whatever the TS setting is.
-                theAction.Name = String.Format(Computer.OSNotEqualTS, versionProperty, flavour);
+                // Only "Yes" takes the terminal-services wording; "No" and "Any" take the plain one.
+                theAction.Name = String.Format(tsEnabled == "Yes" ? Computer.OSNotEqualTS : Computer.OSNotEqual, versionProperty, flavour);
             }
         }
 
