@@ -354,9 +354,9 @@ namespace AM.Dialogs
                foreach (URMGroupBehaviour entry in _urmPolicies[SelectedPolicyIndex].GroupMembershipActions.ArrayView)
                {
                   // The warning stays hidden only when the selected policy has an entry that
-                  // removes the built-in Administrators SID from a group. An entry for that SID
+                  // adds the built-in Administrators SID to the groups. An entry for that SID
                   // with any other action still shows the notice.
-                  if (entry.SID.Equals(BuiltinAdminsSID.Value, StringComparison.CurrentCultureIgnoreCase) && URMGroupAction.Drop == entry.Action)
+                  if (entry.SID.Equals(BuiltinAdminsSID.Value, StringComparison.CurrentCultureIgnoreCase) && URMGroupAction.Add == entry.Action)
                   {
                      msgNeeded = false;
                      break;
@@ -708,6 +708,7 @@ namespace AM.Dialogs
          this.comboPolicy.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("comboPolicy.Properties.Buttons"))))});
          this.comboPolicy.StyleController = this.baseLayoutControl;
+         this.comboPolicy.SelectedIndexChanged += new System.EventHandler(this.comboPolicy_SelectedIndexChanged);
          // 
          // fileMetadata
          // 
