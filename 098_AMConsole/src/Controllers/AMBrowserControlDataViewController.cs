@@ -868,9 +868,9 @@ namespace AMConsole.Controllers
 
 			if (string.CompareOrdinal(e.Column.Name, "redirectionURLGridColumn") == 0)
 			{
-				if (item.Action == URLRedirectionAction.Redirect)
+				if (item.Action == URLRedirectionAction.Allow)
 				{
-					// A denied URL has no redirection target, so the cell is left blank.
+					// An allowed URL has no redirection target, so the cell is left blank.
 					e.Value = string.Empty;
 				}
 				else
@@ -881,7 +881,7 @@ namespace AMConsole.Controllers
 			}
 			else if (string.CompareOrdinal(e.Column.Name, "urlActionGridColumn") == 0)
 			{
-				e.Value = (item.Action == URLRedirectionAction.Redirect ? Phrase.URLRedirectionAction : Phrase.URLRedirectionActionDeny);
+				e.Value = (item.Action == URLRedirectionAction.Redirect ? Phrase.URLRedirectionActionDeny : Phrase.URLRedirectionAction);
 			}
 		}
 
