@@ -74,7 +74,7 @@ namespace MELRERO.Data.Protect.Virtual
             // record.
             if (toolsVersion != null)
             {
-                _accessor.ToolsVersion = (byte)toolsVersion.Value;
+                _accessor.ToolsVersion = toolsVersion.Value;
             }
             if (toolsVersionStatus != null)
             {
