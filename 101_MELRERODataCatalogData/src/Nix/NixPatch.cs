@@ -14,7 +14,7 @@ namespace MELRERO.Data.CatalogData.Nix
 {
     /// <summary>
     /// A patch read from the catalog; equality and hashing use only Id. The constructor requires
-    /// non-empty notification, platform and package lists.
+    /// non-empty platform and package lists; the notification list may be empty.
     /// </summary>
     public sealed class NixPatch : IEquatable<NixPatch>
     {
@@ -38,7 +38,7 @@ namespace MELRERO.Data.CatalogData.Nix
             IReadOnlyList<Package> packages)
         {
             Argument.NotNullOrEmpty(name, nameof(name));
-            Argument.NotNullOrEmpty(notificationIds, nameof(notificationIds));
+            Argument.NotNull(notificationIds, nameof(notificationIds));
             Argument.NotNullOrEmpty(platformIds, nameof(platformIds));
             Argument.NotNullOrEmpty(packages, nameof(packages));
 
@@ -236,8 +236,7 @@ namespace MELRERO.Data.CatalogData.Nix
             }
 
             // A patch with no packages, or whose platforms were all filtered out, is dropped and
-            // its id recorded. A patch with no notifications still reaches the constructor, which
-            // requires a non-empty list.
+            // its id recorded. A patch with no notifications is kept with an empty list.
             if (linuxPackageVersions.Count == 0 || platformIds.Count == 0)
             {
                 filteredPatchIds.Add(patchId);
