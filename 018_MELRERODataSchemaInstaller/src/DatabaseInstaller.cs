@@ -161,15 +161,15 @@ namespace MELRERO.Data.SchemaInstaller
 
                 try
                 {
-                    // Retrieve the intelligent timeout value
-                    _timeout = await GetIntelligentTimeoutAsync(_configuration, cancellationToken).ConfigureAwait(false);
-
-                    // TargetVersion is set before any parameters are built, so @pDatabaseVersion
-                    // carries the version this installer is applying.
-                    _configuration.TargetVersion = SchemaVersion;
-
                     try
                     {
+                        // Retrieve the intelligent timeout value
+                        _timeout = await GetIntelligentTimeoutAsync(_configuration, cancellationToken).ConfigureAwait(false);
+
+                        // TargetVersion is set before any parameters are built, so @pDatabaseVersion
+                        // carries the version this installer is applying.
+                        _configuration.TargetVersion = SchemaVersion;
+
                         switch (_configuration.InstallType)
                         {
                             case InstallType.Create:
