@@ -480,15 +480,17 @@ namespace ValroTro.Aom.MacroGeneration.UI
         }
 
         /// <summary>
-        /// True only when a line feed follows pos and the end mark comes before it. No line feed
-        /// after pos, or a line feed at index 0, yields false. An end mark missing from the rest of
-        /// the text gives -1, which also counts as before the line feed.
+        /// True when the end mark comes before the next line feed after pos, or before the end of
+        /// the text on the last line. An end mark missing from the rest of the text gives -1, which
+        /// also counts as before the line feed.
         /// </summary>
         private bool EndingTokenOnSameLine(string endMark, int pos)
         {
             bool endOnSameLine = false;
 
             int lineFeedPos = m_LocalText.IndexOf('\n', pos);
+            if (lineFeedPos < 0)
+                lineFeedPos = m_LocalText.Length;
             if (lineFeedPos > 0)
             {
                 if (m_LocalText.IndexOf(endMark, pos) < lineFeedPos)
