@@ -1,3 +1,4 @@
+using System.Drawing;
 using ValroTro.Aom.MacroGeneration;
 using ValroTro.Aom.MacroGeneration.Presenters;
 using ValroTro.Aom.MacroGeneration.UI;
@@ -41,6 +42,17 @@ namespace Tests.ValroTroAom {
 
             presenter.GeneratePrecommittingStepsAsComments = true;
             Assert.Equal("# $Configuration->{SendToFileLog} = 1;\r\n\r\n", presenter.TextFor(PrecommittingStep("$Configuration->{SendToFileLog} = 1;")));
+        }
+
+        [Fact]
+        public void AQuotedStringOnTheLastLineIsColouredAsAString() {
+            using (var edit = new VBScriptSyntaxHighlightEdit { Size = new Size(400, 200) }) {
+                edit.CreateControl();
+                edit.Text = "x = \"abc\"";
+
+                edit.Select(4, 5);
+                Assert.Equal(edit.QuotedColor.ToArgb(), edit.SelectionColor.ToArgb());
+            }
         }
     }
 }
