@@ -96,12 +96,11 @@ namespace MELRERO.Deployment.Protect
                 var status = results[deploymentEntry.FileName];
                 switch (status)
                 {
-                    // A file with no signature is still not deployed, but it is recorded with the
-                    // valid signature status.
+                    // A missing file is not deployed, and no signature status is recorded for it.
                     case FileSignatureTestResult.Missing:
-                        validStatuses.Add(deploymentEntry.LinkDeploymentScanItemId);
                         break;
                     case FileSignatureTestResult.Found:
+                        validStatuses.Add(deploymentEntry.LinkDeploymentScanItemId);
                         patchesToDeploy.Add(deploymentEntry);
                         break;
                     // Any other result fails file validation, and the entry is excluded from
