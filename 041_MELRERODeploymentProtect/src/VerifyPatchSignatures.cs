@@ -148,7 +148,7 @@ namespace MELRERO.Deployment.Protect
             
                 if (disqualifiedMachineArray.Length > 0)
                 {
-                    await StatusRecorder.MachineStatusesAsync(TrackerStatus.Machine_ValidService, _deploymentUid, disqualifiedMachineArray, cancellationToken)
+                    await StatusRecorder.MachineStatusesAsync(TrackerStatus.MachineFileCheck, _deploymentUid, disqualifiedMachineArray, cancellationToken)
                         .ConfigureAwait(false);
                 }
             }
