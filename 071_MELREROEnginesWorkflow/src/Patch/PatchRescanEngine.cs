@@ -141,6 +141,7 @@ namespace MELRERO.Engines.Workflow.Patch
                 _scanner = PatchScannerInstance.GetPatchScanner( _command.GeneralOptions );
             } catch ( ScannerException error ) {
                 MELRERO.Core.Diagnostics.Trace.Out( @"C:\BuildAgent\_work\10\s\Dev\Src\Business\ST.Engines.Workflow\Patch\PatchRescanEngine.cs", 214 ).Error( "{0} ({1:x4})", error.Message, error.ResultCode );
+                await Task.WhenAll( _command.RescanMachines.Select( machine => UnableToVerifyAsync( machine, CancellationToken.None ) ) ).ConfigureAwait( false );
                 return;
             }
 
