@@ -75,11 +75,11 @@ namespace MELRERO.ReportEngine
                     case "TSV":
                         WriteDelimitedReportFormat(report, exportFileName, "\t");
                         break;
-                    // An unknown type is logged and skipped, and the method still returns 0, so
-                    // callers see success with no file written.
+                    // An unknown type is logged and nothing is written; ExportError is returned,
+                    // so RunReport throws it.
                     default:
                         Trace.Out().Warning("No report exported due to invalid export type: '{0}'", fileType);
-                        break;
+                        return (int) ErrorCode.ExportError;
                 }
             }
             catch (IOException ex)
@@ -91,8 +91,7 @@ namespace MELRERO.ReportEngine
                 throw new ReportException(Properties.Resources.ExportError, ex);
             }
 
-            // Always 0 here, so the non-zero check in RunReport never fires for exports made
-            // through this method.
+            // 0 means a file was written; an unknown type returns ExportError above.
             return 0;
         }
         public static void ExportPdf(IReport report, string fileName)
