@@ -341,10 +341,9 @@ namespace AM.Dialogs
          ensureAdminMembershipLabel.SetVisibility(false);
 
          // The owner-change warning applies only to APP_RULE policies with ownership change on. An
-         // empty policy list skips the check. SelectedPolicyIndex must be a valid index into
-         // URMPolicies, so PolicyNames and URMPolicies have to be set in the same order; a combo
-         // index of -1 with policies present would throw.
-         if (_urmPolicies.Count > 0 && ChangeOwnership && _urmPolicies[SelectedPolicyIndex].PolicyType == URMPolicyType.UserDefined)
+         // empty policy list or no selected policy skips the check. SelectedPolicyIndex indexes
+         // URMPolicies, so PolicyNames and URMPolicies have to be set in the same order.
+         if (_urmPolicies.Count > 0 && SelectedPolicyIndex >= 0 && ChangeOwnership && _urmPolicies[SelectedPolicyIndex].PolicyType == URMPolicyType.UserDefined)
          {
             // Check administrators SID is registered in the AOM map
             // If not then we should inform the operator to add it using the displayed text.
