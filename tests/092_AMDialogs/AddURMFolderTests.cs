@@ -40,5 +40,18 @@ namespace Tests.AMDialogs {
                 Assert.Equal(LayoutVisibility.Never, label.Visibility);
             }
         }
+
+        [Fact]
+        public void TickingChangeOwnershipWithPoliciesButNoneSelectedLeavesTheWarningHidden() {
+            using (var dialog = new AddURMFolderDialog(false)) {
+                dialog.PolicyNames = new List<string> { "No groups" };
+                dialog.URMPolicies = new ReadOnlyCollection<AM.URMPolicy>(new[] { Policy() });
+                var label = (SimpleLabelItem)Field(dialog, "ensureAdminMembershipLabel");
+
+                ((CheckEdit)Field(dialog, "changeOwnershipCheckEdit")).Checked = true;
+
+                Assert.Equal(LayoutVisibility.Never, label.Visibility);
+            }
+        }
     }
 }
