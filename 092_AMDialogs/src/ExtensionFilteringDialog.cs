@@ -108,11 +108,12 @@ namespace AM.Dialogs
         }
 
         /// <summary>
-        /// Puts the focused row into edit mode on the first column. With AutoFocusNewRow set, a
-        /// newly added row receives the focus that this handler uses.
+        /// Adds a new row and puts it into edit mode on the first column. With AutoFocusNewRow
+        /// set, the newly added row receives the focus that this handler uses.
         /// </summary>
         private void AddButton_Click(object sender, System.EventArgs e)
         {
+            ExtensionsGridView.AddNewRow();
             // Clear the current cell selection, passing all parameters as false generates an error.
             ExtensionsGridView.ClearSelection();
             // Select the focused row.
