@@ -282,6 +282,9 @@ namespace MELRERO.Protect.Forms.Deploy
                 btnDeploy.Text = FormResources.Uninstall;
             }
             uxSchedule.ConfigureForUninstall(!_install);
+            // The notes are set before the templates are shown, because the template change
+            // handler reads them when it decides whether the notes memo is shown.
+            ConfigurePatchNotes();
 
             var defaultTemplateId = _defaultTemplateId;
 
@@ -296,7 +299,6 @@ namespace MELRERO.Protect.Forms.Deploy
             txtDeployTo.Text = deploymentPreview.Item1;
             _serializedSummary = deploymentPreview.Item2;
 
-            ConfigurePatchNotes();
             ConfigureAgentNotes();
 
             await ConfigureDiskSpaceNotesAsync().ConfigureAwait(true);
