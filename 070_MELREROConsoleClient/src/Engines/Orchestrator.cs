@@ -128,7 +128,7 @@ public static class Orchestrator
     }
 
     /// <summary>
-    /// Polls until the status is Complete or Unknown, maxWait has passed, or a call fails; it
+    /// Polls until the status is Complete or None, maxWait has passed, or a call fails; it
     /// returns without signalling which of these happened.
     /// </summary>
     public static async Task WaitForCompletionAsync(Guid commandId, TimeSpan pollInterval, TimeSpan maxWait, CancellationToken cancellationToken)
