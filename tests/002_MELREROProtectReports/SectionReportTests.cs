@@ -14,8 +14,6 @@ namespace Tests.ProtectReports {
 
         [Fact]
         public async Task AReportRunOnGivenDataPrintsItsRowsAndExportsToPdfAndExcel() {
-            // The export is timed by telemetry, which goes to Windows ETW that Mono lacks: the console's own opt-out.
-            MELRERO.BusinessObjects.Configuration.STEnvironment.TelemetryEnabled = false;
             var table = new DataTable("RptMachineOS");
             foreach (var column in new[] { "smachName", "smachDomainName", "prodName", "productLevelName" })
                 table.Columns.Add(column);

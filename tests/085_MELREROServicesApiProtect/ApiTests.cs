@@ -3,7 +3,6 @@ using System.Net;
 using System.Net.Http;
 using System.Threading;
 using Microsoft.Win32;
-using MELRERO.BusinessObjects.Configuration;
 using Xunit;
 
 namespace Tests.Api {
@@ -12,8 +11,6 @@ namespace Tests.Api {
 
         [Fact]
         public void HostedApiAnswersThroughItsPipeline() {
-            // Telemetry goes to Windows ETW, which Mono lacks: the console's own opt-out.
-            STEnvironment.TelemetryEnabled = false;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             using (var host = new MELRERO.ServiceHost.Host())
             using (var http = new HttpClient()) {

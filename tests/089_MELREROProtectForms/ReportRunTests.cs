@@ -13,8 +13,6 @@ namespace Tests.ProtectForms {
         /// <summary>Reports > Generate: a report that fails to run reaches the gallery's callback with its error code, which clears its pending state.</summary>
         [Fact]
         public async Task AReportThatFailsToRunReportsItsErrorToTheCallback() {
-            // The run is counted by telemetry, which goes to Windows ETW that Mono lacks: the console's own opt-out.
-            MELRERO.BusinessObjects.Configuration.STEnvironment.TelemetryEnabled = false;
             var definition = ManualReportDefinitions.ReportDefinitions.First(d => d.Id == ReportId.CondensedPatchListing);
             var options = new ReportOptions($"<ReportOptions><ReportID>{(int)definition.Id}</ReportID></ReportOptions>");
             ErrorCode? reported = null;
