@@ -52,7 +52,7 @@ namespace MELRERO.Data.Protect.Summaries.DbAccess
 			_data.Occurrences = reader.GetInt32(0);
 			_data.OSType = (OSType)reader.GetByte(1);
 			_data.Name = reader.GetString(2);
-			_data.ProductLevel = reader.GetString(3);
+			_data.ProductLevel = reader.IsDBNull(3) ? null : reader.GetString(3);
 		}
 		#endregion
 
