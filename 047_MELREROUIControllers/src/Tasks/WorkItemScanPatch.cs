@@ -9,6 +9,7 @@ namespace MELRERO.UI.Controllers.Tasks
     using BusinessObjects.MachineResolver;
     using BusinessObjects.Scans;
     using Configuration;
+    using Console.Client;
     using Console.Client.Messaging;
     using Core;
     using Data;
@@ -143,7 +144,7 @@ namespace MELRERO.UI.Controllers.Tasks
                 await EmailManager.SendScanResultsEmailAsync(_scanId, cancellationToken)
                     .ConfigureAwait(false);
             }
-            catch (UserViewableException ex)
+            catch (ConsoleClientException ex)
             {
                 Trace.Out().Error(ex);
                 RecoverableExceptionChecker.PublishError(ex, EventAggregator);
