@@ -296,9 +296,10 @@ namespace MELRERO.UI.Controllers.Scans
                 Trace.Out().Warning($"Monitor wait time exhausted, testing operation status for scan operation {scanUid}");
                 // Once the monitor window expires, the orchestrator decides whether to keep
                 // waiting. Errored commands are treated like completed ones because results may
-                // still arrive.
+                // still arrive, and so is None, which the engine host reports for a command it
+                // has finished.
                 var commandStatus = await OrchestratorController.GetCommandStatusAsync(scanUid, cancellationToken).ConfigureAwait(false);
-                if (commandStatus == CommandStatus.Complete || commandStatus == CommandStatus.Error)
+                if (commandStatus == CommandStatus.Complete || commandStatus == CommandStatus.Error || commandStatus == CommandStatus.None)
                 {
                     Trace.Out().Verbose($"{scanUid} is complete or errored, waiting for results will continue for an additional {(allResultsReceivedIteration - postScanResultsWaitIteration) * operationCompleteTimeout.TotalMinutes} minutes.");
                     // Counts windows spent after completion. The wait ends after the 5th such
