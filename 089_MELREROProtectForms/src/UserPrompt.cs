@@ -432,7 +432,7 @@ namespace MELRERO.Protect.Forms
 		/// </summary>
 		/// <param name="owner">Window requesting notification</param>
 		/// <param name="groupName">The name of the group being imported.</param>
-		/// <returns>The <see cref="ButtonId"/> of the user's choice, otherwise <see cref="ButtonId.Cancel"/>.</returns>
+		/// <returns>The <see cref="ImportMachineGroupConflictAction"/> for the user's choice, otherwise <see cref="ImportMachineGroupConflictAction.None"/>.</returns>
 		internal static ImportMachineGroupConflictAction ImportingMachineGroupConflict(IWin32Window owner, string groupName)
 		{
 			var overwriteButton = new TaskDialogButton(ButtonId.Merge,
@@ -758,9 +758,9 @@ namespace MELRERO.Protect.Forms
 					if (!(result is null) && (result.Canceled == false))
 					{
 						userText = result.UserText;
-						// The forbidden-name check uses the untrimmed text, while the save below
-						// uses the trimmed text. The continue statement shows the input box again.
-						if (forbiddenNames.Contains(userText))
+						// The forbidden-name check uses the trimmed text, the name the save below
+						// uses. The continue statement shows the input box again.
+						if (forbiddenNames.Contains(userText.Trim()))
 						{
 							DuplicateNameNotification(owner, itemType, userText);
 							continue;
