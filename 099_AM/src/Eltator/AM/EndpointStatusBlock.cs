@@ -337,7 +337,7 @@ namespace Eltator.AM
 			set
 			{	
 
-				// Only values in the EndpointStatusType helper list are accepted. For example, 2
+				// Only values in the EndpointStatusType helper list are accepted. For example, 8
 				// is rejected before any event is raised.
 				if (EndpointStatusTypeHelpers.IsValid(value) == false)
 				{
