@@ -68,9 +68,10 @@ namespace Tests.ProtectForms {
 
         /// <summary>
         /// Opens MainForm as the console does, clicks the menu item once its presenter is made and pumps until a
-        /// form named <paramref name="awaited"/> opens (20 s at most). A timer closes the top modal form each tick;
+        /// form named <paramref name="awaited"/> opens (60 s at most). A timer closes the top modal form each tick;
         /// the names of the closed forms are returned in order. A <paramref name="before"/> item is clicked first
-        /// and pumped until its first modal form closes.
+        /// and pumped until its first modal form closes: its editor fails only after the database's connection
+        /// time-out, which on a slow machine passes 20 s, and no other editor opens until then.
         /// </summary>
         private static List<string> ModalFormsOpenedBy(string menuItem, string awaited, string before = null) {
             var shown = new List<string>();
@@ -97,7 +98,7 @@ namespace Tests.ProtectForms {
         }
 
         private static void PumpUntil(Func<bool> done) {
-            for (var end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end;) {
+            for (var end = DateTime.Now.AddSeconds(60); !done() && DateTime.Now < end;) {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
